@@ -1,0 +1,68 @@
+using System;
+using System.Data;
+
+using Caltevan.Data.Rules;
+
+namespace Pellavo.Report.Core
+{
+	/// <summary>
+	/// Exports classification rows for taxa in TempTaxon. PlantList, Taxon and TaxonArea are
+	/// comma-joined without a condition, so DISTINCT is what collapses the duplicate rows that the
+	/// cross product creates.
+	/// </summary>
+	public class ExpTaxon003 : DbReportBase
+	{
+		#region Constructors
+		public ExpTaxon003(Caltevan.Data.Access.DbSettings dbSettings, ILookupDataSet lookupDataSet)
+			: base(dbSettings, lookupDataSet)
+		{
+			var qry = "SELECT DISTINCT " +
+					  "Taxon.TaxonID, TaxonClassification.SortOrd, TaxonClassification.ValTaxonClassID, " +
+					  "Taxon.SumAreaID, PlantList.PlantListNo, TaxonClassification.Taxon, " +
+					  "TaxonClassification.HybridKey, TaxonClassification.OrigGenus, TaxonClassification.OrigEpi1, " +
+					  "TaxonClassification.OrigRank1, TaxonClassification.OrigEpi2, TaxonClassification.OrigRank2, " +
+					  "TaxonClassification.OrigEpi3, TaxonClassification.OrigAuth, TaxonClassification.OrigAuthor, " +
+					  "TaxonClassification.Author3, TaxonClassification.Author2, TaxonClassification.Author, " +
+					  "TaxonClassification.TaxName, TaxonClassification.TaxDate, TaxonClassification.TaxAuthor, " +
+					  "TaxonClassification.TaxAuthor2, TaxonClassification.TaxAuthor3, TaxonClassification.Revisor, " +
+					  "TaxonClassification.BaseCit, TaxonClassification.PathCit, TaxonClassification.ValProvinceID, " +
+					  "TaxonClassification.ValCountryID, TempTaxon.RankISortOrd "
+
+				+ "FROM " + Caltevan.Data.Access.SqlBuilder.GetSourceTable("PlantList", DbSettings.TableMapping)
+				+ ", " + Caltevan.Data.Access.SqlBuilder.GetSourceTable("Taxon", DbSettings.TableMapping)
+				+ ", " + Caltevan.Data.Access.SqlBuilder.GetSourceTable("TaxonArea", DbSettings.TableMapping)
+				+ ", TempTaxon INNER JOIN TaxonClassification "
+				+ "ON TempTaxon.TaxonID = TaxonClassification.Taxon "
+				+ "ORDER BY PlantList.PlantListNo, TaxonClassification.SortOrd";
+			base.SqlQuery = qry;
+			this.FieldHeader = true;
+			this.MergeStart += this.OnMergeStart;
+		}
+		#endregion
+
+		#region Eventhandlers
+		/// <summary>
+		/// Fills missing language values, and sets ValTaxonClassID to 1 where it has no value, so
+		/// that every exported row has a classification ID.
+		/// </summary>
+		private void OnMergeStart(Object sender, EventArgs e)
+		{
+			if (this.DataSet == null)
+				return;
+
+			// Get already existing table.
+			var query = this.DataSet.Tables[0];
+			var valTaxonClassID = query.Columns["ValTaxonClassID"];
+			foreach (DataRow row in query.Rows)
+			{
+				row.BeginEdit();
+				// Use default language values when language is missing.
+				ReportUtility.UseDefaultLanguageValues(row);
+				if (!Caltevan.Data.Rules.Field.HasValue(row[valTaxonClassID]))
+					row[valTaxonClassID] = 1;
+				row.EndEdit();
+			}
+		}
+		#endregion
+	} //class
+} //namespace

@@ -1,0 +1,8 @@
+namespace Pellavo.Data.Rules
+{
+	public class PdaTest
+	{
+		public PdaTest()
+		{}
+	}
+}

@@ -1,0 +1,13 @@
+#region
+
+
+#endregion
+
+namespace Pellavo.Data.Rules
+{
+    public enum CollType
+    {
+        Living,
+        Preserved,
+    }
+}

@@ -1,0 +1,12 @@
+namespace Pellavo.Data.Rules
+{
+	using System;
+
+	[AttributeUsage(AttributeTargets.Field)]
+	public sealed class CommonCode : Attribute
+	{
+		public CommonCode()
+		{
+		}
+	}
+}

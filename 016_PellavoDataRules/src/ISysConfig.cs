@@ -1,0 +1,47 @@
+#region
+
+using System.Drawing;
+using System.IO;
+using Pellavo.Data.Rules;
+
+#endregion
+
+namespace Pellavo.Data.Rules
+{
+    /// <summary>
+    /// System identity, licensed limits and key streams supplied by the host. Modules and the
+    /// limits are settable.
+    /// </summary>
+    public interface ISysConfig
+    {
+        string SystemCode { get; }
+        string SystemName { get; }
+        string SystemDescr { get; }
+        string SystemTitle { get; }
+        string SystemVersion { get; }
+        string SystemUrl { get; }
+
+        /// <summary>
+        /// Flags combination of the licensed modules.
+        /// </summary>
+        SysMod Modules { get; set; }
+        NomenclType NomenclType { get; set; }
+
+        int CollLimit { get; set; }
+        int ObjLimit { get; set; }
+        int UserLimit { get; set; }
+        int PDALimit { get; set; }
+
+        string DbConfigFile { get; }
+        string CompanyCode { get; }
+        Icon SystemIcon { get; }
+        /// <summary>
+        /// Streams for licence key material. Position and disposal depend on the implementer.
+        /// </summary>
+        Stream LicSignKey { get; }
+        Stream LicSafeKey { get; }
+        string UserConfigFile { get; }
+
+        string SupportEmail { get; }
+    }
+}

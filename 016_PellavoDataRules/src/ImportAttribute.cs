@@ -1,0 +1,17 @@
+using System;
+using Caltevan.Common.ExtensionMethods;
+
+namespace Pellavo.Data.Rules
+{
+    /// <summary>
+    /// Aids in determining <see cref="Map"/> specific information on a <see cref="MapRow"/> field
+    /// </summary>
+	[AttributeUsage(System.AttributeTargets.Field)]
+	public sealed class ImportAttribute : Attribute
+	{
+		/// <summary>
+		/// Marker attribute with no data; only its presence on a field matters.
+		/// </summary>
+		public ImportAttribute() : base() { }
+	}
+}

@@ -1,0 +1,649 @@
+namespace Pellavo.Data.Rules {
+    /// <summary>
+    ///   Provides strongly-typed string resources.
+    /// </summary>
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("DMKSoftware.CodeGenerators.Tools.StronglyTypedResourceBuilderEx", "2.7.0.0")]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    public class Resources {
+
+        private static global::System.Resources.ResourceManager _resourceManager;
+
+        private static object _internalSyncObject;
+
+        private static global::System.Globalization.CultureInfo _resourceCulture;
+
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
+        public Resources() {
+        }
+
+        public static object InternalSyncObject {
+            get {
+                if ((_internalSyncObject == null)) {
+                    object objectReference = new object();
+                    System.Threading.Interlocked.CompareExchange(ref _internalSyncObject, objectReference, null);
+                }
+                return _internalSyncObject;
+            }
+        }
+
+        /// <summary>
+        ///   Returns the cached ResourceManager instance used by this class.
+        /// </summary>
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        public static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if ((_resourceManager == null)) {
+                    lock (InternalSyncObject) {
+                        if ((_resourceManager == null)) {
+                            global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Pellavo.Data.Rules.Resources", typeof(Resources).Assembly);
+                            _resourceManager = temp;
+                        }
+                    }
+                }
+                return _resourceManager;
+            }
+        }
+
+        /// <summary>
+        ///   Overrides the current thread's CurrentUICulture property for all
+        ///   resource lookups using this strongly typed resource class.
+        /// </summary>
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        public static global::System.Globalization.CultureInfo Culture {
+            get {
+                return _resourceCulture;
+            }
+            set {
+                _resourceCulture = value;
+            }
+        }
+
+        public static string ATTRCODELISTINUSE {
+            get {
+                return ResourceManager.GetString("ATTRCODELISTINUSE", _resourceCulture);
+            }
+        }
+
+        public static string AUTINVPWD {
+            get {
+                return ResourceManager.GetString("AUTINVPWD", _resourceCulture);
+            }
+        }
+
+        public static string AzimuthDistanceType_InFeet {
+            get {
+                return ResourceManager.GetString("AzimuthDistanceType_InFeet", _resourceCulture);
+            }
+        }
+
+        public static string AzimuthDistanceType_InMeters {
+            get {
+                return ResourceManager.GetString("AzimuthDistanceType_InMeters", _resourceCulture);
+            }
+        }
+
+        public static string AzimuthDistanceType_None {
+            get {
+                return ResourceManager.GetString("AzimuthDistanceType_None", _resourceCulture);
+            }
+        }
+
+        public static string DpiType_Dpi_1200 {
+            get {
+                return ResourceManager.GetString("DpiType_Dpi_1200", _resourceCulture);
+            }
+        }
+
+        public static string DpiType_Dpi_2400 {
+            get {
+                return ResourceManager.GetString("DpiType_Dpi_2400", _resourceCulture);
+            }
+        }
+
+        public static string DpiType_Dpi_300 {
+            get {
+                return ResourceManager.GetString("DpiType_Dpi_300", _resourceCulture);
+            }
+        }
+
+        public static string DpiType_Dpi_600 {
+            get {
+                return ResourceManager.GetString("DpiType_Dpi_600", _resourceCulture);
+            }
+        }
+
+        public static string DpiType_Dpi_96 {
+            get {
+                return ResourceManager.GetString("DpiType_Dpi_96", _resourceCulture);
+            }
+        }
+
+        public static string DpiType_Dpi_UseOriginal {
+            get {
+                return ResourceManager.GetString("DpiType_Dpi_UseOriginal", _resourceCulture);
+            }
+        }
+
+        public static string DUPLICATEVALUE {
+            get {
+                return ResourceManager.GetString("DUPLICATEVALUE", _resourceCulture);
+            }
+        }
+
+        public static string Ex_ACCEPTERR {
+            get {
+                return ResourceManager.GetString("Ex_ACCEPTERR", _resourceCulture);
+            }
+        }
+
+        public static string Ex_ATTRINV {
+            get {
+                return ResourceManager.GetString("Ex_ATTRINV", _resourceCulture);
+            }
+        }
+
+        public static string Ex_COLLLOCINV {
+            get {
+                return ResourceManager.GetString("Ex_COLLLOCINV", _resourceCulture);
+            }
+        }
+
+        public static string Ex_CONTACTINV {
+            get {
+                return ResourceManager.GetString("Ex_CONTACTINV", _resourceCulture);
+            }
+        }
+
+        public static string Ex_ENTRYINV {
+            get {
+                return ResourceManager.GetString("Ex_ENTRYINV", _resourceCulture);
+            }
+        }
+
+        public static string Ex_EVENTINV {
+            get {
+                return ResourceManager.GetString("Ex_EVENTINV", _resourceCulture);
+            }
+        }
+
+        public static string Ex_EXTRELINV {
+            get {
+                return ResourceManager.GetString("Ex_EXTRELINV", _resourceCulture);
+            }
+        }
+
+        public static string Ex_FIELDERR {
+            get {
+                return ResourceManager.GetString("Ex_FIELDERR", _resourceCulture);
+            }
+        }
+
+        public static string Ex_GENUSINV {
+            get {
+                return ResourceManager.GetString("Ex_GENUSINV", _resourceCulture);
+            }
+        }
+
+        public static string Ex_IMAGEINV {
+            get {
+                return ResourceManager.GetString("Ex_IMAGEINV", _resourceCulture);
+            }
+        }
+
+        public static string Ex_INDIVIDUALINV {
+            get {
+                return ResourceManager.GetString("Ex_INDIVIDUALINV", _resourceCulture);
+            }
+        }
+
+        public static string Ex_INSPINV {
+            get {
+                return ResourceManager.GetString("Ex_INSPINV", _resourceCulture);
+            }
+        }
+
+        public static string Ex_ITEMINV {
+            get {
+                return ResourceManager.GetString("Ex_ITEMINV", _resourceCulture);
+            }
+        }
+
+        public static string Ex_KEYINV {
+            get {
+                return ResourceManager.GetString("Ex_KEYINV", _resourceCulture);
+            }
+        }
+
+        public static string Ex_KINDERR {
+            get {
+                return ResourceManager.GetString("Ex_KINDERR", _resourceCulture);
+            }
+        }
+
+        public static string Ex_LOCALITYINV {
+            get {
+                return ResourceManager.GetString("Ex_LOCALITYINV", _resourceCulture);
+            }
+        }
+
+        public static string Ex_OBJINV {
+            get {
+                return ResourceManager.GetString("Ex_OBJINV", _resourceCulture);
+            }
+        }
+
+        public static string Ex_OBSINV {
+            get {
+                return ResourceManager.GetString("Ex_OBSINV", _resourceCulture);
+            }
+        }
+
+        public static string Ex_PERMITINV {
+            get {
+                return ResourceManager.GetString("Ex_PERMITINV", _resourceCulture);
+            }
+        }
+
+        public static string Ex_PLOTINV {
+            get {
+                return ResourceManager.GetString("Ex_PLOTINV", _resourceCulture);
+            }
+        }
+
+        public static string Ex_PUBLINV {
+            get {
+                return ResourceManager.GetString("Ex_PUBLINV", _resourceCulture);
+            }
+        }
+
+        public static string Ex_STOCKITEMINV {
+            get {
+                return ResourceManager.GetString("Ex_STOCKITEMINV", _resourceCulture);
+            }
+        }
+
+        public static string Ex_TAXONINV {
+            get {
+                return ResourceManager.GetString("Ex_TAXONINV", _resourceCulture);
+            }
+        }
+
+        public static string Ex_TEAMINV {
+            get {
+                return ResourceManager.GetString("Ex_TEAMINV", _resourceCulture);
+            }
+        }
+
+        public static string ExtRelationType_Origin_of_genetic_info {
+            get {
+                return ResourceManager.GetString("ExtRelationType_Origin_of_genetic_info", _resourceCulture);
+            }
+        }
+
+        public static string ExtRelationType_Origin_of_sample {
+            get {
+                return ResourceManager.GetString("ExtRelationType_Origin_of_sample", _resourceCulture);
+            }
+        }
+
+        public static string ExtRelationType_Sampled_from {
+            get {
+                return ResourceManager.GetString("ExtRelationType_Sampled_from", _resourceCulture);
+            }
+        }
+
+        public static string ExtRelationType_Specimen_transferred_from {
+            get {
+                return ResourceManager.GetString("ExtRelationType_Specimen_transferred_from", _resourceCulture);
+            }
+        }
+
+        public static string GROUPNAMEEXISTS {
+            get {
+                return ResourceManager.GetString("GROUPNAMEEXISTS", _resourceCulture);
+            }
+        }
+
+        public static string ITEMIMAGEMAXSIZE {
+            get {
+                return ResourceManager.GetString("ITEMIMAGEMAXSIZE", _resourceCulture);
+            }
+        }
+
+        public static string ItemStatusType_Erroneous {
+            get {
+                return ResourceManager.GetString("ItemStatusType_Erroneous", _resourceCulture);
+            }
+        }
+
+        public static string ItemStatusType_Existing {
+            get {
+                return ResourceManager.GetString("ItemStatusType_Existing", _resourceCulture);
+            }
+        }
+
+        public static string ItemStatusType_NotExisting {
+            get {
+                return ResourceManager.GetString("ItemStatusType_NotExisting", _resourceCulture);
+            }
+        }
+
+        public static string ItemStatusType_Procedure {
+            get {
+                return ResourceManager.GetString("ItemStatusType_Procedure", _resourceCulture);
+            }
+        }
+
+        public static string ItemStatusType_Unknown {
+            get {
+                return ResourceManager.GetString("ItemStatusType_Unknown", _resourceCulture);
+            }
+        }
+
+        public static string LOGONEXISTS {
+            get {
+                return ResourceManager.GetString("LOGONEXISTS", _resourceCulture);
+            }
+        }
+
+        public static string MapProviderGroup_CustomMap {
+            get {
+                return ResourceManager.GetString("MapProviderGroup_CustomMap", _resourceCulture);
+            }
+        }
+
+        public static string MapProviderGroup_GlobalMap {
+            get {
+                return ResourceManager.GetString("MapProviderGroup_GlobalMap", _resourceCulture);
+            }
+        }
+
+        public static string MapProviderGroup_LocalMap {
+            get {
+                return ResourceManager.GetString("MapProviderGroup_LocalMap", _resourceCulture);
+            }
+        }
+
+        public static string MeasureUnitType_Foot_decimal {
+            get {
+                return ResourceManager.GetString("MeasureUnitType_Foot_decimal", _resourceCulture);
+            }
+        }
+
+        public static string MeasureUnitType_Foot_inch {
+            get {
+                return ResourceManager.GetString("MeasureUnitType_Foot_inch", _resourceCulture);
+            }
+        }
+
+        public static string MeasureUnitType_Meter {
+            get {
+                return ResourceManager.GetString("MeasureUnitType_Meter", _resourceCulture);
+            }
+        }
+
+        public static string MegaPixType_Original {
+            get {
+                return ResourceManager.GetString("MegaPixType_Original", _resourceCulture);
+            }
+        }
+
+        public static string NameLinkSource_POWO {
+            get {
+                return ResourceManager.GetString("NameLinkSource_POWO", _resourceCulture);
+            }
+        }
+
+        public static string NameLinkSource_WFO {
+            get {
+                return ResourceManager.GetString("NameLinkSource_WFO", _resourceCulture);
+            }
+        }
+
+        public static string PLACECODEEXISTS {
+            get {
+                return ResourceManager.GetString("PLACECODEEXISTS", _resourceCulture);
+            }
+        }
+
+        public static string PROJECTCODEEXISTS {
+            get {
+                return ResourceManager.GetString("PROJECTCODEEXISTS", _resourceCulture);
+            }
+        }
+
+        public static string RISKSCORE_ERROR {
+            get {
+                return ResourceManager.GetString("RISKSCORE_ERROR", _resourceCulture);
+            }
+        }
+
+        public static string SYSTASK_IMAGERES {
+            get {
+                return ResourceManager.GetString("SYSTASK_IMAGERES", _resourceCulture);
+            }
+        }
+
+        public static string SYSTASK_INVPWD {
+            get {
+                return ResourceManager.GetString("SYSTASK_INVPWD", _resourceCulture);
+            }
+        }
+
+        public static string SYSTASK_NOCONFIG {
+            get {
+                return ResourceManager.GetString("SYSTASK_NOCONFIG", _resourceCulture);
+            }
+        }
+
+        public static string SYSTASK_NODATA {
+            get {
+                return ResourceManager.GetString("SYSTASK_NODATA", _resourceCulture);
+            }
+        }
+
+        public static string TAXONNAMEEXISTS {
+            get {
+                return ResourceManager.GetString("TAXONNAMEEXISTS", _resourceCulture);
+            }
+        }
+
+        public static string TEMPLATE_INVALID {
+            get {
+                return ResourceManager.GetString("TEMPLATE_INVALID", _resourceCulture);
+            }
+        }
+
+        public static string TEMPLATE_MISSING {
+            get {
+                return ResourceManager.GetString("TEMPLATE_MISSING", _resourceCulture);
+            }
+        }
+
+        public static string UNIQUEVALUEEXISTS {
+            get {
+                return ResourceManager.GetString("UNIQUEVALUEEXISTS", _resourceCulture);
+            }
+        }
+
+        public static string USERNOLIMIT {
+            get {
+                return ResourceManager.GetString("USERNOLIMIT", _resourceCulture);
+            }
+        }
+
+        public static string WEBEXPL_DATELOAD {
+            get {
+                return ResourceManager.GetString("WEBEXPL_DATELOAD", _resourceCulture);
+            }
+        }
+
+        public static string WEBEXPL_NOTLOADED {
+            get {
+                return ResourceManager.GetString("WEBEXPL_NOTLOADED", _resourceCulture);
+            }
+        }
+
+        public static string WebLinkType_ImageLink {
+            get {
+                return ResourceManager.GetString("WebLinkType_ImageLink", _resourceCulture);
+            }
+        }
+
+        public static string WEBEXPL_DATELOADFormat(object arg0) {
+            return string.Format(_resourceCulture, WEBEXPL_DATELOAD, arg0);
+        }
+
+        /// <summary>
+        ///   The localized resource names.
+        /// </summary>
+        public class ResourceNames {
+
+            public const string ATTRCODELISTINUSE = "ATTRCODELISTINUSE";
+
+            public const string AUTINVPWD = "AUTINVPWD";
+
+            public const string AzimuthDistanceType_InFeet = "AzimuthDistanceType_InFeet";
+
+            public const string AzimuthDistanceType_InMeters = "AzimuthDistanceType_InMeters";
+
+            public const string AzimuthDistanceType_None = "AzimuthDistanceType_None";
+
+            public const string DpiType_Dpi_1200 = "DpiType_Dpi_1200";
+
+            public const string DpiType_Dpi_2400 = "DpiType_Dpi_2400";
+
+            public const string DpiType_Dpi_300 = "DpiType_Dpi_300";
+
+            public const string DpiType_Dpi_600 = "DpiType_Dpi_600";
+
+            public const string DpiType_Dpi_96 = "DpiType_Dpi_96";
+
+            public const string DpiType_Dpi_UseOriginal = "DpiType_Dpi_UseOriginal";
+
+            public const string DUPLICATEVALUE = "DUPLICATEVALUE";
+
+            public const string Ex_ACCEPTERR = "Ex_ACCEPTERR";
+
+            public const string Ex_ATTRINV = "Ex_ATTRINV";
+
+            public const string Ex_COLLLOCINV = "Ex_COLLLOCINV";
+
+            public const string Ex_CONTACTINV = "Ex_CONTACTINV";
+
+            public const string Ex_ENTRYINV = "Ex_ENTRYINV";
+
+            public const string Ex_EVENTINV = "Ex_EVENTINV";
+
+            public const string Ex_EXTRELINV = "Ex_EXTRELINV";
+
+            public const string Ex_FIELDERR = "Ex_FIELDERR";
+
+            public const string Ex_GENUSINV = "Ex_GENUSINV";
+
+            public const string Ex_IMAGEINV = "Ex_IMAGEINV";
+
+            public const string Ex_INDIVIDUALINV = "Ex_INDIVIDUALINV";
+
+            public const string Ex_INSPINV = "Ex_INSPINV";
+
+            public const string Ex_ITEMINV = "Ex_ITEMINV";
+
+            public const string Ex_KEYINV = "Ex_KEYINV";
+
+            public const string Ex_KINDERR = "Ex_KINDERR";
+
+            public const string Ex_LOCALITYINV = "Ex_LOCALITYINV";
+
+            public const string Ex_OBJINV = "Ex_OBJINV";
+
+            public const string Ex_OBSINV = "Ex_OBSINV";
+
+            public const string Ex_PERMITINV = "Ex_PERMITINV";
+
+            public const string Ex_PLOTINV = "Ex_PLOTINV";
+
+            public const string Ex_PUBLINV = "Ex_PUBLINV";
+
+            public const string Ex_STOCKITEMINV = "Ex_STOCKITEMINV";
+
+            public const string Ex_TAXONINV = "Ex_TAXONINV";
+
+            public const string Ex_TEAMINV = "Ex_TEAMINV";
+
+            public const string ExtRelationType_Origin_of_genetic_info = "ExtRelationType_Origin_of_genetic_info";
+
+            public const string ExtRelationType_Origin_of_sample = "ExtRelationType_Origin_of_sample";
+
+            public const string ExtRelationType_Sampled_from = "ExtRelationType_Sampled_from";
+
+            public const string ExtRelationType_Specimen_transferred_from = "ExtRelationType_Specimen_transferred_from";
+
+            public const string GROUPNAMEEXISTS = "GROUPNAMEEXISTS";
+
+            public const string ITEMIMAGEMAXSIZE = "ITEMIMAGEMAXSIZE";
+
+            public const string ItemStatusType_Erroneous = "ItemStatusType_Erroneous";
+
+            public const string ItemStatusType_Existing = "ItemStatusType_Existing";
+
+            public const string ItemStatusType_NotExisting = "ItemStatusType_NotExisting";
+
+            public const string ItemStatusType_Procedure = "ItemStatusType_Procedure";
+
+            public const string ItemStatusType_Unknown = "ItemStatusType_Unknown";
+
+            public const string LOGONEXISTS = "LOGONEXISTS";
+
+            public const string MapProviderGroup_CustomMap = "MapProviderGroup_CustomMap";
+
+            public const string MapProviderGroup_GlobalMap = "MapProviderGroup_GlobalMap";
+
+            public const string MapProviderGroup_LocalMap = "MapProviderGroup_LocalMap";
+
+            public const string MeasureUnitType_Foot_decimal = "MeasureUnitType_Foot_decimal";
+
+            public const string MeasureUnitType_Foot_inch = "MeasureUnitType_Foot_inch";
+
+            public const string MeasureUnitType_Meter = "MeasureUnitType_Meter";
+
+            public const string MegaPixType_Original = "MegaPixType_Original";
+
+            public const string NameLinkSource_POWO = "NameLinkSource_POWO";
+
+            public const string NameLinkSource_WFO = "NameLinkSource_WFO";
+
+            public const string PLACECODEEXISTS = "PLACECODEEXISTS";
+
+            public const string PROJECTCODEEXISTS = "PROJECTCODEEXISTS";
+
+            public const string RISKSCORE_ERROR = "RISKSCORE_ERROR";
+
+            public const string SYSTASK_IMAGERES = "SYSTASK_IMAGERES";
+
+            public const string SYSTASK_INVPWD = "SYSTASK_INVPWD";
+
+            public const string SYSTASK_NOCONFIG = "SYSTASK_NOCONFIG";
+
+            public const string SYSTASK_NODATA = "SYSTASK_NODATA";
+
+            public const string TAXONNAMEEXISTS = "TAXONNAMEEXISTS";
+
+            public const string TEMPLATE_INVALID = "TEMPLATE_INVALID";
+
+            public const string TEMPLATE_MISSING = "TEMPLATE_MISSING";
+
+            public const string UNIQUEVALUEEXISTS = "UNIQUEVALUEEXISTS";
+
+            public const string USERNOLIMIT = "USERNOLIMIT";
+
+            public const string WEBEXPL_DATELOAD = "WEBEXPL_DATELOAD";
+
+            public const string WEBEXPL_NOTLOADED = "WEBEXPL_NOTLOADED";
+
+            public const string WebLinkType_ImageLink = "WebLinkType_ImageLink";
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+
+namespace Pellavo.Data.Rules.WebExpl
+{
+	[GeneratedCode("System.Web.Services", "2.0.50727.5483")]
+	public delegate void EndLoadImagesCompletedEventHandler(object sender, AsyncCompletedEventArgs e);
+}

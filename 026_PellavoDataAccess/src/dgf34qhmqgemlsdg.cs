@@ -1,0 +1,3 @@
+namespace Pellavo.Data.Access {
+    public delegate void ExecProcEventHandler(object sender, ExecProcEventArgs e);
+}
