@@ -5,8 +5,6 @@ using System.Data.OracleClient;
 using System.Data.SqlClient;
 using System.Data.Common;
 using System.Text;
-using Caltevan.Data.Extensions;
-using Caltevan.Data.Common;
 namespace Caltevan.Data.Access
 {
 	/// <summary>

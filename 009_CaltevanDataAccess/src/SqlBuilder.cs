@@ -1,4 +1,3 @@
-using Caltevan.Common.Configuration;
 using System; 
 using System.IO; 
 using System.Data;
