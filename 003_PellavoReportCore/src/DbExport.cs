@@ -426,8 +426,8 @@ namespace Pellavo.Report.Core
                 foreach (DataRowView view in table.DefaultView)
                 {
                     DataRow row = view.Row;
-                    using (var rng = ws.Row(rNo))
                     {
+                        var rng = ws.Row(rNo);
                         colNo = 1;
                         for (int j = 0; j < table.Columns.Count; j++)
                         {
@@ -455,8 +455,8 @@ namespace Pellavo.Report.Core
 
                 // 들어있는 Column 이름으로 Header 만듬
                 rNo = 1;
-                using (var rng = ws.Row(rNo))
                 {
+                    var rng = ws.Row(rNo);
                     colNo = 1;
                     for (int j = 0; j < table.Columns.Count; j++)
                     {

@@ -5,7 +5,7 @@ namespace Pellavo.Data.Rules
     using System.Data;
     using GMap.NET;
     using GMap.NET.MapProviders;
-    using ProjNet.Converters.WellKnownText;
+    using ProjNet.IO.CoordinateSystems;
     using ProjNet.CoordinateSystems;
     using Caltevan.Data.Access;
     using Caltevan.Data.Rules;

@@ -2,7 +2,6 @@ namespace Pellavo.Data.Rules
 {
     using System;
     using GMap.NET;
-    using GMap.NET.Internals;
     using GMap.NET.MapProviders;
 
     /// <summary>

@@ -1,6 +1,6 @@
 using System;
 using System.Resources;
-using ProjNet.Converters;
+using ICoordinateSystem = ProjNet.CoordinateSystems.CoordinateSystem;
 using ProjNet.CoordinateSystems;
 using ProjNet.CoordinateSystems.Transformations;
 

@@ -7,7 +7,7 @@ namespace Pellavo.Data.Rules
     using System.Data;
     using System.Collections.Generic;
 
-    using ProjNet.Converters.WellKnownText;
+    using ProjNet.IO.CoordinateSystems;
 
     using Pellavo.Data.Common;
 

@@ -3,6 +3,7 @@ using System.Globalization;
 
 using ProjNet.CoordinateSystems;
 using ProjNet.CoordinateSystems.Transformations;
+using IGeographicCoordinateSystem = ProjNet.CoordinateSystems.GeographicCoordinateSystem;
 
 namespace	Pellavo.Data.Rules
 {

@@ -134,7 +134,7 @@ namespace Pellavo.Data.Import.Core
                         if (errors[i - 1] == null) 
                             errors[i - 1] = FormatErrorMsg(cell, ex.Message);
 
-                        values[i - 1] = cell.ValueCached; 
+                        values[i - 1] = cell.CachedValue?.ToString(); 
                     }
                 }
             }

@@ -9,8 +9,6 @@ using Pellavo.Data.Rules;
 using GMap.NET;
 using AForge.Genetic;
 using GMap.NET.ObjectModel;
-using GMap.NET.WindowsForms.Markers;
-using GMap.NET.WindowsForms.ToolTips;
 using Caltevan.Windows.Forms;
 
 namespace GMap.NET.WindowsForms
