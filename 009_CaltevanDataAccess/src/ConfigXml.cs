@@ -224,7 +224,7 @@ namespace Caltevan.Data.Access {
                   value = word.Trim();
                   next = false;
                }
-               if( lword.CompareTo("server")==0 || lword.CompareTo("source")==0 ) {
+               if( lword.CompareTo("server")==0 || lword.EndsWith("source") ) {
                   next = true;
                }
             }
@@ -257,7 +257,7 @@ namespace Caltevan.Data.Access {
                   database = word.Trim();
                   catal = false;
                }
-               if( value.CompareTo("server")==0 || value.CompareTo("source")==0 ) {
+               if( value.CompareTo("server")==0 || value.EndsWith("source") ) {
                   next = true;
                }
                else if( value.CompareTo("initial catalog")==0 || value.CompareTo("database")==0 ) {

@@ -203,7 +203,7 @@ namespace Caltevan.Data.Rules
 					}
 
 					// Create format version without date component delimiters
-					string[] strFormat = strMask.Split((dateSep + "ymd").ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+					string[] strFormat = strMask.Split(dateSep.ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
 					
 					// Parse the input form values
 					int ndxFormat;
