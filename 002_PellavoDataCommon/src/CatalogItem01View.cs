@@ -7,7 +7,6 @@ using System.Xml.Schema;
 using System.Xml.Serialization;
 using System.Runtime.Serialization;
 using System.Resources;
-using Core;
 using Pellavo.Data.Common;
 
 namespace Pellavo.Data.Common
@@ -23,7 +22,7 @@ namespace Pellavo.Data.Common
 		/// <summary>
 		/// Constructor for initializing a new <see cref="DataTable "/>.
 		/// </summary>
-		public CatalogItem01View() : base(TableProperties.BaseViewName)
+		public CatalogItem01View() : base(BaseViewName)
 		{
 			// BeginInit and EndInit bracket the column and constraint setup so the table is not
 			// treated as fully initialized while columns are still being added and the key is

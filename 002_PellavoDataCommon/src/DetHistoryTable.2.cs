@@ -7,6 +7,7 @@ using System.Runtime.Serialization;
 namespace Pellavo.Data.Common
 {
 
+#if REPEAT // a repeat of DetHistoryTable.cs, which is the copy built (README: files out of the build)
 	/// <summary>
 	///Represents the DetHistory table.
 	///</summary>
@@ -516,6 +517,7 @@ namespace Pellavo.Data.Common
 			return typeof(DetHistoryTableRow);
 		}
 	}
+#endif
 
 	
 

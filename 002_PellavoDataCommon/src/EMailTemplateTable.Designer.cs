@@ -94,7 +94,6 @@ namespace Pellavo.Data.Common {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         public int Count {
             get {
@@ -103,7 +102,6 @@ namespace Pellavo.Data.Common {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         public global::System.Data.DataColumn ColTemplateID {
             get {
@@ -112,7 +110,6 @@ namespace Pellavo.Data.Common {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         public global::System.Data.DataColumn ColTemplateCode {
             get {
@@ -121,7 +118,6 @@ namespace Pellavo.Data.Common {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         public global::System.Data.DataColumn ColTemplateFullName {
             get {
@@ -130,7 +126,6 @@ namespace Pellavo.Data.Common {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         public global::System.Data.DataColumn ColUserName {
             get {
@@ -139,7 +134,6 @@ namespace Pellavo.Data.Common {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         public global::System.Data.DataColumn ColAccountID {
             get {
@@ -148,7 +142,6 @@ namespace Pellavo.Data.Common {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         public global::System.Data.DataColumn ColSendTo {
             get {
@@ -157,7 +150,6 @@ namespace Pellavo.Data.Common {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         public global::System.Data.DataColumn ColSendToCC {
             get {
@@ -166,7 +158,6 @@ namespace Pellavo.Data.Common {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         public global::System.Data.DataColumn ColSendToBCC {
             get {
@@ -175,7 +166,6 @@ namespace Pellavo.Data.Common {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         public global::System.Data.DataColumn ColMailSubject {
             get {
@@ -184,7 +174,6 @@ namespace Pellavo.Data.Common {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         public global::System.Data.DataColumn ColMailMessage {
             get {
@@ -193,7 +182,6 @@ namespace Pellavo.Data.Common {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         public global::System.Data.DataColumn ColModInit {
             get {
@@ -202,7 +190,6 @@ namespace Pellavo.Data.Common {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         public global::System.Data.DataColumn ColModDate {
             get {
@@ -211,7 +198,6 @@ namespace Pellavo.Data.Common {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         public global::System.Data.DataColumn ColTemplateType {
             get {
@@ -220,7 +206,6 @@ namespace Pellavo.Data.Common {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         public global::System.Data.DataColumn ColComment {
             get {
@@ -229,7 +214,6 @@ namespace Pellavo.Data.Common {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         public global::System.Data.DataColumn[] PrimaryKey {
             get {
@@ -241,7 +225,6 @@ namespace Pellavo.Data.Common {
         }
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Hidden)]
         public global::System.Data.ConstraintCollection Constraints {
@@ -251,7 +234,6 @@ namespace Pellavo.Data.Common {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Hidden)]
         public global::System.Data.DataColumnCollection Columns {
@@ -267,7 +249,6 @@ namespace Pellavo.Data.Common {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         public EMailTemplateTableRow this[int index] {
             get {
                 if ((this.Rows.Count <= index)) {

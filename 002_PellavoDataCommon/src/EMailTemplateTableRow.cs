@@ -17,7 +17,6 @@ namespace Pellavo.Data.Common {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         public EMailTemplateTable Table {
             get {
                 return ((EMailTemplateTable)(base.Table));
@@ -30,7 +29,6 @@ namespace Pellavo.Data.Common {
         /// test for DBNull before casting. On a deleted row, every getter throws.
         /// </summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         public object ValTemplateID {
             get {
                 return this[this.Table.ColTemplateID];
@@ -44,7 +42,6 @@ namespace Pellavo.Data.Common {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         public object ValTemplateCode {
             get {
                 // A row from NewRow holds DBNull here until set, because the default is DBNull and
@@ -59,7 +56,6 @@ namespace Pellavo.Data.Common {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         public object ValTemplateFullName {
             get {
                 return this[this.Table.ColTemplateFullName];
@@ -70,7 +66,6 @@ namespace Pellavo.Data.Common {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         public object ValUserName {
             get {
                 return this[this.Table.ColUserName];
@@ -81,7 +76,6 @@ namespace Pellavo.Data.Common {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         public object ValAccountID {
             get {
                 return this[this.Table.ColAccountID];
@@ -92,7 +86,6 @@ namespace Pellavo.Data.Common {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         public object ValSendTo {
             get {
                 return this[this.Table.ColSendTo];
@@ -105,7 +98,6 @@ namespace Pellavo.Data.Common {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         public object ValSendToCC {
             get {
                 return this[this.Table.ColSendToCC];
@@ -116,7 +108,6 @@ namespace Pellavo.Data.Common {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         public object ValSendToBCC {
             get {
                 return this[this.Table.ColSendToBCC];
@@ -127,7 +118,6 @@ namespace Pellavo.Data.Common {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         public object ValMailSubject {
             get {
                 return this[this.Table.ColMailSubject];
@@ -138,7 +128,6 @@ namespace Pellavo.Data.Common {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         public object ValMailMessage {
             get {
                 return this[this.Table.ColMailMessage];
@@ -151,7 +140,6 @@ namespace Pellavo.Data.Common {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         public object ValModInit {
             get {
                 return this[this.Table.ColModInit];
@@ -162,7 +150,6 @@ namespace Pellavo.Data.Common {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         public object ValModDate {
             get {
                 return this[this.Table.ColModDate];
@@ -174,7 +161,6 @@ namespace Pellavo.Data.Common {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         public object ValTemplateType {
             get {
                 return this[this.Table.ColTemplateType];
@@ -185,7 +171,6 @@ namespace Pellavo.Data.Common {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         public object ValComment {
             get {
                 return this[this.Table.ColComment];

@@ -46,7 +46,6 @@ namespace Pellavo.Data.Common {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         public int Count {
             get {
@@ -55,7 +54,6 @@ namespace Pellavo.Data.Common {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         public global::System.Data.DataColumn ColEnumValue {
             get {
@@ -64,7 +62,6 @@ namespace Pellavo.Data.Common {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         public global::System.Data.DataColumn ColEnumText {
             get {
@@ -73,7 +70,6 @@ namespace Pellavo.Data.Common {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         public global::System.Data.DataColumn[] PrimaryKey {
             get {
@@ -85,7 +81,6 @@ namespace Pellavo.Data.Common {
         }
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Hidden)]
         public global::System.Data.ConstraintCollection Constraints {
@@ -95,7 +90,6 @@ namespace Pellavo.Data.Common {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Hidden)]
         public global::System.Data.DataColumnCollection Columns {
@@ -111,7 +105,6 @@ namespace Pellavo.Data.Common {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         public EnumTypeTableRow this[int index] {
             get {
                 if ((this.Rows.Count <= index)) {

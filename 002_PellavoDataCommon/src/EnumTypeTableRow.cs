@@ -16,7 +16,6 @@ namespace Pellavo.Data.Common {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         public EnumTypeTable Table {
             get {
                 return ((EnumTypeTable)(base.Table));
@@ -24,7 +23,6 @@ namespace Pellavo.Data.Common {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         public object ValEnumValue {
             // Returns DBNull.Value, not null, until a value is set.
             get {
@@ -38,7 +36,6 @@ namespace Pellavo.Data.Common {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         public object ValEnumText {
             get {
                 return this[this.Table.ColEnumText];

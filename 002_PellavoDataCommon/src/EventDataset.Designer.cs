@@ -121,7 +121,6 @@ namespace Pellavo.Data.Common {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         public bool HasData {
             get {

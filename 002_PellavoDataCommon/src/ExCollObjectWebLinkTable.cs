@@ -8,7 +8,6 @@ namespace Pellavo.Data.Common
     using System.Runtime.Serialization;
     using System.Security;
 
-    using Pellavo.Data.Common.Design;
 
     /// <summary>
     /// Typed staging table of web links for collection objects. The column fields are not
