@@ -158,7 +158,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnAuthorIdSub);
 			this.columnAuthorAbbr = new DataColumn("AuthorAbbr", typeof(string), string.Empty, MappingType.Element);
 			this.columnAuthorAbbr.AllowDBNull = true;
-			this.columnAuthorAbbr.MaxLength = 100;
 			this.columnAuthorAbbr.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnAuthorAbbr);
 			this.ExtendedProperties.Add("Generator_DataPropertyVisibility", string.Empty);

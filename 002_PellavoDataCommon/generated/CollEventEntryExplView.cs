@@ -261,7 +261,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnTaxonID);
 			this.columnCommonName = new DataColumn("CommonName", typeof(string), string.Empty, MappingType.Element);
 			this.columnCommonName.AllowDBNull = true;
-			this.columnCommonName.MaxLength = 255;
 			this.columnCommonName.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnCommonName);
 			this.columnCommonNameLang = new DataColumn("CommonNameLang", typeof(string), string.Empty, MappingType.Element);
@@ -270,12 +269,10 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnCommonNameLang);
 			this.columnDocFileName = new DataColumn("DocFileName", typeof(string), string.Empty, MappingType.Element);
 			this.columnDocFileName.AllowDBNull = true;
-			this.columnDocFileName.MaxLength = 255;
 			this.columnDocFileName.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnDocFileName);
 			this.columnDocType = new DataColumn("DocType", typeof(string), string.Empty, MappingType.Element);
 			this.columnDocType.AllowDBNull = true;
-			this.columnDocType.MaxLength = 10;
 			this.columnDocType.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnDocType);
 			this.columnDocContent = new DataColumn("DocContent", typeof(byte[]), string.Empty, MappingType.Element);
@@ -284,7 +281,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnDocContent);
 			this.columnImageFile = new DataColumn("ImageFile", typeof(string), string.Empty, MappingType.Element);
 			this.columnImageFile.AllowDBNull = true;
-			this.columnImageFile.MaxLength = 100;
 			this.columnImageFile.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnImageFile);
 			this.columnImageFull = new DataColumn("ImageFull", typeof(byte[]), string.Empty, MappingType.Element);

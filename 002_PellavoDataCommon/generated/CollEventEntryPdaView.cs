@@ -272,7 +272,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnEntryKind);
 			this.columnEntryName = new DataColumn("EntryName", typeof(string), string.Empty, MappingType.Element);
 			this.columnEntryName.AllowDBNull = true;
-			this.columnEntryName.MaxLength = 100;
 			this.columnEntryName.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnEntryName);
 			this.columnEntryStatus = new DataColumn("EntryStatus", typeof(int), string.Empty, MappingType.Element);
@@ -281,7 +280,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnEntryStatus);
 			this.columnEntryStatusDate = new DataColumn("EntryStatusDate", typeof(string), string.Empty, MappingType.Element);
 			this.columnEntryStatusDate.AllowDBNull = true;
-			this.columnEntryStatusDate.MaxLength = 10;
 			this.columnEntryStatusDate.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnEntryStatusDate);
 			this.columnObjectID = new DataColumn("ObjectID", typeof(int), string.Empty, MappingType.Element);
@@ -302,7 +300,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnPlaceID);
 			this.columnEntryInfo1 = new DataColumn("EntryInfo1", typeof(string), string.Empty, MappingType.Element);
 			this.columnEntryInfo1.AllowDBNull = true;
-			this.columnEntryInfo1.MaxLength = 100;
 			this.columnEntryInfo1.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnEntryInfo1);
 			this.columnEntryInfo2 = new DataColumn("EntryInfo2", typeof(string), string.Empty, MappingType.Element);
@@ -311,7 +308,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnEntryInfo2);
 			this.columnComment = new DataColumn("Comment", typeof(string), string.Empty, MappingType.Element);
 			this.columnComment.AllowDBNull = true;
-			this.columnComment.MaxLength = 255;
 			this.columnComment.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnComment);
 			this.Constraints.Add(this.TableName + "_Constraint1", new DataColumn[] {

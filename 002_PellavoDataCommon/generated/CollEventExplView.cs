@@ -235,17 +235,14 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnEventNo);
 			this.columnEventName = new DataColumn("EventName", typeof(string), string.Empty, MappingType.Element);
 			this.columnEventName.AllowDBNull = true;
-			this.columnEventName.MaxLength = 200;
 			this.columnEventName.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnEventName);
 			this.columnDocFileName = new DataColumn("DocFileName", typeof(string), string.Empty, MappingType.Element);
 			this.columnDocFileName.AllowDBNull = true;
-			this.columnDocFileName.MaxLength = 255;
 			this.columnDocFileName.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnDocFileName);
 			this.columnDocType = new DataColumn("DocType", typeof(string), string.Empty, MappingType.Element);
 			this.columnDocType.AllowDBNull = true;
-			this.columnDocType.MaxLength = 10;
 			this.columnDocType.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnDocType);
 			this.columnDocContent = new DataColumn("DocContent", typeof(byte[]), string.Empty, MappingType.Element);
@@ -254,7 +251,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnDocContent);
 			this.columnImageFile = new DataColumn("ImageFile", typeof(string), string.Empty, MappingType.Element);
 			this.columnImageFile.AllowDBNull = true;
-			this.columnImageFile.MaxLength = 100;
 			this.columnImageFile.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnImageFile);
 			this.columnImageFull = new DataColumn("ImageFull", typeof(byte[]), string.Empty, MappingType.Element);

@@ -639,7 +639,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnCollID);
 			this.columnComment = new DataColumn("Comment", typeof(string), string.Empty, MappingType.Element);
 			this.columnComment.AllowDBNull = true;
-			this.columnComment.MaxLength = 255;
 			this.columnComment.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnComment);
 			this.columnCrownE = new DataColumn("CrownE", typeof(decimal), string.Empty, MappingType.Element);
@@ -672,7 +671,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnDiseaseDamage);
 			this.columnEntryInfo1 = new DataColumn("EntryInfo1", typeof(string), string.Empty, MappingType.Element);
 			this.columnEntryInfo1.AllowDBNull = true;
-			this.columnEntryInfo1.MaxLength = 100;
 			this.columnEntryInfo1.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnEntryInfo1);
 			this.columnEntryInfo2 = new DataColumn("EntryInfo2", typeof(string), string.Empty, MappingType.Element);
@@ -685,7 +683,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnEntryKind);
 			this.columnEntryName = new DataColumn("EntryName", typeof(string), string.Empty, MappingType.Element);
 			this.columnEntryName.AllowDBNull = true;
-			this.columnEntryName.MaxLength = 100;
 			this.columnEntryName.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnEntryName);
 			this.columnEntryStatus = new DataColumn("EntryStatus", typeof(int), string.Empty, MappingType.Element);
@@ -694,7 +691,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnEntryStatus);
 			this.columnEntryStatusDate = new DataColumn("EntryStatusDate", typeof(string), string.Empty, MappingType.Element);
 			this.columnEntryStatusDate.AllowDBNull = true;
-			this.columnEntryStatusDate.MaxLength = 10;
 			this.columnEntryStatusDate.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnEntryStatusDate);
 			this.columnEventID = new DataColumn("EventID", typeof(int), string.Empty, MappingType.Element);
@@ -711,7 +707,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnImageFull);
 			this.columnInspDate = new DataColumn("InspDate", typeof(string), string.Empty, MappingType.Element);
 			this.columnInspDate.AllowDBNull = true;
-			this.columnInspDate.MaxLength = 10;
 			this.columnInspDate.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnInspDate);
 			this.columnItemID = new DataColumn("ItemID", typeof(int), string.Empty, MappingType.Element);
@@ -796,7 +791,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnWorkTypeIDs);
 			this.columnRegInit = new DataColumn("RegInit", typeof(string), string.Empty, MappingType.Element);
 			this.columnRegInit.AllowDBNull = true;
-			this.columnRegInit.MaxLength = 10;
 			this.columnRegInit.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnRegInit);
 			this.columnRegDate = new DataColumn("RegDate", typeof(System.DateTime), string.Empty, MappingType.Element);
@@ -805,7 +799,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnRegDate);
 			this.columnModInit = new DataColumn("ModInit", typeof(string), string.Empty, MappingType.Element);
 			this.columnModInit.AllowDBNull = true;
-			this.columnModInit.MaxLength = 10;
 			this.columnModInit.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnModInit);
 			this.columnModDate = new DataColumn("ModDate", typeof(System.DateTime), string.Empty, MappingType.Element);

@@ -228,7 +228,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnItemNo);
 			this.columnItemAccNoFull = new DataColumn("ItemAccNoFull", typeof(string), string.Empty, MappingType.Element);
 			this.columnItemAccNoFull.AllowDBNull = true;
-			this.columnItemAccNoFull.MaxLength = 30;
 			this.columnItemAccNoFull.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnItemAccNoFull);
 			this.columnItemTypeID = new DataColumn("ItemTypeID", typeof(int), string.Empty, MappingType.Element);

@@ -154,7 +154,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnItemTypeID);
 			this.columnItemTypeCode = new DataColumn("ItemTypeCode", typeof(string), string.Empty, MappingType.Element);
 			this.columnItemTypeCode.AllowDBNull = true;
-			this.columnItemTypeCode.MaxLength = 10;
 			this.columnItemTypeCode.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnItemTypeCode);
 			this.columnSortseq = new DataColumn("Sortseq", typeof(int), string.Empty, MappingType.Element);

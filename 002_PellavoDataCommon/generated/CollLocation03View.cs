@@ -195,17 +195,14 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnCategory);
 			this.columnPlaceCode = new DataColumn("PlaceCode", typeof(string), string.Empty, MappingType.Element);
 			this.columnPlaceCode.AllowDBNull = true;
-			this.columnPlaceCode.MaxLength = 100;
 			this.columnPlaceCode.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnPlaceCode);
 			this.columnPlaceCodeTree = new DataColumn("PlaceCodeTree", typeof(string), string.Empty, MappingType.Element);
 			this.columnPlaceCodeTree.AllowDBNull = true;
-			this.columnPlaceCodeTree.MaxLength = 255;
 			this.columnPlaceCodeTree.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnPlaceCodeTree);
 			this.columnPlaceName = new DataColumn("PlaceName", typeof(string), string.Empty, MappingType.Element);
 			this.columnPlaceName.AllowDBNull = true;
-			this.columnPlaceName.MaxLength = 200;
 			this.columnPlaceName.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnPlaceName);
 			this.Constraints.Add(this.TableName + "_Constraint1", new DataColumn[] {

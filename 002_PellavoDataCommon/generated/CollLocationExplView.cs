@@ -154,12 +154,10 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnPlaceID);
 			this.columnPlaceCode = new DataColumn("PlaceCode", typeof(string), string.Empty, MappingType.Element);
 			this.columnPlaceCode.AllowDBNull = true;
-			this.columnPlaceCode.MaxLength = 100;
 			this.columnPlaceCode.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnPlaceCode);
 			this.columnPlaceName = new DataColumn("PlaceName", typeof(string), string.Empty, MappingType.Element);
 			this.columnPlaceName.AllowDBNull = true;
-			this.columnPlaceName.MaxLength = 200;
 			this.columnPlaceName.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnPlaceName);
 			this.Constraints.Add(this.TableName + "_Constraint1", new DataColumn[] {

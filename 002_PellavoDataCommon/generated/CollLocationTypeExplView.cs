@@ -213,7 +213,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnPlaceTypeCode);
 			this.columnPlaceTypeName = new DataColumn("PlaceTypeName", typeof(string), string.Empty, MappingType.Element);
 			this.columnPlaceTypeName.AllowDBNull = true;
-			this.columnPlaceTypeName.MaxLength = 100;
 			this.columnPlaceTypeName.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnPlaceTypeName);
 			this.columnSortseq = new DataColumn("Sortseq", typeof(int), string.Empty, MappingType.Element);

@@ -1849,7 +1849,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnAccNoCons);
 			this.columnAccNoFull = new DataColumn("AccNoFull", typeof(string), string.Empty, MappingType.Element);
 			this.columnAccNoFull.AllowDBNull = true;
-			this.columnAccNoFull.MaxLength = 30;
 			this.columnAccNoFull.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnAccNoFull);
 			this.columnAccPublish = new DataColumn("AccPublish", typeof(int), string.Empty, MappingType.Element);
@@ -1870,7 +1869,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnAccUsage);
 			this.columnAccUuid = new DataColumn("AccUuid", typeof(string), string.Empty, MappingType.Element);
 			this.columnAccUuid.AllowDBNull = true;
-			this.columnAccUuid.MaxLength = 36;
 			this.columnAccUuid.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnAccUuid);
 			this.columnAccYear = new DataColumn("AccYear", typeof(int), string.Empty, MappingType.Element);
@@ -1887,7 +1885,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnBlackListRegID);
 			this.columnCatalogNumber = new DataColumn("CatalogNumber", typeof(string), string.Empty, MappingType.Element);
 			this.columnCatalogNumber.AllowDBNull = true;
-			this.columnCatalogNumber.MaxLength = 255;
 			this.columnCatalogNumber.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnCatalogNumber);
 			this.columnChecked = new DataColumn("Checked", typeof(int), string.Empty, MappingType.Element);
@@ -1900,12 +1897,10 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnCitesCatID);
 			this.columnCollDate = new DataColumn("CollDate", typeof(string), string.Empty, MappingType.Element);
 			this.columnCollDate.AllowDBNull = true;
-			this.columnCollDate.MaxLength = 10;
 			this.columnCollDate.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnCollDate);
 			this.columnCollDateEnd = new DataColumn("CollDateEnd", typeof(string), string.Empty, MappingType.Element);
 			this.columnCollDateEnd.AllowDBNull = true;
-			this.columnCollDateEnd.MaxLength = 10;
 			this.columnCollDateEnd.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnCollDateEnd);
 			this.columnCollID = new DataColumn("CollID", typeof(int), string.Empty, MappingType.Element);
@@ -1926,12 +1921,10 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnCollTeamID);
 			this.columnCollector = new DataColumn("Collector", typeof(string), string.Empty, MappingType.Element);
 			this.columnCollector.AllowDBNull = true;
-			this.columnCollector.MaxLength = 255;
 			this.columnCollector.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnCollector);
 			this.columnComment = new DataColumn("Comment", typeof(string), string.Empty, MappingType.Element);
 			this.columnComment.AllowDBNull = true;
-			this.columnComment.MaxLength = 255;
 			this.columnComment.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnComment);
 			this.columnCondition = new DataColumn("Condition", typeof(int), string.Empty, MappingType.Element);
@@ -1948,12 +1941,10 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnContinentCode);
 			this.columnCountryCode = new DataColumn("CountryCode", typeof(string), string.Empty, MappingType.Element);
 			this.columnCountryCode.AllowDBNull = true;
-			this.columnCountryCode.MaxLength = 3;
 			this.columnCountryCode.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnCountryCode);
 			this.columnCreatedDate = new DataColumn("CreatedDate", typeof(string), string.Empty, MappingType.Element);
 			this.columnCreatedDate.AllowDBNull = true;
-			this.columnCreatedDate.MaxLength = 10;
 			this.columnCreatedDate.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnCreatedDate);
 			this.columnCreatedPerson = new DataColumn("CreatedPerson", typeof(string), string.Empty, MappingType.Element);
@@ -1966,7 +1957,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnDetComment);
 			this.columnDetDate = new DataColumn("DetDate", typeof(string), string.Empty, MappingType.Element);
 			this.columnDetDate.AllowDBNull = true;
-			this.columnDetDate.MaxLength = 10;
 			this.columnDetDate.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnDetDate);
 			this.columnDetLevelID = new DataColumn("DetLevelID", typeof(int), string.Empty, MappingType.Element);
@@ -1975,7 +1965,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnDetLevelID);
 			this.columnDetPerson = new DataColumn("DetPerson", typeof(string), string.Empty, MappingType.Element);
 			this.columnDetPerson.AllowDBNull = true;
-			this.columnDetPerson.MaxLength = 255;
 			this.columnDetPerson.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnDetPerson);
 			this.columnDetReceivedAs = new DataColumn("DetReceivedAs", typeof(string), string.Empty, MappingType.Element);
@@ -1996,12 +1985,10 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnDistribution);
 			this.columnDiv1Name = new DataColumn("Div1Name", typeof(string), string.Empty, MappingType.Element);
 			this.columnDiv1Name.AllowDBNull = true;
-			this.columnDiv1Name.MaxLength = 50;
 			this.columnDiv1Name.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnDiv1Name);
 			this.columnDiv2Name = new DataColumn("Div2Name", typeof(string), string.Empty, MappingType.Element);
 			this.columnDiv2Name.AllowDBNull = true;
-			this.columnDiv2Name.MaxLength = 50;
 			this.columnDiv2Name.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnDiv2Name);
 			this.columnDonorTypeID = new DataColumn("DonorTypeID", typeof(int), string.Empty, MappingType.Element);
@@ -2042,12 +2029,10 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnGroupIDParent);
 			this.columnGroupName = new DataColumn("GroupName", typeof(string), string.Empty, MappingType.Element);
 			this.columnGroupName.AllowDBNull = true;
-			this.columnGroupName.MaxLength = 50;
 			this.columnGroupName.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnGroupName);
 			this.columnGroupNameExParent = new DataColumn("GroupNameExParent", typeof(string), string.Empty, MappingType.Element);
 			this.columnGroupNameExParent.AllowDBNull = true;
-			this.columnGroupNameExParent.MaxLength = 100;
 			this.columnGroupNameExParent.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnGroupNameExParent);
 			this.columnGroupNameInfra = new DataColumn("GroupNameInfra", typeof(string), string.Empty, MappingType.Element);
@@ -2056,7 +2041,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnGroupNameInfra);
 			this.columnGroupTree = new DataColumn("GroupTree", typeof(string), string.Empty, MappingType.Element);
 			this.columnGroupTree.AllowDBNull = true;
-			this.columnGroupTree.MaxLength = 255;
 			this.columnGroupTree.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnGroupTree);
 			this.columnHardinessID = new DataColumn("HardinessID", typeof(int), string.Empty, MappingType.Element);
@@ -2085,12 +2069,10 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnIncomingNo);
 			this.columnIndividualId = new DataColumn("IndividualId", typeof(string), string.Empty, MappingType.Element);
 			this.columnIndividualId.AllowDBNull = true;
-			this.columnIndividualId.MaxLength = 50;
 			this.columnIndividualId.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnIndividualId);
 			this.columnIpenNumber = new DataColumn("IpenNumber", typeof(string), string.Empty, MappingType.Element);
 			this.columnIpenNumber.AllowDBNull = true;
-			this.columnIpenNumber.MaxLength = 50;
 			this.columnIpenNumber.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnIpenNumber);
 			this.columnIsCurrent = new DataColumn("IsCurrent", typeof(bool), string.Empty, MappingType.Element);
@@ -2099,7 +2081,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnIsCurrent);
 			this.columnItemAccNoFull = new DataColumn("ItemAccNoFull", typeof(string), string.Empty, MappingType.Element);
 			this.columnItemAccNoFull.AllowDBNull = true;
-			this.columnItemAccNoFull.MaxLength = 30;
 			this.columnItemAccNoFull.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnItemAccNoFull);
 			this.columnItemComment = new DataColumn("ItemComment", typeof(string), string.Empty, MappingType.Element);
@@ -2136,7 +2117,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnItemModDate);
 			this.columnItemModInit = new DataColumn("ItemModInit", typeof(string), string.Empty, MappingType.Element);
 			this.columnItemModInit.AllowDBNull = true;
-			this.columnItemModInit.MaxLength = 10;
 			this.columnItemModInit.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnItemModInit);
 			this.columnItemNo = new DataColumn("ItemNo", typeof(int), string.Empty, MappingType.Element);
@@ -2153,7 +2133,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnItemRegDate);
 			this.columnItemRegInit = new DataColumn("ItemRegInit", typeof(string), string.Empty, MappingType.Element);
 			this.columnItemRegInit.AllowDBNull = true;
-			this.columnItemRegInit.MaxLength = 10;
 			this.columnItemRegInit.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnItemRegInit);
 			this.columnItemRestrictID = new DataColumn("ItemRestrictID", typeof(int), string.Empty, MappingType.Element);
@@ -2178,7 +2157,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnItemUsage);
 			this.columnItemUuid = new DataColumn("ItemUuid", typeof(string), string.Empty, MappingType.Element);
 			this.columnItemUuid.AllowDBNull = true;
-			this.columnItemUuid.MaxLength = 36;
 			this.columnItemUuid.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnItemUuid);
 			this.columnLabelCount = new DataColumn("LabelCount", typeof(int), string.Empty, MappingType.Element);
@@ -2231,7 +2209,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnLocID);
 			this.columnLocality = new DataColumn("Locality", typeof(string), string.Empty, MappingType.Element);
 			this.columnLocality.AllowDBNull = true;
-			this.columnLocality.MaxLength = 512;
 			this.columnLocality.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnLocality);
 			this.columnMapRef = new DataColumn("MapRef", typeof(string), string.Empty, MappingType.Element);
@@ -2252,7 +2229,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnObjectIDRef);
 			this.columnOceanCode = new DataColumn("OceanCode", typeof(string), string.Empty, MappingType.Element);
 			this.columnOceanCode.AllowDBNull = true;
-			this.columnOceanCode.MaxLength = 10;
 			this.columnOceanCode.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnOceanCode);
 			this.columnOceanID = new DataColumn("OceanID", typeof(int), string.Empty, MappingType.Element);
@@ -2281,12 +2257,10 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnPermitStatus);
 			this.columnPlaceCode = new DataColumn("PlaceCode", typeof(string), string.Empty, MappingType.Element);
 			this.columnPlaceCode.AllowDBNull = true;
-			this.columnPlaceCode.MaxLength = 100;
 			this.columnPlaceCode.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnPlaceCode);
 			this.columnPlaceCodeTree = new DataColumn("PlaceCodeTree", typeof(string), string.Empty, MappingType.Element);
 			this.columnPlaceCodeTree.AllowDBNull = true;
-			this.columnPlaceCodeTree.MaxLength = 255;
 			this.columnPlaceCodeTree.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnPlaceCodeTree);
 			this.columnPlaceComment = new DataColumn("PlaceComment", typeof(string), string.Empty, MappingType.Element);
@@ -2299,7 +2273,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnPlaceID);
 			this.columnPlaceName = new DataColumn("PlaceName", typeof(string), string.Empty, MappingType.Element);
 			this.columnPlaceName.AllowDBNull = true;
-			this.columnPlaceName.MaxLength = 200;
 			this.columnPlaceName.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnPlaceName);
 			this.columnPlaceRef = new DataColumn("PlaceRef", typeof(string), string.Empty, MappingType.Element);
@@ -2336,7 +2309,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnPrepTypeID);
 			this.columnProjectID = new DataColumn("ProjectID", typeof(string), string.Empty, MappingType.Element);
 			this.columnProjectID.AllowDBNull = true;
-			this.columnProjectID.MaxLength = 255;
 			this.columnProjectID.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnProjectID);
 			this.columnPropHistID = new DataColumn("PropHistID", typeof(int), string.Empty, MappingType.Element);
@@ -2345,7 +2317,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnPropHistID);
 			this.columnPropNeedDate = new DataColumn("PropNeedDate", typeof(string), string.Empty, MappingType.Element);
 			this.columnPropNeedDate.AllowDBNull = true;
-			this.columnPropNeedDate.MaxLength = 10;
 			this.columnPropNeedDate.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnPropNeedDate);
 			this.columnProvenanceID = new DataColumn("ProvenanceID", typeof(int), string.Empty, MappingType.Element);
@@ -2354,7 +2325,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnProvenanceID);
 			this.columnProvider = new DataColumn("Provider", typeof(string), string.Empty, MappingType.Element);
 			this.columnProvider.AllowDBNull = true;
-			this.columnProvider.MaxLength = 100;
 			this.columnProvider.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnProvider);
 			this.columnProvisional = new DataColumn("Provisional", typeof(bool), string.Empty, MappingType.Element);
@@ -2371,7 +2341,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnPurpose);
 			this.columnReceivedDate = new DataColumn("ReceivedDate", typeof(string), string.Empty, MappingType.Element);
 			this.columnReceivedDate.AllowDBNull = true;
-			this.columnReceivedDate.MaxLength = 10;
 			this.columnReceivedDate.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnReceivedDate);
 			this.columnReceivedRef = new DataColumn("ReceivedRef", typeof(string), string.Empty, MappingType.Element);
@@ -2392,7 +2361,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnRedListRegID);
 			this.columnRefPersInit = new DataColumn("RefPersInit", typeof(string), string.Empty, MappingType.Element);
 			this.columnRefPersInit.AllowDBNull = true;
-			this.columnRefPersInit.MaxLength = 10;
 			this.columnRefPersInit.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnRefPersInit);
 			this.columnRelationType = new DataColumn("RelationType", typeof(int), string.Empty, MappingType.Element);
@@ -2413,7 +2381,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnStatusContext);
 			this.columnStatusDate = new DataColumn("StatusDate", typeof(string), string.Empty, MappingType.Element);
 			this.columnStatusDate.AllowDBNull = true;
-			this.columnStatusDate.MaxLength = 10;
 			this.columnStatusDate.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnStatusDate);
 			this.columnStatusID = new DataColumn("StatusID", typeof(int), string.Empty, MappingType.Element);
@@ -2462,7 +2429,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnTaxonKeyWord);
 			this.columnTaxonName = new DataColumn("TaxonName", typeof(string), string.Empty, MappingType.Element);
 			this.columnTaxonName.AllowDBNull = true;
-			this.columnTaxonName.MaxLength = 255;
 			this.columnTaxonName.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnTaxonName);
 			this.columnThemeTypeID = new DataColumn("ThemeTypeID", typeof(int), string.Empty, MappingType.Element);
@@ -2475,7 +2441,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnTypeSpecID);
 			this.columnRegInit = new DataColumn("RegInit", typeof(string), string.Empty, MappingType.Element);
 			this.columnRegInit.AllowDBNull = true;
-			this.columnRegInit.MaxLength = 10;
 			this.columnRegInit.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnRegInit);
 			this.columnRegDate = new DataColumn("RegDate", typeof(System.DateTime), string.Empty, MappingType.Element);
@@ -2484,7 +2449,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnRegDate);
 			this.columnModInit = new DataColumn("ModInit", typeof(string), string.Empty, MappingType.Element);
 			this.columnModInit.AllowDBNull = true;
-			this.columnModInit.MaxLength = 10;
 			this.columnModInit.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnModInit);
 			this.columnModDate = new DataColumn("ModDate", typeof(System.DateTime), string.Empty, MappingType.Element);

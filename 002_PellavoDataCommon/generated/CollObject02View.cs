@@ -199,12 +199,10 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnAccNo);
 			this.columnAccNoFull = new DataColumn("AccNoFull", typeof(string), string.Empty, MappingType.Element);
 			this.columnAccNoFull.AllowDBNull = true;
-			this.columnAccNoFull.MaxLength = 30;
 			this.columnAccNoFull.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnAccNoFull);
 			this.columnTaxonName = new DataColumn("TaxonName", typeof(string), string.Empty, MappingType.Element);
 			this.columnTaxonName.AllowDBNull = true;
-			this.columnTaxonName.MaxLength = 255;
 			this.columnTaxonName.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnTaxonName);
 			this.Constraints.Add(this.TableName + "_Constraint1", new DataColumn[] {

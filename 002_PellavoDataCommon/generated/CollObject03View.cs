@@ -291,7 +291,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnAccNo);
 			this.columnAccNoFull = new DataColumn("AccNoFull", typeof(string), string.Empty, MappingType.Element);
 			this.columnAccNoFull.AllowDBNull = true;
-			this.columnAccNoFull.MaxLength = 30;
 			this.columnAccNoFull.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnAccNoFull);
 			this.columnItemNo = new DataColumn("ItemNo", typeof(int), string.Empty, MappingType.Element);
@@ -300,7 +299,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnItemNo);
 			this.columnItemAccNoFull = new DataColumn("ItemAccNoFull", typeof(string), string.Empty, MappingType.Element);
 			this.columnItemAccNoFull.AllowDBNull = true;
-			this.columnItemAccNoFull.MaxLength = 30;
 			this.columnItemAccNoFull.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnItemAccNoFull);
 			this.columnItemTypeID = new DataColumn("ItemTypeID", typeof(int), string.Empty, MappingType.Element);
@@ -309,7 +307,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnItemTypeID);
 			this.columnItemUuid = new DataColumn("ItemUuid", typeof(string), string.Empty, MappingType.Element);
 			this.columnItemUuid.AllowDBNull = true;
-			this.columnItemUuid.MaxLength = 36;
 			this.columnItemUuid.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnItemUuid);
 			this.columnPlaceID = new DataColumn("PlaceID", typeof(int), string.Empty, MappingType.Element);
@@ -318,7 +315,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnPlaceID);
 			this.columnPlaceCodeTree = new DataColumn("PlaceCodeTree", typeof(string), string.Empty, MappingType.Element);
 			this.columnPlaceCodeTree.AllowDBNull = true;
-			this.columnPlaceCodeTree.MaxLength = 255;
 			this.columnPlaceCodeTree.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnPlaceCodeTree);
 			this.columnTaxonID = new DataColumn("TaxonID", typeof(int), string.Empty, MappingType.Element);
@@ -327,7 +323,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnTaxonID);
 			this.columnTaxonName = new DataColumn("TaxonName", typeof(string), string.Empty, MappingType.Element);
 			this.columnTaxonName.AllowDBNull = true;
-			this.columnTaxonName.MaxLength = 255;
 			this.columnTaxonName.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnTaxonName);
 			this.Constraints.Add(this.TableName + "_Constraint1", new DataColumn[] {

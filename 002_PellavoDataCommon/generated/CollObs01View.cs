@@ -246,7 +246,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnCollID);
 			this.columnComment = new DataColumn("Comment", typeof(string), string.Empty, MappingType.Element);
 			this.columnComment.AllowDBNull = true;
-			this.columnComment.MaxLength = 255;
 			this.columnComment.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnComment);
 			this.columnEventKind = new DataColumn("EventKind", typeof(int), string.Empty, MappingType.Element);
@@ -255,12 +254,10 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnEventKind);
 			this.columnEventName = new DataColumn("EventName", typeof(string), string.Empty, MappingType.Element);
 			this.columnEventName.AllowDBNull = true;
-			this.columnEventName.MaxLength = 200;
 			this.columnEventName.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnEventName);
 			this.columnEventNameFull = new DataColumn("EventNameFull", typeof(string), string.Empty, MappingType.Element);
 			this.columnEventNameFull.AllowDBNull = true;
-			this.columnEventNameFull.MaxLength = 255;
 			this.columnEventNameFull.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnEventNameFull);
 			this.columnEventNo = new DataColumn("EventNo", typeof(int), string.Empty, MappingType.Element);
@@ -273,12 +270,10 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnEventStatus);
 			this.columnEventStatusDate = new DataColumn("EventStatusDate", typeof(string), string.Empty, MappingType.Element);
 			this.columnEventStatusDate.AllowDBNull = true;
-			this.columnEventStatusDate.MaxLength = 10;
 			this.columnEventStatusDate.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnEventStatusDate);
 			this.columnOwnerInit = new DataColumn("OwnerInit", typeof(string), string.Empty, MappingType.Element);
 			this.columnOwnerInit.AllowDBNull = true;
-			this.columnOwnerInit.MaxLength = 10;
 			this.columnOwnerInit.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnOwnerInit);
 			this.columnProjectID = new DataColumn("ProjectID", typeof(int), string.Empty, MappingType.Element);

@@ -191,17 +191,14 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnDiv1ID);
 			this.columnCountryCode = new DataColumn("CountryCode", typeof(string), string.Empty, MappingType.Element);
 			this.columnCountryCode.AllowDBNull = true;
-			this.columnCountryCode.MaxLength = 3;
 			this.columnCountryCode.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnCountryCode);
 			this.columnDiv1Name = new DataColumn("Div1Name", typeof(string), string.Empty, MappingType.Element);
 			this.columnDiv1Name.AllowDBNull = true;
-			this.columnDiv1Name.MaxLength = 50;
 			this.columnDiv1Name.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnDiv1Name);
 			this.columnDiv2Name = new DataColumn("Div2Name", typeof(string), string.Empty, MappingType.Element);
 			this.columnDiv2Name.AllowDBNull = true;
-			this.columnDiv2Name.MaxLength = 50;
 			this.columnDiv2Name.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnDiv2Name);
 			this.columnOfficial = new DataColumn("Official", typeof(int), string.Empty, MappingType.Element);

@@ -139,12 +139,10 @@ namespace Pellavo.Data.Common
 			this.Locale = new System.Globalization.CultureInfo(System.Threading.Thread.CurrentThread.CurrentCulture.Name);
 			this.columnCountryCode = new DataColumn("CountryCode", typeof(string), string.Empty, MappingType.Element);
 			this.columnCountryCode.AllowDBNull = false;
-			this.columnCountryCode.MaxLength = 3;
 			this.columnCountryCode.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnCountryCode);
 			this.columnCountryName = new DataColumn("CountryName", typeof(string), string.Empty, MappingType.Element);
 			this.columnCountryName.AllowDBNull = true;
-			this.columnCountryName.MaxLength = 100;
 			this.columnCountryName.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnCountryName);
 			this.Constraints.Add(this.TableName + "_Constraint1", new DataColumn[] {

@@ -330,12 +330,10 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnContactID);
 			this.columnAddress = new DataColumn("Address", typeof(string), string.Empty, MappingType.Element);
 			this.columnAddress.AllowDBNull = true;
-			this.columnAddress.MaxLength = 100;
 			this.columnAddress.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnAddress);
 			this.columnComment = new DataColumn("Comment", typeof(string), string.Empty, MappingType.Element);
 			this.columnComment.AllowDBNull = true;
-			this.columnComment.MaxLength = 255;
 			this.columnComment.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnComment);
 			this.columnContRoleText = new DataColumn("ContRoleText", typeof(string), string.Empty, MappingType.Element);
@@ -348,7 +346,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnContTypeID);
 			this.columnContactCode = new DataColumn("ContactCode", typeof(string), string.Empty, MappingType.Element);
 			this.columnContactCode.AllowDBNull = true;
-			this.columnContactCode.MaxLength = 30;
 			this.columnContactCode.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnContactCode);
 			this.columnContactIDRef = new DataColumn("ContactIDRef", typeof(int), string.Empty, MappingType.Element);
@@ -365,7 +362,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnContactNameShort);
 			this.columnCountryCode = new DataColumn("CountryCode", typeof(string), string.Empty, MappingType.Element);
 			this.columnCountryCode.AllowDBNull = true;
-			this.columnCountryCode.MaxLength = 3;
 			this.columnCountryCode.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnCountryCode);
 			this.columnDonorTypeID = new DataColumn("DonorTypeID", typeof(int), string.Empty, MappingType.Element);
@@ -374,7 +370,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnDonorTypeID);
 			this.columnEMail = new DataColumn("EMail", typeof(string), string.Empty, MappingType.Element);
 			this.columnEMail.AllowDBNull = true;
-			this.columnEMail.MaxLength = 50;
 			this.columnEMail.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnEMail);
 			this.columnEmail2 = new DataColumn("Email2", typeof(string), string.Empty, MappingType.Element);
@@ -383,7 +378,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnEmail2);
 			this.columnInstCode = new DataColumn("InstCode", typeof(string), string.Empty, MappingType.Element);
 			this.columnInstCode.AllowDBNull = true;
-			this.columnInstCode.MaxLength = 30;
 			this.columnInstCode.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnInstCode);
 			this.columnIpenMember = new DataColumn("IpenMember", typeof(bool), string.Empty, MappingType.Element);
@@ -392,7 +386,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnIpenMember);
 			this.columnPostOffice = new DataColumn("PostOffice", typeof(string), string.Empty, MappingType.Element);
 			this.columnPostOffice.AllowDBNull = true;
-			this.columnPostOffice.MaxLength = 50;
 			this.columnPostOffice.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnPostOffice);
 			this.columnRefPerson = new DataColumn("RefPerson", typeof(string), string.Empty, MappingType.Element);

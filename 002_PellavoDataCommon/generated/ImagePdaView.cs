@@ -199,7 +199,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnTaxonID);
 			this.columnImageType = new DataColumn("ImageType", typeof(string), string.Empty, MappingType.Element);
 			this.columnImageType.AllowDBNull = true;
-			this.columnImageType.MaxLength = 10;
 			this.columnImageType.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnImageType);
 			this.columnImageThumb = new DataColumn("ImageThumb", typeof(byte[]), string.Empty, MappingType.Element);

@@ -287,7 +287,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnBasketID);
 			this.columnCatEditionFull = new DataColumn("CatEditionFull", typeof(string), string.Empty, MappingType.Element);
 			this.columnCatEditionFull.AllowDBNull = true;
-			this.columnCatEditionFull.MaxLength = 100;
 			this.columnCatEditionFull.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnCatEditionFull);
 			this.columnOrderNo = new DataColumn("OrderNo", typeof(int), string.Empty, MappingType.Element);
@@ -300,7 +299,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnOrderType);
 			this.columnCustomerNo = new DataColumn("CustomerNo", typeof(string), string.Empty, MappingType.Element);
 			this.columnCustomerNo.AllowDBNull = true;
-			this.columnCustomerNo.MaxLength = 30;
 			this.columnCustomerNo.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnCustomerNo);
 			this.columnOrderStatus = new DataColumn("OrderStatus", typeof(int), string.Empty, MappingType.Element);
@@ -309,7 +307,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnOrderStatus);
 			this.columnOrderStatusDate = new DataColumn("OrderStatusDate", typeof(string), string.Empty, MappingType.Element);
 			this.columnOrderStatusDate.AllowDBNull = true;
-			this.columnOrderStatusDate.MaxLength = 10;
 			this.columnOrderStatusDate.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnOrderStatusDate);
 			this.columnContactID = new DataColumn("ContactID", typeof(int), string.Empty, MappingType.Element);
@@ -318,17 +315,14 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnContactID);
 			this.columnContactFull = new DataColumn("ContactFull", typeof(string), string.Empty, MappingType.Element);
 			this.columnContactFull.AllowDBNull = true;
-			this.columnContactFull.MaxLength = 255;
 			this.columnContactFull.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnContactFull);
 			this.columnContactCode = new DataColumn("ContactCode", typeof(string), string.Empty, MappingType.Element);
 			this.columnContactCode.AllowDBNull = true;
-			this.columnContactCode.MaxLength = 30;
 			this.columnContactCode.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnContactCode);
 			this.columnOrderDate = new DataColumn("OrderDate", typeof(string), string.Empty, MappingType.Element);
 			this.columnOrderDate.AllowDBNull = true;
-			this.columnOrderDate.MaxLength = 20;
 			this.columnOrderDate.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnOrderDate);
 			this.Constraints.Add(this.TableName + "_Constraint1", new DataColumn[] {

@@ -143,7 +143,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnProjectID);
 			this.columnProjectName = new DataColumn("ProjectName", typeof(string), string.Empty, MappingType.Element);
 			this.columnProjectName.AllowDBNull = true;
-			this.columnProjectName.MaxLength = 100;
 			this.columnProjectName.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnProjectName);
 			this.Constraints.Add(this.TableName + "_Constraint1", new DataColumn[] {

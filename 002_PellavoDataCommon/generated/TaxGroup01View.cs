@@ -154,7 +154,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnGroupID);
 			this.columnGroupNameExParent = new DataColumn("GroupNameExParent", typeof(string), string.Empty, MappingType.Element);
 			this.columnGroupNameExParent.AllowDBNull = true;
-			this.columnGroupNameExParent.MaxLength = 100;
 			this.columnGroupNameExParent.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnGroupNameExParent);
 			this.columnGroupNameInfra = new DataColumn("GroupNameInfra", typeof(string), string.Empty, MappingType.Element);

@@ -774,7 +774,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnBreederName);
 			this.columnCheckedDate = new DataColumn("CheckedDate", typeof(string), string.Empty, MappingType.Element);
 			this.columnCheckedDate.AllowDBNull = true;
-			this.columnCheckedDate.MaxLength = 10;
 			this.columnCheckedDate.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnCheckedDate);
 			this.columnCitesCatID = new DataColumn("CitesCatID", typeof(int), string.Empty, MappingType.Element);
@@ -783,7 +782,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnCitesCatID);
 			this.columnCommonName = new DataColumn("CommonName", typeof(string), string.Empty, MappingType.Element);
 			this.columnCommonName.AllowDBNull = true;
-			this.columnCommonName.MaxLength = 255;
 			this.columnCommonName.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnCommonName);
 			this.columnCultivar = new DataColumn("Cultivar", typeof(string), string.Empty, MappingType.Element);
@@ -800,7 +798,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnCultivation);
 			this.columnDescr = new DataColumn("Descr", typeof(string), string.Empty, MappingType.Element);
 			this.columnDescr.AllowDBNull = true;
-			this.columnDescr.MaxLength = 2048;
 			this.columnDescr.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnDescr);
 			this.columnDistribution = new DataColumn("Distribution", typeof(string), string.Empty, MappingType.Element);
@@ -817,12 +814,10 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnGroupID);
 			this.columnGroupName = new DataColumn("GroupName", typeof(string), string.Empty, MappingType.Element);
 			this.columnGroupName.AllowDBNull = true;
-			this.columnGroupName.MaxLength = 50;
 			this.columnGroupName.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnGroupName);
 			this.columnGroupNameExParent = new DataColumn("GroupNameExParent", typeof(string), string.Empty, MappingType.Element);
 			this.columnGroupNameExParent.AllowDBNull = true;
-			this.columnGroupNameExParent.MaxLength = 100;
 			this.columnGroupNameExParent.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnGroupNameExParent);
 			this.columnGroupNameInfra = new DataColumn("GroupNameInfra", typeof(string), string.Empty, MappingType.Element);
@@ -963,7 +958,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnRestrictID);
 			this.columnSortName = new DataColumn("SortName", typeof(string), string.Empty, MappingType.Element);
 			this.columnSortName.AllowDBNull = true;
-			this.columnSortName.MaxLength = 50;
 			this.columnSortName.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnSortName);
 			this.columnSpecies = new DataColumn("Species", typeof(string), string.Empty, MappingType.Element);
@@ -984,12 +978,10 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnTaxonKeyWord);
 			this.columnTaxonName = new DataColumn("TaxonName", typeof(string), string.Empty, MappingType.Element);
 			this.columnTaxonName.AllowDBNull = true;
-			this.columnTaxonName.MaxLength = 255;
 			this.columnTaxonName.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnTaxonName);
 			this.columnTaxonNameNew = new DataColumn("TaxonNameNew", typeof(string), string.Empty, MappingType.Element);
 			this.columnTaxonNameNew.AllowDBNull = true;
-			this.columnTaxonNameNew.MaxLength = 255;
 			this.columnTaxonNameNew.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnTaxonNameNew);
 			this.columnThemeTypeID = new DataColumn("ThemeTypeID", typeof(int), string.Empty, MappingType.Element);

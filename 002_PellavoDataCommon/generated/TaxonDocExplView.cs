@@ -165,12 +165,10 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnTaxonDocID);
 			this.columnDocFilename = new DataColumn("DocFilename", typeof(string), string.Empty, MappingType.Element);
 			this.columnDocFilename.AllowDBNull = true;
-			this.columnDocFilename.MaxLength = 255;
 			this.columnDocFilename.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnDocFilename);
 			this.columnDocType = new DataColumn("DocType", typeof(string), string.Empty, MappingType.Element);
 			this.columnDocType.AllowDBNull = true;
-			this.columnDocType.MaxLength = 10;
 			this.columnDocType.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnDocType);
 			this.columnModDate = new DataColumn("ModDate", typeof(System.DateTime), string.Empty, MappingType.Element);

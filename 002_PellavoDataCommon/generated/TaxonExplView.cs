@@ -681,7 +681,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnCitesCatText);
 			this.columnCommonName = new DataColumn("CommonName", typeof(string), string.Empty, MappingType.Element);
 			this.columnCommonName.AllowDBNull = true;
-			this.columnCommonName.MaxLength = 255;
 			this.columnCommonName.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnCommonName);
 			this.columnCommonNameGroup = new DataColumn("CommonNameGroup", typeof(string), string.Empty, MappingType.Element);
@@ -702,7 +701,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnCommonNameSearch);
 			this.columnDescr = new DataColumn("Descr", typeof(string), string.Empty, MappingType.Element);
 			this.columnDescr.AllowDBNull = true;
-			this.columnDescr.MaxLength = 2048;
 			this.columnDescr.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnDescr);
 			this.columnDistribution = new DataColumn("Distribution", typeof(string), string.Empty, MappingType.Element);
@@ -719,7 +717,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnGroupIDParent);
 			this.columnGroupName = new DataColumn("GroupName", typeof(string), string.Empty, MappingType.Element);
 			this.columnGroupName.AllowDBNull = true;
-			this.columnGroupName.MaxLength = 50;
 			this.columnGroupName.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnGroupName);
 			this.columnGroupNameOrder = new DataColumn("GroupNameOrder", typeof(string), string.Empty, MappingType.Element);
@@ -728,12 +725,10 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnGroupNameOrder);
 			this.columnGroupNameParent = new DataColumn("GroupNameParent", typeof(string), string.Empty, MappingType.Element);
 			this.columnGroupNameParent.AllowDBNull = true;
-			this.columnGroupNameParent.MaxLength = 50;
 			this.columnGroupNameParent.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnGroupNameParent);
 			this.columnGroupTree = new DataColumn("GroupTree", typeof(string), string.Empty, MappingType.Element);
 			this.columnGroupTree.AllowDBNull = true;
-			this.columnGroupTree.MaxLength = 255;
 			this.columnGroupTree.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnGroupTree);
 			this.columnHabitat = new DataColumn("Habitat", typeof(string), string.Empty, MappingType.Element);
@@ -822,12 +817,10 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnSpeciesAuthor);
 			this.columnTaxonName = new DataColumn("TaxonName", typeof(string), string.Empty, MappingType.Element);
 			this.columnTaxonName.AllowDBNull = true;
-			this.columnTaxonName.MaxLength = 255;
 			this.columnTaxonName.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnTaxonName);
 			this.columnTaxonNameFull = new DataColumn("TaxonNameFull", typeof(string), string.Empty, MappingType.Element);
 			this.columnTaxonNameFull.AllowDBNull = true;
-			this.columnTaxonNameFull.MaxLength = 255;
 			this.columnTaxonNameFull.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnTaxonNameFull);
 			this.columnThemeTypes = new DataColumn("ThemeTypes", typeof(string), string.Empty, MappingType.Element);

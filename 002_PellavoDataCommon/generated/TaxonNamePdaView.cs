@@ -180,7 +180,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnTaxonID);
 			this.columnTaxonName = new DataColumn("TaxonName", typeof(string), string.Empty, MappingType.Element);
 			this.columnTaxonName.AllowDBNull = true;
-			this.columnTaxonName.MaxLength = 255;
 			this.columnTaxonName.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnTaxonName);
 			this.columnNameStatus = new DataColumn("NameStatus", typeof(int), string.Empty, MappingType.Element);

@@ -176,17 +176,14 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnTeamID);
 			this.columnAbbrev = new DataColumn("Abbrev", typeof(string), string.Empty, MappingType.Element);
 			this.columnAbbrev.AllowDBNull = true;
-			this.columnAbbrev.MaxLength = 50;
 			this.columnAbbrev.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnAbbrev);
 			this.columnName = new DataColumn("Name", typeof(string), string.Empty, MappingType.Element);
 			this.columnName.AllowDBNull = true;
-			this.columnName.MaxLength = 255;
 			this.columnName.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnName);
 			this.columnIndNames = new DataColumn("IndNames", typeof(string), string.Empty, MappingType.Element);
 			this.columnIndNames.AllowDBNull = true;
-			this.columnIndNames.MaxLength = 512;
 			this.columnIndNames.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnIndNames);
 			this.columnIndID = new DataColumn("IndID", typeof(int), string.Empty, MappingType.Element);

@@ -158,7 +158,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnSortSeq);
 			this.columnURL = new DataColumn("URL", typeof(string), string.Empty, MappingType.Element);
 			this.columnURL.AllowDBNull = true;
-			this.columnURL.MaxLength = 512;
 			this.columnURL.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnURL);
 			this.ExtendedProperties.Add("Generator_DataPropertyVisibility", string.Empty);

@@ -220,7 +220,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnCollID);
 			this.columnCollGuid = new DataColumn("CollGuid", typeof(string), string.Empty, MappingType.Element);
 			this.columnCollGuid.AllowDBNull = true;
-			this.columnCollGuid.MaxLength = 36;
 			this.columnCollGuid.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnCollGuid);
 			this.columnLastModDate = new DataColumn("LastModDate", typeof(System.DateTime), string.Empty, MappingType.Element);
@@ -233,7 +232,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnCollImage);
 			this.columnCollImageFile = new DataColumn("CollImageFile", typeof(string), string.Empty, MappingType.Element);
 			this.columnCollImageFile.AllowDBNull = true;
-			this.columnCollImageFile.MaxLength = 100;
 			this.columnCollImageFile.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnCollImageFile);
 			this.columnCollImageWidth = new DataColumn("CollImageWidth", typeof(int), string.Empty, MappingType.Element);
@@ -250,7 +248,6 @@ namespace Pellavo.Data.Common
 			base.Columns.Add(this.columnMultiLanguages);
 			this.columnClientVersion = new DataColumn("ClientVersion", typeof(string), string.Empty, MappingType.Element);
 			this.columnClientVersion.AllowDBNull = true;
-			this.columnClientVersion.MaxLength = 50;
 			this.columnClientVersion.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnClientVersion);
 			this.Constraints.Add(this.TableName + "_Constraint1", new DataColumn[] {

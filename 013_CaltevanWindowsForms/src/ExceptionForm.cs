@@ -218,9 +218,8 @@ namespace Caltevan.Windows.Forms
 			else
 			{
 				txtDetail.Visible = false;
-				// Collapses the form to the detail box's top minus the header height, e.g. a top
-				// of 120 and a header of 60 give a height of 60.
-				Height = txtDetail.Top - pnlHeader.Height;
+				// Collapses the form by the height the detail box added.
+				Height -= detailHeight;
 			}
 		}
 

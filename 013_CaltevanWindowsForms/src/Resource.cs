@@ -12,12 +12,13 @@ namespace Caltevan.Windows.Forms
     {
         internal static readonly string APPEXCEPTTXT;
         internal static readonly string APPEXCEPTINFO;
-        internal static readonly string APPEXCEPTCATION;
+        internal static readonly string APPEXCEPTCAPTION;
         internal static readonly string APPEXCEPTMSG;
 
         internal static readonly string SYSNAME;
 
         internal static readonly string ERRPROVIDER;
+        internal static readonly string ERRORINFO;
 
 		internal static readonly string PAGE;
 		internal static readonly string PAGEINTRO;
@@ -32,12 +33,13 @@ namespace Caltevan.Windows.Forms
             ResourceManager r = new ResourceManager(typeof(Resource).FullName, typeof(Resource).Assembly);
             APPEXCEPTTXT = r.GetString(@"APPEXCEPTTXT");
             APPEXCEPTINFO = r.GetString(@"APPEXCEPTINFO");
-            APPEXCEPTCATION = r.GetString(@"APPEXCEPTCATION");
+            APPEXCEPTCAPTION = r.GetString(@"APPEXCEPTCAPTION");
             APPEXCEPTMSG = r.GetString(@"APPEXCEPTMSG");
 
             SYSNAME = r.GetString(@"SYSNAME");
 
             ERRPROVIDER = r.GetString(@"ERRPROVIDER");
+            ERRORINFO = r.GetString(@"ERRORINFO");
 			
 			PAGE = r.GetString(@"PAGE");
 			PAGEINTRO = r.GetString(@"PAGEINTRO");
