@@ -25,6 +25,13 @@ namespace Caltevan.Data.Access
             FCommandTimeout = dbSettings.CommandTimeout;
             FDbMapping = dbSettings.TableMapping;
         }
+
+        // Row lock of the counter row where the provider's SQL has it; SQLite's serializable
+        // transaction already holds the write lock.
+        private string ForUpdate
+        {
+            get { return FDBType == DataProviderType.ODBC || FDBType == DataProviderType.ORACLE ? " for update" : string.Empty; }
+        }
 		
 		public void Dispose()
 		{
@@ -105,8 +112,8 @@ namespace Caltevan.Data.Access
 
             try
             {
-                FCommand.CommandText = string.Format("select {0}+1 from {2} where {3} for update {1}",
-                    idTable, idValue, idKey, tableName);
+                FCommand.CommandText = string.Format("select {1} from {0} where {2} = '{3}'{4}",
+                    idTable, idValue, idKey, tableName, ForUpdate);
                 value = FCommand.ExecuteScalar();
                 if (Convert.IsDBNull(value))
                     id = 0;
@@ -116,13 +123,13 @@ namespace Caltevan.Data.Access
                 {
                     id = 1;
                     maxid = id + increment;
-                    FCommand.CommandText = string.Format("insert   INTO   {3} ( {0}, {1} ) VALUES ( {4}, {2})",
+                    FCommand.CommandText = string.Format("insert   INTO   {0} ( {2}, {1} ) VALUES ( '{3}', {4})",
                         idTable, idValue, idKey, tableName, maxid);
                 }
                 else
                 {
                     maxid = id + increment;
-                    FCommand.CommandText = string.Format("update  {3}  set {0} = {4} where {1} = {2}",
+                    FCommand.CommandText = string.Format("update  {0}  set {1} = {4} where {2} = '{3}' and {1} = {5}",
                         idTable, idValue, idKey, tableName, maxid, id);
                 }
                 newCount = FCommand.ExecuteNonQuery();
@@ -238,13 +245,13 @@ namespace Caltevan.Data.Access
             {
                 if (keyOld != keyFilter || idField.ColumnValueOld != null)
                 {
-                    FCommand.CommandText = string.Format("update  {3}  set {0} = {4} where {1} = {2}",
+                    FCommand.CommandText = string.Format("update  {1}  set {0} = {0} where {2} = '{3}' and {4} = '{5}'",
                         idValue, idTable, idKey1, tableName, idKey2, keyOld);
                     FCommand.ExecuteNonQuery();
                 }
 
-                FCommand.CommandText = string.Format("select {0}+1 from {2} where {3} for update {1}",
-                    idValue, idTable, idKey1, tableName, idKey2, keyFilter);
+                FCommand.CommandText = string.Format("select {0} from {1} where {2} = '{3}' and {4} = '{5}'{6}",
+                    idValue, idTable, idKey1, tableName, idKey2, keyFilter, ForUpdate);
                 Object value = FCommand.ExecuteScalar();
                 if (Convert.IsDBNull(value))
                     id = 0;
@@ -265,7 +272,7 @@ namespace Caltevan.Data.Access
                          }
                     }
                     maxid = id + increment;
-                    FCommand.CommandText = string.Format("insert   INTO   {3} ( {0}, {1} ) VALUES ( {4}, {2})",
+                    FCommand.CommandText = string.Format("insert   INTO   {0} ( {1}, {2}, {3} ) VALUES ( '{4}', '{5}', {6})",
                         idTable, idKey1, idKey2, idValue, tableName, keyFilter, maxid);
                 }
                 else
@@ -283,7 +290,7 @@ namespace Caltevan.Data.Access
                          }
                     }
                     maxid = id + increment;
-                    FCommand.CommandText = string.Format("update  {3}  set {0} = {4} where {1} = {2}",
+                    FCommand.CommandText = string.Format("update  {0}  set {3} = {6} where {1} = '{4}' and {2} = '{5}' and {3} = {7}",
                         idTable, idKey1, idKey2, idValue, tableName, keyFilter, maxid, oldID);
                 }
                 int newCount = FCommand.ExecuteNonQuery();
@@ -436,7 +443,7 @@ namespace Caltevan.Data.Access
                     id = Convert.ToInt64(value);
                 id = id + 1;
                 FCommand.CommandText = "select " + idValue + " from " + idTable +
-                    " where " +  idKey + " = " + syncTableName + "'";
+                    " where " +  idKey + " = '" + syncTableName + "'";
                 value = FCommand.ExecuteScalar();
                 long maxid;
                 if (Convert.IsDBNull(value))
@@ -445,10 +452,10 @@ namespace Caltevan.Data.Access
                     maxid = Convert.ToInt64(value);
                 if (maxid == 0)
                     FCommand.CommandText = "insert INTO " + idTable + "(" + idKey +
-                        "," + idValue + ") VALUES (" + syncTableName + "," + id.ToString() + ")";
+                        "," + idValue + ") VALUES ('" + syncTableName + "'," + id.ToString() + ")";
                 else
                     FCommand.CommandText = "update " + idTable + " set " + idValue + "=" +
-                        id.ToString() + " where " + idKey + " = " + syncTableName + " and " + idValue 
+                        id.ToString() + " where " + idKey + " = '" + syncTableName + "' and " + idValue 
                         + "=" + maxid.ToString();
                 if (FCommand.ExecuteNonQuery() != 1)
                     throw new DBConcurrencyException(string.Format("同步循环 {0} 失败。SQL: {1}。",

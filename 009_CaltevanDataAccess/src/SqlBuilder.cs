@@ -182,6 +182,7 @@ namespace Caltevan.Data.Access {
     /// <returns></returns>
     public static string DbParameterMarker(DataProviderType dpType, string ParamName, string Suffix)
     {
+      ParamName = ParamName.TrimStart('@');
       switch(dpType)
       {
         case DataProviderType.SQL:

@@ -6,13 +6,12 @@ namespace Pellavo.Data.Access
 	public static class Utility
 	{
 		/// <summary>
-		/// The given name gets a "p" prefix, so "pTaxonID" becomes "ppTaxonID". It must still match
-		/// the name used for the marker in SQL.
+		/// The parameter takes the given name, the same name the marker in SQL is made from.
 		/// </summary>
 		public static IDataParameter CreateParam(string name, object value, DataProviderType dpType) 
 		{
 			IDataParameter parameter = SqlBuilder.DbParameter(dpType);
-			parameter.ParameterName = "p" + name;
+			parameter.ParameterName = name;
 			parameter.Value = value;
 			return parameter;
 		}

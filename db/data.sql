@@ -1,0 +1,136 @@
+-- Start-up rows: what the program reads at start and at logon (DbConfigAccess, DbUpgrade,
+-- Ldap, CodeRules.FillData of StaticDataSet.Code), one user, one collection and the code tables'
+-- basic rows. Plain INSERTs; runs last (see make-db.sh). No licence row and no key: LICENSE,
+-- LICENSEDATE and LICENSEPROGRAM stay unset, so the licence check refuses as the code says.
+--
+-- The user: initials ADM, logon name admin, password pellavo. UserAuth.Password holds
+-- Encryption64.CreateSHA2Hash("pellavo"): Base64 of SHA-256 over the UTF-8 text.
+
+-- DBVER: the version of the last upgrade script DbUpgrade knows (2.6.9.0), so none is pending.
+-- VER: the program's version (014 GlobalAssemblyInfo). DBVER_EX and AUTOUPDATE as DbConfigAccess
+-- writes them itself when they are missing; the others empty (LDAPCONFIG empty: no LDAP).
+INSERT INTO SysConfig (SysKey, SysValue, SysDescr) VALUES
+	('DBVER', '2.6.9.0', 'Database version'),
+	('VER', '4.7.2.0', 'Program version'),
+	('DBVER_EX', 'init', 'Sync version'),
+	('AUTOUPDATE', 'N', 'Automatic update'),
+	('SPECIAL', '', 'Special configuration'),
+	('SYSINFOEX', '', 'System information'),
+	('SYSSTATUS', '', 'System status'),
+	('SYSADDONASM', '', 'Add-on assembly'),
+	('SYSMSGEX', '', 'System message'),
+	('LDAPCONFIG', '', 'LDAP configuration');
+
+-- One collection (CollType 0: Living; AccNoType 2: Global_series_auto).
+INSERT INTO Collection (CollID, CollCode, CollName, CollType, CollUuid, AccNoType, UseAccNoCons,
+	UseUniqueItemNo, MeasureUnit, NameLinkSource, PublishPersonInfo, ModInit, ModDate) VALUES
+	(1, 'COLL', 'Collection', 0, 'd3b07384-d9a0-4c2b-9c1e-5a1f0e6c7b21', 2, 0, 0, 0, 0, 0, 'ADM', '2000-01-01 00:00:00');
+
+-- The user, its role and the role's collection.
+INSERT INTO Personnel (PersInit, LogonInit, FullName, ModInit, ModDate) VALUES
+	('ADM', 'admin', 'Administrator', 'ADM', '2000-01-01 00:00:00');
+INSERT INTO UserAuth (PersInit, UserAuthID, UserInit, LogonName, Password, ValidFrom, RegInit, RegDate, ModInit, ModDate) VALUES
+	('ADM', 1, 'ADM', 'admin', 'V4BtGKBuxQ+4QOfsOt3YqMavbka7vQyh+9A+dVSY20E=', '2000-01-01 00:00:00', 'ADM', '2000-01-01 00:00:00', 'ADM', '2000-01-01 00:00:00');
+INSERT INTO RoleType (RoleID, RoleName, ModInit, ModDate) VALUES
+	(1, 'Administrator', 'ADM', '2000-01-01 00:00:00');
+INSERT INTO UserRole (UserRoleID, PersInit, CollID, RoleID, ValidFrom, ModInit, ModDate) VALUES
+	(1, 'ADM', 1, 1, '2000-01-01 00:00:00', 'ADM', '2000-01-01 00:00:00');
+
+-- The code list types of Pellavo.Data.Rules.CodeListType (ids as the enum's values; Category 0
+-- for [CommonCode], 1 for [ItemCode], as CodeListForm and ItemCodeListForm filter them).
+INSERT INTO CodeListType (CodeListTypeID, CodeListName, Category, Predefined, ModInit, ModDate) VALUES
+	(1, 'SexType', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(2, 'MaterialType', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(3, 'LifeStage', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(4, 'ExtContactType', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(5, 'GlobRedListType', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(6, 'TaskType', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(7, 'SpTypeStatus', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(8, 'BlackListType', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(9, 'DetLevel', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(10, 'DetType', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(11, 'PersonnelType', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(12, 'Continent', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(13, 'OceanType', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(14, 'Provenance', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(15, 'PropHist', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(16, 'DonorType', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(17, 'AccessionType', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(18, 'AltitudeUnit', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(19, 'CommNameType', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(20, 'LifeForm', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(21, 'Hardiness', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(22, 'InspCond', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(23, 'InspValue', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(24, 'InspAgeClass', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(25, 'InspLifeExp', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(26, 'InspWorkType', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(27, 'RegRedListType', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(28, 'PublType', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(29, 'ThemeType', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(30, 'PermitType', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(31, 'CitesCat', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(32, 'FundingType', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(33, 'ExchangeType', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(34, 'LoanType', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(35, 'LabelStatus', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(36, 'LoanConditionType', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(37, 'LocInterpretType', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(38, 'Age', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(39, 'CollMethod', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(40, 'LicenseType', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(41, 'NatRedListType', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(42, 'StemDiamType', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(43, 'ProjectType', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(44, 'ObsType', 0, 1, 'ADM', '2000-01-01 00:00:00'),
+	(80, 'PrepType', 1, 1, 'ADM', '2000-01-01 00:00:00'),
+	(81, 'StorageContainer', 1, 1, 'ADM', '2000-01-01 00:00:00'),
+	(82, 'StorageMedium', 1, 1, 'ADM', '2000-01-01 00:00:00'),
+	(83, 'PrepTreatment', 1, 1, 'ADM', '2000-01-01 00:00:00');
+
+-- Pellavo.Data.Rules.EventEntryStatus
+INSERT INTO EnumEventEntryStatus (EnumValue, EnumText) VALUES
+	(0, 'Completed'),
+	(1, 'Open'),
+	(2, 'Excluded');
+
+-- Pellavo.Data.Rules.EventKind
+INSERT INTO EnumEventKind (EnumValue, EnumText) VALUES
+	(0, 'None'),
+	(1, 'Task'),
+	(2, 'Loan'),
+	(3, 'Exchange'),
+	(4, 'Inspection'),
+	(5, 'Funding'),
+	(6, 'Tour'),
+	(7, 'Observation');
+
+-- Pellavo.Data.Rules.EventStatus
+INSERT INTO EnumEventStatus (EnumValue, EnumText) VALUES
+	(0, 'Completed'),
+	(1, 'Open');
+
+-- Pellavo.Data.Rules.ExtRelationType
+INSERT INTO EnumExtRelationType (EnumValue, EnumText) VALUES
+	(0, 'Sampled_from'),
+	(1, 'Origin_of_genetic_info'),
+	(2, 'Origin_of_sample'),
+	(3, 'Specimen_transferred_from');
+
+-- Pellavo.Data.Rules.MegaPixType
+INSERT INTO EnumMegaPixType (EnumValue, EnumText) VALUES
+	(0, 'Original'),
+	(1, 'MegaPix_1'),
+	(2, 'MegaPix_2'),
+	(3, 'MegaPix_3'),
+	(4, 'MegaPix_4'),
+	(5, 'MegaPix_5'),
+	(10, 'MegaPix_10');
+
+-- The id counters (IdGenAccess: the next free id of each table) past the rows above.
+INSERT INTO tGlobalValue (enmKey, valIntValue) VALUES
+	('Collection', 2),
+	('RoleType', 2),
+	('UserRole', 2),
+	('UserAuth', 2),
+	('CodeListType', 84);

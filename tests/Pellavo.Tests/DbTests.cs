@@ -1,0 +1,150 @@
+using System;
+using System.Data;
+using System.IO;
+using Caltevan.Data.Access;
+using Xunit;
+
+namespace Pellavo.Tests
+{
+    /// <summary>
+    /// The data layer on an SQLite file: the id generator on the system tables of
+    /// db/schema-system.sql, search by example with a row limit, and a Store of new, changed and
+    /// deleted rows.
+    /// </summary>
+    public class DbTests : IDisposable
+    {
+        private readonly string file = Path.Combine(Path.GetTempPath(), "pellavo-db-" + Guid.NewGuid().ToString("N") + ".db");
+        private readonly DbSettings settings;
+
+        public DbTests()
+        {
+            File.WriteAllBytes(file, new byte[0]);
+            settings = new DbSettings(DataProviderType.SQLite, "Data Source=" + file + ";FailIfMissing=True");
+            Execute(File.ReadAllText(RepoFile("db/schema-system.sql")));
+        }
+
+        public void Dispose()
+        {
+            File.Delete(file);
+        }
+
+        // The table and column names are those of Pellavo.Data.Rules.IdGen.
+        [Fact]
+        public void IdGen_ReservesIncreasingBlocksPerTable()
+        {
+            using (IdGenAccess access = new IdGenAccess(settings))
+            {
+                Assert.Equal(1, access.ReserveID("ExImage", 10, "tGlobalValue", "enmKey", "valIntValue"));
+                Assert.Equal(11, access.ReserveID("ExImage", 10, "tGlobalValue", "enmKey", "valIntValue"));
+                Assert.Equal(21, access.ReserveID("ExImage", 1, "tGlobalValue", "enmKey", "valIntValue"));
+                Assert.Equal(1, access.ReserveID("ExIndividual", 1, "tGlobalValue", "enmKey", "valIntValue"));
+            }
+            Assert.Equal(22L, Convert.ToInt64(Scalar("select valIntValue from tGlobalValue where enmKey = 'ExImage'")));
+        }
+
+        [Fact]
+        public void IdGen_SubIdsCountPerGroupAfterTheTablesHighestNumber()
+        {
+            Execute("CREATE TABLE StockItem (StockID INT PRIMARY KEY, StoreID INT, StockNo INT);" +
+                "INSERT INTO StockItem VALUES (1, 5, 7);");
+            using (IdGenAccess access = new IdGenAccess(settings))
+            {
+                Func<int, long> next = store => access.ReserveSubID("StockItem",
+                    new IdGenField[] { new IdGenField("StoreID", store, null) }, null,
+                    new IdGenField("StockNo", null, null), 1, "tImage", "enmKey", "valIdField", "valIntValue");
+                Assert.Equal(8, next(5));
+                Assert.Equal(9, next(5));
+                Assert.Equal(1, next(6));
+            }
+        }
+
+        [Fact]
+        public void SeekByExample_WithRowLimit_FindsFirstMatch()
+        {
+            Execute("CREATE TABLE Item (ItemID INT PRIMARY KEY, ItemName TEXT);" +
+                "INSERT INTO Item VALUES (1, 'Abies'), (2, 'Abelia'), (3, 'Pinus');");
+            DataTable found = ItemTable();
+            DataTable criteria = new DataTable("Item");
+            criteria.Columns.Add("ItemID", typeof(int));
+            criteria.Columns.Add("ItemName", typeof(string));
+            DataRow rw = criteria.NewRow();
+            rw["ItemName"] = "Ab%";
+            criteria.Rows.Add(rw);
+            SqlBuilder.SetSelectMaxRows(criteria, 1);
+
+            using (DataSetAccess access = new DataSetAccess(settings))
+                access.SeekData(found, rw, "ItemName");
+
+            Assert.Equal(1, found.Rows.Count);
+            Assert.Equal("Abelia", found.Rows[0]["ItemName"]);
+        }
+
+        [Fact]
+        public void Store_WritesNewChangedAndDeletedRows()
+        {
+            Execute("CREATE TABLE Item (ItemID INT PRIMARY KEY, ItemName TEXT);" +
+                "INSERT INTO Item VALUES (1, 'Abies'), (2, 'Abelia');");
+            DataSet ds = new DataSet();
+            DataTable dt = ItemTable();
+            ds.Tables.Add(dt);
+            // One DataSetAccess a call, as DataSetRules uses them.
+            using (DataSetAccess access = new DataSetAccess(settings))
+                access.FillData(dt, "ItemID");
+            dt.Rows.Find(1)["ItemName"] = "Picea";
+            dt.Rows.Find(2).Delete();
+            dt.Rows.Add(3, "Larix");
+            using (DataSetAccess access = new DataSetAccess(settings))
+                access.StoreData(ds);
+
+            DataTable back = ItemTable();
+            using (DataSetAccess access = new DataSetAccess(settings))
+                access.FillData(back, "ItemID");
+            Assert.Equal(new object[] { 1, "Picea", 3, "Larix" },
+                new object[] { back.Rows[0]["ItemID"], back.Rows[0]["ItemName"], back.Rows[1]["ItemID"], back.Rows[1]["ItemName"] });
+            Assert.Equal(2, back.Rows.Count);
+        }
+
+        private static DataTable ItemTable()
+        {
+            DataTable dt = new DataTable("Item");
+            dt.Columns.Add("ItemID", typeof(int));
+            dt.Columns.Add("ItemName", typeof(string));
+            dt.PrimaryKey = new DataColumn[] { dt.Columns["ItemID"] };
+            return dt;
+        }
+
+        private void Execute(string sql)
+        {
+            Run(sql, cmd => cmd.ExecuteNonQuery());
+        }
+
+        private object Scalar(string sql)
+        {
+            return Run(sql, cmd => cmd.ExecuteScalar());
+        }
+
+        private object Run(string sql, Func<IDbCommand, object> run)
+        {
+            using (IDbConnection conn = SqlBuilder.DbConnection(DataProviderType.SQLite))
+            {
+                conn.ConnectionString = settings.ConnString;
+                conn.Open();
+                using (IDbCommand cmd = conn.CreateCommand())
+                {
+                    cmd.CommandText = sql;
+                    return run(cmd);
+                }
+            }
+        }
+
+        internal static string RepoFile(string name)
+        {
+            for (DirectoryInfo dir = new FileInfo(typeof(DbTests).Assembly.Location).Directory; dir != null; dir = dir.Parent)
+            {
+                if (File.Exists(Path.Combine(dir.FullName, name)))
+                    return Path.Combine(dir.FullName, name);
+            }
+            throw new FileNotFoundException(name);
+        }
+    }
+}
