@@ -34,16 +34,16 @@ namespace DevExpress.XtraNavBar
 
         public NavBarItem() { }
 
-        public string Caption { get { return caption; } set { caption = value ?? ""; Changed(); } }
+        public string Caption { get { return caption; } set { if (caption == (value ?? "")) return; caption = value ?? ""; Changed(); } }
 
         /// <summary>Tool tip shown while the mouse is over one of the item's links.</summary>
         public string Hint { get { return hint; } set { hint = value; } }
 
-        public bool Enabled { get { return enabled; } set { enabled = value; Changed(); } }
+        public bool Enabled { get { return enabled; } set { if (enabled == value) return; enabled = value; Changed(); } }
 
-        public bool Visible { get { return visible; } set { visible = value; Changed(); } }
+        public bool Visible { get { return visible; } set { if (visible == value) return; visible = value; Changed(); } }
 
-        public Image SmallImage { get { return smallImage; } set { smallImage = value; Changed(); } }
+        public Image SmallImage { get { return smallImage; } set { if (smallImage == value) return; smallImage = value; Changed(); } }
 
         /// <summary>Raised when a link to this item is clicked while the item is enabled.</summary>
         public event NavBarLinkEventHandler LinkClicked;
@@ -100,11 +100,11 @@ namespace DevExpress.XtraNavBar
         /// <summary>The key by which NavBarControl.Groups[name] finds the group.</summary>
         public string Name { get { return name; } set { name = value ?? ""; } }
 
-        public string Caption { get { return caption; } set { caption = value ?? ""; Changed(); } }
+        public string Caption { get { return caption; } set { if (caption == (value ?? "")) return; caption = value ?? ""; Changed(); } }
 
-        public bool Expanded { get { return expanded; } set { expanded = value; Changed(); } }
+        public bool Expanded { get { return expanded; } set { if (expanded == value) return; expanded = value; Changed(); } }
 
-        public Image SmallImage { get { return smallImage; } set { smallImage = value; Changed(); } }
+        public Image SmallImage { get { return smallImage; } set { if (smallImage == value) return; smallImage = value; Changed(); } }
 
         public NavBarGroupStyle GroupStyle { get; set; }
 
