@@ -23,7 +23,7 @@ namespace Pellavo.Data.Common
 	/// ReportConditionTable, ReportFilterTable, ReportList01View, ReportListTable,
 	/// ReportReportTitleTable, ReportTable, ReportTypeTable, RestrictionTable, TaxGroup02View,
 	/// TaxRankCountTable, TaxRankGroup01View, TaxRankTable, TeamTable, TemplateTable,
-	/// WebLinkTable.
+	/// WebLinkTable, TableLocationTable.
 	/// </summary>
 	[Serializable()]
 	[ToolboxItem(true)]
@@ -199,6 +199,9 @@ namespace Pellavo.Data.Common
 		[NonSerialized]
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private WebLinkTable tableWebLinkTable;
+		[NonSerialized]
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+		private TableLocationTable tableTableLocationTable;
 
 		public CodeDataSet()
 		{
@@ -307,6 +310,7 @@ namespace Pellavo.Data.Common
 			this.Tables.Add(new TeamTable());
 			this.Tables.Add(new TemplateTable());
 			this.Tables.Add(new WebLinkTable());
+			this.Tables.Add(new TableLocationTable());
 		}
 
 		internal void InitVars()
@@ -366,6 +370,7 @@ namespace Pellavo.Data.Common
 			this.tableTeamTable = ((TeamTable)(this.Tables["Team"]));
 			this.tableTemplateTable = ((TemplateTable)(this.Tables["Template"]));
 			this.tableWebLinkTable = ((WebLinkTable)(this.Tables["WebLink"]));
+			this.tableTableLocationTable = ((TableLocationTable)(this.Tables["TableLocation"]));
 		}
 
 		private void InitClass()
@@ -1307,6 +1312,21 @@ namespace Pellavo.Data.Common
 		}
 
 		private bool ShouldSerializeWebLinkTable()
+		{
+			return false;
+		}
+
+		[Browsable(false)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		public TableLocationTable TableLocationTable
+		{
+			get
+			{
+				return this.tableTableLocationTable;
+			}
+		}
+
+		private bool ShouldSerializeTableLocationTable()
 		{
 			return false;
 		}

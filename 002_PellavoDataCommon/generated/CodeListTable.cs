@@ -44,6 +44,9 @@ namespace Pellavo.Data.Common
 		private DataColumn columnSortSeq;
 		[NonSerialized]
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+		private DataColumn columnIsDefault;
+		[NonSerialized]
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private DataColumn columnModInit;
 		[NonSerialized]
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -155,6 +158,14 @@ namespace Pellavo.Data.Common
 			}
 		}
 		[Browsable(false)]
+		public DataColumn ColIsDefault
+		{
+			get
+			{
+				return this.columnIsDefault;
+			}
+		}
+		[Browsable(false)]
 		public DataColumn ColModInit
 		{
 			get
@@ -259,6 +270,10 @@ namespace Pellavo.Data.Common
 			this.columnSortSeq.AllowDBNull = true;
 			this.columnSortSeq.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnSortSeq);
+			this.columnIsDefault = new DataColumn("IsDefault", typeof(bool), string.Empty, MappingType.Element);
+			this.columnIsDefault.AllowDBNull = true;
+			this.columnIsDefault.DefaultValue = System.Convert.DBNull;
+			base.Columns.Add(this.columnIsDefault);
 			this.columnModInit = new DataColumn("ModInit", typeof(string), string.Empty, MappingType.Element);
 			this.columnModInit.AllowDBNull = true;
 			this.columnModInit.MaxLength = 10;
@@ -283,6 +298,7 @@ namespace Pellavo.Data.Common
 			this.columnCollID = base.Columns["CollID"];
 			this.columnItemTypeID = base.Columns["ItemTypeID"];
 			this.columnSortSeq = base.Columns["SortSeq"];
+			this.columnIsDefault = base.Columns["IsDefault"];
 			this.columnModInit = base.Columns["ModInit"];
 			this.columnModDate = base.Columns["ModDate"];
 		}

@@ -118,6 +118,18 @@ namespace Pellavo.Data.Common
 			}
 		}
 
+		public object ValIsDefault
+		{
+			get
+			{
+				return this[this.Table.ColIsDefault];
+			}
+			set
+			{
+				this[this.Table.ColIsDefault] = value;
+			}
+		}
+
 		public object ValModInit
 		{
 			get

@@ -21,6 +21,12 @@ namespace Pellavo.Data.Common
 		[NonSerialized]
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private DataColumn columnGridLayoutID;
+		[NonSerialized]
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+		private DataColumn columnLayoutKey;
+		[NonSerialized]
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+		private DataColumn columnLayout;
 
 		public GridLayoutTable() : 
 				base(BaseTableName)
@@ -69,6 +75,22 @@ namespace Pellavo.Data.Common
 			get
 			{
 				return this.columnGridLayoutID;
+			}
+		}
+		[Browsable(false)]
+		public DataColumn ColLayoutKey
+		{
+			get
+			{
+				return this.columnLayoutKey;
+			}
+		}
+		[Browsable(false)]
+		public DataColumn ColLayout
+		{
+			get
+			{
+				return this.columnLayout;
 			}
 		}
 
@@ -130,6 +152,15 @@ namespace Pellavo.Data.Common
 			this.columnGridLayoutID.AllowDBNull = false;
 			this.columnGridLayoutID.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnGridLayoutID);
+			this.columnLayoutKey = new DataColumn("LayoutKey", typeof(string), string.Empty, MappingType.Element);
+			this.columnLayoutKey.AllowDBNull = true;
+			this.columnLayoutKey.MaxLength = 255;
+			this.columnLayoutKey.DefaultValue = System.Convert.DBNull;
+			base.Columns.Add(this.columnLayoutKey);
+			this.columnLayout = new DataColumn("Layout", typeof(byte[]), string.Empty, MappingType.Element);
+			this.columnLayout.AllowDBNull = true;
+			this.columnLayout.DefaultValue = System.Convert.DBNull;
+			base.Columns.Add(this.columnLayout);
 			this.Constraints.Add(this.TableName + "_Constraint1", new DataColumn[] {
 					this.columnGridLayoutID}, true);
 			this.ExtendedProperties.Add("Generator_DataPropertyVisibility", string.Empty);
@@ -138,6 +169,8 @@ namespace Pellavo.Data.Common
 		internal void InitVars()
 		{
 			this.columnGridLayoutID = base.Columns["GridLayoutID"];
+			this.columnLayoutKey = base.Columns["LayoutKey"];
+			this.columnLayout = base.Columns["Layout"];
 		}
 
 		public IEnumerator GetEnumerator()

@@ -33,5 +33,29 @@ namespace Pellavo.Data.Common
 				this[this.Table.ColGridLayoutID] = value;
 			}
 		}
+
+		public object ValLayoutKey
+		{
+			get
+			{
+				return this[this.Table.ColLayoutKey];
+			}
+			set
+			{
+				this[this.Table.ColLayoutKey] = value;
+			}
+		}
+
+		public object ValLayout
+		{
+			get
+			{
+				return this[this.Table.ColLayout];
+			}
+			set
+			{
+				this[this.Table.ColLayout] = value;
+			}
+		}
 	}
 }

@@ -11,7 +11,7 @@ namespace Pellavo.Data.Common
 	using System.Xml.Serialization;
 
 	/// <summary>
-	/// Typed data set of UserCredTable, UserRole02View, RoleAuthTable.
+	/// Typed data set of UserCredTable, UserRole02View, RoleAuthTable, SysUsageTable.
 	/// </summary>
 	[Serializable()]
 	[ToolboxItem(true)]
@@ -31,6 +31,9 @@ namespace Pellavo.Data.Common
 		[NonSerialized]
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private RoleAuthTable tableRoleAuthTable;
+		[NonSerialized]
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+		private SysUsageTable tableSysUsageTable;
 
 		public UserCredDataSet()
 		{
@@ -87,6 +90,7 @@ namespace Pellavo.Data.Common
 			this.Tables.Add(new UserCredTable());
 			this.Tables.Add(new UserRole02View());
 			this.Tables.Add(new RoleAuthTable());
+			this.Tables.Add(new SysUsageTable());
 		}
 
 		internal void InitVars()
@@ -94,6 +98,7 @@ namespace Pellavo.Data.Common
 			this.tableUserCredTable = ((UserCredTable)(this.Tables["UserCred"]));
 			this.tableUserRole02View = ((UserRole02View)(this.Tables["UserRole02"]));
 			this.tableRoleAuthTable = ((RoleAuthTable)(this.Tables["RoleAuth"]));
+			this.tableSysUsageTable = ((SysUsageTable)(this.Tables["SysUsage"]));
 		}
 
 		private void InitClass()
@@ -255,6 +260,21 @@ namespace Pellavo.Data.Common
 		}
 
 		private bool ShouldSerializeRoleAuthTable()
+		{
+			return false;
+		}
+
+		[Browsable(false)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		public SysUsageTable SysUsageTable
+		{
+			get
+			{
+				return this.tableSysUsageTable;
+			}
+		}
+
+		private bool ShouldSerializeSysUsageTable()
 		{
 			return false;
 		}

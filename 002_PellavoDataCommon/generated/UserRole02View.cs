@@ -26,6 +26,9 @@ namespace Pellavo.Data.Common
 		private DataColumn columnCollID;
 		[NonSerialized]
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+		private DataColumn columnCollCode;
+		[NonSerialized]
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private DataColumn columnCollName;
 		[NonSerialized]
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -86,6 +89,14 @@ namespace Pellavo.Data.Common
 			get
 			{
 				return this.columnCollID;
+			}
+		}
+		[Browsable(false)]
+		public DataColumn ColCollCode
+		{
+			get
+			{
+				return this.columnCollCode;
 			}
 		}
 		[Browsable(false)]
@@ -168,6 +179,11 @@ namespace Pellavo.Data.Common
 			this.columnCollID.AllowDBNull = false;
 			this.columnCollID.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnCollID);
+			this.columnCollCode = new DataColumn("CollCode", typeof(string), string.Empty, MappingType.Element);
+			this.columnCollCode.AllowDBNull = true;
+			this.columnCollCode.MaxLength = 20;
+			this.columnCollCode.DefaultValue = System.Convert.DBNull;
+			base.Columns.Add(this.columnCollCode);
 			this.columnCollName = new DataColumn("CollName", typeof(string), string.Empty, MappingType.Element);
 			this.columnCollName.AllowDBNull = true;
 			this.columnCollName.MaxLength = 100;
@@ -187,6 +203,7 @@ namespace Pellavo.Data.Common
 		{
 			this.columnPersInit = base.Columns["PersInit"];
 			this.columnCollID = base.Columns["CollID"];
+			this.columnCollCode = base.Columns["CollCode"];
 			this.columnCollName = base.Columns["CollName"];
 			this.columnRoleID = base.Columns["RoleID"];
 		}

@@ -46,6 +46,18 @@ namespace Pellavo.Data.Common
 			}
 		}
 
+		public object ValCollCode
+		{
+			get
+			{
+				return this[this.Table.ColCollCode];
+			}
+			set
+			{
+				this[this.Table.ColCollCode] = value;
+			}
+		}
+
 		public object ValCollName
 		{
 			get

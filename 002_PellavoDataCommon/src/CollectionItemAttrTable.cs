@@ -17,7 +17,7 @@ namespace Pellavo.Data.Common {
 	[Serializable()]
 	[DesignTimeVisible(true)]
 
-	public class CollItemAttrTable : DataTable, IEnumerable {
+	public partial class CollItemAttrTable : DataTable, IEnumerable {
 
 		[NonSerialized()]
 		public const string BaseTableName = "CollItemAttr";

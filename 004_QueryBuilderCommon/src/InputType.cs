@@ -1,4 +1,6 @@
 using System;
+using System.ComponentModel;
+using System.Xml.Serialization;
 
 namespace QueryBuilder.Common
 {
@@ -40,7 +42,22 @@ namespace QueryBuilder.Common
 
         Year = 9,
 
-        Color = 10
+        Color = 10,
 
+        /// <summary>
+        /// Input of a number of days.
+        /// </summary>
+        Day = 11,
+
+        // Names the callers use for the members above; saved conditions use the members above.
+        [XmlIgnore, Browsable(false)] TextEdit128 = String, [XmlIgnore, Browsable(false)] TextEdit512 = String, [XmlIgnore, Browsable(false)] TextEditor = String, [XmlIgnore, Browsable(false)] NoEditor = String,
+        [XmlIgnore, Browsable(false)] MultipleValues = String, [XmlIgnore, Browsable(false)] RadioButtons = String,
+        [XmlIgnore, Browsable(false)] Numeric = Int, [XmlIgnore, Browsable(false)] Integer = Int, [XmlIgnore, Browsable(false)] NumberEditor = Int, [XmlIgnore, Browsable(false)] SpinEdit = Int, [XmlIgnore, Browsable(false)] Dropdown = Int, [XmlIgnore, Browsable(false)] Select = Int,
+        [XmlIgnore, Browsable(false)] Decimal = Double, [XmlIgnore, Browsable(false)] Number = Double,
+        [XmlIgnore, Browsable(false)] Alpha = AlphaNumber,
+        [XmlIgnore, Browsable(false)] CheckEdit = Boolean, [XmlIgnore, Browsable(false)] Checkbox = Boolean,
+        [XmlIgnore, Browsable(false)] YesNo = BooleanNull,
+        [XmlIgnore, Browsable(false)] MonthYear = DatePartial,
+        [XmlIgnore, Browsable(false)] BackgroundColor = Color,
     }
 }

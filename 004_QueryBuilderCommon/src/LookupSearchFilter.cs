@@ -1,3 +1,6 @@
+using System.ComponentModel;
+using System.Xml.Serialization;
+
 namespace QueryBuilder.Common
 {
     public enum LookupSearchFilter
@@ -8,7 +11,10 @@ namespace QueryBuilder.Common
         /// </summary>
         TaxonName,
         MultiLike,
-        Bullet
+        Bullet,
+
+        // Name the callers use for the member above; saved conditions use the member above.
+        [XmlIgnore, Browsable(false)] ExactMatch = None,
     }
 
 }

@@ -4,6 +4,8 @@ namespace QueryBuilder.Common
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Globalization;
+    using System.Linq;
+    using System.Reflection;
     using System.Resources;
 
     /// <summary>
@@ -50,7 +52,7 @@ namespace QueryBuilder.Common
             {
                 // Only flags enums keep the value list. GetTypeStrings is its only reader, and it
                 // is reached only for flags enums, so values stays null for the others.
-                this.values = Enum.GetValues(type);
+                this.values = Enum.GetValues(type).Cast<object>().Distinct().ToArray();
             }
         }
 
@@ -95,7 +97,8 @@ namespace QueryBuilder.Common
 
             // string is built with the convention EnumType:EnumValueString
             // could also look up hard coded string eg EnumType.EnumValue if this pattern doesn't work as well
-            string text = String.Format("{0}:{1}", enumType.Name, value.ToString());
+            string name = DeclaredName(value);
+            string text = String.Format("{0}:{1}", enumType.Name, name);
             // The resource key is EnumTypeName:ValueName, for example OperatorType:Equal.
             string culturedText = resourceManager.GetString(text, culture);
 
@@ -104,9 +107,23 @@ namespace QueryBuilder.Common
             {
                 // A missing resource falls back to the member name, so every value gets a non-null
                 // text.
-                culturedText = value.ToString();
+                culturedText = name;
             }
             return culturedText;
+        }
+
+        /// <summary>
+        /// The first declared name of the value. Later names of the same value (the names callers
+        /// use) are aliases, and ToString may give any of them.
+        /// </summary>
+        private static string DeclaredName(object value)
+        {
+            foreach (var field in value.GetType().GetFields(BindingFlags.Public | BindingFlags.Static))
+            {
+                if (field.GetValue(null).Equals(value))
+                    return field.Name;
+            }
+            return value.ToString();
         }
 
         /// <summary>

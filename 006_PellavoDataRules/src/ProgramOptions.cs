@@ -4,6 +4,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Globalization;
 using Caltevan.Data;
+using Caltevan.Windows.Forms;
 using Pellavo.Data.Common;
 
 namespace Pellavo.Data.Rules
@@ -257,18 +258,18 @@ namespace Pellavo.Data.Rules
                 }
                 catch
                 {
-                    return MegaPixType.Megapix3;
+                    return MegaPixType.MegaPix_3;
                 }
             }
             set { this.MaxImageResValue = (int)value; }
         }
         public bool ShouldSerializeMaxImageRes()
         {
-            return !this.MaxImageRes.Equals(MegaPixType.Megapix3);
+            return !this.MaxImageRes.Equals(MegaPixType.MegaPix_3);
         }
         public void ResetMaxImageRes()
         {
-            this.MaxImageRes = MegaPixType.Megapix3;
+            this.MaxImageRes = MegaPixType.MegaPix_3;
         }
         [ConfigurationProperty("MaxImageRes", DefaultValue = 3)]
         [UserScopedSetting()]

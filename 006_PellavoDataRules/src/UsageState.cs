@@ -3,6 +3,7 @@ using System;
 using System.ComponentModel;
 using System.Text;
 using Caltevan.Data;
+using Caltevan.Windows.Forms;
 using Pellavo.Data.Common;
 
 namespace Pellavo.Data.Rules

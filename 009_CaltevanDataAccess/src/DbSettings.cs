@@ -7,6 +7,10 @@ namespace Caltevan.Data.Access
 		[System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
 		private string _connString;
 
+		/// <summary>Logon names and user initials that no user may take</summary>
+		public string[] NLogonName = new string[0];
+		public string[] NUserInit = new string[0];
+
 		[System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
 		private DataProviderType _connType;
 

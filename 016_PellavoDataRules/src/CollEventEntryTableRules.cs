@@ -124,14 +124,14 @@ namespace Pellavo.Data.Rules
                     LookupData(dbSettings, ds.CollEventTable, rw.ValEventID, rwEvent);
 
                     // A place type is accepted only on a Location entry of an event whose kind is
-                    // Created, and only when the place type's kind is Stand. Any other combination
+                    // Tour, and only when the place type's kind is SurveyPoint. Any other combination
                     // with a place type set is an error.
-                    if (rwEvent.ValEventKind.Equals((int) EventKind.Created) && rw.ValEntryKind.Equals((int) EventEntryKind.Location))
+                    if (rwEvent.ValEventKind.Equals((int) EventKind.Tour) && rw.ValEntryKind.Equals((int) EventEntryKind.Location))
                     {
                         CollLocationTypeTable tbl = dsCode.CollLocationTypeTable;
                         CollLocationTypeTableRow rwPlaceType = null;
                         rwPlaceType = tbl.FindByPlaceTypeID(System.Convert.ToInt32(rw.ValPlaceTypeID));
-                        if (rwPlaceType == null || !rwPlaceType.ValPlaceKindType.Equals((int) LocationKindType.Stand))
+                        if (rwPlaceType == null || !rwPlaceType.ValPlaceKindType.Equals((int) LocationKindType.SurveyPoint))
                             rw.SetColumnError(rw.Table.ColPlaceTypeID, ValueInvalidText());
                     }
                     else
@@ -175,19 +175,19 @@ namespace Pellavo.Data.Rules
 
                 // A missing status defaults to Open before the event rules below are applied.
                 if (Field.ToValue(rw.ValEntryStatus) == null)
-                    rw.ValEntryStatus = (int) Pellavo.Data.Common.EventEntryStatus.Open;
+                    rw.ValEntryStatus = (int) EventEntryStatus.Open;
 
                 // While the event is open, entries of an Exchange event are forced back to Open.
                 // Entries of other kinds keep their status. When the event is closed, any status
                 // other than Inc or Integrated becomes Integrated.
                 if (eventStatus == EventStatus.Open)
                 {
-                    if (eventKind == EventKind.Exchange && !rw.ValEntryStatus.Equals((int) Pellavo.Data.Common.EventEntryStatus.Open))
-                        rw.ValEntryStatus = (int) Pellavo.Data.Common.EventEntryStatus.Open;
+                    if (eventKind == EventKind.Exchange && !rw.ValEntryStatus.Equals((int) EventEntryStatus.Open))
+                        rw.ValEntryStatus = (int) EventEntryStatus.Open;
                 }
-                else if (eventStatus == EventStatus.Closed && !rw.ValEntryStatus.Equals((int) Pellavo.Data.Common.EventEntryStatus.Inc) &&
-                    !rw.ValEntryStatus.Equals((int) Pellavo.Data.Common.EventEntryStatus.Integrated))
-                    rw.ValEntryStatus = (int) Pellavo.Data.Common.EventEntryStatus.Integrated;
+                else if (eventStatus == EventStatus.Completed && !rw.ValEntryStatus.Equals((int) EventEntryStatus.Excluded) &&
+                    !rw.ValEntryStatus.Equals((int) EventEntryStatus.Completed))
+                    rw.ValEntryStatus = (int) EventEntryStatus.Completed;
 
                 // Whenever the status changed, the status date is stamped with today's date in
                 // yyMMdd form, unless the date was also changed in this edit. For example, a
@@ -346,7 +346,7 @@ namespace Pellavo.Data.Rules
             // The view is a shared static table, so each lookup clears it first. Concurrent
             // lookups from different threads would overwrite each other's results.
             CollObject02View tbl = vwObj02;
-            OptimizeTableSearch(tbl, true, false, tbl.ColObjectID, tbl.ColAccYear, tbl.ColAccNo, tbl.ColAccNoFull, tbl.ColTaxonName);
+            OptimizeTableSearch(tbl, true, false, new DataColumn[] { tbl.ColObjectID, tbl.ColAccYear, tbl.ColAccNo, tbl.ColAccNoFull, tbl.ColTaxonName });
             tbl.Clear();
 
             // Lookup Accno
@@ -386,8 +386,8 @@ namespace Pellavo.Data.Rules
             CollectionTableRow rwCollData = CollectionTableRules.GetCollData(tblColl, collID);
 
             CollObject03View tbl = vwObj03;
-            OptimizeTableSearch(tbl, true, false, tbl.ColObjectID, tbl.ColItemID, tbl.ColAccNo, tbl.ColItemNo, tbl.ColAccNoFull, tbl.ColItemAccNoFull, 
-                tbl.ColTaxonName, tbl.ColPlaceCodeTree);
+            OptimizeTableSearch(tbl, true, false, new DataColumn[] { tbl.ColObjectID, tbl.ColItemID, tbl.ColAccNo, tbl.ColItemNo, tbl.ColAccNoFull, tbl.ColItemAccNoFull, 
+                tbl.ColTaxonName, tbl.ColPlaceCodeTree });
             tbl.Clear();
 
             // Lookup ItemAccno
@@ -439,7 +439,7 @@ namespace Pellavo.Data.Rules
         {
             int ret = 2;
             TaxonName01View tbl = vwTax01;
-            OptimizeTableSearch(tbl, true, false, tbl.ColNameID, tbl.ColTaxonID, tbl.ColTaxonName, tbl.ColTaxonNameNew);
+            OptimizeTableSearch(tbl, true, false, new DataColumn[] { tbl.ColNameID, tbl.ColTaxonID, tbl.ColTaxonName, tbl.ColTaxonNameNew });
             tbl.Clear();
 
             // Lookup Taxon
@@ -482,7 +482,7 @@ namespace Pellavo.Data.Rules
         {
             int ret = 2;
             CollLocation03View tbl = vwLoc03;
-            OptimizeTableSearch(tbl, true, false, tbl.ColPlaceID, tbl.ColPlaceCode, tbl.ColPlaceCodeTree, tbl.ColPlaceName);
+            OptimizeTableSearch(tbl, true, false, new DataColumn[] { tbl.ColPlaceID, tbl.ColPlaceCode, tbl.ColPlaceCodeTree, tbl.ColPlaceName });
             tbl.Clear();
 
             // Lookup Location
@@ -491,7 +491,7 @@ namespace Pellavo.Data.Rules
                 CollLocation03ViewRow rwLook = tbl.NewRow();
                 rwLook.ValCollID = collID;
                 rwLook.ValPlaceCode = value;
-                rwLook.ValCategory = (int) LocationCategory.Standard;
+                rwLook.ValCategory = (int) LocationCategory.Location;
                 // The place code is tried first and then the code tree, both limited to Standard
                 // places. Results are ordered by code and then ID, so the first row is a stable
                 // choice when several places match.
@@ -521,7 +521,7 @@ namespace Pellavo.Data.Rules
         {
             int ret = 2;
             CollLocation03View tbl = vwLoc03;
-            OptimizeTableSearch(tbl, true, false, tbl.ColPlaceID, tbl.ColPlaceCode, tbl.ColPlaceCodeTree, tbl.ColPlaceName);
+            OptimizeTableSearch(tbl, true, false, new DataColumn[] { tbl.ColPlaceID, tbl.ColPlaceCode, tbl.ColPlaceCodeTree, tbl.ColPlaceName });
             tbl.Clear();
 
             // Lookup Location
@@ -570,7 +570,7 @@ namespace Pellavo.Data.Rules
         public static object GetImage(DbSettings dbSettings, CollEventEntryTableRow rw)
         {
             using (DataSetAccess da = new DataSetAccess(dbSettings))
-                rw = (CollEventEntryTableRow) da.GetFieldData(rw, rw.Table.ColImageFull);
+                rw = (CollEventEntryTableRow) da.GetFieldData(rw, new DataColumn[] { rw.Table.ColImageFull });
             return rw.ValImageFull;
         }
 
@@ -581,7 +581,7 @@ namespace Pellavo.Data.Rules
         public static void GetDocument(DbSettings dbSettings, CollEventEntryTableRow rw)
         {
             using (DataSetAccess da = new DataSetAccess(dbSettings))
-                rw = (CollEventEntryTableRow) da.GetFieldData(rw, rw.Table.ColDocContent);
+                rw = (CollEventEntryTableRow) da.GetFieldData(rw, new DataColumn[] { rw.Table.ColDocContent });
         }
 
         #endregion

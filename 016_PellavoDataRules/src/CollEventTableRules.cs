@@ -92,7 +92,7 @@ namespace Pellavo.Data.Rules
       // Both lookup sets are needed below, for the default collection, the default owner initials
       // and the coded-list defaults.
       UserCredDataSet dsUserCred = (UserCredDataSet)lookupDataSet.GetDataSet(UserCredDataSetRules.TableName);
-      CodeDataSet dsCode = (CodeDataSet)lookupDataSet.GetDataSet(CoreTableName.Code);
+      CodeDataSet dsCode = (CodeDataSet)lookupDataSet.GetDataSet(typeof(CodeDataSet).Name);
 
       // New rows with no collection are put in the current user's collection, and list defaults
       // are looked up for that collection.
@@ -117,15 +117,15 @@ namespace Pellavo.Data.Rules
       if(!rw.HasVersion(DataRowVersion.Original) || !Field.HasValue(rw[rw.Table.ColEventNo, DataRowVersion.Original]))
       {
         // Get a new value for the field
-        IdGenField seekCol = new IdGenField(rw.Table.ColEventNo.ColumnName);
+        IdGenField seekCol = new IdGenField(rw.Table.ColEventNo.ColumnName, null, null);
         // Numbers are counted separately for each collection and event kind, so a task and a loan
         // in the same collection can both be number 1.
-        IdGenField colID = new IdGenField(rw.Table.ColCollID.ColumnName, rw.ValCollID);
-        IdGenField colKind = new IdGenField(rw.Table.ColEventKind.ColumnName, rw.ValEventKind);
+        IdGenField colID = new IdGenField(rw.Table.ColCollID.ColumnName, rw.ValCollID, null);
+        IdGenField colKind = new IdGenField(rw.Table.ColEventKind.ColumnName, rw.ValEventKind, null);
 
         // A number is assigned only to new rows or rows whose saved number was blank, and an
         // edited number is reverted to its saved value.
-        int eventNo = (int)mdGen.NextSubId(dbSettings, rw.Table, seekCol, new[] { colID, colKind });
+        int eventNo = (int)mdGen.NextSubId(dbSettings, rw.Table, seekCol, new[] { colID, colKind }, null);
         rw.ValEventNo = eventNo;
       }
       else if(Field.HasChanged(rw, rw.Table.ColEventNo))
@@ -147,7 +147,7 @@ namespace Pellavo.Data.Rules
         // A tour with no type or route setting gets web-out and route-on defaults, and values
         // already present are kept.
         if(!Field.HasValue(rw.ValEventType))
-            rw.ValEventType = (int)EventType.WebOut;
+            rw.ValEventType = (int)EventType.Outgoing;
         if(!Field.HasValue(rw.ValUseRoute))
             rw.ValUseRoute = (int)YesNo.Yes;
       }

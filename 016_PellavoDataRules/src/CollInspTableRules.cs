@@ -152,7 +152,7 @@ namespace Pellavo.Data.Rules
 
                     // On a closed event, every status other than NewEntry and NotSeen is turned
                     // into NotSeen.
-                    if (eventStatus == EventStatus.Closed)
+                    if (eventStatus == EventStatus.Completed)
                     {
                         // only new and not seen entries are kept on a closed event
                         if (!rw.ValEntryStatus.Equals((int)EntryStatus.NewEntry) && !rw.ValEntryStatus.Equals((int)EntryStatus.NotSeen))
@@ -163,11 +163,11 @@ namespace Pellavo.Data.Rules
 
                     // The status date is stamped with the current time when the status changed,
                     // unless the date itself was also edited and is not empty.
-                    if (rw.HasChanged(rw.Table.ColEntryStatus))
+                    if (Field.HasChanged(rw, rw.Table.ColEntryStatus))
                     {
                         // update enty status date - if entry status is modified
                         if (rw.ValEntryStatusDate.ToValue() == null
-                            || rw.HasChanged(rw.Table.ColEntryStatusDate) == false)
+                            || Field.HasChanged(rw, rw.Table.ColEntryStatusDate) == false)
                         {
                             rw.ValEntryStatusDate = DateTime.Now.ToString(CollConfig.FormatDateTimeDb);
 
@@ -239,7 +239,7 @@ namespace Pellavo.Data.Rules
         {
             bool isValid = true;
             int entryKind = rw.ValEntryKind.HasValue() ? Convert.ToInt32(rw.ValEntryKind) : -1;
-            if (entryKind != (int)EntryKind.Item)
+            if (entryKind != (int)EventEntryKind.Item)
             {
                 rw.SetColumnError(rw.Table.ColEntryKind, DataTableRules.ValueInvalidText());
                 return false;
@@ -260,7 +260,7 @@ namespace Pellavo.Data.Rules
             int retval = -1; // -1 = nothing to do
 
             int entryKind = rw.ValEntryKind.HasValue() ? Convert.ToInt32(rw.ValEntryKind) : -1;
-            if (entryKind == (int)EntryKind.Item)
+            if (entryKind == (int)EventEntryKind.Item)
             {
                 retval = LookupItem(dbSettings, rw, value, collID, tblColl);
             }
@@ -282,10 +282,10 @@ namespace Pellavo.Data.Rules
             // Build query
             tbl03View = v_Tbl03View;  // local reference to static table
             OptimizeTableSearch(tbl03View, true, false,
-                tbl03View.ColObjectID, tbl03View.ColItemID, 
+                new DataColumn[] { tbl03View.ColObjectID, tbl03View.ColItemID, 
                 tbl03View.ColAccNo, tbl03View.ColItemNo, 
                 tbl03View.ColAccNoFull, tbl03View.ColItemAccNoFull,
-                tbl03View.ColTaxonName, tbl03View.ColPlaceCodeTree);
+                tbl03View.ColTaxonName, tbl03View.ColPlaceCodeTree });
             tbl03View.Clear();
 
 

@@ -145,13 +145,13 @@ namespace Pellavo.Data.Rules
 
 			// Empty fields...
 
-			EmptyField.Apply(rwEx, rwEx.Table.ColOverallCondCode, rwEx.Table.ColOverallCondID);
+			EmptyField.ClearEmptyMarkWithColumn(rwEx, rwEx.Table.ColOverallCondCode, rwEx.Table.ColOverallCondID);
 			// Each code/id pair is emptied before lookup so the lookup below only sees values that
 			// are really present.
-			EmptyField.Apply(rwEx, rwEx.Table.ColOverallValueCode, rwEx.Table.ColOverallValueID);
-			EmptyField.Apply(rwEx, rwEx.Table.ColAgeClassCode, rwEx.Table.ColAgeClassID);
-			EmptyField.Apply(rwEx, rwEx.Table.ColLifeTimeCode, rwEx.Table.ColLifeTimeID);
-			EmptyField.Apply(rwEx);
+			EmptyField.ClearEmptyMarkWithColumn(rwEx, rwEx.Table.ColOverallValueCode, rwEx.Table.ColOverallValueID);
+			EmptyField.ClearEmptyMarkWithColumn(rwEx, rwEx.Table.ColAgeClassCode, rwEx.Table.ColAgeClassID);
+			EmptyField.ClearEmptyMarkWithColumn(rwEx, rwEx.Table.ColLifeTimeCode, rwEx.Table.ColLifeTimeID);
+			EmptyField.ClearAllEmptyMarks(rwEx);
 
 			// Entry kind and value are checked on a CollInspTable row, so that the rules of that
 			// table apply to the import without duplication.

@@ -8,8 +8,6 @@ namespace Pellavo.Data.Rules
 
     using Caltevan.Data.Rules;
     using Pellavo.Data.Common;
-    using Pellavo.Setup;
-    using Pellavo.Data.Query.Common;
     using System.Collections.Generic;
 
     public class CollItemAttrTableRules : DataTableRules
@@ -148,7 +146,7 @@ namespace Pellavo.Data.Rules
             {
                 return;
             }
-            CodeDataSet colColumn = (CodeDataSet)lookupDataSet.GetDataSet(CodeLookupIds.Column);
+            CodeDataSet colColumn = (CodeDataSet)lookupDataSet.GetDataSet(typeof(CodeDataSet).Name);
             // ValAttr_ID
             if (Convert.IsDBNull(rw.ValAttrID) || Convert.ToInt32(rw.ValAttrID) < 0)
             {

@@ -125,7 +125,7 @@ namespace Pellavo.Data.Rules
 				return;
 
 			// Empty fields...
-			EmptyField.Apply(rwEx);
+			EmptyField.ClearAllEmptyMarks(rwEx);
 
 
 			// Get ColumnID from ColumnName

@@ -56,8 +56,8 @@ namespace Pellavo.Data.Rules
 			if ((SyncTableEvent != null))
 				SyncTableEvent(dtBase, new EventArgs());
 
-			UserCredDataSet dsUser = (UserCredDataSet)lookupDataSet.GetDataSet(CodeListType.DSUserCred);
-			CodeDataSet dsCode = (CodeDataSet)lookupDataSet.GetDataSet(CodeListType.DSCode);
+			UserCredDataSet dsUser = (UserCredDataSet)lookupDataSet.GetDataSet(typeof(UserCredDataSet).Name);
+			CodeDataSet dsCode = (CodeDataSet)lookupDataSet.GetDataSet(typeof(CodeDataSet).Name);
 
 			CollectionTableRow rw = CollectionTableRules.GetCollData(dsCode.CollectionTable, UserCredDataSetRules.CollID(dsUser));
 
@@ -96,8 +96,8 @@ namespace Pellavo.Data.Rules
 			if (rw.RowState == DataRowState.Unchanged)
 				return;
 
-			UserCredDataSet dsUser = (UserCredDataSet)lookupDataSet.GetDataSet(CodeListType.DSUserCred);
-			CodeDataSet dsCode = (CodeDataSet)lookupDataSet.GetDataSet(CodeListType.DSCode);
+			UserCredDataSet dsUser = (UserCredDataSet)lookupDataSet.GetDataSet(typeof(UserCredDataSet).Name);
+			CodeDataSet dsCode = (CodeDataSet)lookupDataSet.GetDataSet(typeof(CodeDataSet).Name);
 			int iCollID = UserCredDataSetRules.CollID(dsUser);
 
 			// Create Item ID when no ID is supplied

@@ -109,9 +109,9 @@ namespace Pellavo.Data.Rules
             CollLocationTypeTableRow rwTmp;
             // Both lookup datasets are read before any checks because the default collection and
             // the location types come from them.
-            UserCredDataSet dsUserCred = (UserCredDataSet)lookupDataSet.GetDataSet(DataSetNames.UserCred);
+            UserCredDataSet dsUserCred = (UserCredDataSet)lookupDataSet.GetDataSet(typeof(UserCredDataSet).Name);
 
-            CodeDataSet dsCode = (CodeDataSet)lookupDataSet.GetDataSet(DataSetNames.Code);
+            CodeDataSet dsCode = (CodeDataSet)lookupDataSet.GetDataSet(typeof(CodeDataSet).Name);
 
             //prevalidation
 
@@ -271,7 +271,7 @@ namespace Pellavo.Data.Rules
 
             // Each level is prepended, so for parent "A" and child "B" the result is "A",
             // separator, "B", separator, and the end is trimmed.
-            sbTree.Insert(0, Field.ToString(rw.ValPlaceCode) + Pellavo.QueryBuilder.WildcardType.ValueSep);
+            sbTree.Insert(0, Field.ToString(rw.ValPlaceCode) + QueryBuilder.Common.QbCondition.ValueSeparator);
 
             // The walk stops at a row with no parent or a row that is its own parent; a cycle
             // through several rows is not detected.
@@ -329,7 +329,7 @@ namespace Pellavo.Data.Rules
                 // The map's coordinate prefix is joined to X with the value separator before
                 // conversion.
                 coord = GeoCoord.Convert2DecDeg(
-                    Field.ToString(rwMap.ValCoordPrefix) + Pellavo.QueryBuilder.WildcardType.ValueSep + Field.ToString(rw.ValMapCoordX)
+                    Field.ToString(rwMap.ValCoordPrefix) + QueryBuilder.Common.QbCondition.ValueSeparator + Field.ToString(rw.ValMapCoordX)
                     , Field.ToString(rw.ValMapCoordY)
                     , (GeoDatumType)System.Convert.ToInt32(rwMap.ValGeoDatum)
                     , ref fromType);
@@ -396,7 +396,7 @@ namespace Pellavo.Data.Rules
                 toType = fromType;
 
                 coord = GeoCoord.Convert2DecDeg(
-                    Field.ToString(rwMap.ValCoordPrefix) + Pellavo.QueryBuilder.WildcardType.ValueSep + Field.ToString(rw.ValMapCoordX)
+                    Field.ToString(rwMap.ValCoordPrefix) + QueryBuilder.Common.QbCondition.ValueSeparator + Field.ToString(rw.ValMapCoordX)
                     , Field.ToString(rw.ValMapCoordY)
                     , (GeoDatumType)System.Convert.ToInt32(rwMap.ValGeoDatum)
                     , ref fromType);
@@ -442,7 +442,7 @@ namespace Pellavo.Data.Rules
             {
                 // GetFieldData fills ColImageFull on the row, and that value is returned. Dispose
                 // runs even if the read throws.
-                rw = (CollLocationTableRow)dsAccess.GetFieldData(rw, rw.Table.ColImageFull);
+                rw = (CollLocationTableRow)dsAccess.GetFieldData(rw, new DataColumn[] { rw.Table.ColImageFull });
             }
             finally
             {
@@ -465,7 +465,7 @@ namespace Pellavo.Data.Rules
             {
                 // The document content is written into the row itself; the assignment only changes
                 // the local variable.
-                rw = (CollLocationTableRow)dsAccess.GetFieldData(rw, rw.Table.ColDocContent);
+                rw = (CollLocationTableRow)dsAccess.GetFieldData(rw, new DataColumn[] { rw.Table.ColDocContent });
             }
             finally
             {

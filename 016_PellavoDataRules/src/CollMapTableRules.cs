@@ -68,9 +68,9 @@ namespace Pellavo.Data.Rules
             // A negative zoom is clamped to 0, the same value used when the zoom is empty.
             if(Convert.ToInt32(rw.ValDefaultZoom) < 0) rw.ValDefaultZoom = 0;
             if(Convert.IsDBNull(rw.ValMarkerTypeItem))
-                rw.ValMarkerTypeItem = (int)MarkerType.NONE;
+                rw.ValMarkerTypeItem = (int)MarkerType.DotGreen;
             if(Convert.IsDBNull(rw.ValMarkerTypeLoc))
-                rw.ValMarkerTypeLoc = (int)MarkerType.CENTERED;
+                rw.ValMarkerTypeLoc = (int)MarkerType.CrossRed;
             // Runs after the centre coordinates are defaulted to 0, so the conversion sees a value
             // for both axes.
             SetCoord(rw);

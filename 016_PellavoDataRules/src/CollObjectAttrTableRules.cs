@@ -57,8 +57,7 @@ namespace Pellavo.Data.Rules
             if(rw.RowState == DataRowState.Deleted ||
                 rw.RowState == DataRowState.Detached) return;
             if(rw.RowState == DataRowState.Unchanged) return;
-            CodeDataSet dsCode = (CodeDataSet)lookupDataSet.GetDataSet(
-                TableNames.CodeSchema);
+            CodeDataSet dsCode = (CodeDataSet)lookupDataSet.GetDataSet(typeof(CodeDataSet).Name);
 
             // populate primary key
             if(Convert.IsDBNull(rw.ValAttrID) ||

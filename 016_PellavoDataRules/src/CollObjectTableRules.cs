@@ -37,15 +37,15 @@ namespace Pellavo.Data.Rules
             CollObjectTable dtType = (CollObjectTable)dtBase;
 
             // Retrieve additional relations
-            UserCredDataSet dsUserCred = (UserCredDataSet) lookupDataSet.GetDataSet(ApplData.Looks[ApplLook.UserCredDataSet].Id);
+            UserCredDataSet dsUserCred = (UserCredDataSet) lookupDataSet.GetDataSet(typeof(UserCredDataSet).Name);
 
             // Provenance nullable depending on collection type
-            CodeDataSet dsCode = (CodeDataSet)lookupDataSet.GetDataSet(ApplData.Looks[ApplLook.CodeDataSet].Id);
+            CodeDataSet dsCode = (CodeDataSet)lookupDataSet.GetDataSet(typeof(CodeDataSet).Name);
             CollType colType = CollectionTableRules.GetCollType(dsCode.CollectionTable, UserCredDataSetRules.CollID(dsUserCred));
             // Provenance is mandatory only for sampling collections. For every other collection
             // type the column may stay null. The type comes from the current user's collection,
             // not from each row's own collection.
-            dtType.ColProvenanceID.AllowDBNull = colType != CollType.Sampling;
+            dtType.ColProvenanceID.AllowDBNull = colType != CollType.Living;
 
             // Subscribers see the whole table once, before any row is validated.
             if (SyncTable != null)
@@ -83,8 +83,8 @@ namespace Pellavo.Data.Rules
                 return;
 
             // Retrieve additional relations
-            UserCredDataSet dsUserCred = (UserCredDataSet)lookupDataSet.GetDataSet(ApplData.Looks[ApplLook.UserCredDataSet].Id);
-            CodeDataSet dsCode = (CodeDataSet)lookupDataSet.GetDataSet(ApplData.Looks[ApplLook.CodeDataSet].Id);
+            UserCredDataSet dsUserCred = (UserCredDataSet)lookupDataSet.GetDataSet(typeof(UserCredDataSet).Name);
+            CodeDataSet dsCode = (CodeDataSet)lookupDataSet.GetDataSet(typeof(CodeDataSet).Name);
 
             // Validate object id
             if ((Convert.IsDBNull(rwType.ValObjectID)) || ((Convert.ToInt32(rwType.ValObjectID) <= 0)))
@@ -120,11 +120,11 @@ namespace Pellavo.Data.Rules
                     // Passing null lets the generator pick the next free number. A positive number
                     // is passed as the requested value together with its original value.
                     object value = ((Field.ToValue(rwType.ValAccNo) == null) || (Convert.ToInt32(rwType.ValAccNo) <= 0)) ? null : rwType.ValAccNo;
-                    IdGenField specValue = new IdGenField(rwType.Table.ColAccNo.ColumnName, value, Field.OriginalValue(rwType, rwType.Table.ColAccNo));
-                    IdGenField specColl = new IdGenField(rwType.Table.ColCollID.ColumnName, rwType.ValCollID);
+                    IdGenField specValue = new IdGenField(rwType.Table.ColAccNo.ColumnName, value, Field.OriginalValue(rwType, rwType.Table.ColAccNo, null));
+                    IdGenField specColl = new IdGenField(rwType.Table.ColCollID.ColumnName, rwType.ValCollID, null);
                     // For collection-only types this spec is null, and the array handed to
                     // NextSubId then holds a null entry.
-                    IdGenField specYear = (strYear != null) ? new IdGenField(rwType.Table.ColAccYear.ColumnName, strYear, Field.OriginalValue(rwType, rwType.Table.ColAccYear)) : null;
+                    IdGenField specYear = (strYear != null) ? new IdGenField(rwType.Table.ColAccYear.ColumnName, strYear, Field.OriginalValue(rwType, rwType.Table.ColAccYear, null)) : null;
 
                     // Validate accession number
                     int intAccNo = (int)_idGen.NextSubId(dbSettings, rwType.Table, specValue, new IdGenField[] { specColl, specYear }, null);

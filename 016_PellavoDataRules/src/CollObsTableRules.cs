@@ -135,8 +135,8 @@ namespace Pellavo.Data.Rules
             }
  
             // Get base data
-            UserCredDataSet udsCred = (UserCredDataSet)lookupDataSet.GetDataSet(DataSetRules.TypeSpec.UserCred.ToString());
-            CodeDataSet csCodes = (CodeDataSet)lookupDataSet.GetDataSet(DataSetRules.TypeSpec.Code.ToString());
+            UserCredDataSet udsCred = (UserCredDataSet)lookupDataSet.GetDataSet(typeof(UserCredDataSet).Name);
+            CodeDataSet csCodes = (CodeDataSet)lookupDataSet.GetDataSet(typeof(CodeDataSet).Name);
  
             // Normalize values
             int collID = UserCredDataSetRules.CollID(udsCred);
@@ -255,7 +255,7 @@ namespace Pellavo.Data.Rules
                     }
                     // Under a planned event any status other than observed or selected is forced
                     // to selected.
-                    if (evtStatus == EventStatus.Planned && (!rw.ValObsStatus.Equals((int)ObjectStatus.Observed) && !rw.ValObsStatus.Equals((int)ObjectStatus.Selected)))
+                    if (evtStatus == EventStatus.Open && (!rw.ValObsStatus.Equals((int)ObjectStatus.Observed) && !rw.ValObsStatus.Equals((int)ObjectStatus.Selected)))
                     {
                         rw.ValObsStatus = (int)ObjectStatus.Selected;
                     }
@@ -319,7 +319,7 @@ namespace Pellavo.Data.Rules
             bool fResult = true;
             EventKind kind = (EventKind)(Field.HasValue(rw.ValEntryKind) ? Convert.ToInt32(rw.ValEntryKind) : -1);
             // Rows that are not samples return false without touching column errors.
-            if (kind != EventKind.Sample)
+            if (kind != EventKind.Observation)
             {
                 return false;
             }
@@ -341,7 +341,7 @@ namespace Pellavo.Data.Rules
             // Returns -1 for non-sample rows, so Refresh flags every such row.
             int iResult = -1;
             EventKind kind = (EventKind)(Field.HasValue(rw.ValEntryKind) ? Convert.ToInt32(rw.ValEntryKind) : -1);
-            if (kind == EventKind.Sample)
+            if (kind == EventKind.Observation)
             {
                 iResult = LookupItem(dbSettings, rw, value, collID, tblColl);
             }
@@ -388,12 +388,12 @@ namespace Pellavo.Data.Rules
             if (co.Count > 0)
             {
                 objectID = co[0].ValObjectID;
-                itemName = co[0].ValItemAccNoFull;
+                itemName = Field.ToString(co[0].ValItemAccNoFull);
                 itemID = co[0].ValItemID;
                 taxonID = co[0].ValTaxonID;
                 placeID = co[0].ValPlaceID;
-                taxonName = co[0].ValTaxonName;
-                obsName = co[0].ValPlaceCodeTree;
+                taxonName = Field.ToString(co[0].ValTaxonName);
+                obsName = Field.ToString(co[0].ValPlaceCodeTree);
                 // A match without an item id keeps the entry's old values and returns 2.
                 if (Field.ToValue(itemID) != null)
                 {

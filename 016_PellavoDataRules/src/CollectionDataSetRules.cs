@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Diagnostics;
-using Pellavo.DataAccess;
-using Pellavo.DataContainer;
 using Caltevan.Data.Access;
 using Caltevan.Data.Rules;
 using Pellavo.Data.Common;
@@ -333,7 +331,7 @@ namespace Pellavo.Data.Rules
 																?" AND collAttr." + CollObjectAttrTable.CcColObjectID + " IN "+ inClause+" \r\n"
 																:String.Empty);
 
-					string					inner				=(dbSettings.ConnType==DataProviderType.SqlServer ? " INNER JOIN" : " JOIN");
+					string					inner				=(dbSettings.ConnType==DataProviderType.SQL ? " INNER JOIN" : " JOIN");
 					string					attrTable			=SqlBuilder.GetSourceTable (__.SH[611161739],dsa.DbTableMappings);
 					string					attrTypeTable		=SqlBuilder.GetSourceTable (__.SH[611157155],dsa.DbTableMappings);
 					string					attrClassTable		=SqlBuilder.GetSourceTable (__.SH[611157004],dsa.DbTableMappings);
@@ -408,7 +406,7 @@ namespace Pellavo.Data.Rules
 																	?" AND collItemAttr." + CollItemAttrTable.CcColItemID + " IN "+ inClause+" \r\n"
 																	:String.Empty);
 
-					string					inner				=(dbSettings.ConnType==DataProviderType.SqlServer ? " INNER JOIN" : " JOIN");
+					string					inner				=(dbSettings.ConnType==DataProviderType.SQL ? " INNER JOIN" : " JOIN");
 					string					attrTable			=SqlBuilder.GetSourceTable (__.SH[611161398],dsa.DbTableMappings);
 					string					attrTypeTable		=SqlBuilder.GetSourceTable (__.SH[611157155],dsa.DbTableMappings);
 					string					attrClassTable		=SqlBuilder.GetSourceTable (__.SH[611157004],dsa.DbTableMappings);

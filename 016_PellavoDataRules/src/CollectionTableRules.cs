@@ -232,7 +232,7 @@ namespace Pellavo.Data.Rules
 
 			AccNoType accNoType = (AccNoType)Convert.ToInt32(rw.ValAccNoType);
 
-			return accNoType == AccNoType.Yearly_series_automatic || accNoType == AccNoType.Year_series_manual;
+			return accNoType == AccNoType.Year_series_auto || accNoType == AccNoType.Year_series_manual;
 		}
 
 		/// <summary>

@@ -49,6 +49,9 @@ namespace Pellavo.Data.Rules
         // Image Ranks (hard to change, but needed since used in the code)
         public const int IMAGE_RANK_DEFAULT = 2;
 
+        // Image type of stored full images and thumbnails
+        public const string ImageType = "jpg";
+
         // Media file extensions (for detecting different extensions)
         public const string MEDIA_DOCTYPE = "'.wav','.mp3','.mp4','.webm','.ogg'";
 

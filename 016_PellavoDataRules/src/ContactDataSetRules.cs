@@ -54,7 +54,7 @@ namespace Pellavo.Data.Rules
 		protected override void OnSyncRow(DataRow rw, System.EventArgs e)
 		{
 			// Modified
-			string modifiedBy = UserCredDataSetRules.UserInit((UserCredDataSet)LookupDataSet.GetDataSet(UserCredTable.TableName));
+			string modifiedBy = UserCredDataSetRules.UserInit((UserCredDataSet)LookupDataSet.GetDataSet(typeof(UserCredDataSet).Name));
 			Misc.SetModified(rw, modifiedBy, LockModified);
 
 			// Copy levels from parent row to all child rows
@@ -175,7 +175,7 @@ namespace Pellavo.Data.Rules
 				dbcmd.Connection = dbc;
 				try
 				{
-					string cROLEVALUE = ExtContactRoleTable.ColRoleValue;
+					string cROLEVALUE = "RoleValue";
 
 					string inclause = !string.IsNullOrEmpty(inClause) ? " AND RoleCode IN (" + inClause + ")" : string.Empty;
 					string tableNameContactRole = SqlBuilder.GetSourceTable(ContactDataSet.ExtContactRoleTableName, dataSetAccess.DbTableMappings);
@@ -185,7 +185,7 @@ namespace Pellavo.Data.Rules
 					  " ON " + tableNameContactRoleType + ".RoleCode = " + tableNameContactRole + ".RoleType WHERE ValueType=1" + inclause + " ORDER BY RoleType";
 
 					IDataReader dr = dbcmd.ExecuteReader();
-					DataTable dtc = ExtContactRoleTableRules.PivotData(dr, "ContactID", ExtContactRoleTable.ColRoleType, "RoleValue", "RoleNothing", cROLEVALUE);
+					DataTable dtc = ExtContactRoleTableRules.PivotData(dr, "ContactID", "RoleType", "RoleValue", "RoleNothing", cROLEVALUE);
 					dr.Close();
 
 					dtc.TableName = "ContactTypes";

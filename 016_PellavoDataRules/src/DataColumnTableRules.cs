@@ -228,7 +228,7 @@ namespace Pellavo.Data.Rules
 
         switch (columnType) {
 
-          case DataColumnType.String:
+          case DataColumnType.Text:
             // No validation.
             break;
       

@@ -31,7 +31,7 @@ namespace Pellavo.Data.Rules
           System.Threading.Monitor.Enter(DbConnStrings.InternalSyncObject);
           try {
             if ((DbConnStrings.resourceMan == null)) {
-              System.Threading.Interlocked.Exchange(ref DbConnStrings.resourceMan, new global::System.Resources.ResourceManager(ResourceFile.ResourceInfo.FullName, typeof(DbConnStrings).Assembly));
+              System.Threading.Interlocked.Exchange(ref DbConnStrings.resourceMan, new global::System.Resources.ResourceManager(typeof(DbConnStrings).FullName, typeof(DbConnStrings).Assembly));
             }
           }
           finally {

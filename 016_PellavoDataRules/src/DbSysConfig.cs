@@ -321,7 +321,7 @@ namespace Pellavo.Data.Rules
 
       for (int lp = 0; lp < blocks.Length; lp++)
       {
-        if (CompareStrings.Compare(code, blocks[lp], true) == 0)
+        if (string.Compare(code, blocks[lp], true) == 0)
         {
           return true;
         }
@@ -343,8 +343,8 @@ namespace Pellavo.Data.Rules
       for (int lp = 0; lp < blocks.Length; lp++)
       {
         string[] code = blocks[lp].Split(SqlConst.F_DELIMITER.ToCharArray());   // Target:TargetType
-        if (CompareStrings.Compare(target, code[0], true) == 0 &&
-            CompareStrings.Compare(targetType, code[1], true) == 0)
+        if (string.Compare(target, code[0], true) == 0 &&
+            string.Compare(targetType, code[1], true) == 0)
         {
           return true;
         }

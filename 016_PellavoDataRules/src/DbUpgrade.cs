@@ -7,7 +7,6 @@ using System.Reflection;
 using Caltevan.Data;
 using Caltevan.Common;
 using Caltevan.Data.Access;
-using Caltevan.Data.Resources.DbUpgradeResource;
 
 using Pellavo.Data;
 using Pellavo.Data.Common;
@@ -286,7 +285,7 @@ namespace Pellavo.Data.Rules
 
         private static void DbUpgradeExec(object sender, ExecProcEventArgs e)
         {
-             MessageBox.Show(e.Message);
+             MessageBox.Show(e.SqlStm);
         }
     }
 }

@@ -1,12 +1,10 @@
 using System;
 using System.Data;
 using Pellavo.Data.Common;
-using Caltevan.Data.Resources;
 using Caltevan.Data.Rules;
 using Caltevan.Data;
 using Caltevan.Data.Access;
 using Caltevan.Common;
-using Pellavo.QueryBuilder.Common.Resources;
 
 namespace Pellavo.Data.Rules
 {

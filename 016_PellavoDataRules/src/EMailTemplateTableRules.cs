@@ -90,7 +90,7 @@ namespace Pellavo.Data.Rules
 			CheckUniqueness( dbSettings, rw );
 
 			if(! Field.HasValue( rw.ValTemplateType ) )
-				rw.ValTemplateType = ((int)EMailTemplateType.Normal);
+				rw.ValTemplateType = ((int)EMailTemplateType.Task_mail);
 
             // A template needs at least one recipient; if all three lists are empty the error goes
             // on SendTo.

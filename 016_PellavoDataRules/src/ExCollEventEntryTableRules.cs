@@ -134,16 +134,16 @@ namespace Pellavo.Data.Rules
 
             // A row with update kind None is not checked further and PostValidate is not called
             // for it.
-            if (rw.ValExUpdKind.Equals(ExUpdKindType.None))
+            if (rw.ValExUpdKind.Equals((int)ExUpdKindType.None))
             {
                 return;
             }
 
             // The place type code and the place type ID are given as a pair. Whatever
-            // EmptyField.Validate does with a blank value, it does before the code lookup below.
-            EmptyField.Validate(rw, rw.Table.ColPlaceTypeCode, rw.Table.ColPlaceTypeID);
+            // EmptyField.ClearEmptyMarkWithColumn does with a blank value, it does before the code lookup below.
+            EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColPlaceTypeCode, rw.Table.ColPlaceTypeID);
 
-			EmptyField.Validate(rw);
+			EmptyField.ClearAllEmptyMarks(rw);
 
             // The entry kind and entry value are validated against the current user's collection.
             // This runs through a temporary CollEventEntry row, and its values and errors are
@@ -177,7 +177,7 @@ namespace Pellavo.Data.Rules
                     // The parent event is looked up by EventID in the same dataset. The result is
                     // used without a null check, so a matching event row must exist.
                     ExCollEventTableRow rwExCollEvent = FindRowByField(tblExCollEvent, tblExCollEvent.ColEventID, Field.ToString(rw.ValEventID)) as ExCollEventTableRow;
-                    if (rwExCollEvent.ValEventKind.Equals(EventKind.Exchange) && rw.ValEntryKind.Equals(CollectionEntryKind.Sowing))
+                    if (rwExCollEvent.ValEventKind.Equals((int)EventKind.Exchange) && rw.ValEntryKind.Equals((int)CollectionEntryKind.Sowing))
                     {
                         tblCollLocationType = dsCode.CollLocationTypeTable;
                         rwCollLocationType = null;
@@ -193,7 +193,7 @@ namespace Pellavo.Data.Rules
                             rwCollLocationType = tblCollLocationType.FindByPlaceTypeID(Convert.ToInt32(rw.ValPlaceTypeID));
 	                    }
 
-                        if (rwCollLocationType != null && rwCollLocationType.ValPlaceKindType.Equals(CollLocationKindType.CorrespondenceAddress))
+                        if (rwCollLocationType != null && rwCollLocationType.ValPlaceKindType.Equals((int)CollLocationKindType.CorrespondenceAddress))
                         {
                             rw.ValPlaceTypeID = rwCollLocationType.ValPlaceTypeID;
                             rw.ValPlaceTypeCode = rwCollLocationType.ValPlaceTypeCode;

@@ -13,6 +13,18 @@ namespace Pellavo.Data.Rules
     /// </summary>
 	public class ExCollEventTableRules : DataTableRules
 	{
+		// Parts of the full event name built in FormatSeek.
+		private const string TEXT_ENTRY_SEPARATOR = ", ";
+		private const string TEXT_CODE_SEPARATOR = "-";
+		private const string TEXT_ENTRY_AFTER_SEPARATOR = ", ";
+		private const string TEXT_TASK_CAPTION = "Task ";
+		private const string TEXT_EXCHANGE_CAPTION = "Exchange ";
+		private const string TEXT_LOAN_CAPTION = "Loan ";
+		private const string TEXT_INSPECTION_CAPTION = "Inspection ";
+		private const string TEXT_FUNDING_CAPTION = "Funding ";
+		private const string TEXT_TOUR_CAPTION = "Tour ";
+		private const string TEXT_OBSERVATION_CAPTION = "Observation ";
+
         #region Private Members - Fields
 
         /// <summary>
@@ -125,19 +137,19 @@ namespace Pellavo.Data.Rules
 				rw.SetColumnError(rw.Table.ColExUpdKind, ValueInvalidText());
 			}
 
-			if (rw.ValExUpdKind.Equals(ExUpdKindType.None))
+			if (rw.ValExUpdKind.Equals((int)ExUpdKindType.None))
 			{
 				return;
 			}
 
-			// Each code/ID pair is handed to EmptyField.Validate before the lookups below resolve
+			// Each code/ID pair is handed to EmptyField.ClearEmptyMarkWithColumn before the lookups below resolve
 			// it. Note that the primary contact pair is not included here.
-			EmptyField.Validate(rw, rw.Table.ColEventTypeCode, rw.Table.ColEventTypeID);
-            EmptyField.Validate(rw, rw.Table.ColContact2Code, rw.Table.ColContact2ID);
-            EmptyField.Validate(rw, rw.Table.ColConditionCode, rw.Table.ColConditionID);
-            EmptyField.Validate(rw, rw.Table.ColProjectCode, rw.Table.ColProjectID);
+			EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColEventTypeCode, rw.Table.ColEventTypeID);
+            EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColContact2Code, rw.Table.ColContact2ID);
+            EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColConditionCode, rw.Table.ColConditionID);
+            EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColProjectCode, rw.Table.ColProjectID);
 
-			EmptyField.Validate(rw);
+			EmptyField.ClearAllEmptyMarks(rw);
 
 			// The collection ID always comes from the current user's credentials, and it replaces
 			// any staged value. The code-list lookups below are scoped by it.
@@ -204,7 +216,7 @@ namespace Pellavo.Data.Rules
 			// A missing event status defaults to Planned.
 			if (Field.ToValue(rw.ValEventStatus) == null)
 			{
-				rw.ValEventStatus = (int)EventStatusType.Planned;
+				rw.ValEventStatus = (int)EventStatus.Open;
 			}
 
 			if (!DatePartial.IsValid(rw.ValEventStatusDate))

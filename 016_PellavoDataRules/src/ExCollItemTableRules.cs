@@ -136,25 +136,25 @@ namespace Pellavo.Data.Rules {
 
 
             // Empty irrelevant fields
-            EmptyField.ShouldBeEmpty(rw, rw.Table.ColItemTypeCode, rw.Table.ColItemTypeID);
-            EmptyField.ShouldBeEmpty(rw, rw.Table.ColPlaceCode, rw.Table.ColPlaceID);
-            EmptyField.ShouldBeEmpty(rw, rw.Table.ColPlaceCodeTree, rw.Table.ColPlaceID);
-            EmptyField.ShouldBeEmpty(rw, rw.Table.ColStatusText, rw.Table.ColStatusID);
-            EmptyField.ShouldBeEmpty(rw, rw.Table.ColStatusCode, rw.Table.ColStatusID);
-            EmptyField.ShouldBeEmpty(rw, rw.Table.ColRestrictCode, rw.Table.ColRestrictID);
-            EmptyField.ShouldBeEmpty(rw, rw.Table.ColPrepTypeCode, rw.Table.ColPrepTypeID);
-            EmptyField.ShouldBeEmpty(rw, rw.Table.ColPrepTreatmentCode, rw.Table.ColPrepTreatmentID);
-            EmptyField.ShouldBeEmpty(rw, rw.Table.ColConditionText, rw.Table.ColCondition);
-            EmptyField.ShouldBeEmpty(rw, rw.Table.ColLabelTypeCode, rw.Table.ColLabelTypeID);
-            EmptyField.ShouldBeEmpty(rw, rw.Table.ColLabelStatusCode, rw.Table.ColLabelStatusID);
-            EmptyField.ShouldBeEmpty(rw, rw.Table.ColLabelTypeCode2, rw.Table.ColLabelTypeID2);
-            EmptyField.ShouldBeEmpty(rw, rw.Table.ColLabelStatusCode2, rw.Table.ColLabelStatusID2);
-            EmptyField.ShouldBeEmpty(rw, rw.Table.ColItemNoRef, rw.Table.ColItemIDRef);
-            EmptyField.ShouldBeEmpty(rw, rw.Table.ColSexTypeCode, rw.Table.ColSexTypeID);
-            EmptyField.ShouldBeEmpty(rw, rw.Table.ColStoreContainerCode, rw.Table.ColStoreContainerID);
-            EmptyField.ShouldBeEmpty(rw, rw.Table.ColStoreMediumCode, rw.Table.ColStoreMediumID);
+            EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColItemTypeCode, rw.Table.ColItemTypeID);
+            EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColPlaceCode, rw.Table.ColPlaceID);
+            EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColPlaceCodeTree, rw.Table.ColPlaceID);
+            EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColStatusText, rw.Table.ColStatusID);
+            EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColStatusCode, rw.Table.ColStatusID);
+            EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColRestrictCode, rw.Table.ColRestrictID);
+            EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColPrepTypeCode, rw.Table.ColPrepTypeID);
+            EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColPrepTreatmentCode, rw.Table.ColPrepTreatmentID);
+            EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColConditionText, rw.Table.ColCondition);
+            EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColLabelTypeCode, rw.Table.ColLabelTypeID);
+            EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColLabelStatusCode, rw.Table.ColLabelStatusID);
+            EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColLabelTypeCode2, rw.Table.ColLabelTypeID2);
+            EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColLabelStatusCode2, rw.Table.ColLabelStatusID2);
+            EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColItemNoRef, rw.Table.ColItemIDRef);
+            EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColSexTypeCode, rw.Table.ColSexTypeID);
+            EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColStoreContainerCode, rw.Table.ColStoreContainerID);
+            EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColStoreMediumCode, rw.Table.ColStoreMediumID);
             // The overload without column pairs checks the whole row.
-            EmptyField.ShouldBeEmpty(rw);
+            EmptyField.ClearAllEmptyMarks(rw);
 
 
 
@@ -630,7 +630,7 @@ namespace Pellavo.Data.Rules {
                 // reference. The search is limited to items under the same ObjectID as this row.
                 CollectionDataSet cds = new CollectionDataSet();
 
-                CollItemRef01ViewTable tb = cds.CollItemRef01View;
+                CollItemRef01View tb = cds.CollItemRef01View;
                 CollItemRef01ViewRow rw1 = tb.NewRow();
                 rw1.ValObjectIDBase = rw.ValObjectID;
 
@@ -640,7 +640,7 @@ namespace Pellavo.Data.Rules {
                     rw1.ValItemID = rw.ValItemIDRef;
                 }
 
-                DataSetRules.SeekDataDirect(dbSettings, tb, rw1);
+                DataSetRules.SeekDataDirect(dbSettings, tb, rw1, null);
 
                 // Only the first match is used. Both the reference ID and the full accession
                 // number are overwritten from it.
@@ -897,7 +897,7 @@ namespace Pellavo.Data.Rules {
         {
             // This must run before the values are copied, so the empty-field checks on the
             // coordinate columns are part of the state that SetCoord receives.
-            EmptyField.ShouldBeEmpty(rw, rw.Table.ColMapCoordX, rw.Table.ColMapCoordY);
+            EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColMapCoordX, rw.Table.ColMapCoordY);
 
             // Delegate to CollItemTableRules.SetCoord() (coordinates are in the same format)
             CollItemTable temp = new CollItemTable();

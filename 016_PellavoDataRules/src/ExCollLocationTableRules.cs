@@ -3,7 +3,6 @@ using System.Data;
 using Caltevan.Data;
 using Caltevan.Data.Access;
 using Caltevan.Data.Rules;
-using Caltevan.Data.Common;
 using Pellavo.Data.Common;
 
 namespace Pellavo.Data.Rules {
@@ -136,12 +135,12 @@ namespace Pellavo.Data.Rules {
 
       // Each group pairs a code with its id; the pair is passed together so an emptied column does
       // not leave a stale partner behind.
-      EmptyField.Apply(rw, rw.Table.ColPlaceCodeTreeParent, rw.Table.ColPlaceIDParent);
-      EmptyField.Apply(rw, rw.Table.ColItemTypeCode, rw.Table.ColItemTypeID);
-      EmptyField.Apply(rw, rw.Table.ColPlaceTypeCode, rw.Table.ColPlaceTypeID);
-      EmptyField.Apply(rw, rw.Table.ColImageFile, rw.Table.ColImageFull, rw.Table.ColImageThumb);
+      EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColPlaceCodeTreeParent, rw.Table.ColPlaceIDParent);
+      EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColItemTypeCode, rw.Table.ColItemTypeID);
+      EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColPlaceTypeCode, rw.Table.ColPlaceTypeID);
+      EmptyField.ClearEmptyMarkWithColumns(rw, rw.Table.ColImageFile, new DataColumn[] { rw.Table.ColImageFull, rw.Table.ColImageThumb });
 
-      EmptyField.Apply(rw);
+      EmptyField.ClearAllEmptyMarks(rw);
 
       //collID
       rw.ValCollID = UserCredDataSetRules.CollID(dsUserCred);
@@ -301,7 +300,7 @@ namespace Pellavo.Data.Rules {
         ExCollLocationTableRow rwEx = DataTableRules.FindRowByField(exObj, exObj.ColPlaceID, Field.ToString(placeIDParent)) as ExCollLocationTableRow;
         if (rwEx != null) {
           rw = tbObj.NewRow();
-          ExJobDataSetRules.CopyExCollLocationTableRowToCollLocationTableRow(rwEx, rw);
+          ExJobDataSetRules.CopyRowValues(rwEx, rw);
         }
       }
 
@@ -326,7 +325,7 @@ namespace Pellavo.Data.Rules {
         ExCollLocationTableRow rwEx = DataTableRules.FindRowByField(exObj, exObj.ColPlaceCodeTree, Field.ToString(placeCodeTreeParent)) as ExCollLocationTableRow;
         if (rwEx != null) {
           rw = tbObj.NewRow();
-          ExJobDataSetRules.CopyExCollLocationTableRowToCollLocationTableRow(rwEx, rw);
+          ExJobDataSetRules.CopyRowValues(rwEx, rw);
         }
       }
 

@@ -4,7 +4,6 @@ using System.Globalization;
 using Caltevan.Data;
 using Caltevan.Data.Access;
 using Caltevan.Data.Rules;
-using Caltevan.Data.Common;
 using Pellavo.Data.Common;
 
 namespace Pellavo.Data.Rules {
@@ -123,7 +122,7 @@ namespace Pellavo.Data.Rules {
         return;
       }
 
-      EmptyField.Apply(rw);
+      EmptyField.ClearAllEmptyMarks(rw);
 
       DataColumnTable tbColumn = dsCode.DataColumnTable;
 
@@ -192,7 +191,7 @@ namespace Pellavo.Data.Rules {
                 as CodeListTableRow;
 
           //code
-          if (CommonRule.GetCodeListTableRow(rwCode, collID) != null) {
+          if (CodeListLookup.FilterByCollection(rwCode, collID) != null) {
             rw.ValColumnValue = rwCode.ValCodeID;
             rw.ValColumnText = Field.ToString(rwCode.ValCodeValue) + ":" + Field.ToString(rwCode.ValCodeName);
           } else {
@@ -224,7 +223,7 @@ namespace Pellavo.Data.Rules {
                   as CodeListTableRow;
 
             //code
-            if (CommonRule.GetCodeListTableRow(rwCode, collID) != null) {
+            if (CodeListLookup.FilterByCollection(rwCode, collID) != null) {
               if (colValue.Length > 0) {
                 colValue += FixedValue.CodeSeparator;
               }

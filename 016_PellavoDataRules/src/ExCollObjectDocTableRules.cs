@@ -102,8 +102,8 @@ namespace Pellavo.Data.Rules {
       if(rw.ValExUpdKind.Equals(0)) {
         return;
       }
-      EmptyField.Remove(rw, rw.Table.ColDocFilename, rw.Table.ColDocContent, rw.Table.ColDocType);
-      EmptyField.Remove(rw);
+      EmptyField.ClearEmptyMarkWithColumns(rw, rw.Table.ColDocFilename, new DataColumn[] { rw.Table.ColDocContent, rw.Table.ColDocType });
+      EmptyField.ClearAllEmptyMarks(rw);
       if(!Field.HasValue(rw.ValObjectID)) {
         rw.SetColumnError(rw.Table.ColObjectID, ValueMissingText());
       }

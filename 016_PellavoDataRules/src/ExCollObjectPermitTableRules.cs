@@ -157,7 +157,7 @@ namespace Pellavo.Data.Rules
             }
 
          // Runs only for rows that get past the update kind check.
-         EmptyField.Fill(row);
+         EmptyField.ClearAllEmptyMarks(row);
 
 
 
@@ -171,13 +171,13 @@ namespace Pellavo.Data.Rules
             DataTableRules.OptimizeTableSearch(viewObject, 
                                                 true,
                                                 false,
-                                                viewObject.ColObjectID, viewObject.ColAccYear, viewObject.ColAccNo);
+                                                new DataColumn[] { viewObject.ColObjectID, viewObject.ColAccYear, viewObject.ColAccNo });
 
             CollObject02ViewRow rw = null;
             CollObject02ViewRow rwSeek = viewObject.NewRow();
 
             // The seek is always limited to the current user's collection.
-            rwSeek.ValCollID = dsUserCred.CollID();
+            rwSeek.ValCollID = UserCredDataSetRules.CollID(dsUserCred);
 
             // The accession number takes priority over an object id when both are present; the
             // year narrows the seek only when given.
@@ -244,7 +244,7 @@ namespace Pellavo.Data.Rules
                   rwSeek.ValItemID = row.ValItemID;
                   }
 
-               DataSetRules.SeekDataDirect(dbSettings, tab, rwSeek);
+               DataSetRules.SeekDataDirect(dbSettings, tab, rwSeek, null);
                if (tab.Count > 0)
                   {
                   rwSeek = tab[0];

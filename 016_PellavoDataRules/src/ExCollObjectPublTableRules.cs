@@ -155,7 +155,7 @@ namespace Pellavo.Data.Rules
             return;
             }
 
-         EmptyField.Fill(row);
+         EmptyField.ClearAllEmptyMarks(row);
 
 
          //object id from ObjectNo
@@ -168,15 +168,15 @@ namespace Pellavo.Data.Rules
             DataTableRules.OptimizeTableSearch(viewObject, 
                                                 true,
                                                 false,
-                                                viewObject.ColObjectID,
+                                                new DataColumn[] { viewObject.ColObjectID,
                                                 viewObject.ColAccYear, 
-                                                viewObject.ColAccNo);
+                                                viewObject.ColAccNo });
 
             CollObject02ViewRow rw = null;
             CollObject02ViewRow rwSeek = viewObject.NewRow();
 
             // The seek is always limited to the current user's collection.
-            rwSeek.ValCollID = dsUserCred.CollID();
+            rwSeek.ValCollID = UserCredDataSetRules.CollID(dsUserCred);
 
             // The accession number takes priority over an object id; the year narrows the seek
             // only when given.
@@ -240,7 +240,7 @@ namespace Pellavo.Data.Rules
                   rwSeek.ValItemID = row.ValItemID;
                   }
 
-               DataSetRules.SeekDataDirect(dbSettings, tab, rwSeek);
+               DataSetRules.SeekDataDirect(dbSettings, tab, rwSeek, null);
                if (tab.Count > 0)
                   {
                   rwSeek = (CollItemTableRow) tab[0];

@@ -28,7 +28,7 @@ namespace Pellavo.Data.Rules
         /// <summary>
         /// Generator för unika ID-nummer.
         /// </summary>
-        private global::Caltevan.Data.Rules.IdGen idGen = new global::Caltevan.Data.Rules.IdGen();
+        private global::Caltevan.Data.Rules.IdGen idGen = new global::Pellavo.Data.Rules.IdGen();
 
         /// <summary>
         /// Objektstransformationer som skall göras vid val av fil.
@@ -107,13 +107,13 @@ namespace Pellavo.Data.Rules
                 rw.SetColumnError(rw.Table.ColExUpdKind, ValueInvalidText());
 
             // Inget mer att göra vid borttagning
-            if (rw.ValExUpdKind.Equals(ExUpdKindType.Delete))
+            if (rw.ValExUpdKind.Equals((int)ExUpdKindType.Delete))
                 return;
 
             #region License
 
-            EmptyField.Truncate(rw, rw.Table.ColLicenseCode, rw.Table.ColLicenseID);
-            EmptyField.Truncate(rw);
+            EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColLicenseCode, rw.Table.ColLicenseID);
+            EmptyField.ClearAllEmptyMarks(rw);
             // At least one of ObjectID and TaxonID is required. An ObjectID alone also needs a
             // TaxonID, while a TaxonID alone is accepted.
             if (!Field.HasValue(rw.ValObjectID) &&

@@ -94,7 +94,7 @@ namespace Pellavo.Data.Rules
     private void OnStoreEvent()
     {
       EventHandler<StoreEventArgs> e = _storeEvent;
-      if (e != null) e(this, new StoreEventArgs());
+      if (e != null) e(this, new StoreEventArgs(0, 0));
     }
 
     protected override void OnSyncTable(DataTable tbl, EventArgs e)
@@ -179,9 +179,9 @@ namespace Pellavo.Data.Rules
     #region StoreData
     public override bool StoreData(DataSet ds)
     {
-      // Initialize is called with -1 before the base store and with 0 after it. If base.StoreData
+      // OnStoreChanged is called with -1 before the base store and with 0 after it. If base.StoreData
       // throws, the reset with 0 is skipped.
-      Initialize(-1);
+      OnStoreChanged(-1);
       Common.ExJobDataSet dsJob = ds as Common.ExJobDataSet;
 
       // The job row is always read from index 0, so this method relies on PrepareData having added
@@ -202,7 +202,7 @@ namespace Pellavo.Data.Rules
       }
 
       bool ret = base.StoreData(ds);
-      Initialize(0);
+      OnStoreChanged(0);
 
       return ret;
     }
@@ -232,13 +232,13 @@ namespace Pellavo.Data.Rules
 
       try
       {
-        bool status = AcceptDataInternal(ds, nvcErrors);
+        bool status = InsExJobDataSet(ds, nvcErrors);
 
         rwJob.ValExJobStatus = GetJobStatus(ds);
 
         if (nvcErrors.Count > 0)
         {
-          string str = GetErrorMessages(Resources.Ex_ACCEPTERR, nvcErrors);
+          string str = BuildErrorReport(Resources.Ex_ACCEPTERR, nvcErrors);
           string
           strTemp = Field.ToString(rwJob.ValStatusInfo);
           // Earlier status text is kept, and a blank line separates it from the new error block.
@@ -294,57 +294,57 @@ namespace Pellavo.Data.Rules
       }
 
       NameValueCollection nvcErrors = new NameValueCollection();
-      // One AcceptState is shared by the typed accept call for this row and the rows it reaches.
-      AcceptState state = new AcceptState();
+      // One IdMappings is shared by the typed accept call for this row and the rows it reaches.
+      IdMappings state = new IdMappings();
       // A row of a type matched by no branch leaves status false, so with no collected errors the
       // job is then set to Error.
       bool status = false;
 
       try
       {
-        if (rw is Common.ExTaxGroupTableRow) { status = AcceptData(ds, rw as Common.ExTaxGroupTableRow, state, nvcErrors); }
-        else if (rw is Common.ExTaxonTableRow) { status = AcceptData(ds, rw as Common.ExTaxonTableRow, state, nvcErrors); }
-        else if (rw is Common.ExTaxonNameTableRow) { status = AcceptData(ds, rw as Common.ExTaxonNameTableRow, state, nvcErrors); }
-        else if (rw is Common.ExTaxonCommonNameTableRow) { status = AcceptData(ds, rw as Common.ExTaxonCommonNameTableRow, state, nvcErrors); }
-        else if (rw is Common.ExTaxonParentageTableRow) { status = AcceptData(ds, rw as Common.ExTaxonParentageTableRow, state, nvcErrors); }
-        else if (rw is Common.ExTaxonThemeTableRow) { status = AcceptData(ds, rw as Common.ExTaxonThemeTableRow, state, nvcErrors); }
-        else if (rw is Common.ExTaxonDocTableRow) { status = AcceptData(ds, rw as Common.ExTaxonDocTableRow, state, nvcErrors); }
-        else if (rw is Common.ExTaxonWebLinkTableRow) { status = AcceptData(ds, rw as Common.ExTaxonWebLinkTableRow, state, nvcErrors); }
-        else if (rw is Common.ExLocalityTableRow) { status = AcceptData(ds, rw as Common.ExLocalityTableRow, state, nvcErrors); }
-        else if (rw is Common.ExPlotTableRow) { status = AcceptData(ds, rw as Common.ExPlotTableRow, state, nvcErrors); }
-        else if (rw is Common.ExCollLocationTableRow) { status = AcceptData(ds, rw as Common.ExCollLocationTableRow, state, nvcErrors); }
-        else if (rw is Common.ExCollObjectTableRow) { status = AcceptData(ds, rw as Common.ExCollObjectTableRow, state, nvcErrors); }
-        else if (rw is Common.ExCollItemTableRow) { status = AcceptData(ds, rw as Common.ExCollItemTableRow, state, nvcErrors); }
-        else if (rw is Common.ExCollItemAttrTableRow) { status = AcceptData(ds, rw as Common.ExCollItemAttrTableRow, state, nvcErrors); }
-        else if (rw is Common.ExCollLocationTableRow) { status = AcceptData(ds, rw as Common.ExCollLocationTableRow, state, nvcErrors); }
-        else if (rw is Common.ExImageTableRow) { status = AcceptData(ds, rw as Common.ExImageTableRow, state, nvcErrors); }
-        else if (rw is Common.ExCollObjectParentageTableRow) { status = AcceptData(ds, rw as Common.ExCollObjectParentageTableRow, state, nvcErrors); }
-        else if (rw is Common.ExCollObjectAttrTableRow) { status = AcceptData(ds, rw as Common.ExCollObjectAttrTableRow, state, nvcErrors); }
-        else if (rw is Common.ExTaxonAttrTableRow) { status = AcceptData(ds, rw as Common.ExTaxonAttrTableRow, state, nvcErrors); }
-        else if (rw is Common.ExCollEventTableRow) { status = AcceptData(ds, rw as Common.ExCollEventTableRow, state, nvcErrors); }
-        else if (rw is Common.ExCollEventEntryTableRow) { status = AcceptData(ds, rw as Common.ExCollEventEntryTableRow, state, nvcErrors); }
-        else if (rw is Common.ExCollInspTableRow) { status = AcceptData(ds, rw as Common.ExCollInspTableRow, state, nvcErrors); }
-        else if (rw is Common.ExCollObsTableRow) { status = AcceptData(ds, rw as Common.ExCollObsTableRow, state, nvcErrors); }
-        else if (rw is Common.ExPermitTableRow) { status = AcceptData(ds, rw as Common.ExPermitTableRow, state, nvcErrors); }
-        else if (rw is Common.ExCollObjectPermitTableRow) { status = AcceptData(ds, rw as Common.ExCollObjectPermitTableRow, state, nvcErrors); }
-        else if (rw is Common.ExPublicationTableRow) { status = AcceptData(ds, rw as Common.ExPublicationTableRow, state, nvcErrors); }
-        else if (rw is Common.ExTaxonPublTableRow) { status = AcceptData(ds, rw as Common.ExTaxonPublTableRow, state, nvcErrors); }
-        else if (rw is Common.ExCollObjectPublTableRow) { status = AcceptData(ds, rw as Common.ExCollObjectPublTableRow, state, nvcErrors); }
-        else if (rw is Common.ExCollObjectDocTableRow) { status = AcceptData(ds, rw as Common.ExCollObjectDocTableRow, state, nvcErrors); }
-        else if (rw is Common.ExCollObjectWebLinkTableRow) { status = AcceptData(ds, rw as Common.ExCollObjectWebLinkTableRow, state, nvcErrors); }
-        else if (rw is Common.ExCollObjectExtRelationTableRow) { status = AcceptData(ds, rw as Common.ExCollObjectExtRelationTableRow, state, nvcErrors); }
-        else if (rw is Common.ExDetHistoryTableRow) { status = AcceptData(ds, rw as Common.ExDetHistoryTableRow, state, nvcErrors); }
-        else if (rw is Common.ExExtContactTableRow) { status = AcceptData(ds, rw as Common.ExExtContactTableRow, state, nvcErrors); }
-        else if (rw is Common.ExStockLocalityTableRow) { status = AcceptData(ds, rw as Common.ExStockLocalityTableRow, state, nvcErrors); }
-        else if (rw is Common.ExStockItemTableRow) { status = AcceptData(ds, rw as Common.ExStockItemTableRow, state, nvcErrors); }
-        else if (rw is Common.ExIndividualTableRow) { status = AcceptData(ds, rw as Common.ExIndividualTableRow, state, nvcErrors); }
-        else if (rw is Common.ExTeamTableRow) { status = AcceptData(ds, rw as Common.ExTeamTableRow, state, nvcErrors); }
+        if (rw is Common.ExTaxGroupTableRow) { status = ImportTaxGroups(ds, rw as Common.ExTaxGroupTableRow, state, nvcErrors); }
+        else if (rw is Common.ExTaxonTableRow) { status = ImportTaxa(ds, rw as Common.ExTaxonTableRow, state, nvcErrors); }
+        else if (rw is Common.ExTaxonNameTableRow) { status = ImportTaxonNames(ds, rw as Common.ExTaxonNameTableRow, state, nvcErrors); }
+        else if (rw is Common.ExTaxonCommonNameTableRow) { status = ImportTaxonCommonNames(ds, rw as Common.ExTaxonCommonNameTableRow, state, nvcErrors); }
+        else if (rw is Common.ExTaxonParentageTableRow) { status = ImportTaxonParentages(ds, rw as Common.ExTaxonParentageTableRow, state, nvcErrors); }
+        else if (rw is Common.ExTaxonThemeTableRow) { status = ImportTaxonThemes(ds, rw as Common.ExTaxonThemeTableRow, state, nvcErrors); }
+        else if (rw is Common.ExTaxonDocTableRow) { status = ApplyTaxonDocUpdates(ds, rw as Common.ExTaxonDocTableRow, state, nvcErrors); }
+        else if (rw is Common.ExTaxonWebLinkTableRow) { status = ImportTaxonWebLinks(ds, rw as Common.ExTaxonWebLinkTableRow, state, nvcErrors); }
+        else if (rw is Common.ExLocalityTableRow) { status = ImportLocalities(ds, rw as Common.ExLocalityTableRow, state, nvcErrors); }
+        else if (rw is Common.ExPlotTableRow) { status = ImportPlots(ds, rw as Common.ExPlotTableRow, state, nvcErrors); }
+        else if (rw is Common.ExCollLocationTableRow) { status = ImportCollLocations(ds, rw as Common.ExCollLocationTableRow, state, nvcErrors); }
+        else if (rw is Common.ExCollObjectTableRow) { status = ImportCollObjects(ds, rw as Common.ExCollObjectTableRow, state, nvcErrors); }
+        else if (rw is Common.ExCollItemTableRow) { status = ImportCollItems(ds, rw as Common.ExCollItemTableRow, state, nvcErrors); }
+        else if (rw is Common.ExCollItemAttrTableRow) { status = SaveItemAttrs(ds, rw as Common.ExCollItemAttrTableRow, state, nvcErrors); }
+        else if (rw is Common.ExCollLocationTableRow) { status = ImportCollLocations(ds, rw as Common.ExCollLocationTableRow, state, nvcErrors); }
+        else if (rw is Common.ExImageTableRow) { status = SaveImageRows(ds, rw as Common.ExImageTableRow, state, nvcErrors); }
+        else if (rw is Common.ExCollObjectParentageTableRow) { status = SaveObjectParentages(ds, rw as Common.ExCollObjectParentageTableRow, state, nvcErrors); }
+        else if (rw is Common.ExCollObjectAttrTableRow) { status = SaveObjectAttrs(ds, rw as Common.ExCollObjectAttrTableRow, state, nvcErrors); }
+        else if (rw is Common.ExTaxonAttrTableRow) { status = SaveTaxonAttrs(ds, rw as Common.ExTaxonAttrTableRow, state, nvcErrors); }
+        else if (rw is Common.ExCollEventTableRow) { status = ApplyCollEventUpdates(ds, rw as Common.ExCollEventTableRow, state, nvcErrors); }
+        else if (rw is Common.ExCollEventEntryTableRow) { status = ApplyCollEventEntryUpdates(ds, rw as Common.ExCollEventEntryTableRow, state, nvcErrors); }
+        else if (rw is Common.ExCollInspTableRow) { status = ApplyCollInspUpdates(ds, rw as Common.ExCollInspTableRow, state, nvcErrors); }
+        else if (rw is Common.ExCollObsTableRow) { status = ApplyCollObsUpdates(ds, rw as Common.ExCollObsTableRow, state, nvcErrors); }
+        else if (rw is Common.ExPermitTableRow) { status = ApplyPermitUpdates(ds, rw as Common.ExPermitTableRow, state, nvcErrors); }
+        else if (rw is Common.ExCollObjectPermitTableRow) { status = ApplyCollObjectPermitUpdates(ds, rw as Common.ExCollObjectPermitTableRow, state, nvcErrors); }
+        else if (rw is Common.ExPublicationTableRow) { status = ApplyPublicationUpdates(ds, rw as Common.ExPublicationTableRow, state, nvcErrors); }
+        else if (rw is Common.ExTaxonPublTableRow) { status = ApplyTaxonPublUpdates(ds, rw as Common.ExTaxonPublTableRow, state, nvcErrors); }
+        else if (rw is Common.ExCollObjectPublTableRow) { status = ApplyCollObjectPublUpdates(ds, rw as Common.ExCollObjectPublTableRow, state, nvcErrors); }
+        else if (rw is Common.ExCollObjectDocTableRow) { status = ApplyCollObjectDocUpdates(ds, rw as Common.ExCollObjectDocTableRow, state, nvcErrors); }
+        else if (rw is Common.ExCollObjectWebLinkTableRow) { status = ApplyCollObjectWebLinkUpdates(ds, rw as Common.ExCollObjectWebLinkTableRow, state, nvcErrors); }
+        else if (rw is Common.ExCollObjectExtRelationTableRow) { status = StoreCollObjectExtRelations(ds, rw as Common.ExCollObjectExtRelationTableRow, state, nvcErrors); }
+        else if (rw is Common.ExDetHistoryTableRow) { status = StoreDetHistory(ds, rw as Common.ExDetHistoryTableRow, state, nvcErrors); }
+        else if (rw is Common.ExExtContactTableRow) { status = StoreExtContacts(ds, rw as Common.ExExtContactTableRow, state, nvcErrors); }
+        else if (rw is Common.ExStockLocalityTableRow) { status = SaveStockLocalities(ds, rw as Common.ExStockLocalityTableRow, state, nvcErrors); }
+        else if (rw is Common.ExStockItemTableRow) { status = SaveStockItems(ds, rw as Common.ExStockItemTableRow, state, nvcErrors); }
+        else if (rw is Common.ExIndividualTableRow) { status = StoreIndividuals(ds, rw as Common.ExIndividualTableRow, state, nvcErrors); }
+        else if (rw is Common.ExTeamTableRow) { status = StoreTeams(ds, rw as Common.ExTeamTableRow, state, nvcErrors); }
         
         rwJob.ValExJobStatus = GetJobStatus(ds);
 
         if (nvcErrors.Count > 0)
         {
-          string str = GetErrorMessages(Resources.Ex_ACCEPTERR, nvcErrors);
+          string str = BuildErrorReport(Resources.Ex_ACCEPTERR, nvcErrors);
           string
           strTemp = Field.ToString(rwJob.ValStatusInfo);
           if (strTemp.Length > 0) strTemp = strTemp + Environment.NewLine + Environment.NewLine;
@@ -401,7 +401,7 @@ namespace Pellavo.Data.Rules
       {
         // Refusal collects no per-record errors. The job status comes only from GetJobStatus, or
         // Error if an exception is thrown.
-        RefuseDataInternal(ds);
+        RejectExJobDataSet(ds);
 
         rwJob.ValExJobStatus = GetJobStatus(ds);
         return (!rwJob.ValExJobStatus.Equals(2));
@@ -444,42 +444,42 @@ namespace Pellavo.Data.Rules
       {
         // A row of a type matched by no branch changes nothing, but the job status is still
         // recomputed and the job saved.
-        if (rw is Common.ExTaxGroupTableRow) { RefuseData(ds, rw as Common.ExTaxGroupTableRow); }
-        else if (rw is Common.ExTaxonTableRow) { RefuseData(ds, rw as Common.ExTaxonTableRow); }
-        else if (rw is Common.ExTaxonNameTableRow) { RefuseData(ds, rw as Common.ExTaxonNameTableRow); }
-        else if (rw is Common.ExTaxonCommonNameTableRow) { RefuseData(ds, rw as Common.ExTaxonCommonNameTableRow); }
-        else if (rw is Common.ExTaxonParentageTableRow) { RefuseData(ds, rw as Common.ExTaxonParentageTableRow); }
-        else if (rw is Common.ExTaxonThemeTableRow) { RefuseData(ds, rw as Common.ExTaxonThemeTableRow); }
-        else if (rw is Common.ExTaxonDocTableRow) { RefuseData(ds, rw as Common.ExTaxonDocTableRow); }
-        else if (rw is Common.ExTaxonWebLinkTableRow) { RefuseData(ds, rw as Common.ExTaxonWebLinkTableRow); }
-        else if (rw is Common.ExLocalityTableRow) { RefuseData(ds, rw as Common.ExLocalityTableRow); }
-        else if (rw is Common.ExPlotTableRow) { RefuseData(ds, rw as Common.ExPlotTableRow); }
-        else if (rw is Common.ExCollLocationTableRow) { RefuseData(ds, rw as Common.ExCollLocationTableRow); }
-        else if (rw is Common.ExCollObjectTableRow) { RefuseData(ds, rw as Common.ExCollObjectTableRow); }
-        else if (rw is Common.ExCollItemTableRow) { RefuseData(ds, rw as Common.ExCollItemTableRow); }
-        else if (rw is Common.ExCollItemAttrTableRow) { RefuseData(ds, rw as Common.ExCollItemAttrTableRow); }
-        else if (rw is Common.ExImageTableRow) { RefuseData(ds, rw as Common.ExImageTableRow); }
-        else if (rw is Common.ExCollObjectParentageTableRow) { RefuseData(ds, rw as Common.ExCollObjectParentageTableRow); }
-        else if (rw is Common.ExCollObjectAttrTableRow) { RefuseData(ds, rw as Common.ExCollObjectAttrTableRow); }
-        else if (rw is Common.ExTaxonAttrTableRow) { RefuseData(ds, rw as Common.ExTaxonAttrTableRow); }
-        else if (rw is Common.ExCollEventTableRow) { RefuseData(ds, rw as Common.ExCollEventTableRow); }
-        else if (rw is Common.ExCollEventEntryTableRow) { RefuseData(ds, rw as Common.ExCollEventEntryTableRow); }
-        else if (rw is Common.ExCollInspTableRow) { RefuseData(ds, rw as Common.ExCollInspTableRow); }
-        else if (rw is Common.ExCollObsTableRow) { RefuseData(ds, rw as Common.ExCollObsTableRow); }
-        else if (rw is Common.ExPermitTableRow) { RefuseData(ds, rw as Common.ExPermitTableRow); }
-        else if (rw is Common.ExCollObjectPermitTableRow) { RefuseData(ds, rw as Common.ExCollObjectPermitTableRow); }
-        else if (rw is Common.ExPublicationTableRow) { RefuseData(ds, rw as Common.ExPublicationTableRow); }
-        else if (rw is Common.ExTaxonPublTableRow) { RefuseData(ds, rw as Common.ExTaxonPublTableRow); }
-        else if (rw is Common.ExTaxonDocTableRow) { RefuseData(ds, rw as Common.ExTaxonDocTableRow); }
-        else if (rw is Common.ExCollObjectPublTableRow) { RefuseData(ds, rw as Common.ExCollObjectPublTableRow); }
-        else if (rw is Common.ExCollObjectWebLinkTableRow) { RefuseData(ds, rw as Common.ExCollObjectWebLinkTableRow); }
-        else if (rw is Common.ExCollObjectExtRelationTableRow) { RefuseData(ds, rw as Common.ExCollObjectExtRelationTableRow); }
-        else if (rw is Common.ExDetHistoryTableRow) { RefuseData(ds, rw as Common.ExDetHistoryTableRow); }
-        else if (rw is Common.ExExtContactTableRow) { RefuseData(ds, rw as Common.ExExtContactTableRow); }
-        else if (rw is Common.ExStockLocalityTableRow) { RefuseData(ds, rw as Common.ExStockLocalityTableRow); }
-        else if (rw is Common.ExStockItemTableRow) { RefuseData(ds, rw as Common.ExStockItemTableRow); }
-        else if (rw is Common.ExIndividualTableRow) { RefuseData(ds, rw as Common.ExIndividualTableRow); }
-        else if (rw is Common.ExTeamTableRow) { RefuseData(ds, rw as Common.ExTeamTableRow); }
+        if (rw is Common.ExTaxGroupTableRow) { RejectTaxGroups(ds, rw as Common.ExTaxGroupTableRow); }
+        else if (rw is Common.ExTaxonTableRow) { RejectTaxons(ds, rw as Common.ExTaxonTableRow); }
+        else if (rw is Common.ExTaxonNameTableRow) { RejectTaxonNames(ds, rw as Common.ExTaxonNameTableRow); }
+        else if (rw is Common.ExTaxonCommonNameTableRow) { RejectTaxonCommonNames(ds, rw as Common.ExTaxonCommonNameTableRow); }
+        else if (rw is Common.ExTaxonParentageTableRow) { RejectTaxonParentages(ds, rw as Common.ExTaxonParentageTableRow); }
+        else if (rw is Common.ExTaxonThemeTableRow) { RejectTaxonThemes(ds, rw as Common.ExTaxonThemeTableRow); }
+        else if (rw is Common.ExTaxonDocTableRow) { RejectTaxonDocs(ds, rw as Common.ExTaxonDocTableRow); }
+        else if (rw is Common.ExTaxonWebLinkTableRow) { RejectTaxonWebLinks(ds, rw as Common.ExTaxonWebLinkTableRow); }
+        else if (rw is Common.ExLocalityTableRow) { RejectLocalities(ds, rw as Common.ExLocalityTableRow); }
+        else if (rw is Common.ExPlotTableRow) { RejectPlots(ds, rw as Common.ExPlotTableRow); }
+        else if (rw is Common.ExCollLocationTableRow) { RejectCollLocations(ds, rw as Common.ExCollLocationTableRow); }
+        else if (rw is Common.ExCollObjectTableRow) { RejectCollObjects(ds, rw as Common.ExCollObjectTableRow); }
+        else if (rw is Common.ExCollItemTableRow) { RejectCollItems(ds, rw as Common.ExCollItemTableRow); }
+        else if (rw is Common.ExCollItemAttrTableRow) { RejectCollItemAttrs(ds, rw as Common.ExCollItemAttrTableRow); }
+        else if (rw is Common.ExImageTableRow) { RejectImages(ds, rw as Common.ExImageTableRow); }
+        else if (rw is Common.ExCollObjectParentageTableRow) { RejectCollObjectParentages(ds, rw as Common.ExCollObjectParentageTableRow); }
+        else if (rw is Common.ExCollObjectAttrTableRow) { RejectCollObjectAttrs(ds, rw as Common.ExCollObjectAttrTableRow); }
+        else if (rw is Common.ExTaxonAttrTableRow) { RejectTaxonAttrs(ds, rw as Common.ExTaxonAttrTableRow); }
+        else if (rw is Common.ExCollEventTableRow) { RejectCollEvents(ds, rw as Common.ExCollEventTableRow); }
+        else if (rw is Common.ExCollEventEntryTableRow) { RejectCollEventEntries(ds, rw as Common.ExCollEventEntryTableRow); }
+        else if (rw is Common.ExCollInspTableRow) { RejectCollInsps(ds, rw as Common.ExCollInspTableRow); }
+        else if (rw is Common.ExCollObsTableRow) { RejectCollObs(ds, rw as Common.ExCollObsTableRow); }
+        else if (rw is Common.ExPermitTableRow) { RejectPermits(ds, rw as Common.ExPermitTableRow); }
+        else if (rw is Common.ExCollObjectPermitTableRow) { RejectCollObjectPermits(ds, rw as Common.ExCollObjectPermitTableRow); }
+        else if (rw is Common.ExPublicationTableRow) { RejectPublications(ds, rw as Common.ExPublicationTableRow); }
+        else if (rw is Common.ExTaxonPublTableRow) { RejectTaxonPublications(ds, rw as Common.ExTaxonPublTableRow); }
+        else if (rw is Common.ExTaxonDocTableRow) { RejectTaxonDocs(ds, rw as Common.ExTaxonDocTableRow); }
+        else if (rw is Common.ExCollObjectPublTableRow) { RejectCollObjectPublications(ds, rw as Common.ExCollObjectPublTableRow); }
+        else if (rw is Common.ExCollObjectWebLinkTableRow) { RejectCollObjectWebLinks(ds, rw as Common.ExCollObjectWebLinkTableRow); }
+        else if (rw is Common.ExCollObjectExtRelationTableRow) { RejectCollObjectExtRelations(ds, rw as Common.ExCollObjectExtRelationTableRow); }
+        else if (rw is Common.ExDetHistoryTableRow) { RejectDetHistories(ds, rw as Common.ExDetHistoryTableRow); }
+        else if (rw is Common.ExExtContactTableRow) { RejectExtContacts(ds, rw as Common.ExExtContactTableRow); }
+        else if (rw is Common.ExStockLocalityTableRow) { RejectStockLocalities(ds, rw as Common.ExStockLocalityTableRow); }
+        else if (rw is Common.ExStockItemTableRow) { RejectStockItems(ds, rw as Common.ExStockItemTableRow); }
+        else if (rw is Common.ExIndividualTableRow) { RejectIndividuals(ds, rw as Common.ExIndividualTableRow); }
+        else if (rw is Common.ExTeamTableRow) { RejectTeams(ds, rw as Common.ExTeamTableRow); }
 
         rwJob.ValExJobStatus = GetJobStatus(ds);
         return (!rwJob.ValExJobStatus.Equals(2));

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 
-using Caltevan.Common.Records;
 using Caltevan.Data.Access;
 using Caltevan.Data.Rules;
 using Pellavo.Data.Common;
@@ -87,18 +86,18 @@ namespace Pellavo.Data.Rules {
 			// ------------------------------
 
 			// --- EMPTY VALUES IN LINKED FIELDS -----------
-			EmptyField.Clean(rowBase, rowBase.Table.ColCountryCode, rowBase.Table.ColCountry);
+			EmptyField.ClearEmptyMarkWithColumn(rowBase, rowBase.Table.ColCountryCode, rowBase.Table.ColCountry);
 			// Each pair links a code or text field to the field it resolves to, and both are
 			// cleaned together before any lookup runs.
-			EmptyField.Clean(rowBase, rowBase.Table.ColOceanCode, rowBase.Table.ColOceanID);
-			EmptyField.Clean(rowBase, rowBase.Table.ColDiv1Name, rowBase.Table.ColDiv1ID);
-			EmptyField.Clean(rowBase, rowBase.Table.ColDiv2Name, rowBase.Table.ColDiv2ID);
-			EmptyField.Clean(rowBase, rowBase.Table.ColAltitudeFromText, rowBase.Table.ColAltitudeFrom);
-			EmptyField.Clean(rowBase, rowBase.Table.ColAltitudeToText, rowBase.Table.ColAltitudeTo);
-			EmptyField.Clean(rowBase, rowBase.Table.ColGeoDatumText, rowBase.Table.ColGeoDatum);
+			EmptyField.ClearEmptyMarkWithColumn(rowBase, rowBase.Table.ColOceanCode, rowBase.Table.ColOceanID);
+			EmptyField.ClearEmptyMarkWithColumn(rowBase, rowBase.Table.ColDiv1Name, rowBase.Table.ColDiv1ID);
+			EmptyField.ClearEmptyMarkWithColumn(rowBase, rowBase.Table.ColDiv2Name, rowBase.Table.ColDiv2ID);
+			EmptyField.ClearEmptyMarkWithColumn(rowBase, rowBase.Table.ColAltitudeFromText, rowBase.Table.ColAltitudeFrom);
+			EmptyField.ClearEmptyMarkWithColumn(rowBase, rowBase.Table.ColAltitudeToText, rowBase.Table.ColAltitudeTo);
+			EmptyField.ClearEmptyMarkWithColumn(rowBase, rowBase.Table.ColGeoDatumText, rowBase.Table.ColGeoDatum);
 
 			// --- EMPTY STRINGS ---------------------------
-			EmptyField.Clean(rowBase);
+			EmptyField.ClearAllEmptyMarks(rowBase);
 			// ---------------------------------------------
 
 			// --- VERIFY COUNTRY ID -----------------------
@@ -326,7 +325,7 @@ namespace Pellavo.Data.Rules {
 					// A lookup by name searches official names only. When there is no match, the
 					// id is cleared and no error is set.
 					searchRowDiv1.ValOfficial = 1;
-					DataSetRules.SeekDataDirect(dbSettings, ds.Country1Div01View, searchRowDiv1);
+					DataSetRules.SeekDataDirect(dbSettings, ds.Country1Div01View, searchRowDiv1, null);
 					if (ds.Country1Div01View.Count > 0) {
 						searchRowDiv1 = ds.Country1Div01View[0];
 						row.ValDiv1ID = searchRowDiv1.ValDiv1ID;
@@ -337,7 +336,7 @@ namespace Pellavo.Data.Rules {
 				}
 				else if (Field.HasValue(row.ValDiv1ID)) {
 					searchRowDiv1.ValDiv1ID = row.ValDiv1ID;
-					DataSetRules.SeekDataDirect(dbSettings, ds.Country1Div01View, searchRowDiv1);
+					DataSetRules.SeekDataDirect(dbSettings, ds.Country1Div01View, searchRowDiv1, null);
 					if (ds.Country1Div01View.Count > 0) {
 						searchRowDiv1 = ds.Country1Div01View[0];
 						row.ValDiv1Name = searchRowDiv1.ValDiv1Name;
@@ -357,7 +356,7 @@ namespace Pellavo.Data.Rules {
 				if (Field.HasValue(row.ValDiv2Name)) {
 					searchRowDiv2.ValDiv2Name = row.ValDiv2Name;
 					searchRowDiv2.ValOfficial = 1;
-					DataSetRules.SeekDataDirect(dbSettings, ds.Country2Div01View, searchRowDiv2);
+					DataSetRules.SeekDataDirect(dbSettings, ds.Country2Div01View, searchRowDiv2, null);
 					if (ds.Country2Div01View.Count > 0) {
 						searchRowDiv2 = ds.Country2Div01View[0];
 						row.ValDiv2ID = searchRowDiv2.ValDiv2ID;
@@ -370,7 +369,7 @@ namespace Pellavo.Data.Rules {
 				}
 				else if (Field.HasValue(row.ValDiv2ID)) {
 					searchRowDiv2.ValDiv2ID = row.ValDiv2ID;
-					DataSetRules.SeekDataDirect(dbSettings, ds.Country2Div01View, searchRowDiv2);
+					DataSetRules.SeekDataDirect(dbSettings, ds.Country2Div01View, searchRowDiv2, null);
 					if (ds.Country2Div01View.Count > 0) {
 						searchRowDiv2 = ds.Country2Div01View[0];
 						row.ValDiv2Name = searchRowDiv2.ValDiv2Name;

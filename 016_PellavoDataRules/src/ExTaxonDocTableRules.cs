@@ -163,9 +163,9 @@ namespace Pellavo.Data.Rules
 
             // Filename, content and type are emptied in their own call before the general pass, so
             // that blank content counts as missing in the filename check below.
-            EmptyField.Execute(rw, rw.Table.ColDocFilename, rw.Table.ColDocContent, rw.Table.ColDocType);
+            EmptyField.ClearEmptyMarkWithColumns(rw, rw.Table.ColDocFilename, new DataColumn[] { rw.Table.ColDocContent, rw.Table.ColDocType });
 
-            EmptyField.Execute(rw);
+            EmptyField.ClearAllEmptyMarks(rw);
 
             if (!Field.HasValue(rw.ValTaxonID))
             {

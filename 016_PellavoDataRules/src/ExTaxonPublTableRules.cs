@@ -6,7 +6,6 @@ using System.Linq;
 using Aster;
 using Caltevan.Data.Access;
 using Caltevan.Data.Rules;
-using Aster.X.Lib;
 using Pellavo.Data.Common;
 
 namespace Pellavo.Data.Rules
@@ -121,7 +120,7 @@ namespace Pellavo.Data.Rules
                 return;
             
             //* Empty some fields if not have parent value
-            EmptyField.EmptyIf(r);
+            EmptyField.ClearAllEmptyMarks(r);
 
             //* Determine Taxon from TaxonName, TaxonID
             if (Field.HasValue(r.ValTaxonName)  || Field.HasValue(r.ValTaxonID))
@@ -131,7 +130,7 @@ namespace Pellavo.Data.Rules
                 Pellavo.Data.Common.TaxonDataSet iWrkDsX = new Pellavo.Data.Common.TaxonDataSet();
                 Pellavo.Data.Common.TaxonName02View iWrkNameV = iWrkDsX.TaxonName02View;
                 
-                DataTableRules.OptimizeTableSearch(iWrkNameV, true, false, iWrkNameV.ColTaxonID, iWrkNameV.ColTaxonName, iWrkNameV.ColNameStatus);
+                DataTableRules.OptimizeTableSearch(iWrkNameV, true, false, new DataColumn[] { iWrkNameV.ColTaxonID, iWrkNameV.ColTaxonName, iWrkNameV.ColNameStatus });
                 Pellavo.Data.Common.TaxonName02ViewRow iFndTaxonX = null;
                 // The name takes precedence over the id as the search key. The id is used only
                 // when no name is given.

@@ -229,23 +229,23 @@ namespace Pellavo.Data.Rules
 
 
             
-            EmptyField.bsb(rw, rw.Table.ColLifeFormCode, rw.Table.ColLifeFormID);
+            EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColLifeFormCode, rw.Table.ColLifeFormID);
 
-            EmptyField.bsb(rw, rw.Table.ColHardinessCode, rw.Table.ColHardinessID);
+            EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColHardinessCode, rw.Table.ColHardinessID);
 
-            EmptyField.bsb(rw, rw.Table.ColRedListGlobCode, rw.Table.ColRedListGlobID);
+            EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColRedListGlobCode, rw.Table.ColRedListGlobID);
 
-            EmptyField.bsb(rw, rw.Table.ColRedListRegCode, rw.Table.ColRedListRegID);
+            EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColRedListRegCode, rw.Table.ColRedListRegID);
 
-            EmptyField.bsb(rw, rw.Table.ColRedListNatCode, rw.Table.ColRedListNatID);
+            EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColRedListNatCode, rw.Table.ColRedListNatID);
 
-            EmptyField.bsb(rw, rw.Table.ColBlackListRegCode, rw.Table.ColBlackListRegID);
+            EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColBlackListRegCode, rw.Table.ColBlackListRegID);
 
-            EmptyField.bsb(rw, rw.Table.ColCitesCatCode, rw.Table.ColCitesCatID);
+            EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColCitesCatCode, rw.Table.ColCitesCatID);
 
-            EmptyField.bsb(rw, rw.Table.ColRestrictCode, rw.Table.ColRestrictID);
+            EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColRestrictCode, rw.Table.ColRestrictID);
 
-            EmptyField.bsb(rw);
+            EmptyField.ClearAllEmptyMarks(rw);
         
 
 

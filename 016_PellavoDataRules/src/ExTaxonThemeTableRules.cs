@@ -211,9 +211,9 @@ namespace Pellavo.Data.Rules
 
 
             
-            EmptyField.bsb(rw, rw.Table.ColThemeTypeCode, rw.Table.ColThemeTypeID);
+            EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColThemeTypeCode, rw.Table.ColThemeTypeID);
 
-            EmptyField.bsb(rw);
+            EmptyField.ClearAllEmptyMarks(rw);
         
 
 

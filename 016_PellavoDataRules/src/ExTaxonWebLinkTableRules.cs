@@ -193,7 +193,7 @@ namespace Pellavo.Data.Rules
 
 
             
-            EmptyField.bsb(rw);
+            EmptyField.ClearAllEmptyMarks(rw);
 
 
 

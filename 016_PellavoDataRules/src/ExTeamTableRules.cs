@@ -206,9 +206,9 @@ namespace Pellavo.Data.Rules
 
 
             
-            EmptyField.bsb(rw, rw.Table.ColIndNames, rw.Table.ColIndNamesID);
+            EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColIndNames, rw.Table.ColIndNamesID);
 
-            EmptyField.bsb(rw);
+            EmptyField.ClearAllEmptyMarks(rw);
         
 
 

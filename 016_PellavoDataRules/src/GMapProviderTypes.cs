@@ -44,7 +44,7 @@ namespace Pellavo.Data.Rules
                     // false counts as active.
                     if (!mapProviderRow.ValActive.Equals(false) || includeAll)
                     {
-                        int dbId = mapProviderRow.ValDbID;
+                        int dbId = Convert.ToInt32(mapProviderRow.ValDbID);
                         GMapProvider provider = DbIdToProvider(tblMapProvider, dbId);
                         if (provider != null)
                         {
@@ -156,7 +156,7 @@ namespace Pellavo.Data.Rules
                 mapProviderRow = viewRow.Row as MapProviderTableRow;
                 if (mapProviderRow != null && !mapProviderRow.ValActive.Equals(false))
                 {
-                    int dbId = mapProviderRow.ValDbID;
+                    int dbId = Convert.ToInt32(mapProviderRow.ValDbID);
                     GMapProvider provider = DbIdToProvider(tblMapProvider, dbId);
                     if (provider != null)
                     {
@@ -180,7 +180,7 @@ namespace Pellavo.Data.Rules
                     // Built-in rows are always listed; custom rows only when active.
                     if (!mapProviderRow.ValProviderType.Equals(0) || !mapProviderRow.ValActive.Equals(false))
                     {
-                        int dbId = mapProviderRow.ValDbID;
+                        int dbId = Convert.ToInt32(mapProviderRow.ValDbID);
                         GMapProvider provider = DbIdToProvider(tblMapProvider, dbId);
                         if (provider != null)
                         {
@@ -326,7 +326,7 @@ namespace Pellavo.Data.Rules
                 {
                     if (mapProviderRow.ValProviderType.Equals(0))
                     {
-                        int dbId = mapProviderRow.ValDbID;
+                        int dbId = Convert.ToInt32(mapProviderRow.ValDbID);
                         GMapProvider provider = DbIdToProvider(tblMapProvider, dbId);
                         if (provider != null)
                         {

@@ -73,7 +73,7 @@ namespace Pellavo.Data.Rules
 
 		public static string GetDatumWKT(GeoDatumType datum)
 		{
-			return PellavoSettings.DatumCollection.GetObject(Enum.GetName(typeof(GeoDatumType), datum)).ToString();
+			return GeoDatumResources.ResourceManager.GetObject(Enum.GetName(typeof(GeoDatumType), datum)).ToString();
 		}
 	}
 }

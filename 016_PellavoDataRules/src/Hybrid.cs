@@ -8,6 +8,11 @@ namespace Pellavo.Data.Rules
     public static class Hybrid
     {
         /// <summary>
+        /// The hybrid mark as written after a name.
+        /// </summary>
+        public const string Mark = " x";
+
+        /// <summary>
         /// Check if the supplied name is a hybrid
         /// </summary>
         /// <param name="objName">o</param>

@@ -43,5 +43,20 @@ namespace Pellavo.Data.Rules
         string UserConfigFile { get; }
 
         string SupportEmail { get; }
+
+        /// <summary>
+        /// The environment the program runs in; Resources.ENV_TEST marks a test system.
+        /// </summary>
+        string Environment { get; }
+        /// <summary>
+        /// The assembly signatures of the program and its add-on (DbSysConfig.IsValidAssembly).
+        /// </summary>
+        string DefaultAsm { get; }
+        string AddOnAsm { get; }
+        /// <summary>
+        /// Blocked program codes and blocked Target:TargetType fields, separated by SqlConst.VSep.
+        /// </summary>
+        string BlockedPrograms { get; }
+        string BlockedFields { get; }
     }
 }

@@ -100,7 +100,7 @@ namespace Pellavo.Data.Rules
 			// Logon against Azlync database
 			CodeDataSet ds = new CodeDataSet();
 			PersonnelTable dt = ds.PersonnelTable;
-			DataSetRules.FillDataDirect(dbSettings, ds, dt);
+			DataSetRules.FillDataDirect(dbSettings, ds, dt, null);
 			PersonnelTableRow row = DataTableRules.FindRowByField(dt, dt.ColLogonInit, userName) as PersonnelTableRow;
 			if (row == null) { return false; }
 

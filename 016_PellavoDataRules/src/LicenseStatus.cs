@@ -15,6 +15,14 @@ namespace Pellavo.Data.Rules
         Error_Program = 2,
         Error_Expired = 3,
         Error_Period = 4,
-        Error_Illegal = 5
+        Error_Illegal = 5,
+
+        // The names the licence checks use for the same states.
+        OK = Valid,
+        InvalidContent = Error_General,
+        InvalidProduct = Error_Program,
+        Expired = Error_Expired,
+        PerpetualError = Error_Period,
+        InvalidDataEx = Error_Illegal
     }
 }

@@ -14,6 +14,10 @@ namespace Pellavo.Data.Rules
         LogonOK = 1,
         LogonError = 2,
         LogonExceeded = 3,
-        LogonReset = 9
+        LogonReset = 9,
+
+        // An administrator's request that the session end (UserListForm); the session check of
+        // the program that holds it then logs it off.
+        RequestLogOff = LogonReset
     }
 }

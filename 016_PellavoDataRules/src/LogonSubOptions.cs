@@ -1,5 +1,4 @@
 using CommandLine;
-using Caltevan.Common.ExtensionMethods;
 
 namespace Pellavo.Data.Rules
 {

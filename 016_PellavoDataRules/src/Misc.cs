@@ -250,7 +250,7 @@ namespace Pellavo.Data.Rules
         {
             // ODBC connections quote dates with double quotes; all other providers use single
             // quotes.
-            return (dbSettings.ConnType == DataProviderType.Odbc) ? gl.btf("\"") :  gl.btf("'");
+            return (dbSettings.ConnType == DataProviderType.ODBC) ? gl.btf("\"") :  gl.btf("'");
         }
 
 
@@ -522,8 +522,8 @@ namespace Pellavo.Data.Rules
         public static string CommandInStringValues(DataProviderType providerType, string tableFieldName, string valueData)
         {
             var dbWildcard = SqlBuilder.DbWildcardString(providerType);
-            var concatSymbol = (providerType == DataProviderType.OleDb) ? "+" : "||";
-            var prefixSymbol = (providerType == DataProviderType.SqlServer) ? "N" : string.Empty;
+            var concatSymbol = (providerType == DataProviderType.OLEDB) ? "+" : "||";
+            var prefixSymbol = (providerType == DataProviderType.SQL) ? "N" : string.Empty;
             string headerEnd = string.Empty;
             int index = 0;
             var cond = "{0}={1}";

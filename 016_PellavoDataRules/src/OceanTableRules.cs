@@ -3,7 +3,6 @@ using System.Text;
 using System.Data;
 
 using Caltevan.Data.Access;
-using Caltevan.Data.Common;
 using Caltevan.Data.Rules;
 
 using Pellavo.Data.Common;

@@ -1,7 +1,6 @@
 using System;
 using System.Text.RegularExpressions;
 
-using Caltevan.Data.Common;
 
 namespace Pellavo.Data.Rules
 {

@@ -13,11 +13,24 @@ namespace Pellavo.Data.Rules
     {
         private bool _lockModified;
 
+        // Tables and columns of the publication tags and their keywords.
+        private static class TableNames
+        {
+            public const string PUBLICATION = "Publication";
+            public const string PUBLICATIONTAG = "PublicationTag";
+            public const string PUBLICATIONTAG_FLD_PUBLID = "ValPublID";
+            public const string PUBLICATIONTAG_FLD_TAGID = "ValPublTagID";
+            public const string PUBLICATIONTAG_FLD_KEYWORD = "ValTagText";
+            public const string KEYWORDS = "RefCount";
+            public const string KEYWORDS_FLD_TAGID = "ValRefCountID";
+            public const string KEYWORDS_FLD_COUNTVALUE = "ValCountRef";
+        }
+
         public PublicationDataSetRules(DbSettings dbSettings, ILookupDataSet lookupDataSet)
             : base(dbSettings, lookupDataSet)
         {
-            AddTableRules(Common.TableNames.PUBLICATION, new PublicationTableRules());
-            AddTableRules(Common.TableNames.PUBLICATIONTAG, new PublicationTagTableRules());
+            AddTableRules(TableNames.PUBLICATION, new PublicationTableRules());
+            AddTableRules(TableNames.PUBLICATIONTAG, new PublicationTagTableRules());
         }
 
         public override void PrepareData(DataSet dsBase, bool clear)
@@ -36,7 +49,7 @@ namespace Pellavo.Data.Rules
 
         protected override void OnSyncRow(System.Data.DataRow rw, EventArgs e)
         {
-            string hor = UserCredDataSetRules.UserInit((Common.UserCredDataSet)LookupDataSet.GetDataSet(Common.TableNames.USERCRED));
+            string hor = UserCredDataSetRules.UserInit((Common.UserCredDataSet)LookupDataSet.GetDataSet(typeof(Common.UserCredDataSet).Name));
             Misc.SetModified(rw, hor, LockModified);
             Common.PublicationTableRow ptaParent = ((Common.PublicationDataSet)rw.Table.DataSet).PublicationTable[0];
             foreach (System.Data.DataRelation relCurrent in rw.Table.ParentRelations)
@@ -119,33 +132,33 @@ namespace Pellavo.Data.Rules
                 cmdText.Connection = dbConn;
                 try
                 {
-                    string tagIdField = Common.TableNames.PUBLICATIONTAG_FLD_TAGID;
+                    string tagIdField = TableNames.PUBLICATIONTAG_FLD_TAGID;
                     string keywordsWhere;
                     if (!string.IsNullOrEmpty(inClause))
                     {
-                        keywordsWhere = " WHERE A." + Common.TableNames.PUBLICATIONTAG_FLD_PUBLID + " IN (" + inClause + ") ";
+                        keywordsWhere = " WHERE A." + TableNames.PUBLICATIONTAG_FLD_PUBLID + " IN (" + inClause + ") ";
                     }
                     else {
                         keywordsWhere = string.Empty;
                     }
 
-                    string sourcePublicationTag = SqlBuilder.GetSourceTable(Common.TableNames.PUBLICATIONTAG, access.DbTableMappings);
+                    string sourcePublicationTag = SqlBuilder.GetSourceTable(TableNames.PUBLICATIONTAG, access.DbTableMappings);
                     cmdText.CommandText =
                         "SELECT * " +
                         "FROM " + sourcePublicationTag + " A " +
-                        "LEFT OUTER JOIN " + Common.TableNames.KEYWORDS + " B " +
-                        "   ON A." + Common.TableNames.PUBLICATIONTAG_FLD_TAGID + " = B." + Common.TableNames.KEYWORDS_FLD_TAGID + keywordsWhere +
-                        " ORDER BY A." + Common.TableNames.PUBLICATIONTAG_FLD_KEYWORD + ", A." + Common.TableNames.PUBLICATIONTAG_FLD_PUBLID;
+                        "LEFT OUTER JOIN " + TableNames.KEYWORDS + " B " +
+                        "   ON A." + TableNames.PUBLICATIONTAG_FLD_TAGID + " = B." + TableNames.KEYWORDS_FLD_TAGID + keywordsWhere +
+                        " ORDER BY A." + TableNames.PUBLICATIONTAG_FLD_KEYWORD + ", A." + TableNames.PUBLICATIONTAG_FLD_PUBLID;
 
                     IDataReader sqlReader = cmdText.ExecuteReader();
                     DataTable dt = PublicationTagTableRules.PivotData(
                         sqlReader,
-                        Common.TableNames.PUBLICATIONTAG_FLD_PUBLID,
-                        Common.TableNames.PUBLICATIONTAG_FLD_KEYWORD,
-                        Common.TableNames.KEYWORDS_FLD_COUNTVALUE,
+                        TableNames.PUBLICATIONTAG_FLD_PUBLID,
+                        TableNames.PUBLICATIONTAG_FLD_KEYWORD,
+                        TableNames.KEYWORDS_FLD_COUNTVALUE,
                         tagIdField);
                     sqlReader.Close();
-                    dt.TableName = Common.TableNames.PUBLICATIONTAG;
+                    dt.TableName = TableNames.PUBLICATIONTAG;
                     return dt;
                 }
                 finally

@@ -60,7 +60,7 @@ namespace Pellavo.Data.Rules
 				return;
 
 			// lookup data
-			CodeDataSet							dsCode=(CodeDataSet) lookupDataSet.GetDataSet(Common.TableNames.Code);
+			CodeDataSet							dsCode=(CodeDataSet) lookupDataSet.GetDataSet(typeof(CodeDataSet).Name);
 			
 			// get persistent id's
 			if (!rw.HasVersion(DataRowVersion.Original)	||

@@ -37,7 +37,7 @@ namespace Pellavo.Data.Rules
             dsCode.ReportConditionTable.Clear();
             ReportConditionTableRow filter = dsCode.ReportConditionTable.NewRow();
             filter.ValCondCode = condCode;
-            DataSetRules.SeekDataDirect(dbSettings, dsCode, filter);
+            DataSetRules.SeekDataDirect(dbSettings, dsCode, filter, null);
 
             foreach (DataRowView rv in dsCode.ReportConditionTable.DefaultView)
             {
@@ -730,7 +730,7 @@ namespace Pellavo.Data.Rules
         public static void GroupTree_BeforeSQLValue(object sender, QbConditionEventArgs e)
         {
             e.Condition.Expression = null;
-            string primaryKeyIsNumeric = e.Condition.DataProviderType == DataProviderType.Oracle ? ".0" : string.Empty;
+            string primaryKeyIsNumeric = e.Condition.DataProviderType == DataProviderType.ORACLE ? ".0" : string.Empty;
             if (e.Condition.Operator == OperatorType.Equals)
             {
                 string expr = "{0} = {1}{2}";
@@ -802,7 +802,7 @@ namespace Pellavo.Data.Rules
             // them. For example, cvf is set only for the text and code variants.
             string df = null, dtf = null, dl = null, du = null, vf = null, cvf = null;
             DataProviderType db = e.Condition.DataProviderType;
-            string endYN = db == DataProviderType.Oracle ? ".0" : string.Empty;
+            string endYN = db == DataProviderType.ORACLE ? ".0" : string.Empty;
 
             df = null;
             dtf = null;
@@ -872,7 +872,7 @@ namespace Pellavo.Data.Rules
             }
             string df = null, dtf = null, dl = null, du = null, vf = null, cvf = null;
             DataProviderType db = e.Condition.DataProviderType;
-            string endYN = db == DataProviderType.Oracle ? ".0" : string.Empty;
+            string endYN = db == DataProviderType.ORACLE ? ".0" : string.Empty;
 
             df = null;
             dtf = null;

@@ -103,8 +103,8 @@ namespace Pellavo.Data.Rules {
             dataRules = new CollectionDataSetRules(this.DbSettings, this.LookupDataSet);
             refDataSet = new CollectionDataSet();
             currDataSet = new CollectionDataSet();
-            Pellavo.Data.Common.UserCredDataSet userCred = (Pellavo.Data.Common.UserCredDataSet)(object)this.LookupDataSet.GetDataSet(Globals.GDataSetNameUserCred);
-            codeDataSet = (Pellavo.Data.Common.CodeDataSet)(object)this.LookupDataSet.GetDataSet(Globals.GDataSetNameCode);
+            Pellavo.Data.Common.UserCredDataSet userCred = (Pellavo.Data.Common.UserCredDataSet)(object)this.LookupDataSet.GetDataSet(typeof(UserCredDataSet).Name);
+            codeDataSet = (Pellavo.Data.Common.CodeDataSet)(object)this.LookupDataSet.GetDataSet(typeof(CodeDataSet).Name);
             collID = UserCredDataSetRules.CollID(userCred);
             conditions = e.Argument as QbConditions;
             // A null or wrong-typed argument becomes an empty condition set, so only the
@@ -131,7 +131,7 @@ namespace Pellavo.Data.Rules {
 
                     // The working dataset is re-prepared for each object, and its first object row
                     // takes the values of the reference row.
-                    dataRules.PrepareData(currDataSet);
+                    dataRules.PrepareData(currDataSet, true);
                     currDataSet.CollObjectTable[0].ItemArray = currCollObjectRow.ItemArray;
                     currDataSet.CollItemTable.Clear();
                     // This row only carries the object ID as the search key; it is not added to

@@ -95,7 +95,7 @@ namespace Pellavo.Data.Rules {
             dataRules.LockModified = true;
             refDataSet = new CollectionDataSet();
             currDataSet = new CollectionDataSet();
-            Pellavo.Data.Common.UserCredDataSet userCred = (Pellavo.Data.Common.UserCredDataSet)(object)this.LookupDataSet.GetDataSet(Globals.GDataSetNameUserCred);
+            Pellavo.Data.Common.UserCredDataSet userCred = (Pellavo.Data.Common.UserCredDataSet)(object)this.LookupDataSet.GetDataSet(typeof(UserCredDataSet).Name);
             collID = UserCredDataSetRules.CollID(userCred);
             conditions = e.Argument as QbConditions;
             // A missing argument leaves only the collection filter below.
@@ -117,7 +117,7 @@ namespace Pellavo.Data.Rules {
                 for (currRow = 0; currRow < numOfRows; currRow++) {
                     currCollObjectRow = refDataSet.CollObjectTable[currRow];
 
-                    dataRules.PrepareData(currDataSet);
+                    dataRules.PrepareData(currDataSet, true);
                     // Copies the reference object's values into the single prepared object row.
                     currDataSet.CollObjectTable[0].ItemArray = currCollObjectRow.ItemArray;
                     currDataSet.CollItemTable.Clear();

@@ -87,10 +87,10 @@ namespace Pellavo.Data.Rules
 			{
 				// The loads ignore the caller's conditions, so every stock row is processed.
 				rules.SeekData(sourceSet.StockLocalityTable, 
-					null
+					(string)null
 					);
 				rules.SeekData(sourceSet.StockItemTable, 
-					null
+					(string)null
 					);
 				// Progress is measured against the combined row count of both tables.
 				total

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using Pellavo.QueryBuilder.Common;
+using QueryBuilder.Common;
 using Pellavo.Data.Common;
 using Caltevan.Data.Access;
 using Caltevan.Data.Rules;
@@ -180,7 +180,7 @@ namespace Pellavo.Data.Rules
             var codeDataSetRules = new CodeDataSetRules(DbSettings, LookupDataSet);
             var codeDataSet = (CodeDataSet)LookupDataSet.GetDataSet("Code");
             codeDataSet.TaxGroup02View.Clear();
-            codeDataSetRules.FillData(codeDataSet, codeDataSet.TaxGroup02View);
+            codeDataSetRules.FillData(codeDataSet, codeDataSet.TaxGroup02View, null);
         }
 
         public BackgroundWorker GetWorkerThread()

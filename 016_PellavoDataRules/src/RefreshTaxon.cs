@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.ComponentModel;
-using Pellavo.QueryBuilder.Common;
+using QueryBuilder.Common;
 using Pellavo.Data.Common;
 using Caltevan.Data.Access;
 using System.Data;
@@ -91,7 +91,7 @@ namespace Pellavo.Data.Rules
 
                 // Taxon01View is searched by ColTaxonID, so it is prepared for that lookup before
                 // loading.
-                DataTableRules.OptimizeTableSearch(data.Taxon01View, true, false, data.Taxon01View.ColTaxonID);
+                DataTableRules.OptimizeTableSearch(data.Taxon01View, true, false, new DataColumn[] { data.Taxon01View.ColTaxonID });
                 DataTableRules.SetTableAuth(data.Taxon01View, CollectionTableRules.GetTaxGroup(DbSettings, codeData.CollectionTable, collID));
 
                 // Optimize Data from Taxon01View
@@ -110,7 +110,7 @@ namespace Pellavo.Data.Rules
                     dataClean.Clear();
                     var taxonKeyRow = dataClean.TaxonTable.NewRow();
                     taxonKeyRow.ValTaxonID = data01Row.ValTaxonID;
-                    taxonDataSetRules.SeekData(dataClean.TaxonTable, taxonKeyRow);
+                    taxonDataSetRules.SeekData(dataClean.TaxonTable, taxonKeyRow, null);
                     if (dataClean.TaxonTable.Count > 0)
                     {
                         var taxonRow = dataClean.TaxonTable[0];
@@ -125,7 +125,7 @@ namespace Pellavo.Data.Rules
                     dataClean.TaxonNameTable.Clear();
                     var taxonNameKeyRow = dataClean.TaxonNameTable.NewRow();
                     taxonNameKeyRow.ValTaxonID = data01Row.ValTaxonID;
-                    taxonDataSetRules.SeekData(dataClean.TaxonNameTable, taxonNameKeyRow);
+                    taxonDataSetRules.SeekData(dataClean.TaxonNameTable, taxonNameKeyRow, null);
                     foreach (TaxonNameTableRow namRow in dataClean.TaxonNameTable)
                     {
                         Misc.NormalizeStrings(namRow);

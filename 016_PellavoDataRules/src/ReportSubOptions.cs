@@ -1,4 +1,3 @@
-using Caltevan.Data.MVVM;
 using CommandLine;
 
 namespace Pellavo.Data.Rules

@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel;
-using Pellavo.QueryBuilder.Common;
+using QueryBuilder.Common;
 using Caltevan.Data.Access;
 using System.Data;
 using Caltevan.Data.Rules;

@@ -496,6 +496,96 @@ namespace Pellavo.Data.Rules {
             return string.Format(_resourceCulture, WEBEXPL_DATELOAD, arg0);
         }
 
+        public static string DATABASE_SIZE {
+            get {
+                return ResourceManager.GetString("DATABASE_SIZE", _resourceCulture);
+            }
+        }
+
+        public static string DATABASE_STATUS {
+            get {
+                return ResourceManager.GetString("DATABASE_STATUS", _resourceCulture);
+            }
+        }
+
+        public static string DATABASE_VERSION {
+            get {
+                return ResourceManager.GetString("DATABASE_VERSION", _resourceCulture);
+            }
+        }
+
+        public static string ENV_TEST {
+            get {
+                return ResourceManager.GetString("ENV_TEST", _resourceCulture);
+            }
+        }
+
+        public static string EventTaskWizard_InvalidMethod {
+            get {
+                return ResourceManager.GetString("EventTaskWizard_InvalidMethod", _resourceCulture);
+            }
+        }
+
+        public static string Ex_InitError {
+            get {
+                return ResourceManager.GetString("Ex_InitError", _resourceCulture);
+            }
+        }
+
+        public static string Ex_UPDITEM {
+            get {
+                return ResourceManager.GetString("Ex_UPDITEM", _resourceCulture);
+            }
+        }
+
+        public static string Ex_UPDITEM2 {
+            get {
+                return ResourceManager.GetString("Ex_UPDITEM2", _resourceCulture);
+            }
+        }
+
+        public static string Ex_UPDITEM3 {
+            get {
+                return ResourceManager.GetString("Ex_UPDITEM3", _resourceCulture);
+            }
+        }
+
+        public static string Ex_UPDITEM4 {
+            get {
+                return ResourceManager.GetString("Ex_UPDITEM4", _resourceCulture);
+            }
+        }
+
+        public static string MSG_DB_INVALID {
+            get {
+                return ResourceManager.GetString("MSG_DB_INVALID", _resourceCulture);
+            }
+        }
+
+        public static string MSG_SYSTEM_OK {
+            get {
+                return ResourceManager.GetString("MSG_SYSTEM_OK", _resourceCulture);
+            }
+        }
+
+        public static string MSG_SYSTEM_TESTING {
+            get {
+                return ResourceManager.GetString("MSG_SYSTEM_TESTING", _resourceCulture);
+            }
+        }
+
+        public static string PROGRAM_VERSION {
+            get {
+                return ResourceManager.GetString("PROGRAM_VERSION", _resourceCulture);
+            }
+        }
+
+        public static string SYSTEM_INFO {
+            get {
+                return ResourceManager.GetString("SYSTEM_INFO", _resourceCulture);
+            }
+        }
+
         /// <summary>
         ///   The localized resource names.
         /// </summary>
@@ -644,6 +734,36 @@ namespace Pellavo.Data.Rules {
             public const string WEBEXPL_NOTLOADED = "WEBEXPL_NOTLOADED";
 
             public const string WebLinkType_ImageLink = "WebLinkType_ImageLink";
+
+            public const string DATABASE_SIZE = "DATABASE_SIZE";
+
+            public const string DATABASE_STATUS = "DATABASE_STATUS";
+
+            public const string DATABASE_VERSION = "DATABASE_VERSION";
+
+            public const string ENV_TEST = "ENV_TEST";
+
+            public const string Ex_InitError = "Ex_InitError";
+
+            public const string EventTaskWizard_InvalidMethod = "EventTaskWizard_InvalidMethod";
+
+            public const string Ex_UPDITEM = "Ex_UPDITEM";
+
+            public const string Ex_UPDITEM2 = "Ex_UPDITEM2";
+
+            public const string Ex_UPDITEM3 = "Ex_UPDITEM3";
+
+            public const string Ex_UPDITEM4 = "Ex_UPDITEM4";
+
+            public const string MSG_DB_INVALID = "MSG_DB_INVALID";
+
+            public const string MSG_SYSTEM_OK = "MSG_SYSTEM_OK";
+
+            public const string MSG_SYSTEM_TESTING = "MSG_SYSTEM_TESTING";
+
+            public const string PROGRAM_VERSION = "PROGRAM_VERSION";
+
+            public const string SYSTEM_INFO = "SYSTEM_INFO";
         }
     }
 }

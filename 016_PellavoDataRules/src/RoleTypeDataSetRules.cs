@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Data.Common;
-using Caltevan.Data.Dynamic;
 using Caltevan.Data.Access;
 using Caltevan.Data.Rules;
 using Pellavo.Data.Common;

@@ -11,8 +11,8 @@ namespace Pellavo.Data.Rules
         public ImageDataSetRules(DbSettings dbSettings, ILookupDataSet lookupDataSet)
             : base(dbSettings, lookupDataSet)
         {
-            // Image rules are registered under the table name tFileData.
-            AddTableRules("tFileData", new ImageTableRules());
+            // Image rules are registered under the image table's name.
+            AddTableRules(ImageTable.BaseTableName, new ImageTableRules());
         }
 
         public override void PrepareData(DataSet dsBase, bool clear)

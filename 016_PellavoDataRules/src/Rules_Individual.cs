@@ -12,9 +12,9 @@ namespace Pellavo.Data.Rules
         public IndividualDataSetRules(DbSettings dbSettings, ILookupDataSet lookupDataSet)
             : base(dbSettings, lookupDataSet)
         {
-            AddTableRules("tIndividual", new IndividualTableRules());
-            AddTableRules("tIndividualLink", new IndividualLinkTableRules());
-            AddTableRules("tIndividualSyn", new IndividualSynTableRules());
+            AddTableRules("Individual", new IndividualTableRules());
+            AddTableRules("IndividualLink", new IndividualLinkTableRules());
+            AddTableRules("IndividualSyn", new IndividualSynTableRules());
 
             // Team rules are kept so that team individuals can be refreshed after individuals are
             // stored or merged.

@@ -1,5 +1,4 @@
 using Caltevan.Data.Access;
-using Caltevan.Data.Common;
 using Caltevan.Data.Rules;
 using Pellavo.Data.Common;
 

@@ -42,6 +42,15 @@ namespace Pellavo.Data.Rules
             }
         }
 
+        /// <summary>
+        /// The licensed modules under the names the screens test them by.
+        /// </summary>
+        public static class Module
+        {
+            public const SysMod Map = SysMod.Map;
+            public const SysMod Nursery = SysMod.Living;
+        }
+
         static public bool IsIrisBG
         {
             get { return Value.SystemCode.Equals("IrisBG-WM"); }

@@ -49,7 +49,7 @@ namespace Pellavo.Data.Rules
 					}
 				default:
 					{
-						throw new ArgumentException(Resource.Get(ResourceId.EventTaskWizard_InvalidMethod));
+						throw new ArgumentException(Resources.EventTaskWizard_InvalidMethod);
 					}
 			}
 
@@ -157,7 +157,7 @@ namespace Pellavo.Data.Rules
 					ok = false;
 				}
 			}
-			if (param.Method == TaskWizardMethod.None)
+			if (param.Method == TaskWizardMethod.Unknown)
 			{
 				// method empty - invalid
 				ok = false;

@@ -77,7 +77,7 @@ namespace Pellavo.Data.Rules
 		private void OnSetModified(DataRow rw, EventArgs e)
 		{
 			// The current user's initials come from the lookup user credential set.
-			string username = UserCredDataSetRules.UserInit((UserCredDataSet)this.LookupDataSet.GetDataSet(TableNames.UserCredTable));
+			string username = UserCredDataSetRules.UserInit((UserCredDataSet)this.LookupDataSet.GetDataSet(typeof(UserCredDataSet).Name));
 			Misc.SetModified(rw, username, this.LockModified);
 		}
 

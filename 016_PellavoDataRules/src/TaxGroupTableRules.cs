@@ -14,6 +14,14 @@ namespace Pellavo.Data.Rules
 	/// </summary>
 	public class TaxGroupTableRules : DataTableRules
 	{
+		// Group tree separators: each id is wrapped in TreeSepAlt, and the doubled separator where
+		// two wrappers meet is collapsed to one.
+		private const string TreeSepAlt = Constants.CODESEP_TAXGROUP;
+		private const string TreeSep = TreeSepAlt + TreeSepAlt;
+		// Name of the parent group table and of its key column.
+		private const string TnParentGrp = "ParentGroup";
+		private const string TnIdParent = "idParent";
+
 		#region overridden members
 		public override void FormatSeek(DataRow rwBase) { }
 		#endregion
@@ -87,7 +95,7 @@ namespace Pellavo.Data.Rules
 
 			// set default group status
 			if (!Field.HasValue(rw.ValGroupStatus))
-				rw.ValGroupStatus = (int)GroupStatus.Active;
+				rw.ValGroupStatus = (int)GroupStatusType.Accepted;
 
 			// set parent if null or negative
 			if (Convert.IsDBNull(rw.ValGroupIDParent) || Convert.ToInt32(rw.ValGroupIDParent) < 0)
@@ -115,7 +123,7 @@ namespace Pellavo.Data.Rules
 				rw.ValGroupTree = nameTree;
 
 			// clear accepted group if not synonym status
-			if (Field.HasValue(rw.ValAccGroups) && !(rw.ValGroupStatus).Equals((int)GroupStatus.Synonym))
+			if (Field.HasValue(rw.ValAccGroups) && !(rw.ValGroupStatus).Equals((int)GroupStatusType.Deprecated))
 				rw.ValAccGroups = DBNull.Value;
 
 			// This runs last because the duplicate check uses the short and full names built by
@@ -315,7 +323,7 @@ namespace Pellavo.Data.Rules
 				// A self-parented genus is only an error when the group is active and import mode
 				// is off. Imports and inactive groups may keep a genus as a root.
 				if (rw.ValGroupIDParent.Equals(rw.ValGroupID) && !ImportMode &&
-					(rw.ValGroupStatus).Equals((int)GroupStatus.Active))
+					(rw.ValGroupStatus).Equals((int)GroupStatusType.Accepted))
 				{
 					rw.SetColumnError(rw.Table.ColGroupIDParent, DataTableRules.ValueInvalidText());
 					return;

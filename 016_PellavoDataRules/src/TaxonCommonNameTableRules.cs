@@ -218,7 +218,7 @@ namespace Pellavo.Data.Rules
                 // commentColumn, not at the key.
                 string comment = !Convert.IsDBNull(dataValues[keyColumnIdx]) ? dataValues.GetString(keyColumnIdx) : string.Empty;
 
-                object defaultName = LangHandler.GetDefaultText(dataValues[pivotNameColumnIdx], Pellavo.Apps.GeneralResource.SysExpLabel);
+                object defaultName = LangHandler.GetDefaultText(dataValues[pivotNameColumnIdx], LangConfig.DefaultLanguage);
                 string lang = !Convert.IsDBNull(defaultName) ? defaultName.ToString() : string.Empty;
 
                 // Each distinct name type code gets its own column, with spaces and hyphens turned

@@ -457,7 +457,7 @@ namespace Pellavo.Data.Rules
 					string defaultValue = string.Empty;
 
 					inFilter = !string.IsNullOrEmpty(inClause) ? " WHERE ValTaxonID IN (" + inClause + ")" : string.Empty;
-					string castType = dbSettings.ConnType == DataProviderType.MySql ? "SIGNED" : "INTEGER";
+					string castType = dbSettings.ConnType == DataProviderType.ODBC ? "SIGNED" : "INTEGER";
 					tblA = SqlBuilder.GetSourceTable("TaxonAttr", dba.DbTableMappings);
 					tblS = SqlBuilder.GetSourceTable("Variable", dba.DbTableMappings);
 					tblCT = SqlBuilder.GetSourceTable("CoreTable", dba.DbTableMappings);

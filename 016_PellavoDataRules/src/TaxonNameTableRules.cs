@@ -1173,7 +1173,7 @@ namespace Pellavo.Data.Rules
             TaxonNameTable table = new TaxonDataSet().TaxonNameTable;
             TaxonNameTableRow rw = table.NewRow();
             rw.ValTaxonName = taxonName;
-            DataSetRules.SeekDataDirect(dbSettings, table, rw);
+            DataSetRules.SeekDataDirect(dbSettings, table, rw, null);
             // Returns a row only when exactly one stored name matches. When there is no match, or
             // several, the result is null.
             if (table.Count == 1)

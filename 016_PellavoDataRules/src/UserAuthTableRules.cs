@@ -95,42 +95,42 @@ namespace	Pellavo.Data.Rules
 		UserAuthTable.FilterUserAuthID(rw.ValUserAuthID),
 				"", DataViewRowState.Added).Length > 1)
    {
-    rw.SetColumnError(rw.Table.ColUserAuthID, UserAuthIDDuplicatedText());
+    rw.SetColumnError(rw.Table.ColUserAuthID, Resources.DUPLICATEVALUE);
    }
 
-   if (rw.ValUserAuthID < -1 || rw.ValUserAuthID == 0)
+   if (Convert.ToInt32(rw.ValUserAuthID) < -1 || Convert.ToInt32(rw.ValUserAuthID) == 0)
    {
     rw.SetColumnError(rw.Table.ColUserAuthID, ValueInvalidText());
    }
 
-   if (rw.ValLogonName.Length == 0 || (rw.ValAuthenticationType != SharedConstants.AUTH && rw.ValLogonName != logonInit))
+   if (Field.ToString(rw.ValLogonName).Length == 0 || (Field.ToString(rw.ValAuthenticationType) != SharedConstants.AUTH && Field.ToString(rw.ValLogonName) != logonInit))
    {
-    rw.SetColumnError(rw.Table.ColLogonName, LogonNameInvalidText());
+    rw.SetColumnError(rw.Table.ColLogonName, ValueInvalidText());
    }
    else
    {
     for	(int i=0; i<dbSettings.NLogonName.Length; i++)
     {
-     if (rw.ValLogonName == dbSettings.NLogonName[i])
+     if (Field.ToString(rw.ValLogonName) == dbSettings.NLogonName[i])
      {
       rw.SetColumnError(rw.Table.ColLogonName,
-		LogonNameReservedText());
+		Resources.LOGONEXISTS);
      }
     }
    }
 
-   if (rw.ValUserInit.Length == 0 || (rw.ValAuthenticationType != SharedConstants.AUTH && rw.ValUserInit != userInit))
+   if (Field.ToString(rw.ValUserInit).Length == 0 || (Field.ToString(rw.ValAuthenticationType) != SharedConstants.AUTH && Field.ToString(rw.ValUserInit) != userInit))
    {
-    rw.SetColumnError(rw.Table.ColUserInit, UserInitInvalidText());
+    rw.SetColumnError(rw.Table.ColUserInit, ValueInvalidText());
    }
    else
    {
     for	(int i=0; i<dbSettings.NUserInit.Length; i++)
     {
-     if (rw.ValUserInit == dbSettings.NUserInit[i])
+     if (Field.ToString(rw.ValUserInit) == dbSettings.NUserInit[i])
      {
       rw.SetColumnError(rw.Table.ColUserInit,
-		UserInitReservedText());
+		Resources.UNIQUEVALUEEXISTS);
      }
     }
    }

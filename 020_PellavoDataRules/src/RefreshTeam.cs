@@ -250,10 +250,10 @@ namespace Pellavo.Data.Rules
             CodeDataSet codeDataSet = (CodeDataSet)this.LookupDataSet.GetDataSet(StringTable.be(-1339609531));
             // Refresh Individual chooser
             codeDataSet.IndividualTable.Clear();
-            DataSetRules.SeekDataDirect(this.DbSettings, codeDataSet.IndividualTable, null);
+            DataSetRules.SeekDataDirect(this.DbSettings, codeDataSet.IndividualTable, (string)null);
             // Refresh Team Chooser
             codeDataSet.TeamTable.Clear();
-            DataSetRules.SeekDataDirect(this.DbSettings, codeDataSet.TeamTable, null);
+            DataSetRules.SeekDataDirect(this.DbSettings, codeDataSet.TeamTable, (string)null);
         }
         
         /// <summary>

@@ -31,6 +31,12 @@ namespace Pellavo.Data.Access
         private static string strSYSMSGEX = "SYSMSGEX";
         private static string strLDAPCONFIG = "LDAPCONFIG";
 
+        // The SYSCONFIG table: its key column and value column (FilterTableAccess).
+        private const string Assembly_Lib_DataAccessFilter_SysConfigGetByKey = "SysConfig.SysKey";
+        private const string Assembly_Lib_DataAccessFilter_SysConfigGetByKey_Prop = "SysValue";
+        private const string Assembly_Lib_DataAccessFilter_SysConfigSetByKey = "SysConfig.SysKey";
+        private const string Assembly_Lib_DataAccessFilter_SysConfigSetByKey_Prop = "SysValue";
+
         public string DatabaseVersion
         {
             get
@@ -119,7 +125,7 @@ namespace Pellavo.Data.Access
             }
         }
 
-        public string LicenseProgram
+        public string LicenseKey
         {
             get
             {
@@ -161,6 +167,14 @@ namespace Pellavo.Data.Access
             }
         }
 
+        public string DatabaseInfo
+        {
+            get
+            {
+                return GetSysConfig(strSYSINFOEX);
+            }
+        }
+
         public string SysInfoEx
         {
             get 
@@ -173,7 +187,10 @@ namespace Pellavo.Data.Access
             }
         }
 
-        public string SysStatus
+        /// <summary>
+        /// The assembly signature of the database (DbSysConfig.IsValidAssembly).
+        /// </summary>
+        public string AsmInfo
         {
             get
             {

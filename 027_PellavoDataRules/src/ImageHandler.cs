@@ -1,5 +1,4 @@
 using Caltevan.Data.Rules;
-using Aster.Utils;
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;

@@ -264,7 +264,7 @@ namespace Pellavo.Data.Rules
 
 				// A null format is passed by ref, so the conversion can detect the format and
 				// write it back.
-				CoordFormatType coordFormat = CoordFormatType.Null;
+				CoordFormatType coordFormat = CoordFormatType.Unknown;
 				if (!Convert.IsDBNull(rw.ValCoordFormat))
 					coordFormat = (CoordFormatType) Convert.ToInt32(rw.ValCoordFormat);
 				// WGS84 is written into the row when the datum is missing, so it is saved as well
@@ -281,7 +281,7 @@ namespace Pellavo.Data.Rules
 				rw.ValCoordFormat = coordFormat;
 
 				// check if valid coord
-				if (coordFormat != CoordFormatType.Null)  // validate coords
+				if (coordFormat != CoordFormatType.Unknown)  // validate coords
 				{
 					rw.ValCoordLatDD = dec[0];
 					rw.ValCoordLongDD = dec[1];

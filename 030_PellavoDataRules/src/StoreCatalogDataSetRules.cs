@@ -18,8 +18,8 @@ namespace Pellavo.Data.Rules
 		public StoreCatalogDataSetRules(DbSettings dbSettings, ILookupDataSet lookupDataSet) 
 			: base(dbSettings, lookupDataSet)
 		{
-			this.AddTableRules("CatalogItemTable", new CatalogItemTableRules());
-			this.AddTableRules("CatalogItem01View", new CatalogItem01ViewRules());
+			this.AddTableRules(CatalogItemTable.BaseTableName, new CatalogItemTableRules());
+			this.AddTableRules(CatalogItem01View.BaseViewName, new CatalogItem01ViewRules());
 		}
 
 		public override void PrepareData(DataSet dsBase, bool clear)
@@ -77,7 +77,7 @@ namespace Pellavo.Data.Rules
 			{
 				// if status is started, the data are incomplete
 				// app then needs to create catalogitem table from the stockitem table
-				if (rwCatedit.ValStatus.Equals((int) CatalogEditionType.Started))
+				if (rwCatedit.ValStatus.Equals((int) CatalogStatusType.InPrep))
 				{
 					int storeid = Convert.ToInt32(rwCatitem.ValStoreID);
 					int catid = Convert.ToInt32(rwCatitem.ValCatID);
@@ -156,7 +156,7 @@ namespace Pellavo.Data.Rules
 				return bOk;
 
 			// call finish if the status is started
-			if (rwCatedit.ValStatus.Equals((int) CatalogEditionType.Started))
+			if (rwCatedit.ValStatus.Equals((int) CatalogStatusType.InPrep))
 			{
 				int storeid = Convert.ToInt32(rwCatedit.ValStoreID);
 				using (StoreAccess sa = new Pellavo.Data.Access.StoreAccess(base.DbSettings))

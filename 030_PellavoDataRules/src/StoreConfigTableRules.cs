@@ -107,7 +107,7 @@ namespace Pellavo.Data.Rules
 
 			object dec = null;
 			// The VAT must fit the decimal format and is stored back in normalised form.
-			if (!Misc.FormatDecimal(rw.ValPercentVAT, 3, 1, ref dec))
+			if (!Misc.FormatDecimal(rw.ValPercentVAT, 3, 1, out dec))
 			{
 				rw.SetColumnError(rw.Table.ColPercentVAT, ValueInvalidText());
 			}

@@ -115,7 +115,7 @@ namespace Pellavo.Data.Rules
 			CatalogEditionTable tblEdition = new CatalogEditionTable();
 			CatalogEditionTableRow rwEdition = tblEdition.NewRow();
 
-			if(!LookupData(DbSettings, tblEdition, catID, rwEdition))
+			if (!DataTableRules.LookupData(DbSettings, tblEdition, catID, rwEdition))
 				return 0;	// shouldn't happen...
 
 			// Only editions with status 1 are fetched.
@@ -127,7 +127,7 @@ namespace Pellavo.Data.Rules
 			StoreConfigTable tblConfig = dsCode.StoreConfigTable;
 			StoreConfigTableRow rwConfig = tblConfig.NewRow();
 
-			if (!LookupData(DbSettings, tblConfig, rwEdition.ValStoreID, rwConfig))
+			if (!DataTableRules.LookupData(DbSettings, tblConfig, rwEdition.ValStoreID, rwConfig))
 			{
 				// error: There is no store configuration for the catalog. Check the Store Config and the collector's part of the Store Code.
 				return 0;
@@ -176,7 +176,7 @@ namespace Pellavo.Data.Rules
 				{
 					// Baskets that already exist locally are marked unchanged so that StoreData
 					// does not insert them again. Their IDs are still confirmed to the shop.
-					if (LookupData(DbSettings, dsLocal.OrderBasketTable, row.ValBasketID, null))
+					if (DataTableRules.LookupData(DbSettings, dsLocal.OrderBasketTable, row.ValBasketID, null))
 					{
 						row.AcceptChanges();
 

@@ -25,7 +25,7 @@ namespace Pellavo.Data.Rules
 		{
 			// Add rules for all tables
 			AddTableRules("OrderSlip", new OrderSlipTableRules());
-			AddTableRules("OrderItem01View", new OrderItem01ViewRules());
+			AddTableRules(OrderItem01View.BaseViewName, new OrderItem01ViewRules());
 		}
 
 		#endregion
@@ -126,7 +126,7 @@ namespace Pellavo.Data.Rules
 
 			CatalogEditionTable tblEdition = new CatalogEditionTable();
 			CatalogEditionTableRow rwEdition = tblEdition.NewRow();
-			if(!LookupData(DbSettings, tblEdition, catID, rwEdition))
+			if (!DataTableRules.LookupData(DbSettings, tblEdition, catID, rwEdition))
 				return 0;	// shouldn't happen...
 
 			if (rwEdition.ValStatus.Equals(1))

@@ -14,7 +14,7 @@ namespace Pellavo.Data.Rules
 		private Caltevan.Data.Rules.DataTableRules.TableRulesSyncRowEventHandler m_SyncRow;
 
 		[System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-		private Caltevan.Data.Rules.IdGen m_idGen = new Caltevan.Data.Rules.IdGen();
+		private Caltevan.Data.Rules.IdGen m_idGen = new IdGen();
 
 		#endregion
 
@@ -227,7 +227,7 @@ namespace Pellavo.Data.Rules
 		private Caltevan.Data.Rules.DataTableRules.TableRulesSyncRowEventHandler m_SyncRow;
 
 		[System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-		private Caltevan.Data.Rules.IdGen m_idGen = new Caltevan.Data.Rules.IdGen();
+		private Caltevan.Data.Rules.IdGen m_idGen = new IdGen();
 
 		#endregion
 
@@ -362,8 +362,8 @@ namespace Pellavo.Data.Rules
 			// -----------------------------------------------
 
 			// get data sets to access data relations
-			Pellavo.Data.Common.UserCredDataSet dsCredentials = (Pellavo.Data.Common.UserCredDataSet)lookupDataSet.GetDataSet(Pellavo.Data.Rules.DataSetCode.UserCred);
-			Pellavo.Data.Common.CodeDataSet dsCode = (Pellavo.Data.Common.CodeDataSet)lookupDataSet.GetDataSet(Pellavo.Data.Rules.DataSetCode.Code);
+			Pellavo.Data.Common.UserCredDataSet dsCredentials = (Pellavo.Data.Common.UserCredDataSet)lookupDataSet.GetDataSet(typeof(Pellavo.Data.Common.UserCredDataSet).Name);
+			Pellavo.Data.Common.CodeDataSet dsCode = (Pellavo.Data.Common.CodeDataSet)lookupDataSet.GetDataSet(typeof(Pellavo.Data.Common.CodeDataSet).Name);
 
 			// fetch project Id from session
 			int iProjectID = Pellavo.Data.Rules.UserCredDataSetRules.CollID(dsCredentials);
@@ -427,7 +427,7 @@ namespace Pellavo.Data.Rules
 			// -----------------------------------------------
 
 
-			rw.ValEntryKind = (int)Pellavo.Data.EntryKindType.OfflineAsEntered;
+			rw.ValEntryKind = (int)Pellavo.Data.Rules.EntryKindType.OfflineAsEntered;
 
 			// Lookup CollObjectID by ParseAccNoItem
 			LookupItem(dbSettings, rw, rw.ValObsName, iProjectID, dsCode.CollectionTable);
@@ -591,7 +591,7 @@ namespace Pellavo.Data.Rules
 
 			// let the client test the returned domain CollObject to
 			// determine to show the UI in edit mode or readonly
-			iParseStatus = (int)Pellavo.Data.CollObjectParseStatus.CollObjectRowNotFound;
+			iParseStatus = (int)Pellavo.Data.Rules.CollObjectParseStatus.CollObjectRowNotFound;
 
 			Pellavo.Data.Common.CollObject03ViewRow rwCollObject = null;
 			if (tblView.Count > 0)
@@ -599,7 +599,7 @@ namespace Pellavo.Data.Rules
 				// Only the first match is used when several rows come back.
 				rwCollObject = tblView[0];
 				if (Caltevan.Data.Rules.Field.ToValue(rwCollObject.ValItemID) != null)
-					iParseStatus = (int)Pellavo.Data.CollObjectParseStatus.Success;
+					iParseStatus = (int)Pellavo.Data.Rules.CollObjectParseStatus.Success;
 			}
 			else
 			{
@@ -660,7 +660,7 @@ namespace Pellavo.Data.Rules
 		private Caltevan.Data.Rules.DataTableRules.TableRulesSyncRowEventHandler m_SyncRow;
 
 		[System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-		private Caltevan.Data.Rules.IdGen m_idGen = new Caltevan.Data.Rules.IdGen();
+		private Caltevan.Data.Rules.IdGen m_idGen = new IdGen();
 
 		#endregion
 
@@ -795,8 +795,8 @@ namespace Pellavo.Data.Rules
 			// -----------------------------------------------
 
 			// get data sets to access data relations
-			Pellavo.Data.Common.UserCredDataSet dsCredentials = (Pellavo.Data.Common.UserCredDataSet)lookupDataSet.GetDataSet(Pellavo.Data.Rules.DataSetCode.UserCred);
-			Pellavo.Data.Common.CodeDataSet dsCode = (Pellavo.Data.Common.CodeDataSet)lookupDataSet.GetDataSet(Pellavo.Data.Rules.DataSetCode.Code);
+			Pellavo.Data.Common.UserCredDataSet dsCredentials = (Pellavo.Data.Common.UserCredDataSet)lookupDataSet.GetDataSet(typeof(Pellavo.Data.Common.UserCredDataSet).Name);
+			Pellavo.Data.Common.CodeDataSet dsCode = (Pellavo.Data.Common.CodeDataSet)lookupDataSet.GetDataSet(typeof(Pellavo.Data.Common.CodeDataSet).Name);
 
 			// fetch project Id from session
 			int iProjectID = Pellavo.Data.Rules.UserCredDataSetRules.CollID(dsCredentials);

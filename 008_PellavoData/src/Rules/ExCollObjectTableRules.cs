@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.Data;
 using Pellavo.Data;
 using Pellavo.Data.Common;
-using CG = Caltevan.Data.Access.SqlCategory;
 using Caltevan.Data.Rules;
 using Caltevan.Data.Access;
 
@@ -91,8 +90,8 @@ namespace Pellavo.Data.Rules
 			// Provenance is made required or optional for the whole table here, before the
 			// table-level sync handler and the per-row checks run.
 			ExCollObjectTable dt = (ExCollObjectTable) dtBase;
-			UserCredDataSet userCredDataSet = (UserCredDataSet) lookupDataSet.GetDataSet(Pellavo.Data.Constants.UserCred);
-			CodeDataSet codeDataSet = (CodeDataSet) lookupDataSet.GetDataSet(Pellavo.Data.Constants.Code);
+			UserCredDataSet userCredDataSet = (UserCredDataSet) lookupDataSet.GetDataSet(typeof(UserCredDataSet).Name);
+			CodeDataSet codeDataSet = (CodeDataSet) lookupDataSet.GetDataSet(typeof(CodeDataSet).Name);
 
 			CollType collType = CollectionTableRules.GetCollType(codeDataSet.CollectionTable, UserCredDataSetRules.CollID(userCredDataSet));
 			// Provenance is required only for a living collection; the per-row check further down
@@ -148,8 +147,8 @@ namespace Pellavo.Data.Rules
 				return;
 			}
 
-			UserCredDataSet userCredDataSet = (UserCredDataSet) lookupDataSet.GetDataSet(Pellavo.Data.Constants.UserCred);
-			CodeDataSet codeDataSet = (CodeDataSet) lookupDataSet.GetDataSet(Pellavo.Data.Constants.Code);
+			UserCredDataSet userCredDataSet = (UserCredDataSet) lookupDataSet.GetDataSet(typeof(UserCredDataSet).Name);
+			CodeDataSet codeDataSet = (CodeDataSet) lookupDataSet.GetDataSet(typeof(CodeDataSet).Name);
 
 			// A missing or negative id is replaced with a newly generated one. Rows that already
 			// have a positive id keep it.

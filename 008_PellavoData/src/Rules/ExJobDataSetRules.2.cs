@@ -703,10 +703,10 @@ namespace Pellavo.Data.Rules
                 else
                 {
                     // Check if the affected collection is the current collection and if so refresh the cached code data set
-                    int currCollID = UserCredDataSetRules.CollID((UserCredDataSet)LookupDataSet.GetDataSet(global::Pellavo.Data.Rules.Resources.Tool_LoginDataSet));
+                    int currCollID = UserCredDataSetRules.CollID((UserCredDataSet)LookupDataSet.GetDataSet(typeof(UserCredDataSet).Name));
                     if (Convert.ToInt32(storeCollID) == currCollID)
                     {
-                        CodeDataSet codeSet = (CodeDataSet)this.LookupDataSet.GetDataSet(global::Pellavo.Data.Rules.Resources.Tool_CodeDataSet);
+                        CodeDataSet codeSet = (CodeDataSet)this.LookupDataSet.GetDataSet(typeof(CodeDataSet).Name);
                         // The cache is cleared before it is refilled, so locations that were
                         // renamed or moved do not stay behind as stale rows.
                         codeSet.CollLocationTable.Clear();

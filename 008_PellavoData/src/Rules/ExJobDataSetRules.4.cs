@@ -50,7 +50,7 @@ namespace Pellavo.Data.Rules {
           if (!single || row.ValExItemID.Equals(irow.ValExItemID)) {
             // Only Insert and Update are handled; any other update kind, including delete, is
             // reported as a kind error.
-            if (row.ValExUpdKind.Equals((int)ExUpdKindType.Insert)) {
+            if (row.ValExUpdKind.Equals((int)ExUpdKindType.Add)) {
               var rowNew = at.NewRow();
               CopyRowValues(row, rowNew);
               at.AddRow(rowNew);
@@ -207,7 +207,7 @@ namespace Pellavo.Data.Rules {
               }
             }
 
-            if (row.ValExUpdKind.Equals((int)ExUpdKindType.Insert)) {
+            if (row.ValExUpdKind.Equals((int)ExUpdKindType.Add)) {
               var rowNew = at.NewRow();
               CopyRowValues(row, rowNew);
               at.AddRow(rowNew);
@@ -364,7 +364,7 @@ namespace Pellavo.Data.Rules {
               }
             }
 
-            if (row.ValExUpdKind.Equals((int)ExUpdKindType.Insert)) {
+            if (row.ValExUpdKind.Equals((int)ExUpdKindType.Add)) {
               var rowNew = at.NewRow();
               CopyRowValues(row, rowNew);
               at.AddRow(rowNew);
@@ -515,7 +515,7 @@ namespace Pellavo.Data.Rules {
               }
             }
 
-            if (row.ValExUpdKind.Equals((int)ExUpdKindType.Insert)) {
+            if (row.ValExUpdKind.Equals((int)ExUpdKindType.Add)) {
               var rowNew = at.NewRow();
               CopyRowValues(row, rowNew);
               at.AddRow(rowNew);
@@ -638,7 +638,7 @@ namespace Pellavo.Data.Rules {
       foreach (ExPermitTableRow row in ds.ExPermitTable) {
         if (ShouldProcessRow(row.ValExItemStatus, row.ValExUpdKind, single)) {
           if (!single || row.ValExItemID.Equals(irow.ValExItemID)) {
-            if (row.ValExUpdKind.Equals((int)ExUpdKindType.Insert)) {
+            if (row.ValExUpdKind.Equals((int)ExUpdKindType.Add)) {
               var rowNew = at.NewRow();
               CopyRowValues(row, rowNew);
               at.AddRow(rowNew);
@@ -826,7 +826,7 @@ namespace Pellavo.Data.Rules {
               }
             }
 
-            if (row.ValExUpdKind.Equals((int)ExUpdKindType.Insert)) {
+            if (row.ValExUpdKind.Equals((int)ExUpdKindType.Add)) {
               var rowNew = at.NewRow();
               CopyRowValues(row, rowNew);
               at.AddRow(rowNew);

@@ -59,7 +59,7 @@ namespace Pellavo.Data.Rules {
 
                 // We are either; inserting new extended relations or updating the relations
 
-				if (drCurrent.ValExUpdKind.Equals(ExDatasetUpdateKindType.Insert)) {
+				if (drCurrent.ValExUpdKind.Equals((int)ExUpdKindType.Add)) {
 				    
                     // Insert rows are built from scratch in the result table. No database row is
                     // read for them.
@@ -71,7 +71,7 @@ namespace Pellavo.Data.Rules {
 					rtD.AddRow(rowPhReferenceTableRow);
                 
                 }
-				else if (drCurrent.ValExUpdKind.Equals(ExDatasetUpdateKindType.Update)) {
+				else if (drCurrent.ValExUpdKind.Equals((int)ExUpdKindType.Update)) {
 				    
                     CollObjectExtRelationTableRow rowPhReferenceTableRow = rtD.NewRow();
 
@@ -260,7 +260,7 @@ namespace Pellavo.Data.Rules {
 
                 // We are either; inserting new history or updating history
 
-				if (drCurrent.ValExUpdKind.Equals(ExDatasetUpdateKindType.Insert)) {
+				if (drCurrent.ValExUpdKind.Equals((int)ExUpdKindType.Add)) {
                     
                     DetHistoryTableRow rowPhReferenceTableRow = rtD.NewRow();
 
@@ -386,7 +386,7 @@ namespace Pellavo.Data.Rules {
 				if(isSingleRow && !(drCurrent.ValExItemID).Equals(drOriginal.ValExItemID))
 					continue;
 
-				if (drCurrent.ValExUpdKind.Equals(ExDatasetUpdateKindType.Insert)) {
+				if (drCurrent.ValExUpdKind.Equals((int)ExUpdKindType.Add)) {
 					ExtContactTableRow rowPhReferenceTableRow = rtD.NewRow();
 					// We have to instantiate a new row explicitly to get correct content in all columns.
 					CopyRowValues(drCurrent, rowPhReferenceTableRow);
@@ -404,7 +404,7 @@ namespace Pellavo.Data.Rules {
 						rtRole.AddRow(rowRole);
 					}
 				}
-				else if (drCurrent.ValExUpdKind.Equals(ExDatasetUpdateKindType.Update)) {
+				else if (drCurrent.ValExUpdKind.Equals((int)ExUpdKindType.Update)) {
 					ExtContactTableRow rowPhReferenceTableRow = rtD.NewRow();
 					// Check the database to see if the object, extra column exits for this language
 					if(DataTableRules.LookupData(base.DbSettings, rtD,drCurrent.ValContactID,rowPhReferenceTableRow)) {
@@ -426,7 +426,7 @@ namespace Pellavo.Data.Rules {
 								ExtContactRoleTableRow rowRole = newRoleTable.NewRow();
 								rowRole.ValContactID = rowPhReferenceTableRow.ValContactID;
 								rowRole.ValContTypeID = role;
-								SeekDataDirect(base.DbSettings, newRoleTable, rowRole);
+								SeekDataDirect(base.DbSettings, newRoleTable, rowRole, null);
 								// A row is added only when this contact and role pair is not yet
 								// in the database, so listing an existing role twice adds nothing.
 								if (newRoleTable.Count == 0)
@@ -495,7 +495,7 @@ namespace Pellavo.Data.Rules {
 					ExtContactTable tableLookups = ((CodeDataSet) LookupDataSet.GetDataSet(ResourceKeys.bnk(-259410995))).ExtContactTable;
 					tableLookups.Clear();
 					
-					FillDataDirect(this.DbSettings, tableLookups.DataSet, tableLookups);
+					FillDataDirect(this.DbSettings, tableLookups.DataSet, tableLookups, null);
 				}
 				catch  {
 
@@ -548,7 +548,7 @@ namespace Pellavo.Data.Rules {
 				if(isSingleRow && !(rowCurrent.ValExItemID).Equals(rowOriginal.ValExItemID))
 					continue;
 
-				if (rowCurrent.ValExUpdKind.Equals(ExDatasetUpdateKindType.Insert)) {
+				if (rowCurrent.ValExUpdKind.Equals((int)ExUpdKindType.Add)) {
 					IndividualTableRow rowIndividual = tableResult.NewRow();
 					// We have to instantiate a new row explicitly to get correct content in all columns.
 					CopyRowValues(rowCurrent, rowIndividual);
@@ -585,7 +585,7 @@ namespace Pellavo.Data.Rules {
 						tableIndividualSynonym.AddRow(rowSynonym);
 					}
 				}
-				else if (rowCurrent.ValExUpdKind.Equals(ExDatasetUpdateKindType.Update)) {
+				else if (rowCurrent.ValExUpdKind.Equals((int)ExUpdKindType.Update)) {
 					IndividualTableRow rowIndividual = tableResult.NewRow();
 					// Check the database to see if the object, extra column exits for this language
 					if(DataTableRules.LookupData(base.DbSettings, tableResult,rowCurrent.ValIndID,rowIndividual)) {
@@ -597,7 +597,7 @@ namespace Pellavo.Data.Rules {
 						//The links
 						IndividualLinkTableRow rowLink = tableIndividualLink.NewRow();
 						rowLink.ValIndID = rowCurrent.ValIndID;
-						SeekDataDirect(base.DbSettings, tableIndividualLink, rowLink);
+						SeekDataDirect(base.DbSettings, tableIndividualLink, rowLink, null);
 
 						// On update, the links are replaced: every stored link of this individual
 						// is deleted, and then the input list is added again. An empty list
@@ -640,7 +640,7 @@ namespace Pellavo.Data.Rules {
 
 						IndividualSynTableRow rowSynonym = tableIndividualSynonym.NewRow();
 						rowSynonym.ValIndID = rowCurrent.ValIndID;
-						SeekDataDirect(base.DbSettings, tableIndividualSynonym, rowSynonym);
+						SeekDataDirect(base.DbSettings, tableIndividualSynonym, rowSynonym, null);
 
 						// Alternative names follow the same replace rule as links. All stored
 						// names are deleted and the input list is added again.
@@ -727,7 +727,7 @@ namespace Pellavo.Data.Rules {
 					IndividualTable tableLookups = ((CodeDataSet) LookupDataSet.GetDataSet(ResourceKeys.bnk(-259410995))).IndividualTable;
 					tableLookups.Clear();
 					
-					FillDataDirect(this.DbSettings, tableLookups.DataSet, tableLookups);
+					FillDataDirect(this.DbSettings, tableLookups.DataSet, tableLookups, null);
 				}
 				catch  {
 
@@ -777,7 +777,7 @@ namespace Pellavo.Data.Rules {
 				if(isSingleRow && !(rowCurrent.ValExItemID).Equals(rowOriginal.ValExItemID))
 					continue;
 
-				if (rowCurrent.ValExUpdKind.Equals(ExDatasetUpdateKindType.Insert)) {
+				if (rowCurrent.ValExUpdKind.Equals((int)ExUpdKindType.Add)) {
 					TeamTableRow row = tableResult.NewRow();
 					// We have to instantiate a new row explicitly to get correct content in all columns.
 					CopyRowValues(rowCurrent, row);
@@ -796,7 +796,7 @@ namespace Pellavo.Data.Rules {
 						seq ++;
 					}
 				}
-				else if (rowCurrent.ValExUpdKind.Equals(ExDatasetUpdateKindType.Update)) {
+				else if (rowCurrent.ValExUpdKind.Equals((int)ExUpdKindType.Update)) {
 					TeamTableRow row = tableResult.NewRow();
 					// Check the database to see if the object, extra column exits for this language
 					if(DataTableRules.LookupData(base.DbSettings, tableResult,rowCurrent.ValTeamID,row)) {
@@ -807,7 +807,7 @@ namespace Pellavo.Data.Rules {
 
 						TeamIndividualTableRow rowIndividual = tableIndividual.NewRow();
 						rowIndividual.ValTeamID = rowCurrent.ValTeamID;
-						SeekDataDirect(base.DbSettings, tableIndividual, rowIndividual);
+						SeekDataDirect(base.DbSettings, tableIndividual, rowIndividual, null);
 
 						// On update, all stored members of the team are deleted and the list is
 						// added again, numbered from 1. An empty list leaves the team with no
@@ -895,7 +895,7 @@ namespace Pellavo.Data.Rules {
 					TeamTable tableLookups = ((CodeDataSet) LookupDataSet.GetDataSet(ResourceKeys.bnk(-259410995))).TeamTable;
 					tableLookups.Clear();
 					
-					FillDataDirect(this.DbSettings, tableLookups.DataSet, tableLookups);
+					FillDataDirect(this.DbSettings, tableLookups.DataSet, tableLookups, null);
 				}
 				catch  {
 

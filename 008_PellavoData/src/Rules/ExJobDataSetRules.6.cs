@@ -226,8 +226,8 @@ namespace Pellavo.Data.Rules
 
         private void OnStoreChanged(int ctr)
         {
-            if (storeChangedHandler != null)
-                storeChangedHandler(this, new StoreEventArgs(0, ctr));
+            if (_storeEvent != null)
+                _storeEvent(this, new StoreEventArgs(0, ctr));
         }
 
         /// <summary>

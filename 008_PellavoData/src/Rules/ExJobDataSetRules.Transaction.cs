@@ -7,7 +7,6 @@ namespace Pellavo.Data.Rules
 
 	using Pellavo.Data.Common;
 	using Pellavo.Data.Rules;
-	using Aster.Globalization;
 	using Caltevan.Data.Rules;
 
 	/// <remarks>												
@@ -774,7 +773,7 @@ namespace Pellavo.Data.Rules
         private bool ShouldProcessRow(object item_status, object upd_kind, bool just1item)
         {
             // Check update kind - rows with invalid kind are not updated
-            if (((int)upd_kind) == (int)ExUpdKind.None)
+            if (((int)upd_kind) == (int)ExUpdKindType.None)
             {
                 // Rows whose kind is None are never imported or rejected.
                 return false;
@@ -808,7 +807,7 @@ namespace Pellavo.Data.Rules
         private bool IsPendingRejection(object item_status, object upd_kind)
         {
             // Check update kind - rows with invalid kind are not updated
-            if (((int)upd_kind) == (int)ExUpdKind.None)
+            if (((int)upd_kind) == (int)ExUpdKindType.None)
             {
                 // Rows whose kind is None are left alone, even when they are pending.
                 return false;

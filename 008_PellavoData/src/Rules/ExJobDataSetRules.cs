@@ -30,14 +30,14 @@ namespace Pellavo.Data.Rules
                     {
                         // New rows are copied into a fresh row and added, so they are saved as
                         // inserts.
-                        if (exTaxGroupTableRow.ValExUpdKind.Equals(ExUpdKindType.NewImport))
+                        if (exTaxGroupTableRow.ValExUpdKind.Equals((int)ExUpdKindType.Add))
                         {
                             TaxGroupTableRow NewRow = TaxGroupTable.NewRow();
                             CopyRowValues(exTaxGroupTableRow, NewRow);
 
                             TaxGroupTable.AddRow(NewRow);
                         }
-                        else if (exTaxGroupTableRow.ValExUpdKind.Equals(ExUpdKindType.Update))
+                        else if (exTaxGroupTableRow.ValExUpdKind.Equals((int)ExUpdKindType.Update))
                         {
                             // This row serves only as the buffer LookupData fills. The stored row
                             // it loads into the table is what gets edited.
@@ -187,14 +187,14 @@ namespace Pellavo.Data.Rules
                     // Filter by Error Id
                     if (!HasErrorId || exTaxonTableRow.ValExItemID.Equals(ErrorId.ValExItemID))
                     {
-                        if (exTaxonTableRow.ValExUpdKind.Equals(ExUpdKindType.NewImport))
+                        if (exTaxonTableRow.ValExUpdKind.Equals((int)ExUpdKindType.Add))
                         {
                             TaxonTableRow NewRow = TaxonTable.NewRow();
                             CopyRowValues(exTaxonTableRow, NewRow);
 
                             TaxonTable.AddRow(NewRow);
                         }
-                        else if (exTaxonTableRow.ValExUpdKind.Equals(ExUpdKindType.Update))
+                        else if (exTaxonTableRow.ValExUpdKind.Equals((int)ExUpdKindType.Update))
                         {
                             TaxonTableRow NewRow = TaxonTable.NewRow();
 
@@ -342,14 +342,14 @@ namespace Pellavo.Data.Rules
                             }
                         }
 
-                        if (exTaxonNameTableRow.ValExUpdKind.Equals(ExUpdKindType.NewImport))
+                        if (exTaxonNameTableRow.ValExUpdKind.Equals((int)ExUpdKindType.Add))
                         {
                             TaxonNameTableRow NewRow = TaxonNameTable.NewRow();
                             CopyRowValues(exTaxonNameTableRow, NewRow);
 
                             TaxonNameTable.AddRow(NewRow);
                         }
-                        else if (exTaxonNameTableRow.ValExUpdKind.Equals(ExUpdKindType.Update))
+                        else if (exTaxonNameTableRow.ValExUpdKind.Equals((int)ExUpdKindType.Update))
                         {
                             TaxonNameTableRow NewRow = TaxonNameTable.NewRow();
 
@@ -523,14 +523,14 @@ namespace Pellavo.Data.Rules
                             }
                         }
 
-                        if (exTaxonCommonNameTableRow.ValExUpdKind.Equals(ExUpdKindType.NewImport))
+                        if (exTaxonCommonNameTableRow.ValExUpdKind.Equals((int)ExUpdKindType.Add))
                         {
                             TaxonCommonNameTableRow NewRow = TaxonCommonNameTable.NewRow();
                             CopyRowValues(exTaxonCommonNameTableRow, NewRow);
 
                             TaxonCommonNameTable.AddRow(NewRow);
                         }
-                        else if (exTaxonCommonNameTableRow.ValExUpdKind.Equals(ExUpdKindType.Update))
+                        else if (exTaxonCommonNameTableRow.ValExUpdKind.Equals((int)ExUpdKindType.Update))
                         {
                             TaxonCommonNameTableRow NewRow = TaxonCommonNameTable.NewRow();
 
@@ -672,14 +672,14 @@ namespace Pellavo.Data.Rules
                             }
                         }
 
-                        if (exTaxonParentageTableRow.ValExUpdKind.Equals(ExUpdKindType.NewImport))
+                        if (exTaxonParentageTableRow.ValExUpdKind.Equals((int)ExUpdKindType.Add))
                         {
                             TaxonParentageTableRow NewRow = TaxonParentageTable.NewRow();
                             CopyRowValues(exTaxonParentageTableRow, NewRow);
 
                             TaxonParentageTable.AddRow(NewRow);
                         }
-                        else if (exTaxonParentageTableRow.ValExUpdKind.Equals(ExUpdKindType.Update))
+                        else if (exTaxonParentageTableRow.ValExUpdKind.Equals((int)ExUpdKindType.Update))
                         {
                             TaxonParentageTableRow NewRow = TaxonParentageTable.NewRow();
 
@@ -696,7 +696,7 @@ namespace Pellavo.Data.Rules
                                 exTaxonParentageTableRow.ValExItemStatus = MarkRowError(exTaxonParentageTableRow, ExJobDataSet.ExTaxonParentageTable.ColTaxonID, Field.ToString(exTaxonParentageTableRow.ValExSourceRow), Resources.Ex_TAXONINV, ResourceLookup);
                             }
                         }
-                        else if (exTaxonParentageTableRow.ValExUpdKind.Equals(ExUpdKindType.Delete))
+                        else if (exTaxonParentageTableRow.ValExUpdKind.Equals((int)ExUpdKindType.Delete))
                         {
                             // Passing null loads the stored link into the table without filling a
                             // buffer row. Find then returns it, and Delete marks it to be removed
@@ -847,14 +847,14 @@ namespace Pellavo.Data.Rules
                             }
                         }
 
-                        if (exTaxonThemeTableRow.ValExUpdKind.Equals(ExUpdKindType.NewImport))
+                        if (exTaxonThemeTableRow.ValExUpdKind.Equals((int)ExUpdKindType.Add))
                         {
                             TaxonThemeTableRow NewRow = TaxonThemeTable.NewRow();
                             CopyRowValues(exTaxonThemeTableRow, NewRow);
 
                             TaxonThemeTable.AddRow(NewRow);
                         }
-                        else if (exTaxonThemeTableRow.ValExUpdKind.Equals(ExUpdKindType.Update))
+                        else if (exTaxonThemeTableRow.ValExUpdKind.Equals((int)ExUpdKindType.Update))
                         {
                             TaxonThemeTableRow NewRow = TaxonThemeTable.NewRow();
 

@@ -29,15 +29,15 @@ namespace Pellavo.Data.Rules {
                 // Rows whose update kind is Undefined take no part in the job outcome. They are
                 // not counted, and their source rows are never listed as failing, even when their
                 // status is Error.
-                if (row.ValExUpdKind.Equals((int)Core.UpdateType.Undefined)) continue;
-                // A status other than Accepted, Rejected, Error or Pending falls through every
+                if (row.ValExUpdKind.Equals((int)ExUpdKindType.None)) continue;
+                // A status other than Accepted, Rejected, Error or None (pending) falls through every
                 // branch and is counted nowhere. Such a row neither blocks an outcome nor
                 // contributes to one.
                 ExItemStatusType ist = (ExItemStatusType)Convert.ToInt32(row.ValExItemStatus);
                 if (ist == ExItemStatusType.Accepted) accNr++;
                 else if (ist == ExItemStatusType.Rejected) rejNr++;
                 else if (ist == ExItemStatusType.Error) errNr++;
-                else if (ist == ExItemStatusType.Pending) pendNr++;
+                else if (ist == ExItemStatusType.None) pendNr++;
                 // Collecting failing rows is optional. Passing null for errRows only skips the
                 // list; the counts and the returned status are the same either way.
                 if (ist == ExItemStatusType.Error && errRows != null) AddError(errRows, row.ValExSourceRow);
@@ -47,352 +47,352 @@ namespace Pellavo.Data.Rules {
             // of failing source rows.
             foreach (ExTaxonTableRow row in ds.ExTaxonTable)
             {
-                if (row.ValExUpdKind.Equals((int)Core.UpdateType.Undefined)) continue;
+                if (row.ValExUpdKind.Equals((int)ExUpdKindType.None)) continue;
                 ExItemStatusType ist = (ExItemStatusType)Convert.ToInt32(row.ValExItemStatus);
                 if (ist == ExItemStatusType.Accepted) accNr++;
                 else if (ist == ExItemStatusType.Rejected) rejNr++;
                 else if (ist == ExItemStatusType.Error) errNr++;
-                else if (ist == ExItemStatusType.Pending) pendNr++;
+                else if (ist == ExItemStatusType.None) pendNr++;
                 if (ist == ExItemStatusType.Error && errRows != null) AddError(errRows, row.ValExSourceRow);
             }
             foreach (ExTaxonNameTableRow row in ds.ExTaxonNameTable)
             {
-                if (row.ValExUpdKind.Equals((int)Core.UpdateType.Undefined)) continue;
+                if (row.ValExUpdKind.Equals((int)ExUpdKindType.None)) continue;
                 ExItemStatusType ist = (ExItemStatusType)Convert.ToInt32(row.ValExItemStatus);
                 if (ist == ExItemStatusType.Accepted) accNr++;
                 else if (ist == ExItemStatusType.Rejected) rejNr++;
                 else if (ist == ExItemStatusType.Error) errNr++;
-                else if (ist == ExItemStatusType.Pending) pendNr++;
+                else if (ist == ExItemStatusType.None) pendNr++;
                 if (ist == ExItemStatusType.Error && errRows != null) AddError(errRows, row.ValExSourceRow);
             }
             foreach (ExTaxonCommonNameTableRow row in ds.ExTaxonCommonNameTable)
             {
-                if (row.ValExUpdKind.Equals((int)Core.UpdateType.Undefined)) continue;
+                if (row.ValExUpdKind.Equals((int)ExUpdKindType.None)) continue;
                 ExItemStatusType ist = (ExItemStatusType)Convert.ToInt32(row.ValExItemStatus);
                 if (ist == ExItemStatusType.Accepted) accNr++;
                 else if (ist == ExItemStatusType.Rejected) rejNr++;
                 else if (ist == ExItemStatusType.Error) errNr++;
-                else if (ist == ExItemStatusType.Pending) pendNr++;
+                else if (ist == ExItemStatusType.None) pendNr++;
                 if (ist == ExItemStatusType.Error && errRows != null) AddError(errRows, row.ValExSourceRow);
             }
             foreach (ExTaxonParentageTableRow row in ds.ExTaxonParentageTable)
             {
-                if (row.ValExUpdKind.Equals((int)Core.UpdateType.Undefined)) continue;
+                if (row.ValExUpdKind.Equals((int)ExUpdKindType.None)) continue;
                 ExItemStatusType ist = (ExItemStatusType)Convert.ToInt32(row.ValExItemStatus);
                 if (ist == ExItemStatusType.Accepted) accNr++;
                 else if (ist == ExItemStatusType.Rejected) rejNr++;
                 else if (ist == ExItemStatusType.Error) errNr++;
-                else if (ist == ExItemStatusType.Pending) pendNr++;
+                else if (ist == ExItemStatusType.None) pendNr++;
                 if (ist == ExItemStatusType.Error && errRows != null) AddError(errRows, row.ValExSourceRow);
             }
             foreach (ExTaxonThemeTableRow row in ds.ExTaxonThemeTable)
             {
-                if (row.ValExUpdKind.Equals((int)Core.UpdateType.Undefined)) continue;
+                if (row.ValExUpdKind.Equals((int)ExUpdKindType.None)) continue;
                 ExItemStatusType ist = (ExItemStatusType)Convert.ToInt32(row.ValExItemStatus);
                 if (ist == ExItemStatusType.Accepted) accNr++;
                 else if (ist == ExItemStatusType.Rejected) rejNr++;
                 else if (ist == ExItemStatusType.Error) errNr++;
-                else if (ist == ExItemStatusType.Pending) pendNr++;
+                else if (ist == ExItemStatusType.None) pendNr++;
                 if (ist == ExItemStatusType.Error && errRows != null) AddError(errRows, row.ValExSourceRow);
             }
             foreach (ExTaxonDocTableRow row in ds.ExTaxonDocTable)
             {
-                if (row.ValExUpdKind.Equals((int)Core.UpdateType.Undefined)) continue;
+                if (row.ValExUpdKind.Equals((int)ExUpdKindType.None)) continue;
                 ExItemStatusType ist = (ExItemStatusType)Convert.ToInt32(row.ValExItemStatus);
                 if (ist == ExItemStatusType.Accepted) accNr++;
                 else if (ist == ExItemStatusType.Rejected) rejNr++;
                 else if (ist == ExItemStatusType.Error) errNr++;
-                else if (ist == ExItemStatusType.Pending) pendNr++;
+                else if (ist == ExItemStatusType.None) pendNr++;
                 if (ist == ExItemStatusType.Error && errRows != null) AddError(errRows, row.ValExSourceRow);
             }
             foreach (ExTaxonWebLinkTableRow row in ds.ExTaxonWebLinkTable)
             {
-                if (row.ValExUpdKind.Equals((int)Core.UpdateType.Undefined)) continue;
+                if (row.ValExUpdKind.Equals((int)ExUpdKindType.None)) continue;
                 ExItemStatusType ist = (ExItemStatusType)Convert.ToInt32(row.ValExItemStatus);
                 if (ist == ExItemStatusType.Accepted) accNr++;
                 else if (ist == ExItemStatusType.Rejected) rejNr++;
                 else if (ist == ExItemStatusType.Error) errNr++;
-                else if (ist == ExItemStatusType.Pending) pendNr++;
+                else if (ist == ExItemStatusType.None) pendNr++;
                 if (ist == ExItemStatusType.Error && errRows != null) AddError(errRows, row.ValExSourceRow);
             }
             foreach (ExLocalityTableRow row in ds.ExLocalityTable)
             {
-                if (row.ValExUpdKind.Equals((int)Core.UpdateType.Undefined)) continue;
+                if (row.ValExUpdKind.Equals((int)ExUpdKindType.None)) continue;
                 ExItemStatusType ist = (ExItemStatusType)Convert.ToInt32(row.ValExItemStatus);
                 if (ist == ExItemStatusType.Accepted) accNr++;
                 else if (ist == ExItemStatusType.Rejected) rejNr++;
                 else if (ist == ExItemStatusType.Error) errNr++;
-                else if (ist == ExItemStatusType.Pending) pendNr++;
+                else if (ist == ExItemStatusType.None) pendNr++;
                 if (ist == ExItemStatusType.Error && errRows != null) AddError(errRows, row.ValExSourceRow);
             }
             foreach (ExPlotTableRow row in ds.ExPlotTable)
             {
-                if (row.ValExUpdKind.Equals((int)Core.UpdateType.Undefined)) continue;
+                if (row.ValExUpdKind.Equals((int)ExUpdKindType.None)) continue;
                 ExItemStatusType ist = (ExItemStatusType)Convert.ToInt32(row.ValExItemStatus);
                 if (ist == ExItemStatusType.Accepted) accNr++;
                 else if (ist == ExItemStatusType.Rejected) rejNr++;
                 else if (ist == ExItemStatusType.Error) errNr++;
-                else if (ist == ExItemStatusType.Pending) pendNr++;
+                else if (ist == ExItemStatusType.None) pendNr++;
                 if (ist == ExItemStatusType.Error && errRows != null) AddError(errRows, row.ValExSourceRow);
             }
             foreach (ExCollLocationTableRow row in ds.ExCollLocationTable)
             {
-                if (row.ValExUpdKind.Equals((int)Core.UpdateType.Undefined)) continue;
+                if (row.ValExUpdKind.Equals((int)ExUpdKindType.None)) continue;
                 ExItemStatusType ist = (ExItemStatusType)Convert.ToInt32(row.ValExItemStatus);
                 if (ist == ExItemStatusType.Accepted) accNr++;
                 else if (ist == ExItemStatusType.Rejected) rejNr++;
                 else if (ist == ExItemStatusType.Error) errNr++;
-                else if (ist == ExItemStatusType.Pending) pendNr++;
+                else if (ist == ExItemStatusType.None) pendNr++;
                 if (ist == ExItemStatusType.Error && errRows != null) AddError(errRows, row.ValExSourceRow);
             }
             foreach (ExCollObjectTableRow row in ds.ExCollObjectTable)
             {
-                if (row.ValExUpdKind.Equals((int)Core.UpdateType.Undefined)) continue;
+                if (row.ValExUpdKind.Equals((int)ExUpdKindType.None)) continue;
                 ExItemStatusType ist = (ExItemStatusType)Convert.ToInt32(row.ValExItemStatus);
                 if (ist == ExItemStatusType.Accepted) accNr++;
                 else if (ist == ExItemStatusType.Rejected) rejNr++;
                 else if (ist == ExItemStatusType.Error) errNr++;
-                else if (ist == ExItemStatusType.Pending) pendNr++;
+                else if (ist == ExItemStatusType.None) pendNr++;
                 if (ist == ExItemStatusType.Error && errRows != null) AddError(errRows, row.ValExSourceRow);
             }
             foreach (ExCollItemTableRow row in ds.ExCollItemTable)
             {
-                if (row.ValExUpdKind.Equals((int)Core.UpdateType.Undefined)) continue;
+                if (row.ValExUpdKind.Equals((int)ExUpdKindType.None)) continue;
                 ExItemStatusType ist = (ExItemStatusType)Convert.ToInt32(row.ValExItemStatus);
                 if (ist == ExItemStatusType.Accepted) accNr++;
                 else if (ist == ExItemStatusType.Rejected) rejNr++;
                 else if (ist == ExItemStatusType.Error) errNr++;
-                else if (ist == ExItemStatusType.Pending) pendNr++;
+                else if (ist == ExItemStatusType.None) pendNr++;
                 if (ist == ExItemStatusType.Error && errRows != null) AddError(errRows, row.ValExSourceRow);
             }
             foreach (ExImageTableRow row in ds.ExImageTable)
             {
-                if (row.ValExUpdKind.Equals((int)Core.UpdateType.Undefined)) continue;
+                if (row.ValExUpdKind.Equals((int)ExUpdKindType.None)) continue;
                 ExItemStatusType ist = (ExItemStatusType)Convert.ToInt32(row.ValExItemStatus);
                 if (ist == ExItemStatusType.Accepted) accNr++;
                 else if (ist == ExItemStatusType.Rejected) rejNr++;
                 else if (ist == ExItemStatusType.Error) errNr++;
-                else if (ist == ExItemStatusType.Pending) pendNr++;
+                else if (ist == ExItemStatusType.None) pendNr++;
                 if (ist == ExItemStatusType.Error && errRows != null) AddError(errRows, row.ValExSourceRow);
             }
             foreach (ExCollObjectParentageTableRow row in ds.ExCollObjectParentageTable)
             {
-                if (row.ValExUpdKind.Equals((int)Core.UpdateType.Undefined)) continue;
+                if (row.ValExUpdKind.Equals((int)ExUpdKindType.None)) continue;
                 ExItemStatusType ist = (ExItemStatusType)Convert.ToInt32(row.ValExItemStatus);
                 if (ist == ExItemStatusType.Accepted) accNr++;
                 else if (ist == ExItemStatusType.Rejected) rejNr++;
                 else if (ist == ExItemStatusType.Error) errNr++;
-                else if (ist == ExItemStatusType.Pending) pendNr++;
+                else if (ist == ExItemStatusType.None) pendNr++;
                 if (ist == ExItemStatusType.Error && errRows != null) AddError(errRows, row.ValExSourceRow);
             }
             foreach (ExCollObjectAttrTableRow row in ds.ExCollObjectAttrTable)
             {
-                if (row.ValExUpdKind.Equals((int)Core.UpdateType.Undefined)) continue;
+                if (row.ValExUpdKind.Equals((int)ExUpdKindType.None)) continue;
                 ExItemStatusType ist = (ExItemStatusType)Convert.ToInt32(row.ValExItemStatus);
                 if (ist == ExItemStatusType.Accepted) accNr++;
                 else if (ist == ExItemStatusType.Rejected) rejNr++;
                 else if (ist == ExItemStatusType.Error) errNr++;
-                else if (ist == ExItemStatusType.Pending) pendNr++;
+                else if (ist == ExItemStatusType.None) pendNr++;
                 if (ist == ExItemStatusType.Error && errRows != null) AddError(errRows, row.ValExSourceRow);
             }
             foreach (ExCollItemAttrTableRow row in ds.ExCollItemAttrTable)
             {
-                if (row.ValExUpdKind.Equals((int)Core.UpdateType.Undefined)) continue;
+                if (row.ValExUpdKind.Equals((int)ExUpdKindType.None)) continue;
                 ExItemStatusType ist = (ExItemStatusType)Convert.ToInt32(row.ValExItemStatus);
                 if (ist == ExItemStatusType.Accepted) accNr++;
                 else if (ist == ExItemStatusType.Rejected) rejNr++;
                 else if (ist == ExItemStatusType.Error) errNr++;
-                else if (ist == ExItemStatusType.Pending) pendNr++;
+                else if (ist == ExItemStatusType.None) pendNr++;
                 if (ist == ExItemStatusType.Error && errRows != null) AddError(errRows, row.ValExSourceRow);
             }
             foreach (ExTaxonAttrTableRow row in ds.ExTaxonAttrTable)
             {
-                if (row.ValExUpdKind.Equals((int)Core.UpdateType.Undefined)) continue;
+                if (row.ValExUpdKind.Equals((int)ExUpdKindType.None)) continue;
                 ExItemStatusType ist = (ExItemStatusType)Convert.ToInt32(row.ValExItemStatus);
                 if (ist == ExItemStatusType.Accepted) accNr++;
                 else if (ist == ExItemStatusType.Rejected) rejNr++;
                 else if (ist == ExItemStatusType.Error) errNr++;
-                else if (ist == ExItemStatusType.Pending) pendNr++;
+                else if (ist == ExItemStatusType.None) pendNr++;
                 if (ist == ExItemStatusType.Error && errRows != null) AddError(errRows, row.ValExSourceRow);
             }
             foreach (ExCollEventTableRow row in ds.ExCollEventTable)
             {
-                if (row.ValExUpdKind.Equals((int)Core.UpdateType.Undefined)) continue;
+                if (row.ValExUpdKind.Equals((int)ExUpdKindType.None)) continue;
                 ExItemStatusType ist = (ExItemStatusType)Convert.ToInt32(row.ValExItemStatus);
                 if (ist == ExItemStatusType.Accepted) accNr++;
                 else if (ist == ExItemStatusType.Rejected) rejNr++;
                 else if (ist == ExItemStatusType.Error) errNr++;
-                else if (ist == ExItemStatusType.Pending) pendNr++;
+                else if (ist == ExItemStatusType.None) pendNr++;
                 if (ist == ExItemStatusType.Error && errRows != null) AddError(errRows, row.ValExSourceRow);
             }
             foreach (ExCollEventEntryTableRow row in ds.ExCollEventEntryTable)
             {
-                if (row.ValExUpdKind.Equals((int)Core.UpdateType.Undefined)) continue;
+                if (row.ValExUpdKind.Equals((int)ExUpdKindType.None)) continue;
                 ExItemStatusType ist = (ExItemStatusType)Convert.ToInt32(row.ValExItemStatus);
                 if (ist == ExItemStatusType.Accepted) accNr++;
                 else if (ist == ExItemStatusType.Rejected) rejNr++;
                 else if (ist == ExItemStatusType.Error) errNr++;
-                else if (ist == ExItemStatusType.Pending) pendNr++;
+                else if (ist == ExItemStatusType.None) pendNr++;
                 if (ist == ExItemStatusType.Error && errRows != null) AddError(errRows, row.ValExSourceRow);
             }
             foreach (ExCollInspTableRow row in ds.ExCollInspTable)
             {
-                if (row.ValExUpdKind.Equals((int)Core.UpdateType.Undefined)) continue;
+                if (row.ValExUpdKind.Equals((int)ExUpdKindType.None)) continue;
                 ExItemStatusType ist = (ExItemStatusType)Convert.ToInt32(row.ValExItemStatus);
                 if (ist == ExItemStatusType.Accepted) accNr++;
                 else if (ist == ExItemStatusType.Rejected) rejNr++;
                 else if (ist == ExItemStatusType.Error) errNr++;
-                else if (ist == ExItemStatusType.Pending) pendNr++;
+                else if (ist == ExItemStatusType.None) pendNr++;
                 if (ist == ExItemStatusType.Error && errRows != null) AddError(errRows, row.ValExSourceRow);
             }
             foreach (ExCollObsTableRow row in ds.ExCollObsTable)
             {
-                if (row.ValExUpdKind.Equals((int)Core.UpdateType.Undefined)) continue;
+                if (row.ValExUpdKind.Equals((int)ExUpdKindType.None)) continue;
                 ExItemStatusType ist = (ExItemStatusType)Convert.ToInt32(row.ValExItemStatus);
                 if (ist == ExItemStatusType.Accepted) accNr++;
                 else if (ist == ExItemStatusType.Rejected) rejNr++;
                 else if (ist == ExItemStatusType.Error) errNr++;
-                else if (ist == ExItemStatusType.Pending) pendNr++;
+                else if (ist == ExItemStatusType.None) pendNr++;
                 if (ist == ExItemStatusType.Error && errRows != null) AddError(errRows, row.ValExSourceRow);
             }
             foreach (ExPermitTableRow row in ds.ExPermitTable)
             {
-                if (row.ValExUpdKind.Equals((int)Core.UpdateType.Undefined)) continue;
+                if (row.ValExUpdKind.Equals((int)ExUpdKindType.None)) continue;
                 ExItemStatusType ist = (ExItemStatusType)Convert.ToInt32(row.ValExItemStatus);
                 if (ist == ExItemStatusType.Accepted) accNr++;
                 else if (ist == ExItemStatusType.Rejected) rejNr++;
                 else if (ist == ExItemStatusType.Error) errNr++;
-                else if (ist == ExItemStatusType.Pending) pendNr++;
+                else if (ist == ExItemStatusType.None) pendNr++;
                 if (ist == ExItemStatusType.Error && errRows != null) AddError(errRows, row.ValExSourceRow);
             }
             foreach (ExCollObjectPermitTableRow row in ds.ExCollObjectPermitTable)
             {
-                if (row.ValExUpdKind.Equals((int)Core.UpdateType.Undefined)) continue;
+                if (row.ValExUpdKind.Equals((int)ExUpdKindType.None)) continue;
                 ExItemStatusType ist = (ExItemStatusType)Convert.ToInt32(row.ValExItemStatus);
                 if (ist == ExItemStatusType.Accepted) accNr++;
                 else if (ist == ExItemStatusType.Rejected) rejNr++;
                 else if (ist == ExItemStatusType.Error) errNr++;
-                else if (ist == ExItemStatusType.Pending) pendNr++;
+                else if (ist == ExItemStatusType.None) pendNr++;
                 if (ist == ExItemStatusType.Error && errRows != null) AddError(errRows, row.ValExSourceRow);
             }
             foreach (ExPublicationTableRow row in ds.ExPublicationTable)
             {
-                if (row.ValExUpdKind.Equals((int)Core.UpdateType.Undefined)) continue;
+                if (row.ValExUpdKind.Equals((int)ExUpdKindType.None)) continue;
                 ExItemStatusType ist = (ExItemStatusType)Convert.ToInt32(row.ValExItemStatus);
                 if (ist == ExItemStatusType.Accepted) accNr++;
                 else if (ist == ExItemStatusType.Rejected) rejNr++;
                 else if (ist == ExItemStatusType.Error) errNr++;
-                else if (ist == ExItemStatusType.Pending) pendNr++;
+                else if (ist == ExItemStatusType.None) pendNr++;
                 if (ist == ExItemStatusType.Error && errRows != null) AddError(errRows, row.ValExSourceRow);
             }
             foreach (ExTaxonPublTableRow row in ds.ExTaxonPublTable)
             {
-                if (row.ValExUpdKind.Equals((int)Core.UpdateType.Undefined)) continue;
+                if (row.ValExUpdKind.Equals((int)ExUpdKindType.None)) continue;
                 ExItemStatusType ist = (ExItemStatusType)Convert.ToInt32(row.ValExItemStatus);
                 if (ist == ExItemStatusType.Accepted) accNr++;
                 else if (ist == ExItemStatusType.Rejected) rejNr++;
                 else if (ist == ExItemStatusType.Error) errNr++;
-                else if (ist == ExItemStatusType.Pending) pendNr++;
+                else if (ist == ExItemStatusType.None) pendNr++;
                 if (ist == ExItemStatusType.Error && errRows != null) AddError(errRows, row.ValExSourceRow);
             }
             foreach (ExCollObjectPublTableRow row in ds.ExCollObjectPublTable)
             {
-                if (row.ValExUpdKind.Equals((int)Core.UpdateType.Undefined)) continue;
+                if (row.ValExUpdKind.Equals((int)ExUpdKindType.None)) continue;
                 ExItemStatusType ist = (ExItemStatusType)Convert.ToInt32(row.ValExItemStatus);
                 if (ist == ExItemStatusType.Accepted) accNr++;
                 else if (ist == ExItemStatusType.Rejected) rejNr++;
                 else if (ist == ExItemStatusType.Error) errNr++;
-                else if (ist == ExItemStatusType.Pending) pendNr++;
+                else if (ist == ExItemStatusType.None) pendNr++;
                 if (ist == ExItemStatusType.Error && errRows != null) AddError(errRows, row.ValExSourceRow);
             }
             foreach (ExCollObjectDocTableRow row in ds.ExCollObjectDocTable)
             {
-                if (row.ValExUpdKind.Equals((int)Core.UpdateType.Undefined)) continue;
+                if (row.ValExUpdKind.Equals((int)ExUpdKindType.None)) continue;
                 ExItemStatusType ist = (ExItemStatusType)Convert.ToInt32(row.ValExItemStatus);
                 if (ist == ExItemStatusType.Accepted) accNr++;
                 else if (ist == ExItemStatusType.Rejected) rejNr++;
                 else if (ist == ExItemStatusType.Error) errNr++;
-                else if (ist == ExItemStatusType.Pending) pendNr++;
+                else if (ist == ExItemStatusType.None) pendNr++;
                 if (ist == ExItemStatusType.Error && errRows != null) AddError(errRows, row.ValExSourceRow);
             }
             foreach (ExCollObjectWebLinkTableRow row in ds.ExCollObjectWebLinkTable)
             {
-                if (row.ValExUpdKind.Equals((int)Core.UpdateType.Undefined)) continue;
+                if (row.ValExUpdKind.Equals((int)ExUpdKindType.None)) continue;
                 ExItemStatusType ist = (ExItemStatusType)Convert.ToInt32(row.ValExItemStatus);
                 if (ist == ExItemStatusType.Accepted) accNr++;
                 else if (ist == ExItemStatusType.Rejected) rejNr++;
                 else if (ist == ExItemStatusType.Error) errNr++;
-                else if (ist == ExItemStatusType.Pending) pendNr++;
+                else if (ist == ExItemStatusType.None) pendNr++;
                 if (ist == ExItemStatusType.Error && errRows != null) AddError(errRows, row.ValExSourceRow);
             }
             foreach (ExCollObjectExtRelationTableRow row in ds.ExCollObjectExtRelationTable)
             {
-                if (row.ValExUpdKind.Equals((int)Core.UpdateType.Undefined)) continue;
+                if (row.ValExUpdKind.Equals((int)ExUpdKindType.None)) continue;
                 ExItemStatusType ist = (ExItemStatusType)Convert.ToInt32(row.ValExItemStatus);
                 if (ist == ExItemStatusType.Accepted) accNr++;
                 else if (ist == ExItemStatusType.Rejected) rejNr++;
                 else if (ist == ExItemStatusType.Error) errNr++;
-                else if (ist == ExItemStatusType.Pending) pendNr++;
+                else if (ist == ExItemStatusType.None) pendNr++;
                 if (ist == ExItemStatusType.Error && errRows != null) AddError(errRows, row.ValExSourceRow);
             }
             foreach (ExDetHistoryTableRow row in ds.ExDetHistoryTable)
             {
-                if (row.ValExUpdKind.Equals((int)Core.UpdateType.Undefined)) continue;
+                if (row.ValExUpdKind.Equals((int)ExUpdKindType.None)) continue;
                 ExItemStatusType ist = (ExItemStatusType)Convert.ToInt32(row.ValExItemStatus);
                 if (ist == ExItemStatusType.Accepted) accNr++;
                 else if (ist == ExItemStatusType.Rejected) rejNr++;
                 else if (ist == ExItemStatusType.Error) errNr++;
-                else if (ist == ExItemStatusType.Pending) pendNr++;
+                else if (ist == ExItemStatusType.None) pendNr++;
                 if (ist == ExItemStatusType.Error && errRows != null) AddError(errRows, row.ValExSourceRow);
             }
             foreach (ExExtContactTableRow row in ds.ExExtContactTable)
             {
-                if (row.ValExUpdKind.Equals((int)Core.UpdateType.Undefined)) continue;
+                if (row.ValExUpdKind.Equals((int)ExUpdKindType.None)) continue;
                 ExItemStatusType ist = (ExItemStatusType)Convert.ToInt32(row.ValExItemStatus);
                 if (ist == ExItemStatusType.Accepted) accNr++;
                 else if (ist == ExItemStatusType.Rejected) rejNr++;
                 else if (ist == ExItemStatusType.Error) errNr++;
-                else if (ist == ExItemStatusType.Pending) pendNr++;
+                else if (ist == ExItemStatusType.None) pendNr++;
                 if (ist == ExItemStatusType.Error && errRows != null) AddError(errRows, row.ValExSourceRow);
             }
             foreach (ExStockLocalityTableRow row in ds.ExStockLocalityTable)
             {
-                if (row.ValExUpdKind.Equals((int)Core.UpdateType.Undefined)) continue;
+                if (row.ValExUpdKind.Equals((int)ExUpdKindType.None)) continue;
                 ExItemStatusType ist = (ExItemStatusType)Convert.ToInt32(row.ValExItemStatus);
                 if (ist == ExItemStatusType.Accepted) accNr++;
                 else if (ist == ExItemStatusType.Rejected) rejNr++;
                 else if (ist == ExItemStatusType.Error) errNr++;
-                else if (ist == ExItemStatusType.Pending) pendNr++;
+                else if (ist == ExItemStatusType.None) pendNr++;
                 if (ist == ExItemStatusType.Error && errRows != null) AddError(errRows, row.ValExSourceRow);
             }
             foreach (ExStockItemTableRow row in ds.ExStockItemTable)
             {
-                if (row.ValExUpdKind.Equals((int)Core.UpdateType.Undefined)) continue;
+                if (row.ValExUpdKind.Equals((int)ExUpdKindType.None)) continue;
                 ExItemStatusType ist = (ExItemStatusType)Convert.ToInt32(row.ValExItemStatus);
                 if (ist == ExItemStatusType.Accepted) accNr++;
                 else if (ist == ExItemStatusType.Rejected) rejNr++;
                 else if (ist == ExItemStatusType.Error) errNr++;
-                else if (ist == ExItemStatusType.Pending) pendNr++;
+                else if (ist == ExItemStatusType.None) pendNr++;
                 if (ist == ExItemStatusType.Error && errRows != null) AddError(errRows, row.ValExSourceRow);
             }
             foreach (ExIndividualTableRow row in ds.ExIndividualTable)
             {
-                if (row.ValExUpdKind.Equals((int)Core.UpdateType.Undefined)) continue;
+                if (row.ValExUpdKind.Equals((int)ExUpdKindType.None)) continue;
                 ExItemStatusType ist = (ExItemStatusType)Convert.ToInt32(row.ValExItemStatus);
                 if (ist == ExItemStatusType.Accepted) accNr++;
                 else if (ist == ExItemStatusType.Rejected) rejNr++;
                 else if (ist == ExItemStatusType.Error) errNr++;
-                else if (ist == ExItemStatusType.Pending) pendNr++;
+                else if (ist == ExItemStatusType.None) pendNr++;
                 if (ist == ExItemStatusType.Error && errRows != null) AddError(errRows, row.ValExSourceRow);
             }
             foreach (ExTeamTableRow row in ds.ExTeamTable)
             {
-                if (row.ValExUpdKind.Equals((int)Core.UpdateType.Undefined)) continue;
+                if (row.ValExUpdKind.Equals((int)ExUpdKindType.None)) continue;
                 ExItemStatusType ist = (ExItemStatusType)Convert.ToInt32(row.ValExItemStatus);
                 if (ist == ExItemStatusType.Accepted) accNr++;
                 else if (ist == ExItemStatusType.Rejected) rejNr++;
                 else if (ist == ExItemStatusType.Error) errNr++;
-                else if (ist == ExItemStatusType.Pending) pendNr++;
+                else if (ist == ExItemStatusType.None) pendNr++;
                 if (ist == ExItemStatusType.Error && errRows != null) AddError(errRows, row.ValExSourceRow);
             }
             // table store status
@@ -418,8 +418,9 @@ namespace Pellavo.Data.Rules {
         /// errRows from the caller are not added again. errRows must not be null; GetJobStatus
         /// checks this before every call.
         /// </summary>
-        private void AddError(System.Collections.Generic.List<int> errRows, int newRow)
+        private void AddError(System.Collections.Generic.List<int> errRows, object sourceRow)
         {
+            int newRow = Convert.ToInt32(sourceRow);
             if (!errRows.Contains(newRow)) errRows.Add(newRow);
         }
 

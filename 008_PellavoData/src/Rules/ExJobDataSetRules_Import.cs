@@ -146,7 +146,7 @@ namespace Pellavo.Data.Rules
 					}
 					
 					// Fyll datatabellen med befintlig data.
-					PublicationTable lookupTable = ((CodeDataSet)(LookupDataSet.GetDataSet(Resources.Settings_PublicationTable))).PublicationTable;
+					PublicationTable lookupTable = ((CodeDataSet)(LookupDataSet.GetDataSet(typeof(CodeDataSet).Name))).PublicationTable;
 					// The cached publication table is cleared and read again, so later lookups in
 					// this job also see the publications just stored.
 					lookupTable.Clear();

@@ -488,7 +488,7 @@ namespace Pellavo.Data.Rules
         // is stored.
         GeoDatumType geoDatum = Convert.IsDBNull(r.ValGeoDatum) ? GeoDatumType.WGS84 : (GeoDatumType)Convert.ToInt32(r.ValGeoDatum);
 
-        CoordFormatType format = CoordFormatType.None;
+        CoordFormatType format = CoordFormatType.Unknown;
         ddCoord = GeoCoord.Convert2DecDeg(
           Field.ToString(r.ValCoordOrigX),
           Field.ToString(r.ValCoordOrigY),
@@ -496,7 +496,7 @@ namespace Pellavo.Data.Rules
           ref format);
         r.ValCoordFormat = format;
 
-        if (format != CoordFormatType.None)
+        if (format != CoordFormatType.Unknown)
         {
           // Index 0 is checked as latitude (±90) and index 1 as longitude (±180); a value that
           // parses but falls outside, such as 95 for index 0, sets ValCoordOk false without

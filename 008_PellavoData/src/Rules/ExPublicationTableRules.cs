@@ -101,10 +101,10 @@ namespace Pellavo.Data.Rules
             }
 
             UserCredDataSet userCredDataSet =
-                (UserCredDataSet)lookupDataSet.GetDataSet(DSUserCred.Key);
+                (UserCredDataSet)lookupDataSet.GetDataSet(typeof(UserCredDataSet).Name);
 
             CodeDataSet codeDataSet =
-                (CodeDataSet)lookupDataSet.GetDataSet(DSCode.Key);
+                (CodeDataSet)lookupDataSet.GetDataSet(typeof(CodeDataSet).Name);
 
             JournalTableRow journalRow;
             CodeListTableRow codeListPublTypeRow;

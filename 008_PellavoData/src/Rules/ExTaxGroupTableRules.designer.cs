@@ -132,10 +132,10 @@ namespace Pellavo.Data.Rules {
                 row.ValExItemID = idGen.NextId(dbSettings, row.Table);
             };
             if (System.Convert.IsDBNull(row.ValExItemStatus)) {
-                row.ValExItemStatus = Pellavo.Data.ExItemStatusType.None;
+                row.ValExItemStatus = Pellavo.Data.Rules.ExItemStatusType.None;
             };
             if (System.Convert.IsDBNull(row.ValExUpdKind)) {
-                row.ValExUpdKind = Pellavo.Data.ExUpdKindType.None;
+                row.ValExUpdKind = Pellavo.Data.Rules.ExUpdKindType.None;
             };
             if (!Pellavo.Data.Rules.ExJobTableRules.IsUpdateKindValid(row.ValExUpdKind, row.ValGroupID)) {
                 row.SetColumnError(row.Table.ColExUpdKind, ValueInvalidText());

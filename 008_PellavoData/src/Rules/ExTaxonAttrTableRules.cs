@@ -115,8 +115,8 @@ namespace Pellavo.Data.Rules
       if (rw.RowState == DataRowState.Unchanged)
         return;
 
-      UserCredDataSet dsUserCred = (UserCredDataSet)lookupDataSet.GetDataSet(Ex.CurrentUserCred);
-      CodeDataSet dsCode = (CodeDataSet)lookupDataSet.GetDataSet(Ex.CodeTable);
+      UserCredDataSet dsUserCred = (UserCredDataSet)lookupDataSet.GetDataSet(typeof(UserCredDataSet).Name);
+      CodeDataSet dsCode = (CodeDataSet)lookupDataSet.GetDataSet(typeof(CodeDataSet).Name);
 
       // Codes are resolved only against the code lists of the current user's collection.
       object collID = UserCredDataSetRules.CollID(dsUserCred);
@@ -196,7 +196,7 @@ namespace Pellavo.Data.Rules
 
       bool isError = false;
       bool validateTranslation = false;
-      if (rwColumn != null && rwColumn.ValColumnType.Equals((int)ColumnType.Date))
+      if (rwColumn != null && rwColumn.ValColumnType.Equals((int)DataColumnType.Date))
       {
         // Day-level dates are first normalised to yyyyMMdd, and dots are turned into the culture's
         // date separator, so that DatePartial can read either form before the value is put into
@@ -211,7 +211,7 @@ namespace Pellavo.Data.Rules
         // the stored ISO date.
         validateTranslation = true;
       }
-      else if (rwColumn != null && rwColumn.ValColumnType.Equals((int)ColumnType.CodeList))
+      else if (rwColumn != null && rwColumn.ValColumnType.Equals((int)DataColumnType.Code))
       {
         CodeListTable tblCodeList = dsCode.CodeListTable;
 
@@ -232,7 +232,7 @@ namespace Pellavo.Data.Rules
         else
           rw.SetColumnError(rw.Table.ColColumnValue, DataTableRules.ValueInvalidText());
       }
-      else if (rwColumn != null && rwColumn.ValColumnType.Equals((int)ColumnType.MultiCodeList))
+      else if (rwColumn != null && rwColumn.ValColumnType.Equals((int)DataColumnType.CodeMulti))
       {
         CodeListTable tblCodeList = dsCode.CodeListTable;
 
@@ -285,7 +285,7 @@ namespace Pellavo.Data.Rules
       if (rw.GetColumnError(rw.Table.ColColumnValue).Length == 0)
       {
         string convText = null;
-        if (!DataColumnTableRules.ValidateConvertValue(dbSettings, rw.ValColumnID, rw.ValColumnValue, dsCode, ref convText))
+        if (!DataColumnTableRules.ValidateConvertValue(dbSettings, rw.ValColumnID, rw.ValColumnValue, dsCode, out convText))
           rw.SetColumnError(rw.Table.ColColumnValue, DataTableRules.ValueInvalidText());
         else if (validateTranslation)
           rw.ValColumnValue = Misc.ToISODate(convText, true, true);

@@ -110,8 +110,8 @@ namespace Pellavo.Data.Rules
       if (rw.RowState == DataRowState.Unchanged)
         return;
 
-      UserCredDataSet dsUserCred = (UserCredDataSet)lookupDataSet.GetDataSet(Ex.CurrentUserCred);
-      CodeDataSet dsCode = (CodeDataSet)lookupDataSet.GetDataSet(Ex.CodeTable);
+      UserCredDataSet dsUserCred = (UserCredDataSet)lookupDataSet.GetDataSet(typeof(UserCredDataSet).Name);
+      CodeDataSet dsCode = (CodeDataSet)lookupDataSet.GetDataSet(typeof(CodeDataSet).Name);
 
       // Name type codes are looked up only in the code lists of the current user's collection.
       object collID = UserCredDataSetRules.CollID(dsUserCred);

@@ -91,7 +91,7 @@ namespace Pellavo.Data.Rules
 						}
 						if (Convert.IsDBNull(row.ValNameStatus))
 						{
-							row.ValNameStatus = NameStatusType.Unclear;
+							row.ValNameStatus = NameStatusType.Erroneous_or_missing;
 						}
 						if (!Field.HasValue(row.ValGroupID))
 						{

@@ -121,7 +121,7 @@ namespace Pellavo.Data.Rules
 			}
 
 			// update kind Ignore; don't validate anything
-			if (rw.ValExUpdKind.Equals(ExUpdKindType.Ignore)) return;
+			if (rw.ValExUpdKind.Equals((int)ExUpdKindType.None)) return;
 
 			// clear existing error flags
 			EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColStoreCode, rw.Table.ColStoreID);
@@ -253,11 +253,11 @@ namespace Pellavo.Data.Rules
 			}
 			#endregion
 			#region Status
-			// With no status text and no status value, the status defaults to Stock, so the
+			// With no status text and no status value, the status defaults to Existing, so the
 			// missing case never flags an error.
 			if (!Field.HasValue(rw.ValStatusText) && !Field.HasValue(rw.ValStatus))
 			{
-				rw.ValStatus = CollItemStatusType.Stock;
+				rw.ValStatus = (int)ItemStatusType.Existing;
 			}
 			if (Field.HasValue(rw.ValStatusText) || Field.HasValue(rw.ValStatus))
 			{

@@ -1,0 +1,11 @@
+namespace Pellavo.Data.Rules
+{
+	/// <summary>
+	/// Result of a value validation.
+	/// </summary>
+	public enum ValidationStatus
+	{
+		Fail = 0,
+		Success = 1
+	}
+}
