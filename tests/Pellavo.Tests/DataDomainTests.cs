@@ -49,6 +49,11 @@ namespace Pellavo.Tests
             name.ValTaxonID = 10;
             name.ValTaxonName = "Abies alba";
             name.ValNameStatus = 0;
+            name.ValGroupID = "Abies";
+            name.ValRegInit = "ADM";
+            name.ValRegDate = DateTime.Now;
+            name.ValModInit = "ADM";
+            name.ValModDate = DateTime.Now;
             taxa.TaxonNameTable.AddRow(name);
             DataSetRules.StoreDataDirect(settings, taxa);
 
