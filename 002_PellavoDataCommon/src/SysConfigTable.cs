@@ -88,7 +88,7 @@ namespace Pellavo.Data.Common {
             this.columnSysKey = new DataColumn("SysKey", typeof(string), string.Empty, MappingType.Element);
             this.columnSysKey.AllowDBNull = false;
             // Values over 10 characters are rejected when assigned, not truncated.
-            this.columnSysKey.MaxLength = 10;
+            this.columnSysKey.MaxLength = 20;
             this.columnSysKey.DefaultValue = System.Convert.DBNull;
             Columns.Add(this.columnSysKey);
             this.columnSysValue = new DataColumn("SysValue", typeof(string), string.Empty, MappingType.Element);

@@ -26,7 +26,7 @@ namespace Pellavo.Tests
         [Fact]
         public void CodeListTable_FilledFromSQLite_GivesTheRowByKey()
         {
-            Sqlite(".read '" + DbTests.RepoFile("db/schema-typed.sql") + "'\n" +
+            Sqlite(file, ".read '" + DbTests.RepoFile("db/schema-typed.sql") + "'\n" +
                 "INSERT INTO CodeList (CodeID, CodeListTypeID, CodeValue, CodeName, CollID, SortSeq, ModDate) VALUES " +
                 "(1, 5, 'A', 'Alpha', NULL, 1, '2024-05-01 10:00:00'), (2, 5, 'B', 'Beta', 3, 2, NULL);");
             DbSettings settings = new DbSettings(DataProviderType.SQLite, "Data Source=" + file + ";FailIfMissing=True");
@@ -70,8 +70,8 @@ namespace Pellavo.Tests
             ds.CodeListTable.AddRow(row);
         }
 
-        // Runs SQL on the test's file with the sqlite3 tool, as db/make-db.sh builds a database.
-        private void Sqlite(string sql)
+        // Runs SQL on a database file with the sqlite3 tool, as db/make-db.sh builds a database.
+        internal static void Sqlite(string file, string sql)
         {
             ProcessStartInfo start = new ProcessStartInfo("sqlite3", "-bail \"" + file + "\"")
             {

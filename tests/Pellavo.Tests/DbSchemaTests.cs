@@ -1,0 +1,80 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using Caltevan.Data.Access;
+using Pellavo.Data.Common;
+using Xunit;
+
+namespace Pellavo.Tests
+{
+    /// <summary>
+    /// The database of db/ (tables, system tables, views and start-up rows, in db/make-db.sh's
+    /// order) against the typed tables and views of Pellavo.Data.Common.
+    /// </summary>
+    public class DbSchemaTests : IDisposable
+    {
+        // Tables the program fills in memory only, never from the database: the task scheduler's
+        // tasks, the connection and LDAP editors' settings, enum values, TaxaForm's counts.
+        private static readonly HashSet<string> InMemory = new HashSet<string> {
+            "WindowTaskTable", "WindowTaskActionTable", "WindowTaskTriggerTable", "DbConnListTable",
+            "DbConnParamTable", "LDAPParamTable", "EnumTypeTable", "RefCountTable" };
+
+        private readonly string file = Path.Combine(Path.GetTempPath(), "pellavo-schema-" + Guid.NewGuid().ToString("N") + ".db");
+        private readonly DbSettings settings;
+
+        public DbSchemaTests()
+        {
+            string sql = string.Empty;
+            foreach (string name in new string[] { "schema-typed.sql", "schema-system.sql", "views.sql", "data.sql" })
+                sql += ".read '" + DbTests.RepoFile("db/" + name) + "'\n";
+            DataCommonTests.Sqlite(file, sql);
+            settings = new DbSettings(DataProviderType.SQLite, "Data Source=" + file + ";FailIfMissing=True");
+        }
+
+        public void Dispose()
+        {
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void EveryTypedTableAndView_Fills()
+        {
+            List<string> failures = new List<string>();
+            foreach (Type type in typeof(CodeDataSet).Assembly.GetTypes())
+            {
+                if (!typeof(DataTable).IsAssignableFrom(type) || type.IsAbstract || type.GetConstructor(Type.EmptyTypes) == null ||
+                    (type.GetField("BaseTableName") == null && type.GetField("BaseViewName") == null) || InMemory.Contains(type.Name))
+                    continue;
+                DataTable dt = (DataTable)Activator.CreateInstance(type);
+                try
+                {
+                    using (DataSetAccess access = new DataSetAccess(settings))
+                        access.FillData(dt, null);
+                }
+                catch (Exception ex)
+                {
+                    failures.Add(type.Name + " (" + dt.TableName + "): " + ex.Message);
+                }
+            }
+            Assert.True(failures.Count == 0, string.Join("\n", failures));
+        }
+
+        // UserRole02 joins a user's roles with their collections: a role added to UserRole comes
+        // back with its collection's code and name (the collection of db/data.sql).
+        [Fact]
+        public void UserRole02_ReturnsTheRoleWithItsCollection()
+        {
+            DataCommonTests.Sqlite(file, "INSERT INTO UserRole (UserRoleID, PersInit, CollID, RoleID) VALUES (7, 'TST', 1, 1);");
+
+            UserRole02View view = new UserRole02View();
+            using (DataSetAccess access = new DataSetAccess(settings))
+                access.FillData(view, null);
+
+            DataRow row = view.Rows.Find(new object[] { "TST", 1 });
+            Assert.NotNull(row);
+            Assert.Equal(new object[] { "COLL", "Collection", 1 },
+                new object[] { row[view.ColCollCode], row[view.ColCollName], row[view.ColRoleID] });
+        }
+    }
+}

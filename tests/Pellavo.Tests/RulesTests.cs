@@ -1,0 +1,254 @@
+using System;
+using System.Data;
+using System.IO;
+using Caltevan.Common;
+using Caltevan.Data.Access;
+using Caltevan.Data.Rules;
+using Pellavo.Data.Common;
+using Pellavo.Data.Rules;
+using Xunit;
+
+namespace Pellavo.Tests
+{
+    /// <summary>
+    /// The core rules of Pellavo.Data.Rules on an SQLite file made from db/ with its start-up
+    /// rows: logon and rights of the user (UserCredDataSetRules), the code data
+    /// (CodeDataSetRules) and the licence check (ProgLicense).
+    /// </summary>
+    public class RulesTests : IDisposable
+    {
+        private readonly string file = Path.Combine(Path.GetTempPath(), "pellavo-rules-" + Guid.NewGuid().ToString("N") + ".db");
+        private readonly DbSettings settings;
+        private readonly UserCredDataSet cred = new UserCredDataSet();
+        private readonly CodeDataSet code = new CodeDataSet();
+        private readonly ILookupDataSet lookup;
+
+        public RulesTests()
+        {
+            File.WriteAllBytes(file, new byte[0]);
+            settings = new DbSettings(DataProviderType.SQLite, "Data Source=" + file + ";FailIfMissing=True");
+            foreach (string script in new string[] { "schema-typed.sql", "schema-system.sql", "views.sql", "data.sql" })
+                Execute(File.ReadAllText(DbTests.RepoFile("db/" + script)));
+            lookup = new DataSetLookUp(new DataSet[] { cred, code, new StoreCodeDataSet() });
+        }
+
+        public void Dispose()
+        {
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void Logon_SeededUser_OpensSessionInItsCollection()
+        {
+            UserCredDataSetRules rules = new UserCredDataSetRules(settings, lookup);
+
+            Assert.True(rules.Logon(cred, "admin", "pellavo"));
+            rules.SetCollID(cred, 1);
+
+            Assert.Equal("ADM", UserCredDataSetRules.UserInit(cred));
+            Assert.Equal("COLL", UserCredDataSetRules.CollCode(cred));
+            Assert.True(UserCredDataSetRules.LogonCompleted(cred));
+            Assert.True(rules.IsActiveLogonValid(cred));
+            // Only the authorised collections can be chosen.
+            Assert.Throws<ArgumentException>(() => rules.SetCollID(cred, 2));
+        }
+
+        [Fact]
+        public void Logon_WrongPasswordOrUnknownUser_IsRefused()
+        {
+            UserCredDataSetRules rules = new UserCredDataSetRules(settings, lookup);
+
+            Assert.False(rules.Logon(cred, "admin", "Pellavo"));
+            Assert.False(rules.Logon(cred, "admin%", "pellavo"));
+            Assert.Equal(string.Empty, UserCredDataSetRules.UserInit(cred));
+            Assert.Equal(0, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM SysUsage")));
+        }
+
+        [Fact]
+        public void IsUserInRole_GrantsTheRoleRightsOfTheCollection()
+        {
+            // A second user whose role may only view one screen.
+            Execute("INSERT INTO UserAuth (PersInit, UserAuthID, UserInit, LogonName, Password) VALUES ('USR', 2, 'USR', 'user', '" +
+                Encryption64.CreateSHA2Hash("secret1") + "');" +
+                "INSERT INTO RoleType (RoleID, RoleName) VALUES (2, 'Reader');" +
+                "INSERT INTO UserRole (UserRoleID, PersInit, CollID, RoleID) VALUES (2, 'USR', 1, 2);" +
+                "INSERT INTO RoleAuth (RoleAuthID, RoleID, Class, AccessLevel) VALUES (2, 2, 'WinApp.Forms.TaxaForm', 1);");
+            UserCredDataSetRules rules = new UserCredDataSetRules(settings, lookup);
+
+            Assert.True(rules.Logon(cred, "admin", "pellavo"));
+            rules.SetCollID(cred, 1);
+            Assert.True(UserCredDataSetRules.IsUserInRole(cred, string.Empty, AccessLevel.AllRights));
+
+            Assert.True(rules.Logon(cred, "USR", "secret1"));
+            rules.SetCollID(cred, 1);
+            Assert.True(UserCredDataSetRules.IsUserInRole(cred, "WinApp.Forms.TaxaForm", AccessLevel.Read));
+            Assert.False(UserCredDataSetRules.IsUserInRole(cred, "WinApp.Forms.TaxaForm", AccessLevel.Update));
+            Assert.False(UserCredDataSetRules.IsUserInRole(cred, "WinApp.Forms.UserListForm", AccessLevel.View));
+        }
+
+        [Fact]
+        public void LogOffRequest_EndsTheSessionAndFreesTheUserLimit()
+        {
+            UserCredDataSetRules rules = new UserCredDataSetRules(settings, lookup);
+            UserCredDataSet other = new UserCredDataSet();
+            Assert.True(rules.Logon(cred, "admin", "pellavo"));
+            Assert.True(rules.Logon(other, "ADM", "pellavo"));
+            int limit = SysConfig.Value.UserLimit;
+            try
+            {
+                SysConfig.Value.UserLimit = 1;
+                Assert.True(rules.IsConcurrentUsersExceeded(cred));
+
+                // As the user list does: the first session gets a log-off request.
+                UserCredDataSet list = new UserCredDataSet();
+                rules.GetConcurrentUsers(list);
+                Assert.Equal(2, list.SysUsageTable.Count);
+                SysUsageTableRow session = list.SysUsageTable.FindBySessionID(Convert.ToInt32(cred.UserCredTable[0].ValSessionID));
+                session.ValStatus = LogonStatusType.RequestLogOff;
+                Assert.True(rules.StoreData(list, list.SysUsageTable));
+
+                Assert.False(rules.IsActiveLogonValid(cred));
+                Assert.True(rules.IsActiveLogonValid(other));
+                Assert.False(rules.IsConcurrentUsersExceeded(other));
+            }
+            finally
+            {
+                SysConfig.Value.UserLimit = limit;
+            }
+            rules.Logout(other);
+            Assert.Equal((int)LogonStatusType.LogoutOK, Convert.ToInt32(Scalar("SELECT Status FROM SysUsage WHERE PersInit = 'ADM' AND Logout IS NOT NULL")));
+        }
+
+        [Fact]
+        public void CodeData_StoredCodeIsFilledAndFoundByValueAndId()
+        {
+            CodeDataSetRules rules = new CodeDataSetRules(settings, lookup);
+            rules.FillData(code);
+            Assert.Equal(Convert.ToInt32(Scalar("SELECT COUNT(*) FROM CodeListType")), code.CodeListTypeTable.Count);
+
+            CodeListTableRow row = code.CodeListTable.NewRow();
+            row.ValCodeListTypeID = (int)CodeListType.SexType;
+            row.ValCodeValue = "M";
+            row.ValCodeName = "Male";
+            row.ValCollID = 1;
+            code.CodeListTable.AddRow(row);
+            Assert.True(rules.StoreData(code, code.CodeListTable));
+
+            CodeDataSet again = new CodeDataSet();
+            rules.FillData(again);
+            CodeListTableRow found = CodeDataSetRules.FindCodeByValue(again, 1, "m", CodeListType.SexType);
+            Assert.Equal("Male", found.ValCodeName);
+            Assert.Same(found, CodeDataSetRules.FindCodeByID(again, 1, found.ValCodeID, CodeListType.SexType));
+            // The code is the collection's own: another collection does not see it.
+            Assert.Null(CodeDataSetRules.FindCodeByValue(again, 2, "M", CodeListType.SexType));
+            Assert.Null(CodeDataSetRules.FindCodeByValue(again, 1, "M", CodeListType.DetType));
+        }
+
+        [Fact]
+        public void CodeData_StoreOfChangedRow_IsReadBackByTheNextFill()
+        {
+            Execute("INSERT INTO CodeList (CodeID, CodeListTypeID, CodeValue, CodeName) VALUES (5, 9, 'sp', 'Species');");
+            CodeDataSetRules rules = new CodeDataSetRules(settings, lookup);
+            rules.FillData(code);
+            code.CodeListTable.FindByCodeID(5).ValCodeName = "Species (det.)";
+            Assert.True(rules.StoreData(code, code.CodeListTable));
+
+            CodeDataSet again = new CodeDataSet();
+            rules.FillData(again);
+            Assert.Equal("Species (det.)", again.CodeListTable.FindByCodeID(5).ValCodeName);
+        }
+
+        [Fact]
+        public void CodeData_NewCodeWithTheValueOfAnotherOfItsList_IsRefused()
+        {
+            Execute("INSERT INTO CodeList (CodeID, CodeListTypeID, CodeValue, CodeName) VALUES (5, 9, 'sp', 'Species');");
+            CodeDataSetRules rules = new CodeDataSetRules(settings, lookup);
+            rules.FillData(code);
+            CodeListTableRow row = code.CodeListTable.NewRow();
+            row.ValCodeListTypeID = 9;
+            row.ValCodeValue = "SP";
+            code.CodeListTable.AddRow(row);
+
+            Assert.False(rules.StoreData(code, code.CodeListTable));
+            Assert.Equal(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM CodeList")));
+        }
+
+        [Fact]
+        public void ChangeCollection_ReadsTheCodesTheCollectionKeepsInItsOwnTable()
+        {
+            Execute("CREATE TABLE CodeListColl1 AS SELECT * FROM CodeList WHERE 0;" +
+                "INSERT INTO CodeListColl1 (CodeID, CodeListTypeID, CodeValue, CodeName) VALUES (7, 9, 'gen', 'Genus');" +
+                "INSERT INTO TableLocation (CollID, TableName, TablePhys, ModInit, ModDate) VALUES (1, 'CodeList', 'CodeListColl1', 'ADM', '2000-01-01');");
+            CodeDataSetRules rules = new CodeDataSetRules(settings, lookup);
+            bool changed = false;
+            CodeDataSetRules.TableMappingsChangedEventHandler handler = (sender, e) => changed = true;
+            CodeDataSetRules.TableMappingsChanged += handler;
+            try
+            {
+                rules.ChangeCollection(code, 1);
+            }
+            finally
+            {
+                CodeDataSetRules.TableMappingsChanged -= handler;
+            }
+
+            Assert.True(changed);
+            Assert.Equal(CodeDataSetRules.MappingTypeCollection, rules.GetMappingType(code, "CodeList", 1));
+            Assert.Equal("Genus", CodeDataSetRules.FindCodeByValue(code, 1, "gen", CodeListType.DetLevel).ValCodeName);
+        }
+
+        [Fact]
+        public void License_MissingInTheDatabase_IsRefused()
+        {
+            ProgLicense license = new ProgLicense();
+            DateTime date = DbSysConfig.GetLicenseDate(settings);
+            license.LoadLicense(settings, DbSysConfig.GetLicenseContent(settings), date);
+
+            Assert.Equal(LicenseStatus.InvalidContent, license.Validate(date, "Pellavo Iris", "4.7.2.0"));
+            Assert.Equal(string.Empty, license.Content);
+        }
+
+        [Fact]
+        public void LicenseContent_SetsTheModulesAndLimitsOfTheSystemConfiguration()
+        {
+            SysMod modules = SysConfig.Value.Modules;
+            int users = SysConfig.Value.UserLimit;
+            try
+            {
+                SysConfig.ParseLicenseContent("Modules=Map,Store;UserLimit=3");
+
+                Assert.Equal(SysMod.Map | SysMod.Store, SysConfig.Value.Modules);
+                Assert.Equal(3, SysConfig.Value.UserLimit);
+            }
+            finally
+            {
+                SysConfig.Value.Modules = modules;
+                SysConfig.Value.UserLimit = users;
+            }
+        }
+
+        private void Execute(string sql)
+        {
+            Run(sql, cmd => cmd.ExecuteNonQuery());
+        }
+
+        private object Scalar(string sql)
+        {
+            return Run(sql, cmd => cmd.ExecuteScalar());
+        }
+
+        private object Run(string sql, Func<IDbCommand, object> run)
+        {
+            using (IDbConnection conn = SqlBuilder.DbConnection(DataProviderType.SQLite))
+            {
+                conn.ConnectionString = settings.ConnString;
+                conn.Open();
+                using (IDbCommand cmd = conn.CreateCommand())
+                {
+                    cmd.CommandText = sql;
+                    return run(cmd);
+                }
+            }
+        }
+    }
+}
