@@ -14,6 +14,7 @@ using DevExpress.XtraTreeList.Nodes;
 using Caltevan.XtraEditors;
 using Caltevan.Data.Rules;
 using QueryBuilder.Common;
+using QbConditionStatus = QueryBuilder.Common.ConditionStatus;
 
 
 namespace QueryBuilder.Windows
@@ -940,7 +941,7 @@ namespace QueryBuilder.Windows
 
         r.Columns.Clear();
         r.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo(item.LookupDataDisplayField));
-        r.FilterModeEx = item.LookupDataSearchFilter;
+        r.FilterModeEx = (FilterModeEx)item.LookupDataSearchFilter;
 
         e.RepositoryItem = r;
       }
@@ -1243,7 +1244,7 @@ namespace QueryBuilder.Windows
       this._TreeList.DataSource = this.dsTableConditionsBindingSource;
       this._TreeList.Dock = DockStyle.Fill;
       this._TreeList.ExternalRepository = this._PersistentRepository;
-      this._TreeList.KeyFieldName = "Key";
+      this._TreeList.KeyFieldName = "Id";
       this._TreeList.Location = new Point(0, 0);
       this._TreeList.Name = "_TreeList";
       this._TreeList.OptionsBehavior.PopulateServiceColumns = true;
@@ -1251,7 +1252,7 @@ namespace QueryBuilder.Windows
       this._TreeList.OptionsMenu.EnableColumnMenu = false;
       this._TreeList.OptionsSelection.EnableAppearanceFocusedRow = false;
       this._TreeList.OptionsView.ShowFilterPanelMode = ShowFilterPanelMode.Never;
-      this._TreeList.ParentFieldName = "ParentKey";
+      this._TreeList.ParentFieldName = "IdParent";
       this._TreeList.Size = new Size(768, 560);
       this._TreeList.StateImageList = this._StateImages;
       this._TreeList.TabIndex = 1;
@@ -1262,7 +1263,7 @@ namespace QueryBuilder.Windows
       // 
       this.FieldColumn.AppearanceCell.Options.HighPriority = true;
       this.FieldColumn.Caption = "Field";
-      this.FieldColumn.FieldName = "Header";
+      this.FieldColumn.FieldName = "Caption";
       this.FieldColumn.MinWidth = 44;
       this.FieldColumn.Name = "FieldColumn";
       this.FieldColumn.OptionsColumn.AllowEdit = false;
@@ -1279,7 +1280,7 @@ namespace QueryBuilder.Windows
       // 
       this.SelectColumn.Caption = "Select";
       this.SelectColumn.ColumnEdit = this._repositorySelect;
-      this.SelectColumn.FieldName = "Selected";
+      this.SelectColumn.FieldName = "IsSelected";
       this.SelectColumn.Name = "SelectColumn";
       this.SelectColumn.OptionsColumn.AllowMove = false;
       this.SelectColumn.OptionsColumn.AllowSort = false;
@@ -1328,7 +1329,7 @@ namespace QueryBuilder.Windows
       this.Value2Column.AppearanceCell.Options.UseTextOptions = true;
       this.Value2Column.AppearanceCell.TextOptions.HAlignment = HorzAlignment.Near;
       this.Value2Column.Caption = "Value 2";
-      this.Value2Column.FieldName = "SecondValue";
+      this.Value2Column.FieldName = "Value2";
       this.Value2Column.Name = "Value2Column";
       this.Value2Column.OptionsColumn.AllowMove = false;
       this.Value2Column.OptionsColumn.AllowSort = false;
@@ -1340,7 +1341,7 @@ namespace QueryBuilder.Windows
       this.SortDisplayActiveColumn.AppearanceCell.TextOptions.HAlignment = HorzAlignment.Near;
       this.SortDisplayActiveColumn.Caption = "Sort";
       this.SortDisplayActiveColumn.ColumnEdit = this._repositoryNumeric;
-      this.SortDisplayActiveColumn.FieldName = "SortPosition";
+      this.SortDisplayActiveColumn.FieldName = "SortIndex";
       this.SortDisplayActiveColumn.Name = "SortDisplayActiveColumn";
       this.SortDisplayActiveColumn.OptionsColumn.AllowMove = false;
       this.SortDisplayActiveColumn.OptionsColumn.AllowSort = false;
@@ -1385,13 +1386,13 @@ namespace QueryBuilder.Windows
       // 
       // KeyColumn
       // 
-      this.KeyColumn.FieldName = "Key";
+      this.KeyColumn.FieldName = "Id";
       this.KeyColumn.Name = "KeyColumn";
       this.KeyColumn.Width = 47;
       // 
       // ParentColumn
       // 
-      this.ParentColumn.FieldName = "ParentKey";
+      this.ParentColumn.FieldName = "IdParent";
       this.ParentColumn.Name = "ParentColumn";
       this.ParentColumn.Width = 47;
       // 

@@ -100,7 +100,7 @@ namespace Caltevan.XtraEditors
 			public String FullClassName;
 			internal FormatterType(string className, string assName)
 			{
-				this.FullClassName = className;
+				this.FullClassName = className.Replace("Aster.XtraEditors.", "Caltevan.XtraEditors."); // the formatters' earlier namespace
 				this.AssemblyName = assName;
 			}
 		}

@@ -11,6 +11,7 @@ using DevExpress.XtraEditors.Drawing;
 using DevExpress.XtraEditors.Registrator;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.ViewInfo;
+using Caltevan.Data.Rules;
 
 
 namespace Caltevan.XtraEditors

@@ -10,7 +10,6 @@ using DevExpress.XtraEditors.Filtering;
 using DevExpress.XtraEditors.Registrator;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
-using Aster.DataRules;
 
 namespace Caltevan.XtraEditors
 {
@@ -121,7 +120,15 @@ namespace Caltevan.XtraEditors
 		OrgNum         = 33,
 		Fnr            = 34,
 		KID            = 35,
-		UserDefined    = 99
+		UserDefined    = 99,
+
+		// Names the query builder panel uses for the members above.
+		Default        = All,
+		Numeric        = Number,
+		Decimal        = Real,
+		Alpha          = AlphaNumber,
+		MonthYear      = DatePartial,
+		Day            = Int,
 	}
 	//---------------------------------------------------------------------------
 	#endregion
@@ -178,6 +185,9 @@ namespace Caltevan.XtraEditors
 		Memo = 1,
 		MemoEx = 2,
 		Combo = 3, 
+		// The combo box editor's list: items only, or items and free text; both edit in the combo.
+		IdOnly = Combo,
+		IdText = Combo,
 	}
 
 	#endregion
