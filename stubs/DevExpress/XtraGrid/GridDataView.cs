@@ -691,12 +691,12 @@ namespace DevExpress.XtraGrid
                 if (column != null && !(Columns[CurrentCell.ColumnIndex] is DataGridViewCheckBoxColumn) && view.CanEditCell(view.FocusedRowHandle, column))
                 {
                     view.ShowEditor();
+                    // The typed character replaces the editor's text, as if typed into it.
                     var text = view.ActiveEditor as TextEdit;
-                    if (text != null && !text.Properties.ReadOnly)
+                    if (text != null && text.CanType)
                     {
-                        text.Text = e.KeyChar.ToString();
-                        text.IsModified = true;
-                        text.SelectionStart = text.Text.Length;
+                        text.SelectAll();
+                        text.SelectedText = e.KeyChar.ToString();
                     }
                     e.Handled = true;
                     return;

@@ -57,7 +57,7 @@ namespace DevExpress.XtraGrid.Views.Base
         object focusedRow;
         string focusedGroupKey;
         GridColumn focusedColumn;
-        bool rowsDirty, syncingPosition;
+        bool rowsDirty, syncingPosition, addingNew;
         string activeFilterString = string.Empty;
 
         public ColumnView()
@@ -410,7 +410,8 @@ namespace DevExpress.XtraGrid.Views.Base
                 ReadFields();
                 PopulateColumns();
             }
-            if (newItemRow != null && e.ListChangedType == ListChangedType.ItemAdded) return;
+            // A row the view adds itself is taken in by the view once it is added.
+            if (e.ListChangedType == ListChangedType.ItemAdded && (addingNew || newItemRow != null)) return;
             RefreshRows();
         }
 
@@ -457,7 +458,10 @@ namespace DevExpress.XtraGrid.Views.Base
 
         #region building the rows
         /// <summary>Builds the rows again from the list, keeping the focused row.</summary>
-        internal void RefreshRows()
+        internal void RefreshRows() { RefreshRows(null); }
+
+        /// <summary>Builds the rows again from the list and focuses a row (null keeps the focused one).</summary>
+        void RefreshRows(object rowToFocus)
         {
             if (dataUpdateCount > 0 || IsInitializing)
             {
@@ -469,7 +473,8 @@ namespace DevExpress.XtraGrid.Views.Base
             object prevRow = focusedRow;
             string prevGroup = focusedGroupKey;
             // A focused data row follows the binding's current row, which the data source may have moved.
-            if (prevRow != null && currency != null && currency.Position >= 0 && currency.Position < list.Count)
+            if (rowToFocus != null) prevRow = rowToFocus;
+            else if (prevRow != null && currency != null && currency.Position >= 0 && currency.Position < list.Count)
                 prevRow = list[currency.Position];
             HideEditor();
 
@@ -996,9 +1001,7 @@ namespace DevExpress.XtraGrid.Views.Base
             if (row == null) return;
             int prev = focusedHandle;
             editingRow = row;
-            focusedRow = row;
-            focusedGroupKey = null;
-            RefreshRows();
+            RefreshRows(row);
             int handle = FindHandleOfRow(row);
             if (handle == GridControl.InvalidRowHandle) return;
             MakeRowShown(handle);
@@ -1009,9 +1012,9 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             var bl = list as IBindingList;
             if (bl == null || !bl.AllowNew) return null;
-            syncingPosition = true;
+            syncingPosition = addingNew = true;
             try { return bl.AddNew(); }
-            finally { syncingPosition = false; }
+            finally { syncingPosition = addingNew = false; }
         }
 
         /// <summary>Makes the pending row of the new-item row on its first value.</summary>
@@ -1021,6 +1024,7 @@ namespace DevExpress.XtraGrid.Views.Base
             if (row == null) return;
             newItemRow = row;
             editingRow = row;
+            RefreshRows(row);
         }
 
         /// <summary>Whether the new-item row is shown over the rows.</summary>
