@@ -720,6 +720,9 @@ CREATE TABLE Image (
 -- view CollObject03 (class CollObject03View) skipped: write CREATE VIEW CollObject03 AS SELECT ... giving
 --   ItemID, ObjectID, CollID, AccYear, AccNo, AccNoFull, ItemNo, ItemAccNoFull, ItemTypeID, ItemUuid, PlaceID, PlaceCodeTree, TaxonID, TaxonName
 
+-- view CollEvent05 (class CollEvent05View) skipped: write CREATE VIEW CollEvent05 AS SELECT ... giving
+--   EventEntryID, EventID, EventKind, EventName, EventNo, EventStatus, StartDate, EndDate, ObjectID, ItemID
+
 CREATE TABLE CollEvent (
 	EventID INT NOT NULL,
 	EventIDRel INT,
@@ -3056,4 +3059,4 @@ CREATE TABLE WebExplGroup (
 -- view TaxonExpl (class TaxonExplView) skipped: write CREATE VIEW TaxonExpl AS SELECT ... giving
 --   TaxonID, NameID, GroupID, AltCommonNameGroup, AltCommonNameParent, BlackListRegID, BlackListRegText, CitesCatID, CitesCatText, CommonName, CommonNameGroup, CommonNameLang, CommonNameParent, CommonNameSearch, Descr, Distribution, GroupIDOrder, GroupIDParent, GroupName, GroupNameOrder, GroupNameParent, GroupTree, Habitat, HardinessID, HardinessName, InfraAuthor1, InfraAuthor2, InfraName1, InfraName2, InfraType1, InfraType2, LabelText, LifeFormID, LifeFormName, NameStatus, RedListGlobID, RedListGlobText, RedListNatID, RedListNatText, RedListRegID, RedListRegText, Species, SpeciesAuthor, TaxonName, TaxonNameFull, ThemeTypes, UsageType, WebLink
 
--- listed in a dataset line without a block (present classes, no DDL here): CatalogItem01View, CollFeatureExplView, CollItemAttrTable, CollItemCountExplView, CollObjectPdaView, DetHistoryTable, DwCParamTable, EMailAccountTable, ItemTypeTable, JournalTable, OrderItem01View, PublicationTagTable, StockItem01View, SysUsageTable, TaxGroupExplView, TaxGroupPdaView, TaxGroupPublTable, TaxonCountExplView, TaxonName01View, TaxonNameTable
+-- listed in a dataset line without a block (present classes, no DDL here): CatalogItem01View, CollFeatureExplView, CollItemAttrTable, CollItemCountExplView, CollObjectParentage01View, CollObjectPdaView, DetHistoryTable, DwCParamTable, EMailAccountTable, ItemTypeTable, JournalTable, OrderItem01View, PublicationTagTable, StockItem01View, SysUsageTable, TaxGroupExplView, TaxGroupPdaView, TaxGroupPublTable, TaxonCountExplView, TaxonName01View, TaxonNameTable

@@ -271,6 +271,14 @@ SELECT e.EventID AS ColEventID, e.CollID AS ColCollID, e.EventKind AS ColEventKi
 FROM CollEvent e
 	LEFT JOIN CollEventEntry ee ON ee.ColEventID = e.EventID;
 
+-- CollEvent05View (CollectionDataSet, the events tab of CollForm): the events the entries of an
+-- object belong to, one row per entry.
+CREATE VIEW CollEvent05 AS
+SELECT ee.ColEventEntryID AS EventEntryID, e.EventID, e.EventKind, e.EventName, e.EventNo,
+	e.EventStatus, e.StartDate, e.EndDate, ee.ColObjectID AS ObjectID, ee.ColItemID AS ItemID
+FROM CollEvent e
+	JOIN CollEventEntry ee ON ee.ColEventID = e.EventID;
+
 -- CollEventEntry01View (AttachmentForm, CollEventAttachmentTableRules): the entries of an event with
 -- the permits of their objects, one row per entry and object permit.
 -- No table holds: UseItem (NULL).

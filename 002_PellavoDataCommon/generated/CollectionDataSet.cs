@@ -15,7 +15,8 @@ namespace Pellavo.Data.Common
 	/// CollObjectDocTable, CollObjectExtRelationTable, CollObjectParentageTable,
 	/// CollObjectPermitTable, CollObjectPublTable, CollObjectWebLinkTable, DetHistoryTable,
 	/// ImageTable, LocalityTable, PlotTable, TaxonName01View, TaxonName02View,
-	/// CollItemRef01View, CollObject02View.
+	/// CollItemRef01View, CollObject02View, PermitTable, CollObjectParentage01View,
+	/// CollEvent05View.
 	/// </summary>
 	[Serializable()]
 	[ToolboxItem(true)]
@@ -80,6 +81,15 @@ namespace Pellavo.Data.Common
 		[NonSerialized]
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private CollObject02View tableCollObject02View;
+		[NonSerialized]
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+		private PermitTable tablePermitTable;
+		[NonSerialized]
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+		private CollObjectParentage01View tableCollObjectParentage01View;
+		[NonSerialized]
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+		private CollEvent05View tableCollEvent05View;
 
 		public CollectionDataSet()
 		{
@@ -151,6 +161,9 @@ namespace Pellavo.Data.Common
 			this.Tables.Add(new TaxonName02View());
 			this.Tables.Add(new CollItemRef01View());
 			this.Tables.Add(new CollObject02View());
+			this.Tables.Add(new PermitTable());
+			this.Tables.Add(new CollObjectParentage01View());
+			this.Tables.Add(new CollEvent05View());
 		}
 
 		private void InitRelations()
@@ -182,6 +195,12 @@ namespace Pellavo.Data.Common
 			this.Relations.Add(this.CollObjectTable.TableName + "_" + this.ImageTable.TableName, new DataColumn[] {
 					this.CollObjectTable.ColObjectID}, new DataColumn[] {
 					this.ImageTable.ColObjectID});
+			this.Relations.Add(this.CollObjectTable.TableName + "_" + this.CollObjectParentage01View.TableName, new DataColumn[] {
+					this.CollObjectTable.ColObjectID}, new DataColumn[] {
+					this.CollObjectParentage01View.ColObjectIDParent}, false);
+			this.Relations.Add(this.CollObjectTable.TableName + "_" + this.CollEvent05View.TableName, new DataColumn[] {
+					this.CollObjectTable.ColObjectID}, new DataColumn[] {
+					this.CollEvent05View.ColObjectID}, false);
 		}
 
 		internal void InitVars()
@@ -204,6 +223,9 @@ namespace Pellavo.Data.Common
 			this.tableTaxonName02View = ((TaxonName02View)(this.Tables["TaxonName02"]));
 			this.tableCollItemRef01View = ((CollItemRef01View)(this.Tables["CollItemRef01"]));
 			this.tableCollObject02View = ((CollObject02View)(this.Tables["CollObject02"]));
+			this.tablePermitTable = ((PermitTable)(this.Tables["Permit"]));
+			this.tableCollObjectParentage01View = ((CollObjectParentage01View)(this.Tables["CollObjectParentage01"]));
+			this.tableCollEvent05View = ((CollEvent05View)(this.Tables["CollEvent05"]));
 		}
 
 		private void InitClass()
@@ -591,6 +613,51 @@ namespace Pellavo.Data.Common
 		}
 
 		private bool ShouldSerializeCollObject02View()
+		{
+			return false;
+		}
+
+		[Browsable(false)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		public PermitTable PermitTable
+		{
+			get
+			{
+				return this.tablePermitTable;
+			}
+		}
+
+		private bool ShouldSerializePermitTable()
+		{
+			return false;
+		}
+
+		[Browsable(false)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		public CollObjectParentage01View CollObjectParentage01View
+		{
+			get
+			{
+				return this.tableCollObjectParentage01View;
+			}
+		}
+
+		private bool ShouldSerializeCollObjectParentage01View()
+		{
+			return false;
+		}
+
+		[Browsable(false)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		public CollEvent05View CollEvent05View
+		{
+			get
+			{
+				return this.tableCollEvent05View;
+			}
+		}
+
+		private bool ShouldSerializeCollEvent05View()
 		{
 			return false;
 		}

@@ -255,44 +255,44 @@ namespace Pellavo.Data.Common {
         }
 
         private void AddTables() {
-            base.Tables.Add(new ExJobTable());
-            base.Tables.Add(new ExLocalityTable());
-            base.Tables.Add(new ExPlotTable());
-            base.Tables.Add(new ExTaxGroupTable());
-            base.Tables.Add(new ExTaxonTable());
-            base.Tables.Add(new ExTaxonAttrTable());
-            base.Tables.Add(new ExTaxonNameTable());
-            base.Tables.Add(new ExTaxonCommonNameTable());
-            base.Tables.Add(new ExTaxonParentageTable());
-            base.Tables.Add(new ExTaxonThemeTable());
-            base.Tables.Add(new ExTaxonDocTable());
-            base.Tables.Add(new ExTaxonWebLinkTable());
-            base.Tables.Add(new ExCollObjectTable());
-            base.Tables.Add(new ExCollObjectAttrTable());
-            base.Tables.Add(new ExCollObjectParentageTable());
-            base.Tables.Add(new ExCollItemTable());
-            base.Tables.Add(new ExCollItemAttrTable());
-            base.Tables.Add(new ExCollObsTable());
-            base.Tables.Add(new ExDetHistoryTable());
-            base.Tables.Add(new ExImageTable());
-            base.Tables.Add(new ExCollEventTable());
-            base.Tables.Add(new ExCollEventEntryTable());
-            base.Tables.Add(new ExCollInspTable());
-            base.Tables.Add(new ExPermitTable());
-            base.Tables.Add(new ExCollObjectPermitTable());
-            base.Tables.Add(new ExPublicationTable());
-            base.Tables.Add(new ExTaxonPublTable());
-            base.Tables.Add(new ExCollObjectPublTable());
-            base.Tables.Add(new ExCollObjectWebLinkTable());
-            base.Tables.Add(new ExCollObjectDocTable());
-            base.Tables.Add(new ExCollObjectExtRelationTable());
-            base.Tables.Add(new ExCollLocationTable());
-            base.Tables.Add(new ExExtContactTable());
-            base.Tables.Add(new ExJobItem01View());
-            base.Tables.Add(new ExStockLocalityTable());
-            base.Tables.Add(new ExStockItemTable());
-            base.Tables.Add(new ExIndividualTable());
-            base.Tables.Add(new ExTeamTable());
+            base.Tables.Add(this.exJobTable = new ExJobTable());
+            base.Tables.Add(this.exLocalityTable = new ExLocalityTable());
+            base.Tables.Add(this.exPlotTable = new ExPlotTable());
+            base.Tables.Add(this.exTaxGroupTable = new ExTaxGroupTable());
+            base.Tables.Add(this.exTaxonTable = new ExTaxonTable());
+            base.Tables.Add(this.exTaxonAttrTable = new ExTaxonAttrTable());
+            base.Tables.Add(this.exTaxonNameTable = new ExTaxonNameTable());
+            base.Tables.Add(this.exTaxonCommonNameTable = new ExTaxonCommonNameTable());
+            base.Tables.Add(this.exTaxonParentageTable = new ExTaxonParentageTable());
+            base.Tables.Add(this.exTaxonThemeTable = new ExTaxonThemeTable());
+            base.Tables.Add(this.exTaxonDocTable = new ExTaxonDocTable());
+            base.Tables.Add(this.exTaxonWebLinkTable = new ExTaxonWebLinkTable());
+            base.Tables.Add(this.exCollObjectTable = new ExCollObjectTable());
+            base.Tables.Add(this.exCollObjectAttrTable = new ExCollObjectAttrTable());
+            base.Tables.Add(this.exCollObjectParentageTable = new ExCollObjectParentageTable());
+            base.Tables.Add(this.exCollItemTable = new ExCollItemTable());
+            base.Tables.Add(this.exCollItemAttrTable = new ExCollItemAttrTable());
+            base.Tables.Add(this.exCollObsTable = new ExCollObsTable());
+            base.Tables.Add(this.exDetHistoryTable = new ExDetHistoryTable());
+            base.Tables.Add(this.exImageTable = new ExImageTable());
+            base.Tables.Add(this.exCollEventTable = new ExCollEventTable());
+            base.Tables.Add(this.exCollEventEntryTable = new ExCollEventEntryTable());
+            base.Tables.Add(this.exCollInspTable = new ExCollInspTable());
+            base.Tables.Add(this.exPermitTable = new ExPermitTable());
+            base.Tables.Add(this.exCollObjectPermitTable = new ExCollObjectPermitTable());
+            base.Tables.Add(this.exPublicationTable = new ExPublicationTable());
+            base.Tables.Add(this.exTaxonPublTable = new ExTaxonPublTable());
+            base.Tables.Add(this.exCollObjectPublTable = new ExCollObjectPublTable());
+            base.Tables.Add(this.exCollObjectWebLinkTable = new ExCollObjectWebLinkTable());
+            base.Tables.Add(this.exCollObjectDocTable = new ExCollObjectDocTable());
+            base.Tables.Add(this.exCollObjectExtRelationTable = new ExCollObjectExtRelationTable());
+            base.Tables.Add(this.exCollLocationTable = new ExCollLocationTable());
+            base.Tables.Add(this.exExtContactTable = new ExExtContactTable());
+            base.Tables.Add(this.exJobItem01View = new ExJobItem01View());
+            base.Tables.Add(this.exStockLocalityTable = new ExStockLocalityTable());
+            base.Tables.Add(this.exStockItemTable = new ExStockItemTable());
+            base.Tables.Add(this.exIndividualTable = new ExIndividualTable());
+            base.Tables.Add(this.exTeamTable = new ExTeamTable());
         }
 
         /// <summary>
@@ -329,7 +329,7 @@ namespace Pellavo.Data.Common {
 
         /// <summary>
         /// Job links come first, then key links. Every table named here must already be in Tables
-        /// and referenced by its typed field, so this method must run after AddTables and InitVars.
+        /// and referenced by its typed field, so this method must run after AddTables.
         /// </summary>
         private void AddRelations() {
             this.AddJobRelation(this.ExLocalityTable, this.ExLocalityTable.ColJobID);
@@ -475,9 +475,8 @@ namespace Pellavo.Data.Common {
         }
 
         /// <summary>
-        /// Sets up the whole schema from scratch. The order is required: the tables are created,
-        /// then the fields are bound, then relations are built using those fields. Swapping
-        /// InitVars and AddRelations would pass null tables to AddRelation.
+        /// Sets up the whole schema from scratch. The order is required: the tables are created
+        /// and bound to their fields, then relations are built using those fields.
         /// </summary>
         private void InitClass() {
             this.DataSetName = r.ct(-302336881);
@@ -496,7 +495,6 @@ namespace Pellavo.Data.Common {
             // the constructor's IncludeSchema branch is the normal path.
             this.SchemaSerializationMode = global::System.Data.SchemaSerializationMode.IncludeSchema;
             this.AddTables();
-            this.InitVars();
             this.AddRelations();
             this.InitExpressions();
         }

@@ -729,9 +729,9 @@ namespace Pellavo.Data.Common {
         }
 
         private void AddTables() {
-            base.Tables.Add(new Country1DivTable());
-            base.Tables.Add(new Country2DivTable());
-            base.Tables.Add(new Country2Div02View());
+            base.Tables.Add(this.tableCountry1Div = new Country1DivTable());
+            base.Tables.Add(this.tableCountry2Div = new Country2DivTable());
+            base.Tables.Add(this.tableCountry2Div02View = new Country2Div02View());
         }
 
         private void InitRelations() {
@@ -752,8 +752,8 @@ namespace Pellavo.Data.Common {
         }
 
         /// <summary>
-        /// InitVars must run between AddTables and InitRelations, because InitRelations reads the
-        /// table fields.
+        /// AddTables must run before InitRelations, because InitRelations reads the table fields
+        /// that AddTables binds.
         /// </summary>
         private void InitClass() {
             this.DataSetName = r.ct(-302331974);
@@ -768,7 +768,6 @@ namespace Pellavo.Data.Common {
             // rebuilds the tables from the stored schema.
             this.SchemaSerializationMode = global::System.Data.SchemaSerializationMode.IncludeSchema;
             this.AddTables();
-            this.InitVars();
             this.InitRelations();
         }
 

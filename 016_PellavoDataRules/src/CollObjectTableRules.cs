@@ -20,6 +20,26 @@ namespace Pellavo.Data.Rules
         public override event TableRulesSyncTableEventHandler SyncTable;
         public override event TableRulesSyncRowEventHandler SyncRow;
 
+        private static string detHistSortOrder;
+
+        /// <summary>
+        /// Sort of the determination history (DetHistoryTable): the latest determination first.
+        /// </summary>
+        public static string DetHistSortOrder
+        {
+            get
+            {
+                if (detHistSortOrder == null)
+                {
+                    using (DetHistoryTable tbl = new DetHistoryTable())
+                    {
+                        detHistSortOrder = tbl.ColDetDate.ColumnName + " DESC, " + tbl.ColDetID.ColumnName + " DESC";
+                    }
+                }
+                return detHistSortOrder;
+            }
+        }
+
         #region Instance Methodes
 
         /// <summary>

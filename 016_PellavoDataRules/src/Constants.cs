@@ -71,5 +71,20 @@ namespace Pellavo.Data.Rules
         public const string AUT_DEFPWD = "changeme";
         public const int AUT_MINPWD = 7;
         public const int AUT_MAXPWD = 32;
+
+        // Text pieces of messages and of filter expressions
+        // -------------------------------------------------
+        public const string DOT = ".";
+        public const string SPACE = " ";
+        public const string OPEN_PARAN = "(";
+        public const string CLOSE_PARAN = ")";
+        public const string EQ = "=";
+        public const string PLACEHOLDER = "{0}";
+        public const string SINGLE_QUOTE = "'";
+        /// <summary>
+        /// A quote inside a quoted SQL value is written twice: Replace(SINGLE_QUOTE_CHAR, DOUBLE_QUOTE_CHAR).
+        /// </summary>
+        public const string SINGLE_QUOTE_CHAR = "'";
+        public const string DOUBLE_QUOTE_CHAR = "''";
     }
 }

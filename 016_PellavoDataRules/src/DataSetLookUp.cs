@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Collections;
+using System.Text.RegularExpressions;
 
 using Caltevan.Data.Rules;
 
@@ -36,7 +37,20 @@ namespace Pellavo.Data.Rules
       {
         return (DataSet)_dataSets[dataSetName]; 
       }
+      // Callers also name a set by its stem, as "UserCred", "UserCredDS", "dsUserCred" or
+      // "userCredDataSet" for the UserCredDataSet.
+      string stem = Stem(dataSetName);
+      foreach (DataSet dataSet in _dataSets.Values)
+      {
+        if (stem.Length > 0 && Stem(dataSet.DataSetName) == stem)
+          return dataSet;
+      }
       throw new NotImplementedException(dataSetName+" - DataSet requested has not been supplied in DataSetReference constructor");
+    }
+
+    private static string Stem(string name)
+    {
+      return Regex.Replace(name, "^ds|(DataSet|DS|Data)$", string.Empty, RegexOptions.IgnoreCase).ToLowerInvariant();
     }
   }
 }

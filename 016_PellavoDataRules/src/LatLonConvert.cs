@@ -105,9 +105,9 @@ namespace Pellavo.Data.Rules
         /// Coordinate position
         /// </summary>
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        private static readonly Regex RxDegMinSec = new Regex(@"(\+|\-)?\s*(\d{1,3}(?:[\.\,]\d{1,12})?)\s*(?:°)\s*(\d{1,2}(?:[\.\,]\d{1,12})?)?\s*(?:')?\s*(\d{1,2}(?:[\.\,]\d{1,12})?)?\s*(?:\"")?\s*(?:([NSWE])\s*)?");
+        private static readonly Regex RxDegMinSec = new Regex(@"(?<DEG>(?:\+|\-)?\s*\d{1,3}(?:[\.\,]\d{1,12})?)\s*(?:°)\s*(?<MIN>\d{1,2}(?:[\.\,]\d{1,12})?)?\s*(?:')?\s*(?<SEC>\d{1,2}(?:[\.\,]\d{1,12})?)?\s*(?:\"")?\s*(?:(?<PM>[NSWE])\s*)?");
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        private static readonly Regex RxHdmDegMin = new Regex(@"(\+|\-)?\s*(\d{1,3}(?:[\.\,]\d{1,12})?)\s*(?:°)?\s*(?:'|\s)?\s*(\d{1,2}(?:[\.\,]\d{1,12})?)?\s*(?:'|\s)?\s*(?:([N|S|W|E]))?");
+        private static readonly Regex RxHdmDegMin = new Regex(@"(?<DEG>(?:\+|\-)?\s*\d{1,3}(?:[\.\,]\d{1,12})?)\s*(?:°)?\s*(?:'|\s)?\s*(?<MIN>\d{1,2}(?:[\.\,]\d{1,12})?)?\s*(?:'|\s)?\s*(?:(?<PM>[N|S|W|E]))?");
 
         /// <summary>
         /// Parse coord value

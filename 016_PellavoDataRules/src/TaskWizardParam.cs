@@ -5,6 +5,11 @@ namespace Pellavo.Data.Rules
 	/// </summary>
 	public class TaskWizardParam
 	{
+		/// <summary>Column names of the wizard's method list (value, text and image index).</summary>
+		public const string Method_ = "Method";
+		public const string MethodText_ = "MethodText";
+		public const string MethodImage_ = "MethodImage";
+
 		#region result
 
 		/// <summary>

@@ -85,12 +85,35 @@ namespace Pellavo.Data.Rules
                 return Field.ToString(rw.ValQRCodeUrl);
             }
 
-            CollExplTableRow rwExpl = tblCollExpl.FindByCollID(collID);
-            if (rwExpl == null || !Field.HasValue(rwExpl.ValWSUrl) || !Field.HasValue(rw.ValTaxonID))
+            if (!Field.HasValue(rw.ValTaxonID))
             {
                 return string.Empty;
             }
-            return Field.ToString(rwExpl.ValWSUrl).TrimEnd('/') + "?t=" + Field.ToString(rw.ValTaxonID) + "&g=";
+            return AutoQRCodeURL(tblCollExpl, collID, Field.ToString(rw.ValTaxonID));
+        }
+
+        /// <summary>
+        /// The QR code link of a report row: a stored full link (custom) is used as it is, any other
+        /// value gets the automatic link to the taxon on the collection's web explorer. Empty when
+        /// there is none.
+        /// </summary>
+        public static string GetFullQRCodeURL(string qrUrl, int taxonID, CollExplTable tblCollExpl, int collID)
+        {
+            if (Uri.IsWellFormedUriString(qrUrl, UriKind.Absolute))
+            {
+                return qrUrl;
+            }
+            return AutoQRCodeURL(tblCollExpl, collID, taxonID.ToString());
+        }
+
+        private static string AutoQRCodeURL(CollExplTable tblCollExpl, int collID, string taxonID)
+        {
+            CollExplTableRow rwExpl = tblCollExpl.FindByCollID(collID);
+            if (rwExpl == null || !Field.HasValue(rwExpl.ValWSUrl))
+            {
+                return string.Empty;
+            }
+            return Field.ToString(rwExpl.ValWSUrl).TrimEnd('/') + "?t=" + taxonID + "&g=";
         }
     }
 

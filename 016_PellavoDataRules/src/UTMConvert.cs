@@ -62,10 +62,6 @@ namespace	Pellavo.Data.Rules
 				}
 
 				String max16string = GetHemisphere(Letter);
-				if (max16string.Equals("S"))
-				{
-					nY = 10000000 - nY;
-				}
 
 				ProjectedCoordinateSystem utmProj
 					= ProjectedCoordinateSystem.WGS84_UTM(Zone,
@@ -180,8 +176,8 @@ namespace	Pellavo.Data.Rules
 
 		private static string GetHemisphere(string letter)
 		{
-			string norte = "CDEFGHJKLM";
-			string sur = "NPQRSTUVWX";
+			string norte = "NPQRSTUVWX";
+			string sur = "CDEFGHJKLM";
 
 			if (norte.IndexOf(letter) > -1) return "N";
 			else if (sur.IndexOf(letter) > -1) return "S";

@@ -183,19 +183,19 @@ namespace Pellavo.External
                     // removed. For "Rosa canina L." with canonical "Rosa canina", that gives "L.".
                     name1.Author = taxonResult.matchedName.Replace(taxonResult.matchedCanonicalFull, string.Empty).Trim();
                     name1.NameSource = taxonResult.dataSourceTitleShort;
-                    name1.NameStatus = taxonResult.isSynonym ? (int)NameStatus.Synonym : (int)NameStatus.Accepted;
+                    name1.NameStatus = taxonResult.isSynonym ? (int)NameStatusType.Synonym : (int)NameStatusType.Accepted;
                     // An empty currentRecordId overrides isSynonym and marks the name accepted.
                     // This read also assumes currentRecordId is not null.
                     if (taxonResult.currentRecordId.Length == 0)
                     {
-                        name1.NameStatus = (int)NameStatus.Accepted; //never a synonym
+                        name1.NameStatus = (int)NameStatusType.Accepted; //never a synonym
                     }
 
                     // Results from data source 167 are always marked misapplied, overriding the
                     // accepted or synonym status set above.
                     if (taxonResult.dataSourceId == 167)
                     {
-                        name1.NameStatus = (int)NameStatus.Misapplied;
+                        name1.NameStatus = (int)NameStatusType.Erroneous_or_missing;
                     }
 
                     if (taxonResult.classificationRanks != null)
@@ -259,15 +259,15 @@ namespace Pellavo.External
                         name2 = new NameResult();
                         name2.Author = acceptedResult.matchedName.Replace(acceptedResult.matchedCanonicalFull, string.Empty).Trim();
                         name2.NameSource = acceptedResult.dataSourceTitleShort;
-                        name2.NameStatus = acceptedResult.isSynonym ? (int)NameStatus.Synonym : (int)NameStatus.Accepted;
+                        name2.NameStatus = acceptedResult.isSynonym ? (int)NameStatusType.Synonym : (int)NameStatusType.Accepted;
                         if (acceptedResult.currentRecordId.Length == 0)
                         {
-                            name2.NameStatus = (int)NameStatus.Accepted; //never a synonym
+                            name2.NameStatus = (int)NameStatusType.Accepted; //never a synonym
                         }
 
                         if (acceptedResult.dataSourceId == 167)
                         {
-                            name2.NameStatus = (int)NameStatus.Misapplied;
+                            name2.NameStatus = (int)NameStatusType.Erroneous_or_missing;
                         }
 
                         if (acceptedResult.classificationRanks != null)

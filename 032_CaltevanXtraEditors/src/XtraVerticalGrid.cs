@@ -62,6 +62,44 @@ namespace Caltevan.XtraEditors
 		}
 
 		/// <summary>
+		/// ShownEditor handler that caps a text editor's length at the MaxLength of the column the
+		/// focused row (or the focused cell of a multi-editor row) is bound to; partial dates are
+		/// capped at 10 and OrgNum input at 11 whatever the column allows, as in the grid version.
+		/// </summary>
+		public static void SetGridEditorMaxlength(object sender, System.EventArgs e)
+		{
+			VGridControl gv = sender as VGridControl;
+			if (gv == null || gv.DataSource == null || gv.ActiveEditor == null || gv.FocusedRow == null)
+				return;
+
+			RepositoryItemTextEdit textItem = gv.ActiveEditor.Properties as RepositoryItemTextEdit;
+			if (textItem == null)
+				return;
+
+			RowProperties props = gv.FocusedRow.Properties;
+			MultiEditorRow multiRow = gv.FocusedRow as MultiEditorRow;
+			if (multiRow != null && multiRow.PropertiesCollection[gv.FocusedRecordCellIndex] != null)
+				props = multiRow.PropertiesCollection[gv.FocusedRecordCellIndex];
+			if (props == null || string.IsNullOrEmpty(props.FieldName))
+				return;
+
+			int maxLength = 0;
+			DataTable dt = Common.CurrentDataTable(gv.DataSource);
+			if (dt != null && dt.Columns.Contains(props.FieldName))
+			{
+				// A column with no set size reports -1 and leaves the editor as it is.
+				maxLength = dt.Columns[props.FieldName].MaxLength;
+			}
+			RepositoryItemInputEdit inp = textItem as RepositoryItemInputEdit;
+			if (inp != null && inp.InputData.Equals(InputData.DatePartial))
+				maxLength = 10;
+			if (inp != null && inp.InputData.Equals(InputData.OrgNum))
+				maxLength = 11;
+			if (maxLength >= 0)
+				textItem.MaxLength = maxLength;
+		}
+
+		/// <summary>
 		/// As in the grid version, the colour is set on the shared RowEdit item and the default
 		/// error message is suppressed.
 		/// </summary>

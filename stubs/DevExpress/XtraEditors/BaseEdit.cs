@@ -84,6 +84,25 @@ namespace DevExpress.XtraEditors
 
         protected override Size DefaultSize { get { return new Size(100, 20); } }
 
+        ErrorProvider errorProvider;
+
+        /// <summary>The error shown beside the editor (an error icon whose tooltip is the text); empty for none.</summary>
+        [DefaultValue("")]
+        public string ErrorText
+        {
+            get { return errorProvider == null ? string.Empty : errorProvider.GetError(this); }
+            set
+            {
+                if (errorProvider == null)
+                {
+                    if (string.IsNullOrEmpty(value)) return;
+                    errorProvider = new ErrorProvider { BlinkStyle = ErrorBlinkStyle.NeverBlink };
+                    Disposed += (s, e) => errorProvider.Dispose();
+                }
+                errorProvider.SetError(this, value ?? string.Empty);
+            }
+        }
+
         /// <summary>The registered name of this editor; its Properties and view info come from that entry.</summary>
         [Browsable(false)]
         public virtual string EditorTypeName { get { return "BaseEdit"; } }

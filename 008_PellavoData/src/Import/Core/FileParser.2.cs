@@ -257,9 +257,9 @@ namespace Pellavo.Data.Import.Core
       String parentquery = String.Empty;
       int collID = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
       CollectionTableRow rwCol = CollectionTableRules.GetCollData(dsCode.CollectionTable, collID);
-      // The parent filter applies only in the one-table nomenclature setup and only when a parent
-      // name was given.
-      if (SysConfig.Value.NomenclType == Pellavo.Data.Rules.NomenclType.OneTable && Field.HasValue(rwExTaxGroup.ValGroupNameParent))
+      // The parent filter applies only under zoological nomenclature, where group names are
+      // unique per parent, and only when a parent name was given.
+      if (SysConfig.Value.NomenclType == Pellavo.Data.Rules.NomenclType.Zoological && Field.HasValue(rwExTaxGroup.ValGroupNameParent))
       {
         TaxGroupTableRow rwGroup = TaxGroupTableRules.GetTaxGroup(DbConfig.DbSettings, null, rwExTaxGroup.ValGroupNameParent, rwCol);
         if (rwGroup != null)
@@ -276,10 +276,10 @@ namespace Pellavo.Data.Import.Core
       #region Preparation of search
       // Primary search: status 0 or 2, translated name, optional rank and parent. The fallback
       // adds the collection-specific group restriction from CollectionTableRules.
-      String statusquery = SearchExpr(rwExTaxGroup.Table.ColGroupStatus, "IN", "(0,2)") +
+      String statusquery = rwExTaxGroup.Table.ColGroupStatus.ColumnName + " IN (0,2) " +
               "AND ( " + SearchExpr(rwExTaxGroup.Table.ColGroupName, Hybrid.TranslateName(rwExTaxGroup.ValGroupName)) +  
               rankquery + ") " + parentquery;
-      String fallbackstatusquery = SearchExpr(rwExTaxGroup.Table.ColGroupStatus, "IN", "(0,2)") +
+      String fallbackstatusquery = rwExTaxGroup.Table.ColGroupStatus.ColumnName + " IN (0,2) " +
               "AND " + SearchExpr(rwExTaxGroup.Table.ColGroupName, Hybrid.TranslateName(rwExTaxGroup.ValGroupName)) +
               rankquery + CollectionTableRules.GetTaxGroup(DbConfig.DbSettings, dsCode.CollectionTable, collID, tblTaxGroup.TableName, "AND", false) +
               parentquery;
@@ -295,7 +295,7 @@ namespace Pellavo.Data.Import.Core
         err = null;
         // Existing groups are changed only when the row action contains U.
         if (rowAction.Contains("U") && UpdateValue(rwExTaxGroup, rw, out err))
-          rw.ValExUpdKind = ExUpdKindType.UpdateValues;
+          rw.ValExUpdKind = ExUpdKindType.Update;
         if (err != null)
         {
           rowError = true;
@@ -321,7 +321,7 @@ namespace Pellavo.Data.Import.Core
         // per row and never clashing with positive stored ids.
         idNeg = rowno * -1;
         rwExTaxGroup.ValGroupID = idNeg;
-        rwExTaxGroup.ValExUpdKind = ExUpdKindType.NewRow;
+        rwExTaxGroup.ValExUpdKind = ExUpdKindType.Add;
         rwExTaxGroup.ValExSourceRow = rowno;
         rwExTaxGroup.ValGroupStatus = 0;
         // Stores the translated name so the new row matches the form used in the search.

@@ -2,12 +2,9 @@ using System;
 using System.Data;
 
 using Caltevan.Data.Access;
-using Caltevan.Data.Enum;
 using Caltevan.Data.Rules;
-using Caltevan.Data.UI;
 
 using Pellavo.Data.Common;
-using Pellavo.Data.Enum;
 using Pellavo.Data.Rules;
 
 
@@ -115,10 +112,10 @@ namespace Pellavo.Data.Import.Core
                     // Third and fourth tries accept only non-accepted names. A hit is logged as
                     // info because the row then refers to a synonym's taxon.
                     filter = SearchExpr(tbl.ColTaxonName, rwExTaxonName.ValTaxonName) +
-                            "AND " + SearchExpr(tbl.ColNameStatus, "<>", (int)NameStatusType.Accepted);
+                            "AND " + SearchExpr(tbl.ColNameStatus, "<>", (object)(int)NameStatusType.Accepted);
 
                     bakfilter = SearchExpr(tblTaxonName.ColTaxonNameFull, rwExTaxonName.ValTaxonName, dpType) +
-                            "AND " + SearchExpr(tbl.ColNameStatus, "<>", (int)NameStatusType.Accepted);
+                            "AND " + SearchExpr(tbl.ColNameStatus, "<>", (object)(int)NameStatusType.Accepted);
 
                     foundrow = FindRow(tbl, tblTaxonName, filter, bakfilter) as ExTaxonNameTableRow;
 
@@ -130,10 +127,10 @@ namespace Pellavo.Data.Import.Core
                 if (foundrow == null)
                 {
                     filter = SearchExpr(tbl.ColTaxonName, rwExTaxonName.ValTaxonName) +
-                            "AND " + SearchExpr(tbl.ColNameStatus, "<>", (int)NameStatusType.Accepted);
+                            "AND " + SearchExpr(tbl.ColNameStatus, "<>", (object)(int)NameStatusType.Accepted);
 
                     bakfilter = SearchExpr(tbl.ColTaxonName, rwExTaxonName.ValTaxonName, dpType) +
-                            "AND " + SearchExpr(tbl.ColNameStatus, "<>", (int)NameStatusType.Accepted);
+                            "AND " + SearchExpr(tbl.ColNameStatus, "<>", (object)(int)NameStatusType.Accepted);
 
                     foundrow = FindRow(tbl, tblTaxonName, filter, bakfilter) as ExTaxonNameTableRow;
 
@@ -277,7 +274,7 @@ namespace Pellavo.Data.Import.Core
                 // returned true.
                 if (rowAction.Contains("U") &&
                     UpdateValue(rwExTaxonName, foundrow, out error))
-                    foundrow.ValExUpdKind = ExUpdKindType.Updated;
+                    foundrow.ValExUpdKind = ExUpdKindType.Update;
 
                 if (error != null)
                 {
@@ -321,7 +318,7 @@ namespace Pellavo.Data.Import.Core
                 rwExTaxonName.ValNameID = irowneg;
                 rwExTaxonName.ValNameIDRef = irowneg;
                 rwExTaxonName.ValNameStatus = (int)NameStatusType.Accepted;
-                rwExTaxonName.ValExUpdKind = ExUpdKindType.New;
+                rwExTaxonName.ValExUpdKind = ExUpdKindType.Add;
                 rwExTaxonName.ValExSourceRow = rowno;
                 foundrow = rwExTaxonName;
             }
@@ -411,7 +408,7 @@ namespace Pellavo.Data.Import.Core
                 string error = null;
                 if (rowAction.Contains("U") &&
                     UpdateValue(rwExTaxon, foundrow, out error))
-                    foundrow.ValExUpdKind = ExUpdKindType.Updated;
+                    foundrow.ValExUpdKind = ExUpdKindType.Update;
 
                 if (error != null)
                 {
@@ -442,7 +439,7 @@ namespace Pellavo.Data.Import.Core
                 // PrepTaxonName gives a new name from the same row.
                 int irowneg = rowno * -1;
                 rwExTaxon.ValTaxonID = irowneg;
-                rwExTaxon.ValExUpdKind = ExUpdKindType.New;
+                rwExTaxon.ValExUpdKind = ExUpdKindType.Add;
                 rwExTaxon.ValExSourceRow = rowno;
                 foundrow = rwExTaxon;
             }
@@ -542,7 +539,7 @@ namespace Pellavo.Data.Import.Core
                 string error = null;
                 if (rowAction.Contains("U") &&
                     UpdateValue(rwExTaxonCommonName, foundrow, out error))
-                    foundrow.ValExUpdKind = ExUpdKindType.Updated;
+                    foundrow.ValExUpdKind = ExUpdKindType.Update;
 
                 if (error != null)
                 {
@@ -601,7 +598,7 @@ namespace Pellavo.Data.Import.Core
                 // as taxon names.
                 int irowneg = rowno * -1;
                 rwExTaxonCommonName.ValCommonNameID = irowneg;
-                rwExTaxonCommonName.ValExUpdKind = ExUpdKindType.New;
+                rwExTaxonCommonName.ValExUpdKind = ExUpdKindType.Add;
                 rwExTaxonCommonName.ValExSourceRow = rowno;
                 foundrow = rwExTaxonCommonName;
             }
@@ -670,7 +667,7 @@ namespace Pellavo.Data.Import.Core
                 string error = null;
                 if (rowAction.Contains("U") &&
                     UpdateValue(rwExTaxonParentage, foundrow, out error))
-                    foundrow.ValExUpdKind = ExUpdKindType.Updated;
+                    foundrow.ValExUpdKind = ExUpdKindType.Update;
 
                 if (error != null)
                 {
@@ -687,7 +684,7 @@ namespace Pellavo.Data.Import.Core
             {
                 // A parentage record with no match is always added as New, even for "X" rows. It
                 // has no provisional id of its own.
-                rwExTaxonParentage.ValExUpdKind = ExUpdKindType.New;
+                rwExTaxonParentage.ValExUpdKind = ExUpdKindType.Add;
                 rwExTaxonParentage.ValExSourceRow = rowno;
                 foundrow = rwExTaxonParentage;
             }
@@ -746,7 +743,7 @@ namespace Pellavo.Data.Import.Core
                 string error = null;
                 if (rowAction.Contains("U") &&
                     UpdateValue(rwExTaxonTheme, foundrow, out error))
-                    foundrow.ValExUpdKind = ExUpdKindType.Updated;
+                    foundrow.ValExUpdKind = ExUpdKindType.Update;
 
                 if (error != null)
                 {
@@ -783,7 +780,7 @@ namespace Pellavo.Data.Import.Core
                 // A new theme gets the negated row number as its provisional id; row 7 becomes -7.
                 int irowneg = rowno * -1;
                 rwExTaxonTheme.ValThemeID = irowneg;
-                rwExTaxonTheme.ValExUpdKind = ExUpdKindType.New;
+                rwExTaxonTheme.ValExUpdKind = ExUpdKindType.Add;
                 rwExTaxonTheme.ValExSourceRow = rowno;
 
                 foundrow = rwExTaxonTheme;

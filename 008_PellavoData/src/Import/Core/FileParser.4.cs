@@ -71,7 +71,7 @@ namespace Pellavo.Data.Import.Core
             {
                 // Search on key if value was set
                 string expr = SearchExpr(tblExTaxonDoc.ColTaxonDocID, this.rwExTaxonDoc.ValTaxonDocID);
-                rwRef = this.FindRow(tblExTaxonDoc, this.tblTaxonDoc, expr, expr) as ExTaxonDocTableRow;
+                rwRef = FindRow(tblExTaxonDoc, this.tblTaxonDoc, expr, expr) as ExTaxonDocTableRow;
             }
 
             if (rwRef != null)
@@ -81,9 +81,9 @@ namespace Pellavo.Data.Import.Core
 
                 // An update is attempted only with action "U". An error from UpdateValue still
                 // flags the row even when no update is requested.
-                if (this.rowAction.Contains("U") && this.UpdateValue(this.rwExTaxonDoc, rwRef, out error))
+                if (this.rowAction.Contains("U") && UpdateValue(this.rwExTaxonDoc, rwRef, out error))
                 {
-                    rwRef.ValExUpdKind = ExUpdKindType.Updated;
+                    rwRef.ValExUpdKind = ExUpdKindType.Update;
                 }
 
                 if (error != null)
@@ -124,7 +124,7 @@ namespace Pellavo.Data.Import.Core
             // Ok to insert new row
             int pk = rowno * -1;  // negative key value
             this.rwExTaxonDoc.ValTaxonDocID = pk;
-            this.rwExTaxonDoc.ValExUpdKind = ExUpdKindType.Added;
+            this.rwExTaxonDoc.ValExUpdKind = ExUpdKindType.Add;
             this.rwExTaxonDoc.ValExSourceRow = rowno;
             rwRef = this.rwExTaxonDoc;
         }
@@ -140,7 +140,7 @@ namespace Pellavo.Data.Import.Core
             {
                 // Search on key if value was set
                 string expr = SearchExpr(tblExTaxonWebLink.ColTaxonLinkID, this.rwExTaxonWebLink.ValTaxonLinkID);
-                rwRef = this.FindRow(tblExTaxonWebLink, this.tblTaxonWebLink, expr, expr) as ExTaxonWebLinkTableRow;
+                rwRef = FindRow(tblExTaxonWebLink, this.tblTaxonWebLink, expr, expr) as ExTaxonWebLinkTableRow;
             }
 
             if (rwRef != null)
@@ -149,7 +149,7 @@ namespace Pellavo.Data.Import.Core
                 string error = null;
                 if (this.rowAction.Contains("U") && UpdateValue(this.rwExTaxonWebLink, rwRef, out error))
                 {
-                    rwRef.ValExUpdKind = ExUpdKindType.Updated;
+                    rwRef.ValExUpdKind = ExUpdKindType.Update;
                 }
 
                 if (error != null)
@@ -185,7 +185,7 @@ namespace Pellavo.Data.Import.Core
             // Ok to insert new row
             int pk = rowno * -1;  // negative key value
             this.rwExTaxonWebLink.ValTaxonLinkID = pk;
-            this.rwExTaxonWebLink.ValExUpdKind = ExUpdKindType.Added;
+            this.rwExTaxonWebLink.ValExUpdKind = ExUpdKindType.Add;
             this.rwExTaxonWebLink.ValExSourceRow = rowno;
             rwRef = this.rwExTaxonWebLink;
         }
@@ -201,7 +201,7 @@ namespace Pellavo.Data.Import.Core
             {
                 // Search on key if value was set
                 string expr = SearchExpr(tblExLoc.ColLocID, this.rwExLoc.ValLocID);
-                rwRef = this.FindRow(tblExLoc, this.tblLocality, expr, expr) as ExLocalityTableRow;
+                rwRef = FindRow(tblExLoc, this.tblLocality, expr, expr) as ExLocalityTableRow;
             }
             else
             {
@@ -264,7 +264,7 @@ namespace Pellavo.Data.Import.Core
                     "AND " + ValueOrNull(tblExLoc.ColCoordOrigX, this.rwExLoc.ValCoordOrigX) +
                     "AND " + ValueOrNull(tblExLoc.ColCoordOrigY, this.rwExLoc.ValCoordOrigY);
 
-                rwRef = this.FindRow(tblExLoc, this.tblLocality, expr, exprX) as ExLocalityTableRow;
+                rwRef = FindRow(tblExLoc, this.tblLocality, expr, exprX) as ExLocalityTableRow;
             }
 
             if (rwRef != null)
@@ -296,7 +296,7 @@ namespace Pellavo.Data.Import.Core
                 string error = null;
                 if (this.rowAction.Contains("U") && UpdateValue(this.rwExLoc, rwRef, out error))
                 {
-                    rwRef.ValExUpdKind = ExUpdKindType.Updated;
+                    rwRef.ValExUpdKind = ExUpdKindType.Update;
                 }
 
                 if (error != null)
@@ -317,7 +317,7 @@ namespace Pellavo.Data.Import.Core
                 // Ok to insert new row
                 int pk = rowno * -1;  // negative key value
                 this.rwExLoc.ValLocID = pk;
-                this.rwExLoc.ValExUpdKind = ExUpdKindType.Added;
+                this.rwExLoc.ValExUpdKind = ExUpdKindType.Add;
                 this.rwExLoc.ValExSourceRow = rowno;
                 rwRef = this.rwExLoc;
             }
@@ -353,7 +353,7 @@ namespace Pellavo.Data.Import.Core
             exprX += "AND " + ValueOrNull(
                 this.rwExPlot.Table.ColPlotNo, Field.ToString(this.rwExPlot.ValPlotNo), this.dpType);
 
-            ExPlotTableRow rwRef = this.FindRow(this.rwExPlot.Table, this.tblPlot, expr, exprX) as ExPlotTableRow;
+            ExPlotTableRow rwRef = FindRow(this.rwExPlot.Table, this.tblPlot, expr, exprX) as ExPlotTableRow;
 
             if (rwRef != null)
             {
@@ -373,7 +373,7 @@ namespace Pellavo.Data.Import.Core
                 string error = null;
                 if (this.rowAction.Contains("U") && UpdateValue(this.rwExPlot, rwRef, out error))
                 {
-                    rwRef.ValExUpdKind = ExUpdKindType.Updated;
+                    rwRef.ValExUpdKind = ExUpdKindType.Update;
                 }
 
                 if (error != null)
@@ -394,7 +394,7 @@ namespace Pellavo.Data.Import.Core
                 // Ok to insert new row
                 int pk = rowno * -1;  // negative key value
                 this.rwExPlot.ValPlotID = pk;
-                this.rwExPlot.ValExUpdKind = ExUpdKindType.Added;
+                this.rwExPlot.ValExUpdKind = ExUpdKindType.Add;
                 this.rwExPlot.ValExSourceRow = rowno;
                 rwRef = this.rwExPlot;
             }
@@ -479,7 +479,7 @@ namespace Pellavo.Data.Import.Core
                 // Search on key if value was set
                 string expr = SearchExpr(rwExCollLoc.Table.ColPlaceID, this.rwExCollLoc.ValPlaceID) +
                     "AND " + SearchExpr(tblExCollLoc.ColCollID, collID);
-                rwRef = this.FindRow(tblExCollLoc, this.tblCollLocation, expr, expr) as ExCollLocationTableRow;
+                rwRef = FindRow(tblExCollLoc, this.tblCollLocation, expr, expr) as ExCollLocationTableRow;
             }
             else if (Field.HasValue(EmptyField.ToString(rwExCollLoc.ValPlaceCodeTree)))
             {
@@ -488,7 +488,7 @@ namespace Pellavo.Data.Import.Core
                     "AND " + SearchExpr(tblExCollLoc.ColCollID, collID);
                 string exprX = SearchExpr(rwExCollLoc.Table.ColPlaceCodeTree, this.rwExCollLoc.ValPlaceCodeTree, this.dpType) +
                     "AND " + SearchExpr(tblExCollLoc.ColCollID, collID);
-                rwRef = this.FindRow(tblExCollLoc, this.tblCollLocation, expr, exprX) as ExCollLocationTableRow;
+                rwRef = FindRow(tblExCollLoc, this.tblCollLocation, expr, exprX) as ExCollLocationTableRow;
             }
 
             if (rwRef != null)
@@ -497,7 +497,7 @@ namespace Pellavo.Data.Import.Core
                 string error = null;
                 if (this.rowAction.Contains("U") && UpdateValue(this.rwExCollLoc, rwRef, out error))
                 {
-                    rwRef.ValExUpdKind = ExUpdKindType.Updated;
+                    rwRef.ValExUpdKind = ExUpdKindType.Update;
                 }
 
                 if (error != null)
@@ -521,7 +521,7 @@ namespace Pellavo.Data.Import.Core
             // find them again.
             this.rwExCollLoc.ValPlaceID = pk;
             this.rwExCollLoc.ValCollID = collID;
-            this.rwExCollLoc.ValExUpdKind = ExUpdKindType.Added;
+            this.rwExCollLoc.ValExUpdKind = ExUpdKindType.Add;
             this.rwExCollLoc.ValExSourceRow = rowno;
             rwRef = this.rwExCollLoc;
         }
@@ -539,7 +539,7 @@ namespace Pellavo.Data.Import.Core
             {
                 // Search on key if value was set
                 var expr = SearchExpr(tblExObj.ColObjectID, this.rwExObj.ValObjectID);
-                rwRef = this.FindRow(tblExObj, this.tblCollObject, expr, expr) as ExCollObjectTableRow;
+                rwRef = FindRow(tblExObj, this.tblCollObject, expr, expr) as ExCollObjectTableRow;
             }
             else if (Field.HasValue(this.rwExObj.ValAccNo))
             {
@@ -574,7 +574,7 @@ namespace Pellavo.Data.Import.Core
                 }
                 else
                 {
-                    rwRef = this.FindRow(tblExObj, this.tblCollObject, expr, exprX) as ExCollObjectTableRow;
+                    rwRef = FindRow(tblExObj, this.tblCollObject, expr, exprX) as ExCollObjectTableRow;
                 }
             }
 
@@ -652,7 +652,7 @@ namespace Pellavo.Data.Import.Core
                     string expr = SearchExpr(tblExTax.ColTaxonID, rwRef.ValTaxonID) +
                         "AND " + SearchExpr(tblExTax.ColNameStatus, 0);
 
-                    rwRefTax = this.FindRow(tblExTax, this.tblTaxonName, expr, expr) as ExTaxonNameTableRow;
+                    rwRefTax = FindRow(tblExTax, this.tblTaxonName, expr, expr) as ExTaxonNameTableRow;
                     if (rwRefTax != null)
                     {
                         if (!Field.HasValue(rwRefTax.ValExSourceRow))
@@ -667,7 +667,7 @@ namespace Pellavo.Data.Import.Core
                     var tblExGroup = ((ExJobDataSet)this.rwExObj.Table.DataSet).ExTaxGroupTable;
 
                     var expr = SearchExpr(tblExGroup.ColGroupID, rwRefTax.ValGroupID);
-                    var rwRefGroup = this.FindRow(tblExGroup, this.tblTaxGroup, expr, expr) as ExTaxGroupTableRow;
+                    var rwRefGroup = FindRow(tblExGroup, this.tblTaxGroup, expr, expr) as ExTaxGroupTableRow;
                     if (rwRefGroup != null)
                     {
                         if (!Field.HasValue(rwRefGroup.ValExSourceRow))
@@ -680,7 +680,7 @@ namespace Pellavo.Data.Import.Core
                 string error = null;
                 if (this.rowAction.Contains("U") && UpdateValue(this.rwExObj, rwRef, out error))
                 {
-                    rwRef.ValExUpdKind = ExUpdKindType.Updated;
+                    rwRef.ValExUpdKind = ExUpdKindType.Update;
                 }
 
                 if (error != null)
@@ -702,7 +702,7 @@ namespace Pellavo.Data.Import.Core
                 var pk = rowno * -100;  // negative key value
                 this.rwExObj.ValObjectID = pk;
                 this.rwExObj.ValCollID = collID;
-                this.rwExObj.ValExUpdKind = ExUpdKindType.Added;
+                this.rwExObj.ValExUpdKind = ExUpdKindType.Add;
                 this.rwExObj.ValExSourceRow = rowno;
                 rwRef = this.rwExObj;
             }
@@ -767,7 +767,7 @@ namespace Pellavo.Data.Import.Core
                            "AND " + SearchExpr(tblExItem.ColItemNo, rwExItem.ValItemNo) +
                            "AND " + SearchExpr(tblExItem.ColIsCurrent, "<>", "0");
 
-                    rwRef = this.FindRow(tblExItem, this.tblCollItem, expr, expr) as ExCollItemTableRow;
+                    rwRef = FindRow(tblExItem, this.tblCollItem, expr, expr) as ExCollItemTableRow;
                 }
 
                 if (rwRef != null)
@@ -781,7 +781,7 @@ namespace Pellavo.Data.Import.Core
                     string error = null;
                     if (this.rowAction.Contains("U") && UpdateValue(rwExItem, rwRef, out error))
                     {
-                        rwRef.ValExUpdKind = ExUpdKindType.Updated;
+                        rwRef.ValExUpdKind = ExUpdKindType.Update;
                     }
 
                     if (error != null)
@@ -818,7 +818,7 @@ namespace Pellavo.Data.Import.Core
                 {
                     // Ok to insert new row
                     rwExItem.ValItemID = rowno * -10000 - key; // negative key value
-                    rwExItem.ValExUpdKind = ExUpdKindType.Added;
+                    rwExItem.ValExUpdKind = ExUpdKindType.Add;
                     rwExItem.ValExSourceRow = rowno;
                     rwRef = rwExItem;  // Save return value
                 }

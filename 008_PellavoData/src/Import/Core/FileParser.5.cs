@@ -82,7 +82,7 @@ namespace Pellavo.Data.Import.Core
 				// A new determination gets the negated row number as a temporary id, so row 5 gets
 				// -5. Negative values keep it apart from ids that already exist.
 				rwPrepared.ValDetID = objectId;
-				rwPrepared.ValExUpdKind = ExUpdKindType.New;
+				rwPrepared.ValExUpdKind = ExUpdKindType.Add;
 				rwPrepared.ValExSourceRow = rowno;
 			}
 		}
@@ -119,9 +119,9 @@ namespace Pellavo.Data.Import.Core
 					// A library id alone marks the image as changed, even when UpdateValue reports
 					// no difference, so the image is loaded again.
 					if (Field.HasValue(rwExImage.ValImageLibId))
-						rwEXIM.ValExUpdKind = ExUpdKindType.Change;
+						rwEXIM.ValExUpdKind = ExUpdKindType.Update;
 					if (UpdateValue(this.rwExImage, rwEXIM, out message))
-						rwEXIM.ValExUpdKind = ExUpdKindType.Change;
+						rwEXIM.ValExUpdKind = ExUpdKindType.Update;
 				}
 
 				if (message != null)
@@ -144,7 +144,7 @@ namespace Pellavo.Data.Import.Core
 				int rowID = rowno * -1;
 				// A new image gets the negated row number as a temporary id, so row 9 gets -9.
 				rwExImage.ValImageID = rowID;
-				rwExImage.ValExUpdKind = ExUpdKindType.New;
+				rwExImage.ValExUpdKind = ExUpdKindType.Add;
 				rwExImage.ValExSourceRow = rowno;
 				rwEXIM = rwExImage;
 			}
@@ -251,7 +251,7 @@ namespace Pellavo.Data.Import.Core
 				if (rowAction.Contains("U"))
 				{
 					if (UpdateValue(this.rwExObjParentage, rwEXOP, out message))
-						rwEXOP.ValExUpdKind = ExUpdKindType.Change;
+						rwEXOP.ValExUpdKind = ExUpdKindType.Update;
 				}
 
 				if (message != null)
@@ -264,7 +264,7 @@ namespace Pellavo.Data.Import.Core
 			}
 			else
 			{
-				rwExObjParentage.ValExUpdKind = ExUpdKindType.New;
+				rwExObjParentage.ValExUpdKind = ExUpdKindType.Add;
 				rwExObjParentage.ValExSourceRow = rowno;
 				rwEXOP = rwExObjParentage;
 			}
@@ -338,7 +338,7 @@ namespace Pellavo.Data.Import.Core
 					//Make replacement
 					string message = null;
 					if (rowAction.Contains("U") && UpdateValue(rwExCOA, rwPrepared, out message))
-						rwPrepared.ValExUpdKind = ExUpdKindType.Change;
+						rwPrepared.ValExUpdKind = ExUpdKindType.Update;
 					if (message != null)
 					{
 						rowError = true;
@@ -353,7 +353,7 @@ namespace Pellavo.Data.Import.Core
 				{
 					//COT unique test data
 					rwExCOA.ValAttrID = rowno * -10000 - key;
-					rwExCOA.ValExUpdKind = ExUpdKindType.New;
+					rwExCOA.ValExUpdKind = ExUpdKindType.Add;
 					rwExCOA.ValExSourceRow = rowno;
 				}
 			}
@@ -432,7 +432,7 @@ namespace Pellavo.Data.Import.Core
 					//Make replacement
 					string message = null;
 					if (rowAction.Contains("U") && UpdateValue(rwExCIA, rwPrepared, out message))
-						rwPrepared.ValExUpdKind = ExUpdKindType.Change;
+						rwPrepared.ValExUpdKind = ExUpdKindType.Update;
 					if (message != null)
 					{
 						rowError = true;
@@ -445,7 +445,7 @@ namespace Pellavo.Data.Import.Core
 				{
 					//COT unique test data
 					rwExCIA.ValAttrID = rowno * -10000 - key;
-					rwExCIA.ValExUpdKind = ExUpdKindType.New;
+					rwExCIA.ValExUpdKind = ExUpdKindType.Add;
 					rwExCIA.ValExSourceRow = rowno;
 				}
 			}
@@ -509,7 +509,7 @@ namespace Pellavo.Data.Import.Core
 					//Make replacement
 					string message = null;
 					if (rowAction.Contains("U") && UpdateValue(rwExTA, rwPrepared, out message))
-						rwPrepared.ValExUpdKind = ExUpdKindType.Change;
+						rwPrepared.ValExUpdKind = ExUpdKindType.Update;
 					if (message != null)
 					{
 						rowError = true;
@@ -522,7 +522,7 @@ namespace Pellavo.Data.Import.Core
 				{
 					//COT unique test data
 					rwExTA.ValAttrID = rowno * -10000 - key;
-					rwExTA.ValExUpdKind = ExUpdKindType.New;
+					rwExTA.ValExUpdKind = ExUpdKindType.Add;
 					rwExTA.ValExSourceRow = rowno;
 				}
 			}
@@ -634,7 +634,7 @@ namespace Pellavo.Data.Import.Core
 				//Make replacement
 				string message = null;
 				if (rowAction.Contains("U") && UpdateValue(rwExPermit, rwPrepared, out message))
-					rwPrepared.ValExUpdKind = ExUpdKindType.Change;
+					rwPrepared.ValExUpdKind = ExUpdKindType.Update;
 				if (message != null)
 				{
 					rowError = true;
@@ -652,7 +652,7 @@ namespace Pellavo.Data.Import.Core
 				// A new permit gets the negated row number as a temporary id. The object-permit
 				// link below copies this value.
 				rwExPermit.ValPermitID = rowID;
-				rwExPermit.ValExUpdKind = ExUpdKindType.New;
+				rwExPermit.ValExUpdKind = ExUpdKindType.Add;
 				rwExPermit.ValExSourceRow = rowno;
 				rwPrepared = rwExPermit;
 			}
@@ -677,7 +677,7 @@ namespace Pellavo.Data.Import.Core
 			// The link row takes -rowno as its own id. PrepPermit must run first so that
 			// ValPermitID already holds the matched or temporary permit id.
 			rwExObjPermit.ValCollObjectPermitID = rowID;
-			rwExObjPermit.ValExUpdKind = ExUpdKindType.New;
+			rwExObjPermit.ValExUpdKind = ExUpdKindType.Add;
 			rwExObjPermit.ValExSourceRow = rowno;
 		}
 

@@ -167,7 +167,7 @@ namespace Pellavo.Data.Import.Core
                 // from the same file row share one number across tables.
                 int primaryKey = rowno * -1;
                 rwExPubl.ValPublID = primaryKey;
-                rwExPubl.ValExUpdKind = ExUpdKindType.Insert;
+                rwExPubl.ValExUpdKind = ExUpdKindType.Add;
                 rwExPubl.ValExSourceRow = rowno;
                 rwPubl = rwExPubl;
                 }
@@ -188,7 +188,7 @@ namespace Pellavo.Data.Import.Core
             // number the publication of this row may use, but in a different table.
             int primaryKey = rowno * -1;
             rwExTaxonPubl.ValTaxonPublID = primaryKey;
-            rwExTaxonPubl.ValExUpdKind = ExUpdKindType.Insert;
+            rwExTaxonPubl.ValExUpdKind = ExUpdKindType.Add;
             rwExTaxonPubl.ValExSourceRow = rowno;
             }
 
@@ -200,7 +200,7 @@ namespace Pellavo.Data.Import.Core
             // number.
             int primaryKey = rowno * -1;
             rwExObjPubl.ValCollObjectPublID = primaryKey;
-            rwExObjPubl.ValExUpdKind = ExUpdKindType.Insert;
+            rwExObjPubl.ValExUpdKind = ExUpdKindType.Add;
             rwExObjPubl.ValExSourceRow = rowno;
             }
 
@@ -244,7 +244,7 @@ namespace Pellavo.Data.Import.Core
                 {
                 int primaryKey = rowno * -1;
                 rwExObjExtRelation.ValCollObjectExtRelationID = primaryKey;
-                rwExObjExtRelation.ValExUpdKind = ExUpdKindType.Insert;
+                rwExObjExtRelation.ValExUpdKind = ExUpdKindType.Add;
                 rwExObjExtRelation.ValExSourceRow = rowno;
                 rwCollObjectExtRelation = rwExObjExtRelation;
                 }
@@ -332,7 +332,7 @@ namespace Pellavo.Data.Import.Core
             {
             int primaryKey = rowno * -1;
             rwExObjDoc.ValCollObjectDocID = primaryKey;
-            rwExObjDoc.ValExUpdKind = ExUpdKindType.Insert;
+            rwExObjDoc.ValExUpdKind = ExUpdKindType.Add;
             rwExObjDoc.ValExSourceRow = rowno;
             rwCollObjectDoc = rwExObjDoc;
             }
@@ -377,7 +377,7 @@ namespace Pellavo.Data.Import.Core
                 {
                 int primaryKey = rowno * -1;
                 rwExCollObjectWebLink.ValCollObjectLinkID = primaryKey;
-                rwExCollObjectWebLink.ValExUpdKind = ExUpdKindType.Insert;
+                rwExCollObjectWebLink.ValExUpdKind = ExUpdKindType.Add;
                 rwExCollObjectWebLink.ValExSourceRow = rowno;
                 rwCollObjectWebLink = rwExCollObjectWebLink;
                 }
@@ -402,7 +402,7 @@ namespace Pellavo.Data.Import.Core
             if (rwExCollObs != null)
                 {
                 rwExCollEvent.ValEventKind = EventKind.Observation;
-                rwExCollEvent.ValEventEntryKind = EventEntryKind.Obs;
+                rwExCollEvent.ValEventEntryKind = EventEntryKind.Item;
                 }
 
             if (Field.HasValue(rwExCollEvent.ValEventID))
@@ -455,7 +455,7 @@ namespace Pellavo.Data.Import.Core
                 int primaryKey = rowno * -1;
                 rwExCollEvent.ValEventID = primaryKey;
                 rwExCollEvent.ValCollID = ownColID;
-                rwExCollEvent.ValExUpdKind = ExUpdKindType.Insert;
+                rwExCollEvent.ValExUpdKind = ExUpdKindType.Add;
                 rwExCollEvent.ValExSourceRow = rowno;
                 rwCollEvent = rwExCollEvent;
                 }
@@ -470,14 +470,14 @@ namespace Pellavo.Data.Import.Core
                 EventEntryKind eventEntryKind = CollEventTableRules.GetEntryKind(referringEventKind, referringEventType);
                 // Unknown keeps whatever entry kind the event already had instead of overwriting
                 // it.
-                if (eventEntryKind != EventEntryKind.Unknown)
+                if (eventEntryKind != EventEntryKind.Undefined)
                     {
                     rwCollEvent.ValEventEntryKind = eventEntryKind;
                     }
                 }
             else
                 {
-                referringEventKind = EventKind.Unknown;
+                referringEventKind = EventKind.None;
                 }
 
             if (rwExCollEventEntry != null)
@@ -502,7 +502,7 @@ namespace Pellavo.Data.Import.Core
                     EventEntryKind eventEntryKind = (EventEntryKind)Convert.ToInt32(rwCollEvent.ValEventEntryKind);
                     // List and Unknown are not copied to the entry, which keeps the entry kind it
                     // already has.
-                    if (eventEntryKind != EventEntryKind.List && eventEntryKind != EventEntryKind.Unknown)
+                    if (eventEntryKind != EventEntryKind.Mixed && eventEntryKind != EventEntryKind.Undefined)
                         rwExCollEventEntry.ValEntryKind = (int)eventEntryKind;
 
                     }
@@ -522,7 +522,7 @@ namespace Pellavo.Data.Import.Core
                 if (Field.HasValue(rwCollEvent.ValEventEntryKind))
                     {
                     EventEntryKind eventEntryKind = (EventEntryKind)Convert.ToInt32(rwCollEvent.ValEventEntryKind);
-                    if (eventEntryKind != EventEntryKind.List && eventEntryKind != EventEntryKind.Unknown)
+                    if (eventEntryKind != EventEntryKind.Mixed && eventEntryKind != EventEntryKind.Undefined)
                         rwExCollInsp.ValEntryKind = (int)eventEntryKind;
                     }
                 }
@@ -660,7 +660,7 @@ namespace Pellavo.Data.Import.Core
                 // this class.
                 int primaryKey = rowno * -1;
                 rwExCollEventEntry.ValEventEntryID = primaryKey;
-                rwExCollEventEntry.ValExUpdKind = ExUpdKindType.Insert;
+                rwExCollEventEntry.ValExUpdKind = ExUpdKindType.Add;
                 rwExCollEventEntry.ValExSourceRow = rowno;
                 rwCollEventEntry = rwExCollEventEntry;
                 }
@@ -774,7 +774,7 @@ namespace Pellavo.Data.Import.Core
                 // The new inspection gets the negated row number as its temporary key.
                 int primaryKey = rowno * -1;
                 rwExCollInsp.ValInspID = primaryKey;
-                rwExCollInsp.ValExUpdKind = ExUpdKindType.Insert;
+                rwExCollInsp.ValExUpdKind = ExUpdKindType.Add;
                 rwExCollInsp.ValExSourceRow = rowno;
                 rwCollInsp = rwExCollInsp;
                 }

@@ -121,7 +121,7 @@ namespace Pellavo.Data.Import.Core
                 // cannot clash with existing positive IDs. For example, row 12 gets -12.
                 int collObsID = rowno * -1;
                 rwExCollObs.ValObsID = collObsID;
-                rwExCollObs.ValExUpdKind = ExUpdKindType.Insert;
+                rwExCollObs.ValExUpdKind = ExUpdKindType.Add;
                 rwExCollObs.ValExSourceRow = rowno;
                 rw = rwExCollObs;
             }
@@ -173,7 +173,7 @@ namespace Pellavo.Data.Import.Core
             {
                 int contactID = rowno * -1;
                 rwExExtContact.ValContactID = contactID;
-                rwExExtContact.ValExUpdKind = ExUpdKindType.Insert;
+                rwExExtContact.ValExUpdKind = ExUpdKindType.Add;
                 rwExExtContact.ValExSourceRow = rowno;
                 rw = rwExExtContact;
             }
@@ -224,7 +224,7 @@ namespace Pellavo.Data.Import.Core
             {
                 int indID = rowno * -1;
                 rwExIndividual.ValIndID = indID;
-                rwExIndividual.ValExUpdKind = ExUpdKindType.Insert;
+                rwExIndividual.ValExUpdKind = ExUpdKindType.Add;
                 rwExIndividual.ValExSourceRow = rowno;
                 rw = rwExIndividual;
             }
@@ -275,7 +275,7 @@ namespace Pellavo.Data.Import.Core
             {
                 int teamID = rowno * -1;
                 rwExTeam.ValTeamID = teamID;
-                rwExTeam.ValExUpdKind = ExUpdKindType.Insert;
+                rwExTeam.ValExUpdKind = ExUpdKindType.Add;
                 rwExTeam.ValExSourceRow = rowno;
                 rw = rwExTeam;
             }
@@ -319,7 +319,7 @@ namespace Pellavo.Data.Import.Core
                 if (cntryRow != null)
                 {
                     rwExStockLocality.ValCountryCode = cntryRow.ValCountryCode;
-                    rwExStockLocality.ValCountry = cntryRow.ValCountryName.GetDefaultText();
+                    rwExStockLocality.ValCountry = LangHandler.GetDefaultText(cntryRow.ValCountryName);
                     cntrySel = SearchExpr(tb.ColCountryCode, rwExStockLocality.ValCountryCode);
                 }
                 else
@@ -366,7 +366,7 @@ namespace Pellavo.Data.Import.Core
                     var cntryTbl = dsCode.CountryTable;
                     var cntryRow = DataTableRules.FindRowByField(cntryTbl, cntryTbl.ColCountryCode, Field.ToString(rw.ValCountryCode)) as CountryTableRow;
                     if (cntryRow != null)
-                        rw.ValCountry = cntryRow.ValCountryName.GetDefaultText();
+                        rw.ValCountry = LangHandler.GetDefaultText(cntryRow.ValCountryName);
                 }
 
                 if (!rw.ValAltitudeFromText.HasValue() && rw.ValAltitudeFrom.HasValue())
@@ -402,7 +402,7 @@ namespace Pellavo.Data.Import.Core
             {
                 int locID = rowno * -1;
                 rwExStockLocality.ValLocID = locID;
-                rwExStockLocality.ValExUpdKind = ExUpdKindType.Insert;
+                rwExStockLocality.ValExUpdKind = ExUpdKindType.Add;
                 rwExStockLocality.ValExSourceRow = rowno;
                 rw = rwExStockLocality;
             }
@@ -474,7 +474,7 @@ namespace Pellavo.Data.Import.Core
             {
                 int stockID = rowno * -1;
                 rwExStockItem.ValStockID = stockID;
-                rwExStockItem.ValExUpdKind = ExUpdKindType.Insert;
+                rwExStockItem.ValExUpdKind = ExUpdKindType.Add;
                 rwExStockItem.ValExSourceRow = rowno;
                 rw = rwExStockItem;
             }
@@ -590,10 +590,10 @@ namespace Pellavo.Data.Import.Core
                     if (LangConfig.UseMultiLanguage)
                     {
                         // Om flerspråkigt
-                        if (dValue.LangContainsMultiple() || sValue.LangContainsMultiple())
+                        if (LangHandler.LangContainsMultiple(dValue) || LangHandler.LangContainsMultiple(sValue))
                         {
-                            var dList = dValue.EditValueToList();
-                            var sList = sValue.EditValueToList();
+                            var dList = LangHandler.EditValueToList(dValue);
+                            var sList = LangHandler.EditValueToList(sValue);
                             for (int i = 0; i < sList.Count; i++)
                             {
                                 var d = dList[i];
@@ -624,7 +624,7 @@ namespace Pellavo.Data.Import.Core
                                 }
                             }
 
-                            sValue = sList.ListToEditValue();
+                            sValue = LangHandler.ListToEditValue(sList);
                         }
                     }
 
@@ -691,7 +691,7 @@ namespace Pellavo.Data.Import.Core
                 return value;
             }
 
-            if (fi.FieldConv == ExConvType.ChangeType)
+            if (fi.FieldConv == ExConvType.None)
             {
                 return ChangeDataType(value, col.DataType, out errmsg);
             }
@@ -700,7 +700,7 @@ namespace Pellavo.Data.Import.Core
             {
                 // The date is stored as yyyyMMdd when it parses. Otherwise the text is kept and
                 // any '/' is replaced with the current culture's date separator.
-                return FormatDate(value).StorageFormat();
+                return DatePartial.StorageFormat(FormatDate(value));
             }
 
             if (fi.FieldConv == ExConvType.Bool)
@@ -955,7 +955,7 @@ namespace Pellavo.Data.Import.Core
                 var parts = orgFieldName.Split('_');
                 var lang = parts.Length > 1 ? parts[1] : LangConfig.DefaultLanguage;
 
-                var list = orgValue.EditValueToList();
+                var list = LangHandler.EditValueToList(orgValue);
                 foreach (var item in list)
                 {
                     if (item.Code == lang)
@@ -973,7 +973,7 @@ namespace Pellavo.Data.Import.Core
                     item0.Value = blank;
                 }
 
-                value = list.ListToEditValue();
+                value = LangHandler.ListToEditValue(list);
             }
 
             return value;

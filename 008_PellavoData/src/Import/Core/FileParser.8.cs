@@ -96,9 +96,9 @@ namespace Pellavo.Data.Import.Core
         private static string ValueOrNull(DataColumn c, object value, 
             DataProviderType dpType)
         {
-            // SQL Server CE string literals get the N prefix so that Unicode text compares
+            // SQL Server string literals get the N prefix so that Unicode text compares
             // correctly.
-            if (dpType == DataProviderType.SqlServerCe && c.DataType == typeof(string))
+            if (dpType == DataProviderType.SQL && c.DataType == typeof(string))
             {
                 string v = EmptyField.ToString(value);
                 if (Field.HasValue(v))
@@ -133,7 +133,7 @@ namespace Pellavo.Data.Import.Core
         private static string SearchExpr(DataColumn c, string op, 
             object value, DataProviderType dpType)
         {
-            if (dpType == DataProviderType.SqlServerCe && c.DataType == typeof(string))
+            if (dpType == DataProviderType.SQL && c.DataType == typeof(string))
             {
                 string v = EmptyField.ToString(value);
                 return c.ColumnName + " " + op + " N'" + v.Replace("'", "''") + "' ";
@@ -168,9 +168,9 @@ namespace Pellavo.Data.Import.Core
         /// </summary>
         private void OnParse(int count, int percent)
         {
-            if (d != null)
+            if (ParseEvent != null)
             {
-                d(this, new ParseEventArgs(count, percent));
+                ParseEvent(this, new ParseEventArgs(count, percent));
             }
         }
 

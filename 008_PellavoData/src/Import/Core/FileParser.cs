@@ -183,7 +183,7 @@ namespace Pellavo.Data.Import.Core
 
             // Get source type
             ExJobSourceType sourceType = string.Compare(ext, ".xlsx", StringComparison.OrdinalIgnoreCase) == 0 ?
-                ExJobSourceType.Excel : ExJobSourceType.CSV;
+                ExJobSourceType.XlsxFile : ExJobSourceType.TextFile;
 
             // Are alpha-type item numbers allowed?
             int collID = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
@@ -218,7 +218,7 @@ namespace Pellavo.Data.Import.Core
 
             // Get csv reader to blend nto with excel
             IImportFile csv;
-            if (sourceType == ExJobSourceType.Excel)
+            if (sourceType == ExJobSourceType.XlsxFile)
             {
                 csv = new XlsXImportFile();
             }
@@ -658,7 +658,7 @@ namespace Pellavo.Data.Import.Core
             string statusMsg = string.Empty;
 
             // Update ExJobTable row
-            rwExJob.ValExJobStatus = ExJobStatusType.Verifying;
+            rwExJob.ValExJobStatus = ExJobStatusType.Ready;
 
             if (alias != null)
             {
@@ -687,7 +687,7 @@ namespace Pellavo.Data.Import.Core
                 if (statusMsg.Length > 0)
                     statusMsg += Environment.NewLine;
                 statusMsg += "General error: " + Environment.NewLine + totalErr + Environment.NewLine;
-                rwExJob.ValExJobStatus = ExJobStatusType.Failed;
+                rwExJob.ValExJobStatus = ExJobStatusType.Error;
             }
 
             if (readError.Length > 0)
@@ -702,7 +702,7 @@ namespace Pellavo.Data.Import.Core
                 if (statusMsg.Length > 0)
                     statusMsg += Environment.NewLine;
                 statusMsg += "Parse errors: " + Environment.NewLine + parseError.ToString() + Environment.NewLine;
-                rwExJob.ValExJobStatus = ExJobStatusType.Failed;
+                rwExJob.ValExJobStatus = ExJobStatusType.Error;
             }
 
             if (parseInfo.Length > 0)

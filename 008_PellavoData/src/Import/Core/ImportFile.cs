@@ -2,13 +2,6 @@ using System;
 using System.Xml.Serialization;
 using System.Security.Permissions;
 
-using Aster.DataAccess;
-using Aster.Core.DataAccess;
-using Pellavo.DataContainer;
-using Pellavo.DataState;
-using Pellavo.DataRules;
-using Pellavo.Data.Shared;
-using Pellavo.Data.Shared.Exceptions;
 
 using LumenWorks.Framework.IO.Csv;
 
@@ -172,8 +165,8 @@ namespace Pellavo.Data.Import.Core
     public enum ExConvType
     {
         /// <summary>
-        /// None is the default value, so a FieldInfo built without a conversion leaves the value
-        /// unconverted.
+        /// None is the default value, so a FieldInfo built without a conversion gets the value
+        /// converted to its column's data type.
         /// </summary>
         None,
         Date,

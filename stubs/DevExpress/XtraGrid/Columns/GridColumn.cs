@@ -133,6 +133,19 @@ namespace DevExpress.XtraGrid.Columns
 
         public GridColumnSummaryItemCollection Summary { get; private set; }
 
+        /// <summary>The first summary of the column's footer cell; one of type None is added when there is none.</summary>
+        [Browsable(false)]
+        public GridSummaryItem SummaryItem
+        {
+            get
+            {
+                foreach (GridSummaryItem item in Summary) return item;
+                GridSummaryItem created = new GridColumnSummaryItem(SummaryItemType.None);
+                Summary.AddRange(new GridSummaryItem[] { created });
+                return created;
+            }
+        }
+
         /// <summary>The index of the field among the fields of the rows; -1 when the rows have no such field.</summary>
         [Browsable(false)]
         public int ColumnHandle { get { return View == null ? -1 : View.GetFieldIndex(fieldName); } }

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Linq;
-using Aster.DataRules;
 using Pellavo.Data.Rules;
 using GMap.NET;
 using AForge.Genetic;

@@ -1,0 +1,197 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using Caltevan.Data.Access;
+using Caltevan.Data.Rules;
+using Pellavo.Data.Common;
+using Pellavo.Data.Import.Core;
+using Pellavo.Data.Rules;
+using QueryBuilder.Common;
+using Xunit;
+
+namespace Pellavo.Tests
+{
+    /// <summary>
+    /// The import of a data file into the inbox and its acceptance (FileParser,
+    /// ExJobDataSetRules, as ExJobImporter and InboxForm drive them) and a system task, on an
+    /// SQLite file made by db/make-db.sh, logged on as the seeded user (DESIGN.md, "How jobs are
+    /// tried and tested").
+    /// </summary>
+    public class RulesTasksTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "pellavo-tasks-" + Guid.NewGuid().ToString("N"));
+        private readonly DbSettings settings;
+
+        public RulesTasksTests()
+        {
+            Directory.CreateDirectory(dir);
+            string file = Path.Combine(dir, "pellavo.db");
+            ProcessStartInfo make = new ProcessStartInfo("sh", "\"" + DbTests.RepoFile("db/make-db.sh") + "\" \"" + file + "\"") { UseShellExecute = false };
+            using (Process process = Process.Start(make))
+            {
+                process.WaitForExit();
+                Assert.Equal(0, process.ExitCode);
+            }
+            settings = new DbSettings(DataProviderType.SQLite, "Data Source=" + file + ";FailIfMissing=True");
+            DbConfig.DbSettings = settings;
+            UserCredDataSetRules logon = new UserCredDataSetRules(settings, StaticDataSet.LookupData);
+            Assert.True(logon.Logon(StaticDataSet.UserCred, "admin", "pellavo"));
+            logon.SetCollID(StaticDataSet.UserCred, 1);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(dir, true);
+        }
+
+        // A value that does not fit its column fails the row; the rows after the first failing
+        // one are counted but no longer staged, and the job ends in Error.
+        [Fact]
+        public void Parse_CsvFile_CountsRowsAndTheBadRow()
+        {
+            ExJobDataSet ds = new ExJobDataSet();
+            using (FileParser parser = new FileParser())
+            {
+                ds = parser.Parse(DataFile("permits.csv", "PermitNumber,PermitIssuer,PermitID\nP-1,County Board,\nP-2,County Board,x\nP-3,County Board,\n"), ds, true);
+
+                Assert.Equal(3, parser.TotalRows());
+                Assert.Equal(1, parser.ErrorRows());
+            }
+            Assert.Equal(new object[] { "P-1", (int)ExUpdKindType.Add }, new object[] { ds.ExPermitTable[0].ValPermitNumber, ds.ExPermitTable[0].ValExUpdKind });
+            Assert.Equal(1, ds.ExPermitTable.Count);
+            Assert.Equal((int)ExJobStatusType.Error, Convert.ToInt32(ds.ExJobTable[0].ValExJobStatus));
+            Assert.Contains("Row 2 : PermitID", Field.ToString(ds.ExJobTable[0].ValStatusInfo));
+        }
+
+        // The inbox accepts a selected staged row: it is stored in the live table through that
+        // table's own rules, and the staged row is marked accepted.
+        [Fact]
+        public void AcceptData_StagedPermit_IsStoredInThePermitTable()
+        {
+            ExJobDataSetRules rules = new ExJobDataSetRules(DbConfig.DbSettings, StaticDataSet.LookupData);
+            ExJobDataSet ds = new ExJobDataSet();
+            using (FileParser parser = new FileParser())
+                ds = parser.Parse(DataFile("permit.csv", "PermitNumber,PermitIssuer\nP-1,County Board\n"), ds, true);
+            Assert.True(rules.HasData(ds));
+            Assert.True(rules.StoreData(ds));
+
+            Assert.True(rules.AcceptData(ds, ds.ExPermitTable[0]));
+
+            PermitTable live = new PermitTable();
+            DataSetRules.SeekDataDirect(settings, live, "WHERE PermitNumber = 'P-1'");
+            Assert.Equal(1, live.Count);
+            Assert.Equal("P-1, County Board", live[0].ValPermitFullName);
+            Assert.Equal((int)ExItemStatusType.Accepted, Convert.ToInt32(ds.ExPermitTable[0].ValExItemStatus));
+        }
+
+        // A permit stored past its rules has no full name; the refresh task stores every permit
+        // again through the rules, which build it.
+        [Fact]
+        public void RefreshPermit_StoresEachPermitThroughItsRules()
+        {
+            PermitDataSet permits = new PermitDataSet();
+            PermitTableRow permit = permits.PermitTable.NewRow();
+            permit.ValPermitID = 7;
+            permit.ValPermitNumber = "P-7";
+            permit.ValPermitIssuer = "County Board";
+            permits.PermitTable.AddRow(permit);
+            DataSetRules.StoreDataDirect(settings, permits, permits.PermitTable);
+
+            Exception error = null;
+            using (ManualResetEvent done = new ManualResetEvent(false))
+            {
+                ISystemTask task = new RefreshPermit(settings, StaticDataSet.LookupData);
+                task.Init("1.0");
+                task.GetWorkerThread().RunWorkerCompleted += (s, e) => { error = e.Error; done.Set(); };
+                task.RunTask(new QbConditions());
+                Assert.True(done.WaitOne(TimeSpan.FromMinutes(1)));
+                task.Dispose();
+            }
+
+            Assert.Null(error);
+            PermitTable live = new PermitTable();
+            DataSetRules.SeekDataDirect(settings, live, "WHERE PermitID = 7");
+            Assert.Equal("P-7, County Board", live[0].ValPermitFullName);
+        }
+
+        private string DataFile(string name, string content)
+        {
+            string path = Path.Combine(dir, name);
+            File.WriteAllText(path, content);
+            return path;
+        }
+    }
+
+    /// <summary>
+    /// The coordinate and number rules that the locality, publication and stock screens rest on,
+    /// on known values (the UTM points as PROJ's cs2cs gives them).
+    /// </summary>
+    public class CoordAndNumberRulesTests
+    {
+        [Fact]
+        public void UTMConvert_KnownPoints_BothHemispheresAndBothWays()
+        {
+            Assert.Equal("33V 647793 6638608", UTMConvert.DecDeg2UTM(new double[] { 59.8586, 17.6389 }, GeoDatumType.WGS84)[0]);
+            Assert.Equal("56H 334901 6252289", UTMConvert.DecDeg2UTM(new double[] { -33.8568, 151.2153 }, GeoDatumType.WGS84)[0]);
+
+            double[] north = UTMConvert.UTM2DecDeg("33V 647793.486 6638608.056", GeoDatumType.WGS84);
+            double[] south = UTMConvert.UTM2DecDeg("56H 334900.570 6252288.753", GeoDatumType.WGS84);
+            Assert.Equal(new double[] { 59.8586, 17.6389, -33.8568, 151.2153 },
+                new double[] { Math.Round(north[0], 5), Math.Round(north[1], 5), Math.Round(south[0], 5), Math.Round(south[1], 5) });
+        }
+
+        [Fact]
+        public void GeoCoord_ReadsEachFormatAndWritesDegrees()
+        {
+            CoordFormatType dms = CoordFormatType.Unknown;
+            CoordFormatType dm = CoordFormatType.Unknown;
+            CoordFormatType dd = CoordFormatType.Unknown;
+            CoordFormatType utm = CoordFormatType.UTM;
+            double[] uppsala = GeoCoord.Convert2DecDeg("59°51'31\"N", "17°38'20\"E", GeoDatumType.WGS84, ref dms);
+            double[] sydneyDM = GeoCoord.Convert2DecDeg("33 51.408 S", "151 12.918 E", GeoDatumType.WGS84, ref dm);
+            double[] sydneyDD = GeoCoord.Convert2DecDeg("-33.8568", "151.2153", GeoDatumType.WGS84, ref dd);
+            double[] sydneyUTM = GeoCoord.Convert2DecDeg("56H 334901", "6252289", GeoDatumType.WGS84, ref utm);
+
+            Assert.Equal(new[] { CoordFormatType.DMS, CoordFormatType.DM, CoordFormatType.DD, CoordFormatType.UTM }, new[] { dms, dm, dd, utm });
+            Assert.Equal(new double[] { 59.8586111, 17.6388889, -33.8568, 151.2153, -33.8568, 151.2153, -33.8568, 151.2153 },
+                new double[] { uppsala[0], uppsala[1], sydneyDM[0], sydneyDM[1], sydneyDD[0], sydneyDD[1], Math.Round(sydneyUTM[0], 4), Math.Round(sydneyUTM[1], 4) });
+            Assert.Equal(new[] { "59° 51' 30.96\" N", "17° 38' 20.04\" E" },
+                GeoCoord.Convert2Coord(new double[] { 59.8586, 17.6389 }, GeoDatumType.WGS84, CoordFormatType.DMS));
+        }
+
+        [Fact]
+        public void IsbnIssn_CheckDigits()
+        {
+            Assert.True(IsbnIssn.IsValidISBN("0306406152"));
+            Assert.False(IsbnIssn.IsValidISBN("0306406153"));
+            Assert.True(IsbnIssn.IsValidISBN("080442957x"));
+            Assert.True(IsbnIssn.IsValidISBN("9780306406157"));
+            Assert.False(IsbnIssn.IsValidISBN("9780306406158"));
+            Assert.False(IsbnIssn.IsValidISBN("030640615"));
+            Assert.True(IsbnIssn.IsValidISSN("03178471"));
+            Assert.False(IsbnIssn.IsValidISSN("03178472"));
+        }
+
+        [Fact]
+        public void IPENnumber_CountryRestrictionAndIdNumber()
+        {
+            CodeDataSet code = new CodeDataSet();
+            CountryTableRow sweden = code.CountryTable.NewRow();
+            sweden.ValCountryCode = "SWE";
+            sweden.ValCountryCode2 = "SE";
+            code.CountryTable.AddRow(sweden);
+
+            Assert.True(IPENnumber.IsValid(code, "SE N UPS 001234"));
+            Assert.False(IPENnumber.IsValid(code, "SE n UPS 001234"));
+            Assert.False(IPENnumber.IsValid(code, "NO N UPS 001234"));
+            Assert.False(IPENnumber.IsValid(code, "SE N UPS"));
+            Assert.Equal("SE R UPS ?", IPENnumber.Create(code, "swe", "R", "UPS", null));
+            Assert.Equal("-- N UPS 7", IPENnumber.Create(code, "XX", "N", "UPS", "7"));
+            Assert.Null(IPENnumber.Create(code, "SE", "X", "UPS", "7"));
+            Assert.Equal("SE R UPS 000042", IPENnumber.Update("SE R UPS ?", "000042"));
+            Assert.Equal("SE R UPS 000041", IPENnumber.Update("SE R UPS 000041", "000042"));
+        }
+    }
+}
