@@ -13,8 +13,6 @@ namespace Pellavo.Report.Core
     using Caltevan.Data.Rules;
     using ClosedXML.Excel;
     using Pellavo.Data.Rules;
-    using ExcelLibrary.CompoundDocumentFormat;
-    using ExcelLibrary.SpreadSheet;
 
     public sealed class DbExport
     {
@@ -194,7 +192,7 @@ namespace Pellavo.Report.Core
 			dataReader.Dispose();
 			dbCommand.Dispose();
 
-            if (connType == DataProviderType.Odp)
+            if (connType == DataProviderType.ORACLE)
             {
                 // 2011.12.29 ODP에서 DAT_. 또는 KND_.이 붙는 구문이 있어 떼어 냄.
                 // 테이블.컬럼명으로 인한 오류처리
@@ -300,7 +298,7 @@ namespace Pellavo.Report.Core
                     for (int j = 0; j < table.Columns.Count; j++)
                     {
                         DataColumn col = table.Columns[j];
-                        if (col.GetColSelect() && col.DataType == typeof(string))
+                        if (SqlBuilder.GetColSelect(col) && col.DataType == typeof(string))
                         {
                             SetLanguageColumn(row, col);
                         }
@@ -321,7 +319,7 @@ namespace Pellavo.Report.Core
 					i = 0;
 					foreach (DataColumn column in table.Columns)
 					{
-						if (column.GetColSelect())
+						if (SqlBuilder.GetColSelect(column))
 						{
 							// i counts the selected columns written so far, so a separator goes
 							// only between values. It is reset after each row.
@@ -348,7 +346,7 @@ namespace Pellavo.Report.Core
 						for (int j = 0; j < table.Columns.Count; j++)
 						{
 							DataColumn col = table.Columns[j];
-							if (col.GetColSelect())
+							if (SqlBuilder.GetColSelect(col))
 							{
 								if (i > 0)
 								{
@@ -407,7 +405,7 @@ namespace Pellavo.Report.Core
                     for (int j = 0; j < table.Columns.Count; j++)
                     {
                         DataColumn col = table.Columns[j];
-                        if (col.GetColSelect() && col.DataType == typeof(string))
+                        if (SqlBuilder.GetColSelect(col) && col.DataType == typeof(string))
                         {
                             SetLanguageColumn(row, col);
                         }
@@ -432,7 +430,7 @@ namespace Pellavo.Report.Core
                         for (int j = 0; j < table.Columns.Count; j++)
                         {
                             DataColumn col = table.Columns[j];
-                            if (col.GetColSelect())
+                            if (SqlBuilder.GetColSelect(col))
                             {
                                 object value = null;
                                 // Only these types are stored as numbers. Short becomes int and
@@ -461,7 +459,7 @@ namespace Pellavo.Report.Core
                     for (int j = 0; j < table.Columns.Count; j++)
                     {
                         DataColumn col = table.Columns[j];
-                        if (col.GetColSelect())
+                        if (SqlBuilder.GetColSelect(col))
                         {
                             rng.Cell(colNo).Value = col.ColumnName;
                             rng.Cell(colNo).Style.Fill.BackgroundColor = XLColor.Honeydew;
@@ -565,6 +563,23 @@ namespace Pellavo.Report.Core
             }
 
             return true;
+        }
+
+        /// <summary>
+        /// Fixed texts of the select-file export.
+        /// </summary>
+        private static class Constants
+        {
+            public const string XmlCDatStart = "<![CDATA[";
+            public const string XmlCDatEnd = "]]>";
+            public const string CrLf = "\r\n";
+            public const string Tab = "\t";
+            /// <summary>Values are written without commas; a removed comma leaves nothing.</summary>
+            public const string Blank = "";
+            /// <summary>Encrypted select files have the extension of this name (DbScriptForm saves them as .dat).</summary>
+            public const string CrptFileName = "Script.dat";
+            /// <summary>Placeholder in a select script that is replaced by the collection id.</summary>
+            public const string CbParamPathID = "#COLLID#";
         }
     }
 }

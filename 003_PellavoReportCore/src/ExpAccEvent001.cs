@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using Aster.Collections;
-using Caltevan.Common.Record;
 using Caltevan.Data;
 using Caltevan.Data.Access;
 using Caltevan.Data.Rules;
@@ -153,7 +151,7 @@ namespace Pellavo.Report.Core
                         EventKindAcc tEventKindAcc = (EventKindAcc)aRow[tColValEventKindAcc];
                         // Type names are filled in only for these three kinds. Rows of any other
                         // kind keep an empty type name.
-                        if (tEventKindAcc == EventKindAcc.Accession || tEventKindAcc == EventKindAcc.Event || tEventKindAcc == EventKindAcc.CollectorEvent) {
+                        if (tEventKindAcc == EventKindAcc.Loan || tEventKindAcc == EventKindAcc.Exchange || tEventKindAcc == EventKindAcc.Tour) {
                             aRow[tColEventType] = Enum.GetName (typeof (EventType),aRow[tColValEventType]);
                         }
                     } catch { // Values in the trunks - no translation available                        

@@ -60,7 +60,7 @@ namespace Pellavo.Report.Core
             // The current user's credentials give the collection id used to filter the query and
             // the collection name used for the report.
             UserCredDataSet userCredDataSet = (UserCredDataSet)LookupDataSet.GetDataSet(
-                Pellavo.Data.Common.UserCredDataSet.Tables.UserCredTable);
+                Pellavo.Data.Common.UserCredDataSet.BaseDataSetName);
 
             #region SqlQuery definition
 
@@ -73,7 +73,7 @@ namespace Pellavo.Report.Core
                 DbSettings.TableMapping);
 
             string userCredTable = SqlBuilder.GetSourceTable(
-                Pellavo.Data.Common.UserCredDataSet.Tables.UserCredTable,
+                Pellavo.Data.Common.UserCredTable.BaseTableName,
                 DbSettings.TableMapping);
 
             string hostTable = SqlBuilder.GetSourceTable(
@@ -155,7 +155,7 @@ namespace Pellavo.Report.Core
 
                 // Lookup collection info
                 UserCredDataSet currentUserCred = (UserCredDataSet)LookupDataSet.GetDataSet(
-                    Pellavo.Data.Common.UserCredDataSet.Tables.UserCredTable);
+                    Pellavo.Data.Common.UserCredDataSet.BaseDataSetName);
 
                 CodeDataSet codeDataSet = (CodeDataSet)LookupDataSet.GetDataSet(
                     Pellavo.Data.Collection.CodeDataSet.Tables.CollectionTable);

@@ -42,11 +42,11 @@ namespace Pellavo.Report.Core
                 dbSettings.TableMapping);
 
 			string userCredTable = SqlBuilder.GetSourceTable(
-                Pellavo.Data.Common.UserCredDataSet.Tables.UserCredTable,
+                Pellavo.Data.Common.UserCredTable.BaseTableName,
                 dbSettings.TableMapping);
 
             UserCredDataSet userCredDataSet = (UserCredDataSet)LookupDataSet.GetDataSet(
-                Pellavo.Data.Common.UserCredDataSet.Tables.UserCredTable);
+                Pellavo.Data.Common.UserCredDataSet.BaseDataSetName);
 
             // All collection and contact person columns are selected, so the output columns follow
             // the table layout.

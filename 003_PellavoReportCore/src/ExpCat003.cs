@@ -22,7 +22,7 @@ namespace Pellavo.Report.Core
         {
             // The user credentials supply both the collection ID that filters the query and the
             // collection name shown on the report.
-            var userCred = (UserCredDataSet)LookupDataSet.GetDataSet(Constants.USER_CRED);
+            var userCred = (UserCredDataSet)LookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName);
 
             // build the SQL
             base.SqlQuery = @"SELECT MASTERS.STYLE AS DESIGN_NO,
@@ -242,7 +242,7 @@ namespace Pellavo.Report.Core
 
                     // Language values are resolved before the fields below are built, so the rest
                     // of the loop works on values already in the app language.
-                    ReportUtility.UseDefaultLanguageValues(r, Constants.APP_LANGUAGE);
+                    ReportUtility.UseDefaultLanguageValues(r, LangConfig.DefaultLanguage);
 
                     // The item number joins design number and piece code with a dot. For example,
                     // design "R100" with piece code "7" gives "R100.7".

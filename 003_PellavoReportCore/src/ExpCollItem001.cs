@@ -114,23 +114,23 @@ namespace Pellavo.Report.Core
 
             // Physical table names are resolved through the table mapping so that the same query
             // text works against differently named source tables.
-            var userCredTable = Caltevan.Data.Access.SqlBuilder.GetSourceTable(UserCredDataSet.UserCredTable.TableName, dbSettings.TableMapping);
+            var userCredTable = Caltevan.Data.Access.SqlBuilder.GetSourceTable(UserCredTable.BaseTableName, dbSettings.TableMapping);
             var collObjTable = Caltevan.Data.Access.SqlBuilder.GetSourceTable(CollectionObjectTableRules.TableName, dbSettings.TableMapping);
             var collItemTable = Caltevan.Data.Access.SqlBuilder.GetSourceTable(CollectionItemTableRules.TableName, dbSettings.TableMapping);
             var collAttrItemTable = Caltevan.Data.Access.SqlBuilder.GetSourceTable(CollAttrItemTableRules.TableName, dbSettings.TableMapping);
             var taxonTable = Caltevan.Data.Access.SqlBuilder.GetSourceTable(TaxonTableRules.TableName, dbSettings.TableMapping);
-            var taxonNameTable = Caltevan.Data.Access.SqlBuilder.GetSourceTable(TaxonNameTableRules.TableName, dbSettings.TableMapping);
-            var taxAttrTable = Caltevan.Data.Access.SqlBuilder.GetSourceTable(TaxonAttrTableRules.TableName, dbSettings.TableMapping);
+            var taxonNameTable = Caltevan.Data.Access.SqlBuilder.GetSourceTable(TaxonNameTable.BaseTableName, dbSettings.TableMapping);
+            var taxAttrTable = Caltevan.Data.Access.SqlBuilder.GetSourceTable(TaxonAttrTable.BaseTableName, dbSettings.TableMapping);
             var collObjAttrTable = Caltevan.Data.Access.SqlBuilder.GetSourceTable(CollObjAttrTableRules.TableName, dbSettings.TableMapping);
-            var taxGroupTable = Caltevan.Data.Access.SqlBuilder.GetSourceTable(TaxGroupTableRules.TableName, dbSettings.TableMapping);
-            var collTable = Caltevan.Data.Access.SqlBuilder.GetSourceTable(Pellavo.Data.Common.CollectionTableRules.TableName, dbSettings.TableMapping);
+            var taxGroupTable = Caltevan.Data.Access.SqlBuilder.GetSourceTable(TaxGroupTable.BaseTableName, dbSettings.TableMapping);
+            var collTable = Caltevan.Data.Access.SqlBuilder.GetSourceTable(Pellavo.Data.Common.CollectionTable.BaseTableName, dbSettings.TableMapping);
             var areaTable = Caltevan.Data.Access.SqlBuilder.GetSourceTable(Caltevan.Data.Rules.AreaNameTableRules.TableName, dbSettings.TableMapping);
-            var projectTable = Caltevan.Data.Access.SqlBuilder.GetSourceTable(ProjectTableRules.TableName, dbSettings.TableMapping);
+            var projectTable = Caltevan.Data.Access.SqlBuilder.GetSourceTable(ProjectTable.BaseTableName, dbSettings.TableMapping);
             var taxonEndangerTable = Caltevan.Data.Access.SqlBuilder.GetSourceTable(TaxonEndangerTableRules.TableName, dbSettings.TableMapping);
 
             // The credential lookup set supplies both the collection id used in the WHERE clause
             // and the collection name shown on the report.
-            var credData = (UserCredDataSet)lookupDataSet.GetDataSet(UserCredDataSet.DataSetName);
+            var credData = (UserCredDataSet)lookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName);
 
             // Delarna av SQL-satsen i en sträng.
             SqlQuery = @"SELECT
@@ -323,8 +323,8 @@ ORDER BY Sorting";
             var taxonTable = new TaxonDataSet().TaxonNameTable;
             var taxonRow = taxonTable.NewRow();
 
-            var credData = (UserCredDataSet)LookupDataSet.GetDataSet(UserCredDataSet.DataSetName);
-            var codeData = (CodeDataSet)LookupDataSet.GetDataSet(CodeDataSet.DataSetName);
+            var credData = (UserCredDataSet)LookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName);
+            var codeData = (CodeDataSet)LookupDataSet.GetDataSet(CodeDataSet.BaseDataSetName);
 
             // The collection row drives the naming rules, the alphanumeric item numbering and the
             // parent-group table. It is fetched once for the whole report.
@@ -478,7 +478,7 @@ ORDER BY Sorting";
             // The key list is rebuilt for each pivot because pivots key on different columns:
             // taxon link, collection object or object id. A null key list skips the lookup, and
             // the pivot list stays null.
-            keyList = addParentGroup ? ReportUtility.KeysToString(reportTable, taxonLinkCol, TaxonNameTableRules.TaxonKey) : null;
+            keyList = addParentGroup ? ReportUtility.KeysToString(reportTable, taxonLinkCol, ",") : null;
 
             var taxVernList = addParentGroup && keyList != null ? TaxonDataSetRules.TaxonCommonNames(DbSettings, keyList) : null;
             // AddPivotColumns is also called with a null list. Whether any columns are added in
@@ -487,28 +487,28 @@ ORDER BY Sorting";
 
             // pivot2, taxonattribut
             bool addTaxonAttr = fieldList.Length == 0 || fieldList.Contains(FldCommon.Taxon_attribute);
-            keyList = addTaxonAttr ? ReportUtility.KeysToString(reportTable, taxonLinkCol, TaxonNameTableRules.TaxonKey) : null;
+            keyList = addTaxonAttr ? ReportUtility.KeysToString(reportTable, taxonLinkCol, ",") : null;
 
             var taxonAttrList = addTaxonAttr && keyList != null ? TaxonDataSetRules.TaxonAttr(DbSettings, keyList) : null;
             var taxonAttrColumns = ReportUtility.AddPivotColumns(taxonAttrList, reportTable);
 
             // pivot3, objektattribut:
             bool addCollObjAttr = fieldList.Length == 0 || fieldList.Contains(FldCommon.Collection_obj_attribute);
-            keyList = addCollObjAttr ? ReportUtility.KeysToString(reportTable, collObjCol, TaxonNameTableRules.TaxonKey) : null;
+            keyList = addCollObjAttr ? ReportUtility.KeysToString(reportTable, collObjCol, ",") : null;
 
             var collObjAttrList = addCollObjAttr && keyList != null ? CollectionDataSetRules.CollObjectAttr(DbSettings, keyList) : null;
             var objAttrColumns = ReportUtility.AddPivotColumns(collObjAttrList, reportTable);
 
             // pivot4, objektsattribut
             bool addCollItemAttr = fieldList.Length == 0 || fieldList.Contains(FldCommon.Collection_item_attribute);
-            keyList = addCollItemAttr ? ReportUtility.KeysToString(reportTable, objectIdCol, TaxonNameTableRules.TaxonKey) : null;
+            keyList = addCollItemAttr ? ReportUtility.KeysToString(reportTable, objectIdCol, ",") : null;
 
             var collItemAttrList = addCollItemAttr && keyList != null ? CollectionDataSetRules.CollItemAttr(DbSettings, keyList) : null;
             var itemAttrColumns = ReportUtility.AddPivotColumns(collItemAttrList, reportTable);
 
             // pivot5, tillståndsattribut
             bool addCollObjPermit = fieldList.Length == 0 || fieldList.Contains(FldCommon.Permission_obj_attr);
-            keyList = addCollObjPermit ? ReportUtility.KeysToString(reportTable, collObjCol, TaxonNameTableRules.TaxonKey) : null;
+            keyList = addCollObjPermit ? ReportUtility.KeysToString(reportTable, collObjCol, ",") : null;
 
             // The permit pivot only adds columns here. No per-row copy follows in the loop, so the
             // values are left to AddPivotColumns.
@@ -856,12 +856,12 @@ ORDER BY Sorting";
                 dataRow[restPlantWeedComment] = ReportUtility.RestrictionText(dataRow[restPlantWeedCommCol]);
 
                 // The public-side and admin-side restriction flags are combined separately.
-                // RestrictType.Nothing leaves the flag cell as loaded.
+                // RestrictType.Allowed leaves the flag cell as loaded.
                 var restrictFlag = ReportUtility.RestrictionCombined(dataRow[restPublicCommCol], dataRow[restPublCommLabelCol], dataRow[restTypesCommentCol]);
-                if (restrictFlag != RestrictType.Nothing)
+                if (restrictFlag != RestrictType.Allowed)
                     dataRow[restrictFlagCol] = Enum.GetName(typeof(RestrictType), restrictFlag);
                 var resLabeltFlag = ReportUtility.RestrictionCombined(dataRow[restAdminCommCol], dataRow[restAdmCommLabelCol], dataRow[restPlantWeedCommCol]);
-                if (resLabeltFlag != RestrictType.Nothing)
+                if (resLabeltFlag != RestrictType.Allowed)
                     dataRow[restrictLabelFlagCol] = Enum.GetName(typeof(RestrictType), resLabeltFlag);
 
                 // Update-date & status dates conversions.

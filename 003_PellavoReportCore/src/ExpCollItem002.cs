@@ -586,7 +586,7 @@ namespace Pellavo.Report.Core {
                 if (Caltevan.Data.Rules.Field.HasValue(row[collEventRestrictedColumn])) {
                     bool notAuthorized = !Pellavo.Data.Rules.UserCredDataSetRules.IsUserInRole(
                         userCredDataSet, this.CallingForm, Pellavo.Data.Rules.AccessLevel.Update, System.Convert.ToInt32(row[collIDColumn]));
-                    if (System.Convert.ToInt32(row[collEventRestrictedColumn]) == (int)Pellavo.Data.Rules.RestrictedType.Confidential) {
+                    if (System.Convert.ToInt32(row[collEventRestrictedColumn]) == (int)Pellavo.Data.Rules.RestrictType.Prohibited) {
                         if (notAuthorized) {
                             // Both the qualifier and the locality text are replaced by a fixed run
                             // of dashes rather than cleared. The export then shows that a value

@@ -91,5 +91,43 @@ WHERE " + cpiName + ".CollID =" + UserCredDataSetRules.CollID(userCredDataSet).T
 			dataTable.Columns.Remove(ecStatusCol);
 			dataTable.Columns.Remove(keyCol);
 		}
+
+		/// <summary>
+		/// The column names of the contact export, with the value tests of
+		/// Caltevan.Data.Rules.Field that this class uses under the same name.
+		/// </summary>
+		private static class Field
+		{
+			public const string SourceName = "SourceName";
+			public const string Address = "Address";
+			public const string HomePage = "HomePage";
+			public const string Email = "Email";
+			public const string VATNo = "VATNo";
+			public const string OrgNo = "OrgNo";
+			public const string Segment = "Segment";
+			public const string Contacted = "Contacted";
+			public const string ContactedTranslated = "ContactedTranslated";
+			public const string EmployeeName = "EmployeeName";
+			public const string ContactStatus = "ContactStatus";
+			public const string ContactStatusTranslated = "ContactStatusTranslated";
+			public const string LastEvent = "LastEvent";
+			public const string LastEventTranslated = "LastEventTranslated";
+			public const string LastEventDate = "LastEventDate";
+			public const string Informed = "Informed";
+			public const string Notes = "Notes";
+			public const string NumberSort = "NumberSort";
+			/// <summary>Marker written into ContactedTranslated.</summary>
+			public const string Yes = "Yes";
+
+			public static string ToString(object value)
+			{
+				return Caltevan.Data.Rules.Field.ToString(value);
+			}
+
+			public static bool HasValue(object value)
+			{
+				return Caltevan.Data.Rules.Field.HasValue(value);
+			}
+		}
 	}
 }

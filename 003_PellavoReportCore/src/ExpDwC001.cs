@@ -60,7 +60,7 @@ namespace Pellavo.Report.Core
                 "Pellavo.Identification", dbSettings.TableMapping);
 
             Pellavo.Data.Common.UserCredDataSet userCred =
-                (Pellavo.Data.Common.UserCredDataSet)LookupDataSet.GetDataSet(Pellavo.Data.Common.UserCredDataSet.TableName);
+                (Pellavo.Data.Common.UserCredDataSet)LookupDataSet.GetDataSet(Pellavo.Data.Common.UserCredDataSet.BaseDataSetName);
 
             // The language id is put into the SQL as a number string, which limits publish rows to
             // English.
@@ -121,9 +121,9 @@ namespace Pellavo.Report.Core
             if ( srcTable.Rows.Count == 0) { return; }
 
             Pellavo.Data.Common.UserCredDataSet userCred =
-                (Pellavo.Data.Common.UserCredDataSet)LookupDataSet.GetDataSet(Pellavo.Data.Common.UserCredDataSet.TableName);
+                (Pellavo.Data.Common.UserCredDataSet)LookupDataSet.GetDataSet(Pellavo.Data.Common.UserCredDataSet.BaseDataSetName);
             Pellavo.Data.Common.CodeDataSet        codeSet =
-                (Pellavo.Data.Common.CodeDataSet)LookupDataSet.GetDataSet(Pellavo.Data.Common.CodeDataSet.TableName);
+                (Pellavo.Data.Common.CodeDataSet)LookupDataSet.GetDataSet(Pellavo.Data.Common.CodeDataSet.BaseDataSetName);
             Pellavo.Data.Common.CollectionTableRow collRow =
                 Pellavo.Data.Rules.CollectionTableRules.GetCollData(codeSet.CollectionTable, Pellavo.Data.Rules.UserCredDataSetRules.CollID(userCred));
             
@@ -408,10 +408,10 @@ namespace Pellavo.Report.Core
             string nomenclaturalCode = string.Empty;
             switch (Pellavo.Data.Rules.SysConfig.Value.NomenclType)
             {
-                case Pellavo.Data.Rules.NomenclType.OsloBergen:
+                case Pellavo.Data.Rules.NomenclType.Botanical:
                     nomenclaturalCode = DarwinCore.NomenclaturalCode_OsloBergen;
                     break;
-                case Pellavo.Data.Rules.NomenclType.Trondheim:
+                case Pellavo.Data.Rules.NomenclType.Zoological:
                     nomenclaturalCode = DarwinCore.NomenclaturalCode_Trondheim;
                     break;
             }
@@ -439,12 +439,12 @@ namespace Pellavo.Report.Core
                     collectionGUID = new Guid(Caltevan.Data.Rules.Field.ToString(row[colCollGuid]));
                 }
 
-                Pellavo.Data.Rules.RestrictType restrictType = Pellavo.Data.Rules.RestrictType.Original;
+                Pellavo.Data.Rules.RestrictType restrictType = Pellavo.Data.Rules.RestrictType.Allowed;
                 if (EnforceRestriction)
                 {
                     // Restricted rows are left out of every table, not only the occurrence file.
                     restrictType = ReportUtility.RestrictionCombined(row[colItemNomenclatureTypeStatus], row[colTypusStatus], row[colItemEuryConGroup]);
-                    if (restrictType == Pellavo.Data.Rules.RestrictType.Restricted)
+                    if (restrictType == Pellavo.Data.Rules.RestrictType.Prohibited)
                     {
                         continue;
                     }
@@ -677,7 +677,7 @@ namespace Pellavo.Report.Core
                 // Municipality, locality and coordinates are written only for unrestricted rows,
                 // so Limited rows lose exact location. Coordinates use the invariant culture so
                 // the decimal separator is always a dot.
-                if (restrictType == Pellavo.Data.Rules.RestrictType.Original)
+                if (restrictType == Pellavo.Data.Rules.RestrictType.Allowed)
                 {
                     newRow[occMunicipality] = Caltevan.Data.Rules.Field.ToString(row[colMunicipality]);
                     newRow[occLocality] = Caltevan.Data.Rules.Field.ToString(row[colLocality]);
@@ -1005,7 +1005,7 @@ namespace Pellavo.Report.Core
                     // This same filter is used for relations, media, references and permits.
                     if (!Caltevan.Data.Rules.Field.HasValue(relSrcRow[dcRelRefItemId]) || relSrcRow[dcRelItemId].Equals(relSrcRow[dcRelRefItemId]))
                     {
-                        if (!EnforceRestriction || ReportUtility.RestrictionCombined(relSrcRow[dcRelNomenclStatus], relSrcRow[dcRelTypusStatus], relSrcRow[dcRelEuryConGroup]) != Pellavo.Data.Rules.RestrictType.Restricted)
+                        if (!EnforceRestriction || ReportUtility.RestrictionCombined(relSrcRow[dcRelNomenclStatus], relSrcRow[dcRelTypusStatus], relSrcRow[dcRelEuryConGroup]) != Pellavo.Data.Rules.RestrictType.Prohibited)
                         {
                             string linkFormat = Caltevan.Data.Rules.Field.ToString(relSrcRow[dcRelLinkFormat]);
                             if (linkFormat.Length != 0)
@@ -1100,7 +1100,7 @@ namespace Pellavo.Report.Core
                     {
                         if (EnforceRestriction)
                         {
-                            if (ReportUtility.RestrictionCombined(mediaSrcRow[dcMediaNomenclStatus], mediaSrcRow[dcMediaTypusStatus], mediaSrcRow[dcMediaEuryConGroup]) == Pellavo.Data.Rules.RestrictType.Restricted)
+                            if (ReportUtility.RestrictionCombined(mediaSrcRow[dcMediaNomenclStatus], mediaSrcRow[dcMediaTypusStatus], mediaSrcRow[dcMediaEuryConGroup]) == Pellavo.Data.Rules.RestrictType.Prohibited)
                             {
                                 continue;
                             }
@@ -1208,7 +1208,7 @@ namespace Pellavo.Report.Core
                     {
                         if (Convert.ToInt32(refSrcRow[dcRefType]) == 1)
                         {
-                            if (!EnforceRestriction || ReportUtility.RestrictionCombined(refSrcRow[dcRefNomenclStatus], refSrcRow[dcRefTypusStatus], refSrcRow[dcRefEuryConGroup]) != Pellavo.Data.Rules.RestrictType.Restricted)
+                            if (!EnforceRestriction || ReportUtility.RestrictionCombined(refSrcRow[dcRefNomenclStatus], refSrcRow[dcRefTypusStatus], refSrcRow[dcRefEuryConGroup]) != Pellavo.Data.Rules.RestrictType.Prohibited)
                             {
                                 string refLink = Caltevan.Data.Rules.Field.ToString(refSrcRow[dcRefLinkFormat]);
                                 if (refLink.Length != 0)
@@ -1282,7 +1282,7 @@ namespace Pellavo.Report.Core
                 {
                     if (!Caltevan.Data.Rules.Field.HasValue(permSrcRow[dcPermRefItemId]) || permSrcRow[dcPermItemId].Equals(permSrcRow[dcPermRefItemId]))
                     {
-                        if (!EnforceRestriction || ReportUtility.RestrictionCombined(permSrcRow[dcPermNomenclStatus], permSrcRow[dcPermTypusStatus], permSrcRow[dcPermEuryConGroup]) != Pellavo.Data.Rules.RestrictType.Restricted)
+                        if (!EnforceRestriction || ReportUtility.RestrictionCombined(permSrcRow[dcPermNomenclStatus], permSrcRow[dcPermTypusStatus], permSrcRow[dcPermEuryConGroup]) != Pellavo.Data.Rules.RestrictType.Prohibited)
                         {
                             DataRow permRow = dtPermit.NewRow();
                             permRow[permitType] = Caltevan.Data.Rules.Field.ToString(permSrcRow[dcPermType]);
@@ -1417,7 +1417,7 @@ namespace Pellavo.Report.Core
                 int tablesCount;
                 DataTable table;
 
-                List<Pellavo.Data.Rules.TempFile> tempFiles = new List<Pellavo.Data.Rules.TempFile>();
+                List<Caltevan.Data.Rules.TempFile> tempFiles = new List<Caltevan.Data.Rules.TempFile>();
                 
                 for (tablesCount = 0; tablesCount < DataSet.Tables.Count; tablesCount++)
                 {
@@ -1426,8 +1426,8 @@ namespace Pellavo.Report.Core
                     // same rule, so meta.xml lists exactly the files in the archive.
                     if (table.Rows.Count == 0 || table.TableName == EmlTableName) { continue; }
 
-                    Pellavo.Data.Rules.TempFile tempFile =
-                        new Pellavo.Data.Rules.TempFile(Path.Combine(Path.GetTempPath(), table.TableName + ".txt"));
+                    Caltevan.Data.Rules.TempFile tempFile =
+                        new Caltevan.Data.Rules.TempFile(Path.Combine(Path.GetTempPath(), table.TableName + ".txt"));
                     tempFiles.Add(tempFile);
 
                     ReportUtility.TableToTsvFile(table, tempFile.Path);
@@ -1440,7 +1440,7 @@ namespace Pellavo.Report.Core
                 zp.Save(fileName);
 
                 // Temp files are released only after Save, because Save reads them.
-                foreach (Pellavo.Data.Rules.TempFile tempFile in tempFiles)
+                foreach (Caltevan.Data.Rules.TempFile tempFile in tempFiles)
                 {
                     tempFile.Dispose();
                 }

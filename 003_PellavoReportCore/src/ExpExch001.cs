@@ -244,16 +244,16 @@ namespace Pellavo.Report.Core
                 /* Use combined restriction names */
                 RestrictType publicRestrict = ReportUtility.RestrictionCombined(
                     row[taxonPublicColumn], row[objectPublicColumn], row[itemPublicColumn]);
-                // A combined value of None leaves the column as returned by the query rather than
-                // writing the name None.
-                if (publicRestrict != RestrictType.None)
+                // A combined value of Allowed leaves the column as returned by the query rather than
+                // writing the name Allowed.
+                if (publicRestrict != RestrictType.Allowed)
                     row[publicRestrictColumn] = Enum.GetName(typeof(RestrictType), publicRestrict);
 
                 RestrictType researchRestrict = ReportUtility.RestrictionCombined(
                     row[taxonResearchColumn], row[objectResearchColumn], row[itemResearchColumn]);
                 // Research restrictions are combined the same way from taxon, object and item
                 // codes, independent of the public result.
-                if (researchRestrict != RestrictType.None)
+                if (researchRestrict != RestrictType.Allowed)
                     row[researchRestrictColumn] = Enum.GetName(typeof(RestrictType), researchRestrict);
 
                 /* Commit edit */

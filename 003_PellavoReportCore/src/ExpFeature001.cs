@@ -104,14 +104,14 @@ namespace Pellavo.Report.Core
 
                         /* Use name for public position code */
                         publicDesc = Field.ToString(row[publicColumn]);
-                        // A public code of DOWNLOAD gets no position name, so the position column
+                        // A public code of Full gets no position name, so the position column
                         // keeps its queried value for those rows.
                         if ((publicDesc.Length > 0))
                         {
                             // Convert.ToInt32 throws on text that is not a number, so publiccode
                             // is expected to hold only digits or nothing.
                             publicCode = Convert.ToInt32(publicDesc);
-                            if (publicCode != (int)LocationPublishType.DOWNLOAD)
+                            if (publicCode != (int)LocationPublishType.Full)
                                 row[publicPositionColumn] = Enum.GetName(typeof(LocationPublishType), publicCode);
                         }
 

@@ -132,7 +132,7 @@ namespace Pellavo.Report.Core {
 
             DataTable dataTable = this.DataSet.Tables[0];
             UserCredDataSet userCredDataSet = (UserCredDataSet)LookupDataSet.GetDataSet("UserCredDataSet");
-            Pellavo.Data.Common.CodeDataSet nameCodeDataSet = (Pellavo.Data.Common.CodeDataSet)LookupDataSet.GetDataSet("NameCodeDataSet");
+            Pellavo.Data.Common.CodeDataSet nameCodeDataSet = (Pellavo.Data.Common.CodeDataSet)LookupDataSet.GetDataSet("CodeDataSet");
             // The returned collection row is not kept here.
             CollectionTableRules.GetCollData(nameCodeDataSet.CollectionTable, UserCredDataSetRules.CollID(userCredDataSet));
 

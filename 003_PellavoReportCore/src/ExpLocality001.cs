@@ -23,7 +23,7 @@ namespace Pellavo.Report.Core {
             string sourceTableFieldInit = SqlBuilder.GetSourceTable("FIELDINIT", dbSettings.TableMapping);
 
             UserCredDataSet userCredDataSet = (UserCredDataSet)LookupDataSet.GetDataSet("UserCredDataSet");
-            Pellavo.Data.Common.CodeDataSet nameCodeDataSet = (Pellavo.Data.Common.CodeDataSet)LookupDataSet.GetDataSet("NameCodeDataSet");
+            Pellavo.Data.Common.CodeDataSet nameCodeDataSet = (Pellavo.Data.Common.CodeDataSet)LookupDataSet.GetDataSet("CodeDataSet");
 
             CollectionTableRow row = CollectionTableRules.GetCollData(nameCodeDataSet.CollectionTable, UserCredDataSetRules.CollID(userCredDataSet));
             // The taxon group source comes from the collection settings and is placed into the

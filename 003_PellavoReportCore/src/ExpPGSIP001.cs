@@ -4,7 +4,6 @@ using Caltevan.Data.Access;
 using Caltevan.Data.Rules;
 using Pellavo.Data.Common;
 using Pellavo.Data.Rules;
-using PublicStrings = Caltevan.Common.PublicStrings;
 
 namespace Pellavo.Report.Core
 {
@@ -16,7 +15,7 @@ namespace Pellavo.Report.Core
     {
         public ExpPGSIP001(DbSettings dbSettings, ILookupDataSet lookupDataSet) : base(dbSettings, lookupDataSet)
         {
-            UserCredDataSet userCredDataSet = (UserCredDataSet)LookupDataSet.GetDataSet(UserCredDataSet.DataSetName);
+            UserCredDataSet userCredDataSet = (UserCredDataSet)LookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName);
 
             // The collection id is a number concatenated into the SQL. The LIKE prefixes limit the
             // rows to the download and form setting codes.

@@ -3,7 +3,6 @@ using System.Data;
 using Caltevan.Data.Access;
 using Caltevan.Data.Rules;
 using Pellavo.Data.Rules;
-using PublicStrings = Caltevan.Common.PublicStrings;
 
 namespace Pellavo.Report.Core
 {

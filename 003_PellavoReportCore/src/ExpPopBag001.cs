@@ -4,7 +4,6 @@ using Caltevan.Data.Access;
 using Caltevan.Data.Rules;
 using Pellavo.Data.Common;
 using Pellavo.Data.Rules;
-using PublicStrings = Caltevan.Common.PublicStrings;
 
 namespace Pellavo.Report.Core
 {
@@ -24,7 +23,7 @@ namespace Pellavo.Report.Core
             string popDefinitionSourceTable  = SqlBuilder.GetSourceTable("T_POPDEF", dbSettings.TableMapping);
             string datasetDefinitionRowTable = SqlBuilder.GetSourceTable("T_DATASETDEFROW", dbSettings.TableMapping);
             string popHistItemTable          = SqlBuilder.GetSourceTable("T_POPHISTITEM", dbSettings.TableMapping);
-            UserCredDataSet userCredDataSet  = (UserCredDataSet)LookupDataSet.GetDataSet(UserCredDataSet.DataSetName);
+            UserCredDataSet userCredDataSet  = (UserCredDataSet)LookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName);
 
             // The ORDER BY keeps the rows of one ensemble adjacent, which the grouping below
             // relies on: a group ends as soon as the id changes.

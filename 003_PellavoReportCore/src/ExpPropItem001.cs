@@ -1,4 +1,5 @@
 using Caltevan.Data.Access;
+using Caltevan.Data.Rules;
 using Pellavo.Data.Rules;
 
 namespace Pellavo.Report.Core

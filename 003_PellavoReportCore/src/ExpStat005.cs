@@ -16,8 +16,8 @@ namespace Pellavo.Report.Core
         public ExpStat005(DbSettings dbSettings, ILookupDataSet lookupDataSet) : base(dbSettings, lookupDataSet)
         {
             string measSourceTable         = SqlBuilder.GetSourceTable("T_MEAS", dbSettings.TableMapping);
-            UserCredDataSet userCredDataSet = (UserCredDataSet)LookupDataSet.GetDataSet(UserCredDataSet.DataSetName);
-            CollectionTableRow collData     = CollectionTableRules.GetCollData(((CodeDataSet)LookupDataSet.GetDataSet(CodeDataSet.DataSetName)).CollectionTable, UserCredDataSetRules.CollID(userCredDataSet));
+            UserCredDataSet userCredDataSet = (UserCredDataSet)LookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName);
+            CollectionTableRow collData     = CollectionTableRules.GetCollData(((CodeDataSet)LookupDataSet.GetDataSet(CodeDataSet.BaseDataSetName)).CollectionTable, UserCredDataSetRules.CollID(userCredDataSet));
             int collID = UserCredDataSetRules.CollID(userCredDataSet);
             string m   = "m";
             string w   = "w";
@@ -30,9 +30,9 @@ namespace Pellavo.Report.Core
             SqlQuery  = "SELECT SUM(f_weight) as f_Total FROM " + measSourceTable + " WHERE f_TOP = 1 AND f_Collid = " + collID.ToString() + " AND " + taxGroup + " UNION ALL ";
             SqlQuery += "SELECT SUM(f_weight) as f_Total FROM " + measSourceTable + " WHERE f_TOP = 1 AND f_Deadknot = 0 AND f_Collid = " + collID.ToString() + " AND " + taxGroup + " UNION ALL ";
 
-            // The row count depends on the nomenclature setting: the Nomensys branch adds one more
+            // The row count depends on the nomenclature setting: the zoological branch adds one more
             // row here and one more at the end.
-            if (SysConfig.Value.NomenclType == NomenclType.Nomensys)
+            if (SysConfig.Value.NomenclType == NomenclType.Zoological)
             {
                 SqlQuery += "SELECT SUM(f_weight) as f_Total FROM " + measSourceTable + " WHERE f_TOP = 1 AND f_livecode = 2 AND f_Collid = " + collID.ToString() + " AND " + taxGroup + " UNION ALL ";
                 SqlQuery += "SELECT SUM(f_weight) as f_Total FROM " + measSourceTable + " WHERE f_TOP = 1 AND f_livecode = 2 AND f_Collid = " + collID.ToString() + " AND " + taxGroup + " UNION ALL ";
@@ -52,7 +52,7 @@ namespace Pellavo.Report.Core
             // Unlike the other branches, this one does not filter on f_TOP.
             SqlQuery += "SELECT SUM(f_weight) FROM " + measSourceTable + " WHERE f_huntkind = 11 AND f_Collid = " + collID.ToString() + " AND " + taxGroup + "";
 
-            if (SysConfig.Value.NomenclType == NomenclType.Nomensys)
+            if (SysConfig.Value.NomenclType == NomenclType.Zoological)
                 SqlQuery += " UNION ALL SELECT SUM(f_weight) FROM " + measSourceTable + " WHERE f_TOP = 0 AND f_Deadknot = 0 AND f_Collid = " + collID.ToString() + " AND " + taxGroup + "";
 
             FieldHeader  = true;

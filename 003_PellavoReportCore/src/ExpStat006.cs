@@ -24,9 +24,9 @@ namespace Pellavo.Report.Core
             SqlQuery  = "SELECT 'Το σύνολο της ευβαρότητας των προς αποστολή τρόφιμων ανάγλυπτων στο νωπό, ψυκτό ή κατεψυγμένο' as 'Titlos', SUM(f_weight) as 'Apostoli' FROM " + measSourceTable + " WHERE f_livecode = 1 AND f_top = 1 UNION ALL ";
             SqlQuery += "SELECT 'Το σύνολο της ευβαρότητας των προς αποστολή τρόφιμων ανάγλυπτων στο νωπό, ψυκτό ή κατεψυγμένο' as 'Titlos', SUM(f_weight) as 'Apostoli' FROM " + measSourceTable + " WHERE f_livecode = 1 AND f_top = 1 AND f_Deadknot = 0 UNION ALL ";
 
-            // Under Nomensys an extra row sums f_weightremoved over only the rows with f_empty =
+            // Under zoological nomenclature an extra row sums f_weightremoved over only the rows with f_empty =
             // 0.
-            if (SysConfig.Value.NomenclType == NomenclType.Nomensys)
+            if (SysConfig.Value.NomenclType == NomenclType.Zoological)
             {
                 SqlQuery += "SELECT 'Το σύνολο της ευβαρότητας των προς αποστολή τρόφιμων ανάγλυπτων στο νωπό, ψυκτό ή κατεψυγμένο μετά της τυποποιημένης εκποστώσεως και αποψιλώσεως' as 'Titlos', SUM(f_weightremoved) as 'Apostoli' FROM " + measSourceTable + " WHERE f_livecode = 1 AND f_top = 1 AND f_empty = 0 UNION ALL ";
             }
@@ -48,7 +48,7 @@ namespace Pellavo.Report.Core
             SqlQuery += "SELECT 'Το σύνολο της ευβαρότητας των μη τρόφιμων ανάγλυπτων, ";
             SqlQuery += "Ανάγλυπτα ζώων που έχουν τυποποιημένη εκποστώση και αποψίλωση' as 'Titlos', SUM(f_weight) as 'Apostoli' FROM " + measSourceTable + " WHERE f_huntkind = 11";
 
-            if (SysConfig.Value.NomenclType == NomenclType.Nomensys)
+            if (SysConfig.Value.NomenclType == NomenclType.Zoological)
                 SqlQuery += " UNION ALL SELECT 'Το σύνολο της ευβαρότητας των προς αποστολή άλλων τρόφιμων ανάγλυπτων, Τυποποιημένη εκποστώση και αποψίλωση' as 'Titlos', SUM(f_weight) as 'Apostoli' FROM " + measSourceTable + " WHERE f_top = 0 AND f_Deadknot = 0";
 
             FieldHeader = true;

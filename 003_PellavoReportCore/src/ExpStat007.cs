@@ -16,7 +16,7 @@ namespace Pellavo.Report.Core
         public ExpStat007(DbSettings dbSettings, ILookupDataSet lookupDataSet) : base(dbSettings, lookupDataSet)
         {
             string eventTableName           = SqlBuilder.GetSourceTable("T_EVENT", dbSettings.TableMapping);
-            UserCredDataSet userCredDataSet = (UserCredDataSet)LookupDataSet.GetDataSet(UserCredDataSet.DataSetName);
+            UserCredDataSet userCredDataSet = (UserCredDataSet)LookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName);
             // Each coded column is selected a second time under an alias ending in 2. This keeps
             // the raw number available to read while the original column is overwritten.
             SqlQuery = "SELECT *, f_SourceKind AS f_SourceKind2, f_EntryKind AS f_EntryKind2 , f_Type AS f_Type2 FROM " + eventTableName + " WHERE f_Collid = " + UserCredDataSetRules.CollID(userCredDataSet) + " ORDER BY f_Timestamp";

@@ -34,7 +34,7 @@ namespace Pellavo.Report.Core
       string tTaxonHead = SqlBuilder.GetSourceTable("TaxonHead", dbSettings.TableMapping);
       string tCollObjectHead = SqlBuilder.GetSourceTable("CollObjectHead", dbSettings.TableMapping);
 
-      UserCredDataSet userData = (UserCredDataSet)lookupDataSet.GetDataSet("UserCred");
+      UserCredDataSet userData = (UserCredDataSet)lookupDataSet.GetDataSet("UserCredDataSet");
 
       // The query is built at construction, so the collection id is fixed to the user's collection
       // at that moment; later changes to the user credentials do not affect this report.

@@ -36,7 +36,7 @@ namespace Pellavo.Report.Core
       string tStock = SqlBuilder.GetSourceTable("Stock", dbSettings.TableMapping);
       string tSelection = SqlBuilder.GetSourceTable("Selection", dbSettings.TableMapping);
 
-      UserCredDataSet userData = (UserCredDataSet)lookupDataSet.GetDataSet("UserCred");
+      UserCredDataSet userData = (UserCredDataSet)lookupDataSet.GetDataSet("UserCredDataSet");
 
       SqlQuery =
         "SELECT P.* FROM " + tCollectionEvent + " P WHERE P.EventID IN" +
@@ -79,9 +79,9 @@ namespace Pellavo.Report.Core
 
       DataTable tab = DataSet.Tables[0];
 
-      UserCredDataSet userData = (UserCredDataSet)LookupDataSet.GetDataSet("UserCred");
+      UserCredDataSet userData = (UserCredDataSet)LookupDataSet.GetDataSet("UserCredDataSet");
       CollectionTableRow collData =
-        CollectionTableRules.GetCollData(((CodeDataSet)LookupDataSet.GetDataSet("Collection")).CollectionTable,
+        CollectionTableRules.GetCollData(((CodeDataSet)LookupDataSet.GetDataSet("CodeDataSet")).CollectionTable,
                                          UserCredDataSetRules.CollID(userData));
       // Only users in the SuperUser role see confidential localities; all others get them masked
       // below.

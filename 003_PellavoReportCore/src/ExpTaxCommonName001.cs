@@ -24,7 +24,7 @@ namespace Pellavo.Report.Core
     public ExpTaxCommonName001(DbSettings dbSettings, ILookupDataSet lookupDataSet)
       : base(dbSettings, lookupDataSet)
     {
-      UserCredDataSet userData = (UserCredDataSet)lookupDataSet.GetDataSet("UserCred");
+      UserCredDataSet userData = (UserCredDataSet)lookupDataSet.GetDataSet("UserCredDataSet");
 
       // Names ending in " species" are left out by the query itself.
       SqlQuery = "SELECT P.* FROM TaxonCommonName P WHERE P.CollectionID = " +

@@ -28,9 +28,9 @@ namespace Pellavo.Report.Core
       string tCollectionObject = SqlBuilder.GetSourceTable("CollectionObject", dbSettings.TableMapping);
       string tTaxonHead = SqlBuilder.GetSourceTable("TaxonHead", dbSettings.TableMapping);
 
-      UserCredDataSet userData = (UserCredDataSet)lookupDataSet.GetDataSet("UserCred");
+      UserCredDataSet userData = (UserCredDataSet)lookupDataSet.GetDataSet("UserCredDataSet");
       CollectionTableRow collData =
-        CollectionTableRules.GetCollData(((CodeDataSet)lookupDataSet.GetDataSet("Collection")).CollectionTable,
+        CollectionTableRules.GetCollData(((CodeDataSet)lookupDataSet.GetDataSet("CodeDataSet")).CollectionTable,
                                          UserCredDataSetRules.CollID(userData));
 
       // Returns the taxonomic group field list for this collection, spliced into the SELECT

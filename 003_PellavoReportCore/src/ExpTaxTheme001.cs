@@ -30,7 +30,7 @@ namespace Pellavo.Report.Core
       string tTaxonGroup = SqlBuilder.GetSourceTable("TaxonGroup", dbSettings.TableMapping);
       string tTaxonHead = SqlBuilder.GetSourceTable("TaxonHead", dbSettings.TableMapping);
 
-      UserCredDataSet userData = (UserCredDataSet)lookupDataSet.GetDataSet("UserCred");
+      UserCredDataSet userData = (UserCredDataSet)lookupDataSet.GetDataSet("UserCredDataSet");
 
       SqlQuery = "SELECT P.* FROM " + tTaxonSeqRel + " P, " + tTaxonGroup + " Q " +
                  "WHERE P." + tTaxonSeqNoMap + " = Q." + tTaxonHead + " AND " +

@@ -29,7 +29,7 @@ namespace Pellavo.Report.Core
       string tTaxonLink = SqlBuilder.GetSourceTable("TaxonLink", dbSettings.TableMapping);
       string tTaxonWebLink = SqlBuilder.GetSourceTable("TaxonWebLink", dbSettings.TableMapping);
 
-      UserCredDataSet userData = (UserCredDataSet)lookupDataSet.GetDataSet("UserCred");
+      UserCredDataSet userData = (UserCredDataSet)lookupDataSet.GetDataSet("UserCredDataSet");
 
       SqlQuery = "SELECT P.* FROM " + tTaxonSeqRel + " P, " + tTaxonWebLink + " Q " +
                  "WHERE P." + tTaxonSeqNoMap + " = Q." + tTaxonLink + " AND " +

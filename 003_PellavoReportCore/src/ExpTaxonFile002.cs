@@ -26,7 +26,7 @@ namespace Pellavo.Report.Core
 
             // The collection row drives which taxon group the query is limited to, so this lookup
             // must come before the query string is built.
-            CollectionTableRow collectionTableRow = CollectionTableRules.GetCollData(((CodeDataSet)this.LookupDataSet.GetDataSet(CollectionTableDataSet.CollectionTableDataSetName)).CollectionTable, UserCredDataSetRules.CollID(userCred));
+            CollectionTableRow collectionTableRow = CollectionTableRules.GetCollData(((CodeDataSet)this.LookupDataSet.GetDataSet(CodeDataSet.BaseDataSetName)).CollectionTable, UserCredDataSetRules.CollID(userCred));
 
             string taxonGroup = CollectionTableRules.GetTaxGroup(this.DbSettings, collectionTableRow, "Taxon", DbReportBase.DefaultTaxonGroupParameterName, false);
 

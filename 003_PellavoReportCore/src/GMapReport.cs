@@ -10,7 +10,6 @@ using Caltevan.Data.Rules;
 using Pellavo.Data;
 using Pellavo.Data.Common;
 using Pellavo.Data.Rules;
-using TableAlias=Caltevan.Data.Access.TableAlias;
 
 namespace Pellavo.Report.Core
 {

@@ -482,11 +482,11 @@ namespace Pellavo.Report.Core
         #region Utilità varie
         /// <summary>
         /// Returns the strictest of the three restrictions, comparing by enum value; missing values
-        /// are ignored and all missing gives NoRestriction.
+        /// are ignored and all missing gives Allowed.
         /// </summary>
         public static RestrictType RestrictionCombined(Object taxonRestrict, Object accRestrict, Object itemRestrict)
         {
-            RestrictType rest = RestrictType.NoRestriction;
+            RestrictType rest = RestrictType.Allowed;
 
             if (Field.HasValue(taxonRestrict))
                 rest = (RestrictType)Convert.ToInt32(taxonRestrict);

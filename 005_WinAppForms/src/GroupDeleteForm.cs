@@ -86,7 +86,7 @@ namespace WinApp.Forms
 
             // The rank table must be filled before the grid shows rows, because the rank column's
             // lookup editor resolves ValGroupRank against it through rankBindingSource.
-            DataSetRules.FillDataDirect(DbConfig.DbSettings, codeDataSet, codeDataSet.TaxRankTable);
+            DataSetRules.FillDataDirect(DbConfig.DbSettings, codeDataSet, codeDataSet.TaxRankTable, null);
             // Resizing by one pixel forces a layout pass after the row heights change.
             Width += 1;
         }
@@ -632,7 +632,7 @@ namespace WinApp.Forms
                     // The tree path becomes a LIKE pattern so rows whose path starts with this
                     // group's path are returned as well.
                     taxGroup02Row.ValGroupTree = Field.LikeValue(groupTree);
-                    DataSetRules.SeekDataDirect(DbConfig.DbSettings, codeDataSet.TaxGroup02View, taxGroup02Row);
+                    DataSetRules.SeekDataDirect(DbConfig.DbSettings, codeDataSet.TaxGroup02View, taxGroup02Row, null);
                 }
 
                 // The filter is rebuilt from the column name so it follows the typed table schema,
@@ -643,7 +643,7 @@ namespace WinApp.Forms
                 taxonSeekDataSet.Clear();
                 var taxonNameRow = taxonSeekDataSet.TaxonName01View.NewRow();
                 taxonNameRow.ValGroupID = groupId;
-                DataSetRules.SeekDataDirect(DbConfig.DbSettings, taxonSeekDataSet.TaxonName01View, taxonNameRow);
+                DataSetRules.SeekDataDirect(DbConfig.DbSettings, taxonSeekDataSet.TaxonName01View, taxonNameRow, null);
                 // When no taxon name has this group as its main group, the search is repeated with
                 // groupId as the infra group. The group criterion is set to DBNull so the two
                 // conditions are not combined.
@@ -651,7 +651,7 @@ namespace WinApp.Forms
                 {
                     taxonNameRow.ValGroupID = DBNull.Value;
                     taxonNameRow.ValInfraGroupID = groupId;
-                    DataSetRules.SeekDataDirect(DbConfig.DbSettings, taxonSeekDataSet.TaxonName01View, taxonNameRow);
+                    DataSetRules.SeekDataDirect(DbConfig.DbSettings, taxonSeekDataSet.TaxonName01View, taxonNameRow, null);
                 }
             }
             catch (Exception ex)

@@ -7,7 +7,6 @@ namespace WinApp.Forms {
     using Pellavo.Data.Rules;
     using Caltevan.Data.Rules;
     using Caltevan.XtraEditors;
-    using Pellavo.Common;
 
     /// <summary>
     /// เตือนการใช้ชื่อ[สกุล/สปีชีส์]ที่เลิกใช้แล้ว.

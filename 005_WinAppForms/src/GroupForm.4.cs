@@ -8,7 +8,6 @@ using Caltevan.Common;
 using Caltevan.Data.Rules;
 using Caltevan.Windows.Forms;
 using Caltevan.XtraEditors;
-using Pellavo.Common;
 using Pellavo.Data.Common;
 using Pellavo.Data.Rules;
 using DevExpress.XtraEditors;
@@ -313,7 +312,7 @@ namespace WinApp.Forms
         {
             Caltevan.Windows.Forms.Action action = (Caltevan.Windows.Forms.Action) sender;
             action.UpdateEx(action.Visible, action.Visible, false);
-            this.UpdateRowImage(this.categoryRow);
+            UpdateRowImage(this.categoryRow);
         }
 
         private void OnResetRequested(object sender, EventArgs e)

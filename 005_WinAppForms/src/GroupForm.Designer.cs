@@ -6,19 +6,11 @@ namespace WinApp.Forms
 	using System.ComponentModel;
 	using System.Drawing.Drawing2D;
 	using Caltevan.Data;
-	using Caltevan.Data.Common;
-	using Caltevan.Data.States;
 	using Caltevan.Data.Rules;
 	using Caltevan.XtraEditors;
 	using Caltevan.Windows.Forms;
-	using Pellavo.Common;
-	using Pellavo.Data.Queries.Common;
-	using Pellavo.Data.Queries.Windows;
-	using Pellavo.ImageWin;
 	using Pellavo.External;
 	using Pellavo.Data.Common;
-	using Pellavo.Data.Codes;
-	using Pellavo.Data.States;
 	using Pellavo.Data.Rules;
 	partial class GroupForm
 	{
@@ -1795,7 +1787,7 @@ namespace WinApp.Forms
 			resources.ApplyResources(this.repoComboStatus, global::StringLookup.ai(1132346941));
 			this.repoComboStatus.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject(global::StringLookup.ai(1132346921))))),
-            new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject(global::StringLookup.ai(1132346893)))), resources.GetString(global::StringLookup.ai(1132347120)), ((int)(resources.GetObject(global::StringLookup.ai(1132347091)))), ((bool)(resources.GetObject(global::StringLookup.ai(1132347062)))), ((bool)(resources.GetObject(global::StringLookup.ai(1132347033)))), ((bool)(resources.GetObject(global::StringLookup.ai(1132346748)))), ((DevExpress.XtraEditors.ImageLocation)(resources.GetObject(global::StringLookup.ai(1132346719)))), global::ImageResources.ck(), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), buttonAppearance2, resources.GetString(global::StringLookup.ai(1132346690)), null, null, ((bool)(resources.GetObject(global::StringLookup.ai(1132346661)))))});
+            new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject(global::StringLookup.ai(1132346893)))), resources.GetString(global::StringLookup.ai(1132347120)), ((int)(resources.GetObject(global::StringLookup.ai(1132347091)))), ((bool)(resources.GetObject(global::StringLookup.ai(1132347062)))), ((bool)(resources.GetObject(global::StringLookup.ai(1132347033)))), ((bool)(resources.GetObject(global::StringLookup.ai(1132346748)))), ((DevExpress.XtraEditors.ImageLocation)(resources.GetObject(global::StringLookup.ai(1132346719)))), global::ImageResources.Replace(), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), buttonAppearance2, resources.GetString(global::StringLookup.ai(1132346690)), null, null, ((bool)(resources.GetObject(global::StringLookup.ai(1132346661)))))});
 			this.repoComboStatus.DropDownRows = 15;
 			this.repoComboStatus.ImmediatePopup = true;
 			this.repoComboStatus.Name = global::StringLookup.ai(1132346941);

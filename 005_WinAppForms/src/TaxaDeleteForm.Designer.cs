@@ -153,7 +153,7 @@ namespace WinApp.Forms
             ((DevExpress.XtraEditors.Repository.RepositoryItemLookUpEditBase)(this.edtMatchNamn.Properties)).DataSource = this.taxonNameBindingSource;
             ((DevExpress.XtraEditors.Repository.RepositoryItemLookUpEditBase)(this.edtMatchNamn.Properties)).DisplayMember = "ValTaxonName";
             ((DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit)(this.edtMatchNamn.Properties)).DropDownRows = 16;
-            this.edtMatchNamn.Properties.FilterModeEx = Caltevan.XtraEditors.FilterModeEx.StartsWith;
+            this.edtMatchNamn.Properties.FilterModeEx = Caltevan.XtraEditors.FilterModeEx.TaxonName;
             ((DevExpress.XtraEditors.Repository.RepositoryItemPopupBaseAutoSearchEdit)(this.edtMatchNamn.Properties)).ImmediatePopup = true;
             ((DevExpress.XtraEditors.Repository.RepositoryItem)(this.edtMatchNamn.Properties)).NullText = resources.GetString("edtMatchNamn.Properties.NullText");
             ((DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit)(this.edtMatchNamn.Properties)).SearchMode = DevExpress.XtraEditors.Controls.SearchMode.AutoFilter;

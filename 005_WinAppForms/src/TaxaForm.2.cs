@@ -6,8 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Linq;
 
-using Pellavo.Codes;
-using Pellavo.Common;
 using Pellavo.Data.Common;
 using Pellavo.External;
 using Pellavo.Data.Rules;
@@ -26,7 +24,6 @@ using System.ComponentModel;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
 using Caltevan.Data.Rules;
-using Pellavo.QueryBuilder.Windows;
 using Caltevan.Windows.Forms;
 
 namespace WinApp.Forms {
@@ -68,34 +65,34 @@ namespace WinApp.Forms {
 
 			bool showLandscapeLink = Pellavo.Data.Rules.DbSysConfig.UseSpecialConfig(Pellavo.Data.Rules.DbConfig.DbSettings, StringLookup.ai(1132340417));
 
-			// Visible only when the Nursery module flag is set and the naming mode is TaxGroup;
+			// Visible only when the Nursery module flag is set and the naming mode is Botanical;
 			// either condition alone hides the row.
-			EventNoteCategoryRow.Visible = ((SysConfig.Value.Modules & Pellavo.Data.Rules.SysConfig.Module.Nursery) == Pellavo.Data.Rules.SysConfig.Module.Nursery && nomType == NomenclType.TaxGroup);
-			EventLanguageRow.Visible = nomType == NomenclType.TaxGroup;
-			MultiStatusRow.Visible = (nomType == NomenclType.TaxGroup);
-			EventEndRow.Visible = nomType == NomenclType.TaxonName;
-			MultiOwnerRow.Visible = (nomType == NomenclType.TaxGroup);
+			EventNoteCategoryRow.Visible = ((SysConfig.Value.Modules & Pellavo.Data.Rules.SysConfig.Module.Nursery) == Pellavo.Data.Rules.SysConfig.Module.Nursery && nomType == NomenclType.Botanical);
+			EventLanguageRow.Visible = nomType == NomenclType.Botanical;
+			MultiStatusRow.Visible = (nomType == NomenclType.Botanical);
+			EventEndRow.Visible = nomType == NomenclType.Zoological;
+			MultiOwnerRow.Visible = (nomType == NomenclType.Botanical);
 			// Shown with the Map module or the special landscape config, but in both cases only in
-			// TaxGroup mode.
-			EventRefMultiRow.Visible = ((SysConfig.Value.Modules & SysConfig.Module.Map) == SysConfig.Module.Map || showLandscapeLink) && nomType == NomenclType.TaxGroup;
-			MultiDateRow.Visible = (nomType == NomenclType.TaxGroup);
-			EventRefNoteRow.Visible = (nomType == NomenclType.TaxGroup);
-			ExtraInfoRow.Visible = (nomType == NomenclType.TaxGroup);
+			// Botanical mode.
+			EventRefMultiRow.Visible = ((SysConfig.Value.Modules & SysConfig.Module.Map) == SysConfig.Module.Map || showLandscapeLink) && nomType == NomenclType.Botanical;
+			MultiDateRow.Visible = (nomType == NomenclType.Botanical);
+			EventRefNoteRow.Visible = (nomType == NomenclType.Botanical);
+			ExtraInfoRow.Visible = (nomType == NomenclType.Botanical);
 
 			// Search conditions follow the same mode and module rules as the rows above; hidden
 			// conditions are left out of the advanced search.
-			EventLanguageCondition.Status = (nomType == NomenclType.TaxGroup ? ConditionStatus.WhereVisible : ConditionStatus.Hidden);
-			EventRankCondition.Status = ((SysConfig.Value.Modules & SysConfig.Module.Nursery) == SysConfig.Module.Nursery && nomType == NomenclType.TaxGroup ? ConditionStatus.WhereVisible : ConditionStatus.Hidden);
-			EventCodeCondition.Status = ((SysConfig.Value.Modules & SysConfig.Module.Nursery) == SysConfig.Module.Nursery && nomType == NomenclType.TaxGroup ? ConditionStatus.WhereVisible : ConditionStatus.Hidden);
-			AuthorCondition.Status = (nomType == NomenclType.TaxGroup ? ConditionStatus.WhereVisible : ConditionStatus.Hidden);
-			EventNoteCondition.Status = (nomType == NomenclType.TaxonName ? ConditionStatus.WhereVisible : ConditionStatus.Hidden);
-			YearCondition.Status = (nomType == NomenclType.TaxGroup ? ConditionStatus.WhereVisible : ConditionStatus.Hidden);
-			EventRefLowerRankCondition.Status = (nomType == NomenclType.TaxGroup ? ConditionStatus.WhereVisible : ConditionStatus.Hidden);
-			EventRefSortCondition.Status = ((SysConfig.Value.Modules & SysConfig.Module.Map) == SysConfig.Module.Map && nomType == NomenclType.TaxGroup ? ConditionStatus.WhereVisible : ConditionStatus.Hidden);
-			EventRefLowerYearCondition.Status = ((SysConfig.Value.Modules & SysConfig.Module.Map) == SysConfig.Module.Map && nomType == NomenclType.TaxGroup ? ConditionStatus.WhereVisible : ConditionStatus.Hidden);
-			NoteCondition.Status = (nomType == NomenclType.TaxGroup ? ConditionStatus.WhereVisible : ConditionStatus.Hidden);
-			StatusCondition.Status = (nomType == NomenclType.TaxGroup ? ConditionStatus.WhereVisible : ConditionStatus.Hidden);
-			EventRefFilterCondition.Status = (nomType == NomenclType.TaxGroup ? ConditionStatus.WhereVisible : ConditionStatus.Hidden);
+			EventLanguageCondition.Status = (nomType == NomenclType.Botanical ? ConditionStatus.WhereVisible : ConditionStatus.Hidden);
+			EventRankCondition.Status = ((SysConfig.Value.Modules & SysConfig.Module.Nursery) == SysConfig.Module.Nursery && nomType == NomenclType.Botanical ? ConditionStatus.WhereVisible : ConditionStatus.Hidden);
+			EventCodeCondition.Status = ((SysConfig.Value.Modules & SysConfig.Module.Nursery) == SysConfig.Module.Nursery && nomType == NomenclType.Botanical ? ConditionStatus.WhereVisible : ConditionStatus.Hidden);
+			AuthorCondition.Status = (nomType == NomenclType.Botanical ? ConditionStatus.WhereVisible : ConditionStatus.Hidden);
+			EventNoteCondition.Status = (nomType == NomenclType.Zoological ? ConditionStatus.WhereVisible : ConditionStatus.Hidden);
+			YearCondition.Status = (nomType == NomenclType.Botanical ? ConditionStatus.WhereVisible : ConditionStatus.Hidden);
+			EventRefLowerRankCondition.Status = (nomType == NomenclType.Botanical ? ConditionStatus.WhereVisible : ConditionStatus.Hidden);
+			EventRefSortCondition.Status = ((SysConfig.Value.Modules & SysConfig.Module.Map) == SysConfig.Module.Map && nomType == NomenclType.Botanical ? ConditionStatus.WhereVisible : ConditionStatus.Hidden);
+			EventRefLowerYearCondition.Status = ((SysConfig.Value.Modules & SysConfig.Module.Map) == SysConfig.Module.Map && nomType == NomenclType.Botanical ? ConditionStatus.WhereVisible : ConditionStatus.Hidden);
+			NoteCondition.Status = (nomType == NomenclType.Botanical ? ConditionStatus.WhereVisible : ConditionStatus.Hidden);
+			StatusCondition.Status = (nomType == NomenclType.Botanical ? ConditionStatus.WhereVisible : ConditionStatus.Hidden);
+			EventRefFilterCondition.Status = (nomType == NomenclType.Botanical ? ConditionStatus.WhereVisible : ConditionStatus.Hidden);
 
 			// Only columns of the Taxon attribute type feed this list, in their configured sort
 			// order.
@@ -103,11 +100,11 @@ namespace WinApp.Forms {
 			ParentBindingSource.Sort = CodeData.DataColumnTable.ColSortSeq.ColumnName;
 
 			// These three lists offer only species-level ranks.
-			LocateBindingSource.Filter = CodeData.TaxRankTable.ColRankLevel.ColumnName + "=" + ((int)Pellavo.Data.Rules.RankLevel.Species).ToString();
+			LocateBindingSource.Filter = CodeData.TaxRankTable.ColRankLevel.ColumnName + "=" + ((int)Pellavo.Data.Rules.TaxRankType.Species).ToString();
 			LocateBindingSource.Sort = CodeData.TaxRankTable.ColSortseq.ColumnName;
-			HistoryBindingSource.Filter = CodeData.TaxRankTable.ColRankLevel.ColumnName + "=" + ((int)Pellavo.Data.Rules.RankLevel.Species).ToString();
+			HistoryBindingSource.Filter = CodeData.TaxRankTable.ColRankLevel.ColumnName + "=" + ((int)Pellavo.Data.Rules.TaxRankType.Species).ToString();
 			HistoryBindingSource.Sort = CodeData.TaxRankTable.ColSortseq.ColumnName;
-			EventRefBindingSource.Filter = CodeData.TaxRankTable.ColRankLevel.ColumnName + "=" + ((int)Pellavo.Data.Rules.RankLevel.Species).ToString();
+			EventRefBindingSource.Filter = CodeData.TaxRankTable.ColRankLevel.ColumnName + "=" + ((int)Pellavo.Data.Rules.TaxRankType.Species).ToString();
 			EventRefBindingSource.Sort = CodeData.TaxRankTable.ColSortseq.ColumnName;
 			FilterSourceBindingSource.Sort = CodeData.TaxGroup02View.ColGroupNameEx.ColumnName;
 			// Events are grouped by kind, with the newest ID first within each kind.
@@ -227,7 +224,9 @@ namespace WinApp.Forms {
 			// so a placeholder value keeps the syntax valid.
 			if (taxons.Length == 0) taxons = " 0";
 
-			LookupBindingSource.Filter = CodeData.TaxGroup02View.ColRankID + " IN (" + taxons + ") AND " + CollectionTableRules.GetTaxGroup(DbConfig.DbSettings, collection, null, "", false);
+			// A collection without taxonomic groups gives no group condition.
+			string groups = CollectionTableRules.GetTaxGroup(DbConfig.DbSettings, collection, null, "", false);
+			LookupBindingSource.Filter = CodeData.TaxGroup02View.ColRankID + " IN (" + taxons + ")" + (groups.Length > 0 ? " AND " + groups : string.Empty);
 			InitTaxRankCondition(OwnerCondition);
 
 			///Config the codelists

@@ -443,7 +443,7 @@ namespace WinApp.Forms
             {
                 newRow.ValNameIDRef = sibRow.ValNameIDRef;
             }
-            newRow.ValNameStatus = NameStatusType.Alternative;
+            newRow.ValNameStatus = NameStatusType.Synonym;
             TaxonData.TaxonNameTable.AddRow(newRow);
             // The node is found by key right after AddRow. This assumes the tree has already
             // picked up the added row.
@@ -491,7 +491,7 @@ namespace WinApp.Forms
 
             // Step 3.  Set synonym to current
             synRow.ValNameIDRef = synRow.ValNameID;
-            synRow.ValNameStatus = NameStatusType.Current;
+            synRow.ValNameStatus = NameStatusType.Accepted;
             // mark current row as old synomyn
             taxRow.ValNameStatus = NameStatusType.Synonym;
         }
@@ -542,7 +542,7 @@ namespace WinApp.Forms
             newRow.ValNameID2 = synRow.ValNameID2;
             // Author fields are copied only for botanic nomenclature. For other types the new row
             // keeps the defaults from NewRow.
-            if (SysConfig.Value.NomenclType == NomenclType.Botanic)
+            if (SysConfig.Value.NomenclType == NomenclType.Botanical)
             {
                 newRow.ValSpeciesAuthor = synRow.ValSpeciesAuthor;
                 newRow.ValInfraAuthor1 = synRow.ValInfraAuthor1;
@@ -565,7 +565,7 @@ namespace WinApp.Forms
 
             TaxonNameTableRow row = (TaxonNameTableRow)((DataRowView)TaxaTree.GetDataRecordByNode(node)).Row;
             row.ValNameIDRef = row.ValNameID;
-            row.ValNameStatus = NameStatusType.Reference;
+            row.ValNameStatus = NameStatusType.Accepted;
         }
 
         /// <summary>

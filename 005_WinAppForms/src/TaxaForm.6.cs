@@ -744,42 +744,42 @@ namespace WinApp.Forms
             }
 
             TaxonNameTableRow srcNameRow = srcTable[0];
-            // May return null when the stored taxon has no row with status Name.
+            // May return null when the stored taxon has no row with status Accepted.
             TaxonNameTableRow tarNameRow = FindCurrentNameRow(tarTable);
             NomenclType type = SysConfig.Value.NomenclType;
 
-            // When the group differs, the current name is demoted to New and a fresh current name
+            // When the group differs, the current name is demoted to Synonym and a fresh current name
             // row is built from it. The species and infraspecific parts are kept, and authors are
-            // kept only under Cultivated_Plants. The edited values are then laid over the new row.
+            // kept only under Botanical. The edited values are then laid over the new row.
             // Otherwise the edits go straight into the existing current name row.
             if (Field.HasValue(srcNameRow.ValGroupID) && Field.HasChanged(srcNameRow.ValGroupID, tarNameRow.ValGroupID))
             {
-                tarNameRow.ValNameStatus = NameStatusType.New;
+                tarNameRow.ValNameStatus = NameStatusType.Synonym;
 
                 TaxonNameTableRow newNameRow = tarTable.NewRow() as TaxonNameTableRow;
-                newNameRow.ValNameStatus = NameStatusType.Name;
+                newNameRow.ValNameStatus = NameStatusType.Accepted;
                 newNameRow.ValSpecies = tarNameRow.ValSpecies;
 
-                if (type == NomenclType.Cultivated_Plants)
+                if (type == NomenclType.Botanical)
                 {
                     newNameRow.ValSpeciesAuthor = tarNameRow.ValSpeciesAuthor;
                 }
 
                 newNameRow.ValInfraType1 = tarNameRow.ValInfraType1;
                 newNameRow.ValInfraName1 = tarNameRow.ValInfraName1;
-                if (type == NomenclType.Cultivated_Plants)
+                if (type == NomenclType.Botanical)
                 {
                     newNameRow.ValInfraAuthor1 = tarNameRow.ValInfraAuthor1;
                 }
                 newNameRow.ValInfraType2 = tarNameRow.ValInfraType2;
                 newNameRow.ValInfraName2 = tarNameRow.ValInfraName2;
-                if (type == NomenclType.Cultivated_Plants)
+                if (type == NomenclType.Botanical)
                 {
                     newNameRow.ValInfraAuthor2 = tarNameRow.ValInfraAuthor2;
                 }
                 newNameRow.ValInfraType3 = tarNameRow.ValInfraType3;
                 newNameRow.ValInfraName3 = tarNameRow.ValInfraName3;
-                if (type == NomenclType.Cultivated_Plants)
+                if (type == NomenclType.Botanical)
                 {
                     newNameRow.ValInfraAuthor3 = tarNameRow.ValInfraAuthor3;
                 }
@@ -817,7 +817,7 @@ namespace WinApp.Forms
         {
             foreach (TaxonNameTableRow row in table)
             {
-                if ((NameStatusType)row.ValNameStatus == NameStatusType.Name)
+                if ((NameStatusType)row.ValNameStatus == NameStatusType.Accepted)
                 {
                     return row;
                 }
@@ -956,7 +956,7 @@ namespace WinApp.Forms
 		private void LoadDocumentFile(TaxonDocTableRow currentRow, string filename)
 		{
             if (ShellFileInfo.GetExeType(filename) !=
-                        ShellFileInfo.ShellFileType.Executable)
+                        ShellFileInfo.ShellFileType.NonExecutable)
             {
                 throw new NotSupportedException();
             }

@@ -10,16 +10,12 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using Aster.Configuration;
-using Caltevan.Data.Objects;
-using Caltevan.Data.Configuration.DbSpecific;
 using Caltevan.Data.Rules;
 using Caltevan.Windows.Forms;
 using Caltevan.XtraEditors;
 using Pellavo.Data;
 using Pellavo.Data.Common;
 using Pellavo.Data.Rules;
-using WinApp.Codes;
 
 namespace WinApp.Forms
 {
@@ -95,7 +91,7 @@ namespace WinApp.Forms
             }
             catch (Exception ex)
             {
-                this.ShowMessage(PanelMessageType.Exception, Strings.SETERROR, new object[] { ex.ToString() });
+                this.ShowMessage(PanelMessageType.Exception, Strings.SETERROR, ex.ToString());
             }
         }
 
@@ -121,7 +117,7 @@ namespace WinApp.Forms
             catch (Exception ex)
             {
                 Caltevan.Common.Logger.LogError(ex);
-                this.ShowMessage(PanelMessageType.Exception, Strings.GETERROR, new object[] { ex.ToString() });
+                this.ShowMessage(PanelMessageType.Exception, Strings.GETERROR, ex.ToString());
             }
             finally
             {
@@ -166,7 +162,7 @@ namespace WinApp.Forms
             using (FileStream fs = fi.OpenWrite())
                 fs.Write(docContent, 0, docContent.Length);
 
-            if (ShellFileInfo.GetExeType(tempFile) != ShellFileInfo.ShellFileType.Archive)
+            if (ShellFileInfo.GetExeType(tempFile) != ShellFileInfo.ShellFileType.NonExecutable)
             {
                 try
                 {

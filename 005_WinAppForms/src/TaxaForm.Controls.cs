@@ -21,6 +21,9 @@ namespace WinApp.Forms
 {
 	public partial class TaxaForm: ITaxaFormPopup
 	{
+		// Date and time of web images in their labels.
+		private const string WebDateFormat = "yyyy-MM-dd HH:mm";
+
 		private void PickTaxonFromPopup(object sender,ButtonPressedEventArgs e)
 		{
 			try
@@ -200,7 +203,7 @@ namespace WinApp.Forms
 				{
 					FileInfo fileInfo=new FileInfo(fileName);
 					// The file's creation time becomes the image label.
-					string imageLabel=fileInfo.CreationTime.ToString(Literals.WebDateFormat);
+					string imageLabel=fileInfo.CreationTime.ToString(WebDateFormat);
 					// Zero is used when no object is chosen in the image combo, so the image is
 					// not linked to an object.
 					int objectId=(ImageComboEdit.EditValue==null) ? 0 : (int)ImageComboEdit.EditValue;
@@ -453,7 +456,7 @@ namespace WinApp.Forms
 				{
 					if(img==null) return;
 					// Clipboard images have no file, so the current time is used as the label.
-					string creationTime=DateTime.Now.ToString(Literals.WebDateFormat);
+					string creationTime=DateTime.Now.ToString(WebDateFormat);
 					int objectId=(ImageComboEdit.EditValue==null) ? 0 : (int)ImageComboEdit.EditValue;
 					ImageTableRow row=TaxonData.ImageTable.NewRow();
 					
@@ -610,7 +613,7 @@ namespace WinApp.Forms
 				Cursor.Current=Cursors.WaitCursor;
 				if(ActiveChildForm==null)
 				{
-					ActiveChildForm=ChildForm.CreateChildForm(Literals.TableName.CollObject,Strings.COLLECTIONOBJECTS,null);
+					ActiveChildForm=ChildForm.CreateChildForm(ClassName.CollObjectForm,Strings.COLLECTIONOBJECTS,null);
 					ActiveChildForm.Size=this.Size-new Size(50,50);
 				}
 				ActiveChildForm.ShowAsPopup(this,row.ValObjectID,false);
@@ -627,7 +630,7 @@ namespace WinApp.Forms
 
 			Pellavo.Data.Common.CollObject03View objectView=collectionSeekData.CollObject03View;
 			DataTableRules.OptimizeTableSearch(objectView,true,false,
-				objectView.ColObjectID,objectView.ColItemID,objectView.ColAccNoFull,objectView.ColItemAccNoFull);
+				new DataColumn[] { objectView.ColObjectID,objectView.ColItemID,objectView.ColAccNoFull,objectView.ColItemAccNoFull });
 			// The view is cleared first so that row zero after the search is the object just
 			// sought.
 			objectView.Clear();
@@ -733,7 +736,7 @@ namespace WinApp.Forms
 				try
 				{
 					FileInfo fileInfo=new FileInfo(fileName);
-					string imageLabel=fileInfo.CreationTime.ToString(Literals.WebDateFormat);
+					string imageLabel=fileInfo.CreationTime.ToString(WebDateFormat);
 					int objectId=(ImageComboEdit.EditValue==null) ? 0 : (int)ImageComboEdit.EditValue;
 					row=TaxonData.ImageTable.NewRow();
 					ImageHandler.OpenAndPrepImageData(row,fileName,objectId,imageLabel);

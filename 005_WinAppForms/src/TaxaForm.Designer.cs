@@ -182,7 +182,7 @@ namespace WinApp.Forms
 
           if (rowChild.ValNameStatus.Equals(2) || rowChild.ValNameStatus.Equals(3))
           {
-            rowChild.ValNameStatus = Pellavo.Data.Rules.NameStatusType.OriginalCombination;
+            rowChild.ValNameStatus = Pellavo.Data.Rules.NameStatusType.Synonym_Homotypic;
           }
 
           if (e.Node.Level > 1)
@@ -206,9 +206,9 @@ namespace WinApp.Forms
         else
         {
           Pellavo.Data.Common.TaxonNameTableRow row = (Pellavo.Data.Common.TaxonNameTableRow)((System.Data.DataRowView)this.TaxaTree.GetDataRecordByNode(e.Node)).Row;
-          if (row.ValNameStatus.Equals((int)Pellavo.Data.Rules.NameStatusType.OriginalCombination))
+          if (row.ValNameStatus.Equals((int)Pellavo.Data.Rules.NameStatusType.Synonym_Homotypic))
           {
-            row.ValNameStatus = Pellavo.Data.Rules.NameStatusType.ValidName;
+            row.ValNameStatus = Pellavo.Data.Rules.NameStatusType.Accepted;
           }
 
           // save new parent
@@ -444,19 +444,19 @@ namespace WinApp.Forms
 
           switch (dtColumnType)
           {
-            case Pellavo.Data.Rules.DataColumnType.DateTime: e.RepositoryItem = FilterCheckItem; break;
-            case Pellavo.Data.Rules.DataColumnType.Numeric_Decimal:
+            case Pellavo.Data.Rules.DataColumnType.YesNo: e.RepositoryItem = FilterCheckItem; break;
+            case Pellavo.Data.Rules.DataColumnType.Decimal:
               e.RepositoryItem = FilterInputItem;
               FilterInputItem.InputFormat = Caltevan.Data.Rules.Field.ToString(row.ValColumnFormat);
               break;
-            case Pellavo.Data.Rules.DataColumnType.Numeric_Int:
+            case Pellavo.Data.Rules.DataColumnType.Integer:
               e.RepositoryItem = FilterNoteInputItem;
               FilterNoteInputItem.InputFormat = Caltevan.Data.Rules.Field.ToString(row.ValColumnFormat);
               break;
-            case Pellavo.Data.Rules.DataColumnType.Code_Type3:
+            case Pellavo.Data.Rules.DataColumnType.Date:
               e.RepositoryItem = FilterValueItem; break;
-            case Pellavo.Data.Rules.DataColumnType.Whole_Number_Decimal: e.RepositoryItem = FilterColorItem; break;
-            case Pellavo.Data.Rules.DataColumnType.Code_Type1:
+            case Pellavo.Data.Rules.DataColumnType.Colour: e.RepositoryItem = FilterColorItem; break;
+            case Pellavo.Data.Rules.DataColumnType.Text:
               if (System.Convert.ToInt32(row.ValColumnFormat) <= 50)
               {
                 e.RepositoryItem = FilterTextItem;
@@ -466,11 +466,11 @@ namespace WinApp.Forms
                 e.RepositoryItem = FilterMemoItem;
               }
               break;
-            case Pellavo.Data.Rules.DataColumnType.Lookup_Code_Local: e.RepositoryItem = this.FilterGridLookupItem; break;
-            case Pellavo.Data.Rules.DataColumnType.CodeList:
+            case Pellavo.Data.Rules.DataColumnType.Code: e.RepositoryItem = this.FilterGridLookupItem; break;
+            case Pellavo.Data.Rules.DataColumnType.CodeMulti:
               e.RepositoryItem = GetOrCreateCodeListEditor(Caltevan.Data.Rules.Field.ToString(row.ValCodeListTypeID), this.checkedComboEditItems);
               break;
-            case Pellavo.Data.Rules.DataColumnType.Code_Type2: e.RepositoryItem = this.EventComboItem; break;
+            case Pellavo.Data.Rules.DataColumnType.List: e.RepositoryItem = this.EventComboItem; break;
             default: e.RepositoryItem = FilterTextItem; break;
           }
         }
@@ -508,11 +508,11 @@ namespace WinApp.Forms
             Pellavo.Data.Rules.DbConfig.DbSettings, columnTable, taxonRow.ValColumnID, row);
 
           Pellavo.Data.Rules.DataColumnType dtColumnType = (Pellavo.Data.Rules.DataColumnType)System.Convert.ToInt32(row.ValColumnType);
-          if (tTextBox != null && dtColumnType == Pellavo.Data.Rules.DataColumnType.Code_Type1)
+          if (tTextBox != null && dtColumnType == Pellavo.Data.Rules.DataColumnType.Text)
           {
             tTextBox.MaxLength = System.Convert.ToInt32(row.ValColumnFormat);
           }
-          else if (tGridLookupEdit != null && dtColumnType == Pellavo.Data.Rules.DataColumnType.Lookup_Code_Local)
+          else if (tGridLookupEdit != null && dtColumnType == Pellavo.Data.Rules.DataColumnType.Code)
           {
             int iCollID = Pellavo.Data.Rules.UserCredDataSetRules.CollID(Pellavo.Data.Rules.StaticDataSet.UserCred);
             tGridLookupEdit.DataSource = Utility.CodeListAttrBindingSource(

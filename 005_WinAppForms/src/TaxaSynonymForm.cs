@@ -460,7 +460,7 @@ namespace WinApp.Forms
       this.leTaxonName.Properties.DataSource = this._nameSource;
       this.leTaxonName.Properties.DisplayMember = "ValTaxonName";
       this.leTaxonName.Properties.DropDownRows = 16;
-      this.leTaxonName.Properties.FilterModeEx = Caltevan.XtraEditors.FilterModeEx.StartsWith;
+      this.leTaxonName.Properties.FilterModeEx = Caltevan.XtraEditors.FilterModeEx.TaxonName;
       this.leTaxonName.Properties.ImmediatePopup = true;
       this.leTaxonName.Properties.NullText = ((string)(resources.GetObject("LeTaxonSelect.Properties.NullText")));
       this.leTaxonName.Properties.SearchMode = DevExpress.XtraEditors.Controls.SearchMode.OnlyInPopup;

@@ -13,12 +13,9 @@ using DevExpress.XtraGrid.Views.Base;
 using Caltevan.Data.Rules;
 using Caltevan.Windows.Forms;
 using Caltevan.XtraEditors;
-using Pellavo.CodeDataRules;
-using Pellavo.Common_v1_5;
 using Pellavo.Data;
 using Pellavo.Data.Common;
 using Pellavo.Data.Rules;
-using WinApp.Properties;
 
 namespace WinApp.Forms
 {
@@ -27,6 +24,9 @@ namespace WinApp.Forms
 		#region "Fields"
 
 		int _category;
+
+		// Category of the entries shared by every category.
+		private const int EMPTY_CATEGORY = 0;
 
 		#endregion
 

@@ -7,11 +7,9 @@ namespace WinApp.Forms
     using System.Drawing;
     using System.Windows.Forms;
     using Caltevan.Common;
-    using Caltevan.Data.Common;
     using Caltevan.Windows.Forms;
     using Caltevan.XtraEditors;
     using Pellavo.Data.Common;
-    using Pellavo.Data.Common.TableAdapters;
     using DevExpress.XtraGrid.Views.Base;
     using DevExpress.XtraGrid.Views.Grid;
 

@@ -8,7 +8,6 @@ using Caltevan.Windows.Forms;
 using Pellavo.Data.Common;
 using Pellavo.Data.Rules;
 using DevExpress.XtraEditors;
-using Pellavo.Common.CommonFunctions;
 using DevExpress.XtraEditors.Controls;
 
 

@@ -103,7 +103,7 @@ namespace WinApp.Forms
                 try
                 {
                     // ทำ natural sort
-                    e.Result = AlphanumComparatorFast.Compare(e.NodeValue1, e.NodeValue2);
+                    e.Result = new Caltevan.XtraEditors.AlphanumComparatorFast().Compare(e.NodeValue1, e.NodeValue2);
                 }
                 catch
                 {
@@ -149,7 +149,7 @@ namespace WinApp.Forms
         protected void ConfigColl()
         {
             int collId = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
-            if (CollectionTableRules.GetCollType(CollectionTableRules.GetCollData(dsCode.CollectionTable, collId)) == CollType.Local)
+            if (CollectionTableRules.GetCollType(CollectionTableRules.GetCollData(dsCode.CollectionTable, collId)) == CollType.Preserved)
             {
                 this.treeList.Columns[this.ColValMapCoordX.FieldName].VisibleIndex = -1;
                 this.treeList.Columns[this.ColValMapCoordY.FieldName].VisibleIndex = -1;
@@ -308,12 +308,12 @@ namespace WinApp.Forms
                         double[] latLon = calcForm.LatLon;
                         if (latLon != null)
                         {
-                            // Missing datum falls back to value 1 and missing format to DegMinSec.
+                            // Missing datum falls back to value 1 and missing format to DMS.
                             // The map branch below repeats these defaults, so the two must be
                             // changed together or the calculator and the map will store
                             // coordinates differently.
                             GeoDatumType datum = (GeoDatumType)(Field.HasValue(collMapRow.ValGeoDatum) ? System.Convert.ToInt32(collMapRow.ValGeoDatum) : 1);
-                            CoordFormatType format = (CoordFormatType)(Field.HasValue(collMapRow.ValCoordFormat) ? System.Convert.ToInt32(collMapRow.ValCoordFormat) : (Int32)CoordFormatType.DegMinSec);
+                            CoordFormatType format = (CoordFormatType)(Field.HasValue(collMapRow.ValCoordFormat) ? System.Convert.ToInt32(collMapRow.ValCoordFormat) : (Int32)CoordFormatType.DMS);
 
                             string[] coord = GeoCoord.Convert2Coord(latLon, datum, format);
                             // Only update when there is output
@@ -325,9 +325,9 @@ namespace WinApp.Forms
                                 treeList.CloseEditor();
                                 collLocRow.ValCoordLatDD = latLon[0];
                                 collLocRow.ValCoordLongDD = latLon[1];
-                                // Skip UTM and SyU1000
-                                int offset = ((format == CoordFormatType.UTM || format == CoordFormatType.SystemUnit1000) ? 2 : 0);
-                                // UTM and SystemUnit1000 output puts the map X/Y pair at indexes 2
+                                // Skip UTM and MGRS
+                                int offset = ((format == CoordFormatType.UTM || format == CoordFormatType.MGRS) ? 2 : 0);
+                                // UTM and MGRS output puts the map X/Y pair at indexes 2
                                 // and 3 of the converted array, so the first two entries are
                                 // skipped; every other format reads them from indexes 0 and 1.
                                 // Converting to either of those formats must therefore return at
@@ -374,7 +374,7 @@ namespace WinApp.Forms
                         markerDesc,
                         collName + "\n" + Field.ToString(collLocRow.ValPlaceCode) + "\n" + Field.ToString(LangHandler.GetDefaultText(collLocRow.ValPlaceName)),
                         Convert.ToInt32(collMapRow.ValMapType),
-                        MarkerType.One,  posLatLon[0], posLatLon[1],
+                        MarkerType.PinRed,  posLatLon[0], posLatLon[1],
                         Convert.ToInt32(collMapRow.ValDefaultZoom), true);
                     DataSet locLookup = CodeDataSetRules.GetLocations(DbConfig.DbSettings, collId, collLocRow.ValPlaceID);
                     if (locLookup != null)
@@ -389,7 +389,7 @@ namespace WinApp.Forms
                         GeoDatumType datum = (GeoDatumType)(Field.HasValue(collMapRow.ValGeoDatum) ? System.Convert.ToInt32(collMapRow.ValGeoDatum) : 1);
                         // This casts ValCoordFormat directly, while the calculator branch uses
                         // Convert.ToInt32, so the stored type of that field matters here.
-                        CoordFormatType format = (CoordFormatType)(Field.HasValue(collMapRow.ValCoordFormat) ? (Int32)collMapRow.ValCoordFormat : (Int32)CoordFormatType.DegMinSec);
+                        CoordFormatType format = (CoordFormatType)(Field.HasValue(collMapRow.ValCoordFormat) ? (Int32)collMapRow.ValCoordFormat : (Int32)CoordFormatType.DMS);
 
                         string[] coord = GeoCoord.Convert2Coord(result, datum, format);
                         if (coord[0].Length > 0)
@@ -397,8 +397,8 @@ namespace WinApp.Forms
                             treeList.CloseEditor();
                             collLocRow.ValCoordLatDD = result[0];
                             collLocRow.ValCoordLongDD = result[1];
-                            // Skip UTM and SyU1000
-                            int offset = ((format == CoordFormatType.UTM || format == CoordFormatType.SystemUnit1000) ? 2 : 0);
+                            // Skip UTM and MGRS
+                            int offset = ((format == CoordFormatType.UTM || format == CoordFormatType.MGRS) ? 2 : 0);
                             collLocRow.ValMapCoordX = coord[offset];
                             collLocRow.ValMapCoordY = coord[offset + 1];
                             treeList.Refresh();

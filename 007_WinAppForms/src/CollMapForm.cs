@@ -24,8 +24,8 @@ namespace WinApp.Forms
         {
             InitializeComponent();
 
-            this.ScaleEditorButton();
-            this.ScaleEditorButton(this.components);
+            Utility.ScaleEditorButton(this);
+            Utility.ScaleEditorButton(this, this.components);
             
             this.kp.FocusedRowChanged += this.ShowSeekListInfo;
             this.kp.FocusedRowChanged += this.HandleFocusedRowChanged;
@@ -63,7 +63,7 @@ namespace WinApp.Forms
                             hasCoord ? Convert.ToDouble(r.ValCenterLongDD) : 0,
                             hasCoord ? global::WinApp.Forms.Strings.MARKERDRAG : global::WinApp.Forms.Strings.MARKERDRAGEMPTY,
                             UserCredDataSetRules.CollName(StaticDataSet.UserCred),
-                            A.Field.HasValue(r.ValMapType) ? Convert.ToInt32(r.ValMapType) : -1, MarkerType.Public,
+                            A.Field.HasValue(r.ValMapType) ? Convert.ToInt32(r.ValMapType) : -1, MarkerType.PinRed,
                             hasCoord ? Convert.ToDouble(r.ValCenterLatDD) : 0,
                             hasCoord ? Convert.ToDouble(r.ValCenterLongDD) : 0,
                             A.Field.HasValue(r.ValDefaultZoom) ? Convert.ToInt32(r.ValDefaultZoom) : 1,
@@ -78,7 +78,7 @@ namespace WinApp.Forms
                             // degrees. Both are written back below, so the stored text always
                             // matches the stored format.
                             GeoDatumType geo = A.Field.HasValue(r.ValGeoDatum) ? (GeoDatumType)Convert.ToInt32(r.ValGeoDatum) : GeoDatumType.WGS84;
-                            CoordFormatType coord = A.Field.HasValue(r.ValCoordFormat) ? (CoordFormatType)Convert.ToInt32(r.ValCoordFormat) : CoordFormatType.DecimalDegree;
+                            CoordFormatType coord = A.Field.HasValue(r.ValCoordFormat) ? (CoordFormatType)Convert.ToInt32(r.ValCoordFormat) : CoordFormatType.DD;
                             string[] s = GeoCoord.Convert2Coord(loc, geo, coord);
                             // An empty first entry means the position could not be converted, and
                             // nothing is written.
@@ -90,10 +90,10 @@ namespace WinApp.Forms
                                 r.ValCenterLatDD = loc[0];
                                 r.ValCenterLongDD = loc[1];
 
-                                // QuadDMS and QuadMGRS results keep X and Y in entries 2 and 3 and
+                                // UTM and MGRS results keep X and Y in entries 2 and 3 and
                                 // the prefix in entry 1. Every other format uses entries 0 and 1
                                 // and clears the prefix.
-                                int iCoordFrom = (coord == CoordFormatType.QuadDMS || coord == CoordFormatType.QuadMGRS) ? 2 : 0;
+                                int iCoordFrom = (coord == CoordFormatType.UTM || coord == CoordFormatType.MGRS) ? 2 : 0;
                                 r.ValCenterX = s[iCoordFrom];
                                 r.ValCenterY = s[iCoordFrom + 1];
                                 if (iCoordFrom == 0)
@@ -133,10 +133,10 @@ namespace WinApp.Forms
             // longer active shows no matching item.
             foreach (KeyValuePair<int, string> p in GMapProviderTypes.GetActiveProviders(this.dsCode.MapProviderTable))
                 this.lf.Items.Add(new ImageComboBoxItem(p.Value, p.Key));
-            this.lh.FillEnumComboBox<CoordFormatType, LocalMapAttribute>(true);
-            this.li.FillEnumComboBox<GeoDatumType>(true);
-            this.ll.FillEnumComboBox<AzimuthDistanceType>(true);
-            this.lg.FillEnumComboBox<MarkerType, PublicMarkerAttribute>(true);
+            Utility.FillEnumComboBox<CoordFormatType, LocalMapAttribute>(this.lh, true);
+            Utility.FillEnumComboBox<GeoDatumType>(this.li, true);
+            Utility.FillEnumComboBox<AzimuthDistanceType>(this.ll, true);
+            Utility.FillEnumComboBox<MarkerType, PublicMarkerAttribute>(this.lg, true);
             // Pads the marker image list so that an image's index equals its MarkerType value,
             // because lg looks up images by item value. For item values 0, 2 and 5, indices 0 to 5
             // are filled: index 1 repeats the image for 2, and indices 3 and 4 repeat the image
@@ -266,7 +266,7 @@ namespace WinApp.Forms
                         hasCoord ? Convert.ToDouble(r.ValCenterLongDD) : 0,
                         hasCoord ? global::WinApp.Forms.Strings.MARKERDRAG : global::WinApp.Forms.Strings.MARKERDRAGEMPTY,
                         UserCredDataSetRules.CollName(StaticDataSet.UserCred),
-                        A.Field.HasValue(r.ValMapType) ? Convert.ToInt32(r.ValMapType) : -1, MarkerType.Public,
+                        A.Field.HasValue(r.ValMapType) ? Convert.ToInt32(r.ValMapType) : -1, MarkerType.PinRed,
                         hasCoord ? Convert.ToDouble(r.ValCenterLatDD) : 0,
                         hasCoord ? Convert.ToDouble(r.ValCenterLongDD) : 0,
                         A.Field.HasValue(r.ValDefaultZoom) ? Convert.ToInt32(r.ValDefaultZoom) : 1,
@@ -281,7 +281,7 @@ namespace WinApp.Forms
                         // degrees. Both are written back below, so the stored text always matches
                         // the stored format.
                         GeoDatumType geo = A.Field.HasValue(r.ValGeoDatum) ? (GeoDatumType)Convert.ToInt32(r.ValGeoDatum) : GeoDatumType.WGS84;
-                        CoordFormatType coord = A.Field.HasValue(r.ValCoordFormat) ? (CoordFormatType)Convert.ToInt32(r.ValCoordFormat) : CoordFormatType.DecimalDegree;
+                        CoordFormatType coord = A.Field.HasValue(r.ValCoordFormat) ? (CoordFormatType)Convert.ToInt32(r.ValCoordFormat) : CoordFormatType.DD;
                         string[] s = GeoCoord.Convert2Coord(loc, geo, coord);
                         // An empty first entry means the position could not be converted, and
                         // nothing is written.
@@ -293,10 +293,10 @@ namespace WinApp.Forms
                             r.ValCenterLatDD = loc[0];
                             r.ValCenterLongDD = loc[1];
 
-                            // QuadDMS and QuadMGRS results keep X and Y in entries 2 and 3 and the
+                            // UTM and MGRS results keep X and Y in entries 2 and 3 and the
                             // prefix in entry 1. Every other format uses entries 0 and 1 and
                             // clears the prefix.
-                            int iCoordFrom = (coord == CoordFormatType.QuadDMS || coord == CoordFormatType.QuadMGRS) ? 2 : 0;
+                            int iCoordFrom = (coord == CoordFormatType.UTM || coord == CoordFormatType.MGRS) ? 2 : 0;
                             r.ValCenterX = s[iCoordFrom];
                             r.ValCenterY = s[iCoordFrom + 1];
                             if (iCoordFrom == 0)

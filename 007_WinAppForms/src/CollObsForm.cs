@@ -192,7 +192,7 @@ namespace WinApp.Forms
                             foreach (CollObject01ViewRow siv in rows)
                             {
                                 // Make new row to use OnRowChanged as default handler
-                                rw.ValEntryKind = EventEntryKind.Reg;
+                                rw.ValEntryKind = EventEntryKind.Item;
                                 // The values come from the popup's selection, so no database
                                 // lookup by accession number takes place here.
                                 CollObsTableRules.SetEntryValues(rw,
@@ -301,7 +301,7 @@ namespace WinApp.Forms
 
                 gmapForm.SetSingleMarker(coord[0], coord[1], null,
                     UserCredDataSetRules.CollName(StaticDataSet.UserCred) + " " + Field.ToString(itemRow.ValItemAccNoFull) + place,
-                    Convert.ToInt32(mapRow.ValMapType), MarkerType.CollLoc, coord[0], coord[1], 
+                    Convert.ToInt32(mapRow.ValMapType), MarkerType.PinRed, coord[0], coord[1], 
                     Convert.ToInt32(mapRow.ValDefaultZoom)+zoomInt, true);
 
                 // Lookup itempositions
@@ -384,16 +384,16 @@ namespace WinApp.Forms
             }
             // Mass Reg wanted
         
-            rw.ValEntryKind = EventEntryKind.Reg;
+            rw.ValEntryKind = EventEntryKind.Item;
             // Wait on 
             base.ShowMessage(PanelMessageType.Warning, Strings.SEEKWAIT);
             Cursor.Current = Cursors.WaitCursor;
             int countDup = 0;
             try
             {
-                // The entry kind was set to Reg just above, so this check always passes in this
+                // The entry kind was set to Item just above, so this check always passes in this
                 // method.
-                if (Convert.ToInt32(rw.ValEntryKind) == (int)EventEntryKind.Reg)
+                if (Convert.ToInt32(rw.ValEntryKind) == (int)EventEntryKind.Item)
                 {
                     foreach (string accNoFull in accnos)
                     {
@@ -415,7 +415,7 @@ namespace WinApp.Forms
                             // Each added row is followed by a fresh detached row. It enters the
                             // table only once a lookup succeeds for it.
                             rw = this.observationDataSet.CollObsTable.NewRow();
-                            rw.ValEntryKind = EventEntryKind.Reg;
+                            rw.ValEntryKind = EventEntryKind.Item;
                         }
                     }
                 }
@@ -517,8 +517,8 @@ namespace WinApp.Forms
         int LookupAccNoFull(CollObsTableRow row, object AccNoFull)
         {
             int collId = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
-            // Every lookup through here marks the row as a Reg entry before the rules fill it.
-            row.ValEntryKind = (int)EventEntryKind.Reg;
+            // Every lookup through here marks the row as an Item entry before the rules fill it.
+            row.ValEntryKind = (int)EventEntryKind.Item;
             return CollObsTableRules.LookupItem(DbConfig.DbSettings,
                 row, AccNoFull, collId, this.dsCode.CollectionTable);
         }
@@ -560,7 +560,7 @@ namespace WinApp.Forms
             row.ValCollID = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
             // Searches are always limited to Project events of the current collection, whatever
             // the parent row contains.
-            row.ValEventKind = EventKind.Project;
+            row.ValEventKind = EventKind.Observation;
             row.ValEventID = parentRow.ValEventID;
             row.ValEventNo = parentRow.ValEventNo;
             row.ValEventName = Field.LikeValue(parentRow.ValEventName);
@@ -577,8 +577,8 @@ namespace WinApp.Forms
         static void LoadSeekData(CollObs01View det)
         {
             DataTableRules.OptimizeTableSearch(det, true, true,
-                det.ColEventID, det.ColEventNo, det.ColEventNameFull, det.ColEventStatus,
-                det.ColEventStatusDate, det.ColOwnerInit, det.ColProjectID, det.ColComment);
+                new DataColumn[] { det.ColEventID, det.ColEventNo, det.ColEventNameFull, det.ColEventStatus,
+                det.ColEventStatusDate, det.ColOwnerInit, det.ColProjectID, det.ColComment });
         }
 
         protected override void ClearData()
@@ -598,10 +598,10 @@ namespace WinApp.Forms
         protected override bool StoreData()
         {
             CollEventTableRow rw = this.CurrentRow() as CollEventTableRow;
-            // Every saved event is forced to the Project kind with Reg entry. The child rows are
+            // Every saved event is forced to the Observation kind with Item entry. The child rows are
             // sorted before the base save runs.
-            rw.ValEventKind = EventKind.Project;
-            rw.ValEventEntryKind = EventEntryKind.Reg;
+            rw.ValEventKind = EventKind.Observation;
+            rw.ValEventEntryKind = EventEntryKind.Item;
             this.SortRows(this.gvChild);
             return base.StoreData();
         }
@@ -761,7 +761,7 @@ namespace WinApp.Forms
                 // Returns true only when the parent table is mapped as Observation for the current
                 // collection. Returns null for any unknown or null key.
                 if (this.codeRules.GetMappingType(this.dsCode, parentTable.TableName, collId) ==
-                    (int)CollMappingType.Observation)
+                    CodeDataSetRules.MappingTypeCollection)
                 {
                     return true;
                 }
@@ -972,7 +972,7 @@ namespace WinApp.Forms
         {
             // Module flags form a bitmask. The map is available only when the Map bit is set and
             // the current collection has a map ID.
-            if (!(((int)Pellavo.Data.Rules.SysConfig.Value.Modules & (int)Pellavo.Data.Rules.Modules.Map) == (int)Pellavo.Data.Rules.Modules.Map))
+            if (!(((int)Pellavo.Data.Rules.SysConfig.Value.Modules & (int)Pellavo.Data.Rules.SysMod.Map) == (int)Pellavo.Data.Rules.SysMod.Map))
             {
                 return false;
             }

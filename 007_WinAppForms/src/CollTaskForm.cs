@@ -134,7 +134,7 @@ namespace WinApp.Forms
                     int result = -1;
 
                     EventEntryKind entrykind = (EventEntryKind)Convert.ToInt32(rwChild.ValEntryKind);
-                    if (entrykind == EventEntryKind.Object)
+                    if (entrykind == EventEntryKind.Accession)
                         result = LookupEntryObject(rwChild, text.EditValue);
                     else if (entrykind == EventEntryKind.Item)
                         result = LookupEntryItem(rwChild, text.EditValue);
@@ -144,7 +144,7 @@ namespace WinApp.Forms
                         result = LookupEntryLocation(rwChild, text.EditValue);
                     else if (entrykind == EventEntryKind.Feature)
                         result = LookupEntryFeature(rwChild, text.EditValue);
-                    else if (entrykind == EventEntryKind.Title)
+                    else if (entrykind == EventEntryKind.Note)
                         result = LookupEntryNote(rwChild, text.EditValue);
 
                     // Result codes: 0 means found and unique, 1 means duplicate, anything else
@@ -253,7 +253,7 @@ namespace WinApp.Forms
             // The parent label takes the place of the hidden child button for mother collections;
             // its original left position is stored in Tag once, so switching back can restore it.
             int CollID = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
-            if(CollectionTableRules.GetCollType(CollectionTableRules.GetCollData(dsCode.CollectionTable, CollID)) == CollType.Mother)
+            if(CollectionTableRules.GetCollType(CollectionTableRules.GetCollData(dsCode.CollectionTable, CollID)) == CollType.Preserved)
             {
                 // Hide Parent window.
                 if (lblParent.Tag == null)
@@ -459,7 +459,7 @@ namespace WinApp.Forms
 
             //------------------------------------------------------------------
 
-            if (Param[0] == Temp.strOBJECTID)
+            if (Param[0] == "OBJECTID")
                 FocusChildRow(Param[1]);
         }
 
@@ -488,7 +488,7 @@ namespace WinApp.Forms
             rwSeekTask.ValCollID = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
 
             // Set private properties that are not the entity of the user or interface.
-            rwSeekTask.ValEventKind = EventKind.Event;
+            rwSeekTask.ValEventKind = EventKind.Task;
             
             // Set values from caller data.
 
@@ -529,8 +529,8 @@ namespace WinApp.Forms
         /// <param name="rwTable">Table row.</param>
         private static void PrepSearchTable(CollEvent01View rwTable)
         {
-            DataTableRules.OptimizeTableSearch(rwTable, true, true, rwTable.ColEventID, rwTable.ColEventNo, rwTable.ColEventStatusDate, rwTable.ColEventStatus,
-               rwTable.ColEventName, rwTable.ColEventEntryKind, rwTable.ColPriority, rwTable.ColEventTypeID, rwTable.ColOwnerInit, rwTable.ColStartDate, rwTable.ColEndDate);
+            DataTableRules.OptimizeTableSearch(rwTable, true, true, new DataColumn[] { rwTable.ColEventID, rwTable.ColEventNo, rwTable.ColEventStatusDate, rwTable.ColEventStatus,
+               rwTable.ColEventName, rwTable.ColEventEntryKind, rwTable.ColPriority, rwTable.ColEventTypeID, rwTable.ColOwnerInit, rwTable.ColStartDate, rwTable.ColEndDate });
         }
 
         protected override void SyncGridList(object[] keys, bool updatedata)
@@ -599,7 +599,7 @@ namespace WinApp.Forms
             CollEventTableRow CurrentParent = CurrentRow() as CollEventTableRow;
             // The kind is forced to Event on every store, so tasks created here are always stored
             // as events even if the editor never set it.
-            CurrentParent.ValEventKind = EventKind.Event;
+            CurrentParent.ValEventKind = EventKind.Task;
 
             // Rows are sorted before the base store so the sort sequence shown in the grid is what
             // gets saved.
@@ -754,7 +754,7 @@ namespace WinApp.Forms
                 // line; any other result adds the row and starts a fresh detached row carrying the
                 // same kind. Rows whose lookup failed are still added and keep their column errors
                 // for the user to fix.
-                if (entrykind == EventEntryKind.Object)
+                if (entrykind == EventEntryKind.Accession)
                     foreach (string i in lineChange)
                         if (LookupEntryObject(rwChild, i) == 1)
                             Dupl++;
@@ -767,7 +767,7 @@ namespace WinApp.Forms
 
                             CollEventEntryTableRules.ValidateEntryKind(rwChild);
                             rwChild = m_Data.CollEventEntryTable.NewRow();
-                            rwChild.ValEntryKind = EventEntryKind.Object;
+                            rwChild.ValEntryKind = EventEntryKind.Accession;
                         }
 
                 else if (entrykind == EventEntryKind.Item)
@@ -826,7 +826,7 @@ namespace WinApp.Forms
                             rwChild.ValEntryKind = EventEntryKind.Feature;
                         }
 
-                else if (entrykind == EventEntryKind.Title)
+                else if (entrykind == EventEntryKind.Note)
                     foreach (string i in lineChange)
                     {
                         CollEventEntryTableRules.SetEntryValues(rwChild, Convert.DBNull, Convert.DBNull, Convert.DBNull, Convert.DBNull, i, Convert.DBNull, Convert.DBNull);
@@ -835,7 +835,7 @@ namespace WinApp.Forms
                         
                         CollEventEntryTableRules.ValidateEntryKind(rwChild);
                         rwChild = m_Data.CollEventEntryTable.NewRow();
-                        rwChild.ValEntryKind = EventEntryKind.Title;
+                        rwChild.ValEntryKind = EventEntryKind.Note;
                     }
 
                 gvChild.RefreshRow(gvChild.FocusedRowHandle);
@@ -1012,7 +1012,7 @@ namespace WinApp.Forms
                 // as duplicates and skipped, the others fill the current row (or a new detached
                 // one) which is added and validated, and a fresh row follows. A null selection
                 // means the popup was closed without choosing and nothing changes.
-                if (entrykind == EventEntryKind.Object) 
+                if (entrykind == EventEntryKind.Accession) 
                 {
                     // Picker forms are created once and reused for the form's lifetime, sized 50
                     // pixels smaller than this form in each direction.
@@ -1043,7 +1043,7 @@ namespace WinApp.Forms
                                 continue;
                             }
 
-                            rwChild.ValEntryKind = EventEntryKind.Object;
+                            rwChild.ValEntryKind = EventEntryKind.Accession;
                             CollEventEntryTableRules.SetEntryValues(rwChild, rw.ValObjectID, Convert.DBNull, Convert.DBNull, Convert.DBNull, rw.ValAccNoFull, rw.ValTaxonName, Convert.DBNull);
 
                             if (rwChild.RowState == DataRowState.Detached)
@@ -1318,7 +1318,7 @@ namespace WinApp.Forms
             // Contact codes are compared alphanumerically, so a code like "A2" sorts before "A10".
             if (e.Column.FieldName == dsCode.ExtContactTable.ColContactCode.ColumnName)
             {
-                e.Result = AlphanumComparatorFast.Compare(e.Value1, e.Value2);
+                e.Result = new Caltevan.XtraEditors.AlphanumComparatorFast().Compare(e.Value1, e.Value2);
                 e.Handled = true;
             }
         }
@@ -1481,7 +1481,7 @@ namespace WinApp.Forms
 
                             // Set database
                             rwChild.ValImageFull = ImageHandler.ImageToByteArray(fullImage, type);
-                            rwChild.ValImageThumb = ImageHandler.ImageToByteArray(ImageHandler.CreateThumbnail(fullImage), Settings.ImageFormatThumb);
+                            rwChild.ValImageThumb = ImageHandler.ImageToByteArray(ImageHandler.CreateThumbnail(fullImage), "jpg");
                         }
                     }
                     else
@@ -1492,7 +1492,7 @@ namespace WinApp.Forms
 
                         // Set database
                         rwChild.ValImageFull = ImageHandler.ImageToByteArray(fullImage, type);
-                        rwChild.ValImageThumb = ImageHandler.ImageToByteArray(ImageHandler.CreateThumbnail(fullImage), Settings.ImageFormatThumb);
+                        rwChild.ValImageThumb = ImageHandler.ImageToByteArray(ImageHandler.CreateThumbnail(fullImage), "jpg");
                     }
 
                     if (rotated)

@@ -105,7 +105,7 @@ namespace WinApp.Forms
             //
             // Determine the initial filter
             //
-            wizardFilter = eventDS.CollEventTable.ColEventEntryKind.ColumnName + "<>" + (int)EventEntryKind.Folder;
+            wizardFilter = eventDS.CollEventTable.ColEventEntryKind.ColumnName + "<>" + (int)EventEntryKind.Feature;
         }
 
         protected override void OnResize(EventArgs e)
@@ -199,12 +199,12 @@ namespace WinApp.Forms
             //
             // Add rows
             //
-            table.Rows.Add(new object[] { (int)TaskWizardMethod.PopList, Strings.TASKWIZMETHODPOPLIST, 0 });
+            table.Rows.Add(new object[] { (int)TaskWizardMethod.Difference, Strings.TASKWIZMETHODPOPLIST, 0 });
             // The image indexes are 0, 1, 3 and 4, so image 2 of the collection isn't used by any
             // method.
-            table.Rows.Add(new object[] { (int)TaskWizardMethod.Follow, Strings.TASKWIZMETHODFOLLOW, 1 });
-            table.Rows.Add(new object[] { (int)TaskWizardMethod.Widen, Strings.TASKWIZMETHODWIDEN, 3 });
-            table.Rows.Add(new object[] { (int)TaskWizardMethod.Join, Strings.TASKWIZMETHODJOIN, 4 });
+            table.Rows.Add(new object[] { (int)TaskWizardMethod.Complement, Strings.TASKWIZMETHODFOLLOW, 1 });
+            table.Rows.Add(new object[] { (int)TaskWizardMethod.Union, Strings.TASKWIZMETHODWIDEN, 3 });
+            table.Rows.Add(new object[] { (int)TaskWizardMethod.Intersect, Strings.TASKWIZMETHODJOIN, 4 });
 
             //
             // Fill the list box
@@ -230,11 +230,11 @@ namespace WinApp.Forms
             //
             object val = ilbCollTaskWizMethod.SelectedValue;
             // Anything that isn't a positive int, including the empty selection at index -1, maps
-            // to TaskWizardMethod.None.
+            // to TaskWizardMethod.Unknown.
             if (val is int && (int)val > 0)
                 wizardParam.Method = (TaskWizardMethod)val;
             else
-                wizardParam.Method = TaskWizardMethod.None;
+                wizardParam.Method = TaskWizardMethod.Unknown;
             
             //
             // Validate
@@ -283,20 +283,20 @@ namespace WinApp.Forms
             bool clearEventID2 = false;
             // A folder result may only be built from folder sources, and any other result only
             // from non-folder sources. A source of the wrong kind is marked for clearing below.
-            if (wizardParam.EntryKindRes == EventEntryKind.Folder)
+            if (wizardParam.EntryKindRes == EventEntryKind.Feature)
             {
-                wizardFilter = eventDS.CollEventTable.ColEventEntryKind.ColumnName + " IN (" + (int)EventEntryKind.Folder + ")";
-                if (wizardParam.EntryKind1 != EventEntryKind.Folder)
+                wizardFilter = eventDS.CollEventTable.ColEventEntryKind.ColumnName + " IN (" + (int)EventEntryKind.Feature + ")";
+                if (wizardParam.EntryKind1 != EventEntryKind.Feature)
                     clearEventID1 = true;
-                if (wizardParam.EntryKind2 != EventEntryKind.Folder)
+                if (wizardParam.EntryKind2 != EventEntryKind.Feature)
                     clearEventID2 = true;
             }
             else
             {
-                wizardFilter = eventDS.CollEventTable.ColEventEntryKind.ColumnName + "<>" + (int)EventEntryKind.Folder;
-                if (wizardParam.EntryKind1 == EventEntryKind.Folder)
+                wizardFilter = eventDS.CollEventTable.ColEventEntryKind.ColumnName + "<>" + (int)EventEntryKind.Feature;
+                if (wizardParam.EntryKind1 == EventEntryKind.Feature)
                     clearEventID1 = true;
-                if (wizardParam.EntryKind2 == EventEntryKind.Folder)
+                if (wizardParam.EntryKind2 == EventEntryKind.Feature)
                     clearEventID2 = true;
             }
 
@@ -316,7 +316,7 @@ namespace WinApp.Forms
                 // Set Results
                 //
                 wizardParam.EventID1 = 0;
-                wizardParam.EntryKind1 = EventEntryKind.None;
+                wizardParam.EntryKind1 = EventEntryKind.Undefined;
             }
             if (clearEventID2)
             {
@@ -324,7 +324,7 @@ namespace WinApp.Forms
                 // Set Results
                 //
                 wizardParam.EventID2 = 0;
-                wizardParam.EntryKind2 = EventEntryKind.None;
+                wizardParam.EntryKind2 = EventEntryKind.Undefined;
             }
 
             //
@@ -378,7 +378,7 @@ namespace WinApp.Forms
                 // Set Results
                 //
                 wizardParam.EventID1 = 0;
-                wizardParam.EntryKind1 = EventEntryKind.None;
+                wizardParam.EntryKind1 = EventEntryKind.Undefined;
 
                 //
                 // Modify dceCollTaskWizSrcEvent2
@@ -437,7 +437,7 @@ namespace WinApp.Forms
                 // Set Results
                 //
                 wizardParam.EventID2 = 0;
-                wizardParam.EntryKind2 = EventEntryKind.None;
+                wizardParam.EntryKind2 = EventEntryKind.Undefined;
 
                 //
                 // Modify dceCollTaskWizSrcEvent1
@@ -616,18 +616,18 @@ namespace WinApp.Forms
                 // Limits the search and fetched data to the ID, number, name and entry kind
                 // columns.
                 DataTableRules.OptimizeTableSearch(eventTable, false, false,
-                    eventTable.ColEventID,
+                    new DataColumn[] { eventTable.ColEventID,
                     eventTable.ColEventNo,
                     eventTable.ColEventName,
-                    eventTable.ColEventEntryKind);
+                    eventTable.ColEventEntryKind });
                 //
                 // Adding menu filter
                 // 
                 CollEventTableRow row = eventTable.NewRow();
                 // Uses a template row as search criteria: the current user's collection and the
-                // unofficial event kind only.
+                // task event kind only.
                 row.ValCollID = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
-                row.ValEventKind = (int)EventKind.Unofficial;
+                row.ValEventKind = (int)EventKind.Task;
                 //
                 // Prepare special column
                 //

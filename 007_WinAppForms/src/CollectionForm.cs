@@ -17,14 +17,7 @@ using Caltevan.Windows.Forms;
 using Caltevan.XtraEditors;
 using Pellavo.Data;
 using Pellavo.Data.Common;
-using Pellavo.Data.Common.DataSetTableNames;
-using Pellavo.Data.Common.ExtDb;
 using Pellavo.Data.Rules;
-using Pellavo.Windows;
-using Pellavo.Windows.ImageWin;
-using Pellavo.Windows.Map;
-using Pellavo.Windows.LangText;
-using Pellavo.Windows.SystemTask;
 using DevExpress.Data;
 
 namespace WinApp.Forms
@@ -116,7 +109,7 @@ namespace WinApp.Forms
 
 			// Without the Item module, the map field (card17 in the card view, col14 in the grid)
 			// is hidden in both views.
-			if ((SysConfig.Value.Modules & ModuleType.Item) != ModuleType.Item)
+			if ((SysConfig.Value.Modules & SysMod.Living) != SysMod.Living)
 			{
 				card17.Visible = false;
 				col14.Visible = false;
@@ -146,10 +139,10 @@ namespace WinApp.Forms
 
 			// repositoryItemImageComboBox1
 			Utility.FillEnumComboBox<CollType>(repositoryItemImageComboBox1, true);
-			if ((SysConfig.Value.Modules & ModuleType.Tissue) != ModuleType.Tissue)
-				repositoryItemImageComboBox1.Items.Remove(ToItem(CollType.Tissue));
-			if ((SysConfig.Value.Modules & ModuleType.Item) != ModuleType.Item)
-				repositoryItemImageComboBox1.Items.Remove(ToItem(CollType.Item));
+			if ((SysConfig.Value.Modules & SysMod.Preserved) != SysMod.Preserved)
+				repositoryItemImageComboBox1.Items.Remove(ToItem(CollType.Preserved));
+			if ((SysConfig.Value.Modules & SysMod.Living) != SysMod.Living)
+				repositoryItemImageComboBox1.Items.Remove(ToItem(CollType.Living));
 
 			Utility.FillEnumComboBox<AccNoType>(repositoryItemImageComboBox2, true);
 			Utility.FillEnumComboBox<MeasureUnitType>(repositoryItemImageComboBox4, true);

@@ -127,12 +127,12 @@ namespace WinApp.Forms {
 		public ContactForm() {
 			InitializeComponent();
 			this.vertGrid.RowHeaderWidth = 90;
-			Caltevan.XtraEditors.Utility.ScaleEditorButton(this);
-			Caltevan.XtraEditors.Utility.ScaleEditorButton(this, this.components);
+			Utility.ScaleEditorButton(this);
+			Utility.ScaleEditorButton(this, this.components);
 			repEMail.ButtonPressed += new ButtonPressedEventHandler(this.OnEMailButtonPressed);
 			repWeb.ButtonPressed += new ButtonPressedEventHandler(this.OnWebButtonPressed);
 			this.gridView.RowStyle += new DevExpress.XtraGrid.Views.Grid.RowStyleEventHandler(this.OnGridViewRowStyle);
-			this.gridView.CustomColumnSort += new CustomColumnSortEventHandler(delegate (object sender, CustomColumnSortEventArgs e) { if (e.Column == this.colContactNameFull) { e.Result = AlphanumComparatorFast.Compare(e.Value1, e.Value2); e.Handled = true; } } );
+			this.gridView.CustomColumnSort += new CustomColumnSortEventHandler(delegate (object sender, CustomColumnSortEventArgs e) { if (e.Column == this.colContactNameFull) { e.Result = new Caltevan.XtraEditors.AlphanumComparatorFast().Compare(e.Value1, e.Value2); e.Handled = true; } } );
 			this.gridViewRoles.ShownEditor += new System.EventHandler(Caltevan.XtraEditors.XtraGrid.SetGridEditorMaxlength);
 			repDocument.ButtonPressed += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.OnDocumentButtonPressed);
 			repDocument.EditValueChanging += new DevExpress.XtraEditors.Controls.ChangingEventHandler(this.OnDocumentEditValueChanging);
@@ -603,7 +603,7 @@ namespace WinApp.Forms {
 		}
 
 		private void SetDocument(Pellavo.Data.Common.ExtContactRoleTableRow rw, string filename) {
-			if (ShellFileInfo.GetExeType(filename) != ShellFileInfo.ShellFileType.NotExeFile) {
+			if (ShellFileInfo.GetExeType(filename) != ShellFileInfo.ShellFileType.NonExecutable) {
 				throw new System.NotSupportedException();
 			}
 
@@ -805,7 +805,7 @@ namespace WinApp.Forms {
 			}
 
 			// File exists, but we won't open it...
-			if (Pellavo.Data.Rules.ShellFileInfo.GetExeType(name) != Pellavo.Data.Rules.ShellFileInfo.ShellFileType.NotExeFile) {
+			if (Pellavo.Data.Rules.ShellFileInfo.GetExeType(name) != Pellavo.Data.Rules.ShellFileInfo.ShellFileType.NonExecutable) {
 				try {
 					fileinfo.Attributes = FileAttributes.Normal;
 					fileinfo.Delete();
@@ -1071,8 +1071,8 @@ namespace WinApp.Forms {
 			// 
 			// editFullText
 			// 
-			this.editFullText.DataBindings.AddRange(new System.Windows.Forms.Binding[] {
-				new System.Windows.Forms.Binding("EditValue", this.bsContact, "ValContactNameShort", true)}) ;
+			this.editFullText.DataBindings.Add(
+				new System.Windows.Forms.Binding("EditValue", this.bsContact, "ValContactNameShort", true)) ;
 			this.editFullText.Properties.Appearance.BackColor = (System.Drawing.Color)resources.GetObject("editFullText.Properties.Appearance.BackColor") ;
 			this.editFullText.Properties.Appearance.BorderColor = (System.Drawing.Color)resources.GetObject("editFullText.Properties.Appearance.BorderColor") ;
 			this.editFullText.Properties.Appearance.Options.UseBackColor = true ;

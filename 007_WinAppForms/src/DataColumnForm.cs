@@ -95,7 +95,7 @@ namespace WinApp.Forms {
                 return;
             }
          
-            DataColumnTableRow dr = cv.GetFocusedGridRow() as DataColumnTableRow;
+            DataColumnTableRow dr = XtraGrid.GetFocusedGridRow(cv) as DataColumnTableRow;
             cv.GridControl.Focus();				//--- Prevent Column Panel to lose Focus Highlight.
             if (dr == null) {
                 return;

@@ -3,10 +3,8 @@ using System.Data;
 using System.Windows.Forms;
 using Pellavo.Data.Common;
 using Pellavo.Data.Access;
-using Pellavo.Common;
-using Aster.DataAccess;
 using Caltevan.Common;
-using Pellavo.QueryBuilder.Common;
+using QueryBuilder.Common;
 
 namespace WinApp.Forms
 {

@@ -242,10 +242,10 @@ namespace WinApp.Forms
 			treeList.OptionsSelection.EnableAppearanceFocusedRow = true;
 			treeList.OptionsSelection.EnableAppearanceFocusedCell = true;
 			bsCode.Filter = string.Concat(dsCode.CollLocationTable.ColCategory.ColumnName, "=",
-				(Int32)CollLocationCategoryType.Location,
+				(Int32)LocationCategory.Feature,
 				" OR ", dsCode.CollLocationTable.ColCategory.ColumnName, "=",
-				(Int32)CollLocationCategoryType.Item);
-			bsLocType.Filter = dsCode.CollLocationTypeTable.ColPlaceKindType.ColumnName + "=" + (Int32)PlaceKindType.Map;
+				(Int32)LocationCategory.Location);
+			bsLocType.Filter = dsCode.CollLocationTypeTable.ColPlaceKindType.ColumnName + "=" + (Int32)LocationKindType.Feature;
 			bsLocType.Sort = dsCode.CollLocationTypeTable.ColSortseq.ColumnName;
 
 			Utility.FillEnumComboBox<FeaturePublishType>(repCategory, true);
@@ -262,7 +262,7 @@ namespace WinApp.Forms
 			CollMapTableRow cw;
 
 			rw = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
-			if (CollectionTableRules.GetCollType(CollectionTableRules.GetCollData(dsCode.CollectionTable, rw)) == CollType.Statistics)
+			if (CollectionTableRules.GetCollType(CollectionTableRules.GetCollData(dsCode.CollectionTable, rw)) == CollType.Preserved)
 			{
 				colCoordLat.VisibleIndex = -1;
 				colCoordLong.VisibleIndex = -1;
@@ -326,7 +326,7 @@ namespace WinApp.Forms
 
 				#region Button[analytic] Enabled
 				Boolean enabled;
-				enabled = (SysConfig.Value.Modules & ModuleType.GIS) == ModuleType.GIS;
+				enabled = (SysConfig.Value.Modules & SysMod.Map) == SysMod.Map;
 				rie.Buttons[1].Enabled = enabled;
 				#endregion
 
@@ -383,7 +383,7 @@ namespace WinApp.Forms
             {
                 try
                 {
-                    e.Result = AlphanumComparatorFast.Compare(e.NodeValue1, e.NodeValue2);
+                    e.Result = new Caltevan.XtraEditors.AlphanumComparatorFast().Compare(e.NodeValue1, e.NodeValue2);
                 }
                 catch { }
             }
@@ -403,7 +403,7 @@ namespace WinApp.Forms
 			{
 				return;
 			}
-            row.ValCategory = (Int32)CollLocationCategoryType.Location;
+            row.ValCategory = (Int32)LocationCategory.Feature;
 		}
 
 		private void repCoordLong_ButtonPressed(object sender, ButtonPressedEventArgs e)
@@ -460,8 +460,8 @@ namespace WinApp.Forms
 								row.ValCoordLatDD = ar[0];
 								row.ValCoordLongDD = ar[1];
 
-								Int32 ind = (cft == CoordFormatType.HencheckDecimal
-									|| cft == CoordFormatType.HencheckDegree) ? 2 : 0;
+								Int32 ind = (cft == CoordFormatType.UTM
+									|| cft == CoordFormatType.MGRS) ? 2 : 0;
 								row.ValMapCoordX = ss[ind];
 								row.ValMapCoordY = ss[ind + 1];
 								row.ValCoordCalc = calcForm.CoordText;
@@ -507,7 +507,7 @@ namespace WinApp.Forms
 						, Field.ToString(LangHandler.GetDefaultText(row.ValPlaceName))
 						)
 						, Convert.ToInt32(cw.ValMapType),
-						MarkerType.Selected, center[0], center[1],
+						MarkerType.PinRed, center[0], center[1],
 						Convert.ToInt32(cw.ValDefaultZoom), true);
 					DataSet ds = CodeDataSetRules.GetLocations(DbConfig.DbSettings,
 						collID, row.ValPlaceID);
@@ -535,7 +535,7 @@ namespace WinApp.Forms
 							treeList.CloseEditor();
 							row.ValCoordLatDD = result[0];
 							row.ValCoordLongDD = result[1];
-							Int32 ind = (cft == CoordFormatType.HencheckDecimal || cft == CoordFormatType.HencheckDegree) ? 2 : 0;
+							Int32 ind = (cft == CoordFormatType.UTM || cft == CoordFormatType.MGRS) ? 2 : 0;
 							row.ValMapCoordX = ss[ind];
 							row.ValMapCoordY = ss[ind + 1];
 							treeList.Refresh();
@@ -647,7 +647,7 @@ namespace WinApp.Forms
 
 				row = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
 				dta = DataBinding.CurrentDataTable((Object)treeList.DataSource);
-				if (codeRules.GetMappingType(dsCode, dta.TableName, row) == (Byte)CollType.Coll)
+				if (codeRules.GetMappingType(dsCode, dta.TableName, row) == CodeDataSetRules.MappingTypeCollection)
 				{
 					return true;
 				}
@@ -756,7 +756,7 @@ namespace WinApp.Forms
 
 		private void SetDocument(CollLocationTableRow rw, String fileName)
 		{
-			if (ShellFileInfo.GetExeType(fileName) != ShellFileInfo.ShellFileType.DataFile)
+			if (ShellFileInfo.GetExeType(fileName) != ShellFileInfo.ShellFileType.NonExecutable)
 			{
 				throw new NotSupportedException();
 			}
@@ -939,7 +939,7 @@ namespace WinApp.Forms
 			}
 
 			ShellFileInfo.ShellFileType fileType = ShellFileInfo.GetExeType(filePath);
-            if (fileType != ShellFileInfo.ShellFileType.DataFile)
+            if (fileType != ShellFileInfo.ShellFileType.NonExecutable)
 			{
 				try
 				{

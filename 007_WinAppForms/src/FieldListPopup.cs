@@ -86,7 +86,7 @@ namespace WinApp.Forms
 						// dropped.
 						if (fieldName.EndsWith(@"Key"))
 						{
-							if (useMultiLanguange) availableTable.Rows.Add(new object[]{fieldName.Replace(@"Key", @"_" + dbloc.Language), 0, 0});
+							if (useMultiLanguange) availableTable.Rows.Add(new object[]{fieldName.Replace(@"Key", @"_" + LangConfig.DefaultLanguage), 0, 0});
 						}
 						else
 							availableTable.Rows.Add(new object[]{fieldName, 0, 0});

@@ -394,7 +394,7 @@ namespace WinApp.Forms
 
         private void LoadDocumentFile(DocData docData, string fileName)
         {
-            if (ShellFileInfo.GetExeType(fileName) != ShellFileInfo.ShellFileType.Unknown)
+            if (ShellFileInfo.GetExeType(fileName) != ShellFileInfo.ShellFileType.NonExecutable)
             {
                 throw new NotSupportedException();
             }
@@ -614,7 +614,7 @@ namespace WinApp.Forms
                 fileStream.Write(content, 0, content.Length);
             }
 
-            if (ShellFileInfo.GetExeType(fileName) != ShellFileInfo.ShellFileType.Unknown)
+            if (ShellFileInfo.GetExeType(fileName) != ShellFileInfo.ShellFileType.NonExecutable)
             {
                 try
                 {

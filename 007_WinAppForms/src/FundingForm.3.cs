@@ -2,14 +2,12 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 
-using Pellavo.Codes;
 using Pellavo.Data;
 using Pellavo.Data.Rules;
 using Pellavo.Data.Common;
 using Caltevan.Windows.Forms;
 using Caltevan.Data.Rules;
 using Caltevan.Common;
-using Pellavo.GMapHelper;
 
 namespace WinApp.Forms
 {

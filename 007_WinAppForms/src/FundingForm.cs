@@ -71,7 +71,7 @@ namespace WinApp.Forms {
                     }
                 }
             );
-            gvChild.CellValueChanging+=new CellValueChangedEventHandler(
+            gvChild.CellValueChanging+=new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(
               (e,args)=>{
                     if(args.Column.FieldName == eventDataSet.CollEventEntryTable.ColImageThumb.ColumnName) {
                         int row = gvChild.FocusedRowHandle;
@@ -155,7 +155,7 @@ namespace WinApp.Forms {
                         } else if (eventEntryKind == EventEntryKind.Taxon) {
                             test = ResolveTaxon(rw, t.EditValue);
                         }
-                        else if (eventEntryKind == EventEntryKind.Place) {
+                        else if (eventEntryKind == EventEntryKind.Location) {
                             test = ResolvePlace(rw, t.EditValue);
                         } else if (eventEntryKind == EventEntryKind.Feature) {
                             test = ResolveFeature(rw, t.EditValue);
@@ -240,8 +240,8 @@ namespace WinApp.Forms {
             Utility.FillEnumComboBox<ExtContactStatusType>(contactStatusCombo, true);
             Utility.FillEnumComboBox<EventEntryKind, PublicEntryAttribute>((RepositoryItemImageComboBox)entryKindCombo, true);
             if (base.AccessReadOnly()) {
-                // Users with read-only access do not see disabled contacts in the lookup.
-                contactBindingSource.Filter = this.dsCode.ExtContactTable.ColStatus.ColumnName + " <> " + (int)ExtContactStatusType.Disabled;
+                // Users with read-only access do not see protected contacts in the lookup.
+                contactBindingSource.Filter = this.dsCode.ExtContactTable.ColStatus.ColumnName + " <> " + (int)ExtContactStatusType.Protected;
             }
             OptimizeSearchTable(eventSeekDataSet.CollEvent01View  );
             // Entry rows are ordered by their sort sequence column; StoreData renumbers them
@@ -256,7 +256,7 @@ namespace WinApp.Forms {
         protected void ConfigColl() {
             
             int collID = UserCredDataSetRules.CollID( StaticDataSet.UserCred);
-            if(CollectionTableRules.GetCollType(CollectionTableRules.GetCollData(dsCode.CollectionTable, collID)) == CollType.Organisation) {
+            if(CollectionTableRules.GetCollType(CollectionTableRules.GetCollData(dsCode.CollectionTable, collID)) == CollType.Preserved) {
                 // The label's original Left is saved in Tag only once, so it can be restored when
                 // the form switches back to a collection with the collection button shown.
                 if(lblParent.Tag == null)
@@ -385,10 +385,10 @@ namespace WinApp.Forms {
             // The pending cell edit is posted first, so the child values copied below are current.
             gvChild.PostEditor();
             OptimizeSearchTable(rwSe.Table );
-            // The search is limited to the current collection and to Forsale events, the same kind
+            // The search is limited to the current collection and to Funding events, the same kind
             // StoreData writes.
             rwSe.ValCollID = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
-            rwSe.ValEventKind = EventKind.Forsale;
+            rwSe.ValEventKind = EventKind.Funding;
             rwSe.ValEventID = rwP.ValEventID;
             rwSe.ValEventNo = rwP.ValEventNo;
             rwSe.ValEventStatus = rwP.ValEventStatus;
@@ -453,9 +453,9 @@ namespace WinApp.Forms {
         }
         protected override bool StoreData() {
             CollEventTableRow rw = base.CurrentRow() as CollEventTableRow;               
-            // Every saved event is stamped as a Forsale record, whatever the row held before.
-            rw.ValEventKind = EventKind.Forsale;
-            rw.ValEventEntryKind = EventEntryKind.Record;
+            // Every saved event is stamped as a Funding event with mixed entries, whatever the row held before.
+            rw.ValEventKind = EventKind.Funding;
+            rw.ValEventEntryKind = EventEntryKind.Mixed;
             base.SortRows(gvChild);
             return base.StoreData();
         }

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using Pellavo.Codes;
 using Pellavo.Data;
 using Pellavo.Data.Rules;
 using Pellavo.Data.Common;

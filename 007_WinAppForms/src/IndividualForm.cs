@@ -355,11 +355,11 @@ namespace WinApp.Forms
 		private static void PrepSearchFields(Individual01View search)
 		{
 			DataTableRules.OptimizeTableSearch(search, true, true,
-				search.ColIndID,
+				new DataColumn[] { search.ColIndID,
 				search.ColLastName,
 				search.ColFirstName,
 				search.ColAbbrevName,
-				search.ColBirthDate);
+				search.ColBirthDate });
 		}
 
 		/// <summary>

@@ -6,15 +6,10 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 using Caltevan.Common;
 using Caltevan.Data;
-using Pellavo.Common;
-using Pellavo.DataAccess;
-using Pellavo.DataContainer;
-using Pellavo.DataRules;
 using Pellavo.Map;
 
 using DevExpress.Data;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Aster;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;

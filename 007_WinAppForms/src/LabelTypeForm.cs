@@ -6,7 +6,6 @@ namespace WinApp.Forms
     using System.ComponentModel;
 
     using DevExpress.XtraGrid.Columns;
-    using DevExpress.XtraGrid.Repository;
     using DevExpress.XtraGrid.Views.Base;
 
     using DevExpress.XtraEditors.Controls;
@@ -16,7 +15,6 @@ namespace WinApp.Forms
     using Pellavo.Data.Common;
     using Pellavo.Data.Rules;
     using Pellavo.Report;
-    using Pellavo.Report.Rules;
     using Caltevan.Windows.Forms;
     using Caltevan.Data.Rules;
     using Caltevan.XtraEditors;
@@ -84,8 +82,8 @@ namespace WinApp.Forms
             bsCode.ResetBindings(false);
 
             Utility.FillEnumComboBox<LabelUsageType>(repositoryItemUsageType, true);
-            // Only layouts of kind Label or Others can be linked. They are listed by report code.
-            bindingSourceReportLookDynEditdata.Filter = dsCode.ReportTable.ColReportKind.ColumnName + "=" + ((int)ReportKind.Label).ToString() + " or " + dsCode.ReportTable.ColReportKind.ColumnName + "=" + ((int)ReportKind.Others).ToString();
+            // Only layouts of kind Label or All can be linked. They are listed by report code.
+            bindingSourceReportLookDynEditdata.Filter = dsCode.ReportTable.ColReportKind.ColumnName + "=" + ((int)ReportKindType.Label).ToString() + " or " + dsCode.ReportTable.ColReportKind.ColumnName + "=" + ((int)ReportKindType.All).ToString();
             bindingSourceReportLookDynEditdata.Sort = dsCode.ReportTable.ColReportCode.ColumnName;
 
             EnableActions = true;
@@ -196,7 +194,7 @@ namespace WinApp.Forms
         string convertAllOtherFields(string e)
         {
             // Each of the three placeholders is replaced by the names of the data columns with the
-            // matching placement. For example, "A<<AdditionalFields>>" with optional columns X and
+            // matching attribute type (taxon, accession, item). For example, "A<<AdditionalFields>>" with item columns X and
             // Y becomes "A,X,Y". The placeholder is removed even when no column matches.
             string FldALLOthersFields = "<<TaxExplorerFields>>";
             if (e.Contains(FldALLOthersFields))
@@ -204,7 +202,7 @@ namespace WinApp.Forms
                 StringBuilder strRankName = new StringBuilder();
                 foreach (DataColumnTableRow row in dsCode.DataColumnTable.Rows)
                 {
-                    if (row.ValAttributeType.Equals(((int)FieldPlacement.LockedPosition)))
+                    if (row.ValAttributeType.Equals(((int)AttributeType.Taxon)))
                     {
                         strRankName.Append(",").Append(Field.ToString(row.ValFieldName));
                     }
@@ -223,7 +221,7 @@ namespace WinApp.Forms
                 StringBuilder strRankName = new StringBuilder();
                 foreach (DataColumnTableRow row in dsCode.DataColumnTable.Rows)
                 {
-                    if (row.ValAttributeType.Equals(((int)FieldPlacement.RequiredByFormat)))
+                    if (row.ValAttributeType.Equals(((int)AttributeType.Accession)))
                     {
                         strRankName.Append(",").Append(Field.ToString(row.ValFieldName));
                     }
@@ -242,7 +240,7 @@ namespace WinApp.Forms
                 StringBuilder strRankName = new StringBuilder();
                 foreach (DataColumnTableRow row in dsCode.DataColumnTable.Rows)
                 {
-                    if (row.ValAttributeType.Equals(((int)FieldPlacement.OptionalPosition)))
+                    if (row.ValAttributeType.Equals(((int)AttributeType.Item)))
                     {
                         strRankName.Append(",").Append(Field.ToString(row.ValFieldName));
                     }

@@ -20,7 +20,6 @@ using Caltevan.Windows.Forms;
 using Caltevan.XtraEditors;
 using Caltevan.Data.Rules;
 
-using Pellavo.Common;
 using Pellavo.Data.Access;
 using Pellavo.Data.Common;
 using Pellavo.Data.Rules;
@@ -146,13 +145,13 @@ namespace WinApp.Forms
                         var geo = gmapForm.ShowAsPopup(this, true);
                         if (geo != null)
                         {
-                            // With no stored datum or format, WGS84 and DDMM_000 are used, and
+                            // With no stored datum or format, WGS84 and DM are used, and
                             // those defaults are written back to the row along with the
                             // coordinates.
                             var gd = (GeoDatumType)(
                                 Field.HasValue(data.ValGeoDatum) ? Convert.ToInt32(data.ValGeoDatum) : (int)GeoDatumType.WGS84);
                             var cf = (CoordFormatType)(
-                                Field.HasValue(data.ValCoordFormat) ? Convert.ToInt32(data.ValCoordFormat) : (int)CoordFormatType.DDMM_000);
+                                Field.HasValue(data.ValCoordFormat) ? Convert.ToInt32(data.ValCoordFormat) : (int)CoordFormatType.DM);
                             var coords = GeoCoord.Convert2Coord(geo, gd, cf);
                             // An empty first converted string means the picked point could not be
                             // expressed in the chosen datum and format, so the row is left as it

@@ -134,7 +134,7 @@ namespace WinApp.Forms
       // Check that valid is not a predefined provider
       if (cv.FocusedRowHandle < 0) return true; // Grid is empty - OK to insert
 
-      MapProviderTableRow row = cv.GetFocusedGridRow() as MapProviderTableRow;
+      MapProviderTableRow row = XtraGrid.GetFocusedGridRow(cv) as MapProviderTableRow;
       // A provider type other than 0 marks a built-in provider; inserting while one is focused is
       // refused, so new rows start only from a custom row or an empty grid.
       if (row != null && !row.ValProviderType.Equals(0))
@@ -145,7 +145,7 @@ namespace WinApp.Forms
     protected override void DeleteRow(ColumnView cv)
     {
       // Only delete custom rows
-      MapProviderTableRow row = cv.GetFocusedGridRow() as MapProviderTableRow;
+      MapProviderTableRow row = XtraGrid.GetFocusedGridRow(cv) as MapProviderTableRow;
       // Built-in providers are silently ignored here even if CanDeleteRow was bypassed.
       if (row != null && !row.ValProviderType.Equals(0))
         return;
@@ -158,7 +158,7 @@ namespace WinApp.Forms
       // Check that valid is not a predefined provider
       if (cv.FocusedRowHandle < 0) return false;
 
-      MapProviderTableRow row = cv.GetFocusedGridRow() as MapProviderTableRow;
+      MapProviderTableRow row = XtraGrid.GetFocusedGridRow(cv) as MapProviderTableRow;
       if (row != null && !row.ValProviderType.Equals(0))
         return false;
       return true;

@@ -4,7 +4,6 @@ using Pellavo.Data;
 using Pellavo.Data.Rules;
 using Caltevan.Data.Rules;
 using Caltevan.Windows.Forms;
-using Aster.ApplicationBlocks.Data;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.Columns;

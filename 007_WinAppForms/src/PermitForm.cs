@@ -638,7 +638,7 @@ namespace WinApp.Forms
         {
             //only documents
             if (ShellFileInfo.GetExeType(file) !=
-                ShellFileInfo.ShellFileType.Document)
+                ShellFileInfo.ShellFileType.NonExecutable)
                 throw new NotSupportedException();
 
             FileInfo fi = new FileInfo(file);
@@ -940,7 +940,7 @@ namespace WinApp.Forms
             }
             //Only document types can be opened
             if (ShellFileInfo.GetExeType(filename) !=
-                ShellFileInfo.ShellFileType.Document)
+                ShellFileInfo.ShellFileType.NonExecutable)
             {
                 //delete temp file and show error message
                 try

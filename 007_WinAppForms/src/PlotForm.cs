@@ -633,7 +633,7 @@ namespace WinApp.Forms
             this.repoLocality.DataSource = this.localityBindingSource;
             this.repoLocality.DisplayMember = StringResources.GetString(116708254);
             this.repoLocality.DropDownRows = 18;
-            this.repoLocality.FilterModeEx = FilterModeEx.Contains;
+            this.repoLocality.FilterModeEx = FilterModeEx.MultiLike;
             this.repoLocality.ImmediatePopup = true;
             this.repoLocality.Name = StringResources.GetString(116697367);
             resources.ApplyResources(this.repoLocality, StringResources.GetString(116697367));

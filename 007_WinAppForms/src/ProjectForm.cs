@@ -28,8 +28,8 @@ namespace WinApp.Forms
             InitializeComponent();
 
             vertGrid.RowHeaderWidth = 80;
-            global::Utility.ScaleEditorButton(this); //ไม่ยุ่ง --> for button in xtragrid
-            global::Utility.ScaleEditorButton(this, components); //ไม่ยุ่ง -->for editdevexpress
+            Utility.ScaleEditorButton(this); //ไม่ยุ่ง --> for button in xtragrid
+            Utility.ScaleEditorButton(this, components); //ไม่ยุ่ง -->for editdevexpress
 
             // set LookupEditor event for displaying the person's initials and full name
             repLookPersonnel.CustomDisplayText +=

@@ -5,8 +5,6 @@ using Caltevan.Windows.Forms;
 using Pellavo.Data.Common;
 using Pellavo.Data.Rules;
 using DevExpress.XtraEditors.Controls;
-using Strings = Pellavo.Data.Common.ResourceStrings;
-using Utility = Caltevan.Windows.Forms.Utility;
 
 namespace WinApp.Forms
 {

@@ -1023,7 +1023,7 @@ namespace WinApp.Forms
 		private void ContentRepositoryItemUpdate(PublicationTableRow rw, string fileName)
 		{
 			if ((Pellavo.Data.Rules.ShellFileInfo.GetExeType(fileName) !=
-				Pellavo.Data.Rules.ShellFileInfo.ShellFileType.Executable))
+				Pellavo.Data.Rules.ShellFileInfo.ShellFileType.NonExecutable))
 				throw new NotSupportedException();
 
 			FileInfo finfo = new FileInfo(fileName);
@@ -1162,7 +1162,7 @@ namespace WinApp.Forms
 			}
 
 			if (Pellavo.Data.Rules.ShellFileInfo.GetExeType(fileName) !=
-				Pellavo.Data.Rules.ShellFileInfo.ShellFileType.Executable)
+				Pellavo.Data.Rules.ShellFileInfo.ShellFileType.NonExecutable)
 			{
 				try
 				{

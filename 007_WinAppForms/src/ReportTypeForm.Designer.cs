@@ -48,6 +48,33 @@ namespace WinApp.Forms
         private Caltevan.XtraEditors.RepositoryItemInputEdit rilFormat;
         private Caltevan.XtraEditors.RepositoryItemButtonInputEdit rilTemplate;
 
+        // Parts of the binding-source filters and of the comma-separated field lists.
+        private const string ExpressionEqual = "=";
+        private const string ExpressionOR = " OR ";
+        private const string ExpressionParameter = ",";
+        private static readonly string DirectorySeparator = System.IO.Path.DirectorySeparatorChar.ToString();
+
+        /// <summary>
+        /// Field-list entries that stand for a group of fields; PopulateAllFields and the other
+        /// Populate methods replace them with the fields of the group.
+        /// </summary>
+        private static class ExpressionType
+        {
+            public const string GlobalAttribute = "GlobalAttribute";
+            public const string CollectionAttribite = "CollectionAttribute";
+            public const string TreeAttribute = "TreeAttribute";
+            public const string Rank = "Rank";
+            public const string CollectionProp = "CollectionProp";
+            public const string TaxPropGroup = "TaxPropGroup";
+        }
+
+        private static class ReportKind
+        {
+            /// <summary>Extension of a report file that holds its own layout; its fields are typed in.</summary>
+            public const string StiRepExt = ".mrt";
+        }
+
+
         public ReportTypeForm()
         {
             this.InitializeComponent();
@@ -113,9 +140,9 @@ namespace WinApp.Forms
             base.AllowNewGroup = false;
 
             this.bsReportList.Filter = this.dsCode.ReportTable.ColReportKind.ColumnName +
-                ExpressionEqual + ((int) TypeOfReport.Standard).ToString() +
+                ExpressionEqual + ((int) ReportKindType.Report).ToString() +
                 ExpressionOR + this.dsCode.ReportTable.ColReportKind.ColumnName +
-                ExpressionEqual + ((int) TypeOfReport.Group).ToString();
+                ExpressionEqual + ((int) ReportKindType.All).ToString();
 
             this.bsReportList.Sort = this.dsCode.ReportTable.ColReportCode.ColumnName;
 
@@ -164,9 +191,9 @@ namespace WinApp.Forms
         private void FilterData(object groupID)
         {
             string filter = this.dsCode.ReportTable.ColReportKind.ColumnName +
-                ExpressionEqual + ((int) TypeOfReport.Standard).ToString() +
+                ExpressionEqual + ((int) ReportKindType.Report).ToString() +
                 ExpressionOR + this.dsCode.ReportTable.ColReportKind.ColumnName +
-                ExpressionEqual + ((int) TypeOfReport.Group).ToString();
+                ExpressionEqual + ((int) ReportKindType.All).ToString();
 
             if (Field.HasValue(groupID))
             {
@@ -191,9 +218,9 @@ namespace WinApp.Forms
                 }
 
                 filter = "(" + this.dsCode.ReportTable.ColReportKind.ColumnName +
-                    ExpressionEqual + ((int) TypeOfReport.Standard).ToString() +
+                    ExpressionEqual + ((int) ReportKindType.Report).ToString() +
                     ExpressionOR + this.dsCode.ReportTable.ColReportKind.ColumnName +
-                    ExpressionEqual + ((int) TypeOfReport.Group).ToString() + ") " +
+                    ExpressionEqual + ((int) ReportKindType.All).ToString() + ") " +
                     " AND (" + vFilter + ")";
             }
 
@@ -304,7 +331,7 @@ namespace WinApp.Forms
                 {
                     object type = dcrow.ValAttributeType;
 
-                    if (type.Equals((int) OTCodeList.GlobalAttribute))
+                    if (type.Equals((int) AttributeType.Taxon))
                     {
                         gsb.Append(',').Append(Field.ToString(dcrow.ValFieldName));
                     }
@@ -329,7 +356,7 @@ namespace WinApp.Forms
                 {
                     object type = dcrow.ValAttributeType;
 
-                    if (type.Equals((int) OTCodeList.CollectionAttribute))
+                    if (type.Equals((int) AttributeType.Accession))
                     {
                         csb.Append(',').Append(Field.ToString(dcrow.ValFieldName));
                     }
@@ -354,7 +381,7 @@ namespace WinApp.Forms
                 {
                     object type = dcrow.ValAttributeType;
 
-                    if (type.Equals((int) OTCodeList.TreeAttribute))
+                    if (type.Equals((int) AttributeType.Item))
                     {
                         tsb.Append(',').Append(Field.ToString(dcrow.ValFieldName));
                     }
@@ -417,7 +444,7 @@ namespace WinApp.Forms
                 DataView dv = new DataView(this.dsCode.CodeListTable);
 
                 dv.RowFilter = this.dsCode.CodeListTable.ColCodeListTypeID.ColumnName + ExpressionEqual +
-                    ((int) OTCodeList.CollectionProperty).ToString();
+                    ((int) CodeListType.CollectionType).ToString();
 
                 foreach (DataRowView drv in dv)
                 {
@@ -449,7 +476,7 @@ namespace WinApp.Forms
                 DataView dv = new DataView(this.dsCode.CodeListTable);
 
                 dv.RowFilter = this.dsCode.CodeListTable.ColCodeListTypeID.ColumnName + ExpressionEqual +
-                    ((int) OTCodeList.TaxPropGroup).ToString();
+                    ((int) CodeListType.TaxType).ToString();
 
                 foreach (DataRowView drv in dv)
                 {

@@ -6,9 +6,6 @@ using Pellavo.Data;
 using Pellavo.Data.Rules;
 using Caltevan.Data;
 using Caltevan.Data.Rules;
-using Caltevan.Data.DataAccess;
-using Pellavo.Common.Config;
-using Pellavo.Data.Providers;
 using Caltevan.Windows.Forms;
 using DevExpress.XtraEditors;
 

@@ -253,7 +253,7 @@ namespace WinApp.Forms
 
 			// This task is listed only for collections of type MV.
 			if (Pellavo.Data.Rules.CollectionTableRules.GetCollType(
-				Pellavo.Data.Rules.CollectionTableRules.GetCollData(codeDataSet.CollectionTable, collId)) == Pellavo.Data.Rules.CollType.MV)
+				Pellavo.Data.Rules.CollectionTableRules.GetCollData(codeDataSet.CollectionTable, collId)) == Pellavo.Data.Rules.CollType.Living)
 			{
 					s = TaskCatalog.TaskText15().Split('|');
 					collection.Rows.Add(new object[] { StringResources.GetString(116687869), s[0], s[1], string.Empty, 3, TaskCatalog.GroupText2(), false });

@@ -61,7 +61,7 @@ namespace WinApp.Forms
                 {
                     // Alphanumeric compare puts "2" before "10", which a plain string sort would
                     // reverse.
-                    e.Result = AlphanumComparatorFast.Compare(e.Value1, e.Value2);
+                    e.Result = new Caltevan.XtraEditors.AlphanumComparatorFast().Compare(e.Value1, e.Value2);
                     e.Handled = true;
                 }
             };

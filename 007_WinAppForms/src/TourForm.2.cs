@@ -20,7 +20,6 @@ using Pellavo.Data.Rules;
 using Pellavo.Data.Common;
 using Caltevan.Data.Rules;
 using Caltevan.Windows.Forms;
-using Pellavo.ImageWin;
 
 
 namespace WinApp.Forms
@@ -128,11 +127,11 @@ namespace WinApp.Forms
 					{
 					int duplicateresult = -1;
 					EventEntryKind kind = (EventEntryKind)Convert.ToInt32(row.ValEntryKind);
-					if (kind == EventEntryKind.EventEntryKindTrack) duplicateresult = LookupAccessionEntry(row, editor.EditValue);
-					if (kind == EventEntryKind.EventEntryKindImage) duplicateresult = LookupItemEntry(row, editor.EditValue);
-					if (kind == EventEntryKind.EventEntryKindOffline) duplicateresult = LookupTaxonEntry(row, editor.EditValue);
-					if (kind == EventEntryKind.TourEntryKindPlanor) duplicateresult = LookupLocationEntry(row, editor.EditValue);
-					if (kind == EventEntryKind.TourEntryKindFolder) duplicateresult = LookupFeatureEntry(row, editor.EditValue);
+					if (kind == EventEntryKind.Accession) duplicateresult = LookupAccessionEntry(row, editor.EditValue);
+					if (kind == EventEntryKind.Item) duplicateresult = LookupItemEntry(row, editor.EditValue);
+					if (kind == EventEntryKind.Taxon) duplicateresult = LookupTaxonEntry(row, editor.EditValue);
+					if (kind == EventEntryKind.Location) duplicateresult = LookupLocationEntry(row, editor.EditValue);
+					if (kind == EventEntryKind.Feature) duplicateresult = LookupFeatureEntry(row, editor.EditValue);
 
 					// The lookups return 0 for a valid entry and 1 for a duplicate. Any other
 					// value, including -1 when no kind matched, marks the name invalid.
@@ -265,7 +264,7 @@ namespace WinApp.Forms
 		protected void ConfigColl()
 			{
 			int collID = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
-			if (CollectionTableRules.GetCollType(CollectionTableRules.GetCollData(dsCode.CollectionTable, collID)) == CollType.Template)
+			if (CollectionTableRules.GetCollType(CollectionTableRules.GetCollData(dsCode.CollectionTable, collID)) == CollType.Preserved)
 				{
 				// The label's original Left is stored once in Tag, so it can be put back after any
 				// number of template and non-template switches.
@@ -438,7 +437,7 @@ namespace WinApp.Forms
 			// Every search is limited to the user's current collection and to tour events,
 			// whatever the parent row holds.
 			rSeek.ValCollID = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
-			rSeek.ValEventKind = EventKind.EventKindTour;
+			rSeek.ValEventKind = EventKind.Tour;
 
 			rSeek.ValEventID = rParent.ValEventID;
 			rSeek.ValEventNo = rParent.ValEventNo;
@@ -490,7 +489,7 @@ namespace WinApp.Forms
 						if (Field.HasValue(keys[counter])) r[c] = keys[counter];
 						counter++;
 						}
-					DataSetRules.SeekDataDirect(DbConfig.DbSettings, gt, r);
+					DataSetRules.SeekDataDirect(DbConfig.DbSettings, gt, r, null);
 					}
 				else
 					{
@@ -519,8 +518,8 @@ namespace WinApp.Forms
 			CollEventTableRow r = (CurrentRow() as CollEventTableRow);
 			// The event kind and parent entry kind are forced on every save, so a stored row is
 			// always a tour parent.
-			r.ValEventKind = EventKind.EventKindTour;
-			r.ValEventEntryKind = EventEntryKind.TourEntryKindParent;
+			r.ValEventKind = EventKind.Tour;
+			r.ValEventEntryKind = EventEntryKind.Mixed;
 
 			// Before save - alltid - sort entry table
 			SortRows(gvChild);
@@ -591,7 +590,7 @@ namespace WinApp.Forms
 				gvChild.FocusedRowHandle = rh;
 				// Focus goes back to the entry-name cell of the same row, ready for the next
 				// value.
-				gvChild.FocusedColumn = EntryNameColumn;
+				gvChild.FocusedColumn = Column05;
 				gvChild.ShowEditor();
 				}
 			}
@@ -630,7 +629,7 @@ namespace WinApp.Forms
 					try
 						{
 						EventEntryKind kind = (EventEntryKind)Convert.ToInt32(row.ValEntryKind);
-						if (kind == EventEntryKind.EventEntryKindTrack)
+						if (kind == EventEntryKind.Accession)
 							{
 							foreach (string s1 in lines)
 								{
@@ -646,11 +645,11 @@ namespace WinApp.Forms
 									// Each accepted line moves on to a fresh row that keeps the
 									// same entry kind.
 									row = EventData.CollEventEntryTable.NewRow();
-									row.ValEntryKind = EventEntryKind.EventEntryKindTrack;
+									row.ValEntryKind = EventEntryKind.Accession;
 									}
 								}
 							}
-						else if (kind == EventEntryKind.EventEntryKindImage)
+						else if (kind == EventEntryKind.Item)
 							{
 							foreach (string s1 in lines)
 								{
@@ -660,11 +659,11 @@ namespace WinApp.Forms
 									if (row.RowState == DataRowState.Detached) EventData.CollEventEntryTable.AddRow(row);
 									CollEventEntryTableRules.ValidateEntryKind(row);
 									row = EventData.CollEventEntryTable.NewRow();
-									row.ValEntryKind = EventEntryKind.EventEntryKindImage;
+									row.ValEntryKind = EventEntryKind.Item;
 									}
 								}
 							}
-						else if (kind == EventEntryKind.EventEntryKindOffline)
+						else if (kind == EventEntryKind.Taxon)
 							{
 							foreach (string s1 in lines)
 								{
@@ -674,11 +673,11 @@ namespace WinApp.Forms
 									if (row.RowState == DataRowState.Detached) EventData.CollEventEntryTable.AddRow(row);
 									CollEventEntryTableRules.ValidateEntryKind(row);
 									row = EventData.CollEventEntryTable.NewRow();
-									row.ValEntryKind = EventEntryKind.EventEntryKindOffline;
+									row.ValEntryKind = EventEntryKind.Taxon;
 									}
 								}
 							}
-						else if (kind == EventEntryKind.TourEntryKindPlanor)
+						else if (kind == EventEntryKind.Location)
 							{
 							foreach (string s1 in lines)
 								{
@@ -688,11 +687,11 @@ namespace WinApp.Forms
 									if (row.RowState == DataRowState.Detached) EventData.CollEventEntryTable.AddRow(row);
 									CollEventEntryTableRules.ValidateEntryKind(row);
 									row = EventData.CollEventEntryTable.NewRow();
-									row.ValEntryKind = EventEntryKind.TourEntryKindPlanor;
+									row.ValEntryKind = EventEntryKind.Location;
 									}
 								}
 							}
-						else if (kind == EventEntryKind.TourEntryKindFolder)
+						else if (kind == EventEntryKind.Feature)
 							{
 							foreach (string s1 in lines)
 								{
@@ -702,7 +701,7 @@ namespace WinApp.Forms
 									if (row.RowState == DataRowState.Detached) EventData.CollEventEntryTable.AddRow(row);
 									CollEventEntryTableRules.ValidateEntryKind(row);
 									row = EventData.CollEventEntryTable.NewRow();
-									row.ValEntryKind = EventEntryKind.TourEntryKindFolder;
+									row.ValEntryKind = EventEntryKind.Feature;
 									}
 								}
 							}

@@ -16,9 +16,6 @@ using Caltevan.Windows.Forms;
 using Pellavo.Data;
 using Pellavo.Data.Rules;
 using Pellavo.Data.Common;
-using Pellavo.Data.DataAccess;
-using Pellavo.Windows.Forms;
-using Pellavo.Map.Forms;
 
 using DevExpress.XtraEditors;
 using DevExpress.XtraVerticalGrid.Events;
@@ -134,7 +131,7 @@ namespace WinApp.Forms
 			{
 				EventEntryKind entryKind = (EventEntryKind)Convert.ToInt32(newRow.ValEntryKind);
 
-				if (entryKind == EventEntryKind.InventoryProduct)
+				if (entryKind == EventEntryKind.Accession)
 				{
 					// The lookup window is made once and kept, so later calls open the same
 					// instance.
@@ -164,7 +161,7 @@ namespace WinApp.Forms
 								continue;
 							}
 
-							newRow.ValEntryKind = EventEntryKind.InventoryProduct;
+							newRow.ValEntryKind = EventEntryKind.Accession;
 							CollEventEntryTableRules.SetEntryValues(newRow, row.ValObjectID, DBNull.Value, DBNull.Value, DBNull.Value, row.ValAccNoFull, row.ValTaxonName, DBNull.Value);
 							
 							// Only the first, focused row may already be in the table; the new
@@ -194,7 +191,7 @@ namespace WinApp.Forms
 					}
 				}
 
-				else if (entryKind == EventEntryKind.InventoryIdentity)
+				else if (entryKind == EventEntryKind.Item)
 				{
 					if (FirstChildForm == null)
 					{
@@ -220,7 +217,7 @@ namespace WinApp.Forms
 								continue;
 							}
 
-							newRow.ValEntryKind = EventEntryKind.InventoryIdentity;
+							newRow.ValEntryKind = EventEntryKind.Item;
 							CollEventEntryTableRules.SetEntryValues(newRow, row.ValObjectID, row.ValItemID, DBNull.Value, DBNull.Value, row.ValItemAccNoFull, row.ValTaxonName, row.ValPlaceCodeTree);
 
 							if (newRow.RowState == DataRowState.Detached)
@@ -244,7 +241,7 @@ namespace WinApp.Forms
 					}
 				}
 
-				else if (entryKind == EventEntryKind.DeterminationIdentity)
+				else if (entryKind == EventEntryKind.Taxon)
 				{
 					if (SecondChildForm == null)
 					{
@@ -269,7 +266,7 @@ namespace WinApp.Forms
 								continue;
 							}
 
-							newRow.ValEntryKind = EventEntryKind.DeterminationIdentity;
+							newRow.ValEntryKind = EventEntryKind.Taxon;
 
 							// The newer taxon name is used when there is one, otherwise the
 							// current name.
@@ -297,7 +294,7 @@ namespace WinApp.Forms
 					}
 				}
 
-				else if (entryKind == EventEntryKind.Locality)
+				else if (entryKind == EventEntryKind.Location)
 				{
 					if (CollLocationChildForm == null)
 					{
@@ -321,7 +318,7 @@ namespace WinApp.Forms
 								continue;
 							}
 
-							newRow.ValEntryKind = EventEntryKind.Locality;
+							newRow.ValEntryKind = EventEntryKind.Location;
 							CollEventEntryTableRules.SetEntryValues(newRow, DBNull.Value, DBNull.Value, DBNull.Value, row.ValPlaceID, row.ValPlaceCodeTree, LangHandler.GetDefaultText(row.ValPlaceName), DBNull.Value);
 
 							if (newRow.RowState == DataRowState.Detached)
@@ -432,9 +429,9 @@ namespace WinApp.Forms
 				Int32 collId = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
 				DataTable data = DataBinding.CurrentDataTable(grdParent.DataSource);
 				// The answer is true only when the collection's mapping type for the parent table
-				// is Taxon, and false otherwise. Any other key gives null.
-				EventMappingType mappingType = codeRules.GetMappingType(dsCode, data.TableName, collId);
-				if (mappingType == EventMappingType.Taxon)
+				// is the collection's own table, and false otherwise. Any other key gives null.
+				int mappingType = codeRules.GetMappingType(dsCode, data.TableName, collId);
+				if (mappingType == CodeDataSetRules.MappingTypeCollection)
 				{
 					return true;
 				}
@@ -498,14 +495,14 @@ namespace WinApp.Forms
 				}
 
 				// One map window is kept and made again only after it has been closed.
-				if (fGMapViewForm == null || fGMapViewForm.IsDisposed)
+				if (MapViewForm == null || MapViewForm.IsDisposed)
 				{
-					fGMapViewForm = new GMapViewForm();
-					fGMapViewForm.Size = this.Size - new Size(50, 50);
+					MapViewForm = new GMapViewForm();
+					MapViewForm.Size = this.Size - new Size(50, 50);
 				}
 
 				String collName = UserCredDataSetRules.CollName(Pellavo.Data.Rules.StaticDataSet.UserCred);
-				fGMapViewForm.SetMarkers(eventData.Tables[0],
+				MapViewForm.SetMarkers(eventData.Tables[0],
 					collName + StringResources.GetString(116683819) + Field.ToString(data.ValEventNameFull),
 					Convert.ToInt32(mapData.ValMapType),
 					new MarkerType[]{(MarkerType)mapData.ValMarkerTypeLoc, (MarkerType)mapData.ValMarkerTypeItem},
@@ -513,12 +510,12 @@ namespace WinApp.Forms
 					Convert.ToInt32(mapData.ValDefaultZoom));
 
 				// The route is drawn only when the column holds exactly 1.
-				fGMapViewForm.SetRoute(data.ValUseRoute.Equals(1));
-				fGMapViewForm.Zoom();
+				MapViewForm.SetRoute(data.ValUseRoute.Equals(1));
+				MapViewForm.Zoom();
 
 				eventData.Dispose();
 				eventData = null;
-				fGMapViewForm.ShowAsPopup(this, false);
+				MapViewForm.ShowAsPopup(this, false);
 			}
 			catch
 			{

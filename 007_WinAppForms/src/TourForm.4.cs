@@ -156,7 +156,7 @@ namespace WinApp.Forms
         }
         private void LoadDocumentFromFile(TourForm.DocData docData, string fileName)
         {
-            if (ShellFileInfo.GetExeType(fileName) != ShellFileInfo.ShellFileType.SFT_DOCUMENT)
+            if (ShellFileInfo.GetExeType(fileName) != ShellFileInfo.ShellFileType.NonExecutable)
             {
                 throw new NotSupportedException();
             }
@@ -368,7 +368,7 @@ namespace WinApp.Forms
             {
                 fileStream.Write(array, 0, array.Length);
             }
-            if (ShellFileInfo.GetExeType(path) != ShellFileInfo.ShellFileType.SFT_DOCUMENT)
+            if (ShellFileInfo.GetExeType(path) != ShellFileInfo.ShellFileType.NonExecutable)
             {
                 try
                 {

@@ -19,7 +19,6 @@ namespace WinApp.Forms
     using System.Drawing;
     using System.Globalization;
     using System.Windows.Forms;
-    using Pellavo.Windows.Fields;
 
     public partial class TourForm : BaseParentChildForm
     {

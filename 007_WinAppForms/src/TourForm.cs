@@ -8,20 +8,11 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraVerticalGrid.Rows;
 using Caltevan.Common;
-using Caltevan.Data.DAL;
 using Caltevan.Windows.Forms;
 using Caltevan.XtraEditors;
 using Pellavo.Data.Common;
-using Pellavo.Collections;
-using Pellavo.Common;
-using Packet = Pellavo.Common.Object;
 using DevExpress.XtraGrid.Columns;
-using Pellavo.DataRules;
-using Pellavo.DataContainer;
-using Pellavo.DataAccess.Map;
-using Pellavo.GMapHelper;
 using DevExpress.XtraEditors.DXErrorProvider;
-using Pellavo.DataState;
 using Pellavo.Map;
 #endregion using
 

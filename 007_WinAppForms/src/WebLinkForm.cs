@@ -11,11 +11,9 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.Controls;
-using Pellavo.Common.UI;
 using Caltevan.Windows.Forms;
 using Pellavo.Data.Rules;
 using Pellavo.Data.Access;
-using Pellavo.Data.DataIndex;
 
 namespace WinApp.Forms
 {

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using DevExpress.XtraWaitForm;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
@@ -21,17 +20,13 @@ using DevExpress.XtraTreeList.Nodes;
 
 using Caltevan.Data.Rules;
 using Caltevan.Common;
-using Caltevan.Common.Data;
 using Caltevan.Windows.Forms;
 using Aster;
 using Caltevan.XtraEditors;
-using Aster.XtraTreeList;
 
 using Pellavo.Data;
 using Pellavo.Data.Common;
 using Pellavo.Data.Rules;
-using Pellavo.Common;
-using Pellavo.GMapHelper;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.DXErrorProvider;
 using Caltevan.Data;
@@ -176,7 +171,7 @@ namespace WinApp.Forms
 
     private void DeleteGridRow(ColumnView view)
     {
-      DataRow dataRow = view.GetFocusedGridRow();
+      DataRow dataRow = XtraGrid.GetFocusedGridRow(view);
       ((Control)view.GridControl).Focus();
 
       if (dataRow == null)

@@ -127,12 +127,13 @@ namespace WinApp.Forms
                     band = iType == 2;
                     row = iType == 1;
                     // The project rows appear for every kind except 1, and only when the
-                    // ProjectManagement module bit is set in the system configuration.
+                    // project module bit (512, as for the project condition of ItemManageForm) is
+                    // set in the system configuration.
                     proj = iType != 1 &&
-                        (Rules.SysConfig.Value.Modules & Rules.Module.ProjectManagement) == Rules.Module.ProjectManagement;
-                    // Date and time rows need kind 1 and a collection of type IconNature.
+                        ((int)Rules.SysConfig.Value.Modules & 512) == 512;
+                    // Date and time rows need kind 1 and a living collection.
                     col = iType == 1 &&
-                        collType == Rules.CollType.IconNature;
+                        collType == Rules.CollType.Living;
                 }
                 
                 // The status context matters only for kind 1 items. For other kinds, stat stays

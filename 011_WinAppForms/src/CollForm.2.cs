@@ -32,14 +32,12 @@ namespace WinApp.Forms
 {
   using QueryBuilder.Common;
 
-  using Pellavo.DataState;
   using Pellavo.Report;
 
-  using Pellavo.ImageWin;
 
-  using Pellavo.GMapHelper;
 
   public partial class CollForm : ChildForm, ICollFormPopup {
+#if REPEAT // a repeat of the fields of CollForm.cs, which is the copy built (with their initial values)
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     private CollectionDataSetRules collectionRules;
 
@@ -91,6 +89,7 @@ namespace WinApp.Forms
 
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     private List<object> trackedObjects;
+#endif
 
     protected override void OnLoad(EventArgs e) {
       base.OnLoad(e);
@@ -146,10 +145,10 @@ namespace WinApp.Forms
       // or only selected.
       this.accTypeSpecCheckBox.Status = ((int)SysConfig.Value.Modules & 512) == 512 ? ConditionStatus.Active : ConditionStatus.SelectionOnly;
 
-      this.itemCollTypesView.Filter = codeData.DataColumnTable.ColAttributeType.ColumnName + " = " + ((int)AttributeType.CollObject).ToString();
+      this.itemCollTypesView.Filter = codeData.DataColumnTable.ColAttributeType.ColumnName + " = " + ((int)AttributeType.Accession).ToString();
       this.itemCollTypesView.Sort = codeData.DataColumnTable.ColSortSeq.ColumnName;
 
-      this.modColDetailsView.Filter = codeData.DataColumnTable.ColAttributeType.ColumnName + " = " + ((int)AttributeType.CollItem).ToString();
+      this.modColDetailsView.Filter = codeData.DataColumnTable.ColAttributeType.ColumnName + " = " + ((int)AttributeType.Item).ToString();
       this.modColDetailsView.Sort = codeData.DataColumnTable.ColSortSeq.ColumnName;
 
 
@@ -356,18 +355,18 @@ namespace WinApp.Forms
 
       // some additional stuff for the query
       QbConditionHelperBase.AddCustomAttr(DbConfig.DbSettings, StaticDataSet.UserCred, advancedSearch.Conditions,
-                                          AttributeType.CollObject,
+                                          AttributeType.Accession,
                                           seekData.CollObject01View.TableName + "." +
                                           seekData.CollObject01View.ColObjectID.ColumnName, "Obj", dataViews, codeData);
 
       // Custom attributes are added for objects, items and taxa, each keyed by its ID column of
       // the search view and tagged with its own prefix, so the conditions can tell them apart.
       QbConditionHelperBase.AddCustomAttr(DbConfig.DbSettings, StaticDataSet.UserCred, advancedSearch.Conditions,
-                                          AttributeType.CollItem,
+                                          AttributeType.Item,
                                           seekData.CollObject01View.TableName + "." + seekData.CollObject01View.ColItemID.ColumnName, "Itm", dataViews, codeData);
 
       QbConditionHelperBase.AddCustomAttr(DbConfig.DbSettings, StaticDataSet.UserCred, advancedSearch.Conditions,
-                                          AttributeType.CollTaxon,
+                                          AttributeType.Taxon,
                                           seekData.CollObject01View.TableName + "." + seekData.CollObject01View.ColTaxonID.ColumnName, "Spc", dataViews, codeData);
 
       // Handlers are attached only after all custom attributes are added, so the added conditions
@@ -422,23 +421,23 @@ namespace WinApp.Forms
       CollType collType = CollectionTableRules.GetCollType(
         CollectionTableRules.GetCollData(codeData.CollectionTable, collID));
 
-      placeCategory.Expanded = collType == CollType.Preparation;
+      placeCategory.Expanded = collType == CollType.Preserved;
       titleCategory.Expanded = true;
-      dateCategory.Expanded = collType == CollType.Preparation;
+      dateCategory.Expanded = collType == CollType.Preserved;
 
       // Saved expanded groups are restored after the defaults, so they override the place, title
       // and date settings; the reference category is set after the restore, so its default always
       // wins.
       RestoreExpandedGroups();
 
-      referenceCategory.Expanded = collType == CollType.Preparation;
+      referenceCategory.Expanded = collType == CollType.Preserved;
 
-      row_NITA_LOANLIM_COLL.Visible = collType == CollType.Natural;
+      row_NITA_LOANLIM_COLL.Visible = collType == CollType.Living;
 
       this.placeCodeBtn.Status =
-        collType == CollType.Natural ? ConditionStatus.Active : ConditionStatus.SelectionOnly;
+        collType == CollType.Living ? ConditionStatus.Active : ConditionStatus.SelectionOnly;
       this.undertakingsBtn.Status =
-        collType == CollType.Natural ? ConditionStatus.Active : ConditionStatus.SelectionOnly;
+        collType == CollType.Living ? ConditionStatus.Active : ConditionStatus.SelectionOnly;
 
       // configuration of coll specific fields
       collectionGrid.Tag = null;
@@ -452,17 +451,17 @@ namespace WinApp.Forms
       // of one index, for example with 5 visible columns the first added one gets index 6.
       var treeNextIdx = itemTree.VisibleColumns.Count;
 
-      this.treeCol_ITEM_BC_GROUP.VisibleIndex = (collType != CollType.Natural) ? -1 :
+      this.treeCol_ITEM_BC_GROUP.VisibleIndex = (collType != CollType.Living) ? -1 :
         ++treeNextIdx;
       this.treeCol_NITA_HOLOTYPE.VisibleIndex = !taxonColumns ? -1 :
         ++treeNextIdx;
       // This column shows only for natural collections with the restricted column setting on.
-      this.treeCol_NITA_HOLO.VisibleIndex = (collType != CollType.Natural) || !restrictedColumns ? -1 :
+      this.treeCol_NITA_HOLO.VisibleIndex = (collType != CollType.Living) || !restrictedColumns ? -1 :
         ++treeNextIdx;
       // The fossil age column is always shown, after any columns added before it.
       this.treeCol_NITA_FOSSIL_AGE.VisibleIndex = ++treeNextIdx;
 
-      this.rowOWNING_INSTITUTE_NAME.Status = collType == CollType.Natural ? ConditionStatus.Active : ConditionStatus.SelectionOnly;
+      this.rowOWNING_INSTITUTE_NAME.Status = collType == CollType.Living ? ConditionStatus.Active : ConditionStatus.SelectionOnly;
 
       // The loan type combo is filled here as well as on table reload, so it has data before any
       // reload happens.

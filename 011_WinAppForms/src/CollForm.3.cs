@@ -762,7 +762,7 @@ namespace WinApp.Forms
       {
 
         // Handled must be set, or the grid ignores Result and falls back to its default sort.
-        e.Result = AlphanumComparatorFast.Compare(e.Value1, e.Value2);
+        e.Result = new Caltevan.XtraEditors.AlphanumComparatorFast().Compare(e.Value1, e.Value2);
 
         e.Handled = true;
       }

@@ -245,13 +245,13 @@ namespace WinApp.Forms
 				DataColumnTableRow columnRow = columnTable.NewRow();
 				Caltevan.Data.Rules.DataTableRules.LookupData(Pellavo.Data.Rules.DbConfig.DbSettings, columnTable, attrRow.ValColumnID, columnRow);
 				DataColumnType columnType = (DataColumnType)Convert.ToInt32(columnRow.ValColumnType);
-				if (textEdit != null && columnType == DataColumnType.STRING)
+				if (textEdit != null && columnType == DataColumnType.Text)
 				{
 					// For STRING columns, ValColumnFormat holds the maximum length.
 					textEdit.MaxLength = Convert.ToInt32(columnRow.ValColumnFormat);
 					return;
 				}
-				if (lookupEdit != null && columnType == DataColumnType.CODELIST)
+				if (lookupEdit != null && columnType == DataColumnType.Code)
 				{
 					int collId = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
 					lookupEdit.DataSource = Utility.CodeListAttrBindingSource(Caltevan.Data.Rules.Field.ToString(columnRow.ValCodeListTypeID), bindingSources, codeData, collId);
@@ -279,39 +279,39 @@ namespace WinApp.Forms
 				DataColumnType dataColumnType = (DataColumnType)Convert.ToInt32(columnRow.ValColumnType);
 				switch (dataColumnType)
 				{
-					case DataColumnType.BOOLEAN:
+					case DataColumnType.YesNo:
 						e.RepositoryItem = us;
 						return;
-					case DataColumnType.DECIMAL:
+					case DataColumnType.Decimal:
 						e.RepositoryItem = uq;
 						// The shared editor's format is set on every assignment, because the same
 						// uq instance serves all DECIMAL attributes with differing formats.
 						uq.InputFormat = Caltevan.Data.Rules.Field.ToString(columnRow.ValColumnFormat);
 						return;
-					case DataColumnType.INT:
+					case DataColumnType.Integer:
 						e.RepositoryItem = ur;
 						ur.InputFormat = Caltevan.Data.Rules.Field.ToString(columnRow.ValColumnFormat);
 						return;
-					case DataColumnType.NUMBER:
+					case DataColumnType.Colour:
 						e.RepositoryItem = vd;
 						return;
-					case DataColumnType.DATE:
+					case DataColumnType.Date:
 						e.RepositoryItem = uu;
 						return;
-					case DataColumnType.STRING:
+					case DataColumnType.Text:
 						// Strings of up to 50 characters use the single-line editor uv. Longer
 						// ones use ut.
 						e.RepositoryItem = ((Convert.ToInt32(columnRow.ValColumnFormat) <= 50) ? uv : ut);
 						return;
-					case DataColumnType.CODELIST:
+					case DataColumnType.Code:
 						e.RepositoryItem = azi;
 						return;
-					case DataColumnType.CODELISTMULTISEL:
+					case DataColumnType.CodeMulti:
 						// Multi-select code lists get one cached editor per code list type,
 						// because each needs its own data source.
 						e.RepositoryItem = GetObjectAttrCodeListEditor(Caltevan.Data.Rules.Field.ToString(columnRow.ValCodeListTypeID), checkedComboBoxes);
 						return;
-					case DataColumnType.IMAGE:
+					case DataColumnType.List:
 						e.RepositoryItem = ade;
 						return;
 				}
@@ -421,12 +421,12 @@ namespace WinApp.Forms
 				DataColumnTableRow columnRow = columnTable.NewRow();
 				Caltevan.Data.Rules.DataTableRules.LookupData(Pellavo.Data.Rules.DbConfig.DbSettings, columnTable, attrRow.ValColumnID, columnRow);
 				DataColumnType columnType = (DataColumnType)Convert.ToInt32(columnRow.ValColumnType);
-				if (textEdit != null && columnType == DataColumnType.STRING)
+				if (textEdit != null && columnType == DataColumnType.Text)
 				{
 					textEdit.MaxLength = Convert.ToInt32(columnRow.ValColumnFormat);
 					return;
 				}
-				if (lookupEdit != null && columnType == DataColumnType.CODELIST)
+				if (lookupEdit != null && columnType == DataColumnType.Code)
 				{
 					int collId = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
 					lookupEdit.DataSource = Utility.CodeListAttrBindingSource(Caltevan.Data.Rules.Field.ToString(columnRow.ValCodeListTypeID), bindingSources, codeData, collId);
@@ -454,33 +454,33 @@ namespace WinApp.Forms
 				DataColumnType dataColumnType = (DataColumnType)Convert.ToInt32(columnRow.ValColumnType);
 				switch (dataColumnType)
 				{
-					case DataColumnType.BOOLEAN:
+					case DataColumnType.YesNo:
 						e.RepositoryItem = us;
 						return;
-					case DataColumnType.DECIMAL:
+					case DataColumnType.Decimal:
 						e.RepositoryItem = uq;
 						uq.InputFormat = Caltevan.Data.Rules.Field.ToString(columnRow.ValColumnFormat);
 						return;
-					case DataColumnType.INT:
+					case DataColumnType.Integer:
 						e.RepositoryItem = ur;
 						ur.InputFormat = Caltevan.Data.Rules.Field.ToString(columnRow.ValColumnFormat);
 						return;
-					case DataColumnType.NUMBER:
+					case DataColumnType.Colour:
 						e.RepositoryItem = vd;
 						return;
-					case DataColumnType.DATE:
+					case DataColumnType.Date:
 						e.RepositoryItem = uu;
 						return;
-					case DataColumnType.STRING:
+					case DataColumnType.Text:
 						e.RepositoryItem = ((Convert.ToInt32(columnRow.ValColumnFormat) <= 50) ? uv : ut);
 						return;
-					case DataColumnType.CODELIST:
+					case DataColumnType.Code:
 						e.RepositoryItem = azg;
 						return;
-					case DataColumnType.CODELISTMULTISEL:
+					case DataColumnType.CodeMulti:
 						e.RepositoryItem = GetItemAttrCodeListEditor(Caltevan.Data.Rules.Field.ToString(columnRow.ValCodeListTypeID), checkedComboBoxCache);
 						return;
-					case DataColumnType.IMAGE:
+					case DataColumnType.List:
 						e.RepositoryItem = aze;
 						return;
 				}
@@ -606,7 +606,7 @@ namespace WinApp.Forms
 			if (e.Column.FieldName == global::StringLookup.cm(861097841) || e.Column.FieldName == global::StringLookup.cm(861097793) || e.Column.FieldName == global::StringLookup.cm(861097808))
 			{
 				e.Handled = true;
-				e.Result = AlphanumComparatorFast.Compare(e.Value1, e.Value2);
+				e.Result = new AlphanumComparatorFast().Compare(e.Value1, e.Value2);
 			}
 		}
 		private void HandleEnterKey(object sender, KeyEventArgs e)

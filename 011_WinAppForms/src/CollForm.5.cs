@@ -241,7 +241,7 @@ namespace WinApp.Forms
 					// TaxonName must be reloaded
 					var rowTax = collectionData.TaxonName01View.NewRow();
 					rowTax.ValTaxonIDMod = rowCollOb.ValTaxonID;
-					DataSetRules.SeekDataDirect(DbConfig.DbSettings, collectionData.TaxonName01View, rowTax);
+					DataSetRules.SeekDataDirect(DbConfig.DbSettings, collectionData.TaxonName01View, rowTax, null);
 					index = taxonView.Find(rowCollOb.ValTaxonID);
 				}
 			}
@@ -395,7 +395,7 @@ namespace WinApp.Forms
 				{
 					rowTaxon = collectionData.TaxonName01View.NewRow();
 					rowTaxon.ValTaxonID = rowCollObj.ValTaxonID;
-					DataSetRules.SeekDataDirect(DbConfig.DbSettings, collectionData.TaxonName01View, rowTaxon);
+					DataSetRules.SeekDataDirect(DbConfig.DbSettings, collectionData.TaxonName01View, rowTaxon, null);
 					// The reload flag is false because the direct seek above has already filled
 					// the view.
 					rowTaxon = FindTaxonNameRow(false);

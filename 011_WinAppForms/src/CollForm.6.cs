@@ -17,14 +17,11 @@ using Caltevan.Windows.Forms;
 using Caltevan.XtraEditors;
 using Action = Caltevan.Windows.Forms.Action;
 
-using Pellavo.Common;
 using Pellavo.Data;
 using Pellavo.Data.Common;
-using Pellavo.Data.Map;
 using Pellavo.Data.Rules;
-using Pellavo.DataState;
 using Pellavo.Map;
-using Pellavo.QueryBuilder.Common;
+using QueryBuilder.Common;
 
 namespace WinApp.Forms
 {

@@ -24,17 +24,11 @@ using Caltevan.Data.Rules;
 using Caltevan.Common;
 using Caltevan.Windows.Forms;
 using Caltevan.XtraEditors;
-using Pellavo.Common.Interfaces;
 using Pellavo.Data.Common;
 using Pellavo.Data.Rules;
-using Pellavo.QueryBuilder.Common;
-using Pellavo.QueryBuilder.Windows;
-using Pellavo.GMapHelper;
-using Pellavo.ImageWin;
-using WinApp.Common;
+using QueryBuilder.Common;
+using QueryBuilder.Windows;
 using Pellavo.Map;
-using Pellavo.Codes;
-using Pellavo.Codes.Edit;
 
 namespace WinApp.Forms
 {
@@ -53,7 +47,7 @@ namespace WinApp.Forms
 			int collId = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
 			CollectionTableRow collRow = CollectionTableRules.GetCollData(codeData.CollectionTable, collId);
 
-			bool isNomencl = SysConfig.Value.NomenclType == NomenclType.Nomenclatural;
+			bool isNomencl = SysConfig.Value.NomenclType == NomenclType.Zoological;
 			// Modules is a bit set. Value 1 marks marine and value 512 marks environmental marine,
 			// and the two are tested independently.
 			bool isMarine = ((int)SysConfig.Value.Modules & 1) == 1;
@@ -421,7 +415,7 @@ namespace WinApp.Forms
 
 				// Select the row in the node tree for conclusion messages.
 				if (collectionData.CollItemTable.HasErrors)
-					foreach (var itemRow in collectionData.CollItemTable)
+					foreach (CollItemTableRow itemRow in collectionData.CollItemTable)
 						if (itemRow.HasErrors)
 						{
 							var node = itemTree.FindNodeByKeyID(itemRow.ValItemID);

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Caltevan.Data.Rules;
 using Caltevan.Windows.Forms;
-using Pellavo.Common;
 using Pellavo.Data;
 using Pellavo.Data.Common;
 using Pellavo.Data.Rules;
@@ -381,13 +380,13 @@ namespace WinApp.Forms
                             LatLon = form.LatLon;
                             if (LatLon != null)
                             {
-                                // When the collection has no datum or format set, RT90 and RT90
-                                // 2.5 gon V are used.
+                                // When the collection has no datum or format set, WGS84 and
+                                // decimal degrees are used.
                                 GeoDatumType inDatum = 
-                                    (GeoDatumType) (Field.HasValue(collMapTableRow.ValGeoDatum) ? Convert.ToInt32(collMapTableRow.ValGeoDatum) : (int) GeoDatumType.RT90);
+                                    (GeoDatumType) (Field.HasValue(collMapTableRow.ValGeoDatum) ? Convert.ToInt32(collMapTableRow.ValGeoDatum) : (int) GeoDatumType.WGS84);
                                 CoordFormatType coordType = 
                                      (CoordFormatType)(Field.HasValue(collMapTableRow.ValCoordFormat) ? 
-                                             Convert.ToInt32(collMapTableRow.ValCoordFormat) : (int)CoordFormatType.RT90_25GONV);
+                                             Convert.ToInt32(collMapTableRow.ValCoordFormat) : (int)CoordFormatType.DD);
                                 string[] coordArr =
                                         GeoCoord.Convert2Coord(LatLon, inDatum, coordType);
                                 // An empty first element means the conversion failed, so nothing
@@ -400,14 +399,9 @@ namespace WinApp.Forms
 
                                     collItemTableRow.ValCoordLatDD = LatLon[0];
                                     collItemTableRow.ValCoordLongDD = LatLon[1];
-                                    // For the two RT90 formats the X/Y pair is taken from elements
-                                    // 2 and 3 of the conversion result. For any other format it is
-                                    // taken from elements 0 and 1.
-                                    int i =
-                                        (coordType == CoordFormatType.RT90_250GONV ||
-                                           coordType == CoordFormatType.RT90_25GONV)
-                                            ? 2
-                                            : 0;
+                                    // Every coordinate format gives the X/Y pair in elements 0
+                                    // and 1 of the conversion result.
+                                    int i = 0;
                                     collItemTableRow.ValMapCoordX = coordArr[i];
                                     collItemTableRow.ValMapCoordY = coordArr[i+1];
                                     collItemTableRow.ValCoordCalc = form.CoordText;
@@ -490,7 +484,7 @@ namespace WinApp.Forms
                            UserCredDataSetRules.CollName(StaticDataSet.UserCred) + "\r\n" +
                          Field.ToString(collItemTableRow.ValItemAccNoFull) + caTrace,
                              Convert.ToInt32(collMapTableRow.ValMapType),
-                             MarkerType.Item,
+                             MarkerType.PinRed,
                              markerCoord[0],
                              markerCoord[1],
                              Convert.ToInt32(collMapTableRow.ValDefaultZoom) + eventZoom,
@@ -513,10 +507,10 @@ namespace WinApp.Forms
                     if (returnCoord != null)
                     {
                         GeoDatumType inDatum =
-                            (GeoDatumType)(Field.HasValue(collMapTableRow.ValGeoDatum) ? Convert.ToInt32(collMapTableRow.ValGeoDatum) : (int)GeoDatumType.RT90);
+                            (GeoDatumType)(Field.HasValue(collMapTableRow.ValGeoDatum) ? Convert.ToInt32(collMapTableRow.ValGeoDatum) : (int)GeoDatumType.WGS84);
                         CoordFormatType coordType =
                              (CoordFormatType)(Field.HasValue(collMapTableRow.ValCoordFormat) ?
-                                     Convert.ToInt32(collMapTableRow.ValCoordFormat) : (int)CoordFormatType.RT90_25GONV);
+                                     Convert.ToInt32(collMapTableRow.ValCoordFormat) : (int)CoordFormatType.DD);
                         string[] coordArr =
                                         GeoCoord.Convert2Coord(returnCoord, inDatum, coordType);
                         if (coordArr[0].Length > 0)
@@ -525,11 +519,7 @@ namespace WinApp.Forms
 
                             collItemTableRow.ValCoordLatDD = returnCoord[0];
                             collItemTableRow.ValCoordLongDD = returnCoord[1];
-                            int i =
-                                (coordType == CoordFormatType.RT90_250GONV ||
-                                   coordType == CoordFormatType.RT90_25GONV)
-                                    ? 2
-                                    : 0;
+                            int i = 0;
                             collItemTableRow.ValMapCoordX = coordArr[i];
                             collItemTableRow.ValMapCoordY = coordArr[i + 1];
 

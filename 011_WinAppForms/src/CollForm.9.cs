@@ -8,17 +8,14 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 
-using Aster.Collections.Generic;
 using Caltevan.Common;
 using Caltevan.Data.Rules;
-using Aster.Drawing;
 using Caltevan.Data;
 using Caltevan.Windows.Forms;
 using Caltevan.XtraEditors;
 
 using Pellavo.Data.Common;
 using Pellavo.Data.Rules;
-using Pellavo.Data.Rules.Common;
 
 using DevExpress.Data.Utils;
 using DevExpress.XtraEditors;
@@ -122,7 +119,7 @@ namespace WinApp.Forms
         {
             // The same type check as on open, so a file that could not be opened later is rejected
             // before it is stored. Callers catch NotSupportedException.
-            if (ShellFileInfo.GetExeType(filePath) != ShellFileInfo.ShellFileType.dll) { throw new NotSupportedException(); }
+            if (ShellFileInfo.GetExeType(filePath) != ShellFileInfo.ShellFileType.NonExecutable) { throw new NotSupportedException(); }
             var file = new FileInfo(filePath);
             byte[] buf = null;
             using (var fs = file.OpenRead())
@@ -351,7 +348,7 @@ namespace WinApp.Forms
             }
             // The type check runs on the written file. If it fails, the copy is removed and
             // NotSupportedException is thrown, which callers show as a file-type warning.
-            if (ShellFileInfo.GetExeType(filePath) != ShellFileInfo.ShellFileType.dll)
+            if (ShellFileInfo.GetExeType(filePath) != ShellFileInfo.ShellFileType.NonExecutable)
             {
                 try
                 {
@@ -473,7 +470,7 @@ namespace WinApp.Forms
         {
             if (e.Column.FieldName == codeData.ExtContactTable.ColContactNameFull.ColumnName)
             {
-                e.Result = AlphanumComparatorFast.Compare(e.Value1, e.Value2);
+                e.Result = new AlphanumComparatorFast().Compare(e.Value1, e.Value2);
                 e.Handled = true;
             }
         }
@@ -524,7 +521,7 @@ namespace WinApp.Forms
         {
             if (e.Column.FieldName == codeData.ExtContactTable.ColContactNameFull.ColumnName)
             {
-                e.Result = AlphanumComparatorFast.Compare(e.Value1, e.Value2);
+                e.Result = new AlphanumComparatorFast().Compare(e.Value1, e.Value2);
                 e.Handled = true;
             }
         }
@@ -595,7 +592,7 @@ namespace WinApp.Forms
                         frm.ItemTypeID = rw.ValItemTypeID;
                         frm.LabelTypeID = rw.ValLabelTypeID;
                         frm.LabelCount = rw.ValLabelCount;
-                        frm.LabelUsage = LabelUsageType.Speciment;
+                        frm.LabelUsage = LabelUsageType.Label_1;
                         frm.ShowDialog(this);
                     }
                 }
@@ -623,7 +620,7 @@ namespace WinApp.Forms
                         frm.ItemTypeID = rw.ValItemTypeID;
                         frm.LabelTypeID = rw.ValLabelTypeID2;
                         frm.LabelCount = rw.ValLabelCount2;
-                        frm.LabelUsage = LabelUsageType.Handling;
+                        frm.LabelUsage = LabelUsageType.Label_2;
                         frm.ShowDialog(this);
                     }
                 }
@@ -666,9 +663,9 @@ namespace WinApp.Forms
                 // The query is limited to the taxon group of the user's collection. The limit is
                 // cleared again afterwards so later queries on this table are not filtered. If the
                 // seek throws, the limit stays set.
-                rwTree.Table.SetTableAuth(CollectionTableRules.GetTaxGroup(DbConfig.DbSettings, codeData.CollectionTable, collID));
-                DataSetRules.SeekDataDirect(DbConfig.DbSettings, dsCollection, rwTree);
-                rwTree.Table.SetTableAuth(string.Empty);
+                DataTableRules.SetTableAuth(rwTree.Table, CollectionTableRules.GetTaxGroup(DbConfig.DbSettings, codeData.CollectionTable, collID));
+                DataSetRules.SeekDataDirect(DbConfig.DbSettings, dsCollection, rwTree, null);
+                DataTableRules.SetTableAuth(rwTree.Table, string.Empty);
             }
             catch(Exception ex)
             {
@@ -703,7 +700,7 @@ namespace WinApp.Forms
                         var table = collectionData.TaxonName01View;
                         var rw = table.NewRow() as TaxonName01ViewRow;
                         rw.ValTaxonID = item.ValTaxonID;
-                        DataSetRules.SeekDataDirect(DbConfig.DbSettings, table, rw);
+                        DataSetRules.SeekDataDirect(DbConfig.DbSettings, table, rw, null);
                         be.EditValue = (int)item.ValTaxonID;
                     }
                 }
@@ -730,14 +727,14 @@ namespace WinApp.Forms
             if (Field.HasValue(lke.EditValue))
             {
                 var table = collectionData.TaxonName01View;
-                rwTaxon = table.FindRowByField(table.ColTaxonIDMod, Field.ToString(lke.EditValue)) as TaxonName01ViewRow;
+                rwTaxon = DataTableRules.FindRowByField(table, table.ColTaxonIDMod, Field.ToString(lke.EditValue)) as TaxonName01ViewRow;
                 // For IDs above 1000000 the lookup row is mapped back to its taxon ID. The edit is
                 // then set to that ID with events locked, so this handler does not run again.
                 if (rwTaxon != null && Convert.ToInt32(lke.EditValue) > 1000000)
                 {
                     var rwTree = table.NewRow() as TaxonName01ViewRow;
                     rwTree.ValTaxonID = rwTaxon.ValTaxonID;
-                    DataSetRules.SeekDataDirect(DbConfig.DbSettings, table, rwTree);
+                    DataSetRules.SeekDataDirect(DbConfig.DbSettings, table, rwTree, null);
                     lke.Properties.LockEvents();
                     lke.EditValue = rwTaxon.ValTaxonID;
                     lke.Properties.UnLockEvents();
@@ -802,11 +799,11 @@ namespace WinApp.Forms
             // mapped to their history counterparts. Other names are used as they are.
             if (name == collectionData.CollObjectTable.ColDetDate.ColumnName)
             {
-                name = collectionData.DetHistoryTable.ColDetDate2.ColumnName;
+                name = collectionData.DetHistoryTable.ColDetDate.ColumnName;
             }
             else if (name == collectionData.CollObjectTable.ColDetLevelID.ColumnName)
             {
-                name = collectionData.DetHistoryTable.ColDetLevelID2.ColumnName;
+                name = collectionData.DetHistoryTable.ColDetLevelID.ColumnName;
             }
             // ProposedValue is written because the row's own value has not changed yet during
             // ColumnChanging.

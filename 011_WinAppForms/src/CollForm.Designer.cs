@@ -57,7 +57,7 @@ namespace WinApp.Forms {
             docsPage.Text = docsPage.Tag + (cnt1 > 0 ? " (" + cnt1 + ")" : string.Empty);
 
             cnt1 = 0;
-            foreach (var rows in collectionData.CollObjectParentageTable) {
+            foreach (CollObjectParentageTableRow rows in collectionData.CollObjectParentageTable) {
                 if (rows.RowState == DataRowState.Deleted) continue;
                 if (!rows.HasVersion(DataRowVersion.Original)) continue;
                 cnt1++;
@@ -86,17 +86,17 @@ namespace WinApp.Forms {
                 if (!row.HasVersion(DataRowVersion.Original)) continue;
                 cnt1++;
             } // fim de foreach
-            foreach (var rows in collectionData.CollObjectWebLinkTable) {
+            foreach (CollObjectWebLinkTableRow rows in collectionData.CollObjectWebLinkTable) {
                 if (rows.RowState == DataRowState.Deleted) continue;
                 if (!rows.HasVersion(DataRowVersion.Original)) continue;
                 cnt1++;
             } // fim do foreach (var row in collectionData.CollObjectWebLinkTable)
-            foreach (var rows in collectionData.CollObjectDocTable) {
+            foreach (CollObjectDocTableRow rows in collectionData.CollObjectDocTable) {
                 if (rows.RowState == DataRowState.Deleted) continue;
                 if (!rows.HasVersion(DataRowVersion.Original)) continue;
                 cnt1++;
             } // fim do foreach
-            foreach (var rows in collectionData.CollObjectExtRelationTable) {
+            foreach (CollObjectExtRelationTableRow rows in collectionData.CollObjectExtRelationTable) {
                 if (rows.RowState == DataRowState.Deleted) continue;
                 if (!rows.HasVersion(DataRowVersion.Original)) continue;
                 cnt1++;

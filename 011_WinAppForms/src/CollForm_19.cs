@@ -168,7 +168,7 @@ namespace WinApp.Forms {
           (Pellavo.Data.Rules.EventKindAcc)
           (int)eventRow.ValEventKind;
 
-        if(eventKind==Pellavo.Data.Rules.EventKindAcc.Korttaxering) {
+        if(eventKind==Pellavo.Data.Rules.EventKindAcc.Task) {
           if(taskForm==null) {
             taskForm=new CollTaskForm();
             taskForm.Size=Size-new Size(50, 50);
@@ -180,7 +180,7 @@ namespace WinApp.Forms {
         @"Entry_ID_", "1"+eventRow.ValEventEntryID
               }
             );
-        } else if(eventKind==Pellavo.Data.Rules.EventKindAcc.Overvakningsomrade) {
+        } else if(eventKind==Pellavo.Data.Rules.EventKindAcc.Loan) {
           if(areaForm==null) {
             // The area, location and map forms are created by type name rather than referenced
             // directly, and each is cached so later clicks reuse the same instance.
@@ -197,7 +197,7 @@ namespace WinApp.Forms {
               }
             );
 
-        } else if(eventKind==Pellavo.Data.Rules.EventKindAcc.Lockaliserias) {
+        } else if(eventKind==Pellavo.Data.Rules.EventKindAcc.Exchange) {
           if(locationForm==null) {
             locationForm=CreateChildForm(
               @"Pellavo.Map, Pellavo.Map.CollAreaForm",
@@ -211,7 +211,7 @@ namespace WinApp.Forms {
       @"Entry_ID_", "3" + eventRow.ValEventEntryID
               }
             );
-        } else if(eventKind==Pellavo.Data.Rules.EventKindAcc.Inspektering) {
+        } else if(eventKind==Pellavo.Data.Rules.EventKindAcc.Inspection) {
           if(inspectionForm==null) {
             inspectionForm=new CollInspForm();
             inspectionForm.Size=Size-new Size(50, 50);
@@ -223,7 +223,7 @@ namespace WinApp.Forms {
                 @"EventEntry_ID", @"4" + eventRow.ValEventEntryID
               }
             );
-        } else if(eventKind==EventKindAcc.Foljesedel) {
+        } else if(eventKind==EventKindAcc.Funding) {
           if(fundingForm==null) {
             fundingForm=new FundingForm();
             fundingForm.Size=Size-new Size(50, 50);
@@ -235,7 +235,7 @@ namespace WinApp.Forms {
                 @"EventEntry_ID", @"5" + eventRow.ValEventEntryID
               }
             );
-        } else if(eventKind==Pellavo.Data.Rules.EventKindAcc.Tur) {
+        } else if(eventKind==Pellavo.Data.Rules.EventKindAcc.Tour) {
           if(tourForm==null) {
             tourForm=new TourForm();
             tourForm.Size=Size-new Size(50, 50);
@@ -247,7 +247,7 @@ namespace WinApp.Forms {
                 @"EventEntry_ID", @"6" + eventRow.ValEventEntryID
               }
             );
-        } else if(eventKind==Pellavo.Data.Rules.EventKindAcc.Karta) {
+        } else if(eventKind==Pellavo.Data.Rules.EventKindAcc.Order) {
           if(mapViewForm==null) {
             mapViewForm=CreateChildForm(
               @"Pellavo.GMapHelper, Pellavo.GMapHelper.GMapViewForm",

@@ -3,7 +3,6 @@ using System.Data;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using DevExpress.XtraLayout;
 using DevExpress.XtraEditors;
 using DevExpress.XtraVerticalGrid.Events;
 using DevExpress.XtraEditors.Controls;
@@ -83,7 +82,7 @@ namespace WinApp.Forms
                     {
                         childRow = inspectionData.CollInspTable.NewRow();
                     }
-                    childRow.ValEntryKind = EventEntryKind.InspSamePlace;
+                    childRow.ValEntryKind = EventEntryKind.Item;
                     ShowMessage(PanelMessageType.Info, Strings.SEEKWAIT);
                     Cursor.Current = Cursors.WaitCursor;
                     Int32 duplicateCount = 0;
@@ -92,7 +91,7 @@ namespace WinApp.Forms
                         // This test always holds because the entry kind was set just above;
                         // LookupEntry also sets it again on every call.
                         if (Convert.ToInt32(childRow.ValEntryKind) ==
-                            (Int32)EventEntryKind.InspSamePlace)
+                            (Int32)EventEntryKind.Item)
                         {
                             foreach (String newNumber in dataArr)
                             {
@@ -118,7 +117,7 @@ namespace WinApp.Forms
                                 // and adds two more, leaving a fourth row detached and unused.
                                 childRow = inspectionData.CollInspTable.NewRow();
                                 childRow.ValEntryKind =
-                                    EventEntryKind.InspSamePlace;
+                                    EventEntryKind.Item;
                             }
                         }
                         gvChild.RefreshRow(gvChild.FocusedRowHandle);
@@ -167,7 +166,7 @@ namespace WinApp.Forms
             imageEdit.ButtonPressed +=
                 new ButtonPressedEventHandler(OnImageButtonPressed);
             gridLookupEditor.View.CustomColumnSort += new CustomColumnSortEventHandler(CompareAlphanumeric);
-            gridLookupEditor.View.Columns[inspectionSeekData.CollInsp01View.ColItemAccNoFull.ColumnName].SortMode = DevExpress.XtraGrid.ColumnSortMode.Custom;
+            gridLookupEditor.View.Columns[inspectionSeekData.CollInsp01View.ColEntryName.ColumnName].SortMode = DevExpress.XtraGrid.ColumnSortMode.Custom;
             CodeDataSetRules.TableMappingsChanged += new CodeDataSetRules.TableMappingsChangedEventHandler(OnConfigClick);
         }
 
@@ -215,7 +214,7 @@ namespace WinApp.Forms
             if (AccessReadOnly())
             {
                 // In read-only access the contact picker offers only contacts whose status is Ok.
-                seekBindingSource.Filter = dsCode.ExtContactTable.ColStatus.ColumnName + "=" + ((Int32)ExtContactStatusType.Ok).ToString();
+                seekBindingSource.Filter = dsCode.ExtContactTable.ColStatus.ColumnName + "=" + ((Int32)ExtContactStatusType.Active).ToString();
             }
             OptimizeViewSearch(inspectionSeekData.CollInsp01View);
             // The sort sequence column is what the grid keeps the child rows ordered by.
@@ -228,7 +227,7 @@ namespace WinApp.Forms
         protected void ConfigColl()
         {
             Int32 collID = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
-            if (CollectionTableRules.GetCollType(CollectionTableRules.GetCollData(dsCode.CollectionTable, collID)) == CollType.FrmInvTax)
+            if (CollectionTableRules.GetCollType(CollectionTableRules.GetCollData(dsCode.CollectionTable, collID)) == CollType.Living)
             {
                 // The label's original left position is stored in its Tag the first time it is
                 // moved, so a later call for another collection type can put it back.
@@ -432,7 +431,7 @@ namespace WinApp.Forms
             CollInspTableRow row, Object entryKey)
         {
             Int32 collID = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
-            row.ValEntryKind = EventEntryKind.InspSamePlace;
+            row.ValEntryKind = EventEntryKind.Item;
             Int32 result = CollInspTableRules.LookupItem(DbConfig.DbSettings,
                 row, entryKey, collID, dsCode.CollectionTable);
             if (result == 0)
@@ -496,7 +495,7 @@ namespace WinApp.Forms
                             duplicateCount += 1;
                             continue;
                         }
-                        childRow.ValEntryKind = EventEntryKind.InspSamePlace;
+                        childRow.ValEntryKind = EventEntryKind.Item;
                         CollInspTableRules.SetEntryValues(childRow,
                             viewRow.ValObjectID,
                             viewRow.ValItemID,
@@ -593,11 +592,11 @@ namespace WinApp.Forms
 
         void CompareAlphanumeric(object sender, CustomColumnSortEventArgs e)
         {
-            if (e.Column.FieldName == inspectionSeekData.CollInsp01View.ColItemAccNoFull.ColumnName)
+            if (e.Column.FieldName == inspectionSeekData.CollInsp01View.ColEntryName.ColumnName)
             {
                 // Accession numbers sort by their embedded numbers rather than character by
                 // character, so a value with 10 in it comes after one with 9.
-                e.Result = AlphanumComparatorFast.Compare(e.Value1, e.Value2);
+                e.Result = new Caltevan.XtraEditors.AlphanumComparatorFast().Compare(e.Value1, e.Value2);
                 e.Handled = true;
             }
         }
@@ -682,7 +681,7 @@ namespace WinApp.Forms
             OptimizeViewSearch(rowSeek.Table);
 
             rowSeek.ValCollID = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
-            rowSeek.ValEventKind = EventKind.Inspect;
+            rowSeek.ValEventKind = EventKind.Inspection;
             rowSeek.ValEventID = eventRow.ValEventID;
             rowSeek.ValEventNo = eventRow.ValEventNo;
             rowSeek.ValContactID = eventRow.ValContactID;

@@ -73,7 +73,7 @@ namespace WinApp.Forms
             // Assumes the current row is an event row; a null here would throw on the next line.
             CollEventTableRow rw = CurrentRow() as CollEventTableRow;
             rw.ValEventKind = Pellavo.Data.Rules.EventKind.Inspection;
-            rw.ValEventEntryKind = Pellavo.Data.Rules.EventEntryKind.GeneralInspection;
+            rw.ValEventEntryKind = Pellavo.Data.Rules.EventEntryKind.Item;
 
             // sort rows base on sequence number before store data to db
             SortRows(gvChild);
@@ -296,7 +296,7 @@ namespace WinApp.Forms
         {
             // The map is built from stored location entries, so it refuses to show while
             // inspection rows have unsaved changes.
-            if (inspectionData.CollInspTable.HasChanges(true))
+            if (DataSetRules.HasChanges(inspectionData.CollInspTable, true))
             {
                 this.ShowMessage(PanelMessageType.Information, Strings.MAPSAVEDATA);
                 return;

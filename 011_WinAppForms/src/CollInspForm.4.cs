@@ -4,14 +4,10 @@ using System.Data.SqlTypes;
 
 using Caltevan.Common;
 using Caltevan.Windows.Forms;
-using Aster.DataRules;
-using Aster.DataAccess;
 using Caltevan.XtraEditors;
 using Pellavo.Data.Common;
-using Pellavo.DataContainer;
 using System.Windows.Forms;
 using System.Drawing;
-using Pellavo.Common;
 
 namespace WinApp.Forms
 {

@@ -3,11 +3,8 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using Caltevan.Windows.Forms;
 using Caltevan.XtraEditors;
-using Pellavo.Common;
 using Pellavo.Data.Common;
-using Pellavo.DataRules;
-using Pellavo.DataRules.Gis;
-using Pellavo.QueryBuilder.Common;
+using QueryBuilder.Common;
 
 
 namespace WinApp.Forms

@@ -101,7 +101,7 @@ namespace WinApp.Forms {
 				if (ADF.HasValue(drv.ValLabelTypeID)) {
 					reportInfo = new ReportInfo();
 					reportInfo.ReportTypeID = drv.ValLabelTypeID;
-					reportInfo.ReportKind = ReportKindType.User;
+					reportInfo.ReportKind = ReportKindType.Label;
 					reportInfo.ReportCode = ADF.ToString(drv.ValLabelCode);
 					reportInfo.ReportName = ADF.ToString(drv.ValLabelName);
 					reportInfo.ReportDescr = ADF.ToString(drv.ValLabelDescr);
@@ -172,11 +172,11 @@ namespace WinApp.Forms {
 			DataBinding.RebindBindingSource(components, cds);
 			// ItemTypeID must be set before the form loads, since ToString is called on it and its
 			// text goes straight into the filter. With item type 5 the list shows active rows of
-			// type 5 whose usage equals either LabelUsage or LabelUsageType.Item.
+			// type 5 whose usage equals either LabelUsage or LabelUsageType.Label_1.
 			bsLabelType.Filter = cds.LabelTypeTable.ColItemTypeID.ColumnName + "=" + itemTypeID.ToString() +
 				" AND " + cds.LabelTypeTable.ColActive.ColumnName + "=1" +
 				" AND (" + cds.LabelTypeTable.ColLabelUsage.ColumnName + "=" + ((Int32)labelUsage).ToString() +
-				" OR " + cds.LabelTypeTable.ColLabelUsage.ColumnName + "=" + ((Int32)LabelUsageType.Item).ToString() + ")";
+				" OR " + cds.LabelTypeTable.ColLabelUsage.ColumnName + "=" + ((Int32)LabelUsageType.Label_1).ToString() + ")";
 
 			// Setting EditValue fires the label type handler. This has to come after cds and the
 			// filter are in place, because the handler looks up cds.LabelList01View.

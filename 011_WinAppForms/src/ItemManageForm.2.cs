@@ -165,7 +165,7 @@ namespace WinApp.Forms
                         this.reportInfo = new ReportInfo();
 
                         this.reportInfo.ReportTypeID = newRow.ValLabelTypeID;
-                        this.reportInfo.ReportKind = ReportKindType.ItemFile;
+                        this.reportInfo.ReportKind = ReportKindType.Label;
                         this.reportInfo.ReportCode = Field.ToString(newRow.ValLabelCode);
                         this.reportInfo.ReportName = Field.ToString(newRow.ValLabelName);
                         this.reportInfo.ReportDescr = Field.ToString(newRow.ValLabelDescr);
@@ -236,7 +236,7 @@ namespace WinApp.Forms
                 // handled; other columns fall through to the grid's default sort.
                 if (s.Column.FieldName == "ValAccNoFull" || s.Column.FieldName == "ValItemAccNoFull")
                 {
-                    s.Result = AlphanumComparatorFast.Compare(s.Value1, s.Value2);
+                    s.Result = new Caltevan.XtraEditors.AlphanumComparatorFast().Compare(s.Value1, s.Value2);
                     // Without Handled set to true the grid discards Result and sorts by its own
                     // rule.
                     s.Handled = true;
@@ -256,7 +256,7 @@ namespace WinApp.Forms
                     table.Clear();
                     DataSetRules.SeekDataDirect(DbConfig.DbSettings, table,
                         StringLookup.cm(861097134) + table.ColCollID.ColumnName + "=" + collID.ToString() +
-                        " AND " + table.ColEventEntryKind.ColumnName + "=" + ((int)EventEntryKind.Normal).ToString());
+                        " AND " + table.ColEventEntryKind.ColumnName + "=" + ((int)EventEntryKind.Note).ToString());
                     // The previous value may not exist in the reloaded list, so it is cleared.
                     s.Condition.Value = null;
                 }
@@ -369,7 +369,7 @@ namespace WinApp.Forms
             this.ResultsGridView.GridControl.ForceInitialize();
             this.ResultsGridView.BestFitColumns();
 
-            filterConditionNomenclType.Status = (SysConfig.Value.NomenclType == NomenclType.FolderCode) ? ConditionStatus.Enabled : ConditionStatus.Hidden;
+            filterConditionNomenclType.Status = (SysConfig.Value.NomenclType == NomenclType.Botanical) ? ConditionStatus.Enabled : ConditionStatus.Hidden;
             // Bit value 512 in the modules setting switches the project condition on. Without that
             // bit the condition is hidden, not disabled.
             filterConditionProjectID.Status = ((int)SysConfig.Value.Modules & 512) == 512 ? ConditionStatus.Enabled : ConditionStatus.Hidden;
@@ -420,7 +420,7 @@ namespace WinApp.Forms
             // Read-only users see only active external contacts.
             if (AccessReadOnly())
             {
-                this.filterConditionExtContact.Filter = this.dataSet.ExtContactTable.ColStatus.ColumnName + "=" + ((int)ExtContactType.Active).ToString();
+                this.filterConditionExtContact.Filter = this.dataSet.ExtContactTable.ColStatus.ColumnName + "=" + ((int)ExtContactStatusType.Active).ToString();
             }
 
             // Turn smart input on or off based on permission level
@@ -562,7 +562,7 @@ namespace WinApp.Forms
             // General
             // -------
             QbConditionHelperBase.AddCustomAttr(DbConfig.DbSettings, StaticDataSet.UserCred, this.AdvancedSearch.Conditions,
-                AttributeType.Table, this.searchDataSet.CollObject01View.TableName + "." + this.searchDataSet.CollObject01View.ColObjectID.ColumnName, "StrCboSelect", this.dataViewsByName, dataSet);
+                AttributeType.Accession, this.searchDataSet.CollObject01View.TableName + "." + this.searchDataSet.CollObject01View.ColObjectID.ColumnName, "StrCboSelect", this.dataViewsByName, dataSet);
 
             QbConditionHelperBase.AddCustomAttr(DbConfig.DbSettings, StaticDataSet.UserCred, this.AdvancedSearch.Conditions,
                 AttributeType.Item, this.searchDataSet.CollObject01View.TableName + "." + this.searchDataSet.CollObject01View.ColItemID.ColumnName, "IntCboItemType", this.dataViewsByName, dataSet);
@@ -580,12 +580,12 @@ namespace WinApp.Forms
                 CollObject03View table = ObjectSeekDataSet.CollObject03View;
                 // The ID and accession columns are prepared for repeated lookups. The two full
                 // accession columns are the ones the grid sorts with the alphanumeric comparer.
-                DataTableRules.OptimizeTableSearch(table, true, false,
+                DataTableRules.OptimizeTableSearch(table, true, false, new DataColumn[] {
                     table.ColObjectID, table.ColItemID,
                     table.ColAccYear, table.ColAccNo, table.ColItemNo,
                     table.ColItemTypeID,
                     table.ColAccNoFull,     // Sorted in column
-                    table.ColItemAccNoFull);// Sorted in column
+                    table.ColItemAccNoFull });// Sorted in column
 
                 // Set default values from AppSettings.
                 SetLongLocationCode(AppConfig.GlobalOptions.LongLocationCode);
@@ -615,11 +615,11 @@ namespace WinApp.Forms
             CollType collType = CollectionTableRules.GetCollType(CollectionTableRules.GetCollData(this.dataSet.CollectionTable, collID));
 
             // Sync - Set visible by collection info
-            gridColProjectID.Visible = (collType == CollType.Investigation);
+            gridColProjectID.Visible = (collType == CollType.Living);
             // A VisibleIndex of -1 hides the column. Otherwise it is placed directly after its
             // neighbour, so the neighbour's index must be set first.
-            gridColCollection.VisibleIndex = (collType == CollType.Collection) ? gridColCollectionType.VisibleIndex + 1 : -1;
-            gridColProject1.VisibleIndex = (collType == CollType.Collection) ? gridColProjectActivityID.VisibleIndex + 1 : -1;
+            gridColCollection.VisibleIndex = (collType == CollType.Preserved) ? gridColCollectionType.VisibleIndex + 1 : -1;
+            gridColProject1.VisibleIndex = (collType == CollType.Preserved) ? gridColProjectActivityID.VisibleIndex + 1 : -1;
 
             // Clearing the Tag drops any state stored on the grid for an earlier collection
             // configuration.

@@ -7,7 +7,6 @@ using Aster;
 using Caltevan.Common;
 using Caltevan.Data;
 using Caltevan.Data.Rules;
-using Caltevan.Data.Utilities;
 using Caltevan.Windows.Forms;
 using Caltevan.XtraEditors;
 using Pellavo;
@@ -122,7 +121,7 @@ namespace WinApp.Forms
                 e.Column.FieldName == StringLookup.cm(861096320) ||
                 e.Column.FieldName == StringLookup.cm(861096380))
             {
-                e.Result = AlphanumComparatorFast.Compare(e.Value1, e.Value2);
+                e.Result = new Caltevan.XtraEditors.AlphanumComparatorFast().Compare(e.Value1, e.Value2);
                 e.Handled = true;
             }
         }
@@ -286,8 +285,8 @@ namespace WinApp.Forms
             foreach (CollObject01ViewRow row in can.CollObject01View)
             {
                 // Eaten and destroyed items are never selectable; select all forces them to 0.
-                if (row.ValStatusType.Equals((int)CollObjectStatusType.Eaten) ||
-                    row.ValStatusType.Equals((int)CollObjectStatusType.Destroyed))
+                if (row.ValStatusType.Equals((int)ItemStatusType.NotExisting) ||
+                    row.ValStatusType.Equals((int)ItemStatusType.NotExisting))
                 {
                     row.ValChecked = 0;
                 }
@@ -500,8 +499,8 @@ namespace WinApp.Forms
                     //Clean from eaten and destroyed
                     foreach (CollObject01ViewRow rowitem in can.CollObject01View)
                     {
-                        if (rowitem.ValStatusType.Equals((int)CollObjectStatusType.Eaten) ||
-                            rowitem.ValStatusType.Equals((int)CollObjectStatusType.Destroyed))
+                        if (rowitem.ValStatusType.Equals((int)ItemStatusType.NotExisting) ||
+                            rowitem.ValStatusType.Equals((int)ItemStatusType.NotExisting))
                         {
                             rowitem.ValChecked = 0;
                         }
@@ -639,7 +638,7 @@ namespace WinApp.Forms
             int collId = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
             CollectionTableRow collData = CollectionTableRules.GetCollData(cap.CollectionTable, collId);
             CollObject01View codata = can.CollObject01View;
-            bool scientificnomencl = SysConfig.Value.NomenclType == NomenclType.Scientific;
+            bool scientificnomencl = SysConfig.Value.NomenclType == NomenclType.Zoological;
             bool accnocons = CollectionTableRules.UseAccNoCons(collData);
             bool usesigma = DbConfig.UseSpecialConfig(StringLookup.cm(861097349));
 

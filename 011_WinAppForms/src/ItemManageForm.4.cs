@@ -18,14 +18,12 @@ using Caltevan.Common;
 using Caltevan.Data.Rules;
 using Caltevan.Windows.Forms;
 
-using Pellavo.Common;
 using Pellavo.Data;
 using Pellavo.Data.Common;
 using Pellavo.Data.Rules;
 using Pellavo.Report;
-using Pellavo.Report.Export;
 using Pellavo.Report.Core;
-using Pellavo.QueryBuilder.Common;
+using QueryBuilder.Common;
 
 namespace WinApp.Forms {
 	// ItemManageForm
@@ -438,8 +436,8 @@ namespace WinApp.Forms {
 				if (!Convert.IsDBNull(itemTypeRow.ValItemKindType)) {
 					// Specimen conditions are shown only for item kinds other than Index, and only
 					// when the specimen module is enabled.
-					edIs = (Convert.ToInt32(itemTypeRow.ValItemKindType) != (Int32)CollectionItemKindType.Index) &&
-							SysConfig.Value.Modules.HasFlag(SysModule.Specimen);
+					edIs = (Convert.ToInt32(itemTypeRow.ValItemKindType) != (Int32)ItemKindType.Observation) &&
+							SysConfig.Value.Modules.HasFlag(SysMod.Preserved);
 				}
 			}
 
@@ -458,8 +456,8 @@ namespace WinApp.Forms {
 			ReceivedSource.Filter = itemStatusTypeCode213;
 			ItemTypeIdSource.Filter = itemStatusTypeCode223;
 			LabelStatusTwoSource.Filter = itemStatusTypeCode233;
-			lookLabelTypeID.Filter = condLabelType + " AND " + dsLookUp.LabelTypeTable.ColActive.ColumnName + "<>0 AND " + dsLookUp.LabelTypeTable.ColLabelUsage.ColumnName + "=" + ((Int32)LabelUsageType.Valuation).ToString() + StringLookup.cm(861096410) + dsLookUp.LabelTypeTable.ColLabelUsage.ColumnName + StringLookup.cm(861096405);
-			lookLabelStatus.Filter = condLabelType + " AND " + dsLookUp.LabelTypeTable.ColActive.ColumnName + "<>0 AND " + dsLookUp.LabelTypeTable.ColLabelUsage.ColumnName + "=" + ((Int32)LabelUsageType.Approve).ToString() + StringLookup.cm(861096410) + dsLookUp.LabelTypeTable.ColLabelUsage.ColumnName + StringLookup.cm(861096405);
+			lookLabelTypeID.Filter = condLabelType + " AND " + dsLookUp.LabelTypeTable.ColActive.ColumnName + "<>0 AND " + dsLookUp.LabelTypeTable.ColLabelUsage.ColumnName + "=" + ((Int32)LabelUsageType.Label_1).ToString() + StringLookup.cm(861096410) + dsLookUp.LabelTypeTable.ColLabelUsage.ColumnName + StringLookup.cm(861096405);
+			lookLabelStatus.Filter = condLabelType + " AND " + dsLookUp.LabelTypeTable.ColActive.ColumnName + "<>0 AND " + dsLookUp.LabelTypeTable.ColLabelUsage.ColumnName + "=" + ((Int32)LabelUsageType.Label_2).ToString() + StringLookup.cm(861096410) + dsLookUp.LabelTypeTable.ColLabelUsage.ColumnName + StringLookup.cm(861096405);
 			lookLabelTypeID2.Filter = condLabelType + " AND " + dsLookUp.LabelTypeTable.ColActive.ColumnName + StringLookup.cm(861096444);
 			lookTaxRank.Status = edIs ? ConditionStatus.Visible : ConditionStatus.NonVisible;
 			lookStatusType.Status = edIs ? ConditionStatus.Visible : ConditionStatus.NonVisible;

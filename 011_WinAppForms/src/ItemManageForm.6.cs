@@ -1,6 +1,6 @@
 using System;
 using Caltevan.Windows.Forms;
-using Pellavo.QueryBuilder.Common;
+using QueryBuilder.Common;
 using DevExpress.XtraGrid.Columns;
 
 namespace WinApp.Forms
@@ -14,14 +14,14 @@ namespace WinApp.Forms
         private sealed class CollIdFilter
         {
             // Methods
-            internal Boolean MatchesExpectedField(Pellavo.QueryBuilder.Common.QbCondition e)
+            internal Boolean MatchesExpectedField(QueryBuilder.Common.QbCondition e)
             {
                 // Uses C# string equality, which is ordinal and case-sensitive; a null FieldName
                 // matches only a null ExpectedFieldName.
                 return (e.FieldName == this.ExpectedFieldName);
             }
 
-            internal Boolean MatchesAlternateField(Pellavo.QueryBuilder.Common.QbCondition e)
+            internal Boolean MatchesAlternateField(QueryBuilder.Common.QbCondition e)
             {
                 return (e.FieldName == this.AlternateFieldName);
             }
@@ -34,7 +34,7 @@ namespace WinApp.Forms
         private sealed class ColumnConditionMatcher
         {
             // Methods
-            internal Boolean MatchesColumn(Pellavo.QueryBuilder.Common.QbCondition e)
+            internal Boolean MatchesColumn(QueryBuilder.Common.QbCondition e)
             {
                 // Throws NullReferenceException if Column is unset, since its FieldName is read on
                 // every call.

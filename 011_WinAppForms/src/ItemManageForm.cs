@@ -13,20 +13,11 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraTab;
-using Pellavo.Common;
 using Pellavo.Data.Common;
-using Pellavo.Data.Gui;
-using Pellavo.DataRules;
 using Pellavo.Map;
-using Pellavo.ImageWin;
-using Pellavo.Codes;
 using Pellavo.Report.Core;
-using Pellavo.Report.Collection;
-using Pellavo.Report.Core.BarCode;
 using QueryBuilder.Common;
-using WinApp.Helper;
 using Pellavo.Report;
-using QueryBuilder.Client;
 using DevExpress.XtraEditors.DXErrorProvider;
 
 namespace WinApp.Forms

@@ -13,7 +13,6 @@ using Caltevan.Data.Access;
 using Pellavo.Data.Common;
 using Pellavo.Data.Rules;
 using Pellavo.Report.Core;
-using Pellavo.Data.Core;
 
 using CalviTix;
 

@@ -116,8 +116,6 @@ internal sealed class ReportExporter2
             rptWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(rptWorker_DoWork);
             rptWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(rptWorker_DoWorkCompleted);
 
-            // A null rptId throws InvalidOperationException here, which the catch below turns into
-            // exit code -1.
             ReportInfo rptInfo = GetReportSetup(rptId.Value, 
                                                 rptFilter, 
                                                 lookups);

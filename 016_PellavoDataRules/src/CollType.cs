@@ -9,5 +9,6 @@ namespace Pellavo.Data.Rules
     {
         Living,
         Preserved,
+        Group,
     }
 }

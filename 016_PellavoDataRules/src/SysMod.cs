@@ -7,7 +7,7 @@ using System;
 namespace Pellavo.Data.Rules
 {
     /// <summary>
-    /// Single-bit flags that can be combined. A new module needs the next unused bit, 0x1000.
+    /// Single-bit flags that can be combined. A new module needs the next unused bit, 0x2000.
     /// </summary>
     [Flags]
     public enum SysMod
@@ -23,6 +23,7 @@ namespace Pellavo.Data.Rules
         Plot = 0x0100,
         Ocean = 0x0200,
         ImpTask = 0x0400,
-        ExpTask = 0x0800
+        ExpTask = 0x0800,
+        Prerefle = 0x1000
     }
 }

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Caltevan.Windows.Forms;
 using Caltevan.Data.Rules;
 using Pellavo.Data.Rules;
-using WinApp.Data;
 
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;

@@ -365,12 +365,12 @@ namespace WinApp.Forms {
                     // The done column stays editable only while the catalog is in the Editing
                     // state, so a finished or waiting catalog is shown read-only after every
                     // search.
-                    colItemDone.OptionsColumn.ReadOnly = _finished != CatalogStatusType.Editing;
+                    colItemDone.OptionsColumn.ReadOnly = _finished != CatalogStatusType.InPrep;
                     gvItems.RefreshData();
                     // The finish step passes this marker so its own success message is not
                     // replaced by the status message that a plain search would show.
                     if (!Field.HasValue(info) || info != LocalizedText.cm(-2069522652)) {
-                        if (_finished != CatalogStatusType.Editing)
+                        if (_finished != CatalogStatusType.InPrep)
                             ShowMessage(PanelMessageType.Process, Strings.CATFINISHED);
                         else
                             ShowMessage();
@@ -597,7 +597,7 @@ namespace WinApp.Forms {
                 Field.HasValue(catalogRow.ValStatus))
                 _finished = (CatalogStatusType)Convert.ToInt32(catalogRow.ValStatus);
             else
-                _finished = CatalogStatusType.Wait;
+                _finished = CatalogStatusType.Closed;
 
             // The items are cleared only when the catalog status differs from the one passed in,
             // so rows loaded under the old status never stay in the grid.
@@ -734,7 +734,7 @@ namespace WinApp.Forms {
             bool inRole = UserCredDataSetRules.IsUserInRole(StaticDataSet.UserCred, _frmMenuName, AccessLevel.CreateDelete);
             // Saving needs create/delete rights, a catalog in the Editing state, and at least one
             // loaded item.
-            bool editable = _finished == CatalogStatusType.Editing && dsItems.CatalogItem01View.Count > 0;
+            bool editable = _finished == CatalogStatusType.InPrep && dsItems.CatalogItem01View.Count > 0;
             ((Action)sender).Enabled = inRole & editable;
         }
 
@@ -758,7 +758,7 @@ namespace WinApp.Forms {
         private void ActionfinishUpdate(object sender, EventArgs e) {
             // Finishing needs the same rights and state as saving.
             bool inRole = UserCredDataSetRules.IsUserInRole(StaticDataSet.UserCred, _frmMenuName, AccessLevel.CreateDelete);
-            bool editable = _finished == CatalogStatusType.Editing && dsItems.CatalogItem01View.Count > 0;
+            bool editable = _finished == CatalogStatusType.InPrep && dsItems.CatalogItem01View.Count > 0;
             ((Action)sender).Enabled = inRole & editable;
         }
 
@@ -767,7 +767,7 @@ namespace WinApp.Forms {
         }
 
         private void ActionmenuUpdate(object sender, EventArgs e) {
-            ((Action)sender).Enabled = _finished == CatalogStatusType.Editing && dsItems.CatalogItem01View.Count > 0;
+            ((Action)sender).Enabled = _finished == CatalogStatusType.InPrep && dsItems.CatalogItem01View.Count > 0;
         }
 
         private void ActionsetAllExecute(object sender, EventArgs e) {
@@ -776,7 +776,7 @@ namespace WinApp.Forms {
         }
 
         private void ActionsetAllUpdate(object sender, EventArgs e) {
-            ((Action)sender).Enabled = _finished == CatalogStatusType.Editing && dsItems.CatalogItem01View.Count > 0;
+            ((Action)sender).Enabled = _finished == CatalogStatusType.InPrep && dsItems.CatalogItem01View.Count > 0;
         }
 
         private void ActionresetAllExecute(object sender, EventArgs e) {
@@ -785,7 +785,7 @@ namespace WinApp.Forms {
         }
 
         private void ActionresetAllUpdate(object sender, EventArgs e) {
-            ((Action)sender).Enabled = _finished == CatalogStatusType.Editing && dsItems.CatalogItem01View.Count > 0;
+            ((Action)sender).Enabled = _finished == CatalogStatusType.InPrep && dsItems.CatalogItem01View.Count > 0;
         }
 
         private void ActionsetSelectedExecute(object sender, EventArgs e) {
@@ -794,7 +794,7 @@ namespace WinApp.Forms {
         }
 
         private void ActionsetSelectedUpdate(object sender, EventArgs e) {
-            ((Action)sender).Enabled = _finished == CatalogStatusType.Editing && dsItems.CatalogItem01View.Count > 0 && gvItems.SelectedRowsCount > 1;
+            ((Action)sender).Enabled = _finished == CatalogStatusType.InPrep && dsItems.CatalogItem01View.Count > 0 && gvItems.SelectedRowsCount > 1;
         }
 
         private void ActionresetSelectedExecute(object sender, EventArgs e) {
@@ -803,7 +803,7 @@ namespace WinApp.Forms {
         }
 
         private void ActionresetSelectedUpdate(object sender, EventArgs e) {
-            ((Action)sender).Enabled = _finished == CatalogStatusType.Editing && dsItems.CatalogItem01View.Count > 0 && gvItems.SelectedRowsCount > 1;
+            ((Action)sender).Enabled = _finished == CatalogStatusType.InPrep && dsItems.CatalogItem01View.Count > 0 && gvItems.SelectedRowsCount > 1;
         }
 
         private void ActionexpandAllExecute(object sender, EventArgs e) {

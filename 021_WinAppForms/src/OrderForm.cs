@@ -142,8 +142,8 @@ namespace WinApp.Forms
 		public OrderForm() {
 			// Required for Windows Form Designer support
 			InitializeComponent();
-			this.ScaleEditorButton();
-			this.ScaleEditorButton(components);
+			Utility.ScaleEditorButton(this);
+			Utility.ScaleEditorButton(this, components);
 			// Initialize user interface
 			actRepeat.Visible = false;
 			// Validate that Customer Reference cell if changed
@@ -224,7 +224,7 @@ namespace WinApp.Forms
 			// Form is always with read access
 			if (this.AccessReadOnly()) {
 				// Filter in order not to see passive contacts
-				contactSEBindingSource.Filter = dsCode.ExtContactTable.ColStatus.ColumnName + LocalizedText.cm(-2069525730) + ((int)ExtContactStatusType.Verified).ToString();
+				contactSEBindingSource.Filter = dsCode.ExtContactTable.ColStatus.ColumnName + LocalizedText.cm(-2069525730) + ((int)ExtContactStatusType.Active).ToString();
 			}
 			// Filter catalog editions by store
 			int storeID = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
@@ -295,7 +295,7 @@ namespace WinApp.Forms
 			else
 				orderCatStatus = CatalogStatusType.Closed;
 			// Catalog not ongoing, means placed orders cannot be changed!
-			if (catID.HasValue() && orderCatStatus != CatalogStatusType.Ongoing) {
+			if (catID.HasValue() && orderCatStatus != CatalogStatusType.Open) {
 				ShowMessage(PanelMessageType.Warning, Strings.CATCLOSED);
 			}
 			else {
@@ -535,12 +535,12 @@ namespace WinApp.Forms
 		public override bool HasDataChanges(DataTable dtParent, DataTable dtChild) {
 			OrderSlipTableRow row = CurrentRow() as OrderSlipTableRow;
 			// Set ID
-			Boolean orderChanged = row.HasChanged(row.Table.ColCatID);
+			Boolean orderChanged = Field.HasChanged(row, row.Table.ColCatID);
 			object cacheID = row.ValCatID;
 			if (orderChanged) {
 				row.ValCatID = DBNull.Value;
 			}
-			Boolean yes = dtParent.HasChanges(true) || dtChild.HasChanges(true);
+			Boolean yes = DataSetRules.HasChanges(dtParent, true) || DataSetRules.HasChanges(dtChild, true);
 			row = CurrentRow() as OrderSlipTableRow;
 			if (orderChanged) {
 				row.ValCatID = cacheID;
@@ -624,7 +624,7 @@ namespace WinApp.Forms
 		private void S_RepositoryItemGridLookupEditViewExCustomColumnSort(object sender, CustomColumnSortEventArgs e) {
 			if (e.Column.FieldName == LocalizedText.cm(-2069525652)) {
 				// The contact column sorts alphanumerically, not as plain text.
-				e.Result = AlphanumComparatorFast.Compare(e.Value1, e.Value2);
+				e.Result = new AlphanumComparatorFast().Compare(e.Value1, e.Value2);
 				e.Handled = true;
 			}
 		}
@@ -758,7 +758,7 @@ namespace WinApp.Forms
             // An order status of 0 counts as no status. Such a slip cannot have items edited,
             // labels printed or rows relinked.
             bool hasStatus = order != null && !order.ValOrderStatus.Equals(0);
-            bool catOngoing = orderCatStatus == CatalogStatusType.Ongoing;
+            bool catOngoing = orderCatStatus == CatalogStatusType.Open;
             // Store and delete follow only the edition status, not the order status.
             EnableStore = catOngoing;
             EnableDelete = catOngoing;
@@ -792,7 +792,7 @@ namespace WinApp.Forms
             bool yes = UserCredDataSetRules.IsUserInRole(StaticDataSet.UserCred, thisClass, AccessLevel.AboveWrite);
             OrderSlipTableRow order = CurrentRow() as OrderSlipTableRow;
             bool hasStatus = order != null && !order.ValOrderStatus.Equals(0);
-            bool catOngoing = orderCatStatus == CatalogStatusType.Ongoing;
+            bool catOngoing = orderCatStatus == CatalogStatusType.Open;
             ((Caltevan.Windows.Forms.Action)sender).Enabled = catOngoing && hasStatus && yes;
         }
         private void S_OnOrderWebExecute(object sender, EventArgs e)
@@ -803,7 +803,7 @@ namespace WinApp.Forms
         private void S_OnOrderWebUpdate(object sender, EventArgs e)
         {
             bool yes = UserCredDataSetRules.IsUserInRole(StaticDataSet.UserCred, thisClass, AccessLevel.AboveWrite);
-            bool catOngoing = orderCatStatus == CatalogStatusType.Ongoing;
+            bool catOngoing = orderCatStatus == CatalogStatusType.Open;
             ((Caltevan.Windows.Forms.Action)sender).Enabled = catOngoing && yes;
         }
         private void S_OnOutStockExecute(object sender, EventArgs e)
@@ -814,7 +814,7 @@ namespace WinApp.Forms
         private void S_OnOutStockUpdate(object sender, EventArgs e)
         {
             bool yes = UserCredDataSetRules.IsUserInRole(StaticDataSet.UserCred, thisClass, AccessLevel.AboveWrite);
-            bool catOngoing = orderCatStatus == CatalogStatusType.Ongoing;
+            bool catOngoing = orderCatStatus == CatalogStatusType.Open;
             ((Caltevan.Windows.Forms.Action)sender).Enabled = catOngoing && yes;
         }
         private void S_OnCompleteOrderExecute(object sender, EventArgs e)
@@ -825,7 +825,7 @@ namespace WinApp.Forms
         private void S_OnCompleteOrderUpdate(object sender, EventArgs e)
         {
             bool yes = UserCredDataSetRules.IsUserInRole(StaticDataSet.UserCred, thisClass, AccessLevel.AboveWrite);
-            bool catOngoing = orderCatStatus == CatalogStatusType.Ongoing;
+            bool catOngoing = orderCatStatus == CatalogStatusType.Open;
             ((Caltevan.Windows.Forms.Action)sender).Enabled = catOngoing && yes;
         }
         private void S_OnRelinkExecute(object sender, EventArgs e)
@@ -837,7 +837,7 @@ namespace WinApp.Forms
             bool yes = UserCredDataSetRules.IsUserInRole(StaticDataSet.UserCred, thisClass, AccessLevel.AboveWrite);
             OrderSlipTableRow order = CurrentRow() as OrderSlipTableRow;
             bool hasStatus = order != null && !order.ValOrderStatus.Equals(0);
-            bool catOngoing = orderCatStatus == CatalogStatusType.Ongoing;
+            bool catOngoing = orderCatStatus == CatalogStatusType.Open;
             // Relink also needs at least one item row in the grid.
             bool hasRows = gvChild.RowCount > 0;
             ((Caltevan.Windows.Forms.Action)sender).Enabled = catOngoing && hasStatus && hasRows && yes;

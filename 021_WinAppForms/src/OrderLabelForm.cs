@@ -1,12 +1,11 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using Pellavo.Data.Navigation;
 using Pellavo.Data.Common;
 using Caltevan.Data.Rules;
 using Pellavo.Data.Rules;
 using Caltevan.Windows.Forms;
-using Pellavo.QueryBuilder.Common;
+using QueryBuilder.Common;
 using Pellavo.Report.Core;
 
 namespace WinApp.Forms
@@ -32,7 +31,7 @@ namespace WinApp.Forms
             bsList.Filter =
                 dsCode.ReportList01View.ColReportKind.ColumnName +
                 " = " +
-                Convert.ToInt32(ReportKindType.CreditJournal);
+                Convert.ToInt32(ReportKindType.Label);
 
             // The row filter is built in three parts, and each part adds a new "or" branch. A row
             // is listed if it matches any one of them. Dropping the "or" would stop the later
@@ -77,7 +76,7 @@ namespace WinApp.Forms
             ReportInfo reportInfo = new ReportInfo()
             {
                 ReportTypeID = row.ValReportTypeID,
-                ReportKind = ReportKindType.CreditJournal,
+                ReportKind = ReportKindType.Label,
                 ReportCode = Caltevan.Data.Rules.Field.ToString(row.ValReportCode),
                 ReportName = Caltevan.Data.Rules.Field.ToString(row.ValReportName),
                 ReportDescr = Caltevan.Data.Rules.Field.ToString(row.ValReportDescr),

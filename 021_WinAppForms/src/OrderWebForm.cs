@@ -15,7 +15,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using Caltevan.Common;
 using Caltevan.Data.Rules;
 using Caltevan.Windows.Forms;
-using Pellavo.Common;
 using Pellavo.Data.Common;
 using Pellavo.Data.Rules;
 using Caltevan.XtraEditors;
@@ -222,7 +221,7 @@ namespace WinApp.Forms
             ClearForm();
 
             // Default order status
-            selectDataSet.OrderBasketTable[0].ValBasketStatus = (int)OrderBasketStatusType.WaitingAcceptance;
+            selectDataSet.OrderBasketTable[0].ValBasketStatus = (int)OrderBasketStatusType.Incoming;
 
             // Create bindings for modified/moduser
             CreateModifyBindings();
@@ -408,8 +407,8 @@ namespace WinApp.Forms
                 // Web orders are fetched only when the status filter is empty or WaitingAcceptance
                 // and the edition is OpenAndConfirmed. Any other status shows only what is already
                 // stored, so no web call is made.
-                bool getacceptedonly = (Convert.IsDBNull(newrow.ValBasketStatus) || newrow.ValBasketStatus.Equals((int)OrderBasketStatusType.WaitingAcceptance)) &&
-                    catalogStatus == CatalogStatusType.OpenAndConfirmed;
+                bool getacceptedonly = (Convert.IsDBNull(newrow.ValBasketStatus) || newrow.ValBasketStatus.Equals((int)OrderBasketStatusType.Incoming)) &&
+                    catalogStatus == CatalogStatusType.Open;
                 int neworders = 0;
                 Exception webexception = null;
                 if (getacceptedonly)
@@ -453,7 +452,7 @@ namespace WinApp.Forms
 
                 // The order of these checks sets which message wins. A closed edition beats a web
                 // error, and a web error beats the found/not-found result.
-                if (catalogStatus != CatalogStatusType.OpenAndConfirmed)
+                if (catalogStatus != CatalogStatusType.Open)
                     ShowMessage(PanelMessageType.Information, Strings.CATCLOSED);
                 else if (neworders == -1)
                     ShowMessage(PanelMessageType.Warning, Strings.WEBSTOREERROR, webexception.Message);
@@ -675,7 +674,7 @@ namespace WinApp.Forms
             {
                 ShowMessage(PanelMessageType.Information, Strings.STOREWAIT);
                 Cursor.Current = Cursors.WaitCursor;
-                orderDataSet.OrderBasketTable[0].ValBasketStatus = OrderBasketStatusType.RejectedbySupplierOrClosed;
+                orderDataSet.OrderBasketTable[0].ValBasketStatus = OrderBasketStatusType.Rejected;
 
                 if (basketRules.StoreData(orderDataSet, orderDataSet.OrderBasketTable))
                 {
@@ -968,12 +967,12 @@ namespace WinApp.Forms
             CatalogEditionTable catalogedtable = storeCodeDataSet.CatalogEditionTable;
             CatalogEditionTableRow catalogedrow = catalogedtable.NewRow();
 
-            // The status falls back to Free when the edition is not found or has no status. This
+            // The status falls back to Closed when the edition is not found or has no status. This
             // blocks web fetch, accept and refuse.
             if (DataTableRules.LookupData(DbConfig.DbSettings, catalogedtable, key, catalogedrow) && Field.HasValue(catalogedrow.ValStatus))
                 catalogStatus = ((CatalogStatusType)Convert.ToInt32(catalogedrow.ValStatus));
             else
-                catalogStatus = CatalogStatusType.Free;
+                catalogStatus = CatalogStatusType.Closed;
 
             // Check for change
             if (catalogStatus != refstatus)
@@ -1146,7 +1145,7 @@ namespace WinApp.Forms
             // errors, an OpenAndConfirmed edition and related access to this form.
             bool allowed = orderDataSet.OrderBasketTable.Count > 0 && !orderDataSet.OrderBasketTable[0].ValBasketStatus.Equals((int)OrderBasketStatusType.Accepted) &&
                 contactDataSet.ExtContactTable.Count > 0 && Field.HasValue(contactDataSet.ExtContactTable[0].ValContactID) && !contactDataSet.ExtContactTable.HasErrors &&
-                catalogStatus == CatalogStatusType.OpenAndConfirmed;
+                catalogStatus == CatalogStatusType.Open;
             ((Action)sender).Enabled = isrelated && allowed;
         }
 
@@ -1159,7 +1158,7 @@ namespace WinApp.Forms
         {
             bool isrelated = UserCredDataSetRules.IsUserInRole(StaticDataSet.UserCred, formName, Pellavo.Data.Rules.AccessLevel.RelatedAccess);
             // Refuse is offered only while the basket waits for acceptance.
-            bool allowed = orderDataSet.OrderBasketTable.Count > 0 && orderDataSet.OrderBasketTable[0].ValBasketStatus.Equals((int)OrderBasketStatusType.WaitingAcceptance) && catalogStatus == CatalogStatusType.OpenAndConfirmed;
+            bool allowed = orderDataSet.OrderBasketTable.Count > 0 && orderDataSet.OrderBasketTable[0].ValBasketStatus.Equals((int)OrderBasketStatusType.Incoming) && catalogStatus == CatalogStatusType.Open;
             ((Action)sender).Enabled = isrelated && allowed;
         }
 
@@ -1171,7 +1170,7 @@ namespace WinApp.Forms
         private void actCopyToContact_Update(object sender, EventArgs e)
         {
             bool isrelated = UserCredDataSetRules.IsUserInRole(StaticDataSet.UserCred, formName, Pellavo.Data.Rules.AccessLevel.RelatedAccess);
-            bool allowed = orderDataSet.OrderBasketTable.Count > 0 && catalogStatus == CatalogStatusType.OpenAndConfirmed;
+            bool allowed = orderDataSet.OrderBasketTable.Count > 0 && catalogStatus == CatalogStatusType.Open;
             ((Action)sender).Enabled = isrelated && allowed;
         }
 
@@ -1184,7 +1183,7 @@ namespace WinApp.Forms
         {
             bool isrelated = UserCredDataSetRules.IsUserInRole(StaticDataSet.UserCred, formName, Pellavo.Data.Rules.AccessLevel.RelatedAccess);
             // Storing the contact needs pending changes on the contact row and an open edition.
-            bool allowed = contactDataSet.ExtContactTable.Count > 0 && DataSetRules.HasChanges(contactDataSet.ExtContactTable, true) && catalogStatus == CatalogStatusType.OpenAndConfirmed;
+            bool allowed = contactDataSet.ExtContactTable.Count > 0 && DataSetRules.HasChanges(contactDataSet.ExtContactTable, true) && catalogStatus == CatalogStatusType.Open;
             ((Action)sender).Enabled = isrelated && allowed;
 
             // Update buttonimage

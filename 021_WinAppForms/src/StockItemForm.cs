@@ -1119,8 +1119,8 @@ namespace WinApp.Forms
 
             // Negative handles are group rows. Selected rows keep the selection colour.
             if (e.RowHandle < 0) return;
-            if (((e.State & DevExpress.XtraGrid.Views.Grid.GridRowCellState.Selected) ==
-                DevExpress.XtraGrid.Views.Grid.GridRowCellState.Selected))
+            if (((e.State & DevExpress.XtraGrid.Views.Base.GridRowCellState.Selected) ==
+                DevExpress.XtraGrid.Views.Base.GridRowCellState.Selected))
                 return;
 
             // STATUS
@@ -1196,7 +1196,7 @@ namespace WinApp.Forms
 
         private void selRow_Lock_Click(object sender, EventArgs e) {
             gridControl.ContextMenuStrip.Hide();
-            UpdateSelectedRows(StockStatusType.Locked);
+            UpdateSelectedRows(StockStatusType.Out);
         }
 
         /// <summary>
@@ -1208,7 +1208,7 @@ namespace WinApp.Forms
 
         private void selRow_Unlock_Click(object sender, EventArgs e) {
             gridControl.ContextMenuStrip.Hide();
-            UpdateSelectedRows(StockStatusType.Normal);
+            UpdateSelectedRows(StockStatusType.In);
         }
 
         private void selRow_Unlock_Update(object sender, EventArgs e) {
@@ -1217,7 +1217,7 @@ namespace WinApp.Forms
 
         private void selRow_IPEN_Click(object sender, EventArgs e) {
             gridControl.ContextMenuStrip.Hide();
-            UpdateSelectedRows(StockStatusType.Accessioned);
+            UpdateSelectedRows(StockStatusType.Few);
         }
 
         private void selRow_IPEN_Update(object sender, EventArgs e) {
@@ -1824,7 +1824,7 @@ namespace WinApp.Forms
             this._TaxonIDCol.DataSource = this._taxonNameBind;
             this._TaxonIDCol.DisplayMember = LocalizedText.Get(-2069527959);
             this._TaxonIDCol.DropDownRows = 20;
-            this._TaxonIDCol.FilterModeEx = FilterModeEx.StartsWith;
+            this._TaxonIDCol.FilterModeEx = FilterModeEx.TaxonName;
             this._TaxonIDCol.ImmediatePopup = true;
             this._TaxonIDCol.Name = LocalizedText.Get(-2069506345);
             resources.ApplyResources(this._TaxonIDCol, LocalizedText.Get(-2069506345));
@@ -1876,7 +1876,7 @@ namespace WinApp.Forms
             this._Locality.DataSource = this._localityBind;
             this._Locality.DisplayMember = LocalizedText.Get(-2069527593);
             this._Locality.DropDownRows = 18;
-            this._Locality.FilterModeEx = FilterModeEx.Contains;
+            this._Locality.FilterModeEx = FilterModeEx.MultiLike;
             this._Locality.ImmediatePopup = true;
             this._Locality.Name = LocalizedText.Get(-2069506096);
             this._Locality.PopupWidth = 600;

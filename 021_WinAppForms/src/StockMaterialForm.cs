@@ -12,12 +12,10 @@ namespace WinApp.Forms {
 	
 	using Pellavo.Data.Common;
 	using Pellavo.Data.Rules;
-	using Pellavo.Windows.Forms;
 	
 	using Aster;
 	using Caltevan.Data.Rules;
 	using Caltevan.Windows.Forms;
-	using Caltevan.Windows.Forms.Grid;
 	using Caltevan.XtraEditors;
 	
 	using DevExpress.XtraEditors;

@@ -1395,7 +1395,7 @@ namespace WinApp.Forms
 			this.actionList.SetAction(this.tbSelect, this.actSelect);
 			this.tbSelect.BackColor = System.Drawing.SystemColors.Menu;
 			resources.ApplyResources(this.tbSelect, "tbSelect");
-			this.tbSelect.Image = ImageResources.Select;
+			this.tbSelect.Image = ImageResources.Select();
 			this.tbSelect.Name = "tbSelect";
 			// 
 			// tbSeparatorSelect
@@ -1409,7 +1409,7 @@ namespace WinApp.Forms
 			this.actionList.SetAction(this.tbClose, this.actClose);
 			this.tbClose.BackColor = System.Drawing.SystemColors.Menu;
 			resources.ApplyResources(this.tbClose, "tbClose");
-			this.tbClose.Image = ImageResources.Close;
+			this.tbClose.Image = ImageResources.Close();
 			this.tbClose.Name = "tbClose";
 			// 
 			// tbSeparatorClose
@@ -1423,7 +1423,7 @@ namespace WinApp.Forms
 			this.actionList.SetAction(this.tbSeekActive, this.actSeekActive);
 			this.tbSeekActive.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
 			resources.ApplyResources(this.tbSeekActive, "tbSeekActive");
-			this.tbSeekActive.Image = ImageResources.SeekActive;
+			this.tbSeekActive.Image = ImageResources.SeekActive();
 			this.tbSeekActive.MergeAction = System.Windows.Forms.MergeAction.Insert;
 			this.tbSeekActive.MergeIndex = 0;
 			this.tbSeekActive.Name = "tbSeekActive";
@@ -1439,14 +1439,14 @@ namespace WinApp.Forms
 			this.actionList.SetAction(this.tbClear, this.actClear);
 			this.tbClear.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
 			resources.ApplyResources(this.tbClear, "tbClear");
-			this.tbClear.Image = ImageResources.Clear;
+			this.tbClear.Image = ImageResources.Clear();
 			this.tbClear.Name = "tbClear";
 			// 
 			// tbUndo
 			// 
 			this.actionList.SetAction(this.tbUndo, this.actUndo);
 			this.tbUndo.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.tbUndo.Image = ImageResources.Undo;
+			this.tbUndo.Image = ImageResources.Undo();
 			resources.ApplyResources(this.tbUndo, "tbUndo");
 			this.tbUndo.Name = "tbUndo";
 			// 
@@ -1455,7 +1455,7 @@ namespace WinApp.Forms
 			this.actionList.SetAction(this.tbRepeat, this.actRepeat);
 			this.tbRepeat.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
 			resources.ApplyResources(this.tbRepeat, "tbRepeat");
-			this.tbRepeat.Image = ImageResources.Repeat;
+			this.tbRepeat.Image = ImageResources.Repeat();
 			this.tbRepeat.Name = "tbRepeat";
 			// 
 			// tbSeparatorPrint
@@ -1467,7 +1467,7 @@ namespace WinApp.Forms
 			// 
 			this.actionList.SetAction(this.tbPrintList, this.actPrintList);
 			this.tbPrintList.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.tbPrintList.Image = ImageResources.PrintList;
+			this.tbPrintList.Image = ImageResources.PrintList();
 			resources.ApplyResources(this.tbPrintList, "tbPrintList");
 			this.tbPrintList.Name = "tbPrintList";
 			// 
@@ -1508,7 +1508,7 @@ namespace WinApp.Forms
 			// 
 			this.actionList.SetAction(this.menuSelect, this.actSelect);
 			resources.ApplyResources(this.menuSelect, "menuSelect");
-			this.menuSelect.Image = ImageResources.Select;
+			this.menuSelect.Image = ImageResources.Select();
 			this.menuSelect.MergeAction = System.Windows.Forms.MergeAction.MatchOnly;
 			this.menuSelect.Name = "menuSelect";
 			// 
@@ -1516,7 +1516,7 @@ namespace WinApp.Forms
 			// 
 			this.actionList.SetAction(this.menuClose, this.actClose);
 			resources.ApplyResources(this.menuClose, "menuClose");
-			this.menuClose.Image = ImageResources.Close;
+			this.menuClose.Image = ImageResources.Close();
 			this.menuClose.MergeAction = System.Windows.Forms.MergeAction.MatchOnly;
 			this.menuClose.Name = "menuClose";
 			// 
@@ -1547,7 +1547,7 @@ namespace WinApp.Forms
 			// 
 			this.actionList.SetAction(this.menuSeekActive, this.actSeekActive);
 			resources.ApplyResources(this.menuSeekActive, "menuSeekActive");
-			this.menuSeekActive.Image = ImageResources.SeekActive;
+			this.menuSeekActive.Image = ImageResources.SeekActive();
 			this.menuSeekActive.Name = "menuSeekActive";
 			// 
 			// menuSeekPassive
@@ -1566,13 +1566,13 @@ namespace WinApp.Forms
 			// 
 			this.actionList.SetAction(this.menuClear, this.actClear);
 			resources.ApplyResources(this.menuClear, "menuClear");
-			this.menuClear.Image = ImageResources.Clear;
+			this.menuClear.Image = ImageResources.Clear();
 			this.menuClear.Name = "menuClear";
 			// 
 			// menuUndo
 			// 
 			this.actionList.SetAction(this.menuUndo, this.actUndo);
-			this.menuUndo.Image = ImageResources.Undo;
+			this.menuUndo.Image = ImageResources.Undo();
 			this.menuUndo.Name = "menuUndo";
 			resources.ApplyResources(this.menuUndo, "menuUndo");
 			// 
@@ -1580,7 +1580,7 @@ namespace WinApp.Forms
 			// 
 			this.actionList.SetAction(this.menuRepeat, this.actRepeat);
 			resources.ApplyResources(this.menuRepeat, "menuRepeat");
-			this.menuRepeat.Image = ImageResources.Repeat;
+			this.menuRepeat.Image = ImageResources.Repeat();
 			this.menuRepeat.Name = "menuRepeat";
 			// 
 			// menuDataSeparator2
@@ -1591,7 +1591,7 @@ namespace WinApp.Forms
 			// menuPrintList
 			// 
 			this.actionList.SetAction(this.menuPrintList, this.actPrintList);
-			this.menuPrintList.Image = ImageResources.PrintList;
+			this.menuPrintList.Image = ImageResources.PrintList();
 			this.menuPrintList.Name = "menuPrintList";
 			resources.ApplyResources(this.menuPrintList, "menuPrintList");
 			// 
@@ -1607,7 +1607,7 @@ namespace WinApp.Forms
 			// menuHelp
 			// 
 			this.actionList.SetAction(this.menuHelp, this.actHelp);
-			this.menuHelp.Image = ImageResources.Help;
+			this.menuHelp.Image = ImageResources.Help();
 			this.menuHelp.MergeAction = System.Windows.Forms.MergeAction.MatchOnly;
 			this.menuHelp.Name = "menuHelp";
 			resources.ApplyResources(this.menuHelp, "menuHelp");
@@ -1713,7 +1713,7 @@ namespace WinApp.Forms
 			this.actSelect.Checked = false;
 			this.actSelect.Enabled = false;
 			this.actSelect.Hint = null;
-			this.actSelect.Image = ImageResources.Select;
+			this.actSelect.Image = ImageResources.Select();
 			this.actSelect.Shortcut = System.Windows.Forms.Shortcut.None;
 			resources.ApplyResources(this.actSelect, "actSelect");
 			this.actSelect.Visible = false;
@@ -1725,7 +1725,7 @@ namespace WinApp.Forms
 			this.actClose.Checked = false;
 			this.actClose.Enabled = false;
 			this.actClose.Hint = null;
-			this.actClose.Image = ImageResources.Close;
+			this.actClose.Image = ImageResources.Close();
 			this.actClose.Shortcut = System.Windows.Forms.Shortcut.AltF4;
 			resources.ApplyResources(this.actClose, "actClose");
 			this.actClose.Visible = false;
@@ -1737,7 +1737,7 @@ namespace WinApp.Forms
 			this.actSeekActive.Checked = false;
 			this.actSeekActive.Enabled = false;
 			this.actSeekActive.Hint = null;
-			this.actSeekActive.Image = ImageResources.SeekActive;
+			this.actSeekActive.Image = ImageResources.SeekActive();
 			this.actSeekActive.Shortcut = System.Windows.Forms.Shortcut.None;
 			resources.ApplyResources(this.actSeekActive, "actSeekActive");
 			this.actSeekActive.Visible = false;
@@ -1760,7 +1760,7 @@ namespace WinApp.Forms
 			this.actClear.Checked = false;
 			this.actClear.Enabled = false;
 			this.actClear.Hint = null;
-			this.actClear.Image = ImageResources.Clear;
+			this.actClear.Image = ImageResources.Clear();
 			this.actClear.Shortcut = System.Windows.Forms.Shortcut.CtrlE;
 			resources.ApplyResources(this.actClear, "actClear");
 			this.actClear.Visible = false;
@@ -1772,7 +1772,7 @@ namespace WinApp.Forms
 			this.actUndo.Checked = false;
 			this.actUndo.Enabled = true;
 			resources.ApplyResources(this.actUndo, "actUndo");
-			this.actUndo.Image = ImageResources.Undo;
+			this.actUndo.Image = ImageResources.Undo();
 			this.actUndo.Shortcut = System.Windows.Forms.Shortcut.None;
 			this.actUndo.Visible = true;
 			this.actUndo.Execute += new System.EventHandler(this.actUndo_Execute);
@@ -1783,7 +1783,7 @@ namespace WinApp.Forms
 			this.actRepeat.Checked = false;
 			this.actRepeat.Enabled = false;
 			this.actRepeat.Hint = null;
-			this.actRepeat.Image = ImageResources.Repeat;
+			this.actRepeat.Image = ImageResources.Repeat();
 			this.actRepeat.Shortcut = System.Windows.Forms.Shortcut.CtrlR;
 			resources.ApplyResources(this.actRepeat, "actRepeat");
 			this.actRepeat.Visible = false;
@@ -1795,7 +1795,7 @@ namespace WinApp.Forms
 			this.actPrintList.Checked = false;
 			this.actPrintList.Enabled = true;
 			resources.ApplyResources(this.actPrintList, "actPrintList");
-			this.actPrintList.Image = ImageResources.PrintList;
+			this.actPrintList.Image = ImageResources.PrintList();
 			this.actPrintList.Shortcut = System.Windows.Forms.Shortcut.CtrlP;
 			this.actPrintList.Visible = true;
 			this.actPrintList.Execute += new System.EventHandler(this.actPrintList_Execute);
@@ -1829,7 +1829,7 @@ namespace WinApp.Forms
 			this.actHelp.EllipsesInMenu = true;
 			this.actHelp.Enabled = true;
 			this.actHelp.Hint = null;
-			this.actHelp.Image = ImageResources.Help;
+			this.actHelp.Image = ImageResources.Help();
 			this.actHelp.Shortcut = System.Windows.Forms.Shortcut.F1;
 			resources.ApplyResources(this.actHelp, "actHelp");
 			this.actHelp.Visible = true;
@@ -1851,7 +1851,7 @@ namespace WinApp.Forms
 			this.actInsItem.Checked = false;
 			this.actInsItem.Enabled = true;
 			resources.ApplyResources(this.actInsItem, "actInsItem");
-			this.actInsItem.Image = ImageResources.InsertItem;
+			this.actInsItem.Image = ImageResources.InsertItem();
 			this.actInsItem.Shortcut = System.Windows.Forms.Shortcut.None;
 			this.actInsItem.Visible = true;
 			this.actInsItem.Execute += new System.EventHandler(this.actInsRow_Execute);
@@ -1862,7 +1862,7 @@ namespace WinApp.Forms
 			this.actDelItem.Checked = false;
 			this.actDelItem.Enabled = true;
 			resources.ApplyResources(this.actDelItem, "actDelItem");
-			this.actDelItem.Image = ImageResources.DeleteItem;
+			this.actDelItem.Image = ImageResources.DeleteItem();
 			this.actDelItem.Shortcut = System.Windows.Forms.Shortcut.None;
 			this.actDelItem.Visible = true;
 			this.actDelItem.Execute += new System.EventHandler(this.actDelRow_Execute);
@@ -1873,7 +1873,7 @@ namespace WinApp.Forms
 			this.actInsSubitem.Checked = false;
 			this.actInsSubitem.Enabled = true;
 			resources.ApplyResources(this.actInsSubitem, "actInsSubitem");
-			this.actInsSubitem.Image = ImageResources.InsertSubitem;
+			this.actInsSubitem.Image = ImageResources.InsertSubitem();
 			this.actInsSubitem.Shortcut = System.Windows.Forms.Shortcut.None;
 			this.actInsSubitem.Visible = true;
 			this.actInsSubitem.Execute += new System.EventHandler(this.actInsSubitem_Execute);
@@ -1895,7 +1895,7 @@ namespace WinApp.Forms
 			this.actExpand.Checked = false;
 			this.actExpand.Enabled = true;
 			resources.ApplyResources(this.actExpand, "actExpand");
-			this.actExpand.Image = ImageResources.Expand;
+			this.actExpand.Image = ImageResources.Expand();
 			this.actExpand.Shortcut = System.Windows.Forms.Shortcut.None;
 			this.actExpand.Visible = true;
 			this.actExpand.Execute += new System.EventHandler(this.actExpand_Execute);
@@ -1906,7 +1906,7 @@ namespace WinApp.Forms
 			this.actCollapse.Checked = false;
 			this.actCollapse.Enabled = true;
 			resources.ApplyResources(this.actCollapse, "actCollapse");
-			this.actCollapse.Image = ImageResources.Collapse;
+			this.actCollapse.Image = ImageResources.Collapse();
 			this.actCollapse.Shortcut = System.Windows.Forms.Shortcut.None;
 			this.actCollapse.Visible = true;
 			this.actCollapse.Execute += new System.EventHandler(this.actCollapse_Execute);
@@ -1915,7 +1915,7 @@ namespace WinApp.Forms
 			// lnkInsSubitem
 			// 
 			this.actionList.SetAction(this.lnkInsSubitem, this.actInsSubitem);
-			this.lnkInsSubitem.Image = ImageResources.InsertSubitem;
+			this.lnkInsSubitem.Image = ImageResources.InsertSubitem();
 			this.lnkInsSubitem.ImageLocation = DevExpress.XtraEditors.ImageLocation.TopLeft;
 			resources.ApplyResources(this.lnkInsSubitem, "lnkInsSubitem");
 			this.lnkInsSubitem.Name = "lnkInsSubitem";
@@ -1924,7 +1924,7 @@ namespace WinApp.Forms
 			// lnkDelItem
 			// 
 			this.actionList.SetAction(this.lnkDelItem, this.actDelItem);
-			this.lnkDelItem.Image = ImageResources.DeleteItem;
+			this.lnkDelItem.Image = ImageResources.DeleteItem();
 			this.lnkDelItem.ImageLocation = DevExpress.XtraEditors.ImageLocation.TopLeft;
 			resources.ApplyResources(this.lnkDelItem, "lnkDelItem");
 			this.lnkDelItem.Name = "lnkDelItem";
@@ -1939,28 +1939,28 @@ namespace WinApp.Forms
 			// gridMenuInsItem
 			// 
 			this.actionList.SetAction(this.gridMenuInsItem, this.actInsItem);
-			this.gridMenuInsItem.Image = ImageResources.InsertItem;
+			this.gridMenuInsItem.Image = ImageResources.InsertItem();
 			this.gridMenuInsItem.Name = "gridMenuInsItem";
 			resources.ApplyResources(this.gridMenuInsItem, "gridMenuInsItem");
 			// 
 			// gridMenuDelItem
 			// 
 			this.actionList.SetAction(this.gridMenuDelItem, this.actDelItem);
-			this.gridMenuDelItem.Image = ImageResources.DeleteItem;
+			this.gridMenuDelItem.Image = ImageResources.DeleteItem();
 			this.gridMenuDelItem.Name = "gridMenuDelItem";
 			resources.ApplyResources(this.gridMenuDelItem, "gridMenuDelItem");
 			// 
 			// gridMenuInsSubitem
 			// 
 			this.actionList.SetAction(this.gridMenuInsSubitem, this.actInsSubitem);
-			this.gridMenuInsSubitem.Image = ImageResources.InsertSubitem;
+			this.gridMenuInsSubitem.Image = ImageResources.InsertSubitem();
 			this.gridMenuInsSubitem.Name = "gridMenuInsSubitem";
 			resources.ApplyResources(this.gridMenuInsSubitem, "gridMenuInsSubitem");
 			// 
 			// btnCollapse
 			// 
 			this.actionList.SetAction(this.btnCollapse, this.actCollapse);
-			this.btnCollapse.Image = ImageResources.Collapse;
+			this.btnCollapse.Image = ImageResources.Collapse();
 			this.btnCollapse.ImageLocation = DevExpress.XtraEditors.ImageLocation.TopLeft;
 			resources.ApplyResources(this.btnCollapse, "btnCollapse");
 			this.btnCollapse.Name = "btnCollapse";
@@ -1969,7 +1969,7 @@ namespace WinApp.Forms
 			// btnExpand
 			// 
 			this.actionList.SetAction(this.btnExpand, this.actExpand);
-			this.btnExpand.Image = ImageResources.Expand;
+			this.btnExpand.Image = ImageResources.Expand();
 			this.btnExpand.ImageLocation = DevExpress.XtraEditors.ImageLocation.TopLeft;
 			resources.ApplyResources(this.btnExpand, "btnExpand");
 			this.btnExpand.Name = "btnExpand";
@@ -1979,7 +1979,7 @@ namespace WinApp.Forms
 			// 
 			this.actionList.SetAction(this.lnkInsItem, this.actInsItem);
 			resources.ApplyResources(this.lnkInsItem, "lnkInsItem");
-			this.lnkInsItem.Image = ImageResources.InsertItem;
+			this.lnkInsItem.Image = ImageResources.InsertItem();
 			this.lnkInsItem.ImageLocation = DevExpress.XtraEditors.ImageLocation.TopLeft;
 			this.lnkInsItem.Name = "lnkInsItem";
 			this.lnkInsItem.TabStop = false;

@@ -1317,5 +1317,22 @@ namespace WinApp.Forms
         }
 
         #endregion
+
+        /// <summary>
+        /// Keys this form passes to the main window's DisplayData (the main window's own keys for
+        /// context help and general help) and answers in RetrieveData.
+        /// </summary>
+        private static class Parameters
+        {
+            public static readonly string context = StringTable.ar(-940573632);
+            public static readonly string general = StringTable.ar(-940573573);
+            public const string ShowInPublic = "ShowInPublic";
+        }
+
+        /// <summary>Field the form's title is bound to.</summary>
+        private static class Fields
+        {
+            public const string ModDate = "ModDate";
+        }
     }
 }

@@ -37,7 +37,7 @@ namespace WinApp.Forms
             // The collection ID is read anew wherever it is needed rather than kept in a field.
             int nCollID = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
             cs.CollLocation02View.Clear();
-            DataSetRules.FillDataDirect(DbConfig.DbSettings, cs, cs.CollLocation02View);
+            DataSetRules.FillDataDirect(DbConfig.DbSettings, cs, cs.CollLocation02View, null);
             // Lists only sites of the user's collection with place kind 1 that have a latitude, so
             // every selectable site can serve as a starting point.
             bindingSource.Filter = cs.CollLocation02View.ColCollID.ColumnName + "=" + nCollID + " AND " +
@@ -107,12 +107,9 @@ namespace WinApp.Forms
                 // stay cleared.
                 if (s[0].Length == 0)
                     return;
-                // The two DegMinSec formats put their displayed pair at indexes 2 and 3 of the
-                // converted array; every other format uses indexes 0 and 1.
-                int i = cft == CoordFormatType.DegMinSec_N_E ||
-                    cft == CoordFormatType.DegMinSec_Sweref99 ? 2 : 0;
-                th.EditValue = s[i];
-                te.EditValue = s[i + 1];
+                // Every format of CoordFormatType gives its displayed pair at indexes 0 and 1.
+                th.EditValue = s[0];
+                te.EditValue = s[1];
                 // The result is stored only after both fields are filled, so LatLon and CoordText
                 // are either both set from this calculation or both null.
                 m_azDistLatLon = c;

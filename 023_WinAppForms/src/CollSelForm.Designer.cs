@@ -1,11 +1,8 @@
 using System.Data;
 
-using Caltevan.Data.Dalc;
 using Caltevan.Data.Rules;
 using Caltevan.Windows.Forms;
-using Caltevan.Windows.Forms.Binding;
 
-using Pellavo.Windows.Forms;
 using Pellavo.Data.Common;
 
 using DevExpress.XtraEditors;

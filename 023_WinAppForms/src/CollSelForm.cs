@@ -3,9 +3,7 @@ using System.Windows.Forms;
 using System.Security.Permissions;
 
 using Caltevan.Data.Rules;
-using Caltevan.Data.Dalc;
 using Caltevan.Windows.Forms;
-using Caltevan.Windows.Forms.Binding;
 
 using Pellavo.Data.Common;
 using Pellavo.Data.Rules;

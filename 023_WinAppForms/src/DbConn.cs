@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using Caltevan.Windows.Forms;
 
 using Pellavo.Data.Rules;
-using Pellavo.Data.Dalc;
-using Pellavo.Windows.Forms;
 
 
 namespace WinApp.Forms

@@ -18,7 +18,7 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using Strings = WinApp.Properties.Strings;
+using Strings = WinApp.Forms.Strings;
 using Panel = Caltevan.Windows.Forms.Panel;
 using Action = Caltevan.Windows.Forms.Action;
 

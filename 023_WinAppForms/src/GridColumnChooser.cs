@@ -7,8 +7,6 @@ using Pellavo.Data.Rules;
 using Caltevan.Common;
 using System.IO;
 using System.Drawing;
-using Caltevan.Common.Handler;
-using Pellavo.Common;
 using System.Linq;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
@@ -556,7 +554,7 @@ namespace WinApp.Forms
             // 
             // visibleBindingSource
             // 
-            this.visibleBindingSource.DataSource = typeof(Pellavo.Common.CCGridColumn);
+            this.visibleBindingSource.DataSource = typeof(CCGridColumn);
             // 
             // visibleGridView
             // 
@@ -613,7 +611,7 @@ namespace WinApp.Forms
             // 
             // hiddenBindingSource
             // 
-            this.hiddenBindingSource.DataSource = typeof(Pellavo.Common.CCGridColumn);
+            this.hiddenBindingSource.DataSource = typeof(CCGridColumn);
             // 
             // hiddenGridView
             // 

@@ -4,15 +4,10 @@ using System.Drawing;
 using Pellavo.Data.Rules;
 using Caltevan.Windows.Forms;
 using Pellavo.Data;
-using Pellavo.Windows.Forms;
-using Aster.DataAccess;
 using Caltevan.Common;
-using Aster;
 using Pellavo.Data.Common;
 using DevExpress.XtraEditors;
 using Caltevan.XtraEditors;
-using Aster.Web.Controls;
-using Pellavo.Common.Rules;
 using System.Diagnostics;
 using DevExpress.XtraGrid.Columns;
 

@@ -6,9 +6,7 @@ using System.Text;
 using System.Windows.Forms;
 
 using Caltevan.Data.Rules;
-using Caltevan.Windows.Rules;
 using Caltevan.Windows.Forms;
-using Caltevan.Windows.Forms.IOPermission;
 using Caltevan.XtraEditors;
 
 using Pellavo.Data.Common;
@@ -209,7 +207,7 @@ namespace WinApp.Forms {
 			string domain = default(string);
 			// The test runs against the merged configuration built from the grid, not the stored
 			// one, so unsaved edits are what gets tested.
-			if (Pellavo.Data.Rules.Ldap.LDAPTest(DbConfig.DbSettings, ldapConfig, e.UserId, e.Password, ref user, ref domain)) {
+			if (Pellavo.Data.Rules.Ldap.LDAPTest(DbConfig.DbSettings, ldapConfig, e.UserId, e.Password, out user, out domain)) {
 				allowSave = true;
 				ShowMessage(PanelMessageType.Information, Strings.CONFIGOK);
 			} else {

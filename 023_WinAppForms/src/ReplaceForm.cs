@@ -136,7 +136,7 @@ namespace WinApp.Forms
             this.btn_Cancel.Enabled = false;
             Application.DoEvents();
 
-            var isEvalAvail = ( DbConfig.DbSettings.ConnType == DataProviderType.Evaluation );
+            var isEvalAvail = ( DbConfig.DbSettings.ConnType == DataProviderType.OLEDB );
 
             var oldValuePrefix = ( isEvalAvail ? "#" : string.Empty );
             try

@@ -13,13 +13,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraVerticalGrid;
 
 using Caltevan.Data;
-using Aster.Rules;
-using Pellavo.Common;
 using Pellavo.Data;
-using Pellavo.Data.Rule;
-using Pellavo.Export;
-using Pellavo.Import;
-using WinApp.Helper;
 using Pellavo.Report;
 
 namespace WinApp.Forms

@@ -34,7 +34,7 @@ namespace WinApp.Forms
 			InitializeComponent();
 			Utility.ScaleEditorButton(this);
 			Utility.ScaleEditorButton(this, components);
-			hierarchy = GetType().FullName;
+			m_roleName = GetType().FullName;
 			int rowHeight = Utility.CalcGridRowHeight();
 			Utility.SetGridRowHeightAll(this, rowHeight);
 			// The factor is the current font height relative to 13. At 13 it is 1, so 2 pixels are
@@ -405,7 +405,7 @@ namespace WinApp.Forms
 				string collEventID = null;
 
 				switch ((ExItemType)Convert.ToInt32(itemView.ValExItemType)) {
-					case ExItemType.CollObject:
+					case ExItemType.Accession:
 						DataTableRules.LookupData(DbConfig.DbSettings, exFilterDataView.ExCollObjectTable, itemView.ValExItemID, null);
 						var exCollObject = exFilterDataView.ExCollObjectTable[0];
 						var collObject = exCollObjectDataView.CollObjectTable.NewRow();
@@ -429,7 +429,7 @@ namespace WinApp.Forms
 						// null when there is no match or the matched record has no ID.
 						viewExFilter_Detail.Tag = collObjectID == null ? null : StringLookup.ci(-645970890) + collObjectID;
 						break;
-					case ExItemType.CollItem:
+					case ExItemType.Item:
 						DataTableRules.LookupData(DbConfig.DbSettings, exFilterDataView.ExCollItemTable, itemView.ValExItemID, null);
 						var exCollItem = exFilterDataView.ExCollItemTable[0];
 						var collItem = exCollObjectDataView.CollItemTable.NewRow();
@@ -442,7 +442,7 @@ namespace WinApp.Forms
 						}
 						viewExFilter_Detail.Tag = collObjectID == null ? null : StringLookup.ci(-645970890) + collObjectID;
 						break;
-					case ExItemType.Media:
+					case ExItemType.Image:
 						DataTableRules.LookupData(DbConfig.DbSettings, exFilterDataView.ExImageTable, itemView.ValExItemID, null);
 						var exImage = exFilterDataView.ExImageTable[0];
 						var image = exCollObjectDataView.ImageTable.NewRow();
@@ -455,7 +455,7 @@ namespace WinApp.Forms
 						}
 						viewExFilter_Detail.Tag = collObjectID == null ? null : StringLookup.ci(-645970890) + collObjectID;
 						break;
-					case ExItemType.LandEvent:
+					case ExItemType.Task:
 						DataTableRules.LookupData(DbConfig.DbSettings, exFilterDataView.ExCollEventTable, itemView.ValExItemID, null);
 						var exCollEvent0 = exFilterDataView.ExCollEventTable[0];
 						var collEvent0 = exCollEvent0DataView.CollEventTable.NewRow();
@@ -468,7 +468,7 @@ namespace WinApp.Forms
 						}
 						viewExFilter_Detail.Tag = collEventID == null ? null : StringLookup.ci(-645970901) + collEventID;
 						break;
-					case ExItemType.LandEventEntry:
+					case ExItemType.Task_Entry:
 						DataTableRules.LookupData(DbConfig.DbSettings, exFilterDataView.ExCollEventEntryTable, itemView.ValExItemID, null);
 						var exCollEventEntry0 = exFilterDataView.ExCollEventEntryTable[0];
 						var collEventEntry0 = exCollEvent0DataView.CollEventEntryTable.NewRow();
@@ -481,7 +481,7 @@ namespace WinApp.Forms
 						}
 						viewExFilter_Detail.Tag = collEventID == null ? null : StringLookup.ci(-645970901) + collEventID;
 						break;
-					case ExItemType.BldgEvent:
+					case ExItemType.Inspection:
 						DataTableRules.LookupData(DbConfig.DbSettings, exFilterDataView.ExCollEventTable, itemView.ValExItemID, null);
 						var exCollEvent1 = exFilterDataView.ExCollEventTable[0];
 						var collEvent1 = exCollEvent1DataView.CollEventTable.NewRow();
@@ -496,7 +496,7 @@ namespace WinApp.Forms
 						}
 						viewExFilter_Detail.Tag = collEventID == null ? null : StringLookup.ci(-645970465) + collEventID;
 						break;
-					case ExItemType.BldgInsp:
+					case ExItemType.Inspection_Entry:
 						DataTableRules.LookupData(DbConfig.DbSettings, exFilterDataView.ExCollInspTable, itemView.ValExItemID, null);
 						var exCollInsp = exFilterDataView.ExCollInspTable[0];
 						var collInsp = exCollEvent1DataView.CollInspTable.NewRow();

@@ -259,7 +259,7 @@ namespace WinApp.Forms
 
                 if (jobRules.RefuseData(m_ds))
                 {
-                    ShowJobStatusMessage(m_ds.ExJobTable[0], ExJobStatusType.Refused);
+                    ShowJobStatusMessage(m_ds.ExJobTable[0], ExJobStatusType.Rejected);
                 }
                 else
                 {
@@ -305,7 +305,7 @@ namespace WinApp.Forms
 
                 if (jobRules.RefuseData(m_ds, View.Table.Rows[0]))
                 {
-                    ShowJobStatusMessage(m_ds.ExJobTable[0], ExJobStatusType.Refused);
+                    ShowJobStatusMessage(m_ds.ExJobTable[0], ExJobStatusType.Rejected);
                 }
                 else
                 {
@@ -412,13 +412,13 @@ namespace WinApp.Forms
             switch ((ExJobStatusType)Convert.ToInt32(jobRow.ValExJobStatus))
             {
                 case ExJobStatusType.Accepted:
-                case ExJobStatusType.Refused:
-                case ExJobStatusType.Waiting:
+                case ExJobStatusType.Rejected:
+                case ExJobStatusType.Accepted_partly:
                     if (statusType == ExJobStatusType.Accepted)
                     {
                         ShowMessage(PanelMessageType.Information, Strings.IMPORTACCEPTED);
                     }
-                    else if (statusType == ExJobStatusType.Refused)
+                    else if (statusType == ExJobStatusType.Rejected)
                     {
                         ShowMessage(PanelMessageType.Information, Strings.IMPORTREFUSED);
                     }
@@ -746,7 +746,7 @@ namespace WinApp.Forms
             if (isValid)
             {
                 ExJobStatusType status = (ExJobStatusType)Convert.ToInt32(jobRow.ValExJobStatus);
-                canAccept = status != ExJobStatusType.Accepted && status != ExJobStatusType.Refused &&
+                canAccept = status != ExJobStatusType.Accepted && status != ExJobStatusType.Rejected &&
                     status != ExJobStatusType.Error && m_ds.ExJobItem01View.Count > 0;
             }
             ((Caltevan.Windows.Forms.Action)sender).Enabled = inRole & isValid & canAccept;

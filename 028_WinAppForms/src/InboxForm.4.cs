@@ -1,14 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-using Aster.DataAccess;
-using Aster.DataRules;
-using Aster.Drawing;
 using Caltevan.Windows.Forms;
-using Pellavo.Codes;
-using Pellavo.ImageWin;
-using Pellavo.ImportWin.Win;
-using Pellavo.DataRules;
 
 namespace WinApp.Forms
 {

@@ -4,6 +4,7 @@ using System.Data;
 using System.Windows.Forms;
 using Caltevan.Data.Rules;
 using Caltevan.Windows.Forms;
+using Caltevan.XtraEditors;
 using Pellavo.Data.Common;
 using Pellavo.Data.Rules;
 using DevExpress.XtraEditors;
@@ -69,7 +70,7 @@ namespace WinApp.Forms
                 {
                     if (a.Column.FieldName == StringLookup.ci(-645949062))
                     {
-                        a.Result = AlphanumComparatorFast.Compare(a.Value1, a.Value2);
+                        a.Result = new AlphanumComparatorFast().Compare(a.Value1, a.Value2);
                         a.Handled = true;
                     }
                 });
@@ -98,7 +99,7 @@ namespace WinApp.Forms
             Utility.FillEnumComboBox<EventStatus>(riEntryStatus, true);
             Utility.FillEnumComboBox<ExtContactStatusType>(riContactStatus, true);
             if (AccessReadOnly())
-                chAddress.Filter = dsCode.ExtContactTable.ColStatus.ColumnName + " <> " + (int)ExtContactStatusType.Unused;
+                chAddress.Filter = dsCode.ExtContactTable.ColStatus.ColumnName + " <> " + (int)ExtContactStatusType.Passive;
 
             FillForm(dsEventSeek.CollEvent01View);
             EnableActions = true;
@@ -355,7 +356,7 @@ namespace WinApp.Forms
             if (rwEventEntry.HasErrors)
                 rwEventEntry.ClearErrors();
 
-            rwEventEntry.ValEntryKind = EventEntryKind.None;
+            rwEventEntry.ValEntryKind = EventEntryKind.Note;
             CollEventEntryTableRules.SetEntryValues(rwEventEntry, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, te.EditValue, DBNull.Value, DBNull.Value);
             CollEventEntryTableRules.ValidateEntryKind(rwEventEntry);
         }
@@ -409,7 +410,7 @@ namespace WinApp.Forms
             FillForm(search.Table); // Fill the search fields that are visible
 
             search.ValCollID = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
-            search.ValEventKind = EventKind.Event;
+            search.ValEventKind = EventKind.Loan;
             search.ValEventID = parent.ValEventID;
             search.ValEventNo = parent.ValEventNo;
             search.ValContactID = parent.ValContactID;
@@ -426,9 +427,9 @@ namespace WinApp.Forms
             search.ValOutAction1Date = Field.LikeValue(Misc.ToSearchDate(Field.ToString(parent.ValOutAction1Date)));
             search.ValInAction1Date = Field.LikeValue(Misc.ToSearchDate(Field.ToString(parent.ValInAction1Date)));
             if (child != null)
-                if (search.ValEventType.Equals((int)EventType.Item))
+                if (search.ValEventType.Equals((int)EventType.Outgoing))
                     search.ValItemID = child.ValItemID;
-                else if (search.ValEventType.Equals((int)EventType.Additional))
+                else if (search.ValEventType.Equals((int)EventType.Incoming))
                 {
                     search.ValEntryName = Field.LikeValue(child.ValEntryName);
                     search.ValEntryInfo1 = Field.LikeValue(child.ValEntryInfo1);
@@ -502,14 +503,14 @@ namespace WinApp.Forms
         protected override bool StoreData()
         {
             CollEventTableRow rwEvent = CurrentRow() as CollEventTableRow;
-            rwEvent.ValEventKind = EventKind.Event;
+            rwEvent.ValEventKind = EventKind.Loan;
             if (Field.HasValue(rwEvent.ValEventType))
             {
                 EventType eventType = (EventType)Convert.ToInt32(rwEvent.ValEventType);
-                if (eventType == EventType.Item)
+                if (eventType == EventType.Outgoing)
                     rwEvent.ValEventEntryKind = EventEntryKind.Item;
-                else if (eventType == EventType.Additional)
-                    rwEvent.ValEventEntryKind = EventEntryKind.None;
+                else if (eventType == EventType.Incoming)
+                    rwEvent.ValEventEntryKind = EventEntryKind.Note;
                 else
                     rwEvent.ValEventEntryKind = DBNull.Value;
             }
@@ -544,7 +545,7 @@ namespace WinApp.Forms
             }
 
             CollEventTableRow rwEvent = dsEvent.CollEventTable[0];
-            if (rwEvent.ValEventType.Equals((int)EventType.Item))
+            if (rwEvent.ValEventType.Equals((int)EventType.Outgoing))
             {
                 grdChild.Visible = true;
                 colAdditionalEntryName.VisibleIndex = -1;
@@ -553,7 +554,7 @@ namespace WinApp.Forms
                 colItemInfo1.VisibleIndex = 1;
                 colItemInfo2.VisibleIndex = 2;
             }
-            else if (rwEvent.ValEventType.Equals((int)EventType.Additional))
+            else if (rwEvent.ValEventType.Equals((int)EventType.Incoming))
             {
                 grdChild.Visible = true;
                 colItemEntryName.VisibleIndex = -1;
@@ -569,7 +570,7 @@ namespace WinApp.Forms
         private bool IsCurrentRowLoan()
         {
             CollEventTableRow rwEvent = CurrentRow() as CollEventTableRow;
-            if (rwEvent != null && rwEvent.ValEventType.Equals((int)EventType.Item))
+            if (rwEvent != null && rwEvent.ValEventType.Equals((int)EventType.Outgoing))
                 return true;
             return false;
         }
@@ -580,7 +581,7 @@ namespace WinApp.Forms
         private void DownloadSlip()
         {
             CollEventTableRow rwCurrent = CurrentRow() as CollEventTableRow;
-            if (rwCurrent == null || !rwCurrent.ValEventType.Equals((int)EventType.Item))
+            if (rwCurrent == null || !rwCurrent.ValEventType.Equals((int)EventType.Outgoing))
                 return;
 
             EventDataSet dsSlip = new EventDataSet();

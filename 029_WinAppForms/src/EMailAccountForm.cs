@@ -6,7 +6,6 @@ using Caltevan.Data.Rules;
 using Caltevan.Windows.Forms;
 using Caltevan.XtraEditors;
 using DevExpress.XtraEditors.Repository;
-using Strings = Pellavo.Gui.Resources.Strings;
 
 namespace WinApp.Forms
 {
@@ -247,7 +246,7 @@ namespace WinApp.Forms
             // 
             // bsCode
             // 
-            this.bsCode.DataMember = "EMailAccountTable";
+            this.bsCode.DataMember = "EMailAccount";
             this.bsCode.DataSource = this.dsCode;
             // 
             // colServerID

@@ -214,12 +214,12 @@ namespace WinApp.Forms
       // The combo box value is a boxed int, so it is compared with the enum cast to int. Choosing
       // a kind overwrites any subject and text already typed. A kind not listed here leaves both
       // unchanged.
-      if (editor.EditValue.Equals((int)EMailTemplateType.RecordIsReady))
+      if (editor.EditValue.Equals((int)EMailTemplateType.Report_mail))
       {
         listRow.ValMailSubject = StringTable.cq(1725654);
         listRow.ValMailMessage = StringTable.cq(1725814);
       }
-      else if (editor.EditValue.Equals((int)EMailTemplateType.SuccessfullyFilled))
+      else if (editor.EditValue.Equals((int)EMailTemplateType.Task_mail))
       {
         listRow.ValMailSubject = StringTable.cq(1725798);
         listRow.ValMailMessage = StringTable.cq(1725743) + Environment.NewLine +

@@ -9,7 +9,12 @@ using Pellavo.Data.Common;
 using CalviTix;
 using Action = Caltevan.Windows.Forms.Action;
 using CommandLine;
-using Pellavo.Data.Rules.Queries;
+using LoggingSubOptions = CalviTix.LoggingSubOptions;
+using LogonSubOptions = CalviTix.LogonSubOptions;
+using ImportDataSubOptions = CalviTix.ImportDataSubOptions;
+using ExportDataSubOptions = CalviTix.ExportDataSubOptions;
+using QueryDataSubOptions = CalviTix.QueryDataSubOptions;
+using ReportSubOptions = CalviTix.ReportSubOptions;
 
 namespace WinApp.Forms
 {
@@ -176,8 +181,8 @@ namespace WinApp.Forms
 			// Only rows with a non-empty group are shown. Rows added with an empty group stay
 			// hidden.
 			this.dtOptions.DefaultView.RowFilter = this.dtOptions.ColOptionGroup.ColumnName + " <> ''";
-			this.bsTemplate.Filter = this.dsCode.EMailTemplateTable.ColUserName.ColumnName + " = '" + userInit + "' AND " + this.dsCode.EMailTemplateTable.ColTemplateType?.ToString() + " = " + ((int)TemplateType.Outid).ToString();
-			this.bsErrTemplate.Filter = this.dsCode.EMailTemplateTable.ColUserName.ColumnName + " = '" + userInit + "' AND " + this.dsCode.EMailTemplateTable.ColTemplateType?.ToString() + " = " + ((int)TemplateType.Error).ToString();
+			this.bsTemplate.Filter = this.dsCode.EMailTemplateTable.ColUserName.ColumnName + " = '" + userInit + "' AND " + this.dsCode.EMailTemplateTable.ColTemplateType?.ToString() + " = " + ((int)EMailTemplateType.Report_mail).ToString();
+			this.bsErrTemplate.Filter = this.dsCode.EMailTemplateTable.ColUserName.ColumnName + " = '" + userInit + "' AND " + this.dsCode.EMailTemplateTable.ColTemplateType?.ToString() + " = " + ((int)EMailTemplateType.Task_mail).ToString();
 
 			this.SetFilterCodeFilter(Pellavo.Data.Rules.UserCredDataSetRules.CollID(StaticDataSet.UserCred));
 
@@ -749,8 +754,8 @@ namespace WinApp.Forms
 				var dst = this.dsCode.ReportFilterTable;
 				// Keeps CSV export filters that are either shared within the given collection or
 				// owned by the current user.
-				this.bsReportFilter.Filter = dst.ColReportKind.ColumnName + " = " + ((int)ReportKind.CSVDataExport).ToString()
-					+ " AND (" + dst.ColCollID.ColumnName + " = " + collId.ToString() + " AND " + dst.ColSharing.ColumnName + " = " + ((int)LinkageSetting.Enabled).ToString()
+				this.bsReportFilter.Filter = dst.ColReportKind.ColumnName + " = " + ((int)ReportKindType.Report).ToString()
+					+ " AND (" + dst.ColCollID.ColumnName + " = " + collId.ToString() + " AND " + dst.ColSharing.ColumnName + " = " + ((int)ReportFilterSharing.Public).ToString()
 					+ " OR " + dst.ColOwnerInit.ColumnName + " = '" + userInit + "')";
 			}
 		}
@@ -1253,7 +1258,7 @@ namespace WinApp.Forms
 			// 
 			// bsErrTemplate
 			// 
-			this.bsErrTemplate.DataMember = "EMailTemplateTable";
+			this.bsErrTemplate.DataMember = "EMailTemplate";
 			this.bsErrTemplate.DataSource = this.dsCode;
 			// 
 			// dsCode
@@ -1282,7 +1287,7 @@ namespace WinApp.Forms
 			// 
 			// bsTemplate
 			// 
-			this.bsTemplate.DataMember = "EMailTemplateTable";
+			this.bsTemplate.DataMember = "EMailTemplate";
 			this.bsTemplate.DataSource = this.dsCode;
 			// 
 			// m_rieFilterCode
@@ -1303,7 +1308,7 @@ namespace WinApp.Forms
 			// 
 			// bsReportFilter
 			// 
-			this.bsReportFilter.DataMember = "ReportFilterTable";
+			this.bsReportFilter.DataMember = "ReportFilter";
 			this.bsReportFilter.DataSource = this.dsCode;
 			// 
 			// m_rieOutFile
@@ -1430,7 +1435,7 @@ namespace WinApp.Forms
 			// 
 			// colItemNo
 			// 
-			this.colItemNo.FieldName = "ValOptionGroup";
+			this.colItemNo.FieldName = "OptionGroup";
 			resources.ApplyResources(this.colItemNo, "colItemNo");
 			this.colItemNo.Name = "colItemNo";
 			this.colItemNo.OptionsColumn.AllowEdit = false;
@@ -1438,7 +1443,7 @@ namespace WinApp.Forms
 			// 
 			// colOptionValue
 			// 
-			this.colOptionValue.FieldName = "ValOptionValue";
+			this.colOptionValue.FieldName = "OptionValue";
 			resources.ApplyResources(this.colOptionValue, "colOptionValue");
 			this.colOptionValue.Name = "colOptionValue";
 			this.colOptionValue.OptionsColumn.AllowEdit = false;
@@ -1449,7 +1454,7 @@ namespace WinApp.Forms
 			// 
 			// colOptionText
 			// 
-			this.colOptionText.FieldName = "ValOptionText";
+			this.colOptionText.FieldName = "OptionText";
 			resources.ApplyResources(this.colOptionText, "colOptionText");
 			this.colOptionText.Name = "colOptionText";
 			this.colOptionText.OptionsColumn.AllowMove = false;

@@ -27,7 +27,7 @@ namespace WinApp.Forms
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         private TaskDefinition m_Definition;
         // タスク実行ファイル名、アクションの判定に使う
-        private string taskExecExeName = string.Format(CorSys.TaskConsolePathFormat, SysConfig.Value.SystemCode);
+        private string taskExecExeName = string.Format(Strings.PROGRAM_CONS, SysConfig.Value.SystemCode);
         private System.ComponentModel.IContainer components;
         private DevExpress.XtraEditors.Repository.PersistentRepository persistentRepository1;
         private Caltevan.XtraEditors.RepositoryItemInputEdit repositoryItemInputEdit1;
@@ -89,8 +89,8 @@ namespace WinApp.Forms
             vertGrid.RowHeaderWidth = 50;
 
             // エディターボタンのスケーリング
-            this.ScaleEditorButton();
-            this.ScaleEditorButton(this.components);
+            Utility.ScaleEditorButton(this);
+            Utility.ScaleEditorButton(this, this.components);
 
             this.repositoryItemButtonInputEdit1.ButtonClick += new ButtonPressedEventHandler(AddNewTask);
             this.repositoryItemButtonInputEdit1_Copy.ButtonClick += new ButtonPressedEventHandler(AddNewTriggers);
@@ -600,7 +600,7 @@ namespace WinApp.Forms
         }
         protected override bool AllowDelete()
         {
-            return StaticDataSet.UserCred.IsUserInRole(thisClass, AccessLevel.Delete) && m_Task != null;
+            return UserCredDataSetRules.IsUserInRole(StaticDataSet.UserCred, thisClass, AccessLevel.Delete) && m_Task != null;
         }
 
         /// <summary>入力チェック</summary>
@@ -721,9 +721,9 @@ namespace WinApp.Forms
             col.Clear();
             ExecAction entryRoot = new ExecAction();
             entryRoot.Path = taskExecExeName;
-            // The entry action's arguments end in " --separative". RemoveParam strips " name
-            // --separative" when a task is copied, so the two formats must stay in step.
-            entryRoot.Arguments = CalviTix.LoggingSubOptions.VerbName + " " + fullPath + " --separative";
+            // The entry action runs the file as a TaskFile verb; ParseToTriggerCondition reads the
+            // file name back after its option key.
+            entryRoot.Arguments = new[] { CalviTix.LoggingSubOptions.VerbName, CalviTix.CSVOptions.FileName, fullPath }.JoinArguments();
             entryRoot.WorkingDirectory = System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath);
             col.Add(entryRoot);
         }
@@ -1542,7 +1542,7 @@ namespace WinApp.Forms
             // 
             // scmn9004FKCode2AutoBindingSource1
             // 
-            this.scmn9004FKCode2AutoBindingSource1.DataMember = "EMailTemplateTable";
+            this.scmn9004FKCode2AutoBindingSource1.DataMember = "EMailTemplate";
             this.scmn9004FKCode2AutoBindingSource1.DataSource = this.dsCode;
             // 
             // TaskIDRow

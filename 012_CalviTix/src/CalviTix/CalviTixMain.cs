@@ -14,12 +14,8 @@ using Caltevan.Data.Access;
 
 using Pellavo.Data.Common;
 using Pellavo.Data.Rules;
-using Pellavo.Data.Core;
-using Pellavo.Quickview.Core;
 
-using Pellavo.Report.WinForm;
 using Pellavo.Report.Core;
-using Pellavo.SystemTasks;
 
 namespace CalviTix
 {
@@ -158,9 +154,8 @@ namespace CalviTix
                 subOption.ExportFile = Misc.ReplaceParam(subOption.ExportFile, UserCredDataSetRules.CollCode(m_UserCredDataSet), commonDateTime);
 
                 ReportExporter f = new ReportExporter();
-                // logonOption is non-null here because ExportDataSubOptions derives from
-                // LogonSubOptions.
-                f.ExportAndZip(subOption.CmdFile, subOption.ExportFile, subOption.CreateZip, logonOption.Collection);
+                // The collection opened above (the -c value, or the first authorised one).
+                f.ExportAndZip(subOption.CmdFile, subOption.ExportFile, subOption.CreateZip, UserCredDataSetRules.CollID(m_UserCredDataSet));
 
                 if (f.GetOutputPath() != null)
                 {
@@ -193,7 +188,7 @@ namespace CalviTix
                 subOption.OutFile = Misc.ReplaceParam(subOption.OutFile, UserCredDataSetRules.CollCode(m_UserCredDataSet), commonDateTime);
 
                 ReportExporter2 rep = new ReportExporter2();
-                rep.ExportReport(StaticDataSet.LookupData, logOption.TaskName, subOption.FilterCode, subOption.OutFile, subOption.CreateZip, logonOption.Collection, logonOption.UserInit, subOption.ReportEMailCode);
+                rep.ExportReport(StaticDataSet.LookupData, logOption.TaskName, subOption.FilterCode, subOption.OutFile, subOption.CreateZip, UserCredDataSetRules.CollID(m_UserCredDataSet), logonOption.UserInit, subOption.ReportEMailCode);
 
                 if (rep.GetOutputFile() != null)
                 {

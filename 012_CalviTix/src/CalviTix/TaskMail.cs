@@ -13,8 +13,6 @@ using Pellavo.Data.Rules;
 
 using Pellavo.Data.Common;
 
-using Pellavo.Application.Import;
-using Pellavo.Application.SystemTasks;
 
 namespace CalviTix
 {

@@ -22,6 +22,15 @@ namespace CalviTix
         private string fLogFile;
         private string fEMailCode;
 
+        /// <summary>
+        /// The verb of a file of task lines (TaskFileSubOptions), as the scheduler writes it.
+        /// </summary>
+        public const string VerbName = "TaskFile";
+        /// <summary>
+        /// The option key of the task name.
+        /// </summary>
+        public const string FileName = "-n";
+
         protected LoggingSubOptions()
         {}
 
@@ -262,5 +271,29 @@ namespace CalviTix
             get { return fEMailCode; }
             set { fEMailCode = value; }
         }
+    }
+
+    /// <summary>
+    /// The option key of the file of task lines (TaskFileSubOptions.TaskFile).
+    /// </summary>
+    public static class CSVOptions
+    {
+        public const string FileName = "-f";
+    }
+
+    /// <summary>
+    /// The option key of the log file (LoggingSubOptions.Logfile).
+    /// </summary>
+    public static class SecretOptions
+    {
+        public const string FileName = "-l";
+    }
+
+    /// <summary>
+    /// The option key of the e-mail task template code (LoggingSubOptions.EMailCode).
+    /// </summary>
+    public static class DefaultRewardTypeOptions
+    {
+        public const string FileName = "-e";
     }
 }

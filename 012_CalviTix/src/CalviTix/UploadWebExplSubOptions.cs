@@ -7,8 +7,6 @@ using CommandLine.Text;
 
 using Pellavo.Data.Rules;
 using Pellavo.Data.Common;
-using Pellavo.Application.Import;
-using Pellavo.Application.SystemTasks;
 
 namespace CalviTix
 {

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using Microsoft.Office.Interop.Word;
 
-namespace Acme.Report
+namespace Pellavo.Report
 {
 	/// <summary>
 	/// Performs mail merges through Microsoft Word.

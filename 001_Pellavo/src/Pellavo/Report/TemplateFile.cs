@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Caltevan.Data.Access;
 using Pellavo.Data.Common;
 using Pellavo.Data.Rules;
-using Pellavo.Data.State;
 using DevExpress.XtraEditors;
 using WinApp.Forms;
 

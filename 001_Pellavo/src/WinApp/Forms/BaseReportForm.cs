@@ -1632,7 +1632,7 @@ namespace WinApp.Forms
                 bsFilter.Filter = table.ColReportTypeID.ColumnName + "=" + reportInfo.ReportTypeID + " and " +
                     table.ColReportKind.ColumnName + "=" + ((int)reportInfo.ReportKind).ToString() + " and " +
                     table.ColCollID.ColumnName + "=" + UserCredDataSetRules.CollID(userCred).ToString() + " and " +
-                    table.ColSharing.ColumnName + "=" + (int)CodeShareType.Share + " or " +
+                    table.ColSharing.ColumnName + "=" + (int)ReportFilterSharing.Public + " or " +
                     table.ColOwnerInit.ColumnName + "='" + UserCredDataSetRules.UserInit(userCred).Replace("'", "''") + "' " +
                     "";
                 dteBatchFilter.EditValue = null;

@@ -17,6 +17,15 @@ namespace WinApp.Forms
     {
         private LabelList01ViewRow m_reportInfo;
 
+        /// <summary>
+        /// Keys of the label, checklist, pick, envelope and return views in m_dataViews, in
+        /// CreateDataType order: the views BaseReportForm filters by the parent condition.
+        /// </summary>
+        private static readonly string[] LabelViewKeys = {
+            ResourceStrings.GetString(-369993490), ResourceStrings.GetString(-369993598), ResourceStrings.GetString(-369993583),
+            ResourceStrings.GetString(-369993563), ResourceStrings.GetString(-369993657), ResourceStrings.GetString(-369993634),
+            ResourceStrings.GetString(-369993612) };
+
         private IContainer m_components = null;
         private GridColumn gridColumn1;
         private GridColumn gridColumn3;
@@ -133,17 +142,17 @@ namespace WinApp.Forms
             if (Field.HasValue(m_reportInfo.ValItemTypeID))
                 filter = "cat_ResourceTypeID=" + Field.ToString(m_reportInfo.ValItemTypeID);
 
-            // Each CreateDataType value, cast to int, indexes m_dataViews, so the enum order and
-            // the view list must stay aligned.
-            m_dataViews[((int)CreateDataType.Label)].RowFilter = filter;
-            m_dataViews[((int)CreateDataType.LabelWithHeader)].RowFilter = filter + " AND " + this.dsCode.LabelTypeTable.ColLabelUsage.ColumnName + " = " + ((int)LabelUsageType.Selected).ToString() + " AND " + this.dsCode.LabelTypeTable.ColLabelUsage.ColumnName + "= 0 AND " + this.dsCode.LabelTypeTable.ColActive.ColumnName + "=1";
-            m_dataViews[((int)CreateDataType.LabelWithHeaderOnly)].RowFilter = filter + " AND " + this.dsCode.LabelTypeTable.ColLabelUsage.ColumnName + " = " + ((int)LabelUsageType.HeaderOnly).ToString() + " AND " + this.dsCode.LabelTypeTable.ColLabelUsage.ColumnName + "= 0 AND " + this.dsCode.LabelTypeTable.ColActive.ColumnName + "=1";
+            // Each CreateDataType value, cast to int, indexes LabelViewKeys, the keys of the label
+            // views in m_dataViews, so the enum order and the key list must stay aligned.
+            m_dataViews[LabelViewKeys[(int)CreateDataType.Label]].RowFilter = filter;
+            m_dataViews[LabelViewKeys[(int)CreateDataType.LabelWithHeader]].RowFilter = filter + " AND " + this.dsCode.LabelTypeTable.ColLabelUsage.ColumnName + " = " + ((int)LabelUsageType.Label_1).ToString() + " AND " + this.dsCode.LabelTypeTable.ColLabelUsage.ColumnName + "= 0 AND " + this.dsCode.LabelTypeTable.ColActive.ColumnName + "=1";
+            m_dataViews[LabelViewKeys[(int)CreateDataType.LabelWithHeaderOnly]].RowFilter = filter + " AND " + this.dsCode.LabelTypeTable.ColLabelUsage.ColumnName + " = " + ((int)LabelUsageType.Label_2).ToString() + " AND " + this.dsCode.LabelTypeTable.ColLabelUsage.ColumnName + "= 0 AND " + this.dsCode.LabelTypeTable.ColActive.ColumnName + "=1";
             // The checklist, pick, envelope and return views are also limited to the code list
             // entries for the user's collection.
-            m_dataViews[((int)CreateDataType.CheckList)].RowFilter = filter + " AND " + CodeListTableRules.Filter(this.dsCode.CodeListTable, CodeListType.ReportChecklist, collid);
-            m_dataViews[((int)CreateDataType.Pick)].RowFilter = filter + " AND " + CodeListTableRules.Filter(this.dsCode.CodeListTable, CodeListType.ReportPick, collid);
-            m_dataViews[((int)CreateDataType.Envelope)].RowFilter = filter + " AND " + CodeListTableRules.Filter(this.dsCode.CodeListTable, CodeListType.ReportEnvelopes, collid);
-            m_dataViews[((int)CreateDataType.Return)].RowFilter = filter + " AND " + CodeListTableRules.Filter(this.dsCode.CodeListTable, CodeListType.ReportReturns, collid);
+            m_dataViews[LabelViewKeys[(int)CreateDataType.CheckList]].RowFilter = filter + " AND " + CodeListTableRules.Filter(this.dsCode.CodeListTable, CodeListType.ReportChecklist, collid);
+            m_dataViews[LabelViewKeys[(int)CreateDataType.Pick]].RowFilter = filter + " AND " + CodeListTableRules.Filter(this.dsCode.CodeListTable, CodeListType.ReportPick, collid);
+            m_dataViews[LabelViewKeys[(int)CreateDataType.Envelope]].RowFilter = filter + " AND " + CodeListTableRules.Filter(this.dsCode.CodeListTable, CodeListType.ReportEnvelopes, collid);
+            m_dataViews[LabelViewKeys[(int)CreateDataType.Return]].RowFilter = filter + " AND " + CodeListTableRules.Filter(this.dsCode.CodeListTable, CodeListType.ReportReturns, collid);
         }
 
         /// <summary>  

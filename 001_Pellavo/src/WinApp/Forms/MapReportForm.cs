@@ -21,6 +21,13 @@ namespace WinApp.Forms
         private GMapViewForm m_localMapViewForm = null; 
 
         private IContainer m_components = null;
+
+        /// <summary>Names under which StaticDataSet.LookupData holds the data sets.</summary>
+        private static class lookupsetids
+        {
+            public const string usercred = UserCredDataSet.BaseDataSetName;
+            public const string Code = CodeDataSet.BaseDataSetName;
+        }
         private GridColumn gridColumn1;
         private GridColumn gridColumn3;
         private GridColumn gridColumn2;

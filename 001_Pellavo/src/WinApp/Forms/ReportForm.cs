@@ -47,7 +47,7 @@ namespace WinApp.Forms
             // The filter is set after ResetBindings so the grid shows only standard reports.
             this.bsList.Filter = this.dsCode.ReportList01View.ColReportKind.ColumnName + " = " + ((int)ReportKindType.Report).ToString();
             // Without the Prerefle module, only reports with GroupID 0 are listed.
-            if ((SysConfig.Value.Modules & Modules.Prerefle) != Modules.Prerefle)
+            if ((SysConfig.Value.Modules & SysMod.Prerefle) != SysMod.Prerefle)
                 this.bsList.Filter += " AND " + this.dsCode.ReportList01View.ColGroupID.ColumnName + " = 0";
 
             // The grid is initialized first so the groups exist before they are collapsed.

@@ -864,7 +864,7 @@ namespace WinApp.Forms
             this.headerPanelRoles.Size = new System.Drawing.Size(0x175, 0x1d);
             this.headerPanelRoles.TabIndex = 3;
             this.actionList.SetAction(this.btnDeleteRole, this.actDeleteRole);
-            this.btnDeleteRole.Image = (Image)ButtonImages.aj();
+            this.btnDeleteRole.Image = (Image)ImageResources.DeleteItem();
             this.btnDeleteRole.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
             this.btnDeleteRole.ImeMode = ImeMode.NoControl;
             this.btnDeleteRole.Location = new System.Drawing.Point(0x1b, 2);
@@ -874,7 +874,7 @@ namespace WinApp.Forms
             this.btnDeleteRole.TabStop = false;
             this.btnDeleteRole.Text = StringLookup.cb(699298892);
             this.actionList.SetAction(this.btnInsertRole, this.actInsertRole);
-            this.btnInsertRole.Image = (Image)ButtonImages.af();
+            this.btnInsertRole.Image = (Image)ImageResources.InsertItem();
             this.btnInsertRole.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
             this.btnInsertRole.ImeMode = ImeMode.NoControl;
             this.btnInsertRole.Location = new System.Drawing.Point(3, 2);
@@ -898,7 +898,7 @@ namespace WinApp.Forms
             this.actDeleteRole.Checked = false;
             this.actDeleteRole.Enabled = true;
             this.actDeleteRole.Hint = StringLookup.cb(699298784);
-            this.actDeleteRole.Image = (Image)ButtonImages.aj();
+            this.actDeleteRole.Image = (Image)ImageResources.DeleteItem();
             this.actDeleteRole.Shortcut = Shortcut.None;
             this.actDeleteRole.Text = StringLookup.cb(699298892);
             this.actDeleteRole.Visible = true;
@@ -907,7 +907,7 @@ namespace WinApp.Forms
             this.actInsertRole.Checked = false;
             this.actInsertRole.Enabled = true;
             this.actInsertRole.Hint = StringLookup.cb(699298765);
-            this.actInsertRole.Image = (Image)ButtonImages.af();
+            this.actInsertRole.Image = (Image)ImageResources.InsertItem();
             this.actInsertRole.Shortcut = Shortcut.None;
             this.actInsertRole.Text = StringLookup.cb(699298869);
             this.actInsertRole.Visible = true;
