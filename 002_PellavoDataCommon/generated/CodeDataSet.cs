@@ -328,8 +328,8 @@ namespace Pellavo.Data.Common
 			this.tableCountryTable = ((CountryTable)(this.Tables["Country"]));
 			this.tableDataColumnTable = ((DataColumnTable)(this.Tables["DataColumn"]));
 			this.tableDataCondTable = ((DataCondTable)(this.Tables["DataCond"]));
-			this.tableDwCParamTable = ((DwCParamTable)(this.Tables["DwCParam"]));
-			this.tableEMailAccountTable = ((EMailAccountTable)(this.Tables["EMailAccount"]));
+			this.tableDwCParamTable = ((DwCParamTable)(this.Tables["SvcGetMessagen302347482"]));
+			this.tableEMailAccountTable = ((EMailAccountTable)(this.Tables["SvcGetMessagen302347497"]));
 			this.tableEMailTemplateTable = ((EMailTemplateTable)(this.Tables["EMailTemplate"]));
 			this.tableEnumEventEntryStatusTable = ((EnumEventEntryStatusTable)(this.Tables["EnumEventEntryStatus"]));
 			this.tableEnumEventKindTable = ((EnumEventKindTable)(this.Tables["EnumEventKind"]));
@@ -343,8 +343,8 @@ namespace Pellavo.Data.Common
 			this.tableIndividualTable = ((IndividualTable)(this.Tables["Individual"]));
 			this.tableInstitutionTable = ((InstitutionTable)(this.Tables["Institution"]));
 			this.tableItemStatusTable = ((ItemStatusTable)(this.Tables["ItemStatus"]));
-			this.tableItemTypeTable = ((ItemTypeTable)(this.Tables["ItemType"]));
-			this.tableJournalTable = ((JournalTable)(this.Tables["Journal"]));
+			this.tableItemTypeTable = ((ItemTypeTable)(this.Tables["ctn302349067"]));
+			this.tableJournalTable = ((JournalTable)(this.Tables["ctn302349082"]));
 			this.tableLabelList01View = ((LabelList01View)(this.Tables["LabelList01"]));
 			this.tableLabelTypeTable = ((LabelTypeTable)(this.Tables["LabelType"]));
 			this.tableMapProviderTable = ((MapProviderTable)(this.Tables["MapProvider"]));

@@ -195,6 +195,9 @@ namespace Pellavo.Data.Common
 			this.Relations.Add(this.CollObjectTable.TableName + "_" + this.ImageTable.TableName, new DataColumn[] {
 					this.CollObjectTable.ColObjectID}, new DataColumn[] {
 					this.ImageTable.ColObjectID});
+			this.Relations.Add(this.CollObjectTable.TableName + "_" + this.DetHistoryTable.TableName, new DataColumn[] {
+					this.CollObjectTable.ColObjectID}, new DataColumn[] {
+					this.DetHistoryTable.ColObjectID});
 			this.Relations.Add(this.CollObjectTable.TableName + "_" + this.CollObjectParentage01View.TableName, new DataColumn[] {
 					this.CollObjectTable.ColObjectID}, new DataColumn[] {
 					this.CollObjectParentage01View.ColObjectIDParent}, false);
@@ -207,7 +210,7 @@ namespace Pellavo.Data.Common
 		{
 			this.tableCollObjectTable = ((CollObjectTable)(this.Tables["CollObject"]));
 			this.tableCollItemTable = ((CollItemTable)(this.Tables["CollItem"]));
-			this.tableCollItemAttrTable = ((CollItemAttrTable)(this.Tables["CollItemAttr"]));
+			this.tableCollItemAttrTable = ((CollItemAttrTable)(this.Tables["Str20065"]));
 			this.tableCollObjectAttrTable = ((CollObjectAttrTable)(this.Tables["CollObjectAttr"]));
 			this.tableCollObjectDocTable = ((CollObjectDocTable)(this.Tables["CollObjectDoc"]));
 			this.tableCollObjectExtRelationTable = ((CollObjectExtRelationTable)(this.Tables["CollObjectExtRelation"]));
@@ -215,11 +218,11 @@ namespace Pellavo.Data.Common
 			this.tableCollObjectPermitTable = ((CollObjectPermitTable)(this.Tables["CollObjectPermit"]));
 			this.tableCollObjectPublTable = ((CollObjectPublTable)(this.Tables["CollObjectPubl"]));
 			this.tableCollObjectWebLinkTable = ((CollObjectWebLinkTable)(this.Tables["CollObjectWebLink"]));
-			this.tableDetHistoryTable = ((DetHistoryTable)(this.Tables["DetHistory"]));
+			this.tableDetHistoryTable = ((DetHistoryTable)(this.Tables["ctn302339155"]));
 			this.tableImageTable = ((ImageTable)(this.Tables["Image"]));
 			this.tableLocalityTable = ((LocalityTable)(this.Tables["Locality"]));
 			this.tablePlotTable = ((PlotTable)(this.Tables["Plot"]));
-			this.tableTaxonName01View = ((TaxonName01View)(this.Tables["TaxonName01"]));
+			this.tableTaxonName01View = ((TaxonName01View)(this.Tables["ctn302339080"]));
 			this.tableTaxonName02View = ((TaxonName02View)(this.Tables["TaxonName02"]));
 			this.tableCollItemRef01View = ((CollItemRef01View)(this.Tables["CollItemRef01"]));
 			this.tableCollObject02View = ((CollObject02View)(this.Tables["CollObject02"]));

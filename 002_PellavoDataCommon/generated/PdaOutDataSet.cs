@@ -118,7 +118,7 @@ namespace Pellavo.Data.Common
 			this.tableCollObjectPdaView = ((CollObjectPdaView)(this.Tables["CollObjectPda"]));
 			this.tableCollItemPdaView = ((CollItemPdaView)(this.Tables["CollItemPda"]));
 			this.tableImagePdaView = ((ImagePdaView)(this.Tables["ImagePda"]));
-			this.tableTaxGroupPdaView = ((TaxGroupPdaView)(this.Tables["TaxGroupPda"]));
+			this.tableTaxGroupPdaView = ((TaxGroupPdaView)(this.Tables["ctn302332797"]));
 			this.tableTaxonNamePdaView = ((TaxonNamePdaView)(this.Tables["TaxonNamePda"]));
 		}
 

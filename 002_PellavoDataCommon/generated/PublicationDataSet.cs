@@ -85,10 +85,17 @@ namespace Pellavo.Data.Common
 			this.Tables.Add(new PublicationTagTable());
 		}
 
+		private void InitRelations()
+		{
+			this.Relations.Add(this.PublicationTable.TableName + "_" + this.PublicationTagTable.TableName, new DataColumn[] {
+					this.PublicationTable.ColPublID}, new DataColumn[] {
+					this.PublicationTagTable.ColPublID});
+		}
+
 		internal void InitVars()
 		{
 			this.tablePublicationTable = ((PublicationTable)(this.Tables["Publication"]));
-			this.tablePublicationTagTable = ((PublicationTagTable)(this.Tables["PublicationTag"]));
+			this.tablePublicationTagTable = ((PublicationTagTable)(this.Tables["ctn302332193"]));
 		}
 
 		private void InitClass()
@@ -102,6 +109,7 @@ namespace Pellavo.Data.Common
 			this.SchemaSerializationMode = SchemaSerializationMode.IncludeSchema;
 			this.InitTables();
 			this.InitVars();
+			this.InitRelations();
 		}
 
 		public override DataSet Clone()

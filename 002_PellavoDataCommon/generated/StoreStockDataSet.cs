@@ -100,7 +100,7 @@ namespace Pellavo.Data.Common
 		{
 			this.tableStockLocalityTable = ((StockLocalityTable)(this.Tables["StockLocality"]));
 			this.tableStockItemTable = ((StockItemTable)(this.Tables["StockItem"]));
-			this.tableTaxonName01View = ((TaxonName01View)(this.Tables["TaxonName01"]));
+			this.tableTaxonName01View = ((TaxonName01View)(this.Tables["ctn302339080"]));
 		}
 
 		private void InitClass()

@@ -91,6 +91,9 @@ namespace Pellavo.Data.Common
 
 		private void InitRelations()
 		{
+			this.Relations.Add(this.TaxGroupTable.TableName + "_" + this.TaxGroupPublTable.TableName, new DataColumn[] {
+					this.TaxGroupTable.ColGroupID}, new DataColumn[] {
+					this.TaxGroupPublTable.ColGroupID});
 			this.Relations.Add(this.TaxGroupTable.TableName + "_" + this.TaxGroupWebLinkTable.TableName, new DataColumn[] {
 					this.TaxGroupTable.ColGroupID}, new DataColumn[] {
 					this.TaxGroupWebLinkTable.ColGroupID});
@@ -99,7 +102,7 @@ namespace Pellavo.Data.Common
 		internal void InitVars()
 		{
 			this.tableTaxGroupTable = ((TaxGroupTable)(this.Tables["TaxGroup"]));
-			this.tableTaxGroupPublTable = ((TaxGroupPublTable)(this.Tables["TaxGroupPubl"]));
+			this.tableTaxGroupPublTable = ((TaxGroupPublTable)(this.Tables["ctn302326162"]));
 			this.tableTaxGroupWebLinkTable = ((TaxGroupWebLinkTable)(this.Tables["TaxGroupWebLink"]));
 		}
 

@@ -170,7 +170,7 @@ namespace Pellavo.Data.Common
 			this.tableTaxonThemeTable = ((TaxonThemeTable)(this.Tables["TaxonTheme"]));
 			this.tableTaxonWebLinkTable = ((TaxonWebLinkTable)(this.Tables["TaxonWebLink"]));
 			this.tableImageTable = ((ImageTable)(this.Tables["Image"]));
-			this.tableTaxonName01View = ((TaxonName01View)(this.Tables["TaxonName01"]));
+			this.tableTaxonName01View = ((TaxonName01View)(this.Tables["ctn302339080"]));
 			this.tableTaxonName02View = ((TaxonName02View)(this.Tables["TaxonName02"]));
 		}
 

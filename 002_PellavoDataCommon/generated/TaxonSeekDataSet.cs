@@ -88,7 +88,7 @@ namespace Pellavo.Data.Common
 		internal void InitVars()
 		{
 			this.tableTaxon01View = ((Taxon01View)(this.Tables["Taxon01"]));
-			this.tableTaxonName01View = ((TaxonName01View)(this.Tables["TaxonName01"]));
+			this.tableTaxonName01View = ((TaxonName01View)(this.Tables["ctn302339080"]));
 		}
 
 		private void InitClass()

@@ -178,13 +178,13 @@ namespace Pellavo.Data.Common
 			this.tableCollLocationExplView = ((CollLocationExplView)(this.Tables["CollLocationExpl"]));
 			this.tableCollItemTypeExplView = ((CollItemTypeExplView)(this.Tables["CollItemTypeExpl"]));
 			this.tableCollLocationTypeExplView = ((CollLocationTypeExplView)(this.Tables["CollLocationTypeExpl"]));
-			this.tableCollFeatureExplView = ((CollFeatureExplView)(this.Tables["CollFeatureExpl"]));
+			this.tableCollFeatureExplView = ((CollFeatureExplView)(this.Tables["GetStringn302342411"]));
 			this.tableCollItemExplView = ((CollItemExplView)(this.Tables["CollItemExpl"]));
-			this.tableCollItemCountExplView = ((CollItemCountExplView)(this.Tables["CollItemCountExpl"]));
+			this.tableCollItemCountExplView = ((CollItemCountExplView)(this.Tables["Str20075"]));
 			this.tableCollEventExplView = ((CollEventExplView)(this.Tables["CollEventExpl"]));
 			this.tableCollEventEntryExplView = ((CollEventEntryExplView)(this.Tables["CollEventEntryExpl"]));
 			this.tableImageExplView = ((ImageExplView)(this.Tables["ImageExpl"]));
-			this.tableTaxGroupExplView = ((TaxGroupExplView)(this.Tables["TaxGroupExpl"]));
+			this.tableTaxGroupExplView = ((TaxGroupExplView)(this.Tables["ctn302325841"]));
 			this.tableTaxonExplView = ((TaxonExplView)(this.Tables["TaxonExpl"]));
 			this.tableTaxonCountExplView = ((TaxonCountExplView)(this.Tables["TaxonCountExpl"]));
 			this.tableTaxonDocExplView = ((TaxonDocExplView)(this.Tables["TaxonDocExpl"]));

@@ -104,7 +104,7 @@ namespace Pellavo.Data.Common {
             this.tableCollEventTable = ((CollEventTable)(base.Tables["CollEvent"]));
             this.tableCollEventEntryTable = ((CollEventEntryTable)(base.Tables["CollEventEntry"]));
             this.tableCollEventAttachmentTable = ((CollEventAttachmentTable)(base.Tables["CollEventAttachment"]));
-            this.tableCollEventEntry01View = ((CollEventEntry01View)(base.Tables["CollEventEntry01View"]));
+            this.tableCollEventEntry01View = ((CollEventEntry01View)(base.Tables["CollEventEntry01"]));
         }
 
         public override global::System.Data.DataSet Clone() {

@@ -276,10 +276,9 @@ namespace Pellavo.Data.Common {
             this.colTaxonNameFull.MaxLength = 150;
             this.colTaxonNameFull.DefaultValue = Convert.DBNull;
             base.Columns.Add(this.colTaxonNameFull);
-            this.colNameStatus = new DataColumn("ValNameStatus", typeof(string), null,
+            this.colNameStatus = new DataColumn("ValNameStatus", typeof(int), null,
                     System.Data.MappingType.Element);
             this.colNameStatus.AllowDBNull = true;
-            this.colNameStatus.MaxLength = 10;
             this.colNameStatus.DefaultValue = Convert.DBNull;
             base.Columns.Add(this.colNameStatus);
             // Required, and limited to 10 characters.

@@ -108,7 +108,7 @@ namespace Pellavo.Data.Rules
 			) return;
 
       CodeDataSet codeDataSet;
-      codeDataSet = (CodeDataSet)lookupDataSet.GetDataSet("");
+      codeDataSet = (CodeDataSet)lookupDataSet.GetDataSet("CodeDataSet");
 
 			// A null or negative ID marks a row that has not been saved yet; it is given the next
 			// generated ID for this table.

@@ -422,13 +422,14 @@ namespace Pellavo.Data.Rules
 			// Init
 			tbl.Clear();
 
-			// Select query
+			// Select query; a collection without taxonomic groups adds no group filter
+			string taxGroup = CollectionTableRules.GetTaxGroup(dbSettings, rwColl, "tx", "tn", true);
 			string sqSel;
 			sqSel = "SELECT DISTINCT sort.RankID, sort.RankLevel, sort.RankText, sort.Synonym, sort.Sortseq FROM (tblTaxa tx " +
 					"INNER JOIN tblTaxonNamesLookup tn ON tx.TaxID = tn.TaxID) " +
 					"INNER JOIN tblSortKey AS sort ON tn.QryTaxaRank = sort.QryTaxaRank " +
 					"AND ((sort.IsAccepted = 1 AND tn.SortKeyAcceptedID = sort.SortKeyID) OR (sort.IsAccepted = 0 AND tn.SortKeySynonymID = sort.SortKeyID)) " +
-					"WHERE (tn.QryTaxaRank>=" + maxRank.ToString() + ") AND " + CollectionTableRules.GetTaxGroup(dbSettings, rwColl, "tx", "tn", true) +
+					"WHERE (tn.QryTaxaRank>=" + maxRank.ToString() + ")" + (taxGroup.Length > 0 ? " AND " + taxGroup : string.Empty) +
 					" ORDER BY sort.Sortseq;";
 
 			// The access object is disposed in finally, so the connection is released even when
@@ -455,14 +456,15 @@ namespace Pellavo.Data.Rules
 				return;
 			}
 
-            // Select query
+            // Select query; a collection without taxonomic groups adds no group filter
+            string taxGroup = CollectionTableRules.GetTaxGroup(dbSettings, rwColl, null, "rank", true);
             string sqSel;
             sqSel = "SELECT count(tx.TaxID) AS NumberOfTaxa, rank.RankID " +
                     "FROM ((tblTaxa tx INNER JOIN tblTaxonNamesLookup tn ON tx.TaxID = tn.TaxID) " +
                     "LEFT JOIN tblRankGroupLookup rg ON tn.QryTaxaRank = rg.RankID) " +
                     "LEFT JOIN tblTaxonRank rank ON rg.QryTaxaRank = rank.RankID " +
-                    "WHERE rank.RankID = " + rankID.ToString() + " AND " + CollectionTableRules.GetTaxGroup(dbSettings, rwColl, null, "rank", true) +
-                    "GROUP BY rank.RankID ORDER BY rank.RankID;";
+                    "WHERE rank.RankID = " + rankID.ToString() + (taxGroup.Length > 0 ? " AND " + taxGroup : string.Empty) +
+                    " GROUP BY rank.RankID ORDER BY rank.RankID;";
 
 			ADO.DataSetAccess dsa = new ADO.DataSetAccess(dbSettings, true);
             try {
@@ -540,7 +542,7 @@ namespace Pellavo.Data.Rules
 				return;
 
 			// Fields
-			CBC.CodeDataSet ds = (CBC.CodeDataSet)lookupDataSet.GetDataSet("*");
+			CBC.CodeDataSet ds = (CBC.CodeDataSet)lookupDataSet.GetDataSet("CodeDataSet");
 
 			// ID
 			if (Convert.IsDBNull((object)rw.ValAttrID) || Convert.ToInt32((object)rw.ValAttrID) < 0) {

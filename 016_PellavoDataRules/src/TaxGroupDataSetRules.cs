@@ -21,10 +21,10 @@ namespace Pellavo.Data.Rules
 		/// <param name="lookupDataSet"></param>
 		public TaxGroupDataSetRules(DbSettings dbSettings, ILookupDataSet lookupDataSet): base(dbSettings, lookupDataSet)
 		{
-			// Rules are keyed by table type name, so each table gets its own rules object.
-			this.AddTableRules(typeof(TaxGroupTable).Name, new TaxGroupTableRules());
+			// Rules are keyed by the table name, so each table gets its own rules object.
+			this.AddTableRules(TaxGroupTable.BaseTableName, new TaxGroupTableRules());
 			this.AddTableRules(typeof(TaxGroupPublTable).Name, new TaxGroupPublTableRules());
-			this.AddTableRules(typeof(TaxGroupWebLinkTable).Name, new TaxGroupWebLinkTableRules());
+			this.AddTableRules(TaxGroupWebLinkTable.BaseTableName, new TaxGroupWebLinkTableRules());
 		}
 	
 		#endregion

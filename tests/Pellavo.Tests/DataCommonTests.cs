@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using Caltevan.Data.Access;
 using Pellavo.Data.Common;
 using Xunit;
@@ -57,6 +60,27 @@ namespace Pellavo.Tests
             Assert.Null(ds.GetCodeListTableRowByID(4, 2, CodeType.PrepType));
             Assert.Null(ds.GetCodeListTableRowByCode(3, "A", 11, CodeType.PrepType));
             Assert.Equal(1, ds.GetCodeListTableRowByID(3, 1, 10, CodeType.PrepType).ValCodeID);
+        }
+
+        // Every DataSet finds each of its typed tables, also those whose class names itself
+        // through a hidden-string lookup (db/spec: Class=Name), and builds its relations.
+        // InspectionSeekDataSet looks its view up under a plain name while the view names itself
+        // through a hidden lookup (README, "What cannot work").
+        [Fact]
+        public void EveryDataSet_FindsEachOfItsTypedTables()
+        {
+            List<string> missing = new List<string>();
+            foreach (Type type in typeof(CodeDataSet).Assembly.GetTypes())
+            {
+                if (!typeof(DataSet).IsAssignableFrom(type) || type.IsAbstract || type.GetConstructor(Type.EmptyTypes) == null)
+                    continue;
+                DataSet ds = (DataSet)Activator.CreateInstance(type);
+                foreach (PropertyInfo property in type.GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+                    if (typeof(DataTable).IsAssignableFrom(property.PropertyType) && property.GetIndexParameters().Length == 0 &&
+                        property.GetValue(ds) == null)
+                        missing.Add(type.Name + "." + property.Name);
+            }
+            Assert.Equal(new string[] { "InspectionSeekDataSet.CollInsp01View" }, missing);
         }
 
         private static void AddCode(CodeDataSet ds, int id, string value, object collID, int itemTypeID)

@@ -86,6 +86,24 @@ namespace Pellavo.Tests
             Assert.Equal((int)ExItemStatusType.Accepted, Convert.ToInt32(ds.ExPermitTable[0].ValExItemStatus));
         }
 
+        // The inbox accepts a whole job: each kind of staged row is stored in turn (taxa, items,
+        // item attributes, ..., permits), and the job's permit reaches the live table.
+        [Fact]
+        public void AcceptData_WholeJob_StoresTheStagedPermit()
+        {
+            ExJobDataSetRules rules = new ExJobDataSetRules(DbConfig.DbSettings, StaticDataSet.LookupData);
+            ExJobDataSet ds = new ExJobDataSet();
+            using (FileParser parser = new FileParser())
+                ds = parser.Parse(DataFile("permit.csv", "PermitNumber,PermitIssuer\nP-2,County Board\n"), ds, true);
+            Assert.True(rules.StoreData(ds));
+
+            Assert.True(rules.AcceptData(ds));
+
+            PermitTable live = new PermitTable();
+            DataSetRules.SeekDataDirect(settings, live, "WHERE PermitNumber = 'P-2'");
+            Assert.Equal(1, live.Count);
+        }
+
         // A permit stored past its rules has no full name; the refresh task stores every permit
         // again through the rules, which build it.
         [Fact]

@@ -227,6 +227,30 @@ namespace Pellavo.Tests
             }
         }
 
+        // A name's status must fit its reference: a homotypic synonym points at another name, an
+        // accepted name at itself. The writers store NameStatusType values in ValNameStatus.
+        [Fact]
+        public void TaxonName_StatusMustFitTheNameReference()
+        {
+            Assert.True(new UserCredDataSetRules(settings, lookup).Logon(cred, "admin", "pellavo"));
+            new UserCredDataSetRules(settings, lookup).SetCollID(cred, 1);
+            new CodeDataSetRules(settings, lookup).FillData(code);
+            TaxonDataSetRules rules = new TaxonDataSetRules(settings, lookup);
+            TaxonDataSet ds = new TaxonDataSet();
+            rules.PrepareData(ds, true);
+            TaxonNameTableRow name = ds.TaxonNameTable[0];
+            name.ValTaxonName = "Abies alba";
+            name.ValGroupID = "1";
+
+            name.ValNameStatus = NameStatusType.Synonym_Homotypic;
+            rules.Validate(ds.TaxonNameTable);
+            Assert.NotEqual(string.Empty, name.GetColumnError(ds.TaxonNameTable.ColNameStatus));
+
+            name.ValNameStatus = NameStatusType.Accepted;
+            rules.Validate(ds.TaxonNameTable);
+            Assert.Equal(string.Empty, name.GetColumnError(ds.TaxonNameTable.ColNameStatus));
+        }
+
         private void Execute(string sql)
         {
             Run(sql, cmd => cmd.ExecuteNonQuery());

@@ -59,7 +59,7 @@ namespace Pellavo.Data.Rules
 				// they are.
 				if ((((row.RowState != DataRowState.Deleted) && (row.RowState != DataRowState.Detached)) && (row.RowState != DataRowState.Unchanged)) && ((row.RowState == DataRowState.Added) || (row.RowState == DataRowState.Modified)))
 				{
-					CodeDataSet set = (CodeDataSet)lookupDataSet.GetDataSet("@shared");
+					CodeDataSet set = (CodeDataSet)lookupDataSet.GetDataSet("CodeDataSet");
 					// A missing or negative ID is replaced with a new one from the generator.
 					if (Convert.IsDBNull(row.ValExItemID) || (Convert.ToInt32(row.ValExItemID) < 0))
 					{
