@@ -1,0 +1,199 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using Caltevan.Data.Access;
+using Caltevan.Data.Rules;
+using Pellavo.Data.Common;
+using Pellavo.Data.Rules;
+using Pellavo.Report.Core;
+using QueryBuilder.Common;
+using Xunit;
+
+namespace Pellavo.Tests
+{
+    /// <summary>
+    /// The reports of Pellavo.Report.Core on a database made from db/ with a few rows, run as the
+    /// runner's report verb runs them (ReportExporter2): the class created by name, LoadReport, the
+    /// query built from the report's SQL and the conditions (QbBuilder.BuildSQL), SetProperties and
+    /// CreateDataFile.
+    /// </summary>
+    public class ReportsTests : IDisposable
+    {
+        private readonly ProgramSession session = new ProgramSession();
+
+        public ReportsTests()
+        {
+            Sql("CREATE TABLE DATAORDER (DATAORDERNID INT, COLLECTIONNID INT, CUSTOMER TEXT, ORDERED DATETIME, AMOUNT DECIMAL);");
+        }
+
+        public void Dispose()
+        {
+            session.Dispose();
+        }
+
+        // Only the rows of the user's collection, in order; every field enclosed, an encloser in a
+        // value doubled; dates and numbers written the same way whatever the user's culture.
+        [Fact]
+        public void ExportReport_WritesTheCollectionsRowsToCsv()
+        {
+            Sql("INSERT INTO DATAORDER VALUES (2, 1, 'Smith \"Jr\", Ltd', '2024-05-01 10:00:00', 12.5), (3, 2, 'Other', NULL, 1), (1, 1, 'Berg', NULL, NULL);");
+            string file = Path.Combine(session.Dir, "orders.csv");
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                using (DbReportBase report = CreateReport("ExpOrderStat003", new QbConditions()))
+                    Assert.True(report.CreateDataFile(file, false, false));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+
+            Assert.Equal(new[]
+            {
+                "\"DATAORDERNID\",\"COLLECTIONNID\",\"CUSTOMER\",\"ORDERED\",\"AMOUNT\"",
+                "\"1\",\"1\",\"Berg\",\"\",\"\"",
+                "\"2\",\"1\",\"Smith \"\"Jr\"\", Ltd\",\"2024-05-01 10:00:00\",\"12.5\"",
+            }, File.ReadAllLines(file));
+        }
+
+        // The label order list: each accession of the collection with the orders of its contact;
+        // the merge step blanks a genus equal to its author, clears the undefined-genus text,
+        // writes the team's links (or the institute and collection codes without a team), fills
+        // the empty label fields, ticks the box of an accession not received, and drops the date
+        // column it read.
+        [Fact]
+        public void LabelReport_WritesTheOrdersAccessionsWithTheirLabelTexts()
+        {
+            Sql("INSERT INTO OrderSlip (OrderID, StoreID, CatID, OrderNo, OrderNoFull, OrderType, ContactID, OrderStatus, OrderStatusDate, RegInit, RegDate, ModInit, ModDate) VALUES " +
+                "(1, 1, 1, 1, 'O-1', 0, 5, 0, '20240501', 'ADM', '2024-05-01', 'ADM', '2024-05-01');" +
+                "INSERT INTO CollObject (ObjectID, AccNoFull, CollID, ContactID, TaxonID, CollTeamID, PopNo, Purpose, OriginRef, AccNoCons) VALUES " +
+                "(1, 'A-2', 1, 5, 10, 7, '7', 'COL_RECEIP', 'BG', 'LIV'), (2, 'A-1', 1, 5, 11, NULL, NULL, 'seed', 'BG', 'LIV'), (3, 'A-3', 2, 5, 10, NULL, NULL, NULL, NULL, NULL);" +
+                "INSERT INTO TaxonName (ValNameID, ValTaxonID, ValTaxonName, ValSpeciesAuthor, ValTaxonNameFull, ValGroupID, ValRegInit, ValRegDate, ValModInit, ValModDate) VALUES " +
+                "(10, 10, 'Abies', 'Abies', 'Abies alba', 'G', 'ADM', '2024-05-01', 'ADM', '2024-05-01'), (11, 11, 'Picea', 'Mill.', 'Picea gen. indet. sp. n/a', 'G', 'ADM', '2024-05-01', 'ADM', '2024-05-01');" +
+                "INSERT INTO Team (TeamID, TeamType, Abbrev, Name, IndNames, RegInit, RegDate, ModInit, ModDate) VALUES (7, 0, 'TA', 'Team A', 'J. Smith', 'ADM', '2024-05-01', 'ADM', '2024-05-01');");
+            string file = Path.Combine(session.Dir, "labels.csv");
+
+            using (DbReportBase report = CreateReport("LblOrder003", new QbConditions()))
+                Assert.True(report.CreateDataFile(file, false, false));
+
+            List<Dictionary<string, string>> rows = ReadCsv(file);
+            Assert.Equal(new[] { "A-1", "A-2" }, rows.Select(r => r["AccNoFull"]));
+            Assert.DoesNotContain("AccSizeUnitOnLabel", rows[0].Keys);
+            Assert.Equal(new[] { "Picea", "Picea  sp.", "-", "-", "X", "[BG/ LIV.]" }, LabelTexts(rows[0]));
+            Assert.Equal(new[] { string.Empty, "Abies alba", "7", "-", string.Empty, "Team A; Project: TA; J. Smith;" }, LabelTexts(rows[1]));
+        }
+
+        // A query without rows gives RptNoDataException; a result above CountWarning asks the
+        // caller, and a cancel leaves the file as it was.
+        [Fact]
+        public void CreateDataFile_NoRowsOrCancelled_WritesNoFile()
+        {
+            string file = Path.Combine(session.Dir, "orders.csv");
+            Sql("INSERT INTO DATAORDER VALUES (1, 2, 'Other', NULL, NULL);");
+            using (DbReportBase report = CreateReport("ExpOrderStat003", new QbConditions()))
+                Assert.Throws<RptNoDataException>(() => report.CreateDataFile(file, false, false));
+            Assert.False(File.Exists(file));
+
+            Sql("INSERT INTO DATAORDER VALUES (2, 1, 'Berg', NULL, NULL), (3, 1, 'Lind', NULL, NULL);");
+            File.WriteAllText(file, "earlier");
+            int asked = 0;
+            using (DbReportBase report = CreateReport("ExpOrderStat003", new QbConditions()))
+            {
+                report.CountWarning = 1;
+                report.ConfirmProceed += (sender, e) =>
+                {
+                    asked = e.Count;
+                    e.Cancel = true;
+                };
+                Assert.False(report.CreateDataFile(file, false, false));
+            }
+            Assert.Equal(2, asked);
+            Assert.Equal("earlier", File.ReadAllText(file));
+        }
+
+        // A report filter as the report filter screen builds and stores it (ReportFilterForm:
+        // FillFilm and its store button; the screen itself cannot open, see the README): its
+        // conditions are the report screen's saved conditions, the rules give it the user's
+        // collection, private sharing and an owner. Found by its code and applied as the runner
+        // applies it, it narrows the report to the matching rows.
+        [Fact]
+        public void ReportFilter_StoredWithItsConditions_NarrowsTheReportTheRunnerWrites()
+        {
+            Sql("INSERT INTO DATAORDER VALUES (1, 1, 'Berg', NULL, NULL), (2, 1, 'Lind', NULL, NULL);");
+            QbConditions chosen = new QbConditions
+            {
+                new QbCondition
+                {
+                    Id = "DATAORDER.CUSTOMER", TableName = "DATAORDER", FieldName = "CUSTOMER", TableNamePrefix = true,
+                    FieldType = DataType.String, Operator = OperatorType.Equal, Value = "Lind", IsSelected = true,
+                },
+            };
+            CodeDataSet code = StaticDataSet.Code;
+            ReportFilterTableRow filter = code.ReportFilterTable.NewRow();
+            filter.ValFilterID = new Pellavo.Data.Rules.IdGen().NextId(DbConfig.DbSettings, code.ReportFilterTable);
+            filter.ValReportTypeID = 3;
+            filter.ValReportKind = (int)ReportKindType.Report;
+            filter.ValFilterCode = "@EXP003-" + filter.ValFilterID;
+            filter.ValConditions = QbSavedCondition.SerializeToXML(chosen.ExtractSavedConditions());
+            code.ReportFilterTable.AddRow(filter);
+            Assert.True(new CodeDataSetRules(DbConfig.DbSettings, StaticDataSet.LookupData).StoreData(code, code.ReportFilterTable));
+
+            ReportFilterTable found = new ReportFilterTable();
+            ReportFilterTableRow key = found.NewRow();
+            key.ValFilterCode = filter.ValFilterCode;
+            DataSetRules.SeekDataDirect(DbConfig.DbSettings, found, key, null);
+            Assert.Equal(new object[] { 1, 0, "ADM" }, new object[] { found[0].ValCollID, found[0].ValSharing, found[0].ValOwnerInit });
+            QbConditions conditions = new QbConditions();
+            conditions.AssignSavedConditions(QbSavedCondition.DeserializeFromXML(Field.ToString(found[0].ValConditions)), true);
+            string file = Path.Combine(session.Dir, "orders.csv");
+            using (DbReportBase report = CreateReport("ExpOrderStat003", conditions))
+                Assert.True(report.CreateDataFile(file, false, false));
+
+            Assert.Equal(new[] { "\"2\",\"1\",\"Lind\",\"\",\"\"" }, File.ReadAllLines(file).Skip(1));
+        }
+
+        // As ReportExporter2 sets a report up: the class by name in the report assembly, created
+        // with the program's settings and lookup data, its query built with the conditions.
+        private static DbReportBase CreateReport(string reportClass, QbConditions conditions)
+        {
+            DbReportBase report = (DbReportBase)Activator.CreateInstance(
+                Assembly.GetAssembly(typeof(DbReportBase)).GetType("Pellavo.Report.Core." + reportClass),
+                new object[] { DbConfig.DbSettings, StaticDataSet.LookupData });
+            DbSettings settings = report.LoadReport();
+            IDbCommand command = SqlBuilder.DbCommand(settings.ConnType);
+            QbBuilder.BuildSQL(settings.ConnType, command, conditions, report.SqlQuery);
+            report.SqlQueryMod = command;
+            report.SqlQueryText = QbBuilder.ValuesToText(conditions);
+            report.SetProperties();
+            return report;
+        }
+
+        // The label fields the merge step writes.
+        private static string[] LabelTexts(Dictionary<string, string> row)
+        {
+            return new[] { "ConvTaxonomyGenus", "TaxonomySpecies", "Col1SpareNumbersOnLabel", "InstCodeOnLabel1", "InstCodeOnLabel2", "OtherHolderNameOnLabel" }
+                .Select(name => row[name]).ToArray();
+        }
+
+        // The rows of a data file whose fields are all enclosed and hold no enclosed separator.
+        private static List<Dictionary<string, string>> ReadCsv(string file)
+        {
+            string[][] lines = File.ReadAllLines(file)
+                .Select(line => line.Substring(1, line.Length - 2).Split(new[] { "\",\"" }, StringSplitOptions.None)).ToArray();
+            return lines.Skip(1).Select(values => lines[0].Zip(values, (name, value) => new { name, value })
+                .ToDictionary(f => f.name, f => f.value)).ToList();
+        }
+
+        private void Sql(string sql)
+        {
+            DataCommonTests.Sqlite(Path.Combine(session.Dir, "pellavo.db"), sql);
+        }
+    }
+}
