@@ -116,7 +116,7 @@ namespace Pellavo.Report.Core
 					string[] st = commands[i].Split(new char[] { ':' });
 					if (st.Length == 2)
 					{
-						scr = st[0];
+						scr = st[0].Trim();
 						tbl = st[1];
 					}
 					else

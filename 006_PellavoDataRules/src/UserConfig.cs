@@ -73,8 +73,9 @@ namespace Pellavo.Data.Rules
             {
                 try
                 {
+                    // The text is written back as UTF-8, so its declaration must say utf-8.
                     string txt = File.ReadAllText(path);
-                    txt = txt.Replace("encoding=\"utf-8\"", "encoding=\"utf-16\"");
+                    txt = txt.Replace("encoding=\"utf-16\"", "encoding=\"utf-8\"");
                     File.WriteAllText(path, txt);
                 }
                 catch

@@ -473,16 +473,15 @@ namespace Pellavo.Data.Rules
                 }
         }
 
-        public static string ReplaceParam(string s, string collCode, System.DateTime dateTime)
+        public static string ReplaceParam(this string s, string collCode, System.DateTime dateTime)
         {
             if (s == null)
                 s = string.Empty;
 
-            // A bare "#" is replaced first, so it also consumes the "#" characters of the "#Date#"
-            // and "#Time#" tokens.
-            s = s.Replace(gl.btf("#"), collCode);
+            // The "#Date#" and "#Time#" tokens go before the bare "#", which would take their "#".
             s = s.Replace(gl.btf("#Date#"), dateTime.ToString(gl.btf("yyyy-MM-dd")));
             s = s.Replace(gl.btf("#Time#"), dateTime.ToString(gl.btf("HH:mm:ss")));
+            s = s.Replace(gl.btf("#"), collCode);
 
             return s;
         }
