@@ -669,7 +669,7 @@ namespace WinApp.Forms
             CollEventEntryTableRow rwChild = e.Row as CollEventEntryTableRow;
             // Each new entry row takes the kind currently chosen in the kind selector, which may
             // be empty and then triggers the missing-kind errors in the handlers.
-            rwChild.ValEntryKind = bedEntrykindSeek.EditValue;
+            rwChild.ValEntryKind = Field.HasValue(bedEntrykindSeek.EditValue) ? bedEntrykindSeek.EditValue : Convert.DBNull;
         }
 
         #endregion

@@ -1,0 +1,61 @@
+using System.Linq;
+using System.Windows.Forms;
+using Pellavo.Data.Common;
+using WinApp.Forms;
+using Xunit;
+
+namespace Pellavo.Tests
+{
+    /// <summary>
+    /// The record screens of 005 and 007, each made as the desktop program makes it (the screen by
+    /// MainForm, the dialog by the screen that shows it) and driven through its own controls on a
+    /// database made from db/ (DESIGN.md, "How jobs are tried and tested"). Most record screens
+    /// cannot be created or cannot store yet; the README says why.
+    /// </summary>
+    public class FormsRecordsTests
+    {
+        // The task screen seeks by what is typed into the task, within the user's collection and
+        // among tasks only; a single hit is loaded at once.
+        [Fact]
+        public void Task_SoughtByName_IsLoaded()
+        {
+            using (ProgramSession session = new ProgramSession(
+                "INSERT INTO CollEvent (EventID, EventIDRel, CollID, EventKind, EventNo, EventName) VALUES " +
+                "(7, 7, 1, 1, 3, 'Repot the palms'), (8, 8, 1, 2, 4, 'Repot the ferns'), " +
+                "(9, 9, 1, 1, 5, 'Label the ferns'), (10, 10, 2, 1, 6, 'Repot the roses');"))
+            {
+                CollTaskForm form = session.Open<CollTaskForm>();
+                EventDataSet data = ProgramSession.Part<EventDataSet>(form, "m_Data");
+                data.CollEventTable[0].ValEventName = "Repot";
+                ProgramSession.Click(form, "tbSeek");
+
+                Assert.True(data.CollEventTable.Count == 1, session.Log);
+                Assert.Equal(new object[] { 7, "Repot the palms" }, new object[] { data.CollEventTable[0].ValEventID, data.CollEventTable[0].ValEventName });
+            }
+        }
+
+        // The group screen shows this dialog instead of deleting a taxonomic group that taxa use:
+        // it names the group and lists the taxon names that stand in it.
+        [Fact]
+        public void GroupDelete_GroupInUse_ListsTheTaxaThatUseIt()
+        {
+            using (ProgramSession session = new ProgramSession(
+                "INSERT INTO TaxGroup (GroupID, GroupName, GroupNameEx, GroupTree) VALUES (10, 'Abies', 'Abies', '0010'), (11, 'Picea', 'Picea', '0011');" +
+                "INSERT INTO Taxon (TaxonID) VALUES (1), (2);" +
+                "INSERT INTO TaxonName (ValNameID, ValNameIDRef, ValTaxonID, ValTaxonName, ValNameStatus, ValGroupID, ValRegInit, ValRegDate, ValModInit, ValModDate) VALUES " +
+                "(1, 1, 1, 'Abies alba', 0, '10', 'ADM', '2024-05-01', 'ADM', '2024-05-01'), (2, 2, 2, 'Picea abies', 0, '11', 'ADM', '2024-05-01', 'ADM', '2024-05-01');"))
+            using (GroupDeleteForm dialog = new GroupDeleteForm())
+            {
+                dialog.SetGroupId(10);
+                dialog.Show();
+                Application.DoEvents();
+
+                // The names grid is bound to the dialog's TaxonSeekDataSet (see the README for
+                // what it shows).
+                TaxonName01View names = ProgramSession.Part<TaxonSeekDataSet>(dialog, "taxonSeekDataSet").TaxonName01View;
+                Assert.Equal("Abies", ProgramSession.Part<Control>(dialog, "groupNameTextEdit").Text);
+                Assert.Equal(new object[] { "Abies alba" }, names.Cast<TaxonName01ViewRow>().Select(n => n.ValTaxonName).ToArray());
+            }
+        }
+    }
+}
