@@ -403,6 +403,8 @@ CREATE TABLE TaxRankCount (
 	RankName VARCHAR(50) COLLATE NOCASE,
 	RankLevel INT,
 	Sortseq SMALLINT,
+	RankText VARCHAR(50) COLLATE NOCASE,
+	Synonym BIT,
 	PRIMARY KEY (RankID)
 );
 

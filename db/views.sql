@@ -795,3 +795,46 @@ FROM CollItem;
 CREATE VIEW TaxonCountExpl AS
 SELECT COUNT(TaxonID) AS TaxonCount
 FROM Taxon;
+
+-- Tables of another naming scheme that hand-written SQL reads by name, as views over the typed
+-- tables with the columns that SQL uses. A name's rank is the rank of its group (TaxonName
+-- ValGroupID -> TaxGroup RankID); NameStatusType.Accepted = 0.
+
+-- tblTaxa (TaxRankTableRules.FillTaxRankCount, FillTaxRankGroup): the taxa.
+CREATE VIEW tblTaxa AS
+SELECT t.TaxonID AS TaxID
+FROM Taxon t;
+
+-- tblTaxonNamesLookup (FillTaxRankCount, FillTaxRankGroup): the taxa's names with their rank, and
+-- that rank as the sort key of an accepted name or of a synonym.
+CREATE VIEW tblTaxonNamesLookup AS
+SELECT n.ValTaxonID AS TaxID, g.RankID AS QryTaxaRank,
+	CASE WHEN COALESCE(n.ValNameStatus, 0) = 0 THEN g.RankID END AS SortKeyAcceptedID,
+	CASE WHEN COALESCE(n.ValNameStatus, 0) <> 0 THEN g.RankID END AS SortKeySynonymID
+FROM TaxonName n
+	JOIN TaxGroup g ON g.GroupID = n.ValGroupID;
+
+-- tblSortKey (FillTaxRankCount): one sort key per rank, for accepted names (the rank list keeps one
+-- row per rank; no table holds a sort order for synonyms).
+CREATE VIEW tblSortKey AS
+SELECT r.RankID AS SortKeyID, r.RankID, r.RankID AS QryTaxaRank, r.RankLevel, r.RankName AS RankText,
+	1 AS IsAccepted, 0 AS Synonym, r.Sortseq
+FROM TaxRank r;
+
+-- tblRankGroupLookup (FillTaxRankGroup): each rank with the ranks of its group, the main rank of
+-- its level and the sub-level after it (as TaxRankTableRules.GetRankIDsGroup groups them).
+CREATE VIEW tblRankGroupLookup AS
+SELECT r.RankID, g.RankID AS QryTaxaRank
+FROM TaxRank r
+	JOIN TaxRank g ON g.RankLevel / 2 = r.RankLevel / 2;
+
+-- tblTaxonRank (FillTaxRankGroup): the ranks.
+CREATE VIEW tblTaxonRank AS
+SELECT r.RankID
+FROM TaxRank r;
+
+-- StoreLocality (StoreAccess.IsStoreCodeInUse, from StoreConfigTableRules): the stores, each with
+-- its code and collection.
+CREATE VIEW StoreLocality AS
+SELECT s.StoreID, s.StoreCode, s.CollID
+FROM StoreConfig s;

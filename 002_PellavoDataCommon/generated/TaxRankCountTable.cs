@@ -30,6 +30,12 @@ namespace Pellavo.Data.Common
 		[NonSerialized]
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private DataColumn columnSortseq;
+		[NonSerialized]
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+		private DataColumn columnRankText;
+		[NonSerialized]
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+		private DataColumn columnSynonym;
 
 		public TaxRankCountTable() : 
 				base(BaseTableName)
@@ -104,6 +110,22 @@ namespace Pellavo.Data.Common
 				return this.columnSortseq;
 			}
 		}
+		[Browsable(false)]
+		public DataColumn ColRankText
+		{
+			get
+			{
+				return this.columnRankText;
+			}
+		}
+		[Browsable(false)]
+		public DataColumn ColSynonym
+		{
+			get
+			{
+				return this.columnSynonym;
+			}
+		}
 
 		[Browsable(false)]
 		public new DataColumn[] PrimaryKey
@@ -176,6 +198,15 @@ namespace Pellavo.Data.Common
 			this.columnSortseq.AllowDBNull = true;
 			this.columnSortseq.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnSortseq);
+			this.columnRankText = new DataColumn("RankText", typeof(string), string.Empty, MappingType.Element);
+			this.columnRankText.AllowDBNull = true;
+			this.columnRankText.MaxLength = 50;
+			this.columnRankText.DefaultValue = System.Convert.DBNull;
+			base.Columns.Add(this.columnRankText);
+			this.columnSynonym = new DataColumn("Synonym", typeof(bool), string.Empty, MappingType.Element);
+			this.columnSynonym.AllowDBNull = true;
+			this.columnSynonym.DefaultValue = System.Convert.DBNull;
+			base.Columns.Add(this.columnSynonym);
 			this.Constraints.Add(this.TableName + "_Constraint1", new DataColumn[] {
 					this.columnRankID}, true);
 			this.ExtendedProperties.Add("Generator_DataPropertyVisibility", string.Empty);
@@ -187,6 +218,8 @@ namespace Pellavo.Data.Common
 			this.columnRankName = base.Columns["RankName"];
 			this.columnRankLevel = base.Columns["RankLevel"];
 			this.columnSortseq = base.Columns["Sortseq"];
+			this.columnRankText = base.Columns["RankText"];
+			this.columnSynonym = base.Columns["Synonym"];
 		}
 
 		public IEnumerator GetEnumerator()

@@ -69,5 +69,29 @@ namespace Pellavo.Data.Common
 				this[this.Table.ColSortseq] = value;
 			}
 		}
+
+		public object ValRankText
+		{
+			get
+			{
+				return this[this.Table.ColRankText];
+			}
+			set
+			{
+				this[this.Table.ColRankText] = value;
+			}
+		}
+
+		public object ValSynonym
+		{
+			get
+			{
+				return this[this.Table.ColSynonym];
+			}
+			set
+			{
+				this[this.Table.ColSynonym] = value;
+			}
+		}
 	}
 }

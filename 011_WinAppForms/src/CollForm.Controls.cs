@@ -1241,7 +1241,7 @@ namespace WinApp.Forms
                 this.purposeComboEdit, this.propMaterialEdit, this.propEnvironmentEdit, this.propTreatmentEdit, this.propMediumEdit,
                 this.propContainerEdit, this.propFailureEdit, this.providerComboEdit, this.originComboEdit, this.webLinkDescriptionEdit,
                 this.permitCommentEdit, this.objectAttrComboEdit, this.itemAttrComboEdit, this.accNoLookupEdit,
-                this.plotLookupEdit, this.taxonLookupEdit, this.localityLookupEdit, this.permitLookupEdit })
+                this.plotLookupEdit, this.taxonLookupEdit, this.localityLookupEdit, this.permitLookupEdit, this.siPlaceCode })
             {
                 // Button 0 is the drop down or plain button, button 1 opens the picker or runs
                 // the command that the ButtonPressed handlers look for.

@@ -57,5 +57,28 @@ namespace Pellavo.Tests
                 Assert.Equal(new object[] { "Abies alba" }, names.Cast<TaxonName01ViewRow>().Select(n => n.ValTaxonName).ToArray());
             }
         }
+
+        // The taxon screen sets up its rank conditions from the ranks its taxa are named in
+        // (TaxRankTableRules over the views of db/views.sql), seeks by the name typed into its
+        // search box and loads the single hit with its names.
+        [Fact]
+        public void Taxon_SoughtByName_IsLoaded()
+        {
+            using (ProgramSession session = new ProgramSession(
+                "INSERT INTO TaxRank (RankID, RankName, RankLevel) VALUES (6, 'Genus', 6);" +
+                "INSERT INTO TaxGroup (GroupID, GroupName, GroupNameEx, GroupTree, RankID) VALUES (11, 'Abies', 'Abies', '0011', 6);" +
+                "INSERT INTO Taxon (TaxonID) VALUES (1), (2);" +
+                "INSERT INTO TaxonName (ValNameID, ValNameIDRef, ValTaxonID, ValTaxonName, ValNameStatus, ValGroupID, ValRegInit, ValRegDate, ValModInit, ValModDate) VALUES " +
+                "(1, 1, 1, 'Abies alba', 0, '11', 'ADM', '2024-05-01', 'ADM', '2024-05-01'), (2, 2, 2, 'Abies nordmanniana', 0, '11', 'ADM', '2024-05-01', 'ADM', '2024-05-01');"))
+            {
+                TaxaForm form = session.Open<TaxaForm>();
+                ProgramSession.Part<Control>(form, "NoteInputEdit").Text = "Abies alba";
+                ProgramSession.Click(form, "ToolOpenButton");
+
+                TaxonDataSet data = ProgramSession.Part<TaxonDataSet>(form, "TaxonData");
+                Assert.True(data.TaxonTable.Count == 1, session.Log);
+                Assert.Equal(new object[] { 1, "Abies alba" }, new object[] { data.TaxonTable[0].ValTaxonID, data.TaxonNameTable[0].ValTaxonName });
+            }
+        }
     }
 }
