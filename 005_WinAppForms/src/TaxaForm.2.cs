@@ -253,22 +253,22 @@ namespace WinApp.Forms {
 			EventRefListBindingSource.Filter = CodeListTableRules.Filter(CodeData.CodeListTable, CodeListType.StemFormUpright, collID);
 			EventRefListBindingSource.Sort = CodeData.CodeListTable.ColSortSeq.ColumnName;
 
-			ActiveBindingSource.Filter = CodeListTableRules.Filter(CodeData.CodeListTable, CodeListType.TaxHardiness, collID);
+			ActiveBindingSource.Filter = CodeListTableRules.Filter(CodeData.CodeListTable, CodeListType.Hardiness, collID);
 			ActiveBindingSource.Sort = CodeData.CodeListTable.ColSortSeq.ColumnName;
 
-			RankBindingSource.Filter = CodeListTableRules.Filter(CodeData.CodeListTable, CodeListType.TaxRedListGlob, collID);
+			RankBindingSource.Filter = CodeListTableRules.Filter(CodeData.CodeListTable, CodeListType.GlobRedListType, collID);
 			RankBindingSource.Sort = CodeData.CodeListTable.ColSortSeq.ColumnName;
 
-			FilterValueBindingSource.Filter = CodeListTableRules.Filter(CodeData.CodeListTable, CodeListType.TaxRedListReg, collID);
+			FilterValueBindingSource.Filter = CodeListTableRules.Filter(CodeData.CodeListTable, CodeListType.RegRedListType, collID);
 			FilterValueBindingSource.Sort = CodeData.CodeListTable.ColSortSeq.ColumnName;
 
-			EventBindingSource.Filter = CodeListTableRules.Filter(CodeData.CodeListTable, CodeListType.TaxRedListNat, collID);
+			EventBindingSource.Filter = CodeListTableRules.Filter(CodeData.CodeListTable, CodeListType.NatRedListType, collID);
 			EventBindingSource.Sort = CodeData.CodeListTable.ColSortSeq.ColumnName;
 
-			LowerTargetBindingSource.Filter = CodeListTableRules.Filter(CodeData.CodeListTable, CodeListType.TaxBlackList, collID);
+			LowerTargetBindingSource.Filter = CodeListTableRules.Filter(CodeData.CodeListTable, CodeListType.BlackListType, collID);
 			LowerTargetBindingSource.Sort = CodeData.CodeListTable.ColSortSeq.ColumnName;
 
-			ListBindingSource.Filter = CodeListTableRules.Filter(CodeData.CodeListTable, CodeListType.CITES, collID);
+			ListBindingSource.Filter = CodeListTableRules.Filter(CodeData.CodeListTable, CodeListType.CitesCat, collID);
 			ListBindingSource.Sort = CodeData.CodeListTable.ColSortSeq.ColumnName;
 
 			EventNoteBindingSource.Filter = CodeListTableRules.Filter(CodeData.CodeListTable, CodeListType.ImgType, collID);

@@ -282,7 +282,7 @@ namespace WinApp.Forms
         protected void ConfigCodeLists()
         {
             int CollID = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
-            bsCodeListEventTypeForm.Filter = CodeListTableRules.Filter(dsCode.CodeListTable, CodeListType.EventType, CollID);
+            bsCodeListEventTypeForm.Filter = CodeListTableRules.Filter(dsCode.CodeListTable, CodeListType.TaskType, CollID);
             bsCodeListEventTypeForm.Sort = dsCode.CodeListTable.ColSortSeq.ColumnName;
         }
 

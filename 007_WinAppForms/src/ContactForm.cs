@@ -164,7 +164,7 @@ namespace WinApp.Forms {
 			this.rowContactID.Properties.ReadOnly = true;
 
 			int collid = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
-			bsContactType.Filter = CodeListTableRules.Filter(dsCode.CodeListTable, CodeListType.Contact, collid);
+			bsContactType.Filter = CodeListTableRules.Filter(dsCode.CodeListTable, CodeListType.ExtContactType, collid);
 			bsContactType.Sort = dsCode.CodeListTable.ColSortSeq.ColumnName ;
 			bsContactRole.Filter = CodeListTableRules.Filter(dsCode.CodeListTable, CodeListType.ExtContactRole, collid);
 			bsContactRole.Sort = dsCode.CodeListTable.ColSortSeq.ColumnName ;

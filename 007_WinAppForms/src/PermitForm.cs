@@ -180,7 +180,7 @@ namespace WinApp.Forms
             // The classification lookup shows only Permits codes available to this user, sorted by
             // sort sequence and then by name.
             this.bsLookupCode.Filter = CodeListTableRules.Filter(dsCode.CodeListTable,
-                CodeListType.Permits, usrId);
+                CodeListType.PermitType, usrId);
             this.bsLookupCode.Sort = dsCode.CodeListTable.ColSortSeq.ColumnName +
                 "," + dsCode.CodeListTable.ColCodeName.ColumnName;
 

@@ -305,7 +305,7 @@ namespace WinApp.Forms
 			// Only publication types of the user's collection are offered, in their configured
 			// sort order.
 			int collid = UserCredDataSetRules.CollID(Pellavo.Data.Rules.StaticDataSet.UserCred);
-			this.PublicationTypeIDBindingSource.Filter = CodeListTableRules.Filter(dsCode.CodeListTable, CodeListType.PublicationType, collid);
+			this.PublicationTypeIDBindingSource.Filter = CodeListTableRules.Filter(dsCode.CodeListTable, CodeListType.PublType, collid);
 			this.PublicationTypeIDBindingSource.Sort = dsCode.CodeListTable.ColSortSeq.ColumnName;
 
 			base.ShowMaxSearch = false;

@@ -215,7 +215,7 @@ namespace WinApp.Forms
         codeData.CodeListTable.ColSortSeq.ColumnName;
 
       repositoryItemLookUpEditTypeStatus.Filter =
-        CodeListTableRules.Filter(codeData.CodeListTable, CodeListType.TypeStatus, collID);
+        CodeListTableRules.Filter(codeData.CodeListTable, CodeListType.SpTypeStatus, collID);
       // Items that share a sort sequence are ordered by code name.
       repositoryItemLookUpEditTypeStatus.Sort =
         codeData.CodeListTable.ColSortSeq.ColumnName +
@@ -260,13 +260,13 @@ namespace WinApp.Forms
         "," + codeData.CodeListTable.ColCodeName.ColumnName;
 
       lookUpEditTypeDesignation.Filter =
-        CodeListTableRules.Filter(codeData.CodeListTable, CodeListType.TypeDesignation, collID);
+        CodeListTableRules.Filter(codeData.CodeListTable, CodeListType.SpTypeStatus, collID);
       lookUpEditTypeDesignation.Sort =
         codeData.CodeListTable.ColItemTypeID.ColumnName +
         "," + codeData.CodeListTable.ColCodeName.ColumnName;
 
       repositoryItemLookUpEditTypeDesignation.Filter =
-        CodeListTableRules.Filter(codeData.CodeListTable, CodeListType.TypeDesignation, collID);
+        CodeListTableRules.Filter(codeData.CodeListTable, CodeListType.SpTypeStatus, collID);
       repositoryItemLookUpEditTypeDesignation.Sort =
         codeData.CodeListTable.ColItemTypeID.ColumnName +
         "," + codeData.CodeListTable.ColCodeName.ColumnName;
@@ -447,7 +447,7 @@ namespace WinApp.Forms
       repositoryItemLookUpEditTypeDesignation.Filter =
         itemTypeCondition +
         " AND " + CodeListTableRules.Filter(
-          codeData.CodeListTable, CodeListType.TypeDesignation, collID);
+          codeData.CodeListTable, CodeListType.SpTypeStatus, collID);
       // Event labels use label usage 1 and object labels use usage 2. Usage 9 is always excluded,
       // and only active label types are shown.
       repositoryItemLookUpEditEventLabel.Filter =

@@ -274,7 +274,7 @@ namespace WinApp.Forms
             bindingSource8.Sort = dsCode.CodeListTable.ColSortSeq.ColumnName;
             // The work-type view gets the same kind of per-collection filter and sort order as the
             // binding sources above; setting it raises the reset that rebuilds codeListTable.
-            codeListView.RowFilter = CodeListTableRules.Filter(dsCode.CodeListTable, CodeListType.WorkType, collID);
+            codeListView.RowFilter = CodeListTableRules.Filter(dsCode.CodeListTable, CodeListType.InspWorkType, collID);
             codeListView.Sort = dsCode.CodeListTable.ColSortSeq.ColumnName;
         }
 

@@ -41,7 +41,7 @@ namespace WinApp.Forms
             MaterialSource.Sort = cap.CodeListTable.ColSortSeq.ColumnName;
 
             ReceivedSource.Filter = CodeListTableRules.Filter(cap.CodeListTable,
-                CodeListType.EventType, collID);
+                CodeListType.TaskType, collID);
             ReceivedSource.Sort = cap.CodeListTable.ColSortSeq.ColumnName;
 
             LabelTypeSource.Filter = CodeListTableRules.Filter(cap.CodeListTable,
@@ -49,11 +49,11 @@ namespace WinApp.Forms
             LabelTypeSource.Sort = cap.CodeListTable.ColSortSeq.ColumnName;
 
             DetTypeSource.Filter = CodeListTableRules.Filter(cap.CodeListTable,
-                CodeListType.MethodTypeCollDestr, collID);
+                CodeListType.CollMethod, collID);
             DetTypeSource.Sort = cap.CodeListTable.ColSortSeq.ColumnName;
 
             ConditionSource.Filter = CodeListTableRules.Filter(cap.CodeListTable,
-                CodeListType.MethodTypeCollDestr, collID);
+                CodeListType.CollMethod, collID);
             ConditionSource.Sort = cap.CodeListTable.ColSortSeq.ColumnName;
 
             PlaceSource.Filter = CodeListTableRules.Filter(cap.CodeListTable,
@@ -89,7 +89,7 @@ namespace WinApp.Forms
             ObjectFlagSource.Sort = cap.CodeListTable.ColSortSeq.ColumnName;
 
             CountSource.Filter = CodeListTableRules.Filter(cap.CodeListTable,
-                CodeListType.ProvenanceType, collID);
+                CodeListType.Provenance, collID);
             CountSource.Sort = cap.CodeListTable.ColSortSeq.ColumnName;
 
             LabelStatusSource.Filter = CodeListTableRules.Filter(cap.CodeListTable,

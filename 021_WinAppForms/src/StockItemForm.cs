@@ -288,7 +288,7 @@ namespace WinApp.Forms
             int collID = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
 
             // listtypsfilter
-            _viewCodeList14Bind.Filter = CodeListTableRules.Filter(dsCode.CodeListTable, CodeListType.Material, collID);
+            _viewCodeList14Bind.Filter = CodeListTableRules.Filter(dsCode.CodeListTable, CodeListType.MaterialType, collID);
             // Code lists are filtered by list type and collection, and ordered by their sort
             // sequence.
             _viewCodeList14Bind.Sort = dsCode.CodeListTable.ColSortSeq.ColumnName;

@@ -157,9 +157,9 @@ namespace WinApp.Forms
 			int collID = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
 			bindItemCondition.Filter = CodeListTableRules.Filter(codeForUi.CodeListTable, CodeListType.ItemCondition, collID);
 			bindItemCondition.Sort = codeForUi.CodeListTable.ColSortSeq.ColumnName;
-			bindInspCondition.Filter = CodeListTableRules.Filter(codeForUi.CodeListTable, CodeListType.InspCondition, collID);
+			bindInspCondition.Filter = CodeListTableRules.Filter(codeForUi.CodeListTable, CodeListType.InspCond, collID);
 			bindInspCondition.Sort = codeForUi.CodeListTable.ColSortSeq.ColumnName;
-			bindInspRiskOccupancy.Filter = CodeListTableRules.Filter(codeForUi.CodeListTable, CodeListType.InspRiskOccupancyType, collID);
+			bindInspRiskOccupancy.Filter = CodeListTableRules.Filter(codeForUi.CodeListTable, CodeListType.OccupancyRisk, collID);
 			bindInspRiskOccupancy.Sort = codeForUi.CodeListTable.ColSortSeq.ColumnName;
 			bindAddress.Filter = CodeListTableRules.Filter(codeForUi.CodeListTable, CodeListType.Address, collID);
 			bindAddress.Sort = codeForUi.CodeListTable.ColSortSeq.ColumnName;

@@ -117,7 +117,7 @@ namespace Pellavo.Data.Rules
 			// cleared.
 			if (Field.ToValue(rw.ValAltitudeFrom) != null || Field.ToValue(rw.ValAltitudeTo) != null )
 			{
-				if (! Field.HasValue(rw.ValAltitudeUnit))  rw.ValAltitudeUnit = CodeDataSetRules.GetDefaultValue(dsCode, CodeListType.GetAltitudeUnits);
+				if (! Field.HasValue(rw.ValAltitudeUnit))  rw.ValAltitudeUnit = CodeDataSetRules.GetDefaultValue(dsCode, CodeListType.AltitudeUnit);
 			}
 			else
 			{

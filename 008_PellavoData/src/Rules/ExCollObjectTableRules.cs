@@ -264,11 +264,11 @@ namespace Pellavo.Data.Rules
 				CodeListTableRow codeRow = null;
 				if (Field.HasValue(row.ValAccTypeCode))
 				{
-					codeRow = CodeListLookup.FindByCodeValue(codeDataSet, row.ValCollID, row.ValAccTypeCode, CodeListType.AccType);
+					codeRow = CodeListLookup.FindByCodeValue(codeDataSet, row.ValCollID, row.ValAccTypeCode, CodeListType.AccessionType);
 				}
 				else
 				{
-					codeRow = CodeListLookup.FindByCodeId(codeDataSet, row.ValCollID, row.ValAccTypeID, CodeListType.AccType);
+					codeRow = CodeListLookup.FindByCodeId(codeDataSet, row.ValCollID, row.ValAccTypeID, CodeListType.AccessionType);
 				}
 
 				if (codeRow != null)
@@ -498,11 +498,11 @@ namespace Pellavo.Data.Rules
 				CodeListTableRow codeRow = null;
 				if (Field.HasValue(row.ValPropHistCode))
 				{
-					codeRow = CodeListLookup.FindByCodeValue(codeDataSet, row.ValCollID, row.ValPropHistCode, CodeListType.PropagHist);
+					codeRow = CodeListLookup.FindByCodeValue(codeDataSet, row.ValCollID, row.ValPropHistCode, CodeListType.PropHist);
 				}
 				else
 				{
-					codeRow = CodeListLookup.FindByCodeId(codeDataSet, row.ValCollID, row.ValPropHistID, CodeListType.PropagHist);
+					codeRow = CodeListLookup.FindByCodeId(codeDataSet, row.ValCollID, row.ValPropHistID, CodeListType.PropHist);
 				}
 
 				if (codeRow != null)
@@ -578,11 +578,11 @@ namespace Pellavo.Data.Rules
 				CodeListTableRow codeRow = null;
 				if (Field.HasValue(row.ValMatTypeCode))
 				{
-					codeRow = CodeListLookup.FindByCodeValue(codeDataSet, row.ValCollID, row.ValMatTypeCode, CodeListType.MatType);
+					codeRow = CodeListLookup.FindByCodeValue(codeDataSet, row.ValCollID, row.ValMatTypeCode, CodeListType.MaterialType);
 				}
 				else
 				{
-					codeRow = CodeListLookup.FindByCodeId(codeDataSet, row.ValCollID, row.ValMatTypeID, CodeListType.MatType);
+					codeRow = CodeListLookup.FindByCodeId(codeDataSet, row.ValCollID, row.ValMatTypeID, CodeListType.MaterialType);
 				}
 
 				if (codeRow != null)

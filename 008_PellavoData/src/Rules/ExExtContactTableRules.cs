@@ -142,9 +142,9 @@ namespace Pellavo.Data.Rules {
 				// The code takes priority over the id. On a match both columns are rewritten from
 				// the code-list row so they stay consistent.
 				if (Field.HasValue(rw.ValDonorTypeCode)) {
-					rwCode = CodeListLookup.FindByCodeValue(dsCode, mvwResourceID, rw.ValDonorTypeCode, CodeListType.ExtContactTypeDonor);
+					rwCode = CodeListLookup.FindByCodeValue(dsCode, mvwResourceID, rw.ValDonorTypeCode, CodeListType.DonorType);
 				} else {
-					rwCode = CodeListLookup.FindByCodeId(dsCode, mvwResourceID, rw.ValDonorTypeID, CodeListType.ExtContactTypeDonor);
+					rwCode = CodeListLookup.FindByCodeId(dsCode, mvwResourceID, rw.ValDonorTypeID, CodeListType.DonorType);
 				}
 				if (rwCode != null) {
 					rw.ValDonorTypeID = rwCode.ValCodeID;

@@ -428,11 +428,11 @@ namespace Pellavo.Data.Rules
         // The code value takes precedence over the id; a match rewrites both so they always agree.
         if (Field.HasValue(r.ValOrigInterpretCode))
         {
-          code = CodeListLookup.FindByCodeValue(cdsCode, unitID, r.ValOrigInterpretCode, CodeListType.OriginalInterpretation);
+          code = CodeListLookup.FindByCodeValue(cdsCode, unitID, r.ValOrigInterpretCode, CodeListType.LocInterpretType);
         }
         else
         {
-          code = CodeListLookup.FindByCodeId(cdsCode, unitID, r.ValOrigInterpretID, CodeListType.OriginalInterpretation);
+          code = CodeListLookup.FindByCodeId(cdsCode, unitID, r.ValOrigInterpretID, CodeListType.LocInterpretType);
         }
         if (code != null)
         {

@@ -226,7 +226,7 @@ namespace Pellavo.Data.Rules
                         CodeListLookup.FindByCodeValue(
                         codeDataSet,
                         collId, rowBase.ValPublTypeCode,
-                        CodeListType.Code_157);
+                        CodeListType.PublType);
                 }
                 else
                 {
@@ -234,7 +234,7 @@ namespace Pellavo.Data.Rules
                         CodeListLookup.FindByCodeId(
                         codeDataSet,
                         collId, rowBase.ValPublTypeID,
-                        CodeListType.Code_157);
+                        CodeListType.PublType);
                 }
 	
 	            // Unlike the journal case, a failed lookup leaves the publication type ID in place

@@ -151,9 +151,9 @@ namespace Pellavo.Data.Rules
         // The code value wins over the ID when both are given; either way both columns are
         // rewritten from the found code.
         if (Field.HasValue(rw.ValNameTypeCode))
-          rwCode = CodeListLookup.FindByCodeValue(dsCode, collID, rw.ValNameTypeCode, CodeListType.CommonNameType);
+          rwCode = CodeListLookup.FindByCodeValue(dsCode, collID, rw.ValNameTypeCode, CodeListType.CommNameType);
         else
-          rwCode = CodeListLookup.FindByCodeId(dsCode, collID, rw.ValNameTypeID, CodeListType.CommonNameType);
+          rwCode = CodeListLookup.FindByCodeId(dsCode, collID, rw.ValNameTypeID, CodeListType.CommNameType);
 
         if (rwCode != null)
         {
@@ -178,7 +178,7 @@ namespace Pellavo.Data.Rules
     }
     static public CodeListTableRow LookupNameTypeCode(object nameTypeCode, CodeDataSet dsCode, object collID)
     {
-      return CodeListLookup.FindByCodeValue(dsCode, collID, nameTypeCode, CodeListType.CommonNameType);
+      return CodeListLookup.FindByCodeValue(dsCode, collID, nameTypeCode, CodeListType.CommNameType);
     }
   }
 }

@@ -606,7 +606,7 @@ namespace WinApp.Forms
                     m_dataViews[ResourceStrings.GetString(-369993657)].RowFilter = filter +
                         " AND " + CodeListTableRules.Filter(dsCode.CodeListTable, CodeListType.Language, collID);
                     m_dataViews[ResourceStrings.GetString(-369993634)].RowFilter = filter +
-                        " AND " + CodeListTableRules.Filter(dsCode.CodeListTable, CodeListType.PreparationType, collID);
+                        " AND " + CodeListTableRules.Filter(dsCode.CodeListTable, CodeListType.PrepType, collID);
                     m_dataViews[ResourceStrings.GetString(-369993612)].RowFilter = filter +
                         " AND " + CodeListTableRules.Filter(dsCode.CodeListTable, CodeListType.TaxonNameUsageStatus, collID);
 
@@ -698,7 +698,7 @@ namespace WinApp.Forms
             m_dataViews[ResourceStrings.GetString(-369993657)].RowFilter = filter +
                 " AND " + CodeListTableRules.Filter(dsCode.CodeListTable, CodeListType.Language, collID);
             m_dataViews[ResourceStrings.GetString(-369993634)].RowFilter = filter +
-                " AND " + CodeListTableRules.Filter(dsCode.CodeListTable, CodeListType.PreparationType, collID);
+                " AND " + CodeListTableRules.Filter(dsCode.CodeListTable, CodeListType.PrepType, collID);
             m_dataViews[ResourceStrings.GetString(-369993612)].RowFilter = filter +
                 " AND " + CodeListTableRules.Filter(dsCode.CodeListTable, CodeListType.TaxonNameUsageStatus, collID);
 

@@ -134,7 +134,7 @@ namespace Pellavo.Data.Import.Core
                         tblCodeList, new DataColumn[] { 
                             tblCodeList.ColCodeID, tblCodeList.ColCodeListTypeID },
                         new string[] { 
-                            Field.ToString(rwPubl.ValPublTypeID), ((int)CodeListType.Publ).ToString() }) as CodeListTableRow;
+                            Field.ToString(rwPubl.ValPublTypeID), ((int)CodeListType.PublType).ToString() }) as CodeListTableRow;
                     if (rwCodeList != null) rwPubl.ValPublTypeCode = rwCodeList.ValCodeValue;
                     }
 
