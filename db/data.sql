@@ -223,3 +223,84 @@ INSERT INTO tGlobalValue (enmKey, valIntValue) VALUES
 	('UserAuth', 2),
 	('RoleAuth', 2),
 	('CodeListType', 168);
+
+-- [Desktop] The navigation of the main window (MainForm.RefreshMenu): the menu groups and one
+-- item for each screen that the program opens by class name, a ChildForm of WinApp.dll that
+-- MainForm loads by assembly file and class. The popups that a screen creates itself for its
+-- records (CollectionForm's CollTaxGroupForm, CollMapForm, CollExplForm, CollItemTypeForm and
+-- DwCParamForm, OrderForm's CatalogEditionForm, OrderLabelForm and OrderWebForm, and
+-- JournalForm, RegionForm and RoleTypeForm) are reached from those screens. The group ids are the
+-- help folders of MainForm.ShowContextHelp (1-11); an item's id is its group times 100 plus its
+-- place, so the module-gated items fall where the code puts them: 302 (module Map) is the map
+-- reports, 802 (module ImpData) the import inbox.
+INSERT INTO MenuGroup (GroupID, GroupText, Expanded) VALUES
+	(1, 'Enquiries', 1),
+	(2, 'Database Maintenance', 1),
+	(3, 'Documents', 1),
+	(4, 'Users', 0),
+	(5, 'Reports', 0),
+	(6, 'Utilities', 1),
+	(7, 'System Enquiries', 0),
+	(8, 'System Maintenance', 0),
+	(9, 'Document Enquiries', 1),
+	(10, 'Default Tables', 0),
+	(11, 'General', 0);
+INSERT INTO SysUnit (SysUnitID, UnitText, Type, Assembly, Class, Enabled) VALUES
+	(101, 'Collection objects', 1, 'WinApp.dll', 'WinApp.Forms.CollForm', 1),
+	(102, 'Item management', 1, 'WinApp.dll', 'WinApp.Forms.ItemManageForm', 1),
+	(103, 'Taxa', 1, 'WinApp.dll', 'WinApp.Forms.TaxaForm', 1),
+	(104, 'Taxonomic groups', 1, 'WinApp.dll', 'WinApp.Forms.GroupForm', 1),
+	(105, 'Localities', 1, 'WinApp.dll', 'WinApp.Forms.LocalityForm', 1),
+	(106, 'Plots', 1, 'WinApp.dll', 'WinApp.Forms.PlotForm', 1),
+	(107, 'Publications', 1, 'WinApp.dll', 'WinApp.Forms.PublicationForm', 1),
+	(108, 'Permits', 1, 'WinApp.dll', 'WinApp.Forms.PermitForm', 1),
+	(109, 'Projects', 1, 'WinApp.dll', 'WinApp.Forms.ProjectForm', 1),
+	(201, 'Contacts', 2, 'WinApp.dll', 'WinApp.Forms.ContactForm', 1),
+	(202, 'Individuals', 2, 'WinApp.dll', 'WinApp.Forms.IndividualForm', 1),
+	(203, 'Teams', 2, 'WinApp.dll', 'WinApp.Forms.TeamForm', 1),
+	(204, 'Collection locations', 2, 'WinApp.dll', 'WinApp.Forms.CollLocationForm', 1),
+	(205, 'Features', 2, 'WinApp.dll', 'WinApp.Forms.FeatureForm', 1),
+	(301, 'Reports', 3, 'WinApp.dll', 'WinApp.Forms.ReportForm', 1),
+	(302, 'Map reports', 3, 'WinApp.dll', 'WinApp.Forms.MapReportForm', 1),
+	(303, 'Labels', 3, 'WinApp.dll', 'WinApp.Forms.LabelForm', 1),
+	(401, 'User accounts', 4, 'WinApp.dll', 'WinApp.Forms.UserAccountForm', 1),
+	(402, 'Personnel', 4, 'WinApp.dll', 'WinApp.Forms.PersonnelForm', 1),
+	(501, 'Report types', 5, 'WinApp.dll', 'WinApp.Forms.ReportTypeForm', 1),
+	(502, 'Label types', 5, 'WinApp.dll', 'WinApp.Forms.LabelTypeForm', 1),
+	(601, 'Tasks', 6, 'WinApp.dll', 'WinApp.Forms.CollTaskForm', 1),
+	(602, 'Tours', 6, 'WinApp.dll', 'WinApp.Forms.TourForm', 1),
+	(603, 'Funding', 6, 'WinApp.dll', 'WinApp.Forms.FundingForm', 1),
+	(604, 'Observations', 6, 'WinApp.dll', 'WinApp.Forms.CollObsForm', 1),
+	(605, 'Inspections', 6, 'WinApp.dll', 'WinApp.Forms.CollInspForm', 1),
+	(701, 'System configuration', 7, 'WinApp.dll', 'WinApp.Forms.ConfigForm', 1),
+	(801, 'System tasks', 8, 'WinApp.dll', 'WinApp.Forms.SysTaskForm', 1),
+	(802, 'Import inbox', 8, 'WinApp.dll', 'WinApp.Forms.InboxForm', 1),
+	(803, 'Import', 8, 'WinApp.dll', 'WinApp.Forms.ImportForm', 1),
+	(804, 'Scheduled tasks', 8, 'WinApp.dll', 'WinApp.Forms.TaskSchedulerForm', 1),
+	(805, 'E-mail accounts', 8, 'WinApp.dll', 'WinApp.Forms.EMailAccountForm', 1),
+	(806, 'E-mail templates', 8, 'WinApp.dll', 'WinApp.Forms.EMailTemplateForm', 1),
+	(807, 'Map providers', 8, 'WinApp.dll', 'WinApp.Forms.MapProviderForm', 1),
+	(901, 'Loans and exchanges', 9, 'WinApp.dll', 'WinApp.Forms.LoanForm', 1),
+	(902, 'Stock', 9, 'WinApp.dll', 'WinApp.Forms.StockItemForm', 1),
+	(903, 'Stock localities', 9, 'WinApp.dll', 'WinApp.Forms.StockLocalityForm', 1),
+	(904, 'Catalogue', 9, 'WinApp.dll', 'WinApp.Forms.CatalogItemForm', 1),
+	(905, 'Orders', 9, 'WinApp.dll', 'WinApp.Forms.OrderForm', 1),
+	(1001, 'Code list types', 10, 'WinApp.dll', 'WinApp.Forms.CodeListTypeForm', 1),
+	(1002, 'Code lists', 10, 'WinApp.dll', 'WinApp.Forms.CodeListForm', 1),
+	(1003, 'Item code lists', 10, 'WinApp.dll', 'WinApp.Forms.ItemCodeListForm', 1),
+	(1004, 'Item statuses', 10, 'WinApp.dll', 'WinApp.Forms.ItemStatusForm', 1),
+	(1005, 'Item types', 10, 'WinApp.dll', 'WinApp.Forms.ItemTypeForm', 1),
+	(1006, 'Data columns', 10, 'WinApp.dll', 'WinApp.Forms.DataColumnForm', 1),
+	(1007, 'Restrictions', 10, 'WinApp.dll', 'WinApp.Forms.RestrictionForm', 1),
+	(1008, 'Web links', 10, 'WinApp.dll', 'WinApp.Forms.WebLinkForm', 1),
+	(1009, 'Taxonomic ranks', 10, 'WinApp.dll', 'WinApp.Forms.TaxRankForm', 1),
+	(1010, 'Institutions', 10, 'WinApp.dll', 'WinApp.Forms.InstitutionForm', 1),
+	(1011, 'Countries', 10, 'WinApp.dll', 'WinApp.Forms.CountryForm', 1),
+	(1012, 'Oceans', 10, 'WinApp.dll', 'WinApp.Forms.OceanForm', 1),
+	(1013, 'Stock item types', 10, 'WinApp.dll', 'WinApp.Forms.StockItemTypeForm', 1),
+	(1014, 'Stock materials', 10, 'WinApp.dll', 'WinApp.Forms.StockMaterialForm', 1),
+	(1101, 'Collections', 11, 'WinApp.dll', 'WinApp.Forms.CollectionForm', 1),
+	(1102, 'Store configuration', 11, 'WinApp.dll', 'WinApp.Forms.StoreConfigForm', 1);
+INSERT INTO tGlobalValue (enmKey, valIntValue) VALUES
+	('MenuGroup', 12),
+	('SysUnit', 1103);

@@ -2177,11 +2177,13 @@ public sealed class MainForm : ParentForm
 		// 
 		// ContextMenuPrint
 		// 
+		this.FormActions.SetAction(this.ContextMenuPrint, this.actPrintSetup);
 		this.ContextMenuPrint.Name = StringTable.ar(-940574104);
 		resources.ApplyResources(this.ContextMenuPrint, StringTable.ar(-940574104));
 		// 
 		// ContextMenuDefaultHelp
 		// 
+		this.FormActions.SetAction(this.ContextMenuDefaultHelp, this.actChildFormDefaultHelp);
 		this.ContextMenuDefaultHelp.Name = StringTable.ar(-940575354);
 		resources.ApplyResources(this.ContextMenuDefaultHelp, StringTable.ar(-940575354));
 		// 

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 
 using Aster;
+using Pellavo;
 using Pellavo.Data.Rules;
 
 internal sealed class SplashScreen : System.Windows.Forms.Form
