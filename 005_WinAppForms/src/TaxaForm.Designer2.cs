@@ -1146,6 +1146,9 @@ namespace WinApp.Forms
 			this.EventDateRow.Name = "EventDateRow";
 			this.EventLocationRow.Name = "EventLocationRow";
 			this.EventLookupItem.Name = "EventLookupItem";
+			// Button 1 opens the collection object of the image (OpenObjectForm).
+			if (this.EventLookupItem.Buttons.Count < 2)
+				this.EventLookupItem.Buttons.Add(new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Ellipsis));
 			this.EventComboItem.Name = "EventComboItem";
 			this.EventColumn.Name = "EventColumn";
 			this.EventImageItem.Name = "EventImageItem";

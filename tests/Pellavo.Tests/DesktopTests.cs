@@ -41,8 +41,6 @@ namespace Pellavo.Tests
                 + "CollectionForm StoreConfigForm",
             // README, "What cannot work": column, filter and property names from hidden strings.
             "hidden column, filter or binding name", "ReportForm MapReportForm LabelForm ItemManageForm CatalogItemForm",
-            // README, "What cannot work": SQL naming tables of another scheme (016 DataRules: tblTaxa).
-            "table of another naming scheme", "CollForm TaxaForm",
             // Not mended yet: the database holds no assembly signature (SYSSTATUS), so
             // DbSysConfig.IsValidAssembly refuses, DbConfig.ConnActiveList is null and OnLoad throws.
             "no assembly signature", "ConfigForm",
