@@ -91,27 +91,28 @@ CREATE VIEW ExtContactEventTemp AS
 SELECT c.ContactID, c.ContactCode, c.ContactNameFull
 FROM ExtContact c;
 
--- LabelList01View: the label types with the select list of their report.
--- No table holds: LabelClass, CondCode (NULL).
+-- LabelList01View: the label types with the class, select list and condition of their report.
 CREATE VIEW LabelList01 AS
-SELECT lt.LabelTypeID, lt.LabelCode, lt.LabelName, lt.LabelDescr, NULL AS LabelClass, lt.LabelFile,
-	lt.LabelFields, lt.DataFile, r.SelectList, NULL AS CondCode, lt.ItemTypeID
+SELECT lt.LabelTypeID, lt.LabelCode, lt.LabelName, lt.LabelDescr, r.ReportClass AS LabelClass, lt.LabelFile,
+	lt.LabelFields, lt.DataFile, r.SelectList, dc.CondCode, lt.ItemTypeID
 FROM LabelType lt
-	LEFT JOIN Report r ON r.ReportID = lt.ReportID;
+	LEFT JOIN Report r ON r.ReportID = lt.ReportID
+	LEFT JOIN DataCond dc ON dc.CondID = r.CondID;
 
 -- ProjectView: the projects as a lookup.
 CREATE VIEW Project01 AS
 SELECT p.ProjectID, p.ProjectCode, p.ProjectName
 FROM Project p;
 
--- ReportList01View: the report types (one row each, the view's key) with their report.
--- No table holds: ReportClass, CondCode (NULL).
+-- ReportList01View: the report types (one row each, the view's key) with their report and its
+-- condition.
 CREATE VIEW ReportList01 AS
 SELECT rt.ReportTypeID, rt.ReportGroupID AS GroupID, rt.ReportCode, rt.ReportName, rt.ReportDescr,
-	r.ReportKind, NULL AS ReportClass, rt.ReportFile, rt.ReportFields, rt.DataFile, r.SelectList,
-	NULL AS CondCode, rt.InclTitle
+	r.ReportKind, r.ReportClass, rt.ReportFile, rt.ReportFields, rt.DataFile, r.SelectList,
+	dc.CondCode, rt.InclTitle
 FROM ReportType rt
-	LEFT JOIN Report r ON r.ReportID = rt.ReportID;
+	LEFT JOIN Report r ON r.ReportID = rt.ReportID
+	LEFT JOIN DataCond dc ON dc.CondID = r.CondID;
 
 -- TaxGroup02View: the taxon groups with the level of their rank.
 CREATE VIEW TaxGroup02 AS

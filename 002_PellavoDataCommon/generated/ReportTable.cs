@@ -35,6 +35,12 @@ namespace Pellavo.Data.Common
 		private DataColumn columnReportKind;
 		[NonSerialized]
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+		private DataColumn columnReportClass;
+		[NonSerialized]
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+		private DataColumn columnCondID;
+		[NonSerialized]
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private DataColumn columnReportFile;
 		[NonSerialized]
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -131,6 +137,22 @@ namespace Pellavo.Data.Common
 			get
 			{
 				return this.columnReportKind;
+			}
+		}
+		[Browsable(false)]
+		public DataColumn ColReportClass
+		{
+			get
+			{
+				return this.columnReportClass;
+			}
+		}
+		[Browsable(false)]
+		public DataColumn ColCondID
+		{
+			get
+			{
+				return this.columnCondID;
 			}
 		}
 		[Browsable(false)]
@@ -259,6 +281,15 @@ namespace Pellavo.Data.Common
 			this.columnReportKind.AllowDBNull = true;
 			this.columnReportKind.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnReportKind);
+			this.columnReportClass = new DataColumn("ReportClass", typeof(string), string.Empty, MappingType.Element);
+			this.columnReportClass.AllowDBNull = true;
+			this.columnReportClass.MaxLength = 100;
+			this.columnReportClass.DefaultValue = System.Convert.DBNull;
+			base.Columns.Add(this.columnReportClass);
+			this.columnCondID = new DataColumn("CondID", typeof(int), string.Empty, MappingType.Element);
+			this.columnCondID.AllowDBNull = true;
+			this.columnCondID.DefaultValue = System.Convert.DBNull;
+			base.Columns.Add(this.columnCondID);
 			this.columnReportFile = new DataColumn("ReportFile", typeof(string), string.Empty, MappingType.Element);
 			this.columnReportFile.AllowDBNull = true;
 			this.columnReportFile.MaxLength = 255;
@@ -298,6 +329,8 @@ namespace Pellavo.Data.Common
 			this.columnReportName = base.Columns["ReportName"];
 			this.columnReportDescr = base.Columns["ReportDescr"];
 			this.columnReportKind = base.Columns["ReportKind"];
+			this.columnReportClass = base.Columns["ReportClass"];
+			this.columnCondID = base.Columns["CondID"];
 			this.columnReportFile = base.Columns["ReportFile"];
 			this.columnDataFile = base.Columns["DataFile"];
 			this.columnSelectList = base.Columns["SelectList"];

@@ -82,6 +82,30 @@ namespace Pellavo.Data.Common
 			}
 		}
 
+		public object ValReportClass
+		{
+			get
+			{
+				return this[this.Table.ColReportClass];
+			}
+			set
+			{
+				this[this.Table.ColReportClass] = value;
+			}
+		}
+
+		public object ValCondID
+		{
+			get
+			{
+				return this[this.Table.ColCondID];
+			}
+			set
+			{
+				this[this.Table.ColCondID] = value;
+			}
+		}
+
 		public object ValReportFile
 		{
 			get

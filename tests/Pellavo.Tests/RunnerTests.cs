@@ -10,6 +10,7 @@ using Caltevan.Data.Rules;
 using CommandLine;
 using Pellavo.Data.Common;
 using Pellavo.Data.Rules;
+using QueryBuilder.Common;
 using Xunit;
 
 namespace Pellavo.Tests
@@ -137,6 +138,50 @@ namespace Pellavo.Tests
             Assert.False(File.Exists(Path.Combine(dir, "two.csv")));
             Assert.Contains("SELECT String.empty", log.ToString());
             Assert.Equal(1, Rows(new CollectionTable()));
+        }
+
+        // A saved filter runs through the class of its report type's report (ReportList01): the
+        // filter's condition narrows the rows of the collection, and --zip leaves only the zip.
+        [Fact]
+        public void Report_SavedFilter_ZipOfTheReportClassesDataFile()
+        {
+            DataCommonTests.Sqlite(Path.Combine(session.Dir, "pellavo.db"),
+                "CREATE TABLE DATAORDER (DATAORDERNID INT, COLLECTIONNID INT, CUSTOMER TEXT, ORDERED DATETIME, AMOUNT DECIMAL);" +
+                "INSERT INTO DATAORDER VALUES (1, 1, 'Berg', NULL, NULL), (2, 1, 'Lind', NULL, NULL), (3, 2, 'Lind', NULL, NULL);" +
+                "INSERT INTO DataCond (CondID, CondCode) VALUES (4, 'ORDER');" +
+                "INSERT INTO Report (ReportID, ReportCode, ReportName, ReportKind, ReportClass, CondID) VALUES (2, 'EXP003', 'Orders', 1, 'ExpOrderStat003', 4);" +
+                "INSERT INTO ReportType (ReportTypeID, ReportID, ReportGroupID, ReportCode, ReportName, InclTitle, Active) VALUES (3, 2, 0, 'EXP003', 'Orders', 0, 1);");
+            QbConditions chosen = new QbConditions
+            {
+                new QbCondition
+                {
+                    Id = "DATAORDER.CUSTOMER", TableName = "DATAORDER", FieldName = "CUSTOMER", TableNamePrefix = true,
+                    FieldType = DataType.String, Operator = OperatorType.Equal, Value = "Lind", IsSelected = true,
+                },
+            };
+            CodeDataSet ds = new CodeDataSet();
+            ReportFilterTableRow filter = ds.ReportFilterTable.NewRow();
+            filter.ValFilterID = 1;
+            filter.ValFilterCode = "LIND";
+            filter.ValReportTypeID = 3;
+            filter.ValReportKind = (int)ReportKindType.Report;
+            filter.ValConditions = QbSavedCondition.SerializeToXML(chosen.ExtractSavedConditions());
+            ds.ReportFilterTable.AddRow(filter);
+            DataSetRules.StoreDataDirect(DbConfig.DbSettings, ds, ds.ReportFilterTable);
+            CalviTix.ReportSubOptions options = Parse<CalviTix.ReportSubOptions>(
+                "Report -u ADM -p pellavo --filter LIND --outfile \"" + Path.Combine(session.Dir, "orders.csv") + "\" --zip");
+
+            object report = Verb("ReportExporter2");
+            Call(report, "ExportReport", StaticDataSet.LookupData, "Nightly", options.FilterCode, options.OutFile, options.CreateZip,
+                (int?)UserCredDataSetRules.CollID(StaticDataSet.UserCred), options.UserInit, options.ReportEMailCode);
+
+            Assert.True(0 == Environment.ExitCode, log.ToString());
+            Assert.Equal(Path.Combine(session.Dir, "orders.zip"), Call(report, "GetOutputFile"));
+            Assert.False(File.Exists(options.OutFile));
+            using (ZipArchive zip = ZipFile.OpenRead(Path.Combine(session.Dir, "orders.zip")))
+            using (StreamReader reader = new StreamReader(zip.Entries.Single(e => e.FullName == "orders.csv").Open()))
+                Assert.Equal(new[] { "\"DATAORDERNID\",\"COLLECTIONNID\",\"CUSTOMER\",\"ORDERED\",\"AMOUNT\"", "\"2\",\"1\",\"Lind\",\"\",\"\"" },
+                    reader.ReadToEnd().Trim().Split('\n').Select(l => l.TrimEnd('\r')));
         }
 
         // The encrypted form that the verb logs is taken as the password of later task lines.
