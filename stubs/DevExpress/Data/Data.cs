@@ -2,32 +2,25 @@
 // comparison and selection notices shared by the grid and tree controls.
 using System;
 using System.Collections;
-using System.ComponentModel;
 
 namespace DevExpress.Data
 {
     public enum ColumnSortOrder { None, Ascending, Descending }
 
-    public enum SummaryItemType { Sum, Min, Max, Count, Average, Custom, None }
+    public enum SummaryItemType { Count, Custom, None }
 
-    public enum UnboundColumnType { Bound, Integer, Decimal, DateTime, String, Boolean, Object }
+    public enum UnboundColumnType { Bound, Integer }
 
     public enum CustomSummaryProcess { Start, Calculate, Finalize }
 
     public class CustomSummaryEventArgs : EventArgs
     {
-        public CustomSummaryEventArgs() { }
-
-        public CustomSummaryEventArgs(int rowHandle, object fieldValue, object item, CustomSummaryProcess process)
+        public CustomSummaryEventArgs(object item, CustomSummaryProcess process)
         {
-            RowHandle = rowHandle;
-            FieldValue = fieldValue;
             Item = item;
             SummaryProcess = process;
         }
 
-        public int RowHandle { get; set; }
-        public object FieldValue { get; set; }
         public object Item { get; set; }
         public CustomSummaryProcess SummaryProcess { get; set; }
         public object TotalValue { get; set; }
@@ -36,19 +29,7 @@ namespace DevExpress.Data
 
     public delegate void CustomSummaryEventHandler(object sender, CustomSummaryEventArgs e);
 
-    public class SelectionChangedEventArgs : EventArgs
-    {
-        public SelectionChangedEventArgs() : this(CollectionChangeAction.Refresh, int.MinValue) { }
-
-        public SelectionChangedEventArgs(CollectionChangeAction action, int controllerRow)
-        {
-            Action = action;
-            ControllerRow = controllerRow;
-        }
-
-        public CollectionChangeAction Action { get; private set; }
-        public int ControllerRow { get; private set; }
-    }
+    public class SelectionChangedEventArgs : EventArgs { }
 
     public delegate void SelectionChangedEventHandler(object sender, SelectionChangedEventArgs e);
 

@@ -4,7 +4,7 @@ using System.ComponentModel;
 
 namespace DevExpress.LookAndFeel
 {
-    public enum LookAndFeelStyle { Flat, UltraFlat, Style3D, Office2003, Skin }
+    public enum LookAndFeelStyle { Flat }
 
     public class UserLookAndFeel
     {
@@ -12,7 +12,6 @@ namespace DevExpress.LookAndFeel
 
         public LookAndFeelStyle Style { get; set; } = LookAndFeelStyle.Flat;
         public bool UseWindowsXPTheme { get; set; }
-        public bool UseDefaultLookAndFeel { get; set; } = true;
     }
 
     /// <summary>Component on a form that sets the application-wide look and feel.</summary>

@@ -1,5 +1,5 @@
-// Stand-in for DevExpress image lists (DevExpress.Utils): a component holding images by index and
-// key name, filled from a designer stream or in code.
+// Stand-in for DevExpress image lists (DevExpress.Utils): a component holding images by index,
+// filled from a designer stream or in code.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -12,47 +12,27 @@ namespace DevExpress.Utils
     [Serializable]
     public class ImageCollectionStreamer
     {
-        public ImageCollectionStreamer() { }
-
-        public ImageCollectionStreamer(IEnumerable<Image> images) { Images.AddRange(images); }
-
         public List<Image> Images { get; } = new List<Image>();
     }
 
     public class Images : IEnumerable
     {
         readonly List<Image> list = new List<Image>();
-        readonly Dictionary<int, string> keys = new Dictionary<int, string>();
-
-        public int Count { get { return list.Count; } }
 
         public Image this[int index] { get { return index >= 0 && index < list.Count ? list[index] : null; } }
 
-        public Image this[string key] { get { int i = IndexOf(key); return i < 0 ? null : list[i]; } }
-
         public int Add(Image image) { list.Add(image); return list.Count - 1; }
 
-        public int Add(Image image, string key) { int i = Add(image); keys[i] = key; return i; }
+        /// <summary>Names the image at the index; nothing here looks images up by name, so the name is not kept.</summary>
+        public void SetKeyName(int index, string name) { }
 
-        /// <summary>Names the image at the index; the name is kept even before the image arrives.</summary>
-        public void SetKeyName(int index, string name) { keys[index] = name; }
-
-        public int IndexOf(string key)
-        {
-            foreach (var p in keys)
-                if (p.Value == key && p.Key < list.Count) return p.Key;
-            return -1;
-        }
-
-        public void Clear() { list.Clear(); keys.Clear(); }
+        public void Clear() { list.Clear(); }
 
         public IEnumerator GetEnumerator() { return list.GetEnumerator(); }
     }
 
     public class ImageCollection : Component, ISupportInitialize
     {
-        ImageCollectionStreamer stream;
-
         public ImageCollection() { }
 
         public ImageCollection(IContainer container) : this() { container?.Add(this); }
@@ -61,12 +41,11 @@ namespace DevExpress.Utils
 
         public Size ImageSize { get; set; } = new Size(16, 16);
 
+        /// <summary>Set by designer code: takes the stored images.</summary>
         public ImageCollectionStreamer ImageStream
         {
-            get { return stream ?? new ImageCollectionStreamer(ToList()); }
             set
             {
-                stream = value;
                 Images.Clear();
                 if (value != null)
                     foreach (Image img in value.Images) Images.Add(img);
@@ -74,15 +53,6 @@ namespace DevExpress.Utils
         }
 
         public void AddImage(Image image) { Images.Add(image); }
-
-        public void AddImage(Image image, string name) { Images.Add(image, name); }
-
-        List<Image> ToList()
-        {
-            var l = new List<Image>();
-            foreach (Image i in Images) l.Add(i);
-            return l;
-        }
 
         /// <summary>Image at the index from an ImageCollection or a WinForms ImageList, or null.</summary>
         internal static Image GetImage(object images, int index)

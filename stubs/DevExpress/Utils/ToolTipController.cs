@@ -10,39 +10,29 @@ namespace DevExpress.Utils
 {
     public class ToolTipControlInfo
     {
-        public ToolTipControlInfo() { }
-
         public ToolTipControlInfo(object obj, string text) { Object = obj; Text = text; }
-
-        public ToolTipControlInfo(object obj, string text, string title) : this(obj, text) { Title = title; }
 
         public object Object { get; set; }
         public string Text { get; set; }
-        public string Title { get; set; }
     }
 
     public class ToolTipControllerGetActiveObjectInfoEventArgs : EventArgs
     {
-        public ToolTipControllerGetActiveObjectInfoEventArgs(Control control, object selectedObject, ToolTipControlInfo info, Point position)
+        public ToolTipControllerGetActiveObjectInfoEventArgs(Control control, ToolTipControlInfo info, Point position)
         {
             SelectedControl = control;
-            SelectedObject = selectedObject;
             Info = info;
             ControlMousePosition = position;
         }
 
         public Control SelectedControl { get; private set; }
-        public object SelectedObject { get; private set; }
         public Point ControlMousePosition { get; private set; }
         public ToolTipControlInfo Info { get; set; }
     }
 
     public class ToolTipControllerShowEventArgs : EventArgs
     {
-        public Control SelectedControl { get; set; }
-        public object SelectedObject { get; set; }
         public string ToolTip { get; set; }
-        public string Title { get; set; }
         public bool Show { get; set; } = true;
     }
 
@@ -107,7 +97,7 @@ namespace DevExpress.Utils
             var source = control as IToolTipSource;
             if (source == null) { control = part; point = e.Location; }
             ToolTipControlInfo info = source != null ? source.GetToolTipInfo(point) : null;
-            var args = new ToolTipControllerGetActiveObjectInfoEventArgs(control, info != null ? info.Object : null, info, point);
+            var args = new ToolTipControllerGetActiveObjectInfoEventArgs(control, info, point);
             GetActiveObjectInfo?.Invoke(this, args);
             info = args.Info;
             if (info == null || string.IsNullOrEmpty(info.Text))
@@ -116,13 +106,12 @@ namespace DevExpress.Utils
                 return;
             }
             if (shownOn != null && Equals(info.Object, shownObject)) return;
-            var show = new ToolTipControllerShowEventArgs { SelectedControl = control, SelectedObject = info.Object, ToolTip = info.Text, Title = info.Title };
+            var show = new ToolTipControllerShowEventArgs { ToolTip = info.Text };
             BeforeShow?.Invoke(this, show);
             if (!show.Show || string.IsNullOrEmpty(show.ToolTip)) return;
             Hide();
             shownObject = info.Object;
             shownOn = part;
-            tip.ToolTipTitle = show.Title ?? string.Empty;
             tip.Show(show.ToolTip, part, e.X + 12, e.Y + 18, tip.AutoPopDelay);
         }
 

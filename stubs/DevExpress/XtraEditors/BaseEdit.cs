@@ -142,7 +142,7 @@ namespace DevExpress.XtraEditors
             set
             {
                 if (Equals(value, editValue)) return;
-                var e = new ChangingEventArgs(editValue, value);
+                var e = new ChangingEventArgs(value);
                 if (!initializing) properties.RaiseEditValueChanging(e);
                 if (e.Cancel)
                 {
@@ -244,7 +244,6 @@ namespace DevExpress.XtraEditors
         protected override void OnEnter(EventArgs e)
         {
             base.OnEnter(e);
-            properties.RaiseEnter(e);
             ApplyAppearance();
             RefreshDisplay();
         }
@@ -274,14 +273,7 @@ namespace DevExpress.XtraEditors
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
             base.OnKeyPress(e);
-            if (!e.Handled) properties.RaiseKeyPress(e);
             if (!e.Handled) OnEditorKeyPress(e);
-        }
-
-        protected override void OnKeyUp(KeyEventArgs e)
-        {
-            base.OnKeyUp(e);
-            if (!e.Handled) properties.RaiseKeyUp(e);
         }
 
         /// <summary>The editor's own handling of a key that no KeyDown handler took.</summary>
@@ -289,18 +281,6 @@ namespace DevExpress.XtraEditors
 
         /// <summary>The editor's own handling of a character that no KeyPress handler took.</summary>
         protected virtual void OnEditorKeyPress(KeyPressEventArgs e) { }
-
-        protected override void OnClick(EventArgs e)
-        {
-            base.OnClick(e);
-            properties.RaiseClick(e);
-        }
-
-        protected override void OnDoubleClick(EventArgs e)
-        {
-            base.OnDoubleClick(e);
-            properties.RaiseDoubleClick(e);
-        }
 
         protected override void OnMouseDown(MouseEventArgs e)
         {

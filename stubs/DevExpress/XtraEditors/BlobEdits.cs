@@ -5,7 +5,6 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Popup;
 using DevExpress.XtraEditors.Repository;
@@ -44,8 +43,6 @@ namespace DevExpress.XtraEditors
         public override string EditorTypeName { get { return "ImageEdit"; } }
 
         public new RepositoryItemImageEdit Properties { get { return (RepositoryItemImageEdit)base.Properties; } }
-
-        public event EventHandler ImageChanged { add { Properties.ImageChanged += value; } remove { Properties.ImageChanged -= value; } }
 
         /// <summary>The picture of the edit value (an Image or the bytes of one).</summary>
         public Image Image

@@ -33,7 +33,7 @@ namespace DevExpress.XtraEditors
         EditorButtonObjectInfoArgs GetButtonInfo(EditorButton button)
         {
             var vi = ViewInfo as ButtonEditViewInfo;
-            return vi != null ? vi.GetButtonInfo(button, button.Index) : new EditorButtonObjectInfoArgs(button, button.Appearance);
+            return vi != null ? vi.GetButtonInfo(button, button.Index) : new EditorButtonObjectInfoArgs(button);
         }
 
         /// <summary>A button is pressed: raises ButtonPressed.</summary>
@@ -190,17 +190,8 @@ namespace DevExpress.XtraEditors
             {
                 switch (kind)
                 {
-                    case ButtonPredefines.Combo: case ButtonPredefines.DropDown: case ButtonPredefines.Down: case ButtonPredefines.SpinDown: return "\u25BE";
-                    case ButtonPredefines.Up: case ButtonPredefines.SpinUp: return "\u25B4";
-                    case ButtonPredefines.Left: case ButtonPredefines.SpinLeft: return "\u25C2";
-                    case ButtonPredefines.Right: case ButtonPredefines.SpinRight: return "\u25B8";
-                    case ButtonPredefines.Close: case ButtonPredefines.Delete: case ButtonPredefines.Clear: return "\u00D7";
-                    case ButtonPredefines.OK: return "\u2713";
-                    case ButtonPredefines.Plus: return "+";
-                    case ButtonPredefines.Minus: return "\u2212";
-                    case ButtonPredefines.Search: return "?";
-                    case ButtonPredefines.Undo: return "\u21B6";
-                    case ButtonPredefines.Redo: return "\u21B7";
+                    case ButtonPredefines.Combo: return "\u25BE";
+                    case ButtonPredefines.SpinUp: return "\u25B4";
                     default: return "\u2026";
                 }
             }

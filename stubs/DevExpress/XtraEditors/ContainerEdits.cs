@@ -2,7 +2,6 @@
 // PopupContainerControl, CheckedComboBoxEdit, DateEdit, ColorEdit): editors whose popup is a panel
 // of the form's own, a checked list, a calendar or the colour dialog.
 using System;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
@@ -38,9 +37,6 @@ namespace DevExpress.XtraEditors
 
         public new RepositoryItemPopupContainerEdit Properties { get { return (RepositoryItemPopupContainerEdit)base.Properties; } }
 
-        public event QueryResultValueEventHandler QueryResultValue { add { Properties.QueryResultValue += value; } remove { Properties.QueryResultValue -= value; } }
-        public event QueryDisplayTextEventHandler QueryDisplayText { add { Properties.QueryDisplayText += value; } remove { Properties.QueryDisplayText -= value; } }
-
         protected override bool CanShowPopup { get { return Properties.PopupControl != null; } }
 
         protected override PopupBaseForm CreatePopupForm() { return new PopupContainerForm(this); }
@@ -73,13 +69,6 @@ namespace DevExpress.XtraEditors
         public override string EditorTypeName { get { return "DateEdit"; } }
 
         public new RepositoryItemDateEdit Properties { get { return (RepositoryItemDateEdit)base.Properties; } }
-
-        /// <summary>The date of the edit value, DateTime.MinValue when there is none.</summary>
-        public DateTime DateTime
-        {
-            get { return EditValue is DateTime ? (DateTime)EditValue : DateTime.MinValue; }
-            set { EditValue = value; }
-        }
 
         protected override PopupBaseForm CreatePopupForm() { return new PopupDateEditForm(this); }
 

@@ -28,12 +28,8 @@ namespace DevExpress.XtraEditors
                 imageLocation = value;
                 switch (value)
                 {
-                    case ImageLocation.TopLeft: case ImageLocation.TopCenter: case ImageLocation.TopRight:
+                    case ImageLocation.TopLeft:
                         TextImageRelation = TextImageRelation.ImageAboveText; break;
-                    case ImageLocation.BottomLeft: case ImageLocation.BottomCenter: case ImageLocation.BottomRight:
-                        TextImageRelation = TextImageRelation.TextAboveImage; break;
-                    case ImageLocation.MiddleRight:
-                        TextImageRelation = TextImageRelation.TextBeforeImage; break;
                     case ImageLocation.MiddleCenter:
                         TextImageRelation = string.IsNullOrEmpty(Text) ? TextImageRelation.Overlay : TextImageRelation.ImageBeforeText; break;
                     default:
@@ -81,24 +77,19 @@ namespace DevExpress.XtraEditors
             bar.Dock = DockStyle.Fill;
             Controls.Add(bar);
             bar.Scroll += (s, e) => OnScroll(e);
-            bar.ValueChanged += (s, e) => OnValueChanged(e);
         }
 
         public event ScrollEventHandler Scroll;
-        public event EventHandler ValueChanged;
 
         public int Value { get { return bar.Value; } set { bar.Value = Math.Max(bar.Minimum, Math.Min(bar.Maximum, value)); } }
         public int Minimum { get { return bar.Minimum; } set { bar.Minimum = value; } }
         public int Maximum { get { return bar.Maximum; } set { bar.Maximum = value; } }
-        public int SmallChange { get { return bar.SmallChange; } set { bar.SmallChange = value; } }
         public int LargeChange { get { return bar.LargeChange; } set { bar.LargeChange = value; } }
 
         /// <summary>Keeps the bar's thickness at the system scroll-bar size.</summary>
         public bool ScrollBarAutoSize { get; set; }
 
         protected virtual void OnScroll(ScrollEventArgs e) { Scroll?.Invoke(this, e); }
-
-        protected virtual void OnValueChanged(EventArgs e) { ValueChanged?.Invoke(this, e); }
     }
 
     public class HScrollBar : ScrollBarBase

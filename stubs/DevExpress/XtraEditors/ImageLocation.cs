@@ -1,7 +1,7 @@
 // Stand-in for DevExpress image placement (DevExpress.XtraEditors).
 namespace DevExpress.XtraEditors
 {
-    public enum ImageLocation { Default, TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight }
+    public enum ImageLocation { Default, TopLeft, MiddleLeft, MiddleCenter }
 
     public enum PopupCloseMode { Normal, Cancel, Immediate, ButtonClick, CloseUpKey }
 }

@@ -5,7 +5,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.Data.Utils;
@@ -23,8 +22,6 @@ namespace DevExpress.XtraEditors
         public override string EditorTypeName { get { return "LookUpEditBase"; } }
 
         public new RepositoryItemLookUpEditBase Properties { get { return (RepositoryItemLookUpEditBase)base.Properties; } }
-
-        public event ProcessNewValueEventHandler ProcessNewValue { add { Properties.ProcessNewValue += value; } remove { Properties.ProcessNewValue -= value; } }
 
         protected override bool CanShowPopup { get { return Properties.GetList().Count > 0; } }
 
@@ -150,14 +147,6 @@ namespace DevExpress.XtraEditors
         public override string EditorTypeName { get { return "LookUpEdit"; } }
 
         public new RepositoryItemLookUpEdit Properties { get { return (RepositoryItemLookUpEdit)base.Properties; } }
-
-        /// <summary>The row index in the list of a look-up value, or -1.</summary>
-        public int ItemIndex { get { return Properties.FindRowByValue(EditValue); } }
-
-        /// <summary>The data-source row of the edit value, or null.</summary>
-        public object GetSelectedDataRow() { return Properties.GetDataSourceRowByKeyValue(EditValue); }
-
-        public object GetColumnValue(string fieldName) { return Properties.GetDataSourceValue(fieldName, EditValue); }
 
         internal override void SetFilterText(string text)
         {

@@ -5,7 +5,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using DevExpress.Utils.Menu;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.ViewInfo;
@@ -45,7 +44,6 @@ namespace DevExpress.XtraEditors
         internal override Control FocusTarget { get { return box; } }
 
         public event EventHandler CheckedChanged;
-        public event EventHandler CheckStateChanged;
 
         [Bindable(true)]
         public bool Checked
@@ -77,17 +75,10 @@ namespace DevExpress.XtraEditors
         }
 
         bool lastChecked;
-        CheckState lastState;
 
         protected override void OnEditValueChanged()
         {
             base.OnEditValueChanged();
-            CheckState state = CheckState;
-            if (state != lastState)
-            {
-                lastState = state;
-                CheckStateChanged?.Invoke(this, EventArgs.Empty);
-            }
             if (Checked != lastChecked)
             {
                 lastChecked = Checked;
@@ -252,19 +243,11 @@ namespace DevExpress.XtraEditors
 
         public new RepositoryItemRadioGroup Properties { get { return (RepositoryItemRadioGroup)base.Properties; } }
 
-        public event EventHandler SelectedIndexChanged;
-
         [Browsable(false)]
         public int SelectedIndex
         {
             get { return Properties.Items.GetItemIndexByValue(EditValue); }
             set { EditValue = value >= 0 && value < Properties.Items.Count ? Properties.Items[value].Value : null; }
-        }
-
-        protected override void OnEditValueChanged()
-        {
-            base.OnEditValueChanged();
-            SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
         }
 
         protected override void OnPropertiesChanged()

@@ -1,7 +1,7 @@
 // Stand-in for DevExpress popup editors (DevExpress.XtraEditors.PopupBaseEdit and the combo
 // boxes): a button editor whose action button, F4, Alt+Down or a click opens a popup window.
-// ShowPopup raises QueryPopUp (cancellable) and Popup; closing raises QueryCloseUp and CloseUp and,
-// when accepted, makes the popup's ResultValue the edit value.
+// ShowPopup raises QueryPopUp (cancellable) and Popup; closing raises QueryCloseUp and, when
+// accepted, makes the popup's ResultValue the edit value.
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -25,8 +25,6 @@ namespace DevExpress.XtraEditors
 
         public event CancelEventHandler QueryPopUp { add { Properties.QueryPopUp += value; } remove { Properties.QueryPopUp -= value; } }
         public event CancelEventHandler QueryCloseUp { add { Properties.QueryCloseUp += value; } remove { Properties.QueryCloseUp -= value; } }
-        public event EventHandler Popup { add { Properties.Popup += value; } remove { Properties.Popup -= value; } }
-        public event CloseUpEventHandler CloseUp { add { Properties.CloseUp += value; } remove { Properties.CloseUp -= value; } }
 
         [Browsable(false)]
         public bool IsPopupOpen { get { return isPopupOpen; } }
@@ -87,9 +85,7 @@ namespace DevExpress.XtraEditors
             bool hadFocus = popupForm.ContainsFocus;
             isPopupOpen = false;
             popupForm.HidePopupForm();
-            var e = new CloseUpEventArgs(value, accept);
-            Properties.RaiseCloseUp(e);
-            if (e.AcceptValue) AcceptPopupValue(e.Value);
+            if (accept) AcceptPopupValue(value);
             if (hadFocus && CanFocus) Focus();
             UpdateMaskBoxDisplayText();
         }
@@ -223,13 +219,6 @@ namespace DevExpress.XtraEditors
         {
             get { return FindItemIndex(EditValue); }
             set { EditValue = value >= 0 && value < Properties.Items.Count ? ItemValue(Properties.Items[value]) : null; }
-        }
-
-        [Browsable(false)]
-        public object SelectedItem
-        {
-            get { int i = SelectedIndex; return i < 0 ? null : Properties.Items[i]; }
-            set { EditValue = value == null ? null : ItemValue(value); }
         }
 
         protected override void OnEditValueChanged()

@@ -1,10 +1,9 @@
 // Stand-in for DevExpress text editors (DevExpress.XtraEditors.TextEdit, MemoEdit): the value is
 // edited in a borderless TextBox (the MaskBox) inside the editor's border. Typing updates EditValue
-// at once (under the mask: text, number or date); leaving the editor parses and reformats it.
+// at once with the typed text; leaving the editor parses and reformats it.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraEditors.Repository;
 
@@ -58,7 +57,6 @@ namespace DevExpress.XtraEditors
         }
 
         public int SelectionStart { get { return maskBox.SelectionStart; } set { maskBox.SelectionStart = value; } }
-        public int SelectionLength { get { return maskBox.SelectionLength; } set { maskBox.SelectionLength = value; } }
         public string SelectedText { get { return maskBox.SelectedText; } set { maskBox.SelectedText = value; } }
 
         public void SelectAll() { maskBox.SelectAll(); }

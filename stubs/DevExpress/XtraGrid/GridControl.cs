@@ -114,7 +114,7 @@ namespace DevExpress.XtraGrid
                     (value as ColumnView)?.Bind();
                     ApplyLayout();
                 }
-                (Events[focusedViewChanged] as ViewFocusEventHandler)?.Invoke(this, new ViewFocusEventArgs(value));
+                (Events[focusedViewChanged] as ViewFocusEventHandler)?.Invoke(this, new ViewFocusEventArgs());
             }
         }
 
@@ -158,7 +158,7 @@ namespace DevExpress.XtraGrid
 
         void EnsureMainView()
         {
-            if (mainView == null && initCount == 0 && !IsDisposed) MainView = Registrator.ViewRegistrator.Default.CreateView("GridView", this);
+            if (mainView == null && initCount == 0 && !IsDisposed) MainView = new GridView { GridControl = this };
         }
 
         /// <summary>Makes the main view and reads the data now, instead of when the grid is first shown.</summary>
@@ -405,7 +405,7 @@ namespace DevExpress.XtraGrid
         void Editor_EditValueChanged(object sender, EventArgs e)
         {
             if (editView != null && sender == ActiveEditor)
-                editView.RaiseCellValueChanging(new CellValueChangedEventArgs(editHandle, editColumn, ActiveEditor.EditValue));
+                editView.RaiseCellValueChanging(new CellValueChangedEventArgs(editColumn, ActiveEditor.EditValue));
         }
 
         void Editor_Leave(object sender, EventArgs e)

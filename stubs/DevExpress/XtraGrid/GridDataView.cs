@@ -403,9 +403,7 @@ namespace DevExpress.XtraGrid
             if (e.RowIndex == -1)
             {
                 if (!view.HasCustomDrawColumnHeader) return;
-                var h = new ColumnHeaderCustomDrawEventArgs(e.Graphics, e.CellBounds, column);
-                view.RaiseCustomDrawColumnHeader(h);
-                if (h.Handled) e.Handled = true;
+                view.RaiseCustomDrawColumnHeader(new ColumnHeaderCustomDrawEventArgs());
                 return;
             }
             if (!view.HasCustomDrawCell || Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn || Columns[e.ColumnIndex] is DataGridViewImageColumn) return;
@@ -420,7 +418,7 @@ namespace DevExpress.XtraGrid
             };
             Color back = a.BackColor, fore = a.ForeColor;
             string text = e.FormattedValue as string ?? string.Empty;
-            var args = new RowCellCustomDrawEventArgs(e.Graphics, e.CellBounds, a, handle, column, view.GetRowCellValue(handle, column), text);
+            var args = new RowCellCustomDrawEventArgs(a, handle, column, text);
             view.RaiseCustomDrawCell(args);
             if (args.Handled)
             {
@@ -561,21 +559,7 @@ namespace DevExpress.XtraGrid
             if (e.Button != MouseButtons.Left || !CanSort(column)) return;
             ColumnSortOrder order = column.SortOrder == ColumnSortOrder.Ascending ? ColumnSortOrder.Descending : ColumnSortOrder.Ascending;
             if ((ModifierKeys & Keys.Control) != 0) order = ColumnSortOrder.None;
-            view.CloseEditor();
-            if ((ModifierKeys & Keys.Shift) == 0 && column.GroupIndex < 0)
-            {
-                view.BeginDataUpdate();
-                try
-                {
-                    view.ClearSorting();
-                    column.SortOrder = order;
-                }
-                finally
-                {
-                    view.EndDataUpdate();
-                }
-            }
-            else column.SortOrder = order;
+            view.SortBy(column, order, (ModifierKeys & Keys.Shift) != 0);
         }
 
         bool CanSort(GridColumn column)

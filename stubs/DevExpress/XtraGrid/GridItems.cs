@@ -13,7 +13,7 @@ namespace DevExpress.XtraGrid
     /// <summary>What a column sorts by: its values, its display texts, or a CustomColumnSort handler.</summary>
     public enum ColumnSortMode { Default, Value, DisplayText, Custom }
 
-    public enum FormatConditionEnum { None, Equal, NotEqual, Between, NotBetween, Less, Greater, GreaterOrEqual, LessOrEqual }
+    public enum FormatConditionEnum { None, Equal, NotEqual }
 
     /// <summary>An appearance applied to the cells of a column (or to whole rows) whose value meets a condition.</summary>
     public class StyleFormatCondition
@@ -28,7 +28,6 @@ namespace DevExpress.XtraGrid
         public AppearanceObjectEx Appearance { get; private set; }
         public FormatConditionEnum Condition { get; set; }
         public object Value1 { get; set; }
-        public object Value2 { get; set; }
 
         /// <summary>The column whose value is tested; its cells take the appearance unless ApplyToRow.</summary>
         public GridColumn Column { get; set; }
@@ -45,18 +44,15 @@ namespace DevExpress.XtraGrid
         }
 
         /// <summary>Whether a value meets the condition.</summary>
-        internal bool CheckValue(object value)
+        internal bool CheckValue(object value) { return Check(Condition, value, Value1); }
+
+        /// <summary>Whether a value meets a condition on Value1; the tree list's conditions ask here too.</summary>
+        internal static bool Check(FormatConditionEnum condition, object value, object value1)
         {
-            switch (Condition)
+            switch (condition)
             {
-                case FormatConditionEnum.Equal: return Compare(value, Value1) == 0;
-                case FormatConditionEnum.NotEqual: return Compare(value, Value1) != 0;
-                case FormatConditionEnum.Less: return Compare(value, Value1) < 0;
-                case FormatConditionEnum.Greater: return Compare(value, Value1) > 0;
-                case FormatConditionEnum.LessOrEqual: return Compare(value, Value1) <= 0;
-                case FormatConditionEnum.GreaterOrEqual: return Compare(value, Value1) >= 0;
-                case FormatConditionEnum.Between: return Compare(value, Value1) >= 0 && Compare(value, Value2) <= 0;
-                case FormatConditionEnum.NotBetween: return Compare(value, Value1) < 0 || Compare(value, Value2) > 0;
+                case FormatConditionEnum.Equal: return Compare(value, value1) == 0;
+                case FormatConditionEnum.NotEqual: return Compare(value, value1) != 0;
                 default: return false;
             }
         }
@@ -73,7 +69,7 @@ namespace DevExpress.XtraGrid
         IEnumerator IEnumerable.GetEnumerator() { return list.GetEnumerator(); }
     }
 
-    /// <summary>A total over the rows of a view: Sum, Min, Max, Count, Average, or Custom (CustomSummaryCalculate).</summary>
+    /// <summary>A total over the rows of a view: Count, or Custom (CustomSummaryCalculate); None shows nothing.</summary>
     public class GridSummaryItem
     {
         string fieldName;
@@ -142,12 +138,7 @@ namespace DevExpress.XtraGrid
         IEnumerator IEnumerable.GetEnumerator() { return list.GetEnumerator(); }
     }
 
-    public class ViewFocusEventArgs : EventArgs
-    {
-        public ViewFocusEventArgs(BaseView view) { View = view; }
-
-        public BaseView View { get; private set; }
-    }
+    public class ViewFocusEventArgs : EventArgs { }
 
     public delegate void ViewFocusEventHandler(object sender, ViewFocusEventArgs e);
 

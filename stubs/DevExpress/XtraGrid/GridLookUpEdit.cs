@@ -4,7 +4,6 @@
 using System.Collections.Generic;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Registrator;
 using DevExpress.XtraGrid.Views.Grid;
 
 namespace DevExpress.XtraEditors.Repository
@@ -13,10 +12,10 @@ namespace DevExpress.XtraEditors.Repository
     {
         GridView view;
 
-        /// <summary>The view of the drop-down (a grid view made for the ViewType when none is set).</summary>
+        /// <summary>The view of the drop-down (a new grid view when none is set).</summary>
         public GridView View
         {
-            get { return view ?? (view = ViewRegistrator.Default.CreateView(ViewType == GridLookUpViewType.BandedView || ViewType == GridLookUpViewType.AdvBandedView ? "BandedGridView" : "GridView", null) as GridView); }
+            get { return view ?? (view = new GridView()); }
             set { view = value; OnPropertiesChanged(); }
         }
 

@@ -71,8 +71,7 @@ namespace DevExpress.XtraNavBar
             set
             {
                 borderStyle = value;
-                base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None
-                    : value == BorderStyles.Style3D ? System.Windows.Forms.BorderStyle.Fixed3D : System.Windows.Forms.BorderStyle.FixedSingle;
+                base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
             }
         }
 
@@ -294,7 +293,7 @@ namespace DevExpress.XtraNavBar
                 if (hit.InGroupButton) hit.Group.Expanded = !hit.Group.Expanded;
             }
             else if (hit.Link != null && hit.Link.Item.Enabled)
-                hit.Link.Item.RaiseLinkClicked(hit.Link);
+                hit.Link.Item.RaiseLinkClicked();
         }
 
         protected override void Dispose(bool disposing)

@@ -13,17 +13,11 @@ namespace DevExpress.XtraNavBar
     /// <summary>How a group shows its links; this stand-in draws every group as image and text rows.</summary>
     public enum NavBarGroupStyle { Default, LargeIconsText }
 
-    public enum NavBarDragDrop { None, Default }
+    public enum NavBarDragDrop { None }
 
     public delegate void NavBarLinkEventHandler(object sender, NavBarLinkEventArgs e);
 
-    public class NavBarLinkEventArgs : EventArgs
-    {
-        public NavBarLinkEventArgs(NavBarItemLink link) { Link = link; }
-
-        /// <summary>The link that was clicked; its Item is the command.</summary>
-        public NavBarItemLink Link { get; private set; }
-    }
+    public class NavBarLinkEventArgs : EventArgs { }
 
     /// <summary>A command of the navigation bar, shown through links in groups.</summary>
     public class NavBarItem : NavElement
@@ -48,7 +42,7 @@ namespace DevExpress.XtraNavBar
         /// <summary>Raised when a link to this item is clicked while the item is enabled.</summary>
         public event NavBarLinkEventHandler LinkClicked;
 
-        internal void RaiseLinkClicked(NavBarItemLink link) { LinkClicked?.Invoke(this, new NavBarLinkEventArgs(link)); }
+        internal void RaiseLinkClicked() { LinkClicked?.Invoke(this, new NavBarLinkEventArgs()); }
 
         void Changed() { NavBar?.LayoutChanged(); }
     }
@@ -56,15 +50,9 @@ namespace DevExpress.XtraNavBar
     /// <summary>An item as shown in one group.</summary>
     public class NavBarItemLink
     {
-        internal NavBarItemLink(NavBarItem item, NavBarGroup group)
-        {
-            Item = item;
-            Group = group;
-        }
+        internal NavBarItemLink(NavBarItem item) { Item = item; }
 
         public NavBarItem Item { get; private set; }
-
-        public NavBarGroup Group { get; private set; }
     }
 
     public class NavLinkCollection : Collection<NavBarItemLink>
@@ -76,7 +64,7 @@ namespace DevExpress.XtraNavBar
         /// <summary>Shows the item in the group, after the links already there.</summary>
         public NavBarItemLink Add(NavBarItem item)
         {
-            var link = new NavBarItemLink(item, group);
+            var link = new NavBarItemLink(item);
             Add(link);
             return link;
         }

@@ -8,7 +8,7 @@ using System.Drawing;
 
 namespace DevExpress.XtraPrinting
 {
-    public enum BrickAlignment { None, Near, Center, Far }
+    public enum BrickAlignment { None, Center, Far }
 
     /// <summary>Something a document can be made from.</summary>
     public abstract class LinkBase : Component

@@ -1,7 +1,6 @@
 // Stand-in for the DevExpress printing system (DevExpress.XtraPrinting.PrintingSystem): it holds the
 // document a link created, the page settings taken from the default printer, which commands its
 // preview window offers, and the preview window itself (a print preview over the document).
-using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing.Printing;

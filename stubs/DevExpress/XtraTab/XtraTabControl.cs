@@ -1,5 +1,5 @@
 // Stand-in for the DevExpress tab control (DevExpress.XtraTab): XtraTabControl and XtraTabPage over
-// the WinForms TabControl and TabPage. SelectedPageChanged tells the page left and the page shown;
+// the WinForms TabControl and TabPage. SelectedPageChanged is raised when another page is shown;
 // PageVisible hides a page (it leaves TabPages) and shows it again at its place among the others;
 // the page-client appearance gives the pages their back colour.
 using System;
@@ -12,20 +12,7 @@ namespace DevExpress.XtraTab
 {
     public delegate void TabPageChangedEventHandler(object sender, TabPageChangedEventArgs e);
 
-    public class TabPageChangedEventArgs : EventArgs
-    {
-        public TabPageChangedEventArgs(XtraTabPage prevPage, XtraTabPage page)
-        {
-            PrevPage = prevPage;
-            Page = page;
-        }
-
-        /// <summary>The page shown before the change, or null.</summary>
-        public XtraTabPage PrevPage { get; private set; }
-
-        /// <summary>The page shown now, or null.</summary>
-        public XtraTabPage Page { get; private set; }
-    }
+    public class TabPageChangedEventArgs : EventArgs { }
 
     /// <summary>Appearances of a page's header (normal and active) and of its client area.</summary>
     public class PageAppearance
@@ -69,9 +56,8 @@ namespace DevExpress.XtraTab
             base.OnSelectedIndexChanged(e);
             XtraTabPage page = SelectedTabPage;
             if (page == prevPage) return;
-            XtraTabPage prev = prevPage;
             prevPage = page;
-            SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(prev, page));
+            SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs());
         }
 
         protected override void OnControlAdded(ControlEventArgs e)

@@ -119,8 +119,6 @@ namespace DevExpress.XtraTreeList.Columns
 
         public int Count { get { return list.Count; } }
 
-        public TreeListColumn this[int index] { get { return index >= 0 && index < list.Count ? list[index] : null; } }
-
         /// <summary>The column bound to the field, or null.</summary>
         public TreeListColumn this[string fieldName]
         {

@@ -18,9 +18,7 @@ namespace DevExpress.XtraTreeList
 
     public class FocusedNodeChangedEventArgs : NodeEventArgs
     {
-        public FocusedNodeChangedEventArgs(TreeListNode oldNode, TreeListNode node) : base(node) { OldNode = oldNode; }
-
-        internal TreeListNode OldNode { get; private set; }
+        public FocusedNodeChangedEventArgs(TreeListNode node) : base(node) { }
     }
 
     public delegate void FocusedNodeChangedEventHandler(object sender, FocusedNodeChangedEventArgs e);
@@ -93,13 +91,7 @@ namespace DevExpress.XtraTreeList
 
     public class GetSelectImageEventArgs : NodeEventArgs
     {
-        public GetSelectImageEventArgs(TreeListNode node, bool focusedNode, int imageIndex) : base(node)
-        {
-            FocusedNode = focusedNode;
-            NodeImageIndex = imageIndex;
-        }
-
-        internal bool FocusedNode { get; private set; }
+        public GetSelectImageEventArgs(TreeListNode node, int imageIndex) : base(node) { NodeImageIndex = imageIndex; }
 
         /// <summary>The index of the node's image in SelectImageList; -1 for none.</summary>
         public int NodeImageIndex { get; set; }
@@ -109,18 +101,14 @@ namespace DevExpress.XtraTreeList
 
     public class CompareNodeValuesEventArgs : EventArgs
     {
-        public CompareNodeValuesEventArgs(TreeListNode node1, TreeListNode node2, object value1, object value2, TreeListColumn column, int result)
+        public CompareNodeValuesEventArgs(object value1, object value2, TreeListColumn column, int result)
         {
-            Node1 = node1;
-            Node2 = node2;
             NodeValue1 = value1;
             NodeValue2 = value2;
             Column = column;
             Result = result;
         }
 
-        internal TreeListNode Node1 { get; private set; }
-        internal TreeListNode Node2 { get; private set; }
         public object NodeValue1 { get; private set; }
         public object NodeValue2 { get; private set; }
         public TreeListColumn Column { get; private set; }

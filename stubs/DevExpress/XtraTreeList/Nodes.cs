@@ -23,7 +23,7 @@ namespace DevExpress.XtraTreeList.Nodes
         internal TreeListNode(TreeList treeList)
         {
             this.treeList = treeList;
-            nodes = new TreeListNodes(treeList, this);
+            nodes = new TreeListNodes(treeList);
         }
 
         public TreeList TreeList { get { return treeList; } }
@@ -116,14 +116,9 @@ namespace DevExpress.XtraTreeList.Nodes
     public class TreeListNodes : IEnumerable
     {
         readonly TreeList treeList;
-        readonly TreeListNode owner;
         internal readonly List<TreeListNode> list = new List<TreeListNode>();
 
-        internal TreeListNodes(TreeList treeList, TreeListNode owner)
-        {
-            this.treeList = treeList;
-            this.owner = owner;
-        }
+        internal TreeListNodes(TreeList treeList) { this.treeList = treeList; }
 
         public int Count { get { treeList.EnsureNodes(); return list.Count; } }
 

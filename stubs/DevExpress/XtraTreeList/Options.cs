@@ -9,11 +9,11 @@ using DevExpress.XtraTreeList.Nodes;
 
 namespace DevExpress.XtraTreeList
 {
-    public enum ShowFilterPanelMode { Default, ShowAlways, Never }
+    public enum ShowFilterPanelMode { Default, Never }
 
-    public enum LineStyle { None, Percent50, Dark, Light, Wide, Large, Solid }
+    public enum LineStyle { None, Percent50 }
 
-    public enum ShowButtonModeEnum { Default, ShowAlways, ShowForFocusedRow, ShowForFocusedCell, ShowOnlyInEditor }
+    public enum ShowButtonModeEnum { Default, ShowOnlyInEditor }
 
     public enum ScrollVisibility { Never, Always, Auto }
 

@@ -12,7 +12,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.Utils;
-using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.Data.Utils
@@ -24,7 +23,7 @@ namespace DevExpress.Data.Utils
         string dataMember = string.Empty;
         CurrencyManager manager;
         IBindingList bindingList;
-        IList list = new object[0];
+        IList list = ListSource.Empty;
         PropertyDescriptorCollection properties = PropertyDescriptorCollection.Empty;
 
         public BoundRecords(Control owner) { this.owner = owner; }
@@ -49,18 +48,7 @@ namespace DevExpress.Data.Utils
             Unhook();
             dataSource = source;
             dataMember = member ?? string.Empty;
-            manager = null;
-            if (source != null && owner.BindingContext != null)
-            {
-                try { manager = owner.BindingContext[source, dataMember] as CurrencyManager; }
-                catch (ArgumentException) { manager = null; }
-            }
-            if (manager != null) list = manager.List;
-            else
-            {
-                try { list = ListSource.GetList(source, dataMember); }
-                catch (ArgumentException) { list = new object[0]; }
-            }
+            list = ListSource.Bind(owner, source, dataMember, out manager);
             properties = manager != null ? manager.GetItemProperties() : ListBindingHelper.GetListItemProperties(list);
             if (manager != null)
             {
@@ -113,18 +101,11 @@ namespace DevExpress.Data.Utils
             if (manager != null && manager.Count > 0) manager.EndCurrentEdit();
         }
 
-        public int IndexOf(object record) { return record == null ? -1 : list.IndexOf(record); }
-
         /// <summary>What identifies a record across reloads: the DataRow behind a DataRowView, else the record.</summary>
         public static object Identity(object record)
         {
             var view = record as DataRowView;
             return view != null ? view.Row : record;
-        }
-
-        public bool HasField(string field)
-        {
-            return !string.IsNullOrEmpty(field) && properties.Find(field, true) != null;
         }
 
         /// <summary>The type of a field, or null when the records have no such field.</summary>
@@ -138,15 +119,9 @@ namespace DevExpress.Data.Utils
         /// <summary>A field of a record; null when the record or the field is missing.</summary>
         public object GetValue(object record, string field)
         {
-            if (record == null || string.IsNullOrEmpty(field)) return null;
-            var view = record as DataRowView;
-            if (view != null)
-            {
-                DataRow row = view.Row;
-                if (!row.Table.Columns.Contains(field)) return null;
-                if (row.RowState == DataRowState.Deleted || row.RowState == DataRowState.Detached && !row.HasVersion(DataRowVersion.Proposed)) return null;
-                return view[field];
-            }
+            if (string.IsNullOrEmpty(field)) return null;
+            DataRow row = (record as DataRowView)?.Row;
+            if (row != null && (row.RowState == DataRowState.Deleted || row.RowState == DataRowState.Detached && !row.HasVersion(DataRowVersion.Proposed))) return null;
             return ListSource.GetValue(record, field);
         }
 

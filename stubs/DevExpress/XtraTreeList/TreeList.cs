@@ -69,7 +69,7 @@ namespace DevExpress.XtraTreeList
             records = new BoundRecords(this);
             records.ListChanged += Records_ListChanged;
             records.PositionChanged += Records_PositionChanged;
-            rootNodes = new TreeListNodes(this, null);
+            rootNodes = new TreeListNodes(this);
             Columns = new TreeListColumnCollection(this);
             Appearance = new TreeListAppearanceCollection();
             Appearance.Changed += (s, e) => Invalidate();
@@ -448,7 +448,7 @@ namespace DevExpress.XtraTreeList
             {
                 TreeListNode first = FirstShownNode();
                 if (first != null) SetFocusedNodeCore(first, true);
-                else if (oldFocused != null) RaiseEvent(focusedNodeChanged, new FocusedNodeChangedEventArgs(oldFocused, null));
+                else if (oldFocused != null) RaiseEvent(focusedNodeChanged, new FocusedNodeChangedEventArgs(null));
             }
             LayoutChangedCore();
         }
@@ -515,7 +515,7 @@ namespace DevExpress.XtraTreeList
         int CompareNodes(TreeListNode a, TreeListNode b)
         {
             object v1 = GetNodeValue(a, sortColumn), v2 = GetNodeValue(b, sortColumn);
-            var e = new CompareNodeValuesEventArgs(a, b, v1, v2, sortColumn, DefaultCompare(v1, v2));
+            var e = new CompareNodeValuesEventArgs(v1, v2, sortColumn, DefaultCompare(v1, v2));
             RaiseEvent(compareNodeValues, e);
             return e.Result;
         }
@@ -654,7 +654,6 @@ namespace DevExpress.XtraTreeList
             if (ActiveEditor != null && !PostEditor()) return false;
             HideEditor();
             if (!ValidateFocusedNode()) return false;
-            TreeListNode old = focusedNode;
             focusedNode = node;
             if (!multiSelectGesture) Selection.Set(node);
             if (node != null)
@@ -667,7 +666,7 @@ namespace DevExpress.XtraTreeList
                     finally { syncingPosition = false; }
                 }
             }
-            RaiseEvent(focusedNodeChanged, new FocusedNodeChangedEventArgs(old, node));
+            RaiseEvent(focusedNodeChanged, new FocusedNodeChangedEventArgs(node));
             LayoutChangedCore();
             return true;
         }
@@ -771,7 +770,7 @@ namespace DevExpress.XtraTreeList
                     catch (Exception ex) when (ex is FormatException || ex is InvalidCastException || ex is OverflowException) { index = -1; }
                 }
             }
-            var e = new GetSelectImageEventArgs(node, node == focusedNode, index);
+            var e = new GetSelectImageEventArgs(node, index);
             RaiseEvent(getSelectImage, e);
             return e.NodeImageIndex;
         }
@@ -958,20 +957,6 @@ namespace DevExpress.XtraTreeList
         #endregion
 
         #region events
-        void RaiseEvent(object key, EventArgs e)
-        {
-            Delegate handler = Events[key];
-            if (handler == null) return;
-            try
-            {
-                handler.DynamicInvoke(this, e);
-            }
-            catch (System.Reflection.TargetInvocationException ex) when (ex.InnerException != null)
-            {
-                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
-            }
-        }
-
         public event FocusedNodeChangedEventHandler FocusedNodeChanged { add { Events.AddHandler(focusedNodeChanged, value); } remove { Events.RemoveHandler(focusedNodeChanged, value); } }
         public event GetCustomNodeCellEditEventHandler CustomNodeCellEdit { add { Events.AddHandler(customNodeCellEdit, value); } remove { Events.RemoveHandler(customNodeCellEdit, value); } }
         public event GetCustomNodeCellEditEventHandler CustomNodeCellEditForEditing { add { Events.AddHandler(customNodeCellEditForEditing, value); } remove { Events.RemoveHandler(customNodeCellEditForEditing, value); } }

@@ -1,6 +1,5 @@
 // Stand-in for DevExpress vertical grid event arguments and handlers (DevExpress.XtraVerticalGrid.Events).
 using System;
-using System.Drawing;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraVerticalGrid.Rows;
@@ -41,32 +40,20 @@ namespace DevExpress.XtraVerticalGrid.Events
         public AppearanceObject Appearance { get; private set; }
     }
 
-    public delegate void GetCustomRowCellStyleEventHandler(object sender, GetCustomRowCellStyleEventArgs e);
-
     public class CustomDrawRowValueCellEventArgs : RowCellEventArgs
     {
-        public CustomDrawRowValueCellEventArgs(Graphics graphics, Rectangle bounds, AppearanceObject appearance, BaseRow row, int recordIndex, int cellIndex, object cellValue, string cellText)
+        public CustomDrawRowValueCellEventArgs(AppearanceObject appearance, BaseRow row, int recordIndex, int cellIndex, string cellText)
             : base(row, recordIndex, cellIndex)
         {
-            Graphics = graphics;
-            Bounds = bounds;
             Appearance = appearance;
-            CellValue = cellValue;
             CellText = cellText;
         }
 
-        public Graphics Graphics { get; private set; }
-        public Rectangle Bounds { get; private set; }
-
         /// <summary>The cell's colours; changes made by a handler are painted.</summary>
         public AppearanceObject Appearance { get; private set; }
-        public object CellValue { get; private set; }
 
         /// <summary>The text painted in the cell; a handler may replace it.</summary>
         public string CellText { get; set; }
-
-        /// <summary>True when a handler has painted the cell itself.</summary>
-        public bool Handled { get; set; }
     }
 
     public delegate void CustomDrawRowValueCellEventHandler(object sender, CustomDrawRowValueCellEventArgs e);

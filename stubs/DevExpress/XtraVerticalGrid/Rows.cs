@@ -233,21 +233,6 @@ namespace DevExpress.XtraVerticalGrid.Rows
 
         public void AddRange(BaseRow[] rows) { foreach (BaseRow r in rows) Add(r); }
 
-        internal void Remove(BaseRow row)
-        {
-            if (!list.Remove(row)) return;
-            row.ParentRow = null;
-            row.SetGrid(null);
-            if (OwnerGrid != null) OwnerGrid.OnRowsChanged();
-        }
-
-        internal void Clear()
-        {
-            foreach (BaseRow r in list.ToArray()) Remove(r);
-        }
-
         public IEnumerator GetEnumerator() { return list.ToArray().GetEnumerator(); }
-
-        internal List<BaseRow> Items { get { return list; } }
     }
 }

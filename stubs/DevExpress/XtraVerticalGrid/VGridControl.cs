@@ -8,10 +8,9 @@
 // OptionsView.AutoScaleBands is on; FixRowHeaderPanelWidth keeps the header's width). Cells are
 // edited with the row's repository item (RowEdit, as CustomRecordCellEdit leaves it) through the
 // EditorContainer: ShownEditor follows the opening, CellValueChanging reports the editor's changes,
-// and the posted value is written into the record. CustomDrawRowValueCell
-// may change a value cell's text and colours or paint it itself.
+// and the posted value is written into the record. CustomDrawRowValueCell may change a value cell's
+// text and colours.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
@@ -22,7 +21,6 @@ using DevExpress.Data.Utils;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Container;
-using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraVerticalGrid.Events;
 using DevExpress.XtraVerticalGrid.Rows;
@@ -111,8 +109,6 @@ namespace DevExpress.XtraVerticalGrid
             SyncFocusedRecord();
             LayoutChangedCore();
         }
-
-        protected object BoundDataSource { get { return records.DataSource; } }
 
         [Browsable(false)]
         public int RecordCount { get { return records.Count; } }
@@ -349,18 +345,6 @@ namespace DevExpress.XtraVerticalGrid
             if (focusedRecord + offset >= 0 && focusedRecord + offset < records.Count) FocusedRecord = focusedRecord + offset;
         }
 
-        /// <summary>Tab order: the next cell of the row, then the next row.</summary>
-        void MoveTab(bool forward)
-        {
-            if (focusedRow != null && focusedRow.CellCount > 1)
-            {
-                int cell = focusedCell + (forward ? 1 : -1);
-                if (cell >= 0 && cell < focusedRow.CellCount) { FocusedRecordCellIndex = cell; return; }
-            }
-            BaseRow before = focusedRow;
-            MoveRow(forward ? 1 : -1);
-            if (focusedRow != before && !forward && focusedRow != null) FocusedRecordCellIndex = Math.Max(0, focusedRow.CellCount - 1);
-        }
         #endregion
 
         #region editing
@@ -496,20 +480,6 @@ namespace DevExpress.XtraVerticalGrid
         #endregion
 
         #region events
-        void RaiseEvent(object key, EventArgs e)
-        {
-            Delegate handler = Events[key];
-            if (handler == null) return;
-            try
-            {
-                handler.DynamicInvoke(this, e);
-            }
-            catch (System.Reflection.TargetInvocationException ex) when (ex.InnerException != null)
-            {
-                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
-            }
-        }
-
         public event GetCustomRowCellEditEventHandler CustomRecordCellEdit { add { Events.AddHandler(customRecordCellEdit, value); } remove { Events.RemoveHandler(customRecordCellEdit, value); } }
         public event CustomDrawRowValueCellEventHandler CustomDrawRowValueCell { add { Events.AddHandler(customDrawRowValueCell, value); } remove { Events.RemoveHandler(customDrawRowValueCell, value); } }
         public event CellValueChangedEventHandler CellValueChanging { add { Events.AddHandler(cellValueChanging, value); } remove { Events.RemoveHandler(cellValueChanging, value); } }
@@ -860,9 +830,8 @@ namespace DevExpress.XtraVerticalGrid
                 object value = GetValue(p, recordIndex);
                 RepositoryItem item = GetCellItem(row, recordIndex, c);
                 string text = item.GetDisplayText(p.Format.IsEmpty ? item.DisplayFormat : p.Format, value);
-                var e = new CustomDrawRowValueCellEventArgs(g, bounds, a, row, recordIndex, c, value, text);
+                var e = new CustomDrawRowValueCellEventArgs(a, row, recordIndex, c, text);
                 RaiseEvent(customDrawRowValueCell, e);
-                if (e.Handled) continue;
                 e.Appearance.FillBackground(g, bounds);
                 if (row == editingRow && recordIndex == editingRecord && c == editingCell && ActiveEditor != null) continue;
                 bool enabled = row.Enabled && Enabled;

@@ -1,6 +1,7 @@
 // Part of the DevExpress stand-in (DevExpress.Data.Utils): reads the rows of a data source the way
 // DevExpress controls take them (DataTable, DataView, DataSet with DataMember, BindingSource,
-// lists), reads a row's field by name, and filters and sorts rows for drop-down lists.
+// lists), through the form's CurrencyManager for bound controls, reads a row's field by name, and
+// filters and sorts rows for drop-down lists.
 using System;
 using System.Collections;
 using System.ComponentModel;
@@ -11,13 +12,30 @@ namespace DevExpress.Data.Utils
 {
     internal static class ListSource
     {
-        static readonly IList Empty = new object[0];
+        internal static readonly IList Empty = new object[0];
 
         /// <summary>The rows of a data source, or an empty list.</summary>
         public static IList GetList(object dataSource, string dataMember = "")
         {
             if (dataSource == null) return Empty;
             return ListBindingHelper.GetList(dataSource, dataMember ?? string.Empty) as IList ?? Empty;
+        }
+
+        /// <summary>
+        /// The rows a control bound to a source shows: the list of the form's CurrencyManager of the
+        /// source (handed out, so that the control follows and moves its position), else the
+        /// source's own list; an empty list for a member the source does not have.
+        /// </summary>
+        public static IList Bind(Control owner, object source, string member, out CurrencyManager manager)
+        {
+            manager = null;
+            if (source != null && owner.BindingContext != null)
+            {
+                try { manager = owner.BindingContext[source, member ?? string.Empty] as CurrencyManager; }
+                catch (ArgumentException) { manager = null; }
+            }
+            try { return manager != null ? manager.List : GetList(source, member); }
+            catch (ArgumentException) { return Empty; }
         }
 
         /// <summary>A field of a row by name; the row itself for an empty name; null when missing.</summary>

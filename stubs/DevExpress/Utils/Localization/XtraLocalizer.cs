@@ -1,6 +1,5 @@
 // Stand-in for the DevExpress localizer base (DevExpress.Utils.Localization): a table of the
 // controls' own texts by id, which an application replaces through a subclass.
-using System;
 using System.Collections.Generic;
 
 namespace DevExpress.Utils.Localization

@@ -14,8 +14,6 @@ namespace DevExpress.Utils.Menu
 
         internal ToolStripMenuItem Item { get; private set; }
 
-        public string Caption { get { return Item.Text; } set { Item.Text = value; } }
-
         public bool Visible { get { return Item.Available; } set { Item.Available = value; } }
 
         public bool Enabled { get { return Item.Enabled; } set { Item.Enabled = value; } }

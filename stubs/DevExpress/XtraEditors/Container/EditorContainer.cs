@@ -6,12 +6,12 @@
 //     control, gives it the cell value without raising its change events, and focuses it;
 //   PostEditor(out value) validates the typed input and returns the editor's value and whether the
 //     user changed it;
-//   HideActiveEditor() removes the editor and gives the focus back to the host.
+//   HideActiveEditor() removes the editor and gives the focus back to the host;
+//   RaiseEvent(key, e) calls the handlers a host keeps under the key in Events.
 // Cells that show no editor take their text from item.GetDisplayText(value).
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 
@@ -37,9 +37,8 @@ namespace DevExpress.XtraEditors.Container
         [Browsable(false)]
         public BaseEdit ActiveEditor { get { return activeEditor; } }
 
-        /// <summary>The active editor's repository item.</summary>
-        [Browsable(false)]
-        protected internal RepositoryItem ActiveEditorItem { get; private set; }
+        /// <summary>Calls the handlers stored under the key, with this control as sender.</summary>
+        protected void RaiseEvent(object key, EventArgs e) { RepositoryItem.InvokeHandlers(Events[key], this, e); }
 
         public virtual void BeginInit() { }
 
@@ -59,7 +58,6 @@ namespace DevExpress.XtraEditors.Container
             Controls.Add(edit);
             edit.BringToFront();
             activeEditor = edit;
-            ActiveEditorItem = item;
             edit.Focus();
             return edit;
         }
@@ -81,7 +79,6 @@ namespace DevExpress.XtraEditors.Container
             if (activeEditor == null) return;
             BaseEdit edit = activeEditor;
             activeEditor = null;
-            ActiveEditorItem = null;
             bool hadFocus = edit.ContainsFocus;
             Controls.Remove(edit);
             edit.Dispose();

@@ -23,7 +23,6 @@ namespace DevExpress.XtraEditors.Controls
             this.kind = kind;
             Appearance = new AppearanceObject();
             Shortcut = KeyShortcut.Empty;
-            ImageLocation = ImageLocation.MiddleCenter;
         }
 
         public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft,
@@ -36,7 +35,6 @@ namespace DevExpress.XtraEditors.Controls
             this.enabled = enabled;
             this.visible = visible;
             this.isLeft = isLeft;
-            ImageLocation = imageLocation;
             this.image = image;
             Shortcut = shortcut ?? KeyShortcut.Empty;
             if (appearance != null) Appearance.Assign(appearance);
@@ -56,7 +54,6 @@ namespace DevExpress.XtraEditors.Controls
         public bool Visible { get { return visible; } set { visible = value; OnChanged(); } }
         public bool IsLeft { get { return isLeft; } set { isLeft = value; OnChanged(); } }
         public Image Image { get { return image; } set { image = value; OnChanged(); } }
-        public ImageLocation ImageLocation { get; set; }
         public KeyShortcut Shortcut { get; set; }
         public AppearanceObject Appearance { get; private set; }
         public object Tag { get; set; }
@@ -89,8 +86,6 @@ namespace DevExpress.XtraEditors.Controls
 
         public EditorButton this[int index] { get { return list[index]; } }
 
-        public int VisibleCount { get { return list.FindAll(b => b.Visible).Count; } }
-
         public int Add(EditorButton button)
         {
             Attach(button);
@@ -105,21 +100,6 @@ namespace DevExpress.XtraEditors.Controls
             OnChanged();
         }
 
-        public void Insert(int index, EditorButton button)
-        {
-            Attach(button);
-            list.Insert(index, button);
-            OnChanged();
-        }
-
-        public void Remove(EditorButton button)
-        {
-            if (!list.Remove(button)) return;
-            button.Collection = null;
-            button.Changed -= Button_Changed;
-            OnChanged();
-        }
-
         public void Clear()
         {
             foreach (var b in list) { b.Collection = null; b.Changed -= Button_Changed; }
@@ -128,8 +108,6 @@ namespace DevExpress.XtraEditors.Controls
         }
 
         public int IndexOf(EditorButton button) { return list.IndexOf(button); }
-
-        public bool Contains(EditorButton button) { return list.Contains(button); }
 
         /// <summary>Replaces the buttons by copies of the source's buttons.</summary>
         public void Assign(EditorButtonCollection source)

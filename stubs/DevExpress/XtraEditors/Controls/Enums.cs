@@ -1,23 +1,23 @@
 // Stand-in for DevExpress editor enumerations (DevExpress.XtraEditors.Controls).
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum ButtonPredefines { Glyph, Ellipsis, Combo, DropDown, Close, Delete, OK, Plus, Minus, Search, Clear, Undo, Redo, Left, Right, Up, Down, SpinUp, SpinDown, SpinLeft, SpinRight }
+    public enum ButtonPredefines { Glyph, Ellipsis, Combo, SpinUp }
 
     public enum ShowDropDown { Never, SingleClick, DoubleClick }
 
     public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
 
-    public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
+    public enum BorderStyles { Default, NoBorder, HotFlat }
 
-    public enum PictureSizeMode { Clip, Stretch, Zoom, Squeeze, StretchHorizontal, StretchVertical }
+    public enum PictureSizeMode { Clip, Zoom, Squeeze }
 
-    public enum PictureStoreMode { Default, Image, ByteArray }
+    public enum PictureStoreMode { Default, ByteArray }
 
     public enum StyleIndeterminate { Grayed, Unchecked, Inactive }
 
-    public enum ExceptionMode { DisplayError, ThrowException, NoAction, Ignore }
+    public enum ExceptionMode { DisplayError, NoAction }
 
-    public enum SearchMode { AutoComplete, OnlyInPopup, AutoFilter, AutoSearch }
+    public enum SearchMode { AutoComplete, OnlyInPopup, AutoFilter }
 
     public enum StringId
     {

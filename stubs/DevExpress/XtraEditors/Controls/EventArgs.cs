@@ -16,9 +16,8 @@ namespace DevExpress.XtraEditors.Controls
     /// <summary>A value about to replace the edit value; Cancel keeps the old one.</summary>
     public class ChangingEventArgs : CancelEventArgs
     {
-        public ChangingEventArgs(object oldValue, object newValue) { OldValue = oldValue; NewValue = newValue; }
+        public ChangingEventArgs(object newValue) { NewValue = newValue; }
 
-        public object OldValue { get; private set; }
         public object NewValue { get; set; }
     }
 
@@ -74,16 +73,6 @@ namespace DevExpress.XtraEditors.Controls
 
     public delegate void QueryDisplayTextEventHandler(object sender, QueryDisplayTextEventArgs e);
 
-    public class CloseUpEventArgs : EventArgs
-    {
-        public CloseUpEventArgs(object value, bool acceptValue) { Value = value; AcceptValue = acceptValue; }
-
-        public object Value { get; set; }
-        public bool AcceptValue { get; set; }
-    }
-
-    public delegate void CloseUpEventHandler(object sender, CloseUpEventArgs e);
-
     /// <summary>A value a host's editor is about to post; Valid false keeps the editor open.</summary>
     public class BaseContainerValidateEditorEventArgs : EventArgs
     {
@@ -98,25 +87,9 @@ namespace DevExpress.XtraEditors.Controls
 
     public class ExceptionEventArgs : EventArgs
     {
-        public ExceptionEventArgs(string errorText, Exception exception)
-        {
-            ErrorText = errorText;
-            Exception = exception;
-        }
-
-        public string ErrorText { get; set; }
-        public Exception Exception { get; private set; }
-        public ExceptionMode ExceptionMode { get; set; } = ExceptionMode.DisplayError;
-        public string WindowCaption { get; set; } = string.Empty;
+        public ExceptionMode ExceptionMode { get; set; }
     }
 
-    /// <summary>A value an editor's host refused; the host shows ErrorText unless ExceptionMode says otherwise.</summary>
-    public class InvalidValueExceptionEventArgs : ExceptionEventArgs
-    {
-        public InvalidValueExceptionEventArgs(string errorText, object value) : base(errorText, null) { Value = value; }
-
-        public object Value { get; private set; }
-    }
-
-    public delegate void InvalidValueExceptionEventHandler(object sender, InvalidValueExceptionEventArgs e);
+    /// <summary>A value an editor's host refused. No host here raises it: the program's handlers for it are not attached.</summary>
+    public class InvalidValueExceptionEventArgs : ExceptionEventArgs { }
 }

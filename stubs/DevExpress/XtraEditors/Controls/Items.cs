@@ -13,8 +13,6 @@ namespace DevExpress.XtraEditors.Controls
     {
         public ComboBoxItem() { }
 
-        public ComboBoxItem(object value) { Value = value; }
-
         public object Value { get; set; }
 
         public override string ToString() { return Value == null ? string.Empty : Value.ToString(); }
@@ -176,8 +174,6 @@ namespace DevExpress.XtraEditors.Controls
 
     public class RadioGroupItem
     {
-        public RadioGroupItem() { }
-
         public RadioGroupItem(object value, string description) { Value = value; Description = description; }
 
         public object Value { get; set; }
@@ -195,11 +191,7 @@ namespace DevExpress.XtraEditors.Controls
 
         public RadioGroupItem this[int index] { get { return list[index]; } }
 
-        public int Add(RadioGroupItem item) { list.Add(item); Changed?.Invoke(this, EventArgs.Empty); return list.Count - 1; }
-
         public void AddRange(RadioGroupItem[] items) { list.AddRange(items); Changed?.Invoke(this, EventArgs.Empty); }
-
-        public void Clear() { list.Clear(); Changed?.Invoke(this, EventArgs.Empty); }
 
         public int GetItemIndexByValue(object value)
         {
@@ -219,7 +211,6 @@ namespace DevExpress.XtraEditors.Controls
 
         public object Value { get; set; }
         public string Description { get; set; }
-        public System.Windows.Forms.CheckState CheckState { get; set; }
 
         public override string ToString() { return Description ?? (Value == null ? string.Empty : Value.ToString()); }
     }
@@ -230,10 +221,6 @@ namespace DevExpress.XtraEditors.Controls
         int updateCount;
 
         internal event EventHandler Changed;
-
-        public int Count { get { return list.Count; } }
-
-        public CheckedListBoxItem this[int index] { get { return list[index]; } }
 
         public int Add(object value, string description) { return Add(new CheckedListBoxItem(value, description)); }
 
@@ -248,7 +235,7 @@ namespace DevExpress.XtraEditors.Controls
         public void Assign(CheckedListBoxItemCollection source)
         {
             list.Clear();
-            foreach (var i in source.list) list.Add(new CheckedListBoxItem(i.Value, i.Description) { CheckState = i.CheckState });
+            foreach (var i in source.list) list.Add(new CheckedListBoxItem(i.Value, i.Description));
             OnChanged();
         }
 
@@ -317,8 +304,6 @@ namespace DevExpress.XtraEditors.Controls
     public class LookUpColumnInfoCollection : IEnumerable
     {
         readonly List<LookUpColumnInfo> list = new List<LookUpColumnInfo>();
-
-        public int Count { get { return list.Count; } }
 
         public LookUpColumnInfo this[int index] { get { return list[index]; } }
 

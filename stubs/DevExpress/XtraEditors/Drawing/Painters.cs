@@ -1,7 +1,6 @@
 // Stand-in for DevExpress editor painters (DevExpress.XtraEditors.Drawing). The editors here are
-// drawn by their WinForms parts; a painter is the object an editor registers with its class info.
-using System.Drawing;
-using DevExpress.Utils;
+// drawn by their WinForms parts; a painter is only what the program hands over when it registers an
+// editor.
 using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors.Drawing
@@ -33,14 +32,8 @@ namespace DevExpress.XtraEditors.Drawing
     /// <summary>One button of an editor as it is laid out: the button and its place.</summary>
     public class EditorButtonObjectInfoArgs
     {
-        public EditorButtonObjectInfoArgs(EditorButton button, AppearanceObject backStyle)
-        {
-            Button = button;
-            BackAppearance = backStyle;
-        }
+        public EditorButtonObjectInfoArgs(EditorButton button) { Button = button; }
 
         public EditorButton Button { get; private set; }
-        public AppearanceObject BackAppearance { get; private set; }
-        public Rectangle Bounds { get; set; }
     }
 }

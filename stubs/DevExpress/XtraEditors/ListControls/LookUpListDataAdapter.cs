@@ -33,8 +33,6 @@ namespace DevExpress.XtraEditors.ListControls
         /// <summary>The filter expression for the current prefix, in DataView.RowFilter syntax.</summary>
         protected virtual string CreateFilterExpression() { return FilterText.StartsWith(FilterField, FilterPrefix); }
 
-        public int ItemCount { get { return Rows.Count; } }
-
         internal IList Rows { get { return rows ?? (rows = Build()); } }
 
         IList Build()

@@ -127,8 +127,6 @@ namespace DevExpress.XtraEditors.Popup
 
         protected override bool ActivateOnShow { get { return false; } }
 
-        internal ListBox ListBox { get { return list; } }
-
         public override object ResultValue
         {
             get { return list.SelectedIndex < 0 ? OwnerEdit.EditValue : OwnerEdit.ItemValue(list.SelectedItem); }

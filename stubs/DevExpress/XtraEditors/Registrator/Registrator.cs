@@ -22,20 +22,14 @@ namespace DevExpress.XtraEditors.Registrator
             EditorType = editorType;
             PropertiesType = propertiesType;
             ViewInfoType = viewInfoType;
-            Painter = painter;
-            DesignTimeVisible = designTimeVisible;
             Image = image;
-            AccessibleType = accessibleType;
         }
 
         public string Name { get; private set; }
         public Type EditorType { get; private set; }
         public Type PropertiesType { get; private set; }
         public Type ViewInfoType { get; private set; }
-        public BaseEditPainter Painter { get; private set; }
-        public bool DesignTimeVisible { get; private set; }
         public Image Image { get; private set; }
-        public Type AccessibleType { get; private set; }
 
         public BaseEdit CreateEditor() { return (BaseEdit)Activator.CreateInstance(EditorType); }
 
@@ -51,8 +45,6 @@ namespace DevExpress.XtraEditors.Registrator
     {
         readonly Dictionary<string, EditorClassInfo> byName = new Dictionary<string, EditorClassInfo>();
 
-        public int Count { get { return byName.Count; } }
-
         /// <summary>The entry of the name, or null.</summary>
         public EditorClassInfo this[string name]
         {
@@ -61,8 +53,6 @@ namespace DevExpress.XtraEditors.Registrator
 
         /// <summary>Registers the entry; a second entry of the same name replaces the first.</summary>
         public void Add(EditorClassInfo info) { byName[info.Name] = info; }
-
-        public bool Contains(string name) { return byName.ContainsKey(name); }
 
         public IEnumerator GetEnumerator() { return byName.Values.GetEnumerator(); }
     }
@@ -76,28 +66,28 @@ namespace DevExpress.XtraEditors.Registrator
         EditorRegistrationInfo()
         {
             Editors = new EditorClassInfoCollection();
-            Register("TextEdit", typeof(TextEdit), typeof(RepositoryItemTextEdit), typeof(TextEditViewInfo), new TextEditPainter());
-            Register("MemoEdit", typeof(MemoEdit), typeof(RepositoryItemMemoEdit), typeof(TextEditViewInfo), new TextEditPainter());
-            Register("ButtonEdit", typeof(ButtonEdit), typeof(RepositoryItemButtonEdit), typeof(ButtonEditViewInfo), new ButtonEditPainter());
-            Register("ComboBoxEdit", typeof(ComboBoxEdit), typeof(RepositoryItemComboBox), typeof(ComboBoxViewInfo), new ButtonEditPainter());
-            Register("ImageComboBoxEdit", typeof(ImageComboBoxEdit), typeof(RepositoryItemImageComboBox), typeof(ImageComboBoxEditViewInfo), new ImageComboBoxEditPainter());
-            Register("LookUpEdit", typeof(LookUpEdit), typeof(RepositoryItemLookUpEdit), typeof(LookUpEditViewInfo), new ButtonEditPainter());
-            Register("GridLookUpEdit", typeof(GridLookUpEdit), typeof(RepositoryItemGridLookUpEdit), typeof(GridLookUpEditBaseViewInfo), new ButtonEditPainter());
-            Register("DateEdit", typeof(DateEdit), typeof(RepositoryItemDateEdit), typeof(PopupBaseEditViewInfo), new ButtonEditPainter());
-            Register("ColorEdit", typeof(ColorEdit), typeof(RepositoryItemColorEdit), typeof(PopupBaseEditViewInfo), new ButtonEditPainter());
-            Register("MemoExEdit", typeof(MemoExEdit), typeof(RepositoryItemMemoExEdit), typeof(MemoExEditViewInfo), new BlobBaseEditPainter());
-            Register("ImageEdit", typeof(ImageEdit), typeof(RepositoryItemImageEdit), typeof(BlobBaseEditViewInfo), new BlobBaseEditPainter());
-            Register("PopupContainerEdit", typeof(PopupContainerEdit), typeof(RepositoryItemPopupContainerEdit), typeof(PopupBaseEditViewInfo), new ButtonEditPainter());
-            Register("CheckedComboBoxEdit", typeof(CheckedComboBoxEdit), typeof(RepositoryItemCheckedComboBoxEdit), typeof(PopupBaseEditViewInfo), new ButtonEditPainter());
-            Register("CheckEdit", typeof(CheckEdit), typeof(RepositoryItemCheckEdit), typeof(CheckEditViewInfo), new BaseEditPainter());
-            Register("PictureEdit", typeof(PictureEdit), typeof(RepositoryItemPictureEdit), typeof(PictureEditViewInfo), new PictureEditPainter());
-            Register("RadioGroup", typeof(RadioGroup), typeof(RepositoryItemRadioGroup), typeof(BaseEditViewInfo), new BaseEditPainter());
-            Register("TrackBarControl", typeof(TrackBarControl), typeof(RepositoryItemTrackBar), typeof(BaseEditViewInfo), new BaseEditPainter());
+            Register("TextEdit", typeof(TextEdit), typeof(RepositoryItemTextEdit), typeof(TextEditViewInfo));
+            Register("MemoEdit", typeof(MemoEdit), typeof(RepositoryItemMemoEdit), typeof(TextEditViewInfo));
+            Register("ButtonEdit", typeof(ButtonEdit), typeof(RepositoryItemButtonEdit), typeof(ButtonEditViewInfo));
+            Register("ComboBoxEdit", typeof(ComboBoxEdit), typeof(RepositoryItemComboBox), typeof(ComboBoxViewInfo));
+            Register("ImageComboBoxEdit", typeof(ImageComboBoxEdit), typeof(RepositoryItemImageComboBox), typeof(ImageComboBoxEditViewInfo));
+            Register("LookUpEdit", typeof(LookUpEdit), typeof(RepositoryItemLookUpEdit), typeof(LookUpEditViewInfo));
+            Register("GridLookUpEdit", typeof(GridLookUpEdit), typeof(RepositoryItemGridLookUpEdit), typeof(GridLookUpEditBaseViewInfo));
+            Register("DateEdit", typeof(DateEdit), typeof(RepositoryItemDateEdit), typeof(PopupBaseEditViewInfo));
+            Register("ColorEdit", typeof(ColorEdit), typeof(RepositoryItemColorEdit), typeof(PopupBaseEditViewInfo));
+            Register("MemoExEdit", typeof(MemoExEdit), typeof(RepositoryItemMemoExEdit), typeof(MemoExEditViewInfo));
+            Register("ImageEdit", typeof(ImageEdit), typeof(RepositoryItemImageEdit), typeof(BlobBaseEditViewInfo));
+            Register("PopupContainerEdit", typeof(PopupContainerEdit), typeof(RepositoryItemPopupContainerEdit), typeof(PopupBaseEditViewInfo));
+            Register("CheckedComboBoxEdit", typeof(CheckedComboBoxEdit), typeof(RepositoryItemCheckedComboBoxEdit), typeof(PopupBaseEditViewInfo));
+            Register("CheckEdit", typeof(CheckEdit), typeof(RepositoryItemCheckEdit), typeof(BaseEditViewInfo));
+            Register("PictureEdit", typeof(PictureEdit), typeof(RepositoryItemPictureEdit), typeof(PictureEditViewInfo));
+            Register("RadioGroup", typeof(RadioGroup), typeof(RepositoryItemRadioGroup), typeof(BaseEditViewInfo));
+            Register("TrackBarControl", typeof(TrackBarControl), typeof(RepositoryItemTrackBar), typeof(BaseEditViewInfo));
         }
 
-        void Register(string name, Type editor, Type item, Type viewInfo, BaseEditPainter painter)
+        void Register(string name, Type editor, Type item, Type viewInfo)
         {
-            Editors.Add(new EditorClassInfo(name, editor, item, viewInfo, painter, true, null));
+            Editors.Add(new EditorClassInfo(name, editor, item, viewInfo, null, true, null));
         }
 
         public EditorClassInfoCollection Editors { get; private set; }
@@ -107,8 +97,6 @@ namespace DevExpress.XtraEditors.Registrator
     [AttributeUsage(AttributeTargets.Class)]
     public class UserRepositoryItemAttribute : Attribute
     {
-        public UserRepositoryItemAttribute(string registerMethodName) { RegisterMethodName = registerMethodName; }
-
-        public string RegisterMethodName { get; private set; }
+        public UserRepositoryItemAttribute(string registerMethodName) { }
     }
 }

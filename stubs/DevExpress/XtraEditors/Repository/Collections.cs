@@ -1,6 +1,5 @@
 // Stand-in for DevExpress repositories (DevExpress.XtraEditors.Repository): the collections of
 // repository items that forms and hosts share between columns, rows and editors.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -11,21 +10,9 @@ namespace DevExpress.XtraEditors.Repository
     {
         readonly List<RepositoryItem> list = new List<RepositoryItem>();
 
-        public int Count { get { return list.Count; } }
-
-        public RepositoryItem this[int index] { get { return list[index]; } }
-
-        public RepositoryItem this[string name] { get { return list.Find(i => i.Name == name); } }
-
         public int Add(RepositoryItem item) { if (!list.Contains(item)) list.Add(item); return list.IndexOf(item); }
 
         public void AddRange(RepositoryItem[] items) { foreach (var i in items) Add(i); }
-
-        public void Remove(RepositoryItem item) { list.Remove(item); }
-
-        public void Clear() { list.Clear(); }
-
-        public bool Contains(RepositoryItem item) { return list.Contains(item); }
 
         public IEnumerator GetEnumerator() { return list.GetEnumerator(); }
     }
@@ -42,8 +29,6 @@ namespace DevExpress.XtraEditors.Repository
     /// <summary>A form's shared store of repository items that several hosts use (ExternalRepository).</summary>
     public class PersistentRepository : EditorsRepositoryBase
     {
-        public PersistentRepository() { }
-
         public PersistentRepository(IContainer container) : base(container) { }
     }
 }

@@ -3,8 +3,6 @@
 // ValueMember) whose edit value is the ValueMember of the chosen row.
 using System;
 using System.Collections;
-using System.ComponentModel;
-using System.Drawing;
 using DevExpress.Data.Utils;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
@@ -146,13 +144,6 @@ namespace DevExpress.XtraEditors.Repository
             return i < 0 ? null : GetList()[i];
         }
 
-        /// <summary>The value of a field in the row whose ValueMember equals the key.</summary>
-        public object GetDataSourceValue(string fieldName, object keyValue)
-        {
-            object row = GetDataSourceRowByKeyValue(keyValue);
-            return row == null ? null : ListSource.GetValue(row, fieldName);
-        }
-
         internal override string ConvertToText(FormatInfo format, object value)
         {
             object row = GetDataSourceRowByKeyValue(value);
@@ -235,7 +226,7 @@ namespace DevExpress.XtraEditors.Repository
         }
     }
 
-    public enum GridLookUpViewType { Default, GridView, BandedView, AdvBandedView, CardView, LayoutView }
+    public enum GridLookUpViewType { Default, GridView }
 
     public class RepositoryItemGridLookUpEditBase : RepositoryItemLookUpEditBase
     {

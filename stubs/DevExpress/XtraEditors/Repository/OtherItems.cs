@@ -2,7 +2,6 @@
 // (DevExpress.XtraEditors.Repository): check box, picture, radio group, track bar, date, colour,
 // memo and image popups, popup container and checked combo.
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.Utils;

@@ -16,8 +16,7 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItem : Component, ISupportInitialize
     {
         static readonly object editValueChanged = new object(), editValueChanging = new object(), validating = new object(),
-            keyDown = new object(), keyPress = new object(), keyUp = new object(), enter = new object(), leave = new object(),
-            click = new object(), doubleClick = new object(), customDisplayText = new object(),
+            keyDown = new object(), leave = new object(), customDisplayText = new object(),
             formatEditValue = new object(), parseEditValue = new object();
 
         BaseEdit ownerEdit;
@@ -56,9 +55,6 @@ namespace DevExpress.XtraEditors.Repository
 
         internal void SetOwnerEdit(BaseEdit edit) { ownerEdit = edit; }
 
-        [Browsable(false)]
-        public bool IsLoading { get { return initializing; } }
-
         public string Name { get; set; } = string.Empty;
 
         public AppearanceObject Appearance { get; private set; }
@@ -82,12 +78,7 @@ namespace DevExpress.XtraEditors.Repository
         public event ChangingEventHandler EditValueChanging { add { Events.AddHandler(editValueChanging, value); } remove { Events.RemoveHandler(editValueChanging, value); } }
         public event CancelEventHandler Validating { add { Events.AddHandler(validating, value); } remove { Events.RemoveHandler(validating, value); } }
         public event KeyEventHandler KeyDown { add { Events.AddHandler(keyDown, value); } remove { Events.RemoveHandler(keyDown, value); } }
-        public event KeyPressEventHandler KeyPress { add { Events.AddHandler(keyPress, value); } remove { Events.RemoveHandler(keyPress, value); } }
-        public event KeyEventHandler KeyUp { add { Events.AddHandler(keyUp, value); } remove { Events.RemoveHandler(keyUp, value); } }
-        public event EventHandler Enter { add { Events.AddHandler(enter, value); } remove { Events.RemoveHandler(enter, value); } }
         public event EventHandler Leave { add { Events.AddHandler(leave, value); } remove { Events.RemoveHandler(leave, value); } }
-        public event EventHandler Click { add { Events.AddHandler(click, value); } remove { Events.RemoveHandler(click, value); } }
-        public event EventHandler DoubleClick { add { Events.AddHandler(doubleClick, value); } remove { Events.RemoveHandler(doubleClick, value); } }
         public event CustomDisplayTextEventHandler CustomDisplayText { add { Events.AddHandler(customDisplayText, value); } remove { Events.RemoveHandler(customDisplayText, value); } }
         public event ConvertEditValueEventHandler FormatEditValue { add { Events.AddHandler(formatEditValue, value); } remove { Events.RemoveHandler(formatEditValue, value); } }
         public event ConvertEditValueEventHandler ParseEditValue { add { Events.AddHandler(parseEditValue, value); } remove { Events.RemoveHandler(parseEditValue, value); } }
@@ -98,17 +89,19 @@ namespace DevExpress.XtraEditors.Repository
         /// <summary>The sender of this item's events: the editor using it, else the item.</summary>
         protected object EventSender { get { return (object)ownerEdit ?? this; } }
 
-        internal bool EventsLocked { get { return lockEvents > 0; } }
-
         /// <summary>Calls the handlers stored under the key, unless events are locked.</summary>
         protected void RaiseEvent(object key, EventArgs e)
         {
-            if (lockEvents > 0) return;
-            var handler = Events[key];
+            if (lockEvents == 0) InvokeHandlers(Events[key], EventSender, e);
+        }
+
+        /// <summary>Calls stored handlers (of any delegate type); an exception of a handler comes out as it was thrown.</summary>
+        internal static void InvokeHandlers(Delegate handler, object sender, EventArgs e)
+        {
             if (handler == null) return;
             try
             {
-                handler.DynamicInvoke(EventSender, e);
+                handler.DynamicInvoke(sender, e);
             }
             catch (System.Reflection.TargetInvocationException ex) when (ex.InnerException != null)
             {
@@ -120,12 +113,7 @@ namespace DevExpress.XtraEditors.Repository
         protected internal virtual void RaiseEditValueChanging(ChangingEventArgs e) { RaiseEvent(editValueChanging, e); }
         protected internal virtual void RaiseValidating(CancelEventArgs e) { RaiseEvent(validating, e); }
         protected internal virtual void RaiseKeyDown(KeyEventArgs e) { RaiseEvent(keyDown, e); }
-        protected internal virtual void RaiseKeyPress(KeyPressEventArgs e) { RaiseEvent(keyPress, e); }
-        protected internal virtual void RaiseKeyUp(KeyEventArgs e) { RaiseEvent(keyUp, e); }
-        protected internal virtual void RaiseEnter(EventArgs e) { RaiseEvent(enter, e); }
         protected internal virtual void RaiseLeave(EventArgs e) { RaiseEvent(leave, e); }
-        protected internal virtual void RaiseClick(EventArgs e) { RaiseEvent(click, e); }
-        protected internal virtual void RaiseDoubleClick(EventArgs e) { RaiseEvent(doubleClick, e); }
         protected internal virtual void RaiseCustomDisplayText(CustomDisplayTextEventArgs e) { RaiseEvent(customDisplayText, e); }
         protected internal virtual void RaiseFormatEditValue(ConvertEditValueEventArgs e) { RaiseEvent(formatEditValue, e); }
         protected internal virtual void RaiseParseEditValue(ConvertEditValueEventArgs e) { RaiseEvent(parseEditValue, e); }
@@ -144,8 +132,6 @@ namespace DevExpress.XtraEditors.Repository
             if (updateCount > 0) updateCount--;
             if (updateCount == 0 && changedWhileLocked) OnPropertiesChanged();
         }
-
-        public void CancelUpdate() { if (updateCount > 0) updateCount--; }
 
         /// <summary>Tells the owner editor that a setting changed, once per Begin/EndUpdate pair.</summary>
         protected internal virtual void OnPropertiesChanged()

@@ -54,16 +54,6 @@ namespace DevExpress.XtraEditors.Repository
                 EndUpdate();
             }
         }
-
-        internal override string ConvertToText(FormatInfo format, object value)
-        {
-            if ((format == null || format.IsEmpty) && Mask.MaskType != MaskType.None)
-            {
-                string text = Mask.Format(value);
-                if (text != null) return text;
-            }
-            return base.ConvertToText(format, value);
-        }
     }
 
     public class RepositoryItemMemoEdit : RepositoryItemTextEdit
@@ -174,7 +164,7 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemPopupBase : RepositoryItemButtonEdit
     {
-        static readonly object queryPopUp = new object(), queryCloseUp = new object(), popup = new object(), closeUp = new object();
+        static readonly object queryPopUp = new object(), queryCloseUp = new object(), popup = new object();
 
         public override string EditorTypeName { get { return "PopupBaseEdit"; } }
 
@@ -192,12 +182,10 @@ namespace DevExpress.XtraEditors.Repository
         public event CancelEventHandler QueryPopUp { add { Events.AddHandler(queryPopUp, value); } remove { Events.RemoveHandler(queryPopUp, value); } }
         public event CancelEventHandler QueryCloseUp { add { Events.AddHandler(queryCloseUp, value); } remove { Events.RemoveHandler(queryCloseUp, value); } }
         public event EventHandler Popup { add { Events.AddHandler(popup, value); } remove { Events.RemoveHandler(popup, value); } }
-        public event CloseUpEventHandler CloseUp { add { Events.AddHandler(closeUp, value); } remove { Events.RemoveHandler(closeUp, value); } }
 
         protected internal virtual void RaiseQueryPopUp(CancelEventArgs e) { RaiseEvent(queryPopUp, e); }
         protected internal virtual void RaiseQueryCloseUp(CancelEventArgs e) { RaiseEvent(queryCloseUp, e); }
         protected internal virtual void RaisePopup(EventArgs e) { RaiseEvent(popup, e); }
-        protected internal virtual void RaiseCloseUp(CloseUpEventArgs e) { RaiseEvent(closeUp, e); }
 
         public override void Assign(RepositoryItem item)
         {

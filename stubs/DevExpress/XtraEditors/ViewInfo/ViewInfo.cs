@@ -39,7 +39,7 @@ namespace DevExpress.XtraEditors.ViewInfo
         /// <summary>The layout info of one button; called each time the buttons are laid out.</summary>
         protected virtual EditorButtonObjectInfoArgs CreateButtonInfo(EditorButton button, int index)
         {
-            return new EditorButtonObjectInfoArgs(button, button.Appearance);
+            return new EditorButtonObjectInfoArgs(button);
         }
 
         internal EditorButtonObjectInfoArgs GetButtonInfo(EditorButton button, int index) { return CreateButtonInfo(button, index); }
@@ -80,11 +80,6 @@ namespace DevExpress.XtraEditors.ViewInfo
         public MemoExEditViewInfo(RepositoryItem item) : base(item) { }
     }
 
-    public class CheckEditViewInfo : BaseEditViewInfo
-    {
-        public CheckEditViewInfo(RepositoryItem item) : base(item) { }
-    }
-
     public class PictureEditViewInfo : BaseEditViewInfo
     {
         public PictureEditViewInfo(RepositoryItem item) : base(item) { }
@@ -114,12 +109,6 @@ namespace DevExpress.XtraEditors.ViewInfo
             Size s = Image.Size;
             switch (mode)
             {
-                case PictureSizeMode.Stretch:
-                    return bounds;
-                case PictureSizeMode.StretchHorizontal:
-                    return new Rectangle(bounds.X, bounds.Y + (bounds.Height - s.Height) / 2, bounds.Width, s.Height);
-                case PictureSizeMode.StretchVertical:
-                    return new Rectangle(bounds.X + (bounds.Width - s.Width) / 2, bounds.Y, s.Width, bounds.Height);
                 case PictureSizeMode.Zoom:
                 case PictureSizeMode.Squeeze:
                     double scale = Math.Min((double)bounds.Width / s.Width, (double)bounds.Height / s.Height);

@@ -1,18 +1,8 @@
-// Stand-in for the DevExpress grid blending component (DevExpress.XtraGrid.Blending): it made a
-// grid's parts translucent over a background image. This grid draws no translucency, so the
-// component keeps its settings only.
-using System.ComponentModel;
-
+// Stand-in for the DevExpress grid blending namespace (DevExpress.XtraGrid.Blending): the program
+// only names the namespace in a using directive, so the component is here without members.
 namespace DevExpress.XtraGrid.Blending
 {
-    public class XtraGridBlending : Component
+    public class XtraGridBlending
     {
-        public XtraGridBlending() { }
-
-        public XtraGridBlending(IContainer container) : this() { container?.Add(this); }
-
-        public GridControl GridControl { get; set; }
-
-        public bool Enabled { get; set; } = true;
     }
 }

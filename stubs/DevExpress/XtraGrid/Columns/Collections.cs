@@ -67,8 +67,6 @@ namespace DevExpress.XtraGrid.Columns
 
         public int Count { get { return list.Count; } }
 
-        public GridColumn this[int index] { get { return list[index]; } }
-
         public IEnumerator<GridColumn> GetEnumerator() { return list.GetEnumerator(); }
 
         IEnumerator IEnumerable.GetEnumerator() { return list.GetEnumerator(); }

@@ -19,10 +19,6 @@ namespace DevExpress.XtraGrid.Menu
             this.column = column;
         }
 
-        public GridView View { get { return view; } }
-
-        public GridColumn Column { get { return column; } }
-
         /// <summary>Shows the menu at a point of a control; it is disposed when closed.</summary>
         public void Show(Control control, Point point)
         {
@@ -34,24 +30,6 @@ namespace DevExpress.XtraGrid.Menu
             menu.Show(control, point);
         }
 
-        void Sort(ColumnSortOrder order)
-        {
-            view.CloseEditor();
-            if (column.GroupIndex >= 0 || order == ColumnSortOrder.None)
-            {
-                column.SortOrder = order;
-                return;
-            }
-            view.BeginDataUpdate();
-            try
-            {
-                view.ClearSorting();
-                column.SortOrder = order;
-            }
-            finally
-            {
-                view.EndDataUpdate();
-            }
-        }
+        void Sort(ColumnSortOrder order) { view.SortBy(column, order, order == ColumnSortOrder.None); }
     }
 }

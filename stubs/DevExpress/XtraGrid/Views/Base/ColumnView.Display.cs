@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
-using System.Windows.Forms;
 using System.Xml;
 using DevExpress.Data;
 using DevExpress.Utils;
@@ -150,17 +149,12 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>The view's appearance of data rows (Appearance.Row of a grid view).</summary>
         internal virtual AppearanceObject RowAppearance { get { return null; } }
 
-        /// <summary>The state of a row for the style events.</summary>
-        internal GridRowCellState GetRowState(int rowHandle, GridColumn column)
+        /// <summary>The state of a row for RowStyle handlers.</summary>
+        internal GridRowCellState GetRowState(int rowHandle)
         {
             GridRowCellState state = GridRowCellState.Default;
             if (rowHandle == focusedHandle) state |= GridRowCellState.Focused;
             if (IsRowSelected(rowHandle)) state |= GridRowCellState.Selected;
-            if (column != null && rowHandle == focusedHandle && column == focusedColumn) state |= GridRowCellState.FocusedCell;
-            if (IsShown && GridControl.ContainsFocus) state |= GridRowCellState.GridFocused;
-            if (ReferenceEquals(GetRow(rowHandle), editingRow)) state |= GridRowCellState.Dirty;
-            int visibleIndex = GetVisibleIndex(rowHandle);
-            state |= visibleIndex % 2 == 0 ? GridRowCellState.Even : GridRowCellState.Odd;
             return state;
         }
 
@@ -172,7 +166,7 @@ namespace DevExpress.XtraGrid.Views.Base
             foreach (StyleFormatCondition c in FormatConditions)
                 if (c.ApplyToRow && c.Column != null && c.CheckValue(GetRowCellValue(rowHandle, c.Column))) Merge(a, c.Appearance);
             var handler = Events[rowStyle] as RowStyleEventHandler;
-            if (handler != null) handler(this, new RowStyleEventArgs(rowHandle, GetRowState(rowHandle, null), a));
+            if (handler != null) handler(this, new RowStyleEventArgs(rowHandle, GetRowState(rowHandle), a));
             return a;
         }
 
@@ -185,7 +179,7 @@ namespace DevExpress.XtraGrid.Views.Base
             foreach (StyleFormatCondition c in FormatConditions)
                 if (!c.ApplyToRow && c.Column == column && c.CheckValue(GetRowCellValue(rowHandle, column))) Merge(a, c.Appearance);
             var handler = Events[rowCellStyle] as RowCellStyleEventHandler;
-            if (handler != null) handler(this, new RowCellStyleEventArgs(rowHandle, column, GetRowState(rowHandle, column), a, GetRowCellValue(rowHandle, column)));
+            if (handler != null) handler(this, new RowCellStyleEventArgs(rowHandle, column, a));
             return a;
         }
 
@@ -224,66 +218,36 @@ namespace DevExpress.XtraGrid.Views.Base
             if (!HasTotals) return;
             foreach (GridColumn c in Columns)
                 foreach (GridSummaryItem item in c.Summary)
-                    item.SummaryValue = CalcTotal(item, c);
+                    item.SummaryValue = CalcTotal(item);
             if (IsShown) GridControl.InvalidateFooter();
         }
 
-        object CalcTotal(GridSummaryItem item, GridColumn column)
+        object CalcTotal(GridSummaryItem item)
         {
-            string field = item.FieldName;
-            GridColumn source = Columns.ColumnByFieldName(field) ?? column;
             switch (item.SummaryType)
             {
-                case SummaryItemType.None:
-                    return null;
                 case SummaryItemType.Count:
                     return dataRows.Length;
                 case SummaryItemType.Custom:
                     {
                         var handler = Events[customSummaryCalculate] as CustomSummaryEventHandler;
-                        var e = new CustomSummaryEventArgs(GridControl.InvalidRowHandle, null, item, CustomSummaryProcess.Start);
+                        var e = new CustomSummaryEventArgs(item, CustomSummaryProcess.Start);
                         if (handler == null) return null;
                         handler(this, e);
                         if (!e.TotalValueReady)
                         {
                             for (int h = 0; h < dataRows.Length && !e.TotalValueReady; h++)
                             {
-                                e.RowHandle = h;
-                                e.FieldValue = GetRowCellValue(h, source);
                                 e.SummaryProcess = CustomSummaryProcess.Calculate;
                                 handler(this, e);
                             }
-                            e.RowHandle = GridControl.InvalidRowHandle;
-                            e.FieldValue = null;
                             e.SummaryProcess = CustomSummaryProcess.Finalize;
                             handler(this, e);
                         }
                         return e.TotalValue;
                     }
-            }
-            decimal sum = 0;
-            int count = 0;
-            object min = null, max = null;
-            for (int h = 0; h < dataRows.Length; h++)
-            {
-                object v = GetRowCellValue(h, source);
-                if (v == null || v is DBNull) continue;
-                count++;
-                if (min == null || Comparer.Compare(v, min) < 0) min = v;
-                if (max == null || Comparer.Compare(v, max) > 0) max = v;
-                if (item.SummaryType == SummaryItemType.Sum || item.SummaryType == SummaryItemType.Average)
-                {
-                    try { sum += Convert.ToDecimal(v); }
-                    catch (Exception) { }
-                }
-            }
-            switch (item.SummaryType)
-            {
-                case SummaryItemType.Sum: return sum;
-                case SummaryItemType.Average: return count == 0 ? (object)null : sum / count;
-                case SummaryItemType.Min: return min;
-                case SummaryItemType.Max: return max;
-                default: return null;
+                default:
+                    return null;
             }
         }
         #endregion

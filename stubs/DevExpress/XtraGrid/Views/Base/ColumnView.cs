@@ -26,7 +26,6 @@ namespace DevExpress.XtraGrid.Views.Base
 {
     public partial class ColumnView : BaseView
     {
-        static readonly IList EmptyList = new object[0];
         static readonly ValueComparer Comparer = new ValueComparer();
 
         /// <summary>A group row: the rows (data handles first..last) sharing the values of the grouped columns.</summary>
@@ -41,7 +40,7 @@ namespace DevExpress.XtraGrid.Views.Base
             public int DataCount { get { return Last - First + 1; } }
         }
 
-        IList list = EmptyList;
+        IList list = ListSource.Empty;
         CurrencyManager currency;
         IBindingList bindingList;
         PropertyDescriptorCollection fields = PropertyDescriptorCollection.Empty;
@@ -168,15 +167,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             PropertyDescriptor pd = GetField(column.FieldName);
             if (pd != null) return Nullable.GetUnderlyingType(pd.PropertyType) ?? pd.PropertyType;
-            switch (column.UnboundType)
-            {
-                case UnboundColumnType.Integer: return typeof(int);
-                case UnboundColumnType.Decimal: return typeof(decimal);
-                case UnboundColumnType.DateTime: return typeof(DateTime);
-                case UnboundColumnType.String: return typeof(string);
-                case UnboundColumnType.Boolean: return typeof(bool);
-                default: return typeof(object);
-            }
+            return column.UnboundType == UnboundColumnType.Integer ? typeof(int) : typeof(object);
         }
 
         /// <summary>Columns for every field of the rows, when the view has none (OptionsBehavior.AutoPopulateColumns).</summary>
@@ -231,6 +222,27 @@ namespace DevExpress.XtraGrid.Views.Base
 
         /// <summary>Removes the sorting of the columns that do not group.</summary>
         public void ClearSorting() { SortInfo.ClearSorting(); }
+
+        /// <summary>Sorts by the column alone, or, with keepOthers or for a grouping column, besides the sorting there is (the header click and menu).</summary>
+        internal void SortBy(GridColumn column, ColumnSortOrder order, bool keepOthers)
+        {
+            CloseEditor();
+            if (keepOthers || column.GroupIndex >= 0)
+            {
+                column.SortOrder = order;
+                return;
+            }
+            BeginDataUpdate();
+            try
+            {
+                ClearSorting();
+                column.SortOrder = order;
+            }
+            finally
+            {
+                EndDataUpdate();
+            }
+        }
 
         internal int GetColumnGroupIndex(GridColumn column)
         {
@@ -336,25 +348,13 @@ namespace DevExpress.XtraGrid.Views.Base
             }
         }
 
-        /// <summary>The rows the view reads (the list of the grid's data source).</summary>
-        internal IList List { get { return list; } }
-
         /// <summary>Takes the rows of the grid's data source (or none, for a view the grid does not show).</summary>
         internal void Bind()
         {
-            IList newList = EmptyList;
+            IList newList = ListSource.Empty;
             CurrencyManager newCurrency = null;
             if (IsShown && GridControl.DataSource != null)
-            {
-                BindingContext context = GridControl.BindingContext;
-                if (context != null)
-                {
-                    try { newCurrency = context[GridControl.DataSource, GridControl.DataMember ?? string.Empty] as CurrencyManager; }
-                    catch (ArgumentException) { newCurrency = null; }
-                }
-                try { newList = newCurrency != null ? newCurrency.List : ListSource.GetList(GridControl.DataSource, GridControl.DataMember); }
-                catch (ArgumentException) { newList = EmptyList; }
-            }
+                newList = ListSource.Bind(GridControl, GridControl.DataSource, GridControl.DataMember, out newCurrency);
             if (ReferenceEquals(newList, list) && newCurrency == currency)
             {
                 RefreshRows();
@@ -363,7 +363,7 @@ namespace DevExpress.XtraGrid.Views.Base
             HideEditor();
             if (bindingList != null) bindingList.ListChanged -= List_ListChanged;
             if (currency != null) currency.PositionChanged -= Currency_PositionChanged;
-            list = newList ?? EmptyList;
+            list = newList ?? ListSource.Empty;
             currency = newCurrency;
             bindingList = list as IBindingList;
             if (bindingList != null) bindingList.ListChanged += List_ListChanged;
@@ -890,7 +890,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 values[column] = value;
             }
             InvalidateRow(rowHandle);
-            RaiseCellValueChanged(new CellValueChangedEventArgs(rowHandle, column, value));
+            RaiseCellValueChanged(new CellValueChangedEventArgs(column, value));
         }
 
         /// <summary>A value of the type a field takes: null for DBNull on objects, converted text and numbers.</summary>
@@ -1175,21 +1175,21 @@ namespace DevExpress.XtraGrid.Views.Base
             if (!IsMultiSelect) return;
             object row = GetRow(rowHandle);
             if (row == null || !selectedRows.Add(row)) return;
-            OnSelectionChanged(CollectionChangeAction.Add, rowHandle);
+            OnSelectionChanged();
         }
 
         public void UnselectRow(int rowHandle)
         {
             object row = GetRow(rowHandle);
             if (row == null || !selectedRows.Remove(row)) return;
-            OnSelectionChanged(CollectionChangeAction.Remove, rowHandle);
+            OnSelectionChanged();
         }
 
         public void ClearSelection()
         {
             if (selectedRows.Count == 0) return;
             selectedRows.Clear();
-            OnSelectionChanged(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle);
+            OnSelectionChanged();
         }
 
         /// <summary>Takes the rows the user selected in the grid.</summary>
@@ -1197,13 +1197,13 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             selectedRows.Clear();
             foreach (int h in handles) { object row = GetRow(h); if (row != null) selectedRows.Add(row); }
-            RaiseSelectionChanged(new SelectionChangedEventArgs(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle));
+            RaiseSelectionChanged(new SelectionChangedEventArgs());
         }
 
-        void OnSelectionChanged(CollectionChangeAction action, int rowHandle)
+        void OnSelectionChanged()
         {
             if (IsShown) GridControl.OnViewSelectionChanged(this);
-            RaiseSelectionChanged(new SelectionChangedEventArgs(action, rowHandle));
+            RaiseSelectionChanged(new SelectionChangedEventArgs());
         }
         #endregion
 

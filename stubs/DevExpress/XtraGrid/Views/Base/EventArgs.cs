@@ -1,21 +1,20 @@
 // Stand-in for the DevExpress grid view events and enumerations (DevExpress.XtraGrid.Views.Base):
 // focus, cell value, sorting, display text and cell painting notices of a column view.
 using System;
-using System.Drawing;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Columns;
 
 namespace DevExpress.XtraGrid.Views.Base
 {
-    public enum ShowFilterPanelMode { Default, ShowAlways, Never }
+    public enum ShowFilterPanelMode { Default, Never }
 
     public enum ShowButtonModeEnum { Default, ShowAlways, ShowForFocusedRow, ShowForFocusedCell, ShowOnlyInEditor }
 
-    public enum ScrollVisibility { Never, Auto, Always }
+    public enum ScrollVisibility { Never, Auto }
 
-    /// <summary>The state of a row or cell being styled or painted.</summary>
+    /// <summary>The state of a row being styled.</summary>
     [Flags]
-    public enum GridRowCellState { Default = 0, Focused = 1, Selected = 2, FocusedCell = 4, GridFocused = 8, Dirty = 16, Even = 32, Odd = 64 }
+    public enum GridRowCellState { Default = 0, Focused = 1, Selected = 2 }
 
     public class FocusedRowChangedEventArgs : EventArgs
     {
@@ -28,14 +27,12 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class CellValueChangedEventArgs : EventArgs
     {
-        public CellValueChangedEventArgs(int rowHandle, GridColumn column, object value)
+        public CellValueChangedEventArgs(GridColumn column, object value)
         {
-            RowHandle = rowHandle;
             Column = column;
             Value = value;
         }
 
-        public int RowHandle { get; private set; }
         public GridColumn Column { get; private set; }
         public object Value { get; private set; }
     }
@@ -80,29 +77,20 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public delegate void CustomColumnDisplayTextEventHandler(object sender, CustomColumnDisplayTextEventArgs e);
 
-    /// <summary>
-    /// A cell about to be painted. A handler may change Appearance and DisplayText, or paint the
-    /// cell itself on Graphics within Bounds and set Handled.
-    /// </summary>
+    /// <summary>A cell about to be painted. A handler may change Appearance and DisplayText; Handled leaves the cell unpainted.</summary>
     public class RowCellCustomDrawEventArgs : EventArgs
     {
-        public RowCellCustomDrawEventArgs(Graphics graphics, Rectangle bounds, AppearanceObject appearance, int rowHandle, GridColumn column, object cellValue, string displayText)
+        public RowCellCustomDrawEventArgs(AppearanceObject appearance, int rowHandle, GridColumn column, string displayText)
         {
-            Graphics = graphics;
-            Bounds = bounds;
             Appearance = appearance;
             RowHandle = rowHandle;
             Column = column;
-            CellValue = cellValue;
             DisplayText = displayText;
         }
 
-        public Graphics Graphics { get; private set; }
-        public Rectangle Bounds { get; private set; }
         public AppearanceObject Appearance { get; private set; }
         public int RowHandle { get; private set; }
         public GridColumn Column { get; private set; }
-        public object CellValue { get; private set; }
         public string DisplayText { get; set; }
         public bool Handled { get; set; }
     }

@@ -1,7 +1,6 @@
 // Stand-in for the DevExpress grid view events and enumerations (DevExpress.XtraGrid.Views.Grid):
 // the per-cell editor choice, row and cell styling, header painting.
 using System;
-using System.Drawing;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
@@ -9,9 +8,9 @@ using DevExpress.XtraGrid.Views.Base;
 
 namespace DevExpress.XtraGrid.Views.Grid
 {
-    public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
+    public enum DrawFocusRectStyle { None, CellFocus, RowFocus }
 
-    public enum NewItemRowPosition { None, Top, Bottom }
+    public enum NewItemRowPosition { None, Top }
 
     /// <summary>Whether a row lies in the shown part of the grid.</summary>
     public enum RowVisibleState { Hidden, Visible, Partially }
@@ -55,39 +54,22 @@ namespace DevExpress.XtraGrid.Views.Grid
     /// <summary>The appearance of one cell; a handler changes Appearance.</summary>
     public class RowCellStyleEventArgs : EventArgs
     {
-        public RowCellStyleEventArgs(int rowHandle, GridColumn column, GridRowCellState state, AppearanceObject appearance, object cellValue)
+        public RowCellStyleEventArgs(int rowHandle, GridColumn column, AppearanceObject appearance)
         {
             RowHandle = rowHandle;
             Column = column;
-            State = state;
             Appearance = appearance;
-            CellValue = cellValue;
         }
 
         public int RowHandle { get; private set; }
         public GridColumn Column { get; private set; }
-        public GridRowCellState State { get; private set; }
         public AppearanceObject Appearance { get; private set; }
-        public object CellValue { get; private set; }
     }
 
     public delegate void RowCellStyleEventHandler(object sender, RowCellStyleEventArgs e);
 
-    /// <summary>A column header about to be painted; a handler may paint it and set Handled.</summary>
-    public class ColumnHeaderCustomDrawEventArgs : EventArgs
-    {
-        public ColumnHeaderCustomDrawEventArgs(Graphics graphics, Rectangle bounds, GridColumn column)
-        {
-            Graphics = graphics;
-            Bounds = bounds;
-            Column = column;
-        }
-
-        public Graphics Graphics { get; private set; }
-        public Rectangle Bounds { get; private set; }
-        public GridColumn Column { get; private set; }
-        public bool Handled { get; set; }
-    }
+    /// <summary>A column header about to be painted (the program's handlers only listen).</summary>
+    public class ColumnHeaderCustomDrawEventArgs : EventArgs { }
 
     public delegate void ColumnHeaderCustomDrawEventHandler(object sender, ColumnHeaderCustomDrawEventArgs e);
 }

@@ -1,11 +1,8 @@
-// Stand-in for the DevExpress layout view (DevExpress.XtraGrid.Views.Layout): a column view whose
-// records the grid control shows one per line, like the card view.
-using DevExpress.XtraGrid.Views.Base;
-
+// Stand-in for the DevExpress layout view namespace (DevExpress.XtraGrid.Views.Layout): the program
+// only names the namespace in a using directive, so the view is here without members.
 namespace DevExpress.XtraGrid.Views.Layout
 {
-    public class LayoutView : ColumnView
+    public class LayoutView
     {
-        public LayoutView() { }
     }
 }

@@ -1,13 +1,9 @@
-// Stand-in for the DevExpress card view layout (DevExpress.XtraGrid.Views.Card.ViewInfo): the
-// on-screen layout of a card view, read from the grid control that shows it.
-using DevExpress.XtraGrid.Views.Base.ViewInfo;
-
+// Stand-in for the DevExpress card view layout namespace (DevExpress.XtraGrid.Views.Card.ViewInfo):
+// the program only names the namespace in a using directive, so the layout type is here without
+// members.
 namespace DevExpress.XtraGrid.Views.Card.ViewInfo
 {
-    public class CardViewInfo : BaseViewInfo
+    public class CardViewInfo
     {
-        public CardViewInfo(CardView view) : base(view) { }
-
-        public new CardView View { get { return (CardView)base.View; } }
     }
 }

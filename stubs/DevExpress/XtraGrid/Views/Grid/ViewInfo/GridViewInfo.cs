@@ -12,8 +12,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
     /// <summary>What is at a point of the grid control: a row (by handle), a cell, a column header.</summary>
     public class GridHitInfo
     {
-        public GridHitInfo() : this(Point.Empty) { }
-
         public GridHitInfo(Point hitPoint)
         {
             HitPoint = hitPoint;
