@@ -593,7 +593,7 @@ namespace WinApp.Forms
             // 
             // bsCode
             // 
-            this.bsCode.DataMember = "CollLocationTable";
+            this.bsCode.DataMember = "CollLocation";
             this.bsCode.DataSource = this.dsCode;
             // 
             // headerPanel1
@@ -643,7 +643,7 @@ namespace WinApp.Forms
             // 
             // bsLocType
             // 
-            this.bsLocType.DataMember = "CollLocationTypeTable";
+            this.bsLocType.DataMember = "CollLocationType";
             this.bsLocType.DataSource = this.dsCode;
             // 
             // repItemType
@@ -662,7 +662,7 @@ namespace WinApp.Forms
             // 
             // bsItemType
             // 
-            this.bsItemType.DataMember = "CollItemType01View";
+            this.bsItemType.DataMember = "CollItemType01";
             this.bsItemType.DataSource = this.dsCode;
             // 
             // repLocNote

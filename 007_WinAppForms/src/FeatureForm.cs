@@ -1147,7 +1147,7 @@ namespace WinApp.Forms
 			// 
 			// bsCode
 			// 
-			this.bsCode.DataMember = "CollLocationTable";
+			this.bsCode.DataMember = "CollLocation";
 			this.bsCode.DataSource = this.dsCode;
 			// 
 			// headerPanel1
@@ -1196,7 +1196,7 @@ namespace WinApp.Forms
 			// 
 			// bsLocType
 			// 
-			this.bsLocType.DataMember = "CollLocationTypeTable";
+			this.bsLocType.DataMember = "CollLocationType";
 			this.bsLocType.DataSource = this.dsCode;
 			// 
 			// repMemo

@@ -129,7 +129,7 @@ namespace WinApp.Forms
             // 
             // bsOceanType
             // 
-            this.bsOceanType.DataMember = "OceanType";
+            this.bsOceanType.DataMember = "CodeList";
             this.bsOceanType.DataSource = this.dsCode;
             // 
             // persistentRepository1

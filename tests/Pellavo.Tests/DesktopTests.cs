@@ -43,10 +43,7 @@ namespace Pellavo.Tests
             "hidden column, filter or binding name", "ReportForm MapReportForm LabelForm ItemManageForm CatalogItemForm",
             // Not mended yet: the database holds no assembly signature (SYSSTATUS), so
             // DbSysConfig.IsValidAssembly refuses, DbConfig.ConnActiveList is null and OnLoad throws.
-            "no assembly signature", "ConfigForm",
-            // Not mended yet: a binding source's DataMember names no table of its DataSet, so
-            // setting its Sort throws.
-            "data member not found", "CollLocationForm FeatureForm OceanForm");
+            "no assembly signature", "ConfigForm");
 
         private static Dictionary<string, string> Known(params string[] reasonsAndScreens)
         {
