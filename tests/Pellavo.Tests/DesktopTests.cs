@@ -120,6 +120,8 @@ namespace Pellavo.Tests
                 ToolStripDropDownButton recent = ProgramSession.Part<ToolStripDropDownButton>(desktop.Main, "toolStripButtonMru");
                 recent.ShowDropDown();
                 Assert.Equal(new[] { "&1 Taxonomic ranks", "&2 Import inbox" }, recent.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
+                // Closed here: the main window's disposal leaves an open recent list painting (Mono).
+                recent.HideDropDown();
             }
         }
 
