@@ -50,7 +50,6 @@ namespace Pellavo.Report.Core
 
         private readonly DbSettings dbSettings;
         private readonly ILookupDataSet lookupDataSet;
-        private readonly Dictionary<string, object> properties = new Dictionary<string, object>();
 
         private string sqlQuery = string.Empty;
         private string sqlQueryText = string.Empty;
@@ -279,14 +278,6 @@ namespace Pellavo.Report.Core
             set { exportDirectory = value; }
         }
 
-        /// <summary>
-        /// Named values the caller hands to the report (e.g. "sqlCount").
-        /// </summary>
-        protected IDictionary<string, object> Properties
-        {
-            get { return properties; }
-        }
-
         #endregion
 
         #region Report set-up
@@ -313,11 +304,11 @@ namespace Pellavo.Report.Core
         }
 
         /// <summary>
-        /// Keeps a named value for the report, then calls SetProperties().
+        /// Takes a named value from the caller (e.g. "sqlCount"), which no report reads, then calls
+        /// SetProperties().
         /// </summary>
         public void SetProperties(string name, object value)
         {
-            properties[name] = value;
             SetProperties();
         }
 

@@ -158,7 +158,7 @@ namespace Pellavo.Report.Core
                     Pellavo.Data.Common.UserCredDataSet.BaseDataSetName);
 
                 CodeDataSet codeDataSet = (CodeDataSet)LookupDataSet.GetDataSet(
-                    Pellavo.Data.Collection.CodeDataSet.Tables.CollectionTable);
+                    Pellavo.Data.Common.CodeDataSet.BaseDataSetName);
 
                 // The collection's publish setting decides below whether person related text may
                 // go into notes.

@@ -378,20 +378,11 @@ namespace Pellavo.Data
     }
 
     /// <summary>
-    /// Lookup data sets and source tables of the catalogue exports (ExpCat001, ExpCat002), by the
-    /// data set they belong to.
+    /// Source tables of the catalogue exports (ExpCat001, ExpCat002), by the data set they belong
+    /// to.
     /// </summary>
     internal static class Collection
     {
-        internal static class CodeDataSet
-        {
-            internal static class Tables
-            {
-                /// <summary>The lookup data set that holds the collection table.</summary>
-                public const string CollectionTable = Pellavo.Data.Common.CodeDataSet.BaseDataSetName;
-            }
-        }
-
         internal static class CollectionDataSet
         {
             internal static class Tables

@@ -655,8 +655,8 @@ namespace WinApp.Forms
 
             // Filters are rebuilt only when rank or parent actually changed. Other edits leave
             // them as they are.
-            if (!HasChanged(rw, rw.Table.ColRankID)
-             && !HasChanged(rw, rw.Table.ColGroupIDParent)) {
+            if (!Field.HasChanged(rw, rw.Table.ColRankID)
+             && !Field.HasChanged(rw, rw.Table.ColGroupIDParent)) {
              return;
             }
 
@@ -826,14 +826,6 @@ namespace WinApp.Forms
         /// A collapsed row shows image 1 when any visible child field holds a value. A field error
         /// expands the row and clears the image so the error is seen.
         /// </summary>
-        /// <summary>
-        /// True when the row is new or the column's current value differs from the original.
-        /// </summary>
-        private static bool HasChanged(DataRow row, DataColumn column) {
-            return !row.HasVersion(DataRowVersion.Original)
-                || Field.HasChanged(row[column, DataRowVersion.Current], row[column, DataRowVersion.Original]);
-        }
-
         private static void UpdateRowImage(BaseRow row) {
             int imagetype = -1;
             DataRow dr;

@@ -196,8 +196,7 @@ namespace WinApp.Forms
 					object taxonId = this.TaxonData.TaxonTable[0].ValTaxonID;
 					if (Field.HasValue(taxonId) && nameRow != null)
 					{
-						this.recentItems.Add(new MruItem(
-							Convert.ToString(UserCredDataSetRules.CollID(StaticDataSet.UserCred)),
+						this.recentItems.Add(new MruItem(UserCredDataSetRules.CollKey(StaticDataSet.UserCred),
 							Convert.ToInt32(taxonId), Field.ToString(nameRow.ValTaxonName)));
 					}
 					ShowMessage(PanelMessageType.Information, Strings.STOREOK);

@@ -171,11 +171,6 @@ namespace WinApp.Forms
 			return this.fieldEditors.TryGetValue(table.TableName + "." + columnName, out editor) ? editor : null;
 		}
 
-		private void SetupRepository(RepositoryItem[] items)
-		{
-			this.RepositoryStore.Items.AddRange(items);
-		}
-
 		#endregion
 
 		#region Grids

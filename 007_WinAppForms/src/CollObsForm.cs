@@ -558,7 +558,7 @@ namespace WinApp.Forms
 
             LoadSeekData(row.Table);
             row.ValCollID = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
-            // Searches are always limited to Project events of the current collection, whatever
+            // Searches are always limited to Observation events of the current collection, whatever
             // the parent row contains.
             row.ValEventKind = EventKind.Observation;
             row.ValEventID = parentRow.ValEventID;

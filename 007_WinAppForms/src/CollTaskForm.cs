@@ -597,8 +597,8 @@ namespace WinApp.Forms
         {
             // KIND is set if not done in editor.
             CollEventTableRow CurrentParent = CurrentRow() as CollEventTableRow;
-            // The kind is forced to Event on every store, so tasks created here are always stored
-            // as events even if the editor never set it.
+            // The kind is forced to Task on every store, so tasks created here are always stored
+            // as tasks even if the editor never set it.
             CurrentParent.ValEventKind = EventKind.Task;
 
             // Rows are sorted before the base store so the sort sequence shown in the grid is what

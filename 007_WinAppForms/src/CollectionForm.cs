@@ -107,7 +107,7 @@ namespace WinApp.Forms
 			DataBinding.RebindBindingSource(components, dsCode);
 			bsCode.ResetBindings(false);
 
-			// Without the Item module, the map field (card17 in the card view, col14 in the grid)
+			// Without the Living module, the map field (card17 in the card view, col14 in the grid)
 			// is hidden in both views.
 			if ((SysConfig.Value.Modules & SysMod.Living) != SysMod.Living)
 			{

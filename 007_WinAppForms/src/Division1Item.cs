@@ -11,7 +11,6 @@ namespace WinApp.Forms
 		{
 			this.Id = id;
 			this.Name = Convert.ToString(name);
-			this.Official = official;
 		}
 
 		/// <summary>Division id (Div1ID); DBNull for typed text.</summary>
@@ -24,9 +23,6 @@ namespace WinApp.Forms
 
 		/// <summary>Text shown in the combo box and written to the division name.</summary>
 		public string Display { get { return this.Name; } }
-
-		/// <summary>Official flag of the division.</summary>
-		public object Official { get; private set; }
 
 		public override string ToString()
 		{

@@ -14,7 +14,6 @@ namespace WinApp.Forms
 			this.Name1 = Convert.ToString(name1);
 			this.Value2 = value2;
 			this.Name2 = Convert.ToString(name2);
-			this.Official = official;
 		}
 
 		/// <summary>First-level division id (Div1ID).</summary>
@@ -29,9 +28,6 @@ namespace WinApp.Forms
 
 		/// <summary>Text shown in the combo box and written to the division name.</summary>
 		public string Display { get { return this.Name2; } }
-
-		/// <summary>Official flag of the division.</summary>
-		public object Official { get; private set; }
 
 		public override string ToString()
 		{

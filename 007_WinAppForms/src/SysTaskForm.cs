@@ -251,7 +251,7 @@ namespace WinApp.Forms
 
 			int collId = Pellavo.Data.Rules.UserCredDataSetRules.CollID(Pellavo.Data.Rules.StaticDataSet.UserCred);
 
-			// This task is listed only for collections of type MV.
+			// This task is listed only for collections of type Living.
 			if (Pellavo.Data.Rules.CollectionTableRules.GetCollType(
 				Pellavo.Data.Rules.CollectionTableRules.GetCollData(codeDataSet.CollectionTable, collId)) == Pellavo.Data.Rules.CollType.Living)
 			{

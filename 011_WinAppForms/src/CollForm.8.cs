@@ -401,9 +401,8 @@ namespace WinApp.Forms
                                     collItemTableRow.ValCoordLongDD = LatLon[1];
                                     // Every coordinate format gives the X/Y pair in elements 0
                                     // and 1 of the conversion result.
-                                    int i = 0;
-                                    collItemTableRow.ValMapCoordX = coordArr[i];
-                                    collItemTableRow.ValMapCoordY = coordArr[i+1];
+                                    collItemTableRow.ValMapCoordX = coordArr[0];
+                                    collItemTableRow.ValMapCoordY = coordArr[1];
                                     collItemTableRow.ValCoordCalc = form.CoordText;
 
                                     // Putting current editor's data to grid
@@ -519,9 +518,8 @@ namespace WinApp.Forms
 
                             collItemTableRow.ValCoordLatDD = returnCoord[0];
                             collItemTableRow.ValCoordLongDD = returnCoord[1];
-                            int i = 0;
-                            collItemTableRow.ValMapCoordX = coordArr[i];
-                            collItemTableRow.ValMapCoordY = coordArr[i + 1];
+                            collItemTableRow.ValMapCoordX = coordArr[0];
+                            collItemTableRow.ValMapCoordY = coordArr[1];
 
                             // Putting current editor's data to grid
                             itemGrid2.Refresh();

@@ -1195,9 +1195,7 @@ namespace WinApp.Forms
             this.webLinkSource.DataSource = this.collectionData.CollObjectWebLinkTable;
             this.extRelationSource.DataSource = this.collectionData.CollObjectExtRelationTable;
             this.eventSource.DataSource = this.collectionData.CollEvent05View;
-            this.seekSource.DataSource = this.seekData.CollObject01View;
             this.collItemsView.DataSource = this.collectionData.CollItemTable;
-            this.parentageViewSource.DataSource = this.collectionData.CollObjectParentage01View;
 
             // 
             // search conditions
@@ -1273,10 +1271,7 @@ namespace WinApp.Forms
             foreach (DevExpress.XtraGrid.Views.Grid.GridView lookupView in new DevExpress.XtraGrid.Views.Grid.GridView[] {
                 this.contactLookupEdit.View, this.contactGridLookupEdit.View })
             {
-                GridColumn surveyColumn = new GridColumn();
-                surveyColumn.FieldName = "Survey";
-                surveyColumn.Visible = true;
-                lookupView.Columns.AddRange(new GridColumn[] { surveyColumn });
+                lookupView.Columns.AddRange(new GridColumn[] { FormLayout.NewColumn("Survey") });
             }
             foreach (DevExpress.XtraGrid.Views.Grid.GridView placeView in new DevExpress.XtraGrid.Views.Grid.GridView[] {
                 this.placeGridView, this.placeMapGridView, this.placeCoordinateGridView })
@@ -1509,7 +1504,6 @@ namespace WinApp.Forms
             this.clmDocument.FieldName = this.collectionData.CollObjectPublTable.ColPublID.ColumnName;
             this.clmDocument.Visible = true;
             this.permitGrid.Columns.AddRange(new GridColumn[] { this.clmDocument });
-            FormLayout.AddColumns(this.permitGrid, this.collectionData.CollObjectPublTable);
             SetGridPanel(this.permitPanel, this.publGridControl, this.permitGrid, this.publSource);
             SetGridPanel(this.docPanel, this.permitGridControl, this.docGrid, this.permitSource);
             SetGridPanel(this.docGridPanel, this.docGridControl, this.docGridView, this.docSource);
@@ -1941,15 +1935,10 @@ namespace WinApp.Forms
             gridControl.Dock = DockStyle.Fill;
             gridControl.MainView = view;
             gridControl.DataSource = source;
-            FormLayout.AddColumns(view, DataBindingTable(source));
+            FormLayout.AddColumns(view, Caltevan.Windows.Forms.DataBinding.CurrentDataTable(source));
             panel.Dock = DockStyle.Top;
             panel.Height = 130;
             panel.Controls.Add(gridControl);
-        }
-
-        private static DataTable DataBindingTable(BindingSource source)
-        {
-            return Caltevan.Windows.Forms.DataBinding.CurrentDataTable(source);
         }
 
         /// <summary>Captions a tab with its table's name; the tag keeps the caption the row counts are added to.</summary>

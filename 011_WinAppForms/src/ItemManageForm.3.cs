@@ -285,8 +285,7 @@ namespace WinApp.Forms
             foreach (CollObject01ViewRow row in can.CollObject01View)
             {
                 // Eaten and destroyed items are never selectable; select all forces them to 0.
-                if (row.ValStatusType.Equals((int)ItemStatusType.NotExisting) ||
-                    row.ValStatusType.Equals((int)ItemStatusType.NotExisting))
+                if (row.ValStatusType.Equals((int)ItemStatusType.NotExisting))
                 {
                     row.ValChecked = 0;
                 }
@@ -499,8 +498,7 @@ namespace WinApp.Forms
                     //Clean from eaten and destroyed
                     foreach (CollObject01ViewRow rowitem in can.CollObject01View)
                     {
-                        if (rowitem.ValStatusType.Equals((int)ItemStatusType.NotExisting) ||
-                            rowitem.ValStatusType.Equals((int)ItemStatusType.NotExisting))
+                        if (rowitem.ValStatusType.Equals((int)ItemStatusType.NotExisting))
                         {
                             rowitem.ValChecked = 0;
                         }

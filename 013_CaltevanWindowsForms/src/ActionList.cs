@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Windows.Forms;
+using DevExpress.XtraNavBar;
 
 namespace Caltevan.Windows.Forms
 {
@@ -11,7 +12,7 @@ namespace Caltevan.Windows.Forms
 	/// buttons (SetAction). While the application is idle it raises each action's Update, so the
 	/// attached items always show the current state. Enabled turns all its items off together.
 	///</summary>
-	public partial class ActionList : Component
+	public class ActionList : Component
 	{
 		private readonly ActionCollection m_actions;
 		/// <summary>Each attached item and its action.</summary>
@@ -126,13 +127,8 @@ namespace Caltevan.Windows.Forms
 			Control c = item as Control;
 			if ( tsi != null ) tsi.Click += new EventHandler(Item_Click);
 			else if ( c != null ) c.Click += new EventHandler(Item_Click);
-			else HookOther(item);
+			else if ( item is NavBarItem ) ((NavBarItem) item).LinkClicked += (sender, e) => Item_Click(item, e);
 		}
-
-		///<summary>Attach items of other libraries (see ActionList.NavBar.cs).</summary>
-		partial void HookOther(Component item);
-
-		partial void ApplyOther(Component item, Action action, bool enabled);
 
 		///<summary>Show the action's state on the item.</summary>
 		private void Apply(Component item, Action action)
@@ -182,7 +178,14 @@ namespace Caltevan.Windows.Forms
 				return;
 			}
 
-			ApplyOther(item, action, enabled);
+			// Navigation-bar items (the main form's navigation links).
+			NavBarItem navItem = item as NavBarItem;
+			if ( navItem == null ) return;
+			navItem.Enabled = enabled;
+			navItem.Visible = action.Visible;
+			if ( action.Text.Length > 0 ) navItem.Caption = action.Text;
+			if ( action.Hint != null ) navItem.Hint = action.Hint;
+			if ( action.Image != null ) navItem.SmallImage = action.Image;
 		}
 
 		private void Item_Click(object sender, EventArgs e)

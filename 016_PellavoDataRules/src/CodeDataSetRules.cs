@@ -213,39 +213,19 @@ namespace Pellavo.Data.Rules
 
 		#region Codes
 
-		public static CodeListTableRow GetCodeRowByCode(CodeDataSet ds, object collID, object codeValue, CodeListType codeListType)
+		public static CodeListTableRow FindCodeByValue(CodeDataSet ds, object collID, object codeValue, CodeListType codeListType)
 		{
 			return ds.GetCodeListTableRowByCode(collID, codeValue, codeListType);
 		}
 
-		public static CodeListTableRow GetCodeRowByID(CodeDataSet ds, object collID, object codeID, CodeListType codeListType)
+		public static CodeListTableRow FindCodeByID(CodeDataSet ds, object collID, object codeID, CodeListType codeListType)
 		{
 			return ds.GetCodeListTableRowByID(collID, codeID, codeListType);
 		}
 
-		public static CodeListTableRow GetCodeByCode(CodeDataSet ds, object collID, object codeValue, CodeListType codeListType)
-		{
-			return GetCodeRowByCode(ds, collID, codeValue, codeListType);
-		}
-
-		public static CodeListTableRow GetCodeByID(CodeDataSet ds, object collID, object codeID, CodeListType codeListType)
-		{
-			return GetCodeRowByID(ds, collID, codeID, codeListType);
-		}
-
-		public static CodeListTableRow FindCodeByValue(CodeDataSet ds, object collID, object codeValue, CodeListType codeListType)
-		{
-			return GetCodeRowByCode(ds, collID, codeValue, codeListType);
-		}
-
-		public static CodeListTableRow FindCodeByID(CodeDataSet ds, object collID, object codeID, CodeListType codeListType)
-		{
-			return GetCodeRowByID(ds, collID, codeID, codeListType);
-		}
-
 		public static CodeListTableRow FindCodeRow(CodeDataSet ds, object collID, object codeValue, CodeListType codeListType)
 		{
-			return GetCodeRowByCode(ds, collID, codeValue, codeListType);
+			return FindCodeByValue(ds, collID, codeValue, codeListType);
 		}
 
 		/// <summary>

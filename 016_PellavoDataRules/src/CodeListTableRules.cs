@@ -143,16 +143,6 @@ namespace Pellavo.Data.Rules
 			return FindID(ds, collID, codeID, codeListType);
 		}
 
-		public static CodeListTableRow FindRowByCodeAndOwner(CodeDataSet ds, object collID, object codeValue, CodeListType codeListType)
-		{
-			return FindCode(ds, collID, codeValue, codeListType);
-		}
-
-		public static CodeListTableRow FindRowByIDAndOwner(CodeDataSet ds, object collID, object codeID, CodeListType codeListType)
-		{
-			return FindID(ds, collID, codeID, codeListType);
-		}
-
 		#endregion
 	}
 }

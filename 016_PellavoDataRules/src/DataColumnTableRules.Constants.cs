@@ -25,14 +25,6 @@ namespace Pellavo.Data.Rules
     private const string Channel_T = null;
     // Name of the unique key constraint of a pivot table.
     private const string Workgroup_UK = "Workgroup_UK";
-
-    /// <summary>
-    /// Separator between the code value and the code name of a code column text.
-    /// </summary>
-    public static string CodeValueNameSeparator()
-    {
-      return ":";
-    }
   }
 
   /// <summary>

@@ -162,7 +162,7 @@ namespace Pellavo.Data.Rules
       DbConfigAccess dbConfigAccess = new DbConfigAccess(dbSettings);
       try
       {
-        return dbConfigAccess.DatabaseInfo;
+        return dbConfigAccess.SysInfoEx;
       }
       finally
       {

@@ -734,36 +734,6 @@ namespace Pellavo.Data.Rules {
             public const string WEBEXPL_NOTLOADED = "WEBEXPL_NOTLOADED";
 
             public const string WebLinkType_ImageLink = "WebLinkType_ImageLink";
-
-            public const string DATABASE_SIZE = "DATABASE_SIZE";
-
-            public const string DATABASE_STATUS = "DATABASE_STATUS";
-
-            public const string DATABASE_VERSION = "DATABASE_VERSION";
-
-            public const string ENV_TEST = "ENV_TEST";
-
-            public const string Ex_InitError = "Ex_InitError";
-
-            public const string EventTaskWizard_InvalidMethod = "EventTaskWizard_InvalidMethod";
-
-            public const string Ex_UPDITEM = "Ex_UPDITEM";
-
-            public const string Ex_UPDITEM2 = "Ex_UPDITEM2";
-
-            public const string Ex_UPDITEM3 = "Ex_UPDITEM3";
-
-            public const string Ex_UPDITEM4 = "Ex_UPDITEM4";
-
-            public const string MSG_DB_INVALID = "MSG_DB_INVALID";
-
-            public const string MSG_SYSTEM_OK = "MSG_SYSTEM_OK";
-
-            public const string MSG_SYSTEM_TESTING = "MSG_SYSTEM_TESTING";
-
-            public const string PROGRAM_VERSION = "PROGRAM_VERSION";
-
-            public const string SYSTEM_INFO = "SYSTEM_INFO";
         }
     }
 }

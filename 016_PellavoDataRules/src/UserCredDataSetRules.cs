@@ -131,6 +131,8 @@ namespace Pellavo.Data.Rules
 			}
 			cred.ValSessionID = usage.ValSessionID;
 			ds.AcceptChanges();
+			// The key of the e-mail account passwords (EMailAccountTableRules.PasswordKey).
+			MainUtils.SetContextInfo(MainUtils.ContextId.User, "Password", Password(ds));
 			return true;
 		}
 

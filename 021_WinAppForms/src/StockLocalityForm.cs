@@ -423,7 +423,7 @@ namespace WinApp.Forms
 					if (rw == null) { return; }
 					// This is a bitwise test of the Map flag. Other module flags set alongside it
 					// do not affect the result.
-					Boolean enabled = ((SysConfig.Value.Modules & ModuleType.Map) == ModuleType.Map);
+					Boolean enabled = ((SysConfig.Value.Modules & SysMod.Map) == SysMod.Map);
 
 					// On the decimal latitude editor, button index 0 is the map button.
 					edit.Buttons[0].Enabled = enabled;
@@ -727,7 +727,7 @@ namespace WinApp.Forms
 				// Enable map button only if the map module is available.
 				StockLocalityTableRow rw = this.CurrentRow() as StockLocalityTableRow;
 				if (rw == null) { return; }
-				Boolean enabled = ((SysConfig.Value.Modules & ModuleType.Map) == ModuleType.Map);
+				Boolean enabled = ((SysConfig.Value.Modules & SysMod.Map) == SysMod.Map);
 
 				edit.Buttons[0].Enabled = enabled;
 			}

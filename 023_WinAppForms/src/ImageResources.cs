@@ -6,8 +6,6 @@ public static class ImageResources
 {
     private static global::System.Resources.ResourceManager resourceMan;
 
-    private static global::System.Globalization.CultureInfo resourceCulture;
-
     /// <summary>
     ///   The resource store of the images; it is also searched by name, e.g. for menu group images.
     /// </summary>
@@ -20,15 +18,9 @@ public static class ImageResources
         return resourceMan;
     }
 
-    public static global::System.Globalization.CultureInfo Culture
-    {
-        get { return resourceCulture; }
-        set { resourceCulture = value; }
-    }
-
     private static global::System.Drawing.Bitmap Get(string name)
     {
-        return (global::System.Drawing.Bitmap)ck().GetObject(name, resourceCulture);
+        return (global::System.Drawing.Bitmap)ck().GetObject(name);
     }
 
     public static global::System.Drawing.Bitmap Accept() { return Get("Accept"); }

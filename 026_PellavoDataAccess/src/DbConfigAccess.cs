@@ -167,14 +167,6 @@ namespace Pellavo.Data.Access
             }
         }
 
-        public string DatabaseInfo
-        {
-            get
-            {
-                return GetSysConfig(strSYSINFOEX);
-            }
-        }
-
         public string SysInfoEx
         {
             get 

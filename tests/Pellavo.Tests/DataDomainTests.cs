@@ -10,9 +10,8 @@ using Xunit;
 namespace Pellavo.Tests
 {
     /// <summary>
-    /// The typed DataSets of db/spec on an SQLite file made from db/schema-typed.sql,
-    /// db/schema-system.sql and db/views.sql: rows stored through the typed tables come back
-    /// through the typed seek views.
+    /// The typed DataSets of db/spec on an SQLite file made by db/make-db.sh: rows stored through
+    /// the typed tables come back through the typed seek views.
     /// </summary>
     public class DataDomainTests : IDisposable
     {
@@ -21,15 +20,7 @@ namespace Pellavo.Tests
 
         public DataDomainTests()
         {
-            File.WriteAllBytes(file, new byte[0]);
-            settings = new DbSettings(DataProviderType.SQLite, "Data Source=" + file + ";FailIfMissing=True");
-            Execute(File.ReadAllText(DbTests.RepoFile("db/schema-typed.sql")));
-            Execute(File.ReadAllText(DbTests.RepoFile("db/schema-system.sql")));
-            // Tables of classes that stand in 002 src and that the views read, made from the typed
-            // classes where db/ has no DDL for them.
-            CreateTable(new TaxonNameTable());
-            CreateTable(new ExImageTable());
-            Execute(File.ReadAllText(DbTests.RepoFile("db/views.sql")));
+            settings = ProgramSession.MakeDb(file);
         }
 
         public void Dispose()
@@ -135,26 +126,6 @@ namespace Pellavo.Tests
 
             Assert.Equal(new[] { "1:51:2", "2:51:1" },
                 view.Cast<ExJobItem01ViewRow>().Select(r => r.ValExItemType + ":" + r.ValExItemID + ":" + r.ValSort2).ToArray());
-        }
-
-        private void CreateTable(DataTable dt)
-        {
-            Execute("CREATE TABLE IF NOT EXISTS " + dt.TableName + " (" + string.Join(", ",
-                dt.Columns.Cast<DataColumn>().Select(c => c.ColumnName + (c.DataType == typeof(string) ? " TEXT" : c.DataType == typeof(byte[]) ? " BLOB" : c.DataType == typeof(DateTime) ? " DATETIME" : " NUMERIC"))) + ")");
-        }
-
-        private void Execute(string sql)
-        {
-            using (IDbConnection conn = SqlBuilder.DbConnection(DataProviderType.SQLite))
-            {
-                conn.ConnectionString = settings.ConnString;
-                conn.Open();
-                using (IDbCommand cmd = conn.CreateCommand())
-                {
-                    cmd.CommandText = sql;
-                    cmd.ExecuteNonQuery();
-                }
-            }
         }
     }
 }

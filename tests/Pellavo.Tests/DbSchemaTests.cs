@@ -27,11 +27,7 @@ namespace Pellavo.Tests
 
         public DbSchemaTests()
         {
-            string sql = string.Empty;
-            foreach (string name in new string[] { "schema-typed.sql", "schema-system.sql", "views.sql", "data.sql" })
-                sql += ".read '" + DbTests.RepoFile("db/" + name) + "'\n";
-            DataCommonTests.Sqlite(file, sql);
-            settings = new DbSettings(DataProviderType.SQLite, "Data Source=" + file + ";FailIfMissing=True");
+            settings = ProgramSession.MakeDb(file);
         }
 
         public void Dispose()

@@ -20,7 +20,7 @@ namespace Pellavo.Tests
         {
             File.WriteAllBytes(file, new byte[0]);
             settings = new DbSettings(DataProviderType.SQLite, "Data Source=" + file + ";FailIfMissing=True");
-            Execute(File.ReadAllText(RepoFile("db/schema-system.sql")));
+            Execute(settings, File.ReadAllText(RepoFile("db/schema-system.sql")));
         }
 
         public void Dispose()
@@ -39,13 +39,13 @@ namespace Pellavo.Tests
                 Assert.Equal(21, access.ReserveID("ExImage", 1, "tGlobalValue", "enmKey", "valIntValue"));
                 Assert.Equal(1, access.ReserveID("ExIndividual", 1, "tGlobalValue", "enmKey", "valIntValue"));
             }
-            Assert.Equal(22L, Convert.ToInt64(Scalar("select valIntValue from tGlobalValue where enmKey = 'ExImage'")));
+            Assert.Equal(22L, Convert.ToInt64(Scalar(settings, "select valIntValue from tGlobalValue where enmKey = 'ExImage'")));
         }
 
         [Fact]
         public void IdGen_SubIdsCountPerGroupAfterTheTablesHighestNumber()
         {
-            Execute("CREATE TABLE StockItem (StockID INT PRIMARY KEY, StoreID INT, StockNo INT);" +
+            Execute(settings, "CREATE TABLE StockItem (StockID INT PRIMARY KEY, StoreID INT, StockNo INT);" +
                 "INSERT INTO StockItem VALUES (1, 5, 7);");
             using (IdGenAccess access = new IdGenAccess(settings))
             {
@@ -61,7 +61,7 @@ namespace Pellavo.Tests
         [Fact]
         public void SeekByExample_WithRowLimit_FindsFirstMatch()
         {
-            Execute("CREATE TABLE Item (ItemID INT PRIMARY KEY, ItemName TEXT);" +
+            Execute(settings, "CREATE TABLE Item (ItemID INT PRIMARY KEY, ItemName TEXT);" +
                 "INSERT INTO Item VALUES (1, 'Abies'), (2, 'Abelia'), (3, 'Pinus');");
             DataTable found = ItemTable();
             DataTable criteria = new DataTable("Item");
@@ -82,7 +82,7 @@ namespace Pellavo.Tests
         [Fact]
         public void Store_WritesNewChangedAndDeletedRows()
         {
-            Execute("CREATE TABLE Item (ItemID INT PRIMARY KEY, ItemName TEXT);" +
+            Execute(settings, "CREATE TABLE Item (ItemID INT PRIMARY KEY, ItemName TEXT);" +
                 "INSERT INTO Item VALUES (1, 'Abies'), (2, 'Abelia');");
             DataSet ds = new DataSet();
             DataTable dt = ItemTable();
@@ -113,17 +113,17 @@ namespace Pellavo.Tests
             return dt;
         }
 
-        private void Execute(string sql)
+        internal static void Execute(DbSettings settings, string sql)
         {
-            Run(sql, cmd => cmd.ExecuteNonQuery());
+            Run(settings, sql, cmd => cmd.ExecuteNonQuery());
         }
 
-        private object Scalar(string sql)
+        internal static object Scalar(DbSettings settings, string sql)
         {
-            return Run(sql, cmd => cmd.ExecuteScalar());
+            return Run(settings, sql, cmd => cmd.ExecuteScalar());
         }
 
-        private object Run(string sql, Func<IDbCommand, object> run)
+        private static object Run(DbSettings settings, string sql, Func<IDbCommand, object> run)
         {
             using (IDbConnection conn = SqlBuilder.DbConnection(DataProviderType.SQLite))
             {

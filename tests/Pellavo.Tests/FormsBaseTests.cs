@@ -50,7 +50,7 @@ namespace Pellavo.Tests
         {
             using (ProgramSession session = new ProgramSession())
             {
-                DataCommonTests.Sqlite(Path.Combine(session.Dir, "pellavo.db"), "INSERT INTO UserAuth (PersInit, UserAuthID, UserInit, LogonName, Password) VALUES ('USR', 2, 'USR', 'user', '" +
+                session.Sql("INSERT INTO UserAuth (PersInit, UserAuthID, UserInit, LogonName, Password) VALUES ('USR', 2, 'USR', 'user', '" +
                     Encryption64.CreateSHA2Hash("Changeme1") + "');");
 
                 Assert.Equal(DialogResult.Yes, ShowLogon("user", Type("txtPassword", "Changeme1"), Type("txtNewPassword", "Spruce42", "txtConfirmPassword", "Spruce42")));

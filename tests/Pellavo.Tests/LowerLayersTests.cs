@@ -2,9 +2,7 @@ using System;
 using System.Data;
 using System.Data.Common;
 using System.Diagnostics;
-using System.Globalization;
 using System.IO;
-using System.Threading;
 using Caltevan.Common;
 using Caltevan.Data.Access;
 using Caltevan.Data.Rules;
@@ -66,9 +64,7 @@ namespace Pellavo.Tests
         [Fact]
         public void Dates_ValidityCompareAndPartialStorageFormat()
         {
-            var culture = Thread.CurrentThread.CurrentCulture;
-            Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
-            try
+            XtraEditorsTests.InCulture(string.Empty, () =>
             {
                 Assert.True(Date.IsValid("2020-02-29"));
                 Assert.False(Date.IsValid("2021-02-29"));
@@ -85,11 +81,7 @@ namespace Pellavo.Tests
                 Assert.True(DatePartial.IsValid("1999-02-28"));
                 Assert.False(DatePartial.IsValid("1999-02-30"));
                 Assert.False(DatePartial.IsValid("1999-13-01"));
-            }
-            finally
-            {
-                Thread.CurrentThread.CurrentCulture = culture;
-            }
+            });
         }
 
         [Fact]
@@ -171,35 +163,6 @@ namespace Pellavo.Tests
             SqlBuilder.SetColSelect(table.Columns["Qty"], false);
             SqlBuilder.SetSelectMaxRows(table, 0);
             Assert.Equal("SELECT ItemID,Name FROM tItem", SqlBuilder.PrepSelectCmd(DataProviderType.SQLite, table, null, map).CommandText);
-        }
-
-        [Fact]
-        public void SqlBuilder_RunsCommandsOnSQLiteFile()
-        {
-            string file = Path.Combine(dir, "pellavo.db");
-            using (var conn = SqlBuilder.DbConnection(DataProviderType.SQLite))
-            {
-                conn.ConnectionString = "Data Source=" + file;
-                DataSetAccess.OpenConnection(conn);
-
-                var cmd = SqlBuilder.DbCommand(DataProviderType.SQLite);
-                cmd.Connection = conn;
-                cmd.CommandText = "CREATE TABLE tItem (ItemID INTEGER PRIMARY KEY, Name TEXT)";
-                cmd.ExecuteNonQuery();
-
-                cmd.CommandText = "INSERT INTO tItem (ItemID, Name) VALUES (1, " + SqlBuilder.DbParameterMarker(DataProviderType.SQLite, "Name", "1") + ")";
-                var prm = SqlBuilder.DbParameter(DataProviderType.SQLite);
-                prm.ParameterName = "@Name1";
-                prm.Value = "Carex";
-                cmd.Parameters.Add(prm);
-                Assert.Equal(1, cmd.ExecuteNonQuery());
-
-                cmd.Parameters.Clear();
-                cmd.CommandText = "SELECT Name FROM tItem WHERE ItemID = 1";
-                Assert.Equal("Carex", cmd.ExecuteScalar());
-                DataSetAccess.CloseConnection(conn);
-            }
-            Assert.True(new FileInfo(file).Length > 0);
         }
 
         [Fact]

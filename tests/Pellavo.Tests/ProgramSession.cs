@@ -42,15 +42,8 @@ namespace Pellavo.Tests
             Logger.TraceSource.Switch.Level = SourceLevels.Error;
             Logger.TraceSource.Listeners.Add(logListener);
             Directory.CreateDirectory(dir);
-            string file = Path.Combine(dir, "pellavo.db");
-            ProcessStartInfo make = new ProcessStartInfo("sh", "\"" + DbTests.RepoFile("db/make-db.sh") + "\" \"" + file + "\"") { UseShellExecute = false };
-            using (Process process = Process.Start(make))
-            {
-                process.WaitForExit();
-                Assert.Equal(0, process.ExitCode);
-            }
-            if (rows != null) DataCommonTests.Sqlite(file, rows);
-            DbConfig.DbSettings = new DbSettings(DataProviderType.SQLite, "Data Source=" + file + ";FailIfMissing=True");
+            DbConfig.DbSettings = MakeDb(Path.Combine(dir, "pellavo.db"));
+            if (rows != null) Sql(rows);
             UserCredDataSetRules logon = new UserCredDataSetRules(DbConfig.DbSettings, StaticDataSet.LookupData);
             Assert.True(logon.Logon(StaticDataSet.UserCred, "admin", "pellavo"));
             logon.SetCollID(StaticDataSet.UserCred, 1);
@@ -58,9 +51,35 @@ namespace Pellavo.Tests
             ((DataSetRules)new StoreCodeDataSetRules(DbConfig.DbSettings, StaticDataSet.LookupData)).FillData(StaticDataSet.StoreCode);
         }
 
+        /// <summary>Makes a database file with db/make-db.sh; the settings to reach it.</summary>
+        public static DbSettings MakeDb(string file)
+        {
+            ProcessStartInfo make = new ProcessStartInfo("sh", "\"" + DbTests.RepoFile("db/make-db.sh") + "\" \"" + file + "\"") { UseShellExecute = false };
+            using (Process process = Process.Start(make))
+            {
+                process.WaitForExit();
+                Assert.Equal(0, process.ExitCode);
+            }
+            return new DbSettings(DataProviderType.SQLite, "Data Source=" + file + ";FailIfMissing=True");
+        }
+
         public string Dir
         {
             get { return dir; }
+        }
+
+        /// <summary>Runs SQL on the session's database.</summary>
+        public void Sql(string sql)
+        {
+            DataCommonTests.Sqlite(Path.Combine(dir, "pellavo.db"), sql);
+        }
+
+        /// <summary>Writes a file of the given content in the session's folder.</summary>
+        public string DataFile(string name, string content)
+        {
+            string path = Path.Combine(dir, name);
+            File.WriteAllText(path, content);
+            return path;
         }
 
         /// <summary>The errors the program has logged so far.</summary>

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using Caltevan.Data.Access;
 using Caltevan.Data.Rules;
 using Pellavo.Data.Common;
@@ -28,7 +26,7 @@ namespace Pellavo.Tests
 
         public ReportsTests()
         {
-            Sql("CREATE TABLE DATAORDER (DATAORDERNID INT, COLLECTIONNID INT, CUSTOMER TEXT, ORDERED DATETIME, AMOUNT DECIMAL);");
+            session.Sql("CREATE TABLE DATAORDER (DATAORDERNID INT, COLLECTIONNID INT, CUSTOMER TEXT, ORDERED DATETIME, AMOUNT DECIMAL);");
         }
 
         public void Dispose()
@@ -41,19 +39,13 @@ namespace Pellavo.Tests
         [Fact]
         public void ExportReport_WritesTheCollectionsRowsToCsv()
         {
-            Sql("INSERT INTO DATAORDER VALUES (2, 1, 'Smith \"Jr\", Ltd', '2024-05-01 10:00:00', 12.5), (3, 2, 'Other', NULL, 1), (1, 1, 'Berg', NULL, NULL);");
+            session.Sql("INSERT INTO DATAORDER VALUES (2, 1, 'Smith \"Jr\", Ltd', '2024-05-01 10:00:00', 12.5), (3, 2, 'Other', NULL, 1), (1, 1, 'Berg', NULL, NULL);");
             string file = Path.Combine(session.Dir, "orders.csv");
-            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
-            try
+            XtraEditorsTests.InCulture("de-DE", () =>
             {
-                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
                 using (DbReportBase report = CreateReport("ExpOrderStat003", new QbConditions()))
                     Assert.True(report.CreateDataFile(file, false, false));
-            }
-            finally
-            {
-                Thread.CurrentThread.CurrentCulture = culture;
-            }
+            });
 
             Assert.Equal(new[]
             {
@@ -71,7 +63,7 @@ namespace Pellavo.Tests
         [Fact]
         public void LabelReport_WritesTheOrdersAccessionsWithTheirLabelTexts()
         {
-            Sql("INSERT INTO OrderSlip (OrderID, StoreID, CatID, OrderNo, OrderNoFull, OrderType, ContactID, OrderStatus, OrderStatusDate, RegInit, RegDate, ModInit, ModDate) VALUES " +
+            session.Sql("INSERT INTO OrderSlip (OrderID, StoreID, CatID, OrderNo, OrderNoFull, OrderType, ContactID, OrderStatus, OrderStatusDate, RegInit, RegDate, ModInit, ModDate) VALUES " +
                 "(1, 1, 1, 1, 'O-1', 0, 5, 0, '20240501', 'ADM', '2024-05-01', 'ADM', '2024-05-01');" +
                 "INSERT INTO CollObject (ObjectID, AccNoFull, CollID, ContactID, TaxonID, CollTeamID, PopNo, Purpose, OriginRef, AccNoCons) VALUES " +
                 "(1, 'A-2', 1, 5, 10, 7, '7', 'COL_RECEIP', 'BG', 'LIV'), (2, 'A-1', 1, 5, 11, NULL, NULL, 'seed', 'BG', 'LIV'), (3, 'A-3', 2, 5, 10, NULL, NULL, NULL, NULL, NULL);" +
@@ -96,12 +88,12 @@ namespace Pellavo.Tests
         public void CreateDataFile_NoRowsOrCancelled_WritesNoFile()
         {
             string file = Path.Combine(session.Dir, "orders.csv");
-            Sql("INSERT INTO DATAORDER VALUES (1, 2, 'Other', NULL, NULL);");
+            session.Sql("INSERT INTO DATAORDER VALUES (1, 2, 'Other', NULL, NULL);");
             using (DbReportBase report = CreateReport("ExpOrderStat003", new QbConditions()))
                 Assert.Throws<RptNoDataException>(() => report.CreateDataFile(file, false, false));
             Assert.False(File.Exists(file));
 
-            Sql("INSERT INTO DATAORDER VALUES (2, 1, 'Berg', NULL, NULL), (3, 1, 'Lind', NULL, NULL);");
+            session.Sql("INSERT INTO DATAORDER VALUES (2, 1, 'Berg', NULL, NULL), (3, 1, 'Lind', NULL, NULL);");
             File.WriteAllText(file, "earlier");
             int asked = 0;
             using (DbReportBase report = CreateReport("ExpOrderStat003", new QbConditions()))
@@ -126,7 +118,7 @@ namespace Pellavo.Tests
         [Fact]
         public void ReportFilter_StoredWithItsConditions_NarrowsTheReportTheRunnerWrites()
         {
-            Sql("INSERT INTO DATAORDER VALUES (1, 1, 'Berg', NULL, NULL), (2, 1, 'Lind', NULL, NULL);");
+            session.Sql("INSERT INTO DATAORDER VALUES (1, 1, 'Berg', NULL, NULL), (2, 1, 'Lind', NULL, NULL);");
             QbConditions chosen = new QbConditions
             {
                 new QbCondition
@@ -189,11 +181,6 @@ namespace Pellavo.Tests
                 .Select(line => line.Substring(1, line.Length - 2).Split(new[] { "\",\"" }, StringSplitOptions.None)).ToArray();
             return lines.Skip(1).Select(values => lines[0].Zip(values, (name, value) => new { name, value })
                 .ToDictionary(f => f.name, f => f.value)).ToList();
-        }
-
-        private void Sql(string sql)
-        {
-            DataCommonTests.Sqlite(Path.Combine(session.Dir, "pellavo.db"), sql);
         }
     }
 }

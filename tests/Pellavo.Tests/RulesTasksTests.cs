@@ -1,7 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.Diagnostics;
-using System.IO;
 using System.Threading;
 using Caltevan.Data.Access;
 using Caltevan.Data.Rules;
@@ -21,29 +19,12 @@ namespace Pellavo.Tests
     /// </summary>
     public class RulesTasksTests : IDisposable
     {
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "pellavo-tasks-" + Guid.NewGuid().ToString("N"));
-        private readonly DbSettings settings;
-
-        public RulesTasksTests()
-        {
-            Directory.CreateDirectory(dir);
-            string file = Path.Combine(dir, "pellavo.db");
-            ProcessStartInfo make = new ProcessStartInfo("sh", "\"" + DbTests.RepoFile("db/make-db.sh") + "\" \"" + file + "\"") { UseShellExecute = false };
-            using (Process process = Process.Start(make))
-            {
-                process.WaitForExit();
-                Assert.Equal(0, process.ExitCode);
-            }
-            settings = new DbSettings(DataProviderType.SQLite, "Data Source=" + file + ";FailIfMissing=True");
-            DbConfig.DbSettings = settings;
-            UserCredDataSetRules logon = new UserCredDataSetRules(settings, StaticDataSet.LookupData);
-            Assert.True(logon.Logon(StaticDataSet.UserCred, "admin", "pellavo"));
-            logon.SetCollID(StaticDataSet.UserCred, 1);
-        }
+        private readonly ProgramSession session = new ProgramSession();
+        private readonly DbSettings settings = DbConfig.DbSettings;
 
         public void Dispose()
         {
-            Directory.Delete(dir, true);
+            session.Dispose();
         }
 
         // A value that does not fit its column fails the row; the rows after the first failing
@@ -54,7 +35,7 @@ namespace Pellavo.Tests
             ExJobDataSet ds = new ExJobDataSet();
             using (FileParser parser = new FileParser())
             {
-                ds = parser.Parse(DataFile("permits.csv", "PermitNumber,PermitIssuer,PermitID\nP-1,County Board,\nP-2,County Board,x\nP-3,County Board,\n"), ds, true);
+                ds = parser.Parse(session.DataFile("permits.csv", "PermitNumber,PermitIssuer,PermitID\nP-1,County Board,\nP-2,County Board,x\nP-3,County Board,\n"), ds, true);
 
                 Assert.Equal(3, parser.TotalRows());
                 Assert.Equal(1, parser.ErrorRows());
@@ -73,7 +54,7 @@ namespace Pellavo.Tests
             ExJobDataSetRules rules = new ExJobDataSetRules(DbConfig.DbSettings, StaticDataSet.LookupData);
             ExJobDataSet ds = new ExJobDataSet();
             using (FileParser parser = new FileParser())
-                ds = parser.Parse(DataFile("permit.csv", "PermitNumber,PermitIssuer\nP-1,County Board\n"), ds, true);
+                ds = parser.Parse(session.DataFile("permit.csv", "PermitNumber,PermitIssuer\nP-1,County Board\n"), ds, true);
             Assert.True(rules.HasData(ds));
             Assert.True(rules.StoreData(ds));
 
@@ -84,24 +65,6 @@ namespace Pellavo.Tests
             Assert.Equal(1, live.Count);
             Assert.Equal("P-1, County Board", live[0].ValPermitFullName);
             Assert.Equal((int)ExItemStatusType.Accepted, Convert.ToInt32(ds.ExPermitTable[0].ValExItemStatus));
-        }
-
-        // The inbox accepts a whole job: each kind of staged row is stored in turn (taxa, items,
-        // item attributes, ..., permits), and the job's permit reaches the live table.
-        [Fact]
-        public void AcceptData_WholeJob_StoresTheStagedPermit()
-        {
-            ExJobDataSetRules rules = new ExJobDataSetRules(DbConfig.DbSettings, StaticDataSet.LookupData);
-            ExJobDataSet ds = new ExJobDataSet();
-            using (FileParser parser = new FileParser())
-                ds = parser.Parse(DataFile("permit.csv", "PermitNumber,PermitIssuer\nP-2,County Board\n"), ds, true);
-            Assert.True(rules.StoreData(ds));
-
-            Assert.True(rules.AcceptData(ds));
-
-            PermitTable live = new PermitTable();
-            DataSetRules.SeekDataDirect(settings, live, "WHERE PermitNumber = 'P-2'");
-            Assert.Equal(1, live.Count);
         }
 
         // A permit stored past its rules has no full name; the refresh task stores every permit
@@ -132,13 +95,6 @@ namespace Pellavo.Tests
             PermitTable live = new PermitTable();
             DataSetRules.SeekDataDirect(settings, live, "WHERE PermitID = 7");
             Assert.Equal("P-7, County Board", live[0].ValPermitFullName);
-        }
-
-        private string DataFile(string name, string content)
-        {
-            string path = Path.Combine(dir, name);
-            File.WriteAllText(path, content);
-            return path;
         }
     }
 

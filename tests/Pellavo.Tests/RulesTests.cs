@@ -25,10 +25,7 @@ namespace Pellavo.Tests
 
         public RulesTests()
         {
-            File.WriteAllBytes(file, new byte[0]);
-            settings = new DbSettings(DataProviderType.SQLite, "Data Source=" + file + ";FailIfMissing=True");
-            foreach (string script in new string[] { "schema-typed.sql", "schema-system.sql", "views.sql", "data.sql" })
-                Execute(File.ReadAllText(DbTests.RepoFile("db/" + script)));
+            settings = ProgramSession.MakeDb(file);
             lookup = new DataSetLookUp(new DataSet[] { cred, code, new StoreCodeDataSet() });
         }
 
@@ -61,14 +58,14 @@ namespace Pellavo.Tests
             Assert.False(rules.Logon(cred, "admin", "Pellavo"));
             Assert.False(rules.Logon(cred, "admin%", "pellavo"));
             Assert.Equal(string.Empty, UserCredDataSetRules.UserInit(cred));
-            Assert.Equal(0, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM SysUsage")));
+            Assert.Equal(0, Convert.ToInt32(DbTests.Scalar(settings, "SELECT COUNT(*) FROM SysUsage")));
         }
 
         [Fact]
         public void IsUserInRole_GrantsTheRoleRightsOfTheCollection()
         {
             // A second user whose role may only view one screen.
-            Execute("INSERT INTO UserAuth (PersInit, UserAuthID, UserInit, LogonName, Password) VALUES ('USR', 2, 'USR', 'user', '" +
+            DbTests.Execute(settings, "INSERT INTO UserAuth (PersInit, UserAuthID, UserInit, LogonName, Password) VALUES ('USR', 2, 'USR', 'user', '" +
                 Encryption64.CreateSHA2Hash("secret1") + "');" +
                 "INSERT INTO RoleType (RoleID, RoleName) VALUES (2, 'Reader');" +
                 "INSERT INTO UserRole (UserRoleID, PersInit, CollID, RoleID) VALUES (2, 'USR', 1, 2);" +
@@ -116,7 +113,7 @@ namespace Pellavo.Tests
                 SysConfig.Value.UserLimit = limit;
             }
             rules.Logout(other);
-            Assert.Equal((int)LogonStatusType.LogoutOK, Convert.ToInt32(Scalar("SELECT Status FROM SysUsage WHERE PersInit = 'ADM' AND Logout IS NOT NULL")));
+            Assert.Equal((int)LogonStatusType.LogoutOK, Convert.ToInt32(DbTests.Scalar(settings, "SELECT Status FROM SysUsage WHERE PersInit = 'ADM' AND Logout IS NOT NULL")));
         }
 
         [Fact]
@@ -124,7 +121,7 @@ namespace Pellavo.Tests
         {
             CodeDataSetRules rules = new CodeDataSetRules(settings, lookup);
             rules.FillData(code);
-            Assert.Equal(Convert.ToInt32(Scalar("SELECT COUNT(*) FROM CodeListType")), code.CodeListTypeTable.Count);
+            Assert.Equal(Convert.ToInt32(DbTests.Scalar(settings, "SELECT COUNT(*) FROM CodeListType")), code.CodeListTypeTable.Count);
 
             CodeListTableRow row = code.CodeListTable.NewRow();
             row.ValCodeListTypeID = (int)CodeListType.SexType;
@@ -147,7 +144,7 @@ namespace Pellavo.Tests
         [Fact]
         public void CodeData_StoreOfChangedRow_IsReadBackByTheNextFill()
         {
-            Execute("INSERT INTO CodeList (CodeID, CodeListTypeID, CodeValue, CodeName) VALUES (5, 9, 'sp', 'Species');");
+            DbTests.Execute(settings, "INSERT INTO CodeList (CodeID, CodeListTypeID, CodeValue, CodeName) VALUES (5, 9, 'sp', 'Species');");
             CodeDataSetRules rules = new CodeDataSetRules(settings, lookup);
             rules.FillData(code);
             code.CodeListTable.FindByCodeID(5).ValCodeName = "Species (det.)";
@@ -161,7 +158,7 @@ namespace Pellavo.Tests
         [Fact]
         public void CodeData_NewCodeWithTheValueOfAnotherOfItsList_IsRefused()
         {
-            Execute("INSERT INTO CodeList (CodeID, CodeListTypeID, CodeValue, CodeName) VALUES (5, 9, 'sp', 'Species');");
+            DbTests.Execute(settings, "INSERT INTO CodeList (CodeID, CodeListTypeID, CodeValue, CodeName) VALUES (5, 9, 'sp', 'Species');");
             CodeDataSetRules rules = new CodeDataSetRules(settings, lookup);
             rules.FillData(code);
             CodeListTableRow row = code.CodeListTable.NewRow();
@@ -170,13 +167,13 @@ namespace Pellavo.Tests
             code.CodeListTable.AddRow(row);
 
             Assert.False(rules.StoreData(code, code.CodeListTable));
-            Assert.Equal(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM CodeList")));
+            Assert.Equal(1, Convert.ToInt32(DbTests.Scalar(settings, "SELECT COUNT(*) FROM CodeList")));
         }
 
         [Fact]
         public void ChangeCollection_ReadsTheCodesTheCollectionKeepsInItsOwnTable()
         {
-            Execute("CREATE TABLE CodeListColl1 AS SELECT * FROM CodeList WHERE 0;" +
+            DbTests.Execute(settings, "CREATE TABLE CodeListColl1 AS SELECT * FROM CodeList WHERE 0;" +
                 "INSERT INTO CodeListColl1 (CodeID, CodeListTypeID, CodeValue, CodeName) VALUES (7, 9, 'gen', 'Genus');" +
                 "INSERT INTO TableLocation (CollID, TableName, TablePhys, ModInit, ModDate) VALUES (1, 'CodeList', 'CodeListColl1', 'ADM', '2000-01-01');");
             CodeDataSetRules rules = new CodeDataSetRules(settings, lookup);
@@ -249,30 +246,6 @@ namespace Pellavo.Tests
             name.ValNameStatus = NameStatusType.Accepted;
             rules.Validate(ds.TaxonNameTable);
             Assert.Equal(string.Empty, name.GetColumnError(ds.TaxonNameTable.ColNameStatus));
-        }
-
-        private void Execute(string sql)
-        {
-            Run(sql, cmd => cmd.ExecuteNonQuery());
-        }
-
-        private object Scalar(string sql)
-        {
-            return Run(sql, cmd => cmd.ExecuteScalar());
-        }
-
-        private object Run(string sql, Func<IDbCommand, object> run)
-        {
-            using (IDbConnection conn = SqlBuilder.DbConnection(DataProviderType.SQLite))
-            {
-                conn.ConnectionString = settings.ConnString;
-                conn.Open();
-                using (IDbCommand cmd = conn.CreateCommand())
-                {
-                    cmd.CommandText = sql;
-                    return run(cmd);
-                }
-            }
         }
     }
 }

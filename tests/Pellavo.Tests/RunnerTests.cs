@@ -75,14 +75,14 @@ namespace Pellavo.Tests
         [Fact]
         public void ImportData_CsvWithABadRow_ErrorFile_GoodFileCommitted()
         {
-            ImportData(DataFile("permits.csv", "PermitNumber,PermitIssuer,PermitID\nP-1,County Board,\nP-2,County Board,x\n"));
+            ImportData(session.DataFile("permits.csv", "PermitNumber,PermitIssuer,PermitID\nP-1,County Board,\nP-2,County Board,x\n"));
 
             Assert.Equal(-2, Environment.ExitCode);
             Assert.Contains("Row 2 : PermitID", File.ReadAllText(Path.Combine(session.Dir, "permits.xerr")));
             Assert.Equal(0, Rows(new PermitTable()));
 
             Environment.ExitCode = 0;
-            ImportData(DataFile("permits2.csv", "PermitNumber,PermitIssuer\nP-1,County Board\nP-3,County Board\n"));
+            ImportData(session.DataFile("permits2.csv", "PermitNumber,PermitIssuer\nP-1,County Board\nP-3,County Board\n"));
 
             Assert.Equal(0, Environment.ExitCode);
             Assert.Equal(2, Rows(new PermitTable()));
@@ -92,7 +92,7 @@ namespace Pellavo.Tests
         [Fact]
         public void ExportData_SelectFile_ZipOfOneCsvPerTable()
         {
-            string select = DataFile("coll.sql", "Coll:SELECT CollCode, CollName FROM Collection WHERE CollID = #COLLID#;\nUsers:SELECT PersInit FROM UserAuth");
+            string select = session.DataFile("coll.sql", "Coll:SELECT CollCode, CollName FROM Collection WHERE CollID = #COLLID#;\nUsers:SELECT PersInit FROM UserAuth");
 
             string output = Export(select, Path.Combine(session.Dir, "out.csv"), true);
 
@@ -145,7 +145,7 @@ namespace Pellavo.Tests
         [Fact]
         public void Report_SavedFilter_ZipOfTheReportClassesDataFile()
         {
-            DataCommonTests.Sqlite(Path.Combine(session.Dir, "pellavo.db"),
+            session.Sql(
                 "CREATE TABLE DATAORDER (DATAORDERNID INT, COLLECTIONNID INT, CUSTOMER TEXT, ORDERED DATETIME, AMOUNT DECIMAL);" +
                 "INSERT INTO DATAORDER VALUES (1, 1, 'Berg', NULL, NULL), (2, 1, 'Lind', NULL, NULL), (3, 2, 'Lind', NULL, NULL);" +
                 "INSERT INTO DataCond (CondID, CondCode) VALUES (4, 'ORDER');" +
@@ -308,13 +308,6 @@ namespace Pellavo.Tests
             int start = mail.IndexOf("\r\n\r\n", StringComparison.Ordinal) + 4;
             string body = mail.Substring(start).Trim();
             return mail.Substring(0, start).Contains("Content-Transfer-Encoding: base64") ? Encoding.UTF8.GetString(Convert.FromBase64String(body)) : body;
-        }
-
-        private string DataFile(string name, string content)
-        {
-            string path = Path.Combine(session.Dir, name);
-            File.WriteAllText(path, content);
-            return path;
         }
     }
 }

@@ -210,7 +210,7 @@ namespace Pellavo.Tests
             };
         }
 
-        private static void InCulture(string name, System.Action test)
+        internal static void InCulture(string name, System.Action test)
         {
             var culture = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = new CultureInfo(name);

@@ -21,27 +21,9 @@ namespace Pellavo.Data.Rules.ProgInfo {
             return ((string)(results[0]));
         }
 
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetSysVersion")]
-        public string GetSysVersion(string key, object systemCode) {
-            object[] results = this.Invoke("GetSysVersion", new object[] { key, systemCode });
-            return ((string)(results[0]));
-        }
-
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetSysMessage")]
         public string GetSysMessage(string key, object systemCode) {
             object[] results = this.Invoke("GetSysMessage", new object[] { key, systemCode });
-            return ((string)(results[0]));
-        }
-
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetInfo")]
-        public string GetInfo(string key, string licenseId) {
-            object[] results = this.Invoke("GetInfo", new object[] { key, licenseId });
-            return ((string)(results[0]));
-        }
-
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetToken")]
-        public string GetToken(string key, string licenseId) {
-            object[] results = this.Invoke("GetToken", new object[] { key, licenseId });
             return ((string)(results[0]));
         }
 
@@ -55,12 +37,6 @@ namespace Pellavo.Data.Rules.ProgInfo {
         public string GetBlocked(string key, string licenseId, object systemCode, string customerId, string customer, object modDate) {
             object[] results = this.Invoke("GetBlocked", new object[] { key, licenseId, systemCode, customerId, customer, modDate });
             return ((string)(results[0]));
-        }
-
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetIsBlocked")]
-        public bool GetIsBlocked(string key, string licenseId) {
-            object[] results = this.Invoke("GetIsBlocked", new object[] { key, licenseId });
-            return ((bool)(results[0]));
         }
 
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/PutInfo4")]

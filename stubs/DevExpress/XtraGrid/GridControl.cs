@@ -397,18 +397,16 @@ namespace DevExpress.XtraGrid
             editColumn = column;
             editValue = value;
             if (column.OptionsColumn.ReadOnly) edit.Properties.ReadOnly = true;
-            edit.Leave += Editor_Leave;
-            edit.EditValueChanged += Editor_EditValueChanged;
             view.RaiseShownEditor(EventArgs.Empty);
         }
 
-        void Editor_EditValueChanged(object sender, EventArgs e)
+        protected override void OnActiveEditorValueChanged(object sender, EventArgs e)
         {
             if (editView != null && sender == ActiveEditor)
                 editView.RaiseCellValueChanging(new CellValueChangedEventArgs(editColumn, ActiveEditor.EditValue));
         }
 
-        void Editor_Leave(object sender, EventArgs e)
+        protected override void OnActiveEditorLeave(object sender, EventArgs e)
         {
             var edit = sender as BaseEdit;
             if (edit == null || !IsHandleCreated) return;
@@ -445,11 +443,6 @@ namespace DevExpress.XtraGrid
         {
             if (view == null || editView != view) return;
             BaseEdit edit = ActiveEditor;
-            if (edit != null)
-            {
-                edit.Leave -= Editor_Leave;
-                edit.EditValueChanged -= Editor_EditValueChanged;
-            }
             int handle = editHandle;
             editView = null;
             editHandle = InvalidRowHandle;

@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Container;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Menu;
@@ -461,11 +462,7 @@ namespace DevExpress.XtraGrid
             else g.FillRectangle(SystemBrushes.Control, bounds);
             using (var pen = new Pen(GridColor)) g.DrawLine(pen, bounds.Left, bounds.Bottom - 1, bounds.Right, bounds.Bottom - 1);
             Rectangle glyph = GlyphBounds(bounds, handle);
-            g.FillRectangle(SystemBrushes.Window, glyph);
-            g.DrawRectangle(SystemPens.ControlDark, glyph);
-            int midY = glyph.Top + glyph.Height / 2, midX = glyph.Left + glyph.Width / 2;
-            g.DrawLine(SystemPens.ControlText, glyph.Left + 2, midY, glyph.Right - 2, midY);
-            if (!view.GetGroupExpanded(handle)) g.DrawLine(SystemPens.ControlText, midX, glyph.Top + 2, midX, glyph.Bottom - 2);
+            CellPainter.DrawExpandButton(g, glyph, view.GetGroupExpanded(handle));
             var text = new Rectangle(glyph.Right + 6, bounds.Top, Math.Max(0, bounds.Right - glyph.Right - 6), bounds.Height);
             Font font = app != null && app.HasFont ? app.Font : Font;
             TextRenderer.DrawText(g, view.GetGroupRowText(handle), font, text, fore, TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine | TextFormatFlags.EndEllipsis);
@@ -675,13 +672,7 @@ namespace DevExpress.XtraGrid
                 if (column != null && !(Columns[CurrentCell.ColumnIndex] is DataGridViewCheckBoxColumn) && view.CanEditCell(view.FocusedRowHandle, column))
                 {
                     view.ShowEditor();
-                    // The typed character replaces the editor's text, as if typed into it.
-                    var text = view.ActiveEditor as TextEdit;
-                    if (text != null && text.CanType)
-                    {
-                        text.SelectAll();
-                        text.SelectedText = e.KeyChar.ToString();
-                    }
+                    EditorContainer.TypeInto(view.ActiveEditor, e.KeyChar);
                     e.Handled = true;
                     return;
                 }

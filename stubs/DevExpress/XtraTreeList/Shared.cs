@@ -4,7 +4,7 @@
 //     the control and the other controls bound to the same source share one current record), reads
 //     and writes the fields of its records and reports list and position changes;
 //   CellPainter draws a cell's value the way its repository item shows it (check box, picture,
-//     image combo item, or the item's display text).
+//     image combo item, or the item's display text), and the expand buttons (also the grid's).
 using System;
 using System.Collections;
 using System.ComponentModel;
@@ -219,6 +219,16 @@ namespace DevExpress.XtraEditors.Container
             int eol = text.IndexOfAny(new[] { '\r', '\n' });
             if (eol >= 0 && !multiline) text = text.Substring(0, eol);
             TextRenderer.DrawText(g, text, appearance.Font, r, fore, flags);
+        }
+
+        /// <summary>Draws the plus/minus box that expands and collapses a row.</summary>
+        public static void DrawExpandButton(Graphics g, Rectangle box, bool expanded)
+        {
+            g.FillRectangle(SystemBrushes.Window, box);
+            g.DrawRectangle(SystemPens.ControlDark, box);
+            int midY = box.Top + box.Height / 2, midX = box.Left + box.Width / 2;
+            g.DrawLine(SystemPens.ControlText, box.Left + 2, midY, box.Right - 2, midY);
+            if (!expanded) g.DrawLine(SystemPens.ControlText, midX, box.Top + 2, midX, box.Bottom - 2);
         }
 
         /// <summary>Draws the image scaled down to fit, centred.</summary>

@@ -46,6 +46,7 @@ namespace DevExpress.XtraTreeList
             nodeCellStyle = new object(), cellValueChanging = new object(), cellValueChanged = new object(), showingEditor = new object(),
             shownEditor = new object(), validatingEditor = new object(), validateNode = new object(), afterDragNode = new object(),
             compareNodeValues = new object(), filterNode = new object(), getSelectImage = new object(), nodesReloaded = new object();
+        static readonly DevExpress.Data.ValueComparer valueComparer = new DevExpress.Data.ValueComparer();
 
         readonly BoundRecords records;
         readonly TreeListNodes rootNodes;
@@ -58,7 +59,7 @@ namespace DevExpress.XtraTreeList
         TreeListNode focusedNode, editingNode, dragNode, dropTarget, mouseDownNode;
         bool dropToRoot, multiSelectGesture;
         TreeListColumn focusedColumn, editingColumn, sortColumn;
-        bool scrollShown, sortDescending, initializing, nodesDirty = true, shownDirty = true, inReload, reloadPosted, syncingPosition, nodeModified, painting, hidingEditor;
+        bool scrollShown, sortDescending, initializing, nodesDirty = true, shownDirty = true, inReload, reloadPosted, syncingPosition, nodeModified, painting;
         int updateCount, reloadLock, topIndex, treeLevelWidth = 18;
         Point mouseDownPoint;
         RepositoryItem defaultCheckItem, defaultTextItem;
@@ -515,20 +516,9 @@ namespace DevExpress.XtraTreeList
         int CompareNodes(TreeListNode a, TreeListNode b)
         {
             object v1 = GetNodeValue(a, sortColumn), v2 = GetNodeValue(b, sortColumn);
-            var e = new CompareNodeValuesEventArgs(v1, v2, sortColumn, DefaultCompare(v1, v2));
+            var e = new CompareNodeValuesEventArgs(v1, v2, sortColumn, valueComparer.Compare(v1, v2));
             RaiseEvent(compareNodeValues, e);
             return e.Result;
-        }
-
-        static int DefaultCompare(object a, object b)
-        {
-            if (IsNull(a)) return IsNull(b) ? 0 : -1;
-            if (IsNull(b)) return 1;
-            var s1 = a as string;
-            if (s1 != null) return string.Compare(s1, b.ToString(), StringComparison.CurrentCultureIgnoreCase);
-            var c = a as IComparable;
-            if (c != null && a.GetType() == b.GetType()) return c.CompareTo(b);
-            return string.Compare(a.ToString(), b.ToString(), StringComparison.CurrentCultureIgnoreCase);
         }
 
         /// <summary>The nodes in display order whose parents are all expanded and which are visible.</summary>
@@ -830,20 +820,17 @@ namespace DevExpress.XtraTreeList
             editingColumn = column;
             BaseEdit editor = ActivateEditor(item, bounds, GetNodeValue(node, column));
             if (column.OptionsColumn.ReadOnly) editor.Properties.ReadOnly = true;
-            editor.EditValueChanged += Editor_EditValueChanged;
-            editor.KeyDown += Editor_KeyDown;
-            editor.Leave += Editor_Leave;
             RaiseEvent(shownEditor, EventArgs.Empty);
         }
 
-        void Editor_EditValueChanged(object sender, EventArgs e)
+        protected override void OnActiveEditorValueChanged(object sender, EventArgs e)
         {
             var editor = sender as BaseEdit;
             if (editor == null || editor != ActiveEditor || editingNode == null) return;
             RaiseEvent(cellValueChanging, new CellValueChangedEventArgs(editingNode, editingColumn, editor.EditValue));
         }
 
-        void Editor_KeyDown(object sender, KeyEventArgs e)
+        protected override void OnActiveEditorKeyDown(object sender, KeyEventArgs e)
         {
             if (e.Handled || sender != ActiveEditor) return;
             bool plainText = !(sender is PopupBaseEdit) && !(sender is MemoEdit);
@@ -861,9 +848,8 @@ namespace DevExpress.XtraTreeList
             }
         }
 
-        void Editor_Leave(object sender, EventArgs e)
+        protected override void OnActiveEditorLeave(object sender, EventArgs e)
         {
-            if (hidingEditor || sender != ActiveEditor) return;
             CloseEditor();
         }
 
@@ -909,22 +895,10 @@ namespace DevExpress.XtraTreeList
         /// <summary>Closes the editor without posting its value.</summary>
         internal void HideEditor()
         {
-            if (ActiveEditor == null || hidingEditor) return;
-            hidingEditor = true;
-            try
-            {
-                BaseEdit editor = ActiveEditor;
-                editor.EditValueChanged -= Editor_EditValueChanged;
-                editor.KeyDown -= Editor_KeyDown;
-                editor.Leave -= Editor_Leave;
-                editingNode = null;
-                editingColumn = null;
-                HideActiveEditor();
-            }
-            finally
-            {
-                hidingEditor = false;
-            }
+            if (ActiveEditor == null) return;
+            editingNode = null;
+            editingColumn = null;
+            HideActiveEditor();
             LayoutChangedCore();
         }
 
@@ -1162,11 +1136,7 @@ namespace DevExpress.XtraTreeList
             if (!ri.ButtonBounds.IsEmpty && ri.Node.nodes.list.Count > 0 && OptionsView.ShowButtons)
             {
                 Rectangle b = ri.ButtonBounds;
-                var box = new Rectangle(b.X + (b.Width - 9) / 2, b.Y + (b.Height - 9) / 2, 9, 9);
-                g.FillRectangle(SystemBrushes.Window, box);
-                g.DrawRectangle(SystemPens.ControlDark, box);
-                g.DrawLine(SystemPens.ControlText, box.X + 2, box.Y + 4, box.Right - 2, box.Y + 4);
-                if (!ri.Node.Expanded) g.DrawLine(SystemPens.ControlText, box.X + 4, box.Y + 2, box.X + 4, box.Bottom - 2);
+                CellPainter.DrawExpandButton(g, new Rectangle(b.X + (b.Width - 9) / 2, b.Y + (b.Height - 9) / 2, 9, 9), ri.Node.Expanded);
             }
             DrawIndentImage(g, StateImageList, ri.Node.StateImageIndex, ri.StateImageBounds);
             DrawIndentImage(g, SelectImageList, ri.SelectImageIndex, ri.SelectImageBounds);
@@ -1486,11 +1456,7 @@ namespace DevExpress.XtraTreeList
             base.OnKeyPress(e);
             if (e.Handled || ActiveEditor != null || char.IsControl(e.KeyChar) || e.KeyChar == ' ') return;
             ShowEditor();
-            var text = ActiveEditor as TextEdit;
-            if (text == null || text.Properties.ReadOnly) return;
-            text.SelectAll();
-            text.SelectedText = e.KeyChar.ToString();
-            e.Handled = true;
+            e.Handled = TypeInto(ActiveEditor, e.KeyChar);
         }
         #endregion
 

@@ -41,7 +41,7 @@ namespace DevExpress.XtraVerticalGrid
         BaseRow focusedRow, editingRow;
         int focusedRecord = -1, focusedCell, editingRecord = -1, editingCell;
         int topRow, leftRecord, rowHeaderWidth = 100, recordWidth = 100, updateCount, dataUpdateCount;
-        bool shownDirty = true, recordCleared, syncingPosition, hidingEditor, painting, initializing, vShown, hShown;
+        bool shownDirty = true, recordCleared, syncingPosition, painting, initializing, vShown, hShown;
         RepositoryItem defaultCheckItem, defaultTextItem;
 
         public VGridControlBase()
@@ -379,20 +379,17 @@ namespace DevExpress.XtraVerticalGrid
             editingCell = cell;
             BaseEdit editor = ActivateEditor(item, bounds, GetValue(p, focusedRecord));
             if (p.ReadOnly) editor.Properties.ReadOnly = true;
-            editor.EditValueChanged += Editor_EditValueChanged;
-            editor.KeyDown += Editor_KeyDown;
-            editor.Leave += Editor_Leave;
             RaiseEvent(shownEditor, EventArgs.Empty);
         }
 
-        void Editor_EditValueChanged(object sender, EventArgs e)
+        protected override void OnActiveEditorValueChanged(object sender, EventArgs e)
         {
             var editor = sender as BaseEdit;
             if (editor == null || editor != ActiveEditor || editingRow == null) return;
             RaiseEvent(cellValueChanging, new CellValueChangedEventArgs(editingRow, editingRecord, editingCell, editor.EditValue));
         }
 
-        void Editor_KeyDown(object sender, KeyEventArgs e)
+        protected override void OnActiveEditorKeyDown(object sender, KeyEventArgs e)
         {
             if (e.Handled || sender != ActiveEditor) return;
             bool plainText = !(sender is PopupBaseEdit) && !(sender is MemoEdit);
@@ -409,9 +406,8 @@ namespace DevExpress.XtraVerticalGrid
             }
         }
 
-        void Editor_Leave(object sender, EventArgs e)
+        protected override void OnActiveEditorLeave(object sender, EventArgs e)
         {
-            if (hidingEditor || sender != ActiveEditor) return;
             CloseEditor();
         }
 
@@ -448,22 +444,10 @@ namespace DevExpress.XtraVerticalGrid
         /// <summary>Closes the editor without posting its value.</summary>
         internal void HideEditor()
         {
-            if (ActiveEditor == null || hidingEditor) return;
-            hidingEditor = true;
-            try
-            {
-                BaseEdit editor = ActiveEditor;
-                editor.EditValueChanged -= Editor_EditValueChanged;
-                editor.KeyDown -= Editor_KeyDown;
-                editor.Leave -= Editor_Leave;
-                editingRow = null;
-                editingRecord = -1;
-                HideActiveEditor();
-            }
-            finally
-            {
-                hidingEditor = false;
-            }
+            if (ActiveEditor == null) return;
+            editingRow = null;
+            editingRecord = -1;
+            HideActiveEditor();
             Invalidate();
         }
 
@@ -801,11 +785,7 @@ namespace DevExpress.XtraVerticalGrid
             int x = bounds.X + row.Level * LevelIndent + 2;
             if (row.HasChildren)
             {
-                var box = new Rectangle(x + 1, bounds.Y + (bounds.Height - ButtonSize) / 2, ButtonSize, ButtonSize);
-                g.FillRectangle(SystemBrushes.Window, box);
-                g.DrawRectangle(SystemPens.ControlDark, box);
-                g.DrawLine(SystemPens.ControlText, box.X + 2, box.Y + 4, box.Right - 2, box.Y + 4);
-                if (!row.Expanded) g.DrawLine(SystemPens.ControlText, box.X + 4, box.Y + 2, box.X + 4, box.Bottom - 2);
+                CellPainter.DrawExpandButton(g, new Rectangle(x + 1, bounds.Y + (bounds.Height - ButtonSize) / 2, ButtonSize, ButtonSize), row.Expanded);
             }
             x += LevelIndent;
             Image image = ImageCollection.GetImage(ImageList, row.Properties.ImageIndex);
@@ -949,11 +929,7 @@ namespace DevExpress.XtraVerticalGrid
             base.OnKeyPress(e);
             if (e.Handled || ActiveEditor != null || char.IsControl(e.KeyChar) || e.KeyChar == ' ') return;
             ShowEditor();
-            var text = ActiveEditor as TextEdit;
-            if (text == null || text.Properties.ReadOnly) return;
-            text.SelectAll();
-            text.SelectedText = e.KeyChar.ToString();
-            e.Handled = true;
+            e.Handled = TypeInto(ActiveEditor, e.KeyChar);
         }
 
         protected override void OnGotFocus(EventArgs e)

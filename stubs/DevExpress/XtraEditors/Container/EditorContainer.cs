@@ -3,7 +3,9 @@
 // shows one in-place editor at a time:
 //   ActivateEditor(item, bounds, value) makes an editor from the item (item.CreateEditor(), so the
 //     item's handlers fire with the editor as sender), places it over the cell as a child of this
-//     control, gives it the cell value without raising its change events, and focuses it;
+//     control, gives it the cell value without raising its change events, and focuses it; until it
+//     is hidden its changes, keys and leaving reach the host's OnActiveEditorValueChanged,
+//     OnActiveEditorKeyDown and OnActiveEditorLeave;
 //   PostEditor(out value) validates the typed input and returns the editor's value and whether the
 //     user changed it;
 //   HideActiveEditor() removes the editor and gives the focus back to the host;
@@ -12,6 +14,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 
@@ -59,8 +62,27 @@ namespace DevExpress.XtraEditors.Container
             edit.BringToFront();
             activeEditor = edit;
             edit.Focus();
+            edit.EditValueChanged += OnActiveEditorValueChanged;
+            edit.KeyDown += OnActiveEditorKeyDown;
+            edit.Leave += OnActiveEditorLeave;
             return edit;
         }
+
+        /// <summary>Puts a character typed on the host into the editor just opened, in place of its text; false when it takes no typing.</summary>
+        protected internal static bool TypeInto(BaseEdit editor, char c)
+        {
+            var text = editor as TextEdit;
+            if (text == null || !text.CanType) return false;
+            text.SelectAll();
+            text.SelectedText = c.ToString();
+            return true;
+        }
+
+        protected virtual void OnActiveEditorValueChanged(object sender, EventArgs e) { }
+
+        protected virtual void OnActiveEditorKeyDown(object sender, KeyEventArgs e) { }
+
+        protected virtual void OnActiveEditorLeave(object sender, EventArgs e) { }
 
         /// <summary>Validates the active editor's input; gives its value and whether the user changed it.</summary>
         protected internal bool PostEditor(out object value)
@@ -79,6 +101,9 @@ namespace DevExpress.XtraEditors.Container
             if (activeEditor == null) return;
             BaseEdit edit = activeEditor;
             activeEditor = null;
+            edit.EditValueChanged -= OnActiveEditorValueChanged;
+            edit.KeyDown -= OnActiveEditorKeyDown;
+            edit.Leave -= OnActiveEditorLeave;
             bool hadFocus = edit.ContainsFocus;
             Controls.Remove(edit);
             edit.Dispose();
