@@ -50,6 +50,24 @@ namespace Pellavo.Tests
             Assert.Throws<ArgumentException>(() => rules.SetCollID(cred, 2));
         }
 
+        // The logon gives the key that e-mail account passwords are stored under: a password is
+        // kept encrypted, and reads back as typed.
+        [Fact]
+        public void EMailAccount_PasswordOfTheLoggedOnUser_IsStoredEncryptedAndReadBack()
+        {
+            Assert.True(new UserCredDataSetRules(settings, lookup).Logon(cred, "admin", "pellavo"));
+            EMailAccountTable accounts = new CodeDataSet().EMailAccountTable;
+            EMailAccountTableRow account = accounts.NewRow();
+            account.ValSenderEMail = "curator@example.org";
+            account.ValLoginPassword = "secret";
+            accounts.AddRow(account);
+
+            new EMailAccountTableRules().Validate(settings, account, lookup);
+
+            Assert.NotEqual("secret", account.ValLoginPassword);
+            Assert.Equal("secret", EMailAccountTableRules.DecryptText(account.ValLoginPassword));
+        }
+
         [Fact]
         public void Logon_WrongPasswordOrUnknownUser_IsRefused()
         {
