@@ -3022,7 +3022,7 @@ CREATE TABLE WebExplGroup (
 );
 
 -- view CodeListExpl (class CodeListExplView) skipped: write CREATE VIEW CodeListExpl AS SELECT ... giving
---   CodeListID, CodeID, CollID, CodeList, CodeValue, SortSeq
+--   CodeListID, CodeID, CodeList, CodeValue, CollID, SortSeq
 
 -- view CountryExpl (class CountryExplView) skipped: write CREATE VIEW CountryExpl AS SELECT ... giving
 --   CountryCode, CountryName

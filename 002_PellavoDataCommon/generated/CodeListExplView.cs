@@ -26,13 +26,13 @@ namespace Pellavo.Data.Common
 		private DataColumn columnCodeID;
 		[NonSerialized]
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-		private DataColumn columnCollID;
-		[NonSerialized]
-		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private DataColumn columnCodeList;
 		[NonSerialized]
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private DataColumn columnCodeValue;
+		[NonSerialized]
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+		private DataColumn columnCollID;
 		[NonSerialized]
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private DataColumn columnSortSeq;
@@ -95,14 +95,6 @@ namespace Pellavo.Data.Common
 			}
 		}
 		[Browsable(false)]
-		public DataColumn ColCollID
-		{
-			get
-			{
-				return this.columnCollID;
-			}
-		}
-		[Browsable(false)]
 		public DataColumn ColCodeList
 		{
 			get
@@ -116,6 +108,14 @@ namespace Pellavo.Data.Common
 			get
 			{
 				return this.columnCodeValue;
+			}
+		}
+		[Browsable(false)]
+		public DataColumn ColCollID
+		{
+			get
+			{
+				return this.columnCollID;
 			}
 		}
 		[Browsable(false)]
@@ -189,10 +189,6 @@ namespace Pellavo.Data.Common
 			this.columnCodeID.AllowDBNull = false;
 			this.columnCodeID.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnCodeID);
-			this.columnCollID = new DataColumn("CollID", typeof(int), string.Empty, MappingType.Element);
-			this.columnCollID.AllowDBNull = true;
-			this.columnCollID.DefaultValue = System.Convert.DBNull;
-			base.Columns.Add(this.columnCollID);
 			this.columnCodeList = new DataColumn("CodeList", typeof(string), string.Empty, MappingType.Element);
 			this.columnCodeList.AllowDBNull = true;
 			this.columnCodeList.DefaultValue = System.Convert.DBNull;
@@ -201,6 +197,10 @@ namespace Pellavo.Data.Common
 			this.columnCodeValue.AllowDBNull = true;
 			this.columnCodeValue.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnCodeValue);
+			this.columnCollID = new DataColumn("CollID", typeof(int), string.Empty, MappingType.Element);
+			this.columnCollID.AllowDBNull = true;
+			this.columnCollID.DefaultValue = System.Convert.DBNull;
+			base.Columns.Add(this.columnCollID);
 			this.columnSortSeq = new DataColumn("SortSeq", typeof(int), string.Empty, MappingType.Element);
 			this.columnSortSeq.AllowDBNull = true;
 			this.columnSortSeq.DefaultValue = System.Convert.DBNull;
@@ -215,9 +215,9 @@ namespace Pellavo.Data.Common
 		{
 			this.columnCodeListID = base.Columns["CodeListID"];
 			this.columnCodeID = base.Columns["CodeID"];
-			this.columnCollID = base.Columns["CollID"];
 			this.columnCodeList = base.Columns["CodeList"];
 			this.columnCodeValue = base.Columns["CodeValue"];
+			this.columnCollID = base.Columns["CollID"];
 			this.columnSortSeq = base.Columns["SortSeq"];
 		}
 

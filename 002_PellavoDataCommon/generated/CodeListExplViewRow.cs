@@ -46,18 +46,6 @@ namespace Pellavo.Data.Common
 			}
 		}
 
-		public object ValCollID
-		{
-			get
-			{
-				return this[this.Table.ColCollID];
-			}
-			set
-			{
-				this[this.Table.ColCollID] = value;
-			}
-		}
-
 		public object ValCodeList
 		{
 			get
@@ -79,6 +67,18 @@ namespace Pellavo.Data.Common
 			set
 			{
 				this[this.Table.ColCodeValue] = value;
+			}
+		}
+
+		public object ValCollID
+		{
+			get
+			{
+				return this[this.Table.ColCollID];
+			}
+			set
+			{
+				this[this.Table.ColCollID] = value;
 			}
 		}
 

@@ -420,6 +420,36 @@ namespace Pellavo.Data.Rules {
             }
         }
 
+        public static string SYMBOL_LISTSEP {
+            get {
+                return ResourceManager.GetString("SYMBOL_LISTSEP", _resourceCulture);
+            }
+        }
+
+        public static string SYSTASK_ENDOFJOB {
+            get {
+                return ResourceManager.GetString("SYSTASK_ENDOFJOB", _resourceCulture);
+            }
+        }
+
+        public static string SYSTASK_EVENTS {
+            get {
+                return ResourceManager.GetString("SYSTASK_EVENTS", _resourceCulture);
+            }
+        }
+
+        public static string SYSTASK_HITS {
+            get {
+                return ResourceManager.GetString("SYSTASK_HITS", _resourceCulture);
+            }
+        }
+
+        public static string SYSTASK_IMAGE {
+            get {
+                return ResourceManager.GetString("SYSTASK_IMAGE", _resourceCulture);
+            }
+        }
+
         public static string SYSTASK_IMAGERES {
             get {
                 return ResourceManager.GetString("SYSTASK_IMAGERES", _resourceCulture);
@@ -429,6 +459,12 @@ namespace Pellavo.Data.Rules {
         public static string SYSTASK_INVPWD {
             get {
                 return ResourceManager.GetString("SYSTASK_INVPWD", _resourceCulture);
+            }
+        }
+
+        public static string SYSTASK_ITEM {
+            get {
+                return ResourceManager.GetString("SYSTASK_ITEM", _resourceCulture);
             }
         }
 
@@ -471,6 +507,126 @@ namespace Pellavo.Data.Rules {
         public static string USERNOLIMIT {
             get {
                 return ResourceManager.GetString("USERNOLIMIT", _resourceCulture);
+            }
+        }
+
+        public static string WBEXPL_COLLEVENT {
+            get {
+                return ResourceManager.GetString("WBEXPL_COLLEVENT", _resourceCulture);
+            }
+        }
+
+        public static string WBEXPL_COLLEVENTDOC {
+            get {
+                return ResourceManager.GetString("WBEXPL_COLLEVENTDOC", _resourceCulture);
+            }
+        }
+
+        public static string WBEXPL_COLLEVENTENTRY {
+            get {
+                return ResourceManager.GetString("WBEXPL_COLLEVENTENTRY", _resourceCulture);
+            }
+        }
+
+        public static string WBEXPL_COLLEVENTENTRYDOC {
+            get {
+                return ResourceManager.GetString("WBEXPL_COLLEVENTENTRYDOC", _resourceCulture);
+            }
+        }
+
+        public static string WBEXPL_COLLFEATDOC {
+            get {
+                return ResourceManager.GetString("WBEXPL_COLLFEATDOC", _resourceCulture);
+            }
+        }
+
+        public static string WBEXPL_COLLFEATURE {
+            get {
+                return ResourceManager.GetString("WBEXPL_COLLFEATURE", _resourceCulture);
+            }
+        }
+
+        public static string WBEXPL_COLLLOGO {
+            get {
+                return ResourceManager.GetString("WBEXPL_COLLLOGO", _resourceCulture);
+            }
+        }
+
+        public static string WBEXPL_DOCTYPES {
+            get {
+                return ResourceManager.GetString("WBEXPL_DOCTYPES", _resourceCulture);
+            }
+        }
+
+        public static string WBEXPL_FULLRELOAD {
+            get {
+                return ResourceManager.GetString("WBEXPL_FULLRELOAD", _resourceCulture);
+            }
+        }
+
+        public static string WBEXPL_INFO_TAXON_ABILITY_CAN_BATCH {
+            get {
+                return ResourceManager.GetString("WBEXPL_INFO_TAXON_ABILITY_CAN_BATCH", _resourceCulture);
+            }
+        }
+
+        public static string WBEXPL_INFO_TAXON_ABILITY_STORE_ENC_PWD {
+            get {
+                return ResourceManager.GetString("WBEXPL_INFO_TAXON_ABILITY_STORE_ENC_PWD", _resourceCulture);
+            }
+        }
+
+        public static string WBEXPL_INFO_TAXON_CAN_BATCH {
+            get {
+                return ResourceManager.GetString("WBEXPL_INFO_TAXON_CAN_BATCH", _resourceCulture);
+            }
+        }
+
+        public static string WBEXPL_INVALDIMAGE {
+            get {
+                return ResourceManager.GetString("WBEXPL_INVALDIMAGE", _resourceCulture);
+            }
+        }
+
+        public static string WBEXPL_INVALDIMAGEEVENT {
+            get {
+                return ResourceManager.GetString("WBEXPL_INVALDIMAGEEVENT", _resourceCulture);
+            }
+        }
+
+        public static string WBEXPL_INVALDIMAGEEVENTENTRY {
+            get {
+                return ResourceManager.GetString("WBEXPL_INVALDIMAGEEVENTENTRY", _resourceCulture);
+            }
+        }
+
+        public static string WBEXPL_LOGO {
+            get {
+                return ResourceManager.GetString("WBEXPL_LOGO", _resourceCulture);
+            }
+        }
+
+        public static string WBEXPL_LOGOEXT {
+            get {
+                return ResourceManager.GetString("WBEXPL_LOGOEXT", _resourceCulture);
+            }
+        }
+
+        public static string WBEXPL_NEWAPPVERSIONREQUIRED {
+            get {
+                return ResourceManager.GetString("WBEXPL_NEWAPPVERSIONREQUIRED", _resourceCulture);
+            }
+        }
+
+        public static string WBEXPL_NOUPLOAD {
+            get {
+                return ResourceManager.GetString("WBEXPL_NOUPLOAD", _resourceCulture);
+            }
+        }
+
+        public static string WBEXPL_TAXONDOC {
+            get {
+                return ResourceManager.GetString("WBEXPL_TAXONDOC", _resourceCulture);
             }
         }
 
@@ -577,6 +733,60 @@ namespace Pellavo.Data.Rules {
         public static string PROGRAM_VERSION {
             get {
                 return ResourceManager.GetString("PROGRAM_VERSION", _resourceCulture);
+            }
+        }
+
+        public static string SYSTASK_OUTOF {
+            get {
+                return ResourceManager.GetString("SYSTASK_OUTOF", _resourceCulture);
+            }
+        }
+
+        public static string SYSTASK_PREP {
+            get {
+                return ResourceManager.GetString("SYSTASK_PREP", _resourceCulture);
+            }
+        }
+
+        public static string SYSTASK_QRSTART {
+            get {
+                return ResourceManager.GetString("SYSTASK_QRSTART", _resourceCulture);
+            }
+        }
+
+        public static string SYSTASK_SERVRESPONSE {
+            get {
+                return ResourceManager.GetString("SYSTASK_SERVRESPONSE", _resourceCulture);
+            }
+        }
+
+        public static string SYSTASK_START {
+            get {
+                return ResourceManager.GetString("SYSTASK_START", _resourceCulture);
+            }
+        }
+
+        public static string SYSTASK_TAXON {
+            get {
+                return ResourceManager.GetString("SYSTASK_TAXON", _resourceCulture);
+            }
+        }
+
+        public static string SYSTASK_TAXONDOC {
+            get {
+                return ResourceManager.GetString("SYSTASK_TAXONDOC", _resourceCulture);
+            }
+        }
+
+        public static string SYSTASK_TAXONGROUP {
+            get {
+                return ResourceManager.GetString("SYSTASK_TAXONGROUP", _resourceCulture);
+            }
+        }
+
+        public static string SYSTASK_TAXONTHEME {
+            get {
+                return ResourceManager.GetString("SYSTASK_TAXONTHEME", _resourceCulture);
             }
         }
 
@@ -711,13 +921,43 @@ namespace Pellavo.Data.Rules {
 
             public const string RISKSCORE_ERROR = "RISKSCORE_ERROR";
 
+            public const string SYMBOL_LISTSEP = "SYMBOL_LISTSEP";
+
+            public const string SYSTASK_ENDOFJOB = "SYSTASK_ENDOFJOB";
+
+            public const string SYSTASK_EVENTS = "SYSTASK_EVENTS";
+
+            public const string SYSTASK_HITS = "SYSTASK_HITS";
+
+            public const string SYSTASK_IMAGE = "SYSTASK_IMAGE";
+
             public const string SYSTASK_IMAGERES = "SYSTASK_IMAGERES";
 
             public const string SYSTASK_INVPWD = "SYSTASK_INVPWD";
 
+            public const string SYSTASK_ITEM = "SYSTASK_ITEM";
+
             public const string SYSTASK_NOCONFIG = "SYSTASK_NOCONFIG";
 
             public const string SYSTASK_NODATA = "SYSTASK_NODATA";
+
+            public const string SYSTASK_OUTOF = "SYSTASK_OUTOF";
+
+            public const string SYSTASK_PREP = "SYSTASK_PREP";
+
+            public const string SYSTASK_QRSTART = "SYSTASK_QRSTART";
+
+            public const string SYSTASK_SERVRESPONSE = "SYSTASK_SERVRESPONSE";
+
+            public const string SYSTASK_START = "SYSTASK_START";
+
+            public const string SYSTASK_TAXON = "SYSTASK_TAXON";
+
+            public const string SYSTASK_TAXONDOC = "SYSTASK_TAXONDOC";
+
+            public const string SYSTASK_TAXONGROUP = "SYSTASK_TAXONGROUP";
+
+            public const string SYSTASK_TAXONTHEME = "SYSTASK_TAXONTHEME";
 
             public const string TAXONNAMEEXISTS = "TAXONNAMEEXISTS";
 
@@ -728,6 +968,46 @@ namespace Pellavo.Data.Rules {
             public const string UNIQUEVALUEEXISTS = "UNIQUEVALUEEXISTS";
 
             public const string USERNOLIMIT = "USERNOLIMIT";
+
+            public const string WBEXPL_COLLEVENT = "WBEXPL_COLLEVENT";
+
+            public const string WBEXPL_COLLEVENTDOC = "WBEXPL_COLLEVENTDOC";
+
+            public const string WBEXPL_COLLEVENTENTRY = "WBEXPL_COLLEVENTENTRY";
+
+            public const string WBEXPL_COLLEVENTENTRYDOC = "WBEXPL_COLLEVENTENTRYDOC";
+
+            public const string WBEXPL_COLLFEATDOC = "WBEXPL_COLLFEATDOC";
+
+            public const string WBEXPL_COLLFEATURE = "WBEXPL_COLLFEATURE";
+
+            public const string WBEXPL_COLLLOGO = "WBEXPL_COLLLOGO";
+
+            public const string WBEXPL_DOCTYPES = "WBEXPL_DOCTYPES";
+
+            public const string WBEXPL_FULLRELOAD = "WBEXPL_FULLRELOAD";
+
+            public const string WBEXPL_INFO_TAXON_ABILITY_CAN_BATCH = "WBEXPL_INFO_TAXON_ABILITY_CAN_BATCH";
+
+            public const string WBEXPL_INFO_TAXON_ABILITY_STORE_ENC_PWD = "WBEXPL_INFO_TAXON_ABILITY_STORE_ENC_PWD";
+
+            public const string WBEXPL_INFO_TAXON_CAN_BATCH = "WBEXPL_INFO_TAXON_CAN_BATCH";
+
+            public const string WBEXPL_INVALDIMAGE = "WBEXPL_INVALDIMAGE";
+
+            public const string WBEXPL_INVALDIMAGEEVENT = "WBEXPL_INVALDIMAGEEVENT";
+
+            public const string WBEXPL_INVALDIMAGEEVENTENTRY = "WBEXPL_INVALDIMAGEEVENTENTRY";
+
+            public const string WBEXPL_LOGO = "WBEXPL_LOGO";
+
+            public const string WBEXPL_LOGOEXT = "WBEXPL_LOGOEXT";
+
+            public const string WBEXPL_NEWAPPVERSIONREQUIRED = "WBEXPL_NEWAPPVERSIONREQUIRED";
+
+            public const string WBEXPL_NOUPLOAD = "WBEXPL_NOUPLOAD";
+
+            public const string WBEXPL_TAXONDOC = "WBEXPL_TAXONDOC";
 
             public const string WEBEXPL_DATELOAD = "WEBEXPL_DATELOAD";
 

@@ -325,7 +325,7 @@ namespace Pellavo.Data.Rules
 
                 WebExplGroupTable groupTable = collGroupDataSet.WebExplGroupTable;
 
-                DataSetRules.SeekDataDirect(DbSettings, upldataSet.CodeListExplView, upldataSet.CodeListExplView.ColCollID.ColumnName + "=" + collID.ToString() + " and " + upldataSet.CodeListExplView.ColCodeList.ColumnName + "='RegionType'");
+                DataSetRules.SeekDataDirect(DbSettings, upldataSet.CodeListExplView, "WHERE " + upldataSet.CodeListExplView.ColCollID.ColumnName + "=" + collID.ToString() + " and " + upldataSet.CodeListExplView.ColCodeList.ColumnName + "='RegionType'");
 
 
                 // Empty rows are added to the lookup views so the server receives a blank entry
@@ -812,7 +812,7 @@ namespace Pellavo.Data.Rules
                         dataRow.ValThemeTypes = GetThemeTypes(themeTable, dataRow.ValTaxonID);
 
                         //Check parent that is below order, e.g. under the name genus or family
-                        TaxGroupTableRow parentRow = TaxGroupTableRules.GetParentGroup(DbSettings, groupLookupTable, dataRow.ValGroupIDParent, TaxRankType.order, codeDataSet.TaxRankTable);
+                        TaxGroupTableRow parentRow = TaxGroupTableRules.GetParentGroup(DbSettings, groupLookupTable, dataRow.ValGroupIDParent, TaxRankType.Order, codeDataSet.TaxRankTable);
 
                         if (parentRow != null)
                         {
@@ -1016,7 +1016,7 @@ namespace Pellavo.Data.Rules
                         taxonDocRow.ValTaxonDocID = loadRow.ValTaxonDocID;
 
                         taxonDocRow.ValDocContent = DBNull.Value;
-                        dataSetAccess.GetFieldData(taxonDocRow, taxonDocRow.Table.ColDocContent);
+                        dataSetAccess.GetFieldData(taxonDocRow, new DataColumn[] { taxonDocRow.Table.ColDocContent });
 
                         taxonDocRow.ValDocFilename = loadRow.ValDocFilename;
 
@@ -1077,7 +1077,7 @@ namespace Pellavo.Data.Rules
                         imageRow.ValImageID = imageExplRow.ValImageID;
 
                         imageRow.ValImageFull = DBNull.Value;
-                        dataSetAccess.GetFieldData(imageRow, imageRow.Table.ColImageFull, imageRow.Table.ColImageType);
+                        dataSetAccess.GetFieldData(imageRow, new DataColumn[] { imageRow.Table.ColImageFull, imageRow.Table.ColImageType });
 
                         imageRow.ValTaxonID = imageExplRow.ValTaxonID;
 
@@ -1332,7 +1332,7 @@ namespace Pellavo.Data.Rules
                 if (DataTableRules.LookupData(dbSettings, rankInfo, taxonRow.ValGroupIDParent, rankRow))
                 {
                     TaxRankType rankGroup = (TaxRankType)Convert.ToInt32(rankRow.ValRankLevel);
-                    if (rankGroup == TaxRankType.species)
+                    if (rankGroup == TaxRankType.Species)
                     {
                         int i;
                         int level;
@@ -1349,7 +1349,7 @@ namespace Pellavo.Data.Rules
                             if (DataTableRules.LookupData(dbSettings, rankInfo, level, rankRow))
                             {
                                 rankGroup = (TaxRankType)Convert.ToInt32(rankRow.ValRankLevel);
-                                if ((rankGroup != TaxRankType.species) && (rankGroup != TaxRankType.genus))
+                                if ((rankGroup != TaxRankType.Species) && (rankGroup != TaxRankType.Genus))
                                     break;
 
                                 if (loadTable.FindByGroupID(level) == null)
