@@ -28,7 +28,7 @@ namespace Pellavo.Data.Rules
         /// <summary>
         /// Generator för unika ID-nummer.
         /// </summary>
-        private global::Caltevan.Data.Rules.IdGen idGen = new global::Caltevan.Data.Rules.IdGen();
+        private global::Caltevan.Data.Rules.IdGen idGen = new global::Pellavo.Data.Rules.IdGen();
 
         /// <summary>
         /// Objektstransformationer som skall göras vid val av fil.
@@ -125,10 +125,10 @@ namespace Pellavo.Data.Rules
 
             // Each code column is truncated together with its id column; the DonorType and
             // ContactType[] regions below read these values.
-            EmptyField.Truncate(rw, rw.Table.ColDonorTypeCode, rw.Table.ColDonorTypeID);
-            EmptyField.Truncate(rw, rw.Table.ColContactTypeCodes, rw.Table.ColContactTypeIDs);
+            EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColDonorTypeCode, rw.Table.ColDonorTypeID);
+            EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColContactTypeCodes, rw.Table.ColContactTypeIDs);
             // This call takes only the row, as opposed to the paired calls above it.
-            EmptyField.Truncate(rw);
+            EmptyField.ClearAllEmptyMarks(rw);
             CodeListTableRow clRow;
 
             #endregion
@@ -275,7 +275,8 @@ namespace Pellavo.Data.Rules
             #region ContactType[]
 
             // Codes are separated by '|' and empty parts are dropped. For example "A||B " is
-            // looked up as "A" and "B", and on success the ids are joined with ';', as in "3;7".
+            // looked up as "A" and "B", and on success the ids are joined with '|', as in "3|7",
+            // which is how the accept splits them into roles.
             string value = Field.ToString(rw.ValContactTypeCodes);
             string[] ids = value.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
             string list = string.Empty;
@@ -284,7 +285,7 @@ namespace Pellavo.Data.Rules
                 clRow = CodeListTableRules.FetchByValue(codeDataSet, collID, typeCode.Trim(), CodeListType.ExtContactType);
                 if (clRow != null)
                 {
-                    if (list.Length > 0) list += ";";
+                    if (list.Length > 0) list += "|";
                     list += clRow.ValCodeID;
                 }
                 else

@@ -67,6 +67,30 @@ namespace Pellavo.Tests
             Assert.Equal((int)ExItemStatusType.Accepted, Convert.ToInt32(ds.ExPermitTable[0].ValExItemStatus));
         }
 
+        // Staged contacts are checked by their rules as they go into the inbox: the contact type
+        // codes become the code ids, joined as the accept splits them into roles; an unknown code
+        // refuses the row.
+        [Fact]
+        public void StoreData_StagedContacts_TypeCodesBecomeIds_UnknownCodeRefused()
+        {
+            session.Sql("INSERT INTO CodeList (CodeID, CodeListTypeID, CodeValue, CollID) VALUES (501, 4, 'DON', 1), (502, 4, 'LEN', 1);");
+            new CodeDataSetRules(settings, StaticDataSet.LookupData).ChangeCollection(StaticDataSet.Code, 1);
+            ExJobDataSetRules rules = new ExJobDataSetRules(settings, StaticDataSet.LookupData);
+            ExJobDataSet ds = new ExJobDataSet();
+            using (FileParser parser = new FileParser())
+                ds = parser.Parse(session.DataFile("contacts.csv", "ConCode,ConName,ConTypeCodes\nK1,Kew,DON|LEN\n"), ds, true);
+
+            Assert.True(rules.StoreData(ds));
+            ExExtContactTable staged = new ExExtContactTable();
+            DataSetRules.SeekDataDirect(settings, staged, string.Empty);
+            Assert.Equal("501|502", staged[0].ValContactTypeIDs);
+
+            using (FileParser parser = new FileParser())
+                ds = parser.Parse(session.DataFile("contacts2.csv", "ConCode,ConName,ConTypeCodes\nK2,Lund,DON|XX\n"), ds, true);
+            Assert.False(rules.StoreData(ds));
+            Assert.NotEmpty(ds.ExExtContactTable[0].GetColumnError(ds.ExExtContactTable.ColContactTypeCodes));
+        }
+
         // A permit stored past its rules has no full name; the refresh task stores every permit
         // again through the rules, which build it.
         [Fact]
