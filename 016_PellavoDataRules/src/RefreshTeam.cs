@@ -72,13 +72,13 @@ namespace Pellavo.Data.Rules
             {
                 seekCondition = new QbConditions();
             }
-            // The same WHERE command is applied to both the individual and the team tables, so its
-            // conditions must be valid for both.
+            // The same conditions are applied to both the individual and the team tables, so they
+            // must be valid for both. Each seek builds its select from its own WHERE command.
             var seekDbCommand = BuildSQLWhere(DbSettings, seekCondition, null);
             try
             {
                 // Individuals
-                individualsDataSetRules.SeekData(dataParentIndividual.IndividualTable, seekDbCommand);
+                individualsDataSetRules.SeekData(dataParentIndividual.IndividualTable, seekDbCommand, null);
 
                 var countIndividuals = dataParentIndividual.IndividualTable.Count;
                 for (var i = 0; i < countIndividuals; i++)
@@ -116,7 +116,7 @@ namespace Pellavo.Data.Rules
                 }
 
                 // Team
-                teamDataSetRules.SeekData(dataParentTeam.TeamTable, seekDbCommand);
+                teamDataSetRules.SeekData(dataParentTeam.TeamTable, BuildSQLWhere(DbSettings, seekCondition, null), null);
 
                 var countTeams = dataParentTeam.TeamTable.Count;
                 for (var i = 0; i < countTeams; i++)
@@ -167,9 +167,9 @@ namespace Pellavo.Data.Rules
             new CodeDataSetRules(DbSettings, LookupDataSet);
             var codeDataSet = (CodeDataSet)LookupDataSet.GetDataSet("Code");
             codeDataSet.IndividualTable.Clear();
-            DataSetRules.SeekDataDirect(DbSettings, codeDataSet.IndividualTable);
+            DataSetRules.SeekDataDirect(DbSettings, codeDataSet.IndividualTable, (string)null);
             codeDataSet.TeamTable.Clear();
-            DataSetRules.SeekDataDirect(DbSettings, codeDataSet.TeamTable);
+            DataSetRules.SeekDataDirect(DbSettings, codeDataSet.TeamTable, (string)null);
         }
 
         public BackgroundWorker GetWorkerThread()

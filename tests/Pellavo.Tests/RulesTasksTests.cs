@@ -80,21 +80,42 @@ namespace Pellavo.Tests
             permits.PermitTable.AddRow(permit);
             DataSetRules.StoreDataDirect(settings, permits, permits.PermitTable);
 
+            Assert.Null(Run(new RefreshPermit(settings, StaticDataSet.LookupData)));
+            PermitTable live = new PermitTable();
+            DataSetRules.SeekDataDirect(settings, live, "WHERE PermitID = 7");
+            Assert.Equal("P-7, County Board", live[0].ValPermitFullName);
+        }
+
+        // The team refresh stores every individual again through its rules (which trim), then
+        // every team, whose names are rebuilt from its individuals, and reloads both code lists.
+        [Fact]
+        public void RefreshTeam_StoresIndividualsThenTeamsAndReloadsTheirLists()
+        {
+            session.Sql("INSERT INTO Individual (IndID, LastName, AbbrevName, RegInit, RegDate, ModInit, ModDate) VALUES (5, 'Linn', ' Linn C ', 'ad', '2020-01-01', 'ad', '2020-01-01');" +
+                "INSERT INTO Team (TeamID, TeamType, Abbrev, Name, IndNames, RegInit, RegDate, ModInit, ModDate) VALUES (6, 1, 'Linn', 'Linn', 'old', 'ad', '2020-01-01', 'ad', '2020-01-01');" +
+                "INSERT INTO TeamIndividual (TeamID, IndID, SortSeq) VALUES (6, 5, 1);");
+
+            Assert.Null(Run(new RefreshTeam(settings, StaticDataSet.LookupData)));
+            TeamTable live = new TeamTable();
+            DataSetRules.SeekDataDirect(settings, live, "WHERE TeamID = 6");
+            Assert.Equal("Linn C", live[0].ValIndNames);
+            Assert.Equal(1, StaticDataSet.Code.TeamTable.Count);
+        }
+
+        // Runs a system task as SysTaskForm does (Init, RunTask with the chosen conditions, the
+        // end taken from the worker) and gives the error it ended with.
+        private static Exception Run(ISystemTask task)
+        {
             Exception error = null;
             using (ManualResetEvent done = new ManualResetEvent(false))
             {
-                ISystemTask task = new RefreshPermit(settings, StaticDataSet.LookupData);
                 task.Init("1.0");
                 task.GetWorkerThread().RunWorkerCompleted += (s, e) => { error = e.Error; done.Set(); };
                 task.RunTask(new QbConditions());
                 Assert.True(done.WaitOne(TimeSpan.FromMinutes(1)));
                 task.Dispose();
             }
-
-            Assert.Null(error);
-            PermitTable live = new PermitTable();
-            DataSetRules.SeekDataDirect(settings, live, "WHERE PermitID = 7");
-            Assert.Equal("P-7, County Board", live[0].ValPermitFullName);
+            return error;
         }
     }
 
