@@ -123,7 +123,7 @@ namespace Pellavo.Data.Rules {
 
             IDbCommand dbCommand = BuildSQLWhere(this.DbSettings, conditions, null);
             try {
-                dataRules.SeekData(refDataSet.CollObjectTable, dbCommand);
+                dataRules.SeekData(refDataSet.CollObjectTable, dbCommand, null);
                 numOfRows = refDataSet.CollObjectTable.Count;
                 for (currRow = 0; currRow < numOfRows; currRow++) {
                     changed = false;

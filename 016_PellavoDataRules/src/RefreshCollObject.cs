@@ -110,7 +110,7 @@ namespace Pellavo.Data.Rules {
 
             IDbCommand dbCommand = BuildSQLWhere(this.DbSettings, conditions, null);
             try {
-                dataRules.SeekData(refDataSet.CollObjectTable, dbCommand);
+                dataRules.SeekData(refDataSet.CollObjectTable, dbCommand, null);
                 numOfRows = refDataSet.CollObjectTable.Count;
                 // The working table holds only the current batch and is cleared after each store.
                 currDataSet.CollObjectTable.Clear();

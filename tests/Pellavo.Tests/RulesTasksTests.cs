@@ -126,6 +126,16 @@ namespace Pellavo.Tests
             Assert.Equal(1, StaticDataSet.Code.TeamTable.Count);
         }
 
+        // The object refresh seeks the collection's objects by a WHERE command and stores each
+        // one again.
+        [Fact]
+        public void RefreshCollObject_SeeksTheCollectionsObjectsAndStoresThem()
+        {
+            session.Sql("INSERT INTO CollObject (ObjectID, CollID) VALUES (3, 1);");
+
+            Assert.Null(Run(new RefreshCollObject(settings, StaticDataSet.LookupData)));
+        }
+
         // Runs a system task as SysTaskForm does (Init, RunTask with the chosen conditions, the
         // end taken from the worker) and gives the error it ended with.
         private static Exception Run(ISystemTask task)
