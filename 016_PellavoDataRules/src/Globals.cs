@@ -9,6 +9,6 @@ namespace Pellavo.Data.Rules
 		public const string GColObjectTableValLibIDRadioID = "CollID";
 
 		/// <summary>Sort order of the contacts read by RefreshExtContact.</summary>
-		public const string GExtContactTableTableName = "ExtContact.LastName";
+		public const string GExtContactTableTableName = "ContactName";
 	}
 }

@@ -108,7 +108,7 @@ namespace Pellavo.Data.Rules
                 seekQuery += seekRelationalCondition.Length > 0 ? (seekQuery.Length > 0 ? " AND " + seekRelationalCondition : "WHERE " + seekRelationalCondition) : string.Empty;
                 seekDbCommand.CommandText = seekQuery;
 
-                DataSetRules.SeekDataDirect(DbSettings, data.TaxGroupTable, seekDbCommand);
+                DataSetRules.SeekDataDirect(DbSettings, data.TaxGroupTable, seekDbCommand, null);
 
                 var count = data.TaxGroupTable.Count;
                 dataChild.TaxGroupTable.Clear();

@@ -126,14 +126,16 @@ namespace Pellavo.Tests
             Assert.Equal(1, StaticDataSet.Code.TeamTable.Count);
         }
 
-        // The object refresh seeks the collection's objects by a WHERE command and stores each
-        // one again.
+        // The object and group refreshes seek their rows by a WHERE command and store each one
+        // again.
         [Fact]
-        public void RefreshCollObject_SeeksTheCollectionsObjectsAndStoresThem()
+        public void RefreshCollObjectAndTaxGroup_SeekTheirRowsAndStoreThem()
         {
-            session.Sql("INSERT INTO CollObject (ObjectID, CollID) VALUES (3, 1);");
+            session.Sql("INSERT INTO CollObject (ObjectID, CollID) VALUES (3, 1);" +
+                "INSERT INTO TaxGroup (GroupID) VALUES (5);");
 
             Assert.Null(Run(new RefreshCollObject(settings, StaticDataSet.LookupData)));
+            Assert.Null(Run(new RefreshTaxGroup(settings, StaticDataSet.LookupData)));
         }
 
         // Runs a system task as SysTaskForm does (Init, RunTask with the chosen conditions, the
