@@ -11,7 +11,7 @@ namespace Pellavo.Data.Common
 	using System.Xml.Serialization;
 
 	/// <summary>
-	/// Typed data set of UserCredTable, UserRole02View, RoleAuthTable, SysUsageTable.
+	/// Typed data set of UserRole02View, UserCredTable, RoleAuthTable, SysUsageTable.
 	/// </summary>
 	[Serializable()]
 	[ToolboxItem(true)]
@@ -24,10 +24,10 @@ namespace Pellavo.Data.Common
 
 		[NonSerialized]
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-		private UserCredTable tableUserCredTable;
+		private UserRole02View tableUserRole02View;
 		[NonSerialized]
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-		private UserRole02View tableUserRole02View;
+		private UserCredTable tableUserCredTable;
 		[NonSerialized]
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private RoleAuthTable tableRoleAuthTable;
@@ -87,16 +87,16 @@ namespace Pellavo.Data.Common
 
 		private void InitTables()
 		{
-			this.Tables.Add(new UserCredTable());
 			this.Tables.Add(new UserRole02View());
+			this.Tables.Add(new UserCredTable());
 			this.Tables.Add(new RoleAuthTable());
 			this.Tables.Add(new SysUsageTable());
 		}
 
 		internal void InitVars()
 		{
-			this.tableUserCredTable = ((UserCredTable)(this.Tables["UserCred"]));
 			this.tableUserRole02View = ((UserRole02View)(this.Tables["UserRole02"]));
+			this.tableUserCredTable = ((UserCredTable)(this.Tables["UserCred"]));
 			this.tableRoleAuthTable = ((RoleAuthTable)(this.Tables["RoleAuth"]));
 			this.tableSysUsageTable = ((SysUsageTable)(this.Tables["SysUsage"]));
 		}
@@ -221,21 +221,6 @@ namespace Pellavo.Data.Common
 
 		[Browsable(false)]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-		public UserCredTable UserCredTable
-		{
-			get
-			{
-				return this.tableUserCredTable;
-			}
-		}
-
-		private bool ShouldSerializeUserCredTable()
-		{
-			return false;
-		}
-
-		[Browsable(false)]
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		public UserRole02View UserRole02View
 		{
 			get
@@ -245,6 +230,21 @@ namespace Pellavo.Data.Common
 		}
 
 		private bool ShouldSerializeUserRole02View()
+		{
+			return false;
+		}
+
+		[Browsable(false)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		public UserCredTable UserCredTable
+		{
+			get
+			{
+				return this.tableUserCredTable;
+			}
+		}
+
+		private bool ShouldSerializeUserCredTable()
 		{
 			return false;
 		}

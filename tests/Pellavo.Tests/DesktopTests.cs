@@ -7,9 +7,11 @@ using System.Threading;
 using System.Windows.Forms;
 using Caltevan.Data.Access;
 using Caltevan.Windows.Forms;
+using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraNavBar;
 using Pellavo.Data.Common;
 using Pellavo.Data.Rules;
+using WinApp.Forms;
 using Xunit;
 
 namespace Pellavo.Tests
@@ -122,6 +124,35 @@ namespace Pellavo.Tests
                 Assert.Equal(new[] { "&1 Taxonomic ranks", "&2 Import inbox" }, recent.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
                 // Closed here: the main window's disposal leaves an open recent list painting (Mono).
                 recent.HideDropDown();
+            }
+        }
+
+        // With a second collection of the user and no screen open, the collection switch lists the
+        // user's collections and changes to the one chosen (MainForm.ConnectColl, CollSelForm).
+        [Fact]
+        public void MainForm_CollectionSwitch_ChangesToTheChosenCollection()
+        {
+            using (ProgramSession session = new ProgramSession("INSERT INTO Collection (CollID, CollCode, CollName, CollType, AccNoType, "
+                + "ModInit, ModDate) VALUES (2, 'HERB', 'Herbarium', 0, 2, 'ADM', '2000-01-01'); INSERT INTO UserRole (UserRoleID, PersInit, "
+                + "CollID, RoleID, ValidFrom, ModInit, ModDate) VALUES (2, 'ADM', 2, 1, '2000-01-01', 'ADM', '2000-01-01');"))
+            using (Desktop desktop = new Desktop(session))
+            {
+                int listed = 0;
+                EventHandler choose = null;
+                choose = (sender, e) =>
+                {
+                    CollSelForm dialog = Application.OpenForms.OfType<CollSelForm>().FirstOrDefault(f => f.Modal);
+                    if (dialog == null) return;
+                    Application.Idle -= choose;
+                    GridView view = ProgramSession.Part<GridView>(dialog, "grvColl");
+                    listed = view.RowCount;
+                    view.FocusedRowHandle = Enumerable.Range(0, listed).Single(i => ((UserRole02ViewRow)view.GetDataRow(i)).ValCollID.Equals(2));
+                    ProgramSession.Part<Button>(dialog, "btnOK").PerformClick();
+                };
+                Application.Idle += choose;
+                desktop.Click("tsbSelColl");
+                Assert.Equal(2, listed);
+                Assert.Equal(2, UserCredDataSetRules.CollID(StaticDataSet.UserCred));
             }
         }
 

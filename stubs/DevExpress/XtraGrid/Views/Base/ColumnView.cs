@@ -353,8 +353,12 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             IList newList = ListSource.Empty;
             CurrencyManager newCurrency = null;
+            // A DataSet with no DataMember shows its first table, as the DevExpress grid does.
+            string member = GridControl.DataMember;
+            DataSet dataSet = GridControl.DataSource as DataSet;
+            if (string.IsNullOrEmpty(member) && dataSet != null && dataSet.Tables.Count > 0) member = dataSet.Tables[0].TableName;
             if (IsShown && GridControl.DataSource != null)
-                newList = ListSource.Bind(GridControl, GridControl.DataSource, GridControl.DataMember, out newCurrency);
+                newList = ListSource.Bind(GridControl, GridControl.DataSource, member, out newCurrency);
             if (ReferenceEquals(newList, list) && newCurrency == currency)
             {
                 RefreshRows();
