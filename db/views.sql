@@ -834,6 +834,11 @@ CREATE VIEW tblTaxonRank AS
 SELECT r.RankID
 FROM TaxRank r;
 
+-- DISPLAY_NAME (CollForm's search by taxon name): the taxa's names as displayed.
+CREATE VIEW DISPLAY_NAME AS
+SELECT n.ValTaxonID AS TAXON_ID, n.ValTaxonName AS NAME_SEARCH
+FROM TaxonName n;
+
 -- StoreLocality (StoreAccess.IsStoreCodeInUse, from StoreConfigTableRules): the stores, each with
 -- its code and collection.
 CREATE VIEW StoreLocality AS

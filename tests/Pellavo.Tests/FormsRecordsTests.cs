@@ -7,7 +7,7 @@ using Xunit;
 namespace Pellavo.Tests
 {
     /// <summary>
-    /// The record screens of 005 and 007, each made as the desktop program makes it (the screen by
+    /// The record screens of 005, 007 and 011, each made as the desktop program makes it (the screen by
     /// MainForm, the dialog by the screen that shows it) and driven through its own controls on a
     /// database made from db/ (DESIGN.md, "How jobs are tried and tested"). Most record screens
     /// cannot be created or cannot store yet; the README says why.
@@ -78,6 +78,28 @@ namespace Pellavo.Tests
                 TaxonDataSet data = ProgramSession.Part<TaxonDataSet>(form, "TaxonData");
                 Assert.True(data.TaxonTable.Count == 1, session.Log);
                 Assert.Equal(new object[] { 1, "Abies alba" }, new object[] { data.TaxonTable[0].ValTaxonID, data.TaxonNameTable[0].ValTaxonName });
+            }
+        }
+
+        // The collection screen seeks by part of a taxon name (each word the start of one in the
+        // name, through the DISPLAY_NAME view) and finds only the objects of the taxa so named.
+        [Fact]
+        public void Collection_SoughtByTaxonName_FindsTheObjectsOfThatTaxon()
+        {
+            using (ProgramSession session = new ProgramSession(
+                "INSERT INTO Taxon (TaxonID) VALUES (1), (2);" +
+                "INSERT INTO TaxonName (ValNameID, ValNameIDRef, ValTaxonID, ValTaxonName, ValNameStatus, ValGroupID, ValRegInit, ValRegDate, ValModInit, ValModDate) VALUES " +
+                "(1, 1, 1, 'Abies alba', 0, '11', 'ADM', '2024-05-01', 'ADM', '2024-05-01'), (2, 2, 2, 'Abies nordmanniana', 0, '11', 'ADM', '2024-05-01', 'ADM', '2024-05-01');" +
+                "INSERT INTO CollObject (ObjectID, CollID, TaxonID) VALUES (5, 1, 1), (6, 1, 2);" +
+                "INSERT INTO CollItem (ItemID, ObjectID) VALUES (5, 5), (6, 6);"))
+            {
+                CollForm form = session.Open<CollForm>();
+                ProgramSession.Part<Control>(form, "taxonNameEdit").Text = "Abies al";
+                ProgramSession.Click(form, "queryMenuButton");
+
+                CollObject01View found = ProgramSession.Part<CollectionSeekDataSet>(form, "seekData").CollObject01View;
+                Assert.True(found.Count == 1, session.Log);
+                Assert.Equal(5, found[0].ValObjectID);
             }
         }
     }
