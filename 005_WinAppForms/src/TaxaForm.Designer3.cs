@@ -706,7 +706,10 @@ namespace WinApp.Forms
 			this.Controls.Add(this.TopHeaderPanel);
 			this.Controls.Add(this.ToolStripDock);
 			this.Controls.Add(this.MainMenu);
+			this.FormBorderStyle = FormBorderStyle.None;
 			this.MainMenuStrip = this.MainMenu;
+			this.MaximizeBox = false;
+			this.MinimizeBox = false;
 			this.ClientSize = new Size(1000, 680);
 			this.KeyPreview = true;
 			this.Name = "TaxaForm";

@@ -359,6 +359,7 @@ namespace WinApp.Forms
             // CollTaskForm
             //
             this.Name = "CollTaskForm";
+            this.Text = "Tasks";
             ((ISupportInitialize)(this.m_Data)).EndInit();
             ((ISupportInitialize)(this.m_Seek)).EndInit();
             ((ISupportInitialize)(this.bsParent)).EndInit();

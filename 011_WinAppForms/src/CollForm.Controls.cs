@@ -1864,8 +1864,12 @@ namespace WinApp.Forms
             this.Controls.Add(this.toolStripPanel);
             this.Controls.Add(this.statusStrip);
             this.Controls.Add(this.menuStrip);
+            this.FormBorderStyle = FormBorderStyle.None;
             this.MainMenuStrip = this.menuStrip;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
             this.Name = "CollForm";
+            this.Text = "Collection objects";
             this.ResumeLayout(false);
             this.PerformLayout();
         }

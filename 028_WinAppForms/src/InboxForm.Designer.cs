@@ -615,7 +615,10 @@ namespace WinApp.Forms
 			this.Controls.Add(this.topToolStripPanel);
 			this.Controls.Add(this.m_menu);
 			this.Controls.Add(this.statusBar);
+			this.FormBorderStyle = FormBorderStyle.None;
 			this.MainMenuStrip = this.m_menu;
+			this.MaximizeBox = false;
+			this.MinimizeBox = false;
 			this.Name = "InboxForm";
 			this.Text = "Import inbox";
 			((System.ComponentModel.ISupportInitialize)(this.exJobDataSet)).EndInit();

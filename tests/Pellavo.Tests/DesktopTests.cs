@@ -27,7 +27,7 @@ namespace Pellavo.Tests
     /// </summary>
     public class DesktopTests
     {
-        // Screens that do not open yet, with the reason; every other screen must open.
+        // Screens that do not open yet (or open framed), with the reason; every other screen must open.
         private static readonly Dictionary<string, string> KnownFailures = Known(
             // README, "What cannot work": a designer sets a culture (a DataSet's Locale) from a
             // hidden string, and new CultureInfo(<placeholder>) throws CultureNotFoundException;
@@ -43,7 +43,9 @@ namespace Pellavo.Tests
             "hidden column, filter or binding name", "ReportForm MapReportForm LabelForm ItemManageForm CatalogItemForm",
             // Not mended yet: the database holds no assembly signature (SYSSTATUS), so
             // DbSysConfig.IsValidAssembly refuses, DbConfig.ConnActiveList is null and OnLoad throws.
-            "no assembly signature", "ConfigForm");
+            "no assembly signature", "ConfigForm",
+            // README, "What cannot work": ImportForm's designer half is lost; it keeps its window frame.
+            "no designer half", "ImportForm");
 
         private static Dictionary<string, string> Known(params string[] reasonsAndScreens)
         {
@@ -201,7 +203,7 @@ namespace Pellavo.Tests
                 Idle();
             }
 
-            /// <summary>Clicks a menu link; null when its screen is open and shown, else what went wrong.</summary>
+            /// <summary>Clicks a menu link; null when its screen is open and shown without a frame, else what went wrong.</summary>
             public string Open(ToolStripMenuItem link, string className)
             {
                 int logged = session.Log.Length;
@@ -214,7 +216,7 @@ namespace Pellavo.Tests
                 ChildForm form = Main.ActiveChildForm();
                 if (uiErrors.Count > 0) return uiErrors[0].ToString();
                 if (form == null || form.GetType().FullName != className || !form.Visible) return session.Log.Substring(logged);
-                return null;
+                return form.FormBorderStyle == FormBorderStyle.None ? null : "a window frame inside the main window";
             }
 
             // What the message loop does between messages: the actions' idle-time updates, whose
