@@ -65,6 +65,7 @@ namespace Pellavo.Data.Rules
         public override void Validate(DbSettings dbSettings, DataRow rwBase, ILookupDataSet lookupDataSet)
         {
             ExJobTableRow rw = (ExJobTableRow)rwBase;
+            if (Convert.IsDBNull(rw.ValJobID) || Convert.ToInt32(rw.ValJobID) < 0) rw.ValJobID = idGen.NextId(dbSettings, rw.Table);
         }
 
         #endregion

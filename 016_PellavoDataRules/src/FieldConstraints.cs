@@ -50,7 +50,7 @@ namespace Pellavo.Data.Rules
 	/// </summary>
 	public static class ValuePair
 	{
-		public const string strNameSeperator = ",";
+		public const string strNameSeperator = "|";
 	}
 
 	/// <summary>

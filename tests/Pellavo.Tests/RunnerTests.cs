@@ -88,6 +88,38 @@ namespace Pellavo.Tests
             Assert.Equal(2, Rows(new PermitTable()));
         }
 
+        // A permit of two types is stored with both: the type ids are joined as the accept splits
+        // them.
+        [Fact]
+        public void ImportData_PermitOfTwoTypes_StoredWithBoth()
+        {
+            session.Sql("INSERT INTO CodeList (CodeID, CodeListTypeID, CodeValue, CollID) VALUES (901, 30, 'CITES', 1), (902, 30, 'ABS', 1);");
+            new CodeDataSetRules(DbConfig.DbSettings, StaticDataSet.LookupData).ChangeCollection(StaticDataSet.Code, 1);
+
+            ImportData(session.DataFile("permits.csv", "PermitNumber,PermitIssuer,PermitTypes\nP-1,County Board,CITES|ABS\n"));
+
+            Assert.True(0 == Environment.ExitCode, log.ToString());
+            PermitTypeTable types = new PermitTypeTable();
+            Rows(types);
+            Assert.Equal(new[] { 901, 902 }, types.Cast<PermitTypeTableRow>().Select(t => Convert.ToInt32(t.ValPermitCodeID)).OrderBy(i => i));
+        }
+
+        // Each import is a job with an id of the id generator, and its staged rows point at it.
+        [Fact]
+        public void ImportData_TwoImports_JobIdsFromTheGenerator_RowsKeepTheirJob()
+        {
+            ImportData(session.DataFile("a.csv", "PermitNumber,PermitIssuer\nP-1,County Board\n"));
+            ImportData(session.DataFile("b.csv", "PermitNumber,PermitIssuer\nP-2,County Board\n"));
+
+            ExJobTable jobs = new ExJobTable();
+            ExPermitTable staged = new ExPermitTable();
+            Assert.Equal(2, Rows(jobs));
+            Assert.Equal(2, Rows(staged));
+            Assert.All(jobs.Cast<ExJobTableRow>(), j => Assert.True(Convert.ToInt32(j.ValJobID) > 0));
+            Assert.Equal(new object[] { "a.csv", "b.csv" }, staged.Cast<ExPermitTableRow>().OrderBy(p => p.ValPermitNumber)
+                .Select(p => jobs.FindByJobID(Convert.ToInt32(p.ValJobID)).ValSourceName));
+        }
+
         // Each SELECT of the file becomes a file of its own, named after its table, zipped.
         [Fact]
         public void ExportData_SelectFile_ZipOfOneCsvPerTable()
