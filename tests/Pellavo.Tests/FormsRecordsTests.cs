@@ -50,8 +50,7 @@ namespace Pellavo.Tests
                 dialog.Show();
                 Application.DoEvents();
 
-                // The names grid is bound to the dialog's TaxonSeekDataSet (see the README for
-                // what it shows).
+                // The dialog finds the names into its TaxonSeekDataSet, to which its names grid is bound.
                 TaxonName01View names = ProgramSession.Part<TaxonSeekDataSet>(dialog, "taxonSeekDataSet").TaxonName01View;
                 Assert.Equal("Abies", ProgramSession.Part<Control>(dialog, "groupNameTextEdit").Text);
                 Assert.Equal(new object[] { "Abies alba" }, names.Cast<TaxonName01ViewRow>().Select(n => n.ValTaxonName).ToArray());
