@@ -57,6 +57,11 @@ namespace Pellavo.Tests
             }
         }
 
+        // Two taxa of group 11, Abies alba (1) and Abies nordmanniana (2).
+        private const string TwoTaxa = "INSERT INTO Taxon (TaxonID) VALUES (1), (2);" +
+            "INSERT INTO TaxonName (ValNameID, ValNameIDRef, ValTaxonID, ValTaxonName, ValNameStatus, ValGroupID, ValRegInit, ValRegDate, ValModInit, ValModDate) VALUES " +
+            "(1, 1, 1, 'Abies alba', 0, '11', 'ADM', '2024-05-01', 'ADM', '2024-05-01'), (2, 2, 2, 'Abies nordmanniana', 0, '11', 'ADM', '2024-05-01', 'ADM', '2024-05-01');";
+
         // The taxon screen sets up its rank conditions from the ranks its taxa are named in
         // (TaxRankTableRules over the views of db/views.sql), seeks by the name typed into its
         // search box and loads the single hit with its names.
@@ -66,9 +71,7 @@ namespace Pellavo.Tests
             using (ProgramSession session = new ProgramSession(
                 "INSERT INTO TaxRank (RankID, RankName, RankLevel) VALUES (6, 'Genus', 6);" +
                 "INSERT INTO TaxGroup (GroupID, GroupName, GroupNameEx, GroupTree, RankID) VALUES (11, 'Abies', 'Abies', '0011', 6);" +
-                "INSERT INTO Taxon (TaxonID) VALUES (1), (2);" +
-                "INSERT INTO TaxonName (ValNameID, ValNameIDRef, ValTaxonID, ValTaxonName, ValNameStatus, ValGroupID, ValRegInit, ValRegDate, ValModInit, ValModDate) VALUES " +
-                "(1, 1, 1, 'Abies alba', 0, '11', 'ADM', '2024-05-01', 'ADM', '2024-05-01'), (2, 2, 2, 'Abies nordmanniana', 0, '11', 'ADM', '2024-05-01', 'ADM', '2024-05-01');"))
+                TwoTaxa))
             {
                 TaxaForm form = session.Open<TaxaForm>();
                 ProgramSession.Part<Control>(form, "NoteInputEdit").Text = "Abies alba";
@@ -86,9 +89,7 @@ namespace Pellavo.Tests
         public void Collection_SoughtByTaxonName_FindsTheObjectsOfThatTaxon()
         {
             using (ProgramSession session = new ProgramSession(
-                "INSERT INTO Taxon (TaxonID) VALUES (1), (2);" +
-                "INSERT INTO TaxonName (ValNameID, ValNameIDRef, ValTaxonID, ValTaxonName, ValNameStatus, ValGroupID, ValRegInit, ValRegDate, ValModInit, ValModDate) VALUES " +
-                "(1, 1, 1, 'Abies alba', 0, '11', 'ADM', '2024-05-01', 'ADM', '2024-05-01'), (2, 2, 2, 'Abies nordmanniana', 0, '11', 'ADM', '2024-05-01', 'ADM', '2024-05-01');" +
+                TwoTaxa +
                 "INSERT INTO CollObject (ObjectID, CollID, TaxonID) VALUES (5, 1, 1), (6, 1, 2);" +
                 "INSERT INTO CollItem (ItemID, ObjectID) VALUES (5, 5), (6, 6);"))
             {
