@@ -2953,7 +2953,7 @@ CREATE TABLE UserCred (
 );
 
 -- view UserRole02 (class UserRole02View) skipped: write CREATE VIEW UserRole02 AS SELECT ... giving
---   PersInit, CollID, CollCode, CollName, RoleID
+--   PersInit, CollID, ValCollCode, ValCollName, RoleID
 
 CREATE TABLE UserAuth (
 	PersInit VARCHAR(10) NOT NULL COLLATE NOCASE,

@@ -47,7 +47,7 @@ FROM ExCollInsp;
 -- UserRole02View (UserCredDataSet, db/spec/user.spec): the collections a user may work in, one row
 -- per role, with the collection's code and name.
 CREATE VIEW UserRole02 AS
-SELECT r.PersInit, r.CollID, c.CollCode, c.CollName, r.RoleID
+SELECT r.PersInit, r.CollID, c.CollCode AS ValCollCode, c.CollName AS ValCollName, r.RoleID
 FROM UserRole r
 	JOIN Collection c ON c.CollID = r.CollID;
 

@@ -179,12 +179,12 @@ namespace Pellavo.Data.Common
 			this.columnCollID.AllowDBNull = false;
 			this.columnCollID.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnCollID);
-			this.columnCollCode = new DataColumn("CollCode", typeof(string), string.Empty, MappingType.Element);
+			this.columnCollCode = new DataColumn("ValCollCode", typeof(string), string.Empty, MappingType.Element);
 			this.columnCollCode.AllowDBNull = true;
 			this.columnCollCode.MaxLength = 20;
 			this.columnCollCode.DefaultValue = System.Convert.DBNull;
 			base.Columns.Add(this.columnCollCode);
-			this.columnCollName = new DataColumn("CollName", typeof(string), string.Empty, MappingType.Element);
+			this.columnCollName = new DataColumn("ValCollName", typeof(string), string.Empty, MappingType.Element);
 			this.columnCollName.AllowDBNull = true;
 			this.columnCollName.MaxLength = 100;
 			this.columnCollName.DefaultValue = System.Convert.DBNull;
@@ -203,8 +203,8 @@ namespace Pellavo.Data.Common
 		{
 			this.columnPersInit = base.Columns["PersInit"];
 			this.columnCollID = base.Columns["CollID"];
-			this.columnCollCode = base.Columns["CollCode"];
-			this.columnCollName = base.Columns["CollName"];
+			this.columnCollCode = base.Columns["ValCollCode"];
+			this.columnCollName = base.Columns["ValCollName"];
 			this.columnRoleID = base.Columns["RoleID"];
 		}
 

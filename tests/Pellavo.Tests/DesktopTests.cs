@@ -130,7 +130,8 @@ namespace Pellavo.Tests
         }
 
         // With a second collection of the user and no screen open, the collection switch lists the
-        // user's collections and changes to the one chosen (MainForm.ConnectColl, CollSelForm).
+        // user's collections by code and name and changes to the one chosen (MainForm.ConnectColl,
+        // CollSelForm).
         [Fact]
         public void MainForm_CollectionSwitch_ChangesToTheChosenCollection()
         {
@@ -140,6 +141,7 @@ namespace Pellavo.Tests
             using (Desktop desktop = new Desktop(session))
             {
                 int listed = 0;
+                object code = null;
                 EventHandler choose = null;
                 choose = (sender, e) =>
                 {
@@ -148,12 +150,14 @@ namespace Pellavo.Tests
                     Application.Idle -= choose;
                     GridView view = ProgramSession.Part<GridView>(dialog, "grvColl");
                     listed = view.RowCount;
-                    view.FocusedRowHandle = Enumerable.Range(0, listed).Single(i => ((UserRole02ViewRow)view.GetDataRow(i)).ValCollID.Equals(2));
+                    view.FocusedRowHandle = Enumerable.Range(0, listed).Single(i => "Herbarium".Equals(view.GetRowCellValue(i, view.Columns["ValCollName"])));
+                    code = view.GetRowCellValue(view.FocusedRowHandle, view.Columns["ValCollCode"]);
                     ProgramSession.Part<Button>(dialog, "btnOK").PerformClick();
                 };
                 Application.Idle += choose;
                 desktop.Click("tsbSelColl");
                 Assert.Equal(2, listed);
+                Assert.Equal("HERB", code);
                 Assert.Equal(2, UserCredDataSetRules.CollID(StaticDataSet.UserCred));
             }
         }
