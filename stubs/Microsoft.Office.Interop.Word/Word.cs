@@ -54,7 +54,7 @@ namespace Microsoft.Office.Interop.Word
 
     public interface Field
     {
-        Range Result { get; }
+        Range Code { get; }
         void Delete();
     }
 

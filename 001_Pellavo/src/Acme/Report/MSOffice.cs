@@ -95,11 +95,11 @@ namespace Pellavo.Report
 
 			foreach ( Field f in oDoc.Fields )
 			{
-				// Only the first field whose result text starts with "MERGEFIELD" and contains '='
+				// Only the first field whose field code starts with "MERGEFIELD" and contains '='
 				// is examined; later fields are ignored.
-				if ( f.Result != null && f.Result.Text != null && f.Result.Text.StartsWith ( "MERGEFIELD" ) )
+				if ( f.Code != null && f.Code.Text != null && f.Code.Text.TrimStart ().StartsWith ( "MERGEFIELD" ) )
 				{
-					string[] fn = f.Result.Text.Split ( '=' );
+					string[] fn = f.Code.Text.Split ( '=' );
 					if ( fn.Length >= 2 )
 					{
 						// The value keeps its surrounding spaces, so only an exact " voyager " or
