@@ -105,9 +105,9 @@ namespace Pellavo.Report
                 foreach (string fileName in Directory.GetFiles(destFolder, templateFile))
                 {
                     string srcFileName = Path.GetFileName(fileName);
-                    // Matching is a case-insensitive substring test, so a name contained in a
-                    // longer listed entry also counts as already present.
-                    if (retValue.Find(delegate(string e) { return e.Contains(srcFileName, StringComparison.OrdinalIgnoreCase); }) == null)
+                    // Matching is a case-insensitive test on the whole file name, ignoring the
+                    // source suffix of listed entries.
+                    if (retValue.Find(delegate(string e) { return e.StartsWith(srcFileName + " (", StringComparison.OrdinalIgnoreCase); }) == null)
                     {
                         retValue.Add(srcFileName + " (Template)");
                     }
@@ -119,14 +119,16 @@ namespace Pellavo.Report
                 localpath = new Uri(Application.StartupPath).LocalPath;
             }
 
-            // Unlike the configured folder, this folder is not checked for existence first, and
-            // GetFiles throws if it is absent.
-            foreach (string fileName in Directory.GetFiles(Path.Combine(localpath, "Template"), templateFile))
+            // Like the configured folder, this folder is only searched when it exists.
+            if (Directory.Exists(Path.Combine(localpath, "Template")))
             {
-                string srcFileName = Path.GetFileName(fileName);
-                if (retValue.Find(delegate(string e) { return e.Contains(srcFileName, StringComparison.OrdinalIgnoreCase); }) == null)
+                foreach (string fileName in Directory.GetFiles(Path.Combine(localpath, "Template"), templateFile))
                 {
-                    retValue.Add(srcFileName + " (AllInOne)");
+                    string srcFileName = Path.GetFileName(fileName);
+                    if (retValue.Find(delegate(string e) { return e.StartsWith(srcFileName + " (", StringComparison.OrdinalIgnoreCase); }) == null)
+                    {
+                        retValue.Add(srcFileName + " (AllInOne)");
+                    }
                 }
             }
 
