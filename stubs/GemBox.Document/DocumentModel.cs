@@ -71,7 +71,7 @@ namespace GemBox.Document
 
     public enum HeaderFooterType
     {
-        FooterFirst
+        FooterDefault
     }
 
     public enum HorizontalAlignment

@@ -77,9 +77,8 @@ namespace Pellavo.Report
                     new Run(document, " /"), new Field(document, FieldType.NumPages)}) {
                     ParagraphFormat = new ParagraphFormat(){Alignment = HorizontalAlignment.Center, SpaceBefore = 10}};
 
-                // Only the first-page footer is set, so the page number appears on the first page
-                // of section 0 only.
-                HeaderFooter header = new HeaderFooter(document, HeaderFooterType.FooterFirst, new Block[] {para});
+                // The default footer is set, so the page number appears on every page of section 0.
+                HeaderFooter header = new HeaderFooter(document, HeaderFooterType.FooterDefault, new Block[] {para});
 
                 // Assumes the loaded document has at least one section.
                 document.Sections[0].HeadersFooters.Add(header);
