@@ -177,7 +177,7 @@ namespace WinApp.Forms
                 if (m_localMapViewForm == null || m_localMapViewForm.IsDisposed)
                     m_localMapViewForm = new GMapViewForm();
                 // The sort text differs only when the table has a ReportSortOrder column.
-                string s=((report.DataSet.Tables[0].Columns.Contains("ReportSortOrder")) ? "," : "");
+                string s=((report.DataSet.Tables[0].Columns.Contains("ReportSortOrder")) ? ",ReportSortOrder" : "");
                 report.DataSet.Tables[0].DefaultView.Sort = "ReportRouteID" + s;
                     
                 // The marker types are passed in this order: location, then item. The viewer also
