@@ -27,10 +27,12 @@ namespace WinApp.Forms
             InitializeComponent();
 
             // Reloads the list whenever the report types change anywhere in the application.
-            CodeDataSetRules.ReportTypesChanged += (e, args) =>
-                {
-                    this.RefreshData();
-                };
+            CodeDataSetRules.ReportTypesChanged += this.OnReportTypesChanged;
+        }
+
+        private void OnReportTypesChanged(object sender, EventArgs args)
+        {
+            this.RefreshData();
         }
 
         /// <summary> 
@@ -96,6 +98,7 @@ namespace WinApp.Forms
         {
             if( disposing )
             {
+                CodeDataSetRules.ReportTypesChanged -= this.OnReportTypesChanged;
                 if (m_components != null)
                 {
                     m_components.Dispose();
