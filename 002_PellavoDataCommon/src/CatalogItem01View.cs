@@ -864,9 +864,10 @@ namespace Pellavo.Data.Common
 			// later to InitClass therefore stays read-only unless it is listed below.
 			foreach (DataColumn c in this.Columns)
 				c.ReadOnly = true;
-			// Only these eight columns take direct writes. Setting any other Val property on a row
+			// Only these nine columns take direct writes. Setting any other Val property on a row
 			// throws a ReadOnlyException.
 			this.ColCatItemID.ReadOnly = false;
+			this.ColStoreID.ReadOnly = false;
 			this.ColCatID.ReadOnly = false;
 			this.ColStockID.ReadOnly = false;
 			this.ColCatNo.ReadOnly = false;
