@@ -109,8 +109,8 @@ namespace Pellavo.Data.Common {
         /// </summary>
         private void InitRelations() {
             this.Relations.Add(this.PlotTable.TableName + "_" + this.LocalityTable.TableName, new global::System.Data.DataColumn[] {
-                            this.PlotTable.ColLocID}, new global::System.Data.DataColumn[] {
-                            this.LocalityTable.ColLocID}, false);
+                            this.LocalityTable.ColLocID}, new global::System.Data.DataColumn[] {
+                            this.PlotTable.ColLocID}, false);
         }
 
         /// <summary>
