@@ -94,14 +94,14 @@ namespace Pellavo.Data.Common
 			: base(table.TableName) 
 		{
 			// copy properties
-			if (table.CaseSensitive != table.DataSet.CaseSensitive)
+			if (table.DataSet == null || table.CaseSensitive != table.DataSet.CaseSensitive)
 				this.CaseSensitive = table.CaseSensitive;
-			// CaseSensitive, Locale and Namespace are set only where the source differs from its
-			// DataSet, so values the source only inherits from its DataSet stay inherited here
-			// too.
-			if (table.Locale.ToString() != table.DataSet.Locale.ToString())
+			// CaseSensitive, Locale and Namespace are set only where the source has no DataSet or
+			// differs from its DataSet, so values the source only inherits from its DataSet stay
+			// inherited here too.
+			if (table.DataSet == null || table.Locale.ToString() != table.DataSet.Locale.ToString())
 				this.Locale = table.Locale;
-			if ((table.Namespace != table.DataSet.Namespace))
+			if (table.DataSet == null || (table.Namespace != table.DataSet.Namespace))
 				this.Namespace = table.Namespace;
 			
 			this.Prefix = table.Prefix;
