@@ -71,11 +71,11 @@ namespace Pellavo.Data.Common
 			: base(table.TableName) 
 		{
 			// copy properties
-			if (table.CaseSensitive != table.DataSet.CaseSensitive)
+			if (table.DataSet == null || table.CaseSensitive != table.DataSet.CaseSensitive)
 				this.CaseSensitive = table.CaseSensitive;
-			if (table.Locale.ToString() != table.DataSet.Locale.ToString())
+			if (table.DataSet == null || table.Locale.ToString() != table.DataSet.Locale.ToString())
 				this.Locale = table.Locale;
-			if ((table.Namespace != table.DataSet.Namespace))
+			if (table.DataSet == null || (table.Namespace != table.DataSet.Namespace))
 				this.Namespace = table.Namespace;
 			
 			this.Prefix = table.Prefix;
