@@ -74,13 +74,13 @@ namespace Pellavo.Data.Common {
         
         public EMailTemplateTable(global::System.Data.DataTable table) {
             this.TableName = table.TableName;
-            if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
+            if (((table.DataSet == null) || (table.CaseSensitive != table.DataSet.CaseSensitive))) {
                 this.CaseSensitive = table.CaseSensitive;
             }
-            if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
+            if (((table.DataSet == null) || (table.Locale.ToString() != table.DataSet.Locale.ToString()))) {
                 this.Locale = table.Locale;
             }
-            if ((table.Namespace != table.DataSet.Namespace)) {
+            if (((table.DataSet == null) || (table.Namespace != table.DataSet.Namespace))) {
                 this.Namespace = table.Namespace;
             }
             this.Prefix = table.Prefix;
