@@ -56,7 +56,7 @@ namespace Pellavo.Data.Common {
             // than becoming a generic DataTable.
             if ((this.DetermineSchemaSerializationMode(info, context) == global::System.Data.SchemaSerializationMode.IncludeSchema)) {
                 global::System.Data.DataSet ds = new global::System.Data.DataSet();
-                ds.ReadXmlSchema(new global::System.Xml.XmlTextReader(new global::System.IO.StringReader(strSchema)));
+                ds.ReadXmlSchema(new global::System.Xml.XmlTextReader(new global::System.IO.StringReader(strSchema)) { XmlResolver = null });
                 // The typed table must exist before Merge. Otherwise MissingSchemaAction.Add would
                 // create a plain table under the same name, and the cast in InitVars would fail.
                 this.InitTables();
@@ -72,7 +72,7 @@ namespace Pellavo.Data.Common {
                 this.InitVars();
             }
             else {
-                this.ReadXmlSchema(new global::System.Xml.XmlTextReader(new global::System.IO.StringReader(strSchema)));
+                this.ReadXmlSchema(new global::System.Xml.XmlTextReader(new global::System.IO.StringReader(strSchema)) { XmlResolver = null });
             }
             // Row data is read only after the schema is in place, so the rows load into the
             // columns just built.
