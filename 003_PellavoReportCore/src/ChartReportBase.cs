@@ -33,6 +33,7 @@ namespace Pellavo.Report.Core
                 if (dataSet == null)
                 {
                     this.RaiseQueryStartEvent();
+                    dataSet = this.DataSet;
                     if (dataSet == null)
                         dataSet = DbReportBase.CreateDataSet(this.DbSettings, this.SqlQueryMod, "Table0");
                     this.DataSet = dataSet;
