@@ -97,13 +97,13 @@ namespace Pellavo.Report.Core
             tHideOtherCollectorValues = !UserCredDataSetRules.IsUserInRole (aUser,CallingForm,AccessLevel.Write);
           
             tColValEventKindAcc = aDataTable.Columns["ValEventKindAcc"];
-            tColEventKindAcc = aDataTable.Columns["EventKindAcc"];
-            tColValEventTaxon = aDataTable.Columns["ValEventTaxon"];
+            tColEventKindAcc = aDataTable.Columns["EventKindAcc"] ?? aDataTable.Columns.Add ("EventKindAcc",typeof (string));
+            tColValEventTaxon = aDataTable.Columns["ValEventTaxon"] ?? aDataTable.Columns.Add ("ValEventTaxon",typeof (string));
             tColValEventMeasurements = aDataTable.Columns["ValEventMeasurements"];
             tColValEventType = aDataTable.Columns["ValEventType"];
-            tColEventType = aDataTable.Columns["EventType"];
+            tColEventType = aDataTable.Columns["EventType"] ?? aDataTable.Columns.Add ("EventType",typeof (string));
             tColValEventStatus = aDataTable.Columns["ValEventStatus"];
-            tColEventStatus = aDataTable.Columns["EventStatus"];
+            tColEventStatus = aDataTable.Columns["EventStatus"] ?? aDataTable.Columns.Add ("EventStatus",typeof (string));
             tColValEventDates = aDataTable.Columns["ValEventDates"];
             tColValTaxonID = aDataTable.Columns["ValTaxonID"];
             tColValCollObjectID = aDataTable.Columns["ValCollObjectID"];
