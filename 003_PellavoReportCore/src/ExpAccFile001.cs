@@ -45,7 +45,7 @@ namespace Pellavo.Report.Core
 	                "INNER JOIN " +tWESEPresent + " p ON e.ValCollEventID = p.ValCollEventID " +
 	                "INNER JOIN " +tWESEFile + " f ON p.ValObjFileMapID = f.ValObjFileMapID " +
 	                "INNER JOIN " +tWESCollObjectDoc + " d ON f.ValCollObjectDocID = d.ValCollObjectDocID " +
-	                "INNER JOIN " +tWESCollObject + " o ON d.ValDBlockID = o.ValCollObjectID " +
+	                "INNER JOIN " +tWESCollObject + " o ON d.ValCollObjectID = o.ValCollObjectID " +
 	                "INNER JOIN " +tWESDBlock + " k ON o.ValFileDBlockID = k.ValDBlockID " +
 	                "INNER JOIN " +tWESDVersion + " v ON k.ValVersionID = v.ValVersionID " +
 	                "INNER JOIN " +tWESDFormat + " r ON v.ValDFormatID = r.ValDFormatID " +
@@ -107,7 +107,6 @@ namespace Pellavo.Report.Core
                 }
 
                 // Transfer attributes to parameter file                
-                aDataTable.Columns.Remove (aColOrigName);
                 {
                     // The sheet is built from every remaining column, FileName included, so it
                     // lists the entry path of each file.
