@@ -43,7 +43,7 @@ namespace Pellavo.Report.Core
 	                "INNER JOIN " +tWESEPresent + " p ON e.ValCollEventID = p.ValCollEventID " +
 	                "INNER JOIN " +tWESEFile + " f ON p.ValObjFileMapID = f.ValObjFileMapID " +
 	                "INNER JOIN " +tWESCollObjectDoc + " d ON f.ValCollObjectDocID = d.ValCollObjectDocID " +
-	                "INNER JOIN " +tWESCollObject + " o ON d.ValDBlockID = o.ValCollObjectID " +
+	                "INNER JOIN " +tWESCollObject + " o ON d.ValCollObjectID = o.ValCollObjectID " +
 	                "INNER JOIN " +tWESDBlock + " k ON o.ValFileDBlockID = k.ValDBlockID " +
 	                "INNER JOIN " +tWESDVersion + " v ON k.ValVersionID = v.ValVersionID " +
 	                "INNER JOIN " +tWESDFormat + " r ON v.ValDFormatID = r.ValDFormatID " +
