@@ -434,6 +434,8 @@ namespace Pellavo.Report.Core
 
             // Create the XmlTextWriter (should be forward only)
             XmlTextWriter writer = new System.Xml.XmlTextWriter(fileName, Encoding.UTF8);
+            try
+            {
             writer.Formatting = Formatting.Indented;
             writer.WriteStartDocument();
 
@@ -494,11 +496,11 @@ namespace Pellavo.Report.Core
             // Loop through each output
             foreach (DataRow dataRow in dataTable.Rows)
             {
-                // Convert.ToInt32 throws on DBNull. Every row therefore needs a collection id, a
-                // name id and an object id, including rows whose left joins found no object.
-                collId = Convert.ToInt32(dataRow[colCollId]);
-                taxId = Convert.ToInt32(dataRow[colTaxId]);
-                objId = Convert.ToInt32(dataRow[colObjId]);
+                // An id missing from the left joins is read as int.MinValue, which differs from the
+                // -1 used for no open element, so such rows still get their own elements.
+                collId = Convert.IsDBNull(dataRow[colCollId]) ? int.MinValue : Convert.ToInt32(dataRow[colCollId]);
+                taxId = Convert.IsDBNull(dataRow[colTaxId]) ? int.MinValue : Convert.ToInt32(dataRow[colTaxId]);
+                objId = Convert.IsDBNull(dataRow[colObjId]) ? int.MinValue : Convert.ToInt32(dataRow[colObjId]);
 
                 // One root element for the collection
                 if (collId != lastRow)
@@ -527,7 +529,7 @@ namespace Pellavo.Report.Core
                     }
                     else
                     {
-                        anyText = Convert.ToDateTime(dataRow[colConName]).ToString(Pellavo.Data.Common.SqlConvert.DateFormDb);
+                        anyText = Field.ToString(dataRow[colConName]);
                     }
 
                     writer.WriteAttributeString(colConName.ColumnName.ToLower(), anyText);
@@ -537,7 +539,7 @@ namespace Pellavo.Report.Core
                     }
                     else
                     {
-                        anyText = Convert.ToDateTime(dataRow[colConFunction]).ToString(Pellavo.Data.Common.SqlConvert.DateFormDb);
+                        anyText = Field.ToString(dataRow[colConFunction]);
                     }
 
                     writer.WriteAttributeString(colConFunction.ColumnName.ToLower(), anyText);
@@ -677,7 +679,11 @@ namespace Pellavo.Report.Core
             // WriteEndDocument closes any elements still open, and Close releases the file.
             writer.WriteEndDocument();
             writer.Flush();
-            writer.Close();
+            }
+            finally
+            {
+                writer.Close();
+            }
         }
 
         #endregion
