@@ -169,7 +169,7 @@ namespace Pellavo.Report.Core
                             LEFT OUTER JOIN OCCURENCE
                                 ON OCCURENCE.ID = MASTERS.OCCURENCE_ID
                             LEFT OUTER JOIN MATERIAL
-                                ON MATERIAL.ID = MASTERS.METAL_ID
+                                ON MATERIAL.ID = MASTERS.MATERIAL_ID
                             WHERE MASTERS.IS_ACTIVE = 1
                             AND (COLL.IS_ACTIVE = 1 OR COLL.ID IS NULL)
                             AND COLL.ID = " + UserCredDataSetRules.CollID(userCred).ToString() +
