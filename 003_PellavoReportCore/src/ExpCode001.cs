@@ -15,7 +15,7 @@ namespace Pellavo.Report.Core
             : base(dbSettings, lookupDataSet)
         {
             // build the SQL
-            base.SqlQuery = @"SELECT EXPORTABLE_BARCODE, STATUS FROM RPT_CODEGEN";
+            base.SqlQuery = @"SELECT EXPORTABLE_BARCODE, STATUS, CODEGEN_STATUS_F, CODE1_NAME_F, CODE2_NAME_F FROM RPT_CODEGEN";
 
             this.FieldHeader = true;
 
