@@ -35,7 +35,7 @@ namespace Pellavo.Report.Core {
                 "disposition." + Pellavo.Data.DataColumnNames.DomainColumn + ", " +
                 "existence." + Pellavo.Data.DataColumnNames.DomainColumn + ", " +
                 "existenceRef." + Pellavo.Data.DataColumnNames.DomainColumn + ", " +
-                "ExsiccataReferemce." + Pellavo.Data.DataColumnNames.DomainColumn + ", " +
+                "exsiccataRef." + Pellavo.Data.DataColumnNames.DomainColumn + ", " +
                 "silvProject." + Pellavo.Data.DataColumnNames.DomainColumn + ", " +
                 "silvBiometry." + Pellavo.Data.DataColumnNames.DomainColumn + ", " +
                 "collection." + Pellavo.Data.DataColumnNames.ProjectID + ", " +
@@ -144,13 +144,13 @@ namespace Pellavo.Report.Core {
                 "existenceRef." + Pellavo.Data.DataColumnNames.ExsiccataTitle + ", " +
                 "collection." + Pellavo.Data.DataColumnNames.Project + ", " +
                 "silvProjOwnerRestrict.restrictType, " +
-                "silvProjOwnerRestriction.restrictMessage, " +
+                "silvProjOwnerRestrict.restrictMessage, " +
                 "silvProjContrRestrict.restrictType, " +
-                "silvProjContrRestriction.restrictMessage, " +
+                "silvProjContrRestrict.restrictMessage, " +
                 "collection." + Pellavo.Data.DataColumnNames.CollectionRestrict + ", " +
                 "collectionRestriction." + Pellavo.Data.DataColumnNames.RestrictMessage + ", " +
                 "collObjectRestrict.restrictType, " +
-                "collObjectRestriction.restrictMessage, " +
+                "collObjectRestrict.restrictMessage, " +
                 "existenceRestriction.restrictType, " +
                 "existenceRestriction.restrictMessage, " +
                 "locality." + Pellavo.Data.DataColumnNames.LocalityRestrict + ", " +
