@@ -20,14 +20,14 @@ namespace Pellavo.Report.Core
 			string cemName = SqlBuilder.GetSourceTable(TableName.CollEmployeeList, dbSettings.TableMapping);
 
 			UserCredDataSet userCredDataSet = (UserCredDataSet)LookupDataSet.GetDataSet(DataSetID.UserCred);
-			string deptJoin = UserCredDataSetRules.IsUserInRole(userCredDataSet, Role.Writer, AccessLevel.ADMINISTRATOR) ? " CROSS JOIN " : " INNER JOIN ";
+			string deptJoin = UserCredDataSetRules.IsUserInRole(userCredDataSet, Role.Writer, AccessLevel.ADMINISTRATOR) ? " LEFT JOIN " : " INNER JOIN ";
 
 			// ContactStatus and LastEvent are each selected twice so the raw code stays in its own
 			// column while the copy in the translated column is replaced by a name.
 			SqlQuery = @"
 SELECT 
 	" + cpiName + ".Name AS " + Field.SourceName + ", " + cpiName + ".Address AS " + Field.Address + ",  " + cpiName + ".HomePage AS " + Field.HomePage + ",  " + cpiName + ".Email AS " + Field.Email + ", " + cpiName + ".VATNo AS " + Field.VATNo + ",  " + cpiName + ".OrgNo AS " + Field.OrgNo + ", " + cotName + ".Name AS " + Field.Segment + ", " +
-	 cpiName + ".Contacted AS " + Field.Contacted + ", " + cemName + ".Name AS " + Field.EmployeeName + ", " + cpiName + ".ContactStatus AS " + Field.ContactStatus + ",  " + cpiName + ".ContactStatus AS " + Field.ContactStatusTranslated + @",
+	 cpiName + ".Contacted AS " + Field.Contacted + ", " + cpiName + ".Contacted AS " + Field.NumberSort + ", " + cpiName + ".Contacted AS " + Field.ContactedTranslated + ", " + cemName + ".Name AS " + Field.EmployeeName + ", " + cpiName + ".ContactStatus AS " + Field.ContactStatus + ",  " + cpiName + ".ContactStatus AS " + Field.ContactStatusTranslated + @",
 " + cpiName + ".LastEvent AS " + Field.LastEvent + ",  " + cpiName + ".LastEvent AS " + Field.LastEventTranslated + ",  " + cpiName + ".LastEventDate AS " + Field.LastEventDate + ", " + cpiName + ".Informed AS " + Field.Informed + ", " + cpiName + ".Notes  AS " + Field.Notes + @"
 FROM " + cpiName + " " + deptJoin + @" " + cemName + " ON " + cemName + ".ID=" + cpiName + ".ContactEmpID LEFT JOIN " + cotName + " ON " + cotName + ".ID=" + cpiName + @".OwnerTypeID
 WHERE " + cpiName + ".CollID =" + UserCredDataSetRules.CollID(userCredDataSet).ToString() + " ORDER BY " + cpiName + ".Name";
