@@ -123,7 +123,7 @@ namespace Pellavo.Report.Core
             // select * query.
             DataColumn collectionNoColumn = dataTable.Columns["collectionno"];
             DataColumn eventKindCodeColumn = dataTable.Columns["eventkindcode"];
-            DataColumn eventKindNameColumn = dataTable.Columns["eventkindname"];
+            DataColumn eventKindNameColumn = dataTable.Columns["eventkindcodename"];
             DataColumn eventStatusCodeColumn = dataTable.Columns["eventstatuscode"];
             DataColumn eventStatusColumn = dataTable.Columns["eventstatus"];
             DataColumn eventDateEndColumn = dataTable.Columns["isodateend"];
@@ -183,9 +183,8 @@ namespace Pellavo.Report.Core
             itemList = useObjectPermit ? ReportUtility.KeysToString(dataTable, collObjectIdColumn, ",") : null;
             DataTable objectPermitTable = useObjectPermit && itemList != null
                 ? CollectionDataSetRules.CollObjectPermit(DbSettings, itemList) : null;
-            // Permit columns are added to the table but their names are not kept, and the row loop
-            // copies no permit values, so these columns stay as the added defaults.
-            ReportUtility.AddPivotColumns(objectPermitTable, dataTable);
+            // Permit column names are kept so the row loop can copy permit values into them.
+            List<string> objectPermitColumns = ReportUtility.AddPivotColumns(objectPermitTable, dataTable);
 
             /* Process return values */
             foreach (DataRow row in dataTable.Rows)
@@ -199,6 +198,7 @@ namespace Pellavo.Report.Core
                 // columns are removed after the loop.
                 ReportUtility.CopyPivotValues(objectAttrTable, row, row[collObjectIdColumn], objectAttrColumns);
                 ReportUtility.CopyPivotValues(itemAttrTable, row, row[collItemIdColumn], itemAttrColumns);
+                ReportUtility.CopyPivotValues(objectPermitTable, row, row[collObjectIdColumn], objectPermitColumns);
 
                 /* Presume default language column values */
                 ReportUtility.UseDefaultLanguageValues(row);
