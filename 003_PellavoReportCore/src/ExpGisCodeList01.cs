@@ -121,7 +121,7 @@ namespace Pellavo.Report.Core
                      AND CurrLangID = X.LanguageID 
                   LEFT JOIN codeEntryText AS Y ON E.AliasEntryID = Y.EntryID 
                      AND CurrLangID = Y.LanguageID 
-               WHERE E.CollID_FK = @collection
+               WHERE E.CollID_FK IN (@collection)
                   AND E.IsProject = 0
                   AND E.Hidden = 0
                   AND E.Exportable = 1 
@@ -509,6 +509,8 @@ namespace Pellavo.Report.Core
             // path and reads the file while saving.
             List<TempFile> tempFileList = new List<TempFile>();
 
+            try
+            {
             for (int tableNo = 0; tableNo < dataSet.Tables.Count; tableNo++)
             {
                DataTable table = dataSet.Tables[tableNo];
@@ -531,12 +533,15 @@ namespace Pellavo.Report.Core
             // The temporary files are still needed here and may only be removed once the archive
             // is saved.
             zipFile.Save(filePath);
-
+            }
+            finally
+            {
             // dispose temp files
             foreach(TempFile tempFile in tempFileList)
             {
-               // Skipped if Save throws, so the temporary CSVs can then stay behind.
+               // Runs even if writing a file or Save throws.
                tempFile.Dispose(); 
+            }
             }
          }
       }
