@@ -214,11 +214,10 @@ namespace Pellavo.Report.Core
         // Anyone below Admin level sees restricted items masked.
         bool hideRestricted = !UserCredDataSetRules.IsUserInRole(userCredDS, CallingForm, AccessLevel.Admin);
 
-        // Adds a leading comma so an exact code can be matched. FieldList "100,102" becomes
-        // ",100,102", but a code in last position has no trailing comma and so never matches
-        // ",102,". Running this handler twice adds another comma each time.
+        // Adds a leading and a trailing comma so an exact code can be matched. FieldList "100,102"
+        // becomes ",100,102,". Running this handler twice adds more commas each time.
         if (FieldList.Length > 0)
-          FieldList = "," + FieldList;
+          FieldList = "," + FieldList + ",";
 
         DataColumn columnLabel = dataTable.Columns["ValLabel"];
         DataColumn columnCollObjectID = dataTable.Columns["ValCollObjectID"];
@@ -291,11 +290,11 @@ namespace Pellavo.Report.Core
           value = string.Empty;
 
           // row item label
-          if (!row[columnLocID].Equals(lastLocID))
+          if (row[columnLocID].Equals(lastLocID))
           {
             row[columnLabel] = "";
-            lastLocID = row[columnLocID];
           }
+          lastLocID = row[columnLocID];
 
           #region Hide restricted items
           // Status 2 is masked for non-admin users by replacing the description text.
