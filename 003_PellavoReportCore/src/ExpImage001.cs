@@ -119,8 +119,8 @@ namespace Pellavo.Report.Core
            }
 
            // Caption format is catalogue-district-location-object. For example, 12, "N3", 845,
-           // "A17" gives "12-N3-845-A17". The caption is also the zip entry name, so two rows with
-           // the same caption produce a duplicate entry name.
+           // "A17" gives "12-N3-845-A17". The caption is also the zip entry name; a repeated caption
+           // gets the image ID appended to keep entry names distinct.
            row[dcCaption]=string.Format("{0}-{1}-{2}-{3}", Field.ToString(row[dcCatID]), Field.ToString(row[dcFindDistr]), Field.ToString(row[dcCatLcnID]), Field.ToString(row[dcObjectNumber]));
 
            if (Field.HasValue(row[dcSpecFeature]))
@@ -150,9 +150,8 @@ namespace Pellavo.Report.Core
 
          DataColumn dcImageID, dcCaption, dcObjectNumber;
 
-         // Despite its name, dcImageID holds the find-location ID, and that is the key passed to
-         // GetImage.
-         dcImageID=dataTable.Columns["intCatLcnID"];
+         // dcImageID holds the image ID, and that is the key passed to GetImage.
+         dcImageID=dataTable.Columns["intImageID"];
          dcCaption=dataTable.Columns["txtCaption"];
          dcObjectNumber=dataTable.Columns["txtObjectNumber"];
 
@@ -173,6 +172,7 @@ namespace Pellavo.Report.Core
            foreach (DataRow row in dataTable.Rows)
            {
              string imageName = Field.ToString(row[dcCaption]);
+             if (zipFile.ContainsEntry(imageName)) imageName += "-" + Field.ToString(row[dcImageID]);
 
              imageRow.ValImageID=row[dcImageID];
              // ImageFull is cleared on every pass so the value set for one lookup does not carry
