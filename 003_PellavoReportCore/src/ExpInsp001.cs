@@ -43,6 +43,7 @@ namespace Pellavo.Report.Core
                "ins.[txtRemarks], " +
                "ins.[intInspectionStatus], " +
                "ins.[intEntryStatus], " +
+               "ins.[intCauseID], " +
                "ins.[dtStartDate], " +
                "ins.[dtEndDate], " +
                "ins.[intUserName], " +
