@@ -103,7 +103,7 @@ namespace Pellavo.Report.Core {
                 "    LEFT OUTER JOIN " + sourceTableDataSet + " DATASET ON DATASET.DATASETNID = COLLMATERLOAN.DATASETNID" +
                 "    LEFT OUTER JOIN " + sourceTableCollSpecimen + " COLLSPECIMEN ON COLLSPECIMEN.COLLSPECIMENNID = COLLMATERLOAN.COLLSPECIMENNID" +
                 "    LEFT OUTER JOIN " + sourceTableCollMaster + " COLLMASTER ON COLLMASTER.COLLMASTERNID = COLLMATERLOAN.COLLMASTERNID" +
-                "    LEFT OUTER JOIN " + sourceTableCollMatExt + " ON " + sourceTableCollMatExt + ".COLLSPECIMENNID = COLLSPECIMEN.COLLSPECIMENNID" +
+                "    LEFT OUTER JOIN " + sourceTableCollMatExt + " COLLMATEXT ON COLLMATEXT.COLLSPECIMENNID = COLLSPECIMEN.COLLSPECIMENNID" +
                 "    LEFT OUTER JOIN " + sourceTableCollObject + " COLLOBJECT ON COLLOBJECT.COLLOBJECTNID = COLLMATERLOAN.COLLOBJECTNID" +
                 "	 WHERE EVENT.COLLECTIONNID = " + UserCredDataSetRules.CollID(userCredDataSet).ToString() +
                 "    AND EVENT.EVENTBASETYPE=3" +
@@ -209,8 +209,9 @@ namespace Pellavo.Report.Core {
 
             bool permitFlag = fieldList.Length == 0 || fieldList.Contains("COLLOBJECT_PERMIT$");
             keys = permitFlag ? ReportUtility.KeysToString(dataTable, dataColumnCollObject, ",") : null;
-            // Permit columns are added, but no values are copied into them in the row loop below.
-            ReportUtility.AddPivotColumns(permitFlag && keys != null ? Pellavo.Data.Rules.CollectionDataSetRules.CollObjectPermit(DbSettings, keys) : null, dataTable);
+            // Permit columns are added and filled from the object key in the row loop below.
+            DataTable permitAttrs = permitFlag && keys != null ? Pellavo.Data.Rules.CollectionDataSetRules.CollObjectPermit(DbSettings, keys) : null;
+            List<string> permitColumns = ReportUtility.AddPivotColumns(permitAttrs, dataTable);
 
             foreach (DataRow dataRow in dataTable.Rows) {
 
@@ -221,6 +222,7 @@ namespace Pellavo.Report.Core {
                 ReportUtility.CopyPivotValues(taxonAttrs, dataRow, dataRow[dataColumnNameTaxA], taxonColumns);
                 ReportUtility.CopyPivotValues(collObjectAttrs, dataRow, dataRow[dataColumnCollObject], collObjectColumns);
                 ReportUtility.CopyPivotValues(collItemAttrs, dataRow, dataRow[dataColumnCollSpec], collItemColumns);
+                ReportUtility.CopyPivotValues(permitAttrs, dataRow, dataRow[dataColumnCollObject], permitColumns);
                 ReportUtility.UseDefaultLanguageValues(dataRow);
                 // Each date column is overwritten in place with its ISO form.
                 dataRow[dataColumnExpCompletionDate] = Misc.ToISODate(Field.ToString(dataRow[dataColumnExpCompletionDate]));
