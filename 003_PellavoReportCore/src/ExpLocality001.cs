@@ -36,7 +36,7 @@ namespace Pellavo.Report.Core {
             base.SqlQuery =
               " SELECT " +
             " EVENTLOCALITY_EVENTLOCALITYNID" +
-            ",PICTNID$TPT" +
+            ",EVENTLOCALITY_PICTNID$TPT" +
             ",PICTURE_THUMBNAILIMAGE" +
             ",PICTURE_ORIGINALIMAGE" +
             ",PROJECT_ITEMNAME$ICP" +
