@@ -111,8 +111,10 @@ namespace Pellavo.Report.Core {
                     }
 
                     // Convert.ToInt32 gives 0 for null but throws on DBNull, so a row without a
-                    // state value fails here.
-                    dataRow[dataColumnCollection] = Convert.ToInt32(dataRow[dataColumnStateOfOrder]);
+                    // state value keeps an empty value here.
+                    if (!(dataRow[dataColumnStateOfOrder] is DBNull)) {
+                        dataRow[dataColumnCollection] = Convert.ToInt32(dataRow[dataColumnStateOfOrder]);
+                    }
                     dataRow.EndEdit();
                 }
 
