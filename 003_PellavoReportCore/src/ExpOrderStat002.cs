@@ -71,7 +71,9 @@ namespace Pellavo.Report.Core {
                 }
 
                 dataTable.Columns.Remove(dataColumnStatus);
-                dataTable.Columns.Remove(dataColumnStateOfOrder);
+                if (dataColumnStateOfOrder != null) {
+                    dataTable.Columns.Remove(dataColumnStateOfOrder);
+                }
 
                 return;
             });
