@@ -53,13 +53,13 @@ namespace Pellavo.Report.Core {
             }
 
             // A trailing comma lets a plain Replace match the last field as well. Example:
-            // "A,DATAORDER_TYPE1$" becomes "A,USERCRED..DATAORDER_TYPE1$" in the qualified list.
+            // "A,DATAORDER_TYPE1$" becomes "A,USERCRED.DATAORDER_TYPE1$" in the qualified list.
             string _fieldList = this.FieldList + ",";
             string fieldListEx = _fieldList;
 
             foreach (string fieldName in this.fields.Keys) {
-                _fieldList = _fieldList.Replace(fieldName + ",", this.fields[fieldName] + "." + fieldName + ",");
-                fieldListEx = fieldListEx.Replace(fieldName + ",", this.fields[fieldName] + ",");
+                _fieldList = _fieldList.Replace(fieldName + ",", this.fields[fieldName] + fieldName + ",");
+                fieldListEx = fieldListEx.Replace(fieldName + ",", this.fields[fieldName] + fieldName + ",");
             }
 
             _fieldList = _fieldList.TrimEnd(new char[] { ',' });
