@@ -49,7 +49,7 @@ namespace Pellavo.Report.Core
                     if (startDate.Length > 0)
                     {
                         row[startDateBackupColumn] = Misc.ToISODate(startDate);
-                        row[endDateBackupColumn]   = Misc.ToDisplayDate(startDate);
+                        row[endDateBackupColumn]   = Misc.ToDisplayDate(Field.ToString(row[endDateBackupColumn]));
                     }
 
                     row.EndEdit();
