@@ -18,8 +18,8 @@ namespace Pellavo.Report.Core
             SqlQuery    = "SELECT f_ApptStart, f_ApptEnd, f_Name, f_OSPosition, f_IMDescrip FROM " + employeeSourceTable + " ORDER BY f_Name COLLATE Latin1_General_CI_AS ASC";
             FieldHeader = true;
 
-            // The ISO columns are read by name in the handler, so they must exist in the filled
-            // table by the time it runs.
+            // The ISO columns are read by name in the handler, which adds them to the filled
+            // table when they are missing.
             MergeStart += ef_mergeStart;
         }
 
@@ -33,9 +33,9 @@ namespace Pellavo.Report.Core
 
             DataTable   table             = DataSet.Tables[0];
             DataColumn apptStartColumn    = table.Columns["f_ApptStart"];
-            DataColumn apptStartISOColumn = table.Columns["f_ApptStartISO"];
+            DataColumn apptStartISOColumn = table.Columns["f_ApptStartISO"] ?? table.Columns.Add("f_ApptStartISO");
             DataColumn apptEndColumn      = table.Columns["f_ApptEnd"];
-            DataColumn apptEndISOColumn   = table.Columns["f_ApptEndISO"];
+            DataColumn apptEndISOColumn   = table.Columns["f_ApptEndISO"] ?? table.Columns.Add("f_ApptEndISO");
             DataColumn descriptorColumn   = table.Columns["f_IMDescrip"];
             string     value;
 
