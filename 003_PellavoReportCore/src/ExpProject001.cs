@@ -22,7 +22,7 @@ namespace Pellavo.Report.Core
 
                 DataTable table        = DataSet.Tables[0];
                 DataColumn statusColumn  = table.Columns["f_status"];
-                DataColumn statusTextColumn = table.Columns["f_statustext"];
+                DataColumn statusTextColumn = table.Columns["f_statustext"] ?? table.Columns.Add("f_statustext", typeof(string));
 
                 DataColumn startDateColumn    = table.Columns["f_startdate"];
                 DataColumn endDateColumn      = table.Columns["f_enddate"];
