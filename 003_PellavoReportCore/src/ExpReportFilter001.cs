@@ -25,7 +25,7 @@ namespace Pellavo.Report.Core
             if (DataSet == null) return;
 
             DataTable table        = DataSet.Tables[0];
-            DataColumn colorColumn = table.Columns["f_Color"];
+            DataColumn colorColumn = table.Columns["f_Color"] ?? table.Columns.Add("f_Color", typeof(string));
 
             DataColumn sharedWithColumn = table.Columns["f_SharedWith"];
             DataColumn reportColumn     = table.Columns["f_Report"];
