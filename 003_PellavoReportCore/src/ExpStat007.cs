@@ -37,7 +37,7 @@ namespace Pellavo.Report.Core
                 DataColumn EntryKindColumn2 = table.Columns["f_EntryKind"];
 
                 DataColumn typeColumn  = table.Columns["f_Type2"];
-                DataColumn typeColumn2 = table.Columns["f_Type1"];
+                DataColumn typeColumn2 = table.Columns["f_Type"];
 
                 foreach (DataRow row in table.Rows)
                 {
