@@ -53,8 +53,8 @@ namespace Pellavo.Report.Core
         " (SELECT P.EventID FROM " + tCollectionObject + " P WHERE P.CollectObjectID IN" +
         " (SELECT P.CollectObjectID FROM " + tCollectionObject + " P WHERE P.SeqNo IN" +
         " (SELECT P.SeqNo FROM " + tContentText + " P WHERE P.OrderNo IN" +
-        " (SELECT P.OrderNo FROM " + tContentText + " P WHERE P.ContentText = 'Stripning')))" +
-        " AND P.CollectionID = " + UserCredDataSetRules.CollID(userData).ToString() + ")";
+        " (SELECT P.OrderNo FROM " + tContentText + " P WHERE P.ContentText = 'Stripning'))))" +
+        " AND P.CollectionID = " + UserCredDataSetRules.CollID(userData).ToString();
 
       this.FieldHeader = true;
       this.ReportCollection = UserCredDataSetRules.CollName(userData);
