@@ -39,7 +39,7 @@ namespace Pellavo.Report.Core
 
       SqlQuery =
         "SELECT Q." + tCollectionObject + ", Q." + tTaxonHead + ", " + queryFields +
-        ", P.* FROM TaxonGroup P, (SELECT " + tCollectionObject + " FROM " + tTaxonHead +
+        ", P.* FROM TaxonGroup P, (SELECT " + tCollectionObject + ", " + tTaxonHead + ", TaxonSeqNo FROM " + tTaxonHead +
         ") Q WHERE (::) P.TaxonSeqNo = Q.TaxonSeqNo";
 
       this.FieldHeader = true;
