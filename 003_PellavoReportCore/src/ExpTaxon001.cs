@@ -57,7 +57,7 @@ namespace Pellavo.Report.Core
 				tax + ".Author AS TaxAuthor, " +
 				tax + ".Author2 AS TaxAuthor2, " +
 				taxTax + ".TaxOrder AS TaxOrder " +
-				"FROM (((" + taxonName +
+				"FROM ((((" + taxonName +
 				" INNER JOIN " + taxon + " ON " + taxonName + ".Taxon = " + taxon + ".TaxonID) " +
 				" INNER JOIN " + taxGroup + " ON " + taxon + ".TaxGroupID = " + taxGroup + ".TaxGroupID) " +
 				" INNER JOIN " + taxRank + " ON " + taxon + ".TaxRankID = " + taxRank + ".TaxRankId) " +
