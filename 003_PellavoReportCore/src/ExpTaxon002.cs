@@ -37,12 +37,12 @@ namespace Pellavo.Report.Core
 				collData + ".*, " +
 				colPath + ".*, " +
 				colPathDet + ".OptionStr AS Domain" +
-				" FROM ((((" + taxonName +
+				" FROM ((((((" + taxonName +
 				" INNER JOIN " + taxon + " ON " + taxonName + ".Taxon = " + taxon + ".TaxonID) " +
 				" INNER JOIN " + taxGroup + " ON " + taxon + ".TaxGroupID = " + taxGroup + ".TaxGroupID) " +
 				" INNER JOIN " + taxRank + " ON " + taxon + ".TaxRankID = " + taxRank + ".TaxRankID) " +
 				" LEFT OUTER JOIN " + collData + " ON " + collData + ".CollID = " + taxonName + ".CollID) " +
-				" INNER JOIN " + collTable + " ON " + collData + ".CollType = " + collTable + ".CollTypeID) " +
+				" LEFT OUTER JOIN " + collTable + " ON " + collData + ".CollType = " + collTable + ".CollTypeID) " +
 				" LEFT OUTER JOIN " + colPath + " ON " + colPath + ".Colltable = " + collTable + ".CollTableID) " +
 				" LEFT OUTER JOIN " + colPathDet + " ON " + colPathDet + ".ColPath = " + colPath + ".ColPathID;";
 			this.FieldHeader = true;
