@@ -33,6 +33,9 @@ namespace Pellavo.Report.Core
 			base.SqlQuery =
 				"SELECT " +
 				docFile + ".SourceKey, " +
+				docFile + ".DocID, " +
+				docFile + ".Taxon, " +
+				docFile + ".DocTitle, " +
 				taxonName + ".TaxonKey, " +
 				taxon + ".ParentKey, " +
 				"Null AS TaxonDocName, " +
