@@ -57,9 +57,9 @@ namespace Pellavo.Report.Core
 
                 ReportUtility.UseDefaultLanguageValues(row);
 
-                // The label opens a bracket before the ID and never closes it, so "Oak (12" is the
+                // The label shows the ID in brackets after the name, so "Oak (12)" is the
                 // result for item Oak with ID 12.
-                row[colDisplayName] = Field.ToString(row[colItemName]) + " (" + Field.ToString(row[colItemID]);
+                row[colDisplayName] = Field.ToString(row[colItemName]) + " (" + Field.ToString(row[colItemID]) + ")";
                 row[colUniqueName] = Field.ToString(row[colItemName]);
                 row[colUniqueNameNewLine] = Field.ToString(row[colItemName]);
 
