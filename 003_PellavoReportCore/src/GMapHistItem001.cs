@@ -130,9 +130,9 @@ namespace Pellavo.Report.Core
 					row[colCoor]			= -1;
 				}
 
-				// IsChild must hold a value; Convert.ToInt32 on DBNull throws. Child rows get
+				// An empty IsChild counts as not a child. Child rows get
 				// three non-breaking spaces so they show indented under their parent.
-				string prefix = Convert.ToInt32(row[colIsChild]) == 1 ? "&nbsp;&nbsp;&nbsp; " : String.Empty;
+				string prefix = Field.HasValue(row[colIsChild]) && Convert.ToInt32(row[colIsChild]) == 1 ? "&nbsp;&nbsp;&nbsp; " : String.Empty;
 
 				row[colDisplayName]			= prefix + displayName;
 				row[colUniqueName]			= prefix + uniqueName;
