@@ -85,7 +85,7 @@ namespace Pellavo.Report.Core
 
                     string displayName, uniqueName, uniqueNameNewLine;
 
-                    displayName = Field.ToString(row[colItemName]) + " (" + Field.ToString(row[colItemID]);
+                    displayName = Field.ToString(row[colItemName]) + " (" + Field.ToString(row[colItemID]) + ")";
                     uniqueName = Field.ToString(row[colItemName]);
                     uniqueNameNewLine = Field.ToString(row[colItemName]);
 
@@ -116,7 +116,7 @@ namespace Pellavo.Report.Core
                             displayName = displayName + "<br />" + Field.ToString(row[colItemLocRemarks]);
                         }
 
-                        // The result has the form "Oak (12<br />remark", a newline, then "Quercus
+                        // The result has the form "Oak (12)<br />remark", a newline, then "Quercus
                         // (1875)<br />L.".
                         displayName = displayName + Environment.NewLine + Field.ToString(row[colScientificName]) + eventYear + "<br />" + Field.ToString(row[colAuthority]);
                         uniqueName = Field.ToString(row[colScientificName]) + eventYear + "<br />" + Field.ToString(row[colAuthority]);
