@@ -512,6 +512,8 @@ namespace Pellavo.Report.Core
 			xmlDoc							=	new XmlTextWriter( fileName, Encoding.UTF8 ); 
 			xmlDoc.Formatting				= Formatting.Indented;
 
+			try
+			{
 			xmlDoc.WriteStartDocument();
 			xmlDoc.WriteStartElement( "kml" );
 			xmlDoc.WriteAttributeString( "xmlns", "http://earth.google.com/kml/2.1" );
@@ -562,7 +564,7 @@ namespace Pellavo.Report.Core
 
 				string cord;
 				// A null or non-numeric coordinate throws here and aborts the file part-way. The
-				// writer is then not closed by the cleanup below.
+				// cleanup below then closes the writer and deletes the partial file.
 				var cordN = System.Convert.ToDouble( row[colW] );
 				var cordE = System.Convert.ToDouble( row[colN] );
 				// KML expects "longitude,latitude,altitude". The invariant culture keeps the dot
@@ -578,15 +580,14 @@ namespace Pellavo.Report.Core
 			xmlDoc.WriteEndElement();
 			xmlDoc.WriteEndDocument();
 
-			// Only a failure while flushing or closing deletes the partial file. Errors earlier in
-			// writing propagate without that cleanup.
-			try
-			{
+			// Any failure while writing, flushing or closing closes the writer and deletes the
+			// partial file.
 				xmlDoc.Flush();
 				xmlDoc.Close();
 			}
 			catch
 			{
+				xmlDoc.Close();
 				if ( File.Exists( fileName ) )
 				{
 					File.Delete( fileName );
