@@ -174,8 +174,8 @@ namespace Pellavo.Report.Core
         }
 
         /// <summary>
-        /// Each value is quoted but embedded quotes are not doubled here, unlike the file version;
-        /// rows follow the DefaultView, so its sort and filter apply.
+        /// Each value is quoted and embedded quotes are doubled, as in the file version; rows
+        /// follow the DefaultView, so its sort and filter apply.
         /// </summary>
         public static String TableToTsvString(DataTable tbl, Boolean includeHeader)
         {
@@ -202,7 +202,7 @@ namespace Pellavo.Report.Core
                 {
                     if (i > 0)
                         sb.Append('\t');
-                    sb.Append('"' + Field.ToString(row[col]) + '"');
+                    sb.Append('"' + Field.ToString(row[col]).Replace("\"", "\"\"") + '"');
                     i++;
                 }
                 sb.Append(System.Environment.NewLine);
@@ -244,7 +244,7 @@ namespace Pellavo.Report.Core
                 {
                     if (i > 0)
                         sb.Append(',');
-                    sb.Append('"' + Field.ToString(row[col]) + '"');
+                    sb.Append('"' + Field.ToString(row[col]).Replace("\"", "\"\"") + '"');
                     i++;
                 }
                 sb.Append(System.Environment.NewLine);
