@@ -36,6 +36,7 @@ namespace QueryBuilder.Common
             // Old-format text has to be rewritten before the serializer sees it.
             xml = FixOldXmlNetAnyAttribute(xml);
             QbCollection<QbSavedCondition> list = null;
+            Serializer.UnknownElement -= Serializer_UnknownElement;
             Serializer.UnknownElement += Serializer_UnknownElement;
             using (TextReader reader = new StringReader(xml))
             {
@@ -66,6 +67,7 @@ namespace QueryBuilder.Common
             using (XmlWriter xwriter = XmlWriter.Create(writer))
             {
                 Serializer.Serialize(xwriter, list);
+                xwriter.Flush();
                 xml = writer.ToString();
             }
             return xml;
