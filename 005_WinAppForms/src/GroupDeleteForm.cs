@@ -182,11 +182,11 @@ namespace WinApp.Forms
             new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject("repositoryItemLookDynEdit.Buttons"))))})
             ;
             this.repositoryItemLookDynEdit.DataSource = this.rankBindingSource;
-            this.repositoryItemLookDynEdit.DisplayMember = "ValRank";
+            this.repositoryItemLookDynEdit.DisplayMember = "ValRankNameEx";
             this.repositoryItemLookDynEdit.Name = "repositoryItemLookDynEdit";
             this.repositoryItemLookDynEdit.ShowDropDown = DevExpress.XtraEditors.Controls.ShowDropDown.SingleClick;
             this.repositoryItemLookDynEdit.ShowHeader = false;
-            this.repositoryItemLookDynEdit.ValueMember = "ValRankNameEx";
+            this.repositoryItemLookDynEdit.ValueMember = "ValRank";
             // 
             // rankBindingSource
             // 
