@@ -366,7 +366,7 @@ namespace WinApp.Forms {
             // bsGroupList
             // 
             this.bsGroupList.AllowNew = false;
-            this.bsGroupList.DataMember = "TaxonName01View";
+            this.bsGroupList.DataMember = "TaxGroup02View";
             this.bsGroupList.DataSource = this.codeDataSet;
             // 
             // actPrint
