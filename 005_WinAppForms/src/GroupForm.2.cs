@@ -341,7 +341,8 @@ namespace WinApp.Forms
 					return;
 				}
 
-				ExtNameForm form = new ExtNameForm();
+				using (ExtNameForm form = new ExtNameForm())
+				{
 				form.bsNameList.DataSource = names;
 				if (form.ShowDialog(this) == DialogResult.Yes)
 				{
@@ -376,13 +377,14 @@ namespace WinApp.Forms
 								// added twice. A new synonym goes in front of the existing list,
 								// with ", " as separator.
 								if (!synGroups.Contains(name.CanonicalSimple, StringComparison.InvariantCultureIgnoreCase))
-									dr.ValSynGroups = dr.ValSynGroups + name.CanonicalSimple + ", " + synGroups;
+									dr.ValSynGroups = name.CanonicalSimple + ", " + synGroups;
 							}
 						}
 					}
 
 					detailGrid.RefreshDataSource();
 					detailGrid.CloseEditor();
+				}
 				}
 			}
 			catch
