@@ -148,10 +148,10 @@ namespace WinApp.Forms
                 if (Field.HasValue(seek.ValGroupName)) {
                     if (filter.Length > 0) filter += " AND ";
                     filter += seek.Table.ColGroupName.ColumnName
-                        + " LIKE " + Field.LikeValue(
+                        + " LIKE '" + Field.LikeValue(
                         Misc.ToTaxonNameSearch(seek.ValGroupName)
                             .Replace('*', '%'))
-                                + "%";
+                                .ToString().Replace("'", "''") + "'";
                 }
 
                 // Generic
@@ -251,7 +251,10 @@ namespace WinApp.Forms
                 ShowMessage();
                 detailGrid.Refresh();
                 this.ShowMessage();
-            } catch {
+            } catch (Exception ex) {
+                Logger.LogError(ex);
+                ShowMessage(PanelMessageType.Exclamation,
+                    Strings.DATAERROR, ex.ToString());
             }
         }
 
@@ -377,8 +380,11 @@ namespace WinApp.Forms
                 }
 
                 detailGrid.BeginUpdate();
-                taxGroupRules.GetData(tbl.DataSet, newrw);
-                detailGrid.EndUpdate();
+                try {
+                    taxGroupRules.GetData(tbl.DataSet, newrw);
+                } finally {
+                    detailGrid.EndUpdate();
+                }
                 detailGrid.Refresh();
                 // Zero rows after the load means the record no longer exists.
                 if (tbl.Rows.Count == 0)
