@@ -46,12 +46,12 @@ namespace WinApp.Forms
 					genus = genus.Replace("×", "").Replace("+", "").Replace("-", "");
 				}
 			}
-			// Every "x" in species becomes "×", not only the first, so "xaxb" turns into "×a×b".
+			// Only the leading "x" in species becomes "×", so "xaxb" turns into "×axb".
 			// The length test keeps Substring(1, 1) in range, and a following space, as in "x
 			// alba", leaves the text as is.
 			if (species.Length > 1 && species.StartsWith("x") && species.Substring(1, 1) != " ")
 			{
-				species = species.Replace("x", "×");
+				species = "×" + species.Substring(1);
 			}
 			
 			if (!string.IsNullOrEmpty(genus))
