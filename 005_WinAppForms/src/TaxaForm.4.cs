@@ -369,6 +369,7 @@ namespace WinApp.Forms
             SummaryGrid.FocusedRecord = -1;
             this.taxonRules.PrepareData(TaxonData, true);
             AttributeGrid.FocusedRecord = 0;
+            SummaryGrid.FocusedRecord = 0;
             AttributeGrid.Refresh();
             SummaryGrid.Refresh();
             ToolFilterCombo.BackColor = System.Drawing.SystemColors.Window;
