@@ -342,7 +342,7 @@ namespace WinApp.Forms
                 ComboBoxEdit edit = sender as ComboBoxEdit;
                 TaxonAttrTable table = TaxonData.TaxonAttrTable;
                 DataColumn valueCol = table.ColColumnValue;
-                string filterCol = table.ColColumnValue.ColumnName + "=" + table.ColColumnID.ColumnName + "=" + Convert.ToInt32(attrRow.ValColumnID).ToString();
+                string filterCol = table.ColColumnID.ColumnName + "=" + Convert.ToInt32(attrRow.ValColumnID).ToString();
                 Utility.ReplaceValues(edit, table.TableName, valueCol.ColumnName, filterCol, FillAttrComboList, this);
             }
         }
@@ -788,9 +788,15 @@ namespace WinApp.Forms
                 // The search is limited to the collection's taxon group. The limit is cleared
                 // right after, so other reads of this table are not filtered.
                 DataTableRules.SetTableAuth(nameRow.Table, CollectionTableRules.GetTaxGroup(DbConfig.DbSettings, CodeData.CollectionTable, collectionId));
-                // Fill with result
-                DataSetRules.SeekDataDirect(DbConfig.DbSettings, dataSet, nameRow, nameRow.Table.ColTaxonName.ColumnName);
-                DataTableRules.SetTableAuth(nameRow.Table, string.Empty);
+                try
+                {
+                    // Fill with result
+                    DataSetRules.SeekDataDirect(DbConfig.DbSettings, dataSet, nameRow, nameRow.Table.ColTaxonName.ColumnName);
+                }
+                finally
+                {
+                    DataTableRules.SetTableAuth(nameRow.Table, string.Empty);
+                }
 
                 // Filter on the current name
                 string filter = null;
@@ -985,9 +991,15 @@ namespace WinApp.Forms
                     bindingSource.RaiseListChangedEvents = false;
                 int collectionId = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
                 DataTableRules.SetTableAuth(parInfo.Table, CollectionTableRules.GetTaxGroup(DbConfig.DbSettings, CodeData.CollectionTable, collectionId));
-                // Fill with result
-                DataSetRules.SeekDataDirect(DbConfig.DbSettings, TaxonData, parInfo, parInfo.Table.ColTaxonName.ColumnName);
-                DataTableRules.SetTableAuth(parInfo.Table, string.Empty);
+                try
+                {
+                    // Fill with result
+                    DataSetRules.SeekDataDirect(DbConfig.DbSettings, TaxonData, parInfo, parInfo.Table.ColTaxonName.ColumnName);
+                }
+                finally
+                {
+                    DataTableRules.SetTableAuth(parInfo.Table, string.Empty);
+                }
 
                 // Reset events
                 if(bindingSource != null)
