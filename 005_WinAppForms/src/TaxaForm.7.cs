@@ -159,7 +159,7 @@ namespace WinApp.Forms
                 { }
             }
 
-            using (FileStream fs = fi.OpenWrite())
+            using (FileStream fs = fi.Open(FileMode.Create, FileAccess.Write))
                 fs.Write(docContent, 0, docContent.Length);
 
             if (ShellFileInfo.GetExeType(tempFile) != ShellFileInfo.ShellFileType.NonExecutable)
