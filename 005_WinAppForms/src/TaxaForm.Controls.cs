@@ -55,7 +55,7 @@ namespace WinApp.Forms
 			}
 			catch(Exception ex)
 			{
-				ex.ToString();
+				ShowMessage(PanelMessageType.Error,Strings.SETERROR,ex.ToString());
 			}
 			finally
 			{
@@ -174,8 +174,9 @@ namespace WinApp.Forms
 					SynonymTaxaForm.ShowAsPopup(this,taxonId,false);
 				}
 			}
-			catch
+			catch(Exception ex)
 			{
+				ShowMessage(PanelMessageType.Error,Strings.GETERROR,ex.ToString());
 			}
 			finally
 			{
@@ -428,8 +429,9 @@ namespace WinApp.Forms
 				// written on save.
 				DataTableRules.SetColUpdate(row.Table.ColImageFull,true);
 			}
-			catch
+			catch(Exception ex)
 			{
+				ShowMessage(PanelMessageType.Error,Strings.IMAGEERROR,ex.ToString());
 			}
 			finally
 			{
