@@ -613,15 +613,21 @@ namespace WinApp.Forms
       this.recentItems.ListChanged += new System.EventHandler<System.EventArgs>(PopulateRecentMenu);
       MenuPhotoItem.DropDownItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.OnMruItemClicked);
 
-      Pellavo.Data.Rules.CodeDataSetRules.TableMappingsChanged += (sender, e) =>
+      Pellavo.Data.Rules.CodeDataSetRules.TableMappingsChanged += OnTableMappingsChanged;
+      this.Disposed += (sender, e) =>
       {
-        ResetDataViews();
-        TaxonSeekData.Clear();
-
-        this.recentItems.RaiseListChanged();
-
-        ConfigColl();
+        Pellavo.Data.Rules.CodeDataSetRules.TableMappingsChanged -= OnTableMappingsChanged;
       };
+    }
+
+    private void OnTableMappingsChanged(object sender, System.EventArgs e)
+    {
+      ResetDataViews();
+      TaxonSeekData.Clear();
+
+      this.recentItems.RaiseListChanged();
+
+      ConfigColl();
     }
   }
 }
