@@ -307,12 +307,17 @@ namespace WinApp.Forms
             Pellavo.Data.Rules.StaticDataSet.Code.CollectionTable,
             collId));
 
-        DataSetRules.SeekDataDirect(
-          Pellavo.Data.Rules.DbConfig.DbSettings, this.taxonSeekDataSet, taxRow, null);
-
-        // Puts back the empty setting straight after the seek, so the group limit applies to this
-        // seek only and not to later queries on the same table.
-        DataTableRules.SetTableAuth(taxRow.Table, String.Empty);
+        try
+        {
+          DataSetRules.SeekDataDirect(
+            Pellavo.Data.Rules.DbConfig.DbSettings, this.taxonSeekDataSet, taxRow, null);
+        }
+        finally
+        {
+          // Puts back the empty setting straight after the seek, so the group limit applies to this
+          // seek only and not to later queries on the same table.
+          DataTableRules.SetTableAuth(taxRow.Table, String.Empty);
+        }
       }
       catch (Exception ex)
       {
