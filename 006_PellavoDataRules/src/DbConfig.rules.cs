@@ -430,7 +430,7 @@ namespace Pellavo.Data.Rules {
                 xdoc.Load(configfullName);
                 XmlNode root = xdoc.SelectSingleNode(StringTable.GetString(989151403));
                 if (root != null) {
-                    XmlNodeList xnl = root.ChildNodes;
+                    XmlNodeList xnl = root.SelectNodes("*");
                     if (xnl != null) {
                         foreach (XmlNode xn in xnl) {                          
                             foreach (XmlAttribute xa in xn.Attributes) {                              
