@@ -254,6 +254,8 @@ namespace Pellavo.Data.Rules
                 int value = this.MaxImageResValue;
                 try
                 {
+                    if (!Enum.IsDefined(typeof(MegaPixType), value))
+                        return MegaPixType.MegaPix_3;
                     return (MegaPixType)value;
                 }
                 catch
