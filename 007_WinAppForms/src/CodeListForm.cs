@@ -381,6 +381,7 @@ namespace WinApp.Forms
             this.colQualifierKey.AppearanceCell.Options.HighPriority = true;
             this.colQualifierKey.AppearanceCell.Options.UseBackColor = true;
             resources.ApplyResources(this.colQualifierKey, "colQualifierKey");
+            this.colQualifierKey.FieldName = "QualifierKey";
             this.colQualifierKey.Name = "colQualifierKey";
             this.colQualifierKey.OptionsColumn.AllowEdit = false;
             this.colQualifierKey.OptionsColumn.AllowFocus = false;
