@@ -406,8 +406,9 @@ namespace WinApp.Forms
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                ShowMessage(PanelMessageType.Error, Strings.SYSTEMERROR, ex.ToString());
             }
             finally
             {
@@ -477,6 +478,11 @@ namespace WinApp.Forms
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                CodeDataSetRules.TableMappingsChanged -= new CodeDataSetRules.TableMappingsChangedEventHandler(codeRules_TableMappingsChanged);
+                CodeDataSetRules.TableReloaded -= new CodeDataSetRules.TableReloadedEventHandler(codeRules_TableReloaded);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
