@@ -156,7 +156,7 @@ namespace WinApp.Forms
             }
             
             // Puts the view selector left of the expand button, inside the header panel.
-            this.ln.Left = this.btnExpand.Left - this.btnExpand.Width;
+            this.ln.Left = this.btnExpand.Left - this.ln.Width;
             // The selector has two items, so any index other than 0 or 1 is reset to the card
             // view.
             if (this.lo.SelectedIndex < 0 || this.lo.SelectedIndex > 1)
