@@ -315,11 +315,12 @@ namespace WinApp.Forms
             };
             // When code table mappings change, the code lists are reloaded and the open detail and
             // search results are dropped, because they may use the old mappings.
-            CodeDataSetRules.TableMappingsChanged +=
-                delegate (object sender, EventArgs e)
-                {
-                    this.ConfigColl();
-                };
+            CodeDataSetRules.TableMappingsChanged += this.CodeDataSetRules_TableMappingsChanged;
+        }
+
+        private void CodeDataSetRules_TableMappingsChanged(object sender, EventArgs e)
+        {
+            this.ConfigColl();
         }
 
         protected override void OnLoad(EventArgs e)
@@ -887,7 +888,10 @@ namespace WinApp.Forms
                             rw.ValImageFull = ImageHandler.ImageToByteArray(newImage, sImageType);
                             // The thumbnail always uses the fixed resource format, whatever the
                             // format of the source image. The full image keeps sImageType.
-                            rw.ValImageThumb = ImageHandler.ImageToByteArray(ImageHandler.CreateThumbnail(newImage), StringResources.GetString(116680679));
+                            using (Image thumb = ImageHandler.CreateThumbnail(newImage))
+                            {
+                                rw.ValImageThumb = ImageHandler.ImageToByteArray(thumb, StringResources.GetString(116680679));
+                            }
                         }
                     }
                     else
@@ -895,7 +899,10 @@ namespace WinApp.Forms
                         Image newImage = edit.Image;
                         bRotate = ImageHandler.ExifRotate(newImage);
                         rw.ValImageFull = ImageHandler.ImageToByteArray(newImage, sImageType);
-                        rw.ValImageThumb = ImageHandler.ImageToByteArray(ImageHandler.CreateThumbnail(newImage), StringResources.GetString(116680679));
+                        using (Image thumb = ImageHandler.CreateThumbnail(newImage))
+                        {
+                            rw.ValImageThumb = ImageHandler.ImageToByteArray(thumb, StringResources.GetString(116680679));
+                        }
                     }
                     if (bRotate)
                         base.ShowMessage(PanelMessageType.Warning, Strings.IMAGEROTATED);
@@ -1070,8 +1077,9 @@ namespace WinApp.Forms
                 locationDataSet.Dispose();
                 gmapImportForm.ShowAsPopup(this, false);
             }
-            catch
+            catch (Exception ex)
             {
+                this.ShowMessage(PanelMessageType.Error, Strings.GETERROR, ex.ToString());
             }
             finally
             {
@@ -1123,6 +1131,10 @@ namespace WinApp.Forms
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                CodeDataSetRules.TableMappingsChanged -= this.CodeDataSetRules_TableMappingsChanged;
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
