@@ -229,7 +229,7 @@ namespace WinApp.Forms
 
             // Inactive items should not be selectable in new editor values.
             if (AccessReadOnly())
-                bsCollExtContactSeek.Filter = dsCode.ExtContactTable.ColStatus.ColumnName + @" = " + 2.ToString();
+                bsCollExtContactSeek.Filter = dsCode.ExtContactTable.ColStatus.ColumnName + @" <> " + 2.ToString();
 
             PrepSearchTable(m_Seek.CollEvent01View);
 
@@ -1403,8 +1403,10 @@ namespace WinApp.Forms
                 // AcceptChanges keeps the fetched image from counting as an unsaved edit.
                 if (Field.HasValue(rwChild.ValImageThumb) && !Field.HasValue(rwChild.ValImageFull))
                 {
+                    bool unchanged = rwChild.RowState == DataRowState.Unchanged;
                     CollEventEntryTableRules.GetImage(DbConfig.DbSettings, rwChild);
-                    rwChild.AcceptChanges();
+                    if (unchanged)
+                        rwChild.AcceptChanges();
                 }
 
                 // Present a larger image.
@@ -1598,8 +1600,9 @@ namespace WinApp.Forms
                 plot = null;
                 m_GMapForm.ShowAsPopup(this, false);
             }
-            catch
+            catch (Exception exception)
             {
+                ShowMessage(PanelMessageType.Error, Strings.GETERROR, exception.ToString());
             }
             finally
             {
