@@ -77,8 +77,9 @@ namespace WinApp.Forms
 						gridControl.MainView.PostEditor();
 					}
 				}
-				catch
+				catch (Exception ex)
 				{
+					this.ShowMessage(PanelMessageType.Error, Strings.SYSTEMERROR, ex.ToString());
 				}
 				finally
 				{
@@ -300,8 +301,9 @@ namespace WinApp.Forms
 					DataTableRules.RefreshData(DbConfig.DbSettings, dsCode.CollExplTable, row.ValCollID);
 				}
 			}
-			catch
+			catch (Exception ex)
 			{
+				this.ShowMessage(PanelMessageType.Error, Strings.SYSTEMERROR, ex.ToString());
 			}
 			finally
 			{
@@ -353,8 +355,9 @@ namespace WinApp.Forms
 					CodeDataSetRules.RaiseTableReloaded(dsCode.CollItemType01View);
 				}
 			}
-			catch
+			catch (Exception ex)
 			{
+				this.ShowMessage(PanelMessageType.Error, Strings.SYSTEMERROR, ex.ToString());
 			}
 			finally
 			{
@@ -426,6 +429,14 @@ namespace WinApp.Forms
 			if (disposing && (components != null))
 			{
 				components.Dispose();
+			}
+			if (disposing)
+			{
+				if (_collMapForm != null) _collMapForm.Dispose();
+				if (_collExplForm != null) _collExplForm.Dispose();
+				if (_collItemTypeForm != null) _collItemTypeForm.Dispose();
+				if (_collTaxGroupForm != null) _collTaxGroupForm.Dispose();
+				if (_collParamForm != null) _collParamForm.Dispose();
 			}
 
 			base.Dispose(disposing);
