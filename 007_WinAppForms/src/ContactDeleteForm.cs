@@ -302,8 +302,8 @@ namespace WinApp.Forms
                 // The row was already read into dr, so the table can be emptied here. The lookup
                 // list then refills through FillLookUpTable.
                 dataSet1.ExtContactTable.Clear();
-                // Filters the binding source to rows whose ContactID equals ID.
-                bindingSource1.Filter = dataSet1.ExtContactTable.ColContactID.ColumnName + "=" + ID.ToString();
+                // Filters the binding source to rows whose ContactID differs from ID.
+                bindingSource1.Filter = dataSet1.ExtContactTable.ColContactID.ColumnName + "<>" + ID.ToString();
             } catch( Exception a ) {
                 Logger.LogError( a );
                 this.ShowMessage(PanelMessageType.ErrorOccured, Strings.GETERROR, a.ToString());
