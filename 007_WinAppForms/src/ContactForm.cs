@@ -25,6 +25,7 @@ namespace WinApp.Forms {
 	public class ContactForm : BaseGridSplitForm {
 		private ContactDataSetRules contactRules = new ContactDataSetRules(DbConfig.DbSettings, StaticDataSet.LookupData);
 		private PublicationForm publicationForm;
+		private Pellavo.Data.Rules.CodeDataSetRules.TableMappingsChangedEventHandler tableMappingsChangedHandler;
 		private System.ComponentModel.IContainer components;
 		private ContactDataSet dsContact;
 		private ContactSeekDataSet dsContactSeek;
@@ -141,7 +142,8 @@ namespace WinApp.Forms {
 			this.gridRoles.DragEnter += new System.Windows.Forms.DragEventHandler(this.OnGridRolesDragEnter);
 			this.gridRoles.DragDrop += new System.Windows.Forms.DragEventHandler(delegate (object sender, System.Windows.Forms.DragEventArgs e) { this.SetDocumentData(e.Data); } );
 			this.gridRoles.GotFocus += new System.EventHandler(this.OnGridRolesGotFocus);
-			Pellavo.Data.Rules.CodeDataSetRules.TableMappingsChanged += new Pellavo.Data.Rules.CodeDataSetRules.TableMappingsChangedEventHandler(delegate (object sender, System.EventArgs e) { this.ClearData(); this.dsContactSeek.Clear(); } );
+			this.tableMappingsChangedHandler = new Pellavo.Data.Rules.CodeDataSetRules.TableMappingsChangedEventHandler(delegate (object sender, System.EventArgs e) { this.ClearData(); this.dsContactSeek.Clear(); } );
+			Pellavo.Data.Rules.CodeDataSetRules.TableMappingsChanged += this.tableMappingsChangedHandler;
 		}
 
 		/// <summary>
@@ -674,6 +676,10 @@ namespace WinApp.Forms {
 				return;
 			}
 
+			object oldFilename = rw.ValDocFilename;
+			object oldContent = rw.ValDocContent;
+			object oldType = rw.ValDocType;
+
 			// Clear current document
 			rw.ValDocFilename = System.Convert.DBNull;
 			rw.ValDocContent = System.Convert.DBNull;
@@ -686,21 +692,21 @@ namespace WinApp.Forms {
 					string ext = ".bmp";
 					byte[] data = Pellavo.Data.Rules.ImageHandler.ImageToByteArray(Utility.DibToImage(((System.IO.MemoryStream)cb.GetData(System.Windows.Forms.DataFormats.Dib)).ToArray()), ext);
 					if (data.Length > 10) {
-						SetDocument(rw, data, "Picture" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm") + ext);
+						SetDocument(rw, data, "Picture" + System.DateTime.Now.ToString("yyyy-MM-dd HH.mm") + ext);
 					}
 				} else if (cb.GetDataPresent(System.Windows.Forms.DataFormats.Bitmap)) {
 					// This file type
 					string ext = ".bmp";
 					byte[] data = Pellavo.Data.Rules.ImageHandler.ImageToByteArray(cb.GetData(System.Windows.Forms.DataFormats.Bitmap) as Image, ext);
 					if (data.Length > 10) {
-						SetDocument(rw, data, "Picture" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm") + ext);
+						SetDocument(rw, data, "Picture" + System.DateTime.Now.ToString("yyyy-MM-dd HH.mm") + ext);
 					}
 				} else if (cb.GetDataPresent(System.Windows.Forms.DataFormats.FileDrop)) {
 					string[] filenames = (string[])cb.GetData(System.Windows.Forms.DataFormats.FileDrop);
 					this.SetDocument(rw, filenames[0]);
 				} else {
 					byte[] data = null;
-					string ext = ".jpg";
+					string ext = ".txt";
 
 					// Text
 					if (cb.GetDataPresent(System.Windows.Forms.DataFormats.Rtf)) {
@@ -717,12 +723,19 @@ namespace WinApp.Forms {
 					if (data == null || data.Length <= 10)
 						return;
 
-					SetDocument(rw, data, "Document" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm") + ext);
+					SetDocument(rw, data, "Document" + System.DateTime.Now.ToString("yyyy-MM-dd HH.mm") + ext);
 				}
 			} catch (System.NotSupportedException) {
 				this.ShowMessage(PanelMessageType.Warning, Strings.FILETYPEERROR);
 			} catch (System.Exception err) {
 				this.ShowMessage(PanelMessageType.Warning, Strings.SETERROR, err.ToString());
+			} finally {
+				// Keep the previous document when nothing new was set
+				if (!Field.HasValue(rw.ValDocFilename)) {
+					rw.ValDocFilename = oldFilename;
+					rw.ValDocContent = oldContent;
+					rw.ValDocType = oldType;
+				}
 			}
 		}
 
@@ -833,6 +846,7 @@ namespace WinApp.Forms {
 		/// </summary>
 		protected override void Dispose(bool disposing) {
 			if (disposing) {
+				Pellavo.Data.Rules.CodeDataSetRules.TableMappingsChanged -= this.tableMappingsChangedHandler;
 				if (this.components != null)
 					this.components.Dispose() ;
 			}
