@@ -319,7 +319,7 @@ namespace WinApp.Forms
 
 		private void treeList_CustomNodeCellEdit(object sender, GetCustomNodeCellEditEventArgs e)
 		{
-			if (e.Column.FieldName == dsCode.CollLocationTable.ColMapCoordY.ColumnName)
+			if (e.Column.FieldName == colCoordLong.FieldName)
 			{
 				RepositoryItemButtonEdit rie = e.RepositoryItem as RepositoryItemButtonEdit;
 				if (rie == null) { return; }
@@ -584,7 +584,10 @@ namespace WinApp.Forms
                             exif = ImageHandler.ExifRotate(img);
 
                             row.ValImageFull = ImageHandler.ImageToByteArray(img, ext);
-                            row.ValImageThumb = ImageHandler.ImageToByteArray(Pellavo.Data.Rules.ImageHandler.CreateThumbnail(img), ".jpg");
+                            using (Image thumb = Pellavo.Data.Rules.ImageHandler.CreateThumbnail(img))
+                            {
+                                row.ValImageThumb = ImageHandler.ImageToByteArray(thumb, ".jpg");
+                            }
                         }
                     }
                     else
@@ -594,7 +597,10 @@ namespace WinApp.Forms
                         exif = ImageHandler.ExifRotate(img);
 
                         row.ValImageFull = ImageHandler.ImageToByteArray(img, ext);
-                        row.ValImageThumb = ImageHandler.ImageToByteArray(Pellavo.Data.Rules.ImageHandler.CreateThumbnail(img), ".jpg");
+                        using (Image thumb = Pellavo.Data.Rules.ImageHandler.CreateThumbnail(img))
+                        {
+                            row.ValImageThumb = ImageHandler.ImageToByteArray(thumb, ".jpg");
+                        }
                     }
 
                     if (exif)
@@ -833,15 +839,18 @@ namespace WinApp.Forms
 			{
 				return;
 			}
-			row.ValDocFileName = DBNull.Value;
-			row.ValDocContent = DBNull.Value;
-			row.ValDocType = DBNull.Value;
 			try
 			{
 				if (idata.GetDataPresent(DataFormats.FileDrop))
 				{
 					String[] str = (String[])idata.GetData(DataFormats.FileDrop);
 					SetDocument(row, str[0]);
+				}
+				else
+				{
+					row.ValDocFileName = DBNull.Value;
+					row.ValDocContent = DBNull.Value;
+					row.ValDocType = DBNull.Value;
 				}
 			}
 			catch (NotSupportedException)
@@ -994,6 +1003,10 @@ namespace WinApp.Forms
 			if (disposing && (components != null))
 			{
 				components.Dispose();
+			}
+			if (disposing)
+			{
+				CodeDataSetRules.TableReloaded -= new CodeDataSetRules.TableReloadedEventHandler(CodeDataSetRules_TableReloaded);
 			}
 			base.Dispose(disposing);
 		}
@@ -1360,7 +1373,7 @@ namespace WinApp.Forms
 			// 
 			resources.ApplyResources(this.colMapRef, "aqu");
 			this.colMapRef.ColumnEdit = this.repMapRef;
-			this.colMapRef.FieldName = "ValLocTypeID";
+			this.colMapRef.FieldName = "ValMapRef";
 			this.colMapRef.Name = "aqu";
 			// 
 			// colCoordCalc
@@ -1425,7 +1438,7 @@ namespace WinApp.Forms
 			resources.ApplyResources(this.colLength, "are");
 			this.colLength.FieldName = "ValLength";
 			this.colLength.Format.FormatString = "###,##0.00";
-			this.colLength.Format.FormatType = DevExpress.Utils.FormatType.DateTime;
+			this.colLength.Format.FormatType = DevExpress.Utils.FormatType.Numeric;
 			this.colLength.Name = "are";
 			// 
 			// colRootFeatureCode
@@ -1439,7 +1452,7 @@ namespace WinApp.Forms
 			resources.ApplyResources(this.colArea, "arg");
 			this.colArea.FieldName = "ValArea";
 			this.colArea.Format.FormatString = "###,##0.00";
-			this.colArea.Format.FormatType = DevExpress.Utils.FormatType.DateTime;
+			this.colArea.Format.FormatType = DevExpress.Utils.FormatType.Numeric;
 			this.colArea.Name = "arg";
 			// 
 			// colLocType
