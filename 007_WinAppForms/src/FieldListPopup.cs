@@ -22,8 +22,8 @@ namespace WinApp.Forms
 			selectedDataView.Sort = selectedTable.ColSortseq.ColumnName;
 			this.splitterH.SplitterMoving += new System.Windows.Forms.SplitterEventHandler(delegate(object sender, SplitterEventArgs e)
 			{
-				// Stores the share of the width to the right of the splitter.
-				splitProportion = (this.Width - e.SplitX) / (float)this.Width;
+				// Stores the share of the width to the left of the splitter.
+				splitProportion = e.SplitX / (float)this.Width;
 			});
 			this.Resize += new EventHandler(FieldListPopup_Resize);
 			this.availableView.DoubleClick += new EventHandler(AvailableGrid_DoubleClick);
@@ -214,6 +214,7 @@ namespace WinApp.Forms
 		{
 			// The deleted field's check flag is then cleared in the available list.
 			selectedView.DeleteRow(selectedView.FocusedRowHandle);
+			RepositionSelectedGridRows();
 			RefreshAvailableGrid();
 		}
 		void DeleteButton_Update(object sender, EventArgs e)
@@ -458,8 +459,7 @@ namespace WinApp.Forms
 			this.selectedView.OptionsView.ShowFilterPanelMode = DevExpress.XtraGrid.Views.Base.ShowFilterPanelMode.Never;
 			this.selectedView.OptionsView.ShowGroupPanel = false;
 			this.selectedView.ShowButtonMode = DevExpress.XtraGrid.Views.Base.ShowButtonModeEnum.ShowAlways;
-			this.selectedView.SortInfo.AddRange(new DevExpress.XtraGrid.Columns.GridColumnSortInfo[] {
-            new DevExpress.XtraGrid.Columns.GridColumnSortInfo(this.colGrdbandSelectedDescription, DevExpress.Data.ColumnSortOrder.Ascending)});
+			this.selectedView.SortInfo.AddRange(new DevExpress.XtraGrid.Columns.GridColumnSortInfo[0]);
 			// colGrdbandSelectedFieldName
 			resources.ApplyResources(this.colGrdbandSelectedFieldName, "colGrdbandSelectedFieldName");
 			this.colGrdbandSelectedFieldName.FieldName = "GrdbandAvailableFieldName";
