@@ -78,8 +78,9 @@ namespace WinApp.Forms
                 mapForm.ShowAsPopup(this, false);
 
             }
-            catch
+            catch (Exception ex)
             {
+                this.ShowMessage(PanelMessageType.Error, Strings.SYSTEMERROR, ex.ToString());
             }
             finally
             {
@@ -168,7 +169,10 @@ namespace WinApp.Forms
                         {
                             hasRotate = ImageHandler.ExifRotate(tmp);
                             row.ValImageFull = ImageHandler.ImageToByteArray(tmp, imageType);
-                            row.ValImageThumb = ImageHandler.ImageToByteArray(ImageHandler.CreateThumbnail(tmp), "jpg");
+                            using (Image thumb = ImageHandler.CreateThumbnail(tmp))
+                            {
+                                row.ValImageThumb = ImageHandler.ImageToByteArray(thumb, "jpg");
+                            }
                         }
                     }
                     else
@@ -176,7 +180,10 @@ namespace WinApp.Forms
                         Image tmp = edit.Image;
                         hasRotate = ImageHandler.ExifRotate(tmp);
                         row.ValImageFull = ImageHandler.ImageToByteArray(tmp, imageType);
-                        row.ValImageThumb = ImageHandler.ImageToByteArray(ImageHandler.CreateThumbnail(tmp), "jpg");
+                        using (Image thumb = ImageHandler.CreateThumbnail(tmp))
+                        {
+                            row.ValImageThumb = ImageHandler.ImageToByteArray(thumb, "jpg");
+                        }
                     }
 
                     if (hasRotate)
@@ -457,6 +464,10 @@ namespace WinApp.Forms
 
             Point point = this.grdParent.PointToClient(new Point(e.X, e.Y));
             int rowIndex = this.grdParent.CalcHitInfo(point).RecordIndex;
+            if (rowIndex >= 0)
+            {
+                this.grdParent.FocusedRecord = rowIndex;
+            }
             Control control = this.grdParent;
             if (rowIndex < 0)
             {
