@@ -212,9 +212,13 @@ namespace WinApp.Forms {
             docEmptyEdit.EditValueChanging +=  new ChangingEventHandler(this.UpdateDocButtonsState);
             // When code table mappings change, the collection layout is redone, which also clears
             // the loaded event and the search results.
-            CodeDataSetRules.TableMappingsChanged += new CodeDataSetRules.TableMappingsChangedEventHandler(delegate {
+            CodeDataSetRules.TableMappingsChangedEventHandler mappingsHandler = new CodeDataSetRules.TableMappingsChangedEventHandler(delegate {
                 ConfigColl(); 
             });
+            CodeDataSetRules.TableMappingsChanged += mappingsHandler;
+            this.Disposed += delegate {
+                CodeDataSetRules.TableMappingsChanged -= mappingsHandler;
+            };
                     
         }
 
