@@ -329,8 +329,8 @@ namespace WinApp.Forms
 				// and the picker starts empty until the user searches.
 				this.individualDataSet.IndividualTable.Clear();
 				// The filter on the deleted person's ID hides that person from the replacement
-				// list, e.g. "ID=42" for id 42.
-				this.bsIndividual.Filter = this.individualDataSet.IndividualTable.ColIndID.ColumnName + "=" + individualId.ToString();
+				// list, e.g. "ID<>42" for id 42.
+				this.bsIndividual.Filter = this.individualDataSet.IndividualTable.ColIndID.ColumnName + "<>" + individualId.ToString();
 			}
 			catch (Exception ex)
 			{
