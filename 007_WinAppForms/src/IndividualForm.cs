@@ -115,6 +115,8 @@ namespace WinApp.Forms
 		private RepositoryItemLookDynEdit lookCountry;
 		private BindingSource bindingSource5;
 
+		private CodeDataSetRules.TableMappingsChangedEventHandler tableMappingsChangedHandler;
+
 		private Pellavo.Data.Rules.IndividualDataSetRules detailRules =
 			new Pellavo.Data.Rules.IndividualDataSetRules(Pellavo.Data.Rules.DbConfig.DbSettings,
 			Pellavo.Data.Rules.StaticDataSet.LookupData);
@@ -181,11 +183,12 @@ namespace WinApp.Forms
 				this.OnButtonPressedURLType);
 
 			// Clear data in form when mappings are reloaded.
-			CodeDataSetRules.TableMappingsChanged += delegate(object sender, EventArgs e)
+			this.tableMappingsChangedHandler = delegate(object sender, EventArgs e)
 			{
 				this.ClearData();
 				this.dsSeek.Clear();
 			};
+			CodeDataSetRules.TableMappingsChanged += this.tableMappingsChangedHandler;
 		}
 
 		#endregion construction
@@ -783,6 +786,11 @@ namespace WinApp.Forms
 
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing && this.tableMappingsChangedHandler != null)
+			{
+				CodeDataSetRules.TableMappingsChanged -= this.tableMappingsChangedHandler;
+				this.tableMappingsChangedHandler = null;
+			}
 			if (disposing && components != null)
 			{
 				components.Dispose();
@@ -1012,7 +1020,7 @@ namespace WinApp.Forms
 			// 
 			// editFullText
 			// 
-			this.editFullText.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.rootBindingSource, "ValAbbrevName", true));
+			this.editFullText.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.rootBindingSource, "ValAbbrevName", true, System.Windows.Forms.DataSourceUpdateMode.Never));
 			this.editFullText.Properties.Appearance.BackColor = System.Drawing.SystemColors.Info;
 			this.editFullText.Properties.Appearance.Options.UseBackColor = true;
 			this.editFullText.Size = new System.Drawing.Size(280, 51);
