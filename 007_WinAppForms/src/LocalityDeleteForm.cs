@@ -414,7 +414,7 @@ namespace WinApp.Forms
 				localityDataSet.LocalityTable.Clear();
 				// The filter is on the locality ID column and compares it to the item being
 				// deleted.
-				bindingSource.Filter = localityDataSet.LocalityTable.ColLocID.ColumnName + "=" + itemId.ToString();
+				bindingSource.Filter = localityDataSet.LocalityTable.ColLocID.ColumnName + "<>" + itemId.ToString();
 			}
 			catch (Exception exc)
 			{
