@@ -529,7 +529,10 @@ namespace WinApp.Forms
                     }
                 }
             }
-            catch { }
+            catch (Exception exc)
+            {
+                this.ShowMessage(PanelMessageType.Error, Strings.SYSTEMERROR, exc.ToString());
+            }
             finally
             {
                 Cursor.Current = Cursors.Default;
@@ -608,7 +611,10 @@ namespace WinApp.Forms
                     }
                 }
             }
-            catch { }
+            catch (Exception exc)
+            {
+                this.ShowMessage(PanelMessageType.Error, Strings.SYSTEMERROR, exc.ToString());
+            }
             finally
             {
                 Cursor.Current = Cursors.Default;
@@ -991,6 +997,10 @@ namespace WinApp.Forms
         {
             if (disposing && components != null)
                 components.Dispose();
+            if (disposing && regionForm != null)
+                regionForm.Dispose();
+            if (disposing && gmapForm != null)
+                gmapForm.Dispose();
             base.Dispose(disposing);
         }
 
