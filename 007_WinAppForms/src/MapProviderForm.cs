@@ -260,7 +260,10 @@ namespace WinApp.Forms
         mapViewForm.CurrentMapType = Convert.ToInt32(row.ValDbID);
         mapViewForm.ShowAsPopup(this, false);
       }
-      catch { }
+      catch (Exception ex)
+      {
+        ShowMessage(PanelMessageType.Error, Strings.SYSTEMERROR, ex.ToString());
+      }
       finally { Cursor.Current = Cursors.Default; }
     }
 
