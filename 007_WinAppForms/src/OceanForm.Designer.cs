@@ -167,13 +167,13 @@ namespace WinApp.Forms
             // colLocType
             // 
             resources.ApplyResources(this.colLocType, "colLocType");
+            this.colLocType.ColumnEdit = this.repositoryItemLookDynEdit1;
             this.colLocType.FieldName = "OceanType";
             this.colLocType.Name = "colLocType";
             // 
             // colOceanRtgType
             // 
             resources.ApplyResources(this.colOceanRtgType, "colOceanRtgType");
-            this.colOceanRtgType.ColumnEdit = this.repositoryItemLookDynEdit1;
             this.colOceanRtgType.FieldName = "OceanRtgOrd";
             this.colOceanRtgType.Format.FormatType = DevExpress.Utils.FormatType.Numeric;
             this.colOceanRtgType.Name = "colOceanRtgType";
