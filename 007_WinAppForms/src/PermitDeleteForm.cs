@@ -407,11 +407,11 @@ namespace WinApp.Forms {
 						? DeletionState.CanDelete : DeletionState.CanNotDelete;
 					meValueInfo.EditValue = GetRedable(row);
 				}
-				// The filter narrows the replacement list to the row whose PermitID equals refID,
-				// for example "PermitID = 42". It is set only when no exception is thrown before
-				// it.
+				// The filter narrows the replacement list to the rows whose PermitID differs from
+				// refID, for example "PermitID <> 42". It is set only when no exception is thrown
+				// before it.
 				pERMITBindingSource.Filter = 
-					permitDataSet.PermitTable.ColPermitID.ColumnName + " = " + refID.ToString();
+					permitDataSet.PermitTable.ColPermitID.ColumnName + " <> " + refID.ToString();
 			}
 			catch (Exception ex)
 			{
@@ -467,6 +467,8 @@ namespace WinApp.Forms {
 					// chosen in the lookup. This runs on every action update, so the button
 					// follows the selection.
 					bDelete.Enabled = Field.HasValue(lueInput.EditValue);
+					lueInput.Enabled = true;
+					this.lueInput.Properties.Appearance.BackColor = System.Drawing.SystemColors.Window;
 					panHeader.BackColor = System.Drawing.SystemColors.Info;
 					panHeader.BackColor2 = panHeader.BackColor;
 					break;
