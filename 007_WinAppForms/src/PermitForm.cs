@@ -50,6 +50,8 @@ namespace WinApp.Forms
         /// </summary>
         private PermitDataSetRules rulesPermit = new PermitDataSetRules(DbConfig.DbSettings, StaticDataSet.LookupData);
 
+        private CodeDataSetRules.TableMappingsChangedEventHandler mappingsChanged;
+
 		#endregion
 
         #region Constructor & OnLoad
@@ -145,7 +147,7 @@ namespace WinApp.Forms
 
             // When code mappings change, the loaded permit and the search results may refer to
             // stale codes. Both are cleared and the combo is rebuilt.
-            CodeDataSetRules.TableMappingsChanged += new CodeDataSetRules.TableMappingsChangedEventHandler(delegate
+            this.mappingsChanged = new CodeDataSetRules.TableMappingsChangedEventHandler(delegate
                 {
                     //invalidate the screen
                     ClearData();
@@ -154,6 +156,7 @@ namespace WinApp.Forms
                     //refill the comboboxes
                     ConfigColl();
                 });
+            CodeDataSetRules.TableMappingsChanged += this.mappingsChanged;
 
             #endregion
         }
@@ -1139,6 +1142,9 @@ namespace WinApp.Forms
             // Components owned by this form are disposed before the base form.
             if (disposing && this.components != null)
                 this.components.Dispose();
+
+            if (disposing && this.mappingsChanged != null)
+                CodeDataSetRules.TableMappingsChanged -= this.mappingsChanged;
 
             base.Dispose(disposing);
         }
