@@ -127,11 +127,7 @@ namespace WinApp.Forms
 
 			// When table mappings change, the loaded rows are cleared and the replace buttons are
 			// enabled again for the current user's rights.
-			CodeDataSetRules.TableMappingsChanged += delegate(object sender, EventArgs e)
-				{
-					ClearData();
-					ConfigColl();
-				};
+			CodeDataSetRules.TableMappingsChanged += CodeDataSetRules_TableMappingsChanged;
 		}
 
 		protected override void OnLoad(EventArgs e)
@@ -158,6 +154,12 @@ namespace WinApp.Forms
 		protected void ConfigColl()
 		{
 			EnableControlData();
+		}
+
+		private void CodeDataSetRules_TableMappingsChanged(object sender, EventArgs e)
+		{
+			ClearData();
+			ConfigColl();
 		}
 
 		private void EnableControlData()
@@ -258,6 +260,7 @@ namespace WinApp.Forms
 			// path.
 			if( disposing )
 			{
+				CodeDataSetRules.TableMappingsChanged -= CodeDataSetRules_TableMappingsChanged;
 				if(components != null)
 				{
 					components.Dispose();
