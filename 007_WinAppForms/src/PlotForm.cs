@@ -132,7 +132,7 @@ namespace WinApp.Forms
 
                                 be.EditValue = latRow.ValLocID;
                                 // Posting commits the new ID to the bound row.
-                                gridControl.FocusedView.PostEditor();
+                                vertGrid.PostEditor();
                             }
                         }
                         else if (aea.Button.Index == 2)//Google
@@ -167,8 +167,9 @@ namespace WinApp.Forms
                             mapFrm.ShowAsPopup(this, false);
                         }
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        Logger.LogError(ex);
                     }
                     finally
                     {
@@ -358,10 +359,10 @@ namespace WinApp.Forms
             bool enabled = false;
             if (Field.HasValue(locID))
             {
-                // The same ID as last time keeps the button as it is and skips the database
+                // The same ID as last time reuses the last result and skips the database
                 // lookup, because this runs on every cell edit.
                 if (locID.Equals(lastLocID))
-                    return currentState;
+                    return lastLocEnabled;
 
                 LocalityTableRow row = dataSet.LocalityTable.NewRow();
                 DataTableRules.LookupData(DbConfig.DbSettings, dataSet.LocalityTable, locID, row);
@@ -370,6 +371,7 @@ namespace WinApp.Forms
             }
             // Stored after the check so the next call with this ID takes the shortcut above.
             lastLocID = locID;
+            lastLocEnabled = enabled;
             return enabled;
         }
 
@@ -388,6 +390,8 @@ namespace WinApp.Forms
             {
                 if (components != null)
                     components.Dispose();
+                if (locFrm != null)
+                    locFrm.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -402,6 +406,10 @@ namespace WinApp.Forms
         /// Locality ID last checked by SetGoogleButtonState; null until the first check.
         /// </summary>
         private object lastLocID;
+        /// <summary>
+        /// Map button state computed for lastLocID.
+        /// </summary>
+        private bool lastLocEnabled;
         private System.ComponentModel.IContainer components;
         private GridColumn colProjectID;
         private GridColumn colPlotNo;
