@@ -56,11 +56,16 @@ namespace WinApp.Forms
 
             // When the table mappings change, the loaded data no longer matches them, so the form
             // clears it.
-            CodeDataSetRules.TableMappingsChanged +=
-                delegate(object sender, EventArgs e)
+            CodeDataSetRules.TableMappingsChanged += CodeDataSetRules_TableMappingsChanged;
+            this.Disposed += delegate
                 {
-                    ClearData();
+                    CodeDataSetRules.TableMappingsChanged -= CodeDataSetRules_TableMappingsChanged;
                 };
+        }
+
+        private void CodeDataSetRules_TableMappingsChanged(object sender, EventArgs e)
+        {
+            ClearData();
         }
 
         protected override void OnLoad(EventArgs e)
