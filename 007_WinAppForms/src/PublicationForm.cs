@@ -52,6 +52,7 @@ namespace WinApp.Forms
 		private Pellavo.Data.Rules.PublicationDataSetRules rules = new Pellavo.Data.Rules.PublicationDataSetRules(Pellavo.Data.Rules.DbConfig.DbSettings, Pellavo.Data.Rules.StaticDataSet.LookupData);
 
 		private JournalForm journalfm = null;
+		private CodeDataSetRules.TableMappingsChangedEventHandler tableMappingsChangedHandler = null;
 		private IContainer icContainer;
 		private PublicationDataSet publicationDataSet;
 		private PublicationSeekDataSet publicationSeekDataSet;
@@ -187,8 +188,9 @@ namespace WinApp.Forms
 						}
 					}
 				}
-				catch
+				catch (Exception err)
 				{
+					this.ShowMessage(PanelMessageType.Fail, Strings.SYSTEMERROR, err.ToString());
 				}
 				finally
 				{
@@ -272,13 +274,14 @@ namespace WinApp.Forms
 
 			// When table mappings change, cached rows and search results can no longer be used.
 			// They are cleared and the replace combos are set up again.
-			CodeDataSetRules.TableMappingsChanged += new CodeDataSetRules.TableMappingsChangedEventHandler(
+			this.tableMappingsChangedHandler = new CodeDataSetRules.TableMappingsChangedEventHandler(
 				delegate(object sender, EventArgs e)
 				{
 					this.ClearData();
 					this.publicationSeekDataSet.Clear();
 					ConfigColl();
 				});
+			CodeDataSetRules.TableMappingsChanged += this.tableMappingsChangedHandler;
 		}
 
 		
@@ -1355,8 +1358,11 @@ namespace WinApp.Forms
 			// Disposes the components container, which owns the binding sources, actions and menus
 			// created with it.
 			if (disposing)
+			{
+				CodeDataSetRules.TableMappingsChanged -= this.tableMappingsChangedHandler;
 				if (this.icContainer != null)
 					this.icContainer.Dispose();
+			}
 
 			base.Dispose(disposing);
 		}
