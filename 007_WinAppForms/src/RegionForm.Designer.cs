@@ -32,11 +32,13 @@ namespace WinApp.Forms
             gridView1.FocusedRowChanged += MasterView_FocusedRowChanged;
             gridView3.FocusedRowChanged += ShowRowPosition;
             gridView3.FocusedRowChanged += DetailView_FocusedRowChanged;
-            CodeDataSetRules.TableMappingsChanged += (sender, e) =>
-            {
-                regionDataSet.Clear();
-                regionRules.FillData(regionDataSet);
-            };
+            CodeDataSetRules.TableMappingsChanged += CodeRules_TableMappingsChanged;
+        }
+
+        private void CodeRules_TableMappingsChanged(object sender, EventArgs e)
+        {
+            regionDataSet.Clear();
+            regionRules.FillData(regionDataSet);
         }
 
         protected override void OnLoad(EventArgs e)
@@ -883,7 +885,7 @@ namespace WinApp.Forms
         private void actStoreData_Update(object sender, EventArgs e)
         {
             bool allowed = UserCredDataSetRules.IsUserInRole(StaticDataSet.UserCred, formKey, AccessLevel.Write);
-            ((Caltevan.Windows.Forms.Action)sender).Enabled = allowed && ctl_Grid.FocusedView.RowCount > 0;
+            ((Caltevan.Windows.Forms.Action)sender).Enabled = allowed && (ctl_Grid.FocusedView.RowCount > 0 || regionDataSet.HasChanges());
         }
 
         private void actAccept_Execute(object sender, EventArgs e)
@@ -951,6 +953,10 @@ namespace WinApp.Forms
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                CodeDataSetRules.TableMappingsChanged -= CodeRules_TableMappingsChanged;
+            }
             if (disposing && components != null)
             {
                 components.Dispose();
