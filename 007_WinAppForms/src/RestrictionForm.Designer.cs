@@ -212,7 +212,6 @@ namespace WinApp.Forms
 			// dateOfBirthColumn
 			// 
 			resources.ApplyResources(this.dateOfBirthColumn, "dateOfBirthColumn");
-			this.dateOfBirthColumn.ColumnEdit = this.ricbRestrictType;
 			this.dateOfBirthColumn.FieldName = "DateOfBirth";
 			this.dateOfBirthColumn.Name = "dateOfBirthColumn";
 			// 
