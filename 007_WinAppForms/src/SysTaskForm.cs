@@ -915,6 +915,12 @@ namespace WinApp.Forms
 		{
 			if (disposing)
 			{
+				Pellavo.Data.Rules.CodeDataSetRules.TableMappingsChanged -= new Pellavo.Data.Rules.CodeDataSetRules.TableMappingsChangedEventHandler(codeRules_TableMappingsChanged);
+				if (task != null && !taskIsRunning)
+				{
+					task.Dispose();
+					task = null;
+				}
 				if (components != null)
 				{
 					components.Dispose();
