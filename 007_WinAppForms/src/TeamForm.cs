@@ -104,13 +104,18 @@ namespace WinApp.Forms
             gridViewTime.MouseDown += new MouseEventHandler(gridViewTime_MouseDown);
 
             // Ryd data, hvis der laves om i stamdata-tabellen
-            CodeDataSetRules.TableMappingsChanged += delegate(object sender, EventArgs e)
-            {
-                // Changes to the code tables' mappings clear all loaded and searched data, so
-                // nothing stale is shown.
-                ClearData();
-                dsSeek.Clear();
-            };
+            CodeDataSetRules.TableMappingsChanged += CodeDataSetRules_TableMappingsChanged;
+        }
+
+        /// <summary>
+        /// Rydder data, når stamdata-tabellens mapping ændres.
+        /// </summary>
+        private void CodeDataSetRules_TableMappingsChanged(object sender, EventArgs e)
+        {
+            // Changes to the code tables' mappings clear all loaded and searched data, so
+            // nothing stale is shown.
+            ClearData();
+            dsSeek.Clear();
         }
 
 
@@ -201,6 +206,7 @@ namespace WinApp.Forms
         public override bool HasDataChanges(DataTable dt)
         {
             return (
+                DataSetRules.HasChanges(dsTeam.TeamTable, true)           ||
                 DataSetRules.HasChanges(dsTeam.IndividualTable, true)     ||
                 DataSetRules.HasChanges(dsTeam.TeamIndividualTable, true)
                 );
@@ -917,6 +923,15 @@ namespace WinApp.Forms
         #region Dispose/IDisposable
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                CodeDataSetRules.TableMappingsChanged -= CodeDataSetRules_TableMappingsChanged;
+                if (_individualForm != null)
+                {
+                    _individualForm.Dispose();
+                    _individualForm = null;
+                }
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
