@@ -107,7 +107,8 @@ namespace WinApp.Forms
 				CollEventEntryTableRow row = gvChild.GetDataRow(rh) as CollEventEntryTableRow;
 				// An entry kind is required before a name can be looked up, because the kind
 				// decides which lookup runs.
-				if (row == null || Field.ToValue(row.ValEntryKind) == null)
+				if (row == null) return;
+				if (Field.ToValue(row.ValEntryKind) == null)
 					{
 					row.SetColumnError(row.Table.ColEntryKind, DataTableRules.ValueMissingText());
 					return;
@@ -179,8 +180,9 @@ namespace WinApp.Forms
 					// On-demand get
 					if (Field.HasValue(row.ValImageThumb) && !Field.HasValue(row.ValImageFull))
 						{
+						bool unchanged = row.RowState == DataRowState.Unchanged;
 						CollEventTableRules.GetImage(DbConfig.DbSettings, row);
-						row.AcceptChanges();
+						if (unchanged) row.AcceptChanges();
 						}
 
 					try
@@ -213,13 +215,16 @@ namespace WinApp.Forms
 			ButtonEdit03.ButtonPressed += OnDocumentButtonPressed;
 			ButtonEdit03.EditValueChanging += OnDocumentEditChanging;
 
-			CodeDataSetRules.TableMappingsChanged += delegate(object sender, EventArgs e)
-				{
-				// A change in table mappings makes loaded rows stale, so the form and search data
-				// are emptied.
-				ClearData();
-				EventSeekData.Clear();
-				};
+			CodeDataSetRules.TableMappingsChanged += OnTableMappingsChanged;
+			Disposed += delegate { CodeDataSetRules.TableMappingsChanged -= OnTableMappingsChanged; };
+			}
+
+		private void OnTableMappingsChanged(object sender, EventArgs e)
+			{
+			// A change in table mappings makes loaded rows stale, so the form and search data
+			// are emptied.
+			ClearData();
+			EventSeekData.Clear();
 			}
 		#endregion
 
