@@ -111,8 +111,8 @@ namespace Pellavo.Data.Import.Core
 			f.Add("UsageNote", new FieldInfo("ExTaxon", "UsageNote", true));
 			f.Add("TaxonCultivation", new FieldInfo("ExTaxon", "Cultivation", true));
 			f.Add("TaxonPropagation", new FieldInfo("ExTaxon", "Propagation", true));
-			f.Add("CheckedDate", new FieldInfo("ExTaxon", "CheckedDate", true));
-			f.Add("CheckedDateFmt", new FieldInfo("ExTaxon", "CheckedDate", true));
+			f.Add("CheckedDate", new FieldInfo("ExTaxon", "CheckedDate", ExConvType.Date, true));
+			f.Add("CheckedDateFmt", new FieldInfo("ExTaxon", "CheckedDate", ExConvType.Date, true));
 			f.Add("CheckedInit", new FieldInfo("ExTaxon", "CheckedInit", true));
 
 			// TaxonAttr
@@ -412,8 +412,8 @@ namespace Pellavo.Data.Import.Core
 				this.f.Add("ItemTrunks" + number, new FieldInfo("ExCollItem", "Trunks", i));
 				this.f.Add("ItemStemGirth" + number, new FieldInfo("ExCollItem", "StemGirth", i));
 				this.f.Add("ItemStemDiam" + number, new FieldInfo("ExCollItem", "StemDiam", i));
-				this.f.Add("ItemStemDiamType" + number, new FieldInfo("ExCollItem", "StemDiamTypeCode"));
-				this.f.Add("ItemStemDiamHeight" + number, new FieldInfo("ExCollItem", "StemDiamHeight"));
+				this.f.Add("ItemStemDiamType" + number, new FieldInfo("ExCollItem", "StemDiamTypeCode", i));
+				this.f.Add("ItemStemDiamHeight" + number, new FieldInfo("ExCollItem", "StemDiamHeight", i));
 				this.f.Add("ItemCrownN" + number, new FieldInfo("ExCollItem", "CrownN", i));
 				this.f.Add("ItemCrownS" + number, new FieldInfo("ExCollItem", "CrownS", i));
 				this.f.Add("ItemCrownE" + number, new FieldInfo("ExCollItem", "CrownE", i));
