@@ -348,8 +348,9 @@ namespace Pellavo.Data.Import.Core
                 Field.ToString(this.rwExPlot.ValProjectCode)) as ProjectTableRow;
 
             // The database-side match uses the project ID looked up from the project code.
-            string exprX = SearchExpr(
-                this.rwExPlot.Table.ColProjectID, rwProject.ValProjectID);
+            string exprX = rwProject != null
+                ? SearchExpr(this.rwExPlot.Table.ColProjectID, rwProject.ValProjectID)
+                : ValueOrNull(this.rwExPlot.Table.ColProjectID, string.Empty);
             exprX += "AND " + ValueOrNull(
                 this.rwExPlot.Table.ColPlotNo, Field.ToString(this.rwExPlot.ValPlotNo), this.dpType);
 
@@ -423,30 +424,37 @@ namespace Pellavo.Data.Import.Core
                 try
                 {
                     string fileName = Field.ToString(rwExCollLoc.ValImageFile);
-                    Image img = Image.FromFile(fileName);
-
-                    float maxMPixels = 3.0f;
-                    float iMPixels = ((float)img.Width * (float)img.Height) / 1000000.0f;
-                    string imgFormat = ImageHandler.GetImageType(img.RawFormat);
-
-                    // Images over 3 megapixels are scaled down first. For example, 2000 x 1600 is
-                    // 3.2 megapixels and gets resized, while 1600 x 1200 (1.92) is stored as read.
-                    if (iMPixels > maxMPixels)
+                    using (Image img = Image.FromFile(fileName))
                     {
-                        using (Image copyOfImg = ImageHandler.ResizeImage(img, maxMPixels, imgFormat))
+                        float maxMPixels = 3.0f;
+                        float iMPixels = ((float)img.Width * (float)img.Height) / 1000000.0f;
+                        string imgFormat = ImageHandler.GetImageType(img.RawFormat);
+
+                        // Images over 3 megapixels are scaled down first. For example, 2000 x 1600 is
+                        // 3.2 megapixels and gets resized, while 1600 x 1200 (1.92) is stored as read.
+                        if (iMPixels > maxMPixels)
                         {
-                            ImageHandler.ExifRotate(copyOfImg);
-                            rwExCollLoc.ValImageFull = ImageHandler.ImageToByteArray(copyOfImg, imgFormat);
-                            // The thumbnail is always encoded as "jpg", whatever the format of the
-                            // full image.
-                            rwExCollLoc.ValImageThumb = ImageHandler.ImageToByteArray(ImageHandler.CreateThumbnail(copyOfImg), "jpg");
+                            using (Image copyOfImg = ImageHandler.ResizeImage(img, maxMPixels, imgFormat))
+                            {
+                                ImageHandler.ExifRotate(copyOfImg);
+                                rwExCollLoc.ValImageFull = ImageHandler.ImageToByteArray(copyOfImg, imgFormat);
+                                // The thumbnail is always encoded as "jpg", whatever the format of the
+                                // full image.
+                                using (Image thumb = ImageHandler.CreateThumbnail(copyOfImg))
+                                {
+                                    rwExCollLoc.ValImageThumb = ImageHandler.ImageToByteArray(thumb, "jpg");
+                                }
+                            }
                         }
-                    }
-                    else
-                    {
-                        ImageHandler.ExifRotate(img);
-                        rwExCollLoc.ValImageFull = ImageHandler.ImageToByteArray(img, imgFormat);
-                        rwExCollLoc.ValImageThumb = ImageHandler.ImageToByteArray(ImageHandler.CreateThumbnail(img), "jpg");
+                        else
+                        {
+                            ImageHandler.ExifRotate(img);
+                            rwExCollLoc.ValImageFull = ImageHandler.ImageToByteArray(img, imgFormat);
+                            using (Image thumb = ImageHandler.CreateThumbnail(img))
+                            {
+                                rwExCollLoc.ValImageThumb = ImageHandler.ImageToByteArray(thumb, "jpg");
+                            }
+                        }
                     }
                 }
                 catch (Exception ex)
