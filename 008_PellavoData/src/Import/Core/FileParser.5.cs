@@ -305,11 +305,11 @@ namespace Pellavo.Data.Import.Core
 				{
 					// The value may be "new|old". The part after the bar is the existing value
 					// used for matching. Without a bar, nothing is matched and the row is new. If
-					// the field holds only bars, arr is empty and arr[0] throws.
+					// the field holds only bars, the value becomes empty.
 					string[] arr = Field.ToString(rwExCOA.ValColumnValue).Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
 					if (arr.Length > 1)
 						columnRefVal = arr[1].Trim();
-					rwExCOA.ValColumnValue = arr[0].Trim();
+					rwExCOA.ValColumnValue = arr.Length > 0 ? arr[0].Trim() : string.Empty;
 				}
 
 				if (Field.HasValue(rwExCOA.ValObjectID) && Field.HasValue(rwExCOA.ValColumnID) && columnRefVal != null)
@@ -393,7 +393,7 @@ namespace Pellavo.Data.Import.Core
 					string[] arr = Field.ToString(rwExCIA.ValColumnValue).Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
 					if (arr.Length > 1)
 						columnRefVal = arr[1].Trim();
-					rwExCIA.ValColumnValue = arr[0].Trim();
+					rwExCIA.ValColumnValue = arr.Length > 0 ? arr[0].Trim() : string.Empty;
 				}
 
 				if (Field.HasValue(rwExCIA.ValItemID) && Field.HasValue(rwExCIA.ValColumnID) && columnRefVal != null)
@@ -485,7 +485,7 @@ namespace Pellavo.Data.Import.Core
 					string[] arr = Field.ToString(rwExTA.ValColumnValue).Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
 					if (arr.Length > 1)
 						columnRefVal = arr[1].Trim();
-					rwExTA.ValColumnValue = arr[0].Trim();
+					rwExTA.ValColumnValue = arr.Length > 0 ? arr[0].Trim() : string.Empty;
 				}
 				if (Field.HasValue(rwExTA.ValTaxonID) && Field.HasValue(rwExTA.ValColumnID) && columnRefVal != null)
 				{
