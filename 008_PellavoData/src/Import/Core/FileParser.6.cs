@@ -256,8 +256,9 @@ namespace Pellavo.Data.Import.Core
             if (rwExObjDoc == null) return;
 
             // DocContent and DocType
+            if (Field.HasValue(EmptyField.ToString(rwExObjDoc.ValDocFilename)))
             {
-            // Unlike a publication, the file is read whether or not a filename is present. Every
+            // As for a publication, the file is read only when a filename is present. Every
             // failure returns, so a row whose file cannot be read is never matched or inserted
             // here.
             try
@@ -557,7 +558,8 @@ namespace Pellavo.Data.Import.Core
                     {
                     // Get Image
                     string fileName = Field.ToString(rwExCollEventEntry.ValImageFile);
-                    System.Drawing.Image originalImage = System.Drawing.Image.FromFile(fileName);
+                    using (System.Drawing.Image originalImage = System.Drawing.Image.FromFile(fileName))
+                        {
 
                     // Clalculate Area in Megapixels => resize (if over 3MP) for Web and calculate thumbnail
                     float megaPixelLimit = 3;
@@ -578,14 +580,21 @@ namespace Pellavo.Data.Import.Core
                             rwExCollEventEntry.ValImageFull = ImageHandler.ImageToByteArray(resultImage, imageType);
                             // The thumbnail is always encoded as jpg, whatever format the source
                             // image has.
-                            rwExCollEventEntry.ValImageThumb = ImageHandler.ImageToByteArray(ImageHandler.CreateThumbnail(resultImage), "jpg");
+                            using (System.Drawing.Image thumbImage = ImageHandler.CreateThumbnail(resultImage))
+                                {
+                                rwExCollEventEntry.ValImageThumb = ImageHandler.ImageToByteArray(thumbImage, "jpg");
+                                }
                             }
                         }
                     else
                         {
                         ImageHandler.ExifRotate(originalImage);
                         rwExCollEventEntry.ValImageFull = ImageHandler.ImageToByteArray(originalImage, imageType);
-                        rwExCollEventEntry.ValImageThumb = ImageHandler.ImageToByteArray(ImageHandler.CreateThumbnail(originalImage), "jpg");
+                        using (System.Drawing.Image thumbImage = ImageHandler.CreateThumbnail(originalImage))
+                            {
+                            rwExCollEventEntry.ValImageThumb = ImageHandler.ImageToByteArray(thumbImage, "jpg");
+                            }
+                        }
                         }
                     }
                 catch (Exception err)
@@ -683,7 +692,8 @@ namespace Pellavo.Data.Import.Core
                     {
                     // Get Image
                     string fileName = Field.ToString(rwExCollInsp.ValImageFile);
-                    System.Drawing.Image originalImage = System.Drawing.Image.FromFile(fileName);
+                    using (System.Drawing.Image originalImage = System.Drawing.Image.FromFile(fileName))
+                        {
 
                     // Clalculate Area in Megapixels => resize (if over 3MP) for Web and calculate thumbnail
                     float megaPixelLimit = 3;
@@ -697,14 +707,17 @@ namespace Pellavo.Data.Import.Core
                             {
                             ImageHandler.ExifRotate(resultImage);
                             rwExCollInsp.ValImageFull = ImageHandler.ImageToByteArray(resultImage, imageType);
-                            rwExCollInsp.ValImageThumb = ImageHandler.ImageToByteArray(ImageHandler.CreateThumbnail(resultImage), "jpg");
+                            using (System.Drawing.Image thumbImage = ImageHandler.CreateThumbnail(resultImage))
+                                rwExCollInsp.ValImageThumb = ImageHandler.ImageToByteArray(thumbImage, "jpg");
                             }
                         }
                     else
                         {
                         ImageHandler.ExifRotate(originalImage);
                         rwExCollInsp.ValImageFull = ImageHandler.ImageToByteArray(originalImage, imageType);
-                        rwExCollInsp.ValImageThumb = ImageHandler.ImageToByteArray(ImageHandler.CreateThumbnail(originalImage), "jpg");
+                        using (System.Drawing.Image thumbImage = ImageHandler.CreateThumbnail(originalImage))
+                            rwExCollInsp.ValImageThumb = ImageHandler.ImageToByteArray(thumbImage, "jpg");
+                        }
                         }
                     }
                 catch (Exception err)
