@@ -37,26 +37,27 @@ namespace Pellavo.Data.Import.Core
                 try
                 {
                     string imgName = Field.ToString(rwExCollObs.ValImageFile);
-                    Image img = Image.FromFile(imgName);
-
-                    float limit = 3.0f; // Megapixels
-                    float mber = img.Width * img.Height / 1000000f; // Megapixels
-                    string imgType = ImageHandler.GetImageType(img.RawFormat);
-
-                    if (mber > limit)
+                    using (Image img = Image.FromFile(imgName))
                     {
-                        using (Image imgResized = ImageHandler.ResizeImage(img, limit, imgType))
+                        float limit = 3.0f; // Megapixels
+                        float mber = img.Width * img.Height / 1000000f; // Megapixels
+                        string imgType = ImageHandler.GetImageType(img.RawFormat);
+
+                        if (mber > limit)
                         {
-                            ImageHandler.ExifRotate(imgResized);
-                            rwExCollObs.ValImageFull = ImageHandler.ImageToByteArray(imgResized, imgType);
-                            rwExCollObs.ValImageThumb = ImageHandler.ImageToByteArray(ImageHandler.CreateThumbnail(imgResized), "jpg");
+                            using (Image imgResized = ImageHandler.ResizeImage(img, limit, imgType))
+                            {
+                                ImageHandler.ExifRotate(imgResized);
+                                rwExCollObs.ValImageFull = ImageHandler.ImageToByteArray(imgResized, imgType);
+                                rwExCollObs.ValImageThumb = ImageHandler.ImageToByteArray(ImageHandler.CreateThumbnail(imgResized), "jpg");
+                            }
                         }
-                    }
-                    else
-                    {
-                        ImageHandler.ExifRotate(img);
-                        rwExCollObs.ValImageFull = ImageHandler.ImageToByteArray(img, imgType);
-                        rwExCollObs.ValImageThumb = ImageHandler.ImageToByteArray(ImageHandler.CreateThumbnail(img), "jpg");
+                        else
+                        {
+                            ImageHandler.ExifRotate(img);
+                            rwExCollObs.ValImageFull = ImageHandler.ImageToByteArray(img, imgType);
+                            rwExCollObs.ValImageThumb = ImageHandler.ImageToByteArray(ImageHandler.CreateThumbnail(img), "jpg");
+                        }
                     }
                 }
                 catch (Exception ex)
