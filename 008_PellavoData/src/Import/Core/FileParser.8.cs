@@ -50,8 +50,10 @@ namespace Pellavo.Data.Import.Core
             {
                 // The database row is copied into dt, but only for columns that both tables share.
                 // Adding it to dt makes later in-memory lookups able to find it.
-                row = dt.NewRow();
                 DataRow origRow = dtOrig.Rows[0];
+                if (dt == null)
+                    return origRow;
+                row = dt.NewRow();
                 foreach (DataColumn column in dt.Columns)
                 {
                     if (dtOrig.Columns.Contains(column.ColumnName))
