@@ -269,6 +269,11 @@ namespace Pellavo.Data.Import.Core
 
                         parseError.Append(rslt);
                         parseErrRows++;
+                        if (parseErrRows > 40)
+                        {
+                            parseError.Append("Stopping after 40 rows...");
+                            break;
+                        }
                         // A row that fails to parse is never prepared or added.
                         continue;
                     }
