@@ -46,8 +46,8 @@ namespace Pellavo.Data.Import.Core
 
             // Bounds come from the last used row and column of the whole sheet, so every row is
             // read with the same width.
-            rowCount = worksheet.LastRowUsed().RowNumber();
-            fieldCount = worksheet.LastColumnUsed().ColumnNumber();
+            rowCount = worksheet.LastRowUsed()?.RowNumber() ?? 0;
+            fieldCount = worksheet.LastColumnUsed()?.ColumnNumber() ?? 0;
             fields = new string[fieldCount];
             values = new string[fieldCount];
             errors = new string[fieldCount];
