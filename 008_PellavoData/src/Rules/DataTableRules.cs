@@ -580,8 +580,7 @@ namespace Pellavo.Data.Rules
 					&& Caltevan.Data.Rules.Field.HasValue(rwLookup.ValItemNo))
 				{
 					Caltevan.Data.Rules.DataSetRules.SeekDataDirect(dbSettings, tblView, rwLookup,
-					rwLookup.Table.ColAccNo.ColumnName + " = @p1"
-					+ " AND "
+					rwLookup.Table.ColAccNo.ColumnName + ", "
 					+ rwLookup.Table.ColItemNo.ColumnName
 					);
 				}
