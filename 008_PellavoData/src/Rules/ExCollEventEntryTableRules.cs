@@ -117,7 +117,7 @@ namespace Pellavo.Data.Rules
 					ExCollEventTableRow rowExColEvent = DataTableRules.FindRowByField(tblExColEvent, tblExColEvent.ColEventID, Field.ToString(rwEx.ValEventID)) as ExCollEventTableRow;
 
 					// If LOCSURV then take over the FWEDV from the loc type table
-					if (rowExColEvent.ValEventKind.Equals((int) CollectEventType.LocSurv) &&
+					if (rowExColEvent != null && rowExColEvent.ValEventKind.Equals((int) CollectEventType.LocSurv) &&
 						rwEx.ValEntryKind.Equals((int) CollectEntryType.Text))
 					{
 						CollLocationTypeTable tblLocationType = dataSetCode.CollLocationTypeTable;
