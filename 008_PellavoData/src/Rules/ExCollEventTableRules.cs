@@ -103,6 +103,7 @@ namespace Pellavo.Data.Rules
 			// Empty any fields in the row that are marked for deletion
 			//
 			EmptyField.ClearEmptyMarkWithColumn(e, e.Table.ColEventTypeCode, e.Table.ColEventTypeID);
+			EmptyField.ClearEmptyMarkWithColumn(e, e.Table.ColContactCode, e.Table.ColContactID);
 			EmptyField.ClearEmptyMarkWithColumn(e, e.Table.ColContact2Code, e.Table.ColContact2ID);
 			EmptyField.ClearEmptyMarkWithColumn(e, e.Table.ColConditionCode, e.Table.ColConditionID);
 			EmptyField.ClearEmptyMarkWithColumn(e, e.Table.ColProjectCode, e.Table.ColProjectID);
