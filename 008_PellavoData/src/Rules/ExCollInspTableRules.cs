@@ -275,6 +275,7 @@ namespace Pellavo.Data.Rules {
 			// Copying back writes into the same rwEx object, so the caller sees the changes;
 			// assigning the return value to the parameter has no further effect.
 			rwEx = CopyToExCollInspRow(row, rwEx);
+			row.CancelEdit();
 		}
 
 		private static CollInspTableRow CopyToCollInspRow(ExCollInspTableRow rwEx, CollInspTableRow row) {
