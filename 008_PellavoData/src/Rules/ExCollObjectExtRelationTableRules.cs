@@ -70,9 +70,9 @@ namespace Pellavo.Data.Rules {
 			if (dr.RowState == DataRowState.Unchanged)
 				return;
 
-			// The contact table comes from the set registered as "UserCredDataSet", cast to
+			// The contact table comes from the set registered as "CodeDataSet", cast to
 			// CodeDataSet.
-			CodeDataSet codeDs = (CodeDataSet)lookupDataSet.GetDataSet("UserCredDataSet");
+			CodeDataSet codeDs = (CodeDataSet)lookupDataSet.GetDataSet("CodeDataSet");
 
 			if (Convert.IsDBNull(dr.ValExItemID) || Convert.ToInt32(dr.ValExItemID) < 0)
 				dr.ValExItemID = idgen.NextId(dbSettings, dr.Table);
