@@ -86,7 +86,7 @@ namespace Pellavo.Data.Rules {
 			if (!ExJobTableRules.IsUpdateKindValid(dr.ValExUpdKind, dr.ValObjectID, true))
 				dr.SetColumnError(dr.Table.ColExUpdKind, DataTableRules.ValueInvalidText());
 
-			if (dr.ValExUpdKind.Equals(0))
+			if (Convert.ToInt32(dr.ValExUpdKind) == (int)ExUpdKindType.None)
 				return;
 
 			// Each sex value and its text form are cleared as a pair, because either one alone
