@@ -169,6 +169,11 @@ namespace Pellavo.Data.Rules
                     rw.ValAccYear = tblrwobject.ValAccYear;
                     rw.ValAccNo = tblrwobject.ValAccNo;
                 }
+                else
+                {
+                    rw.SetColumnError(rw.Table.ColAccYear, DataTableRules.ValueInvalidText());
+                    rw.SetColumnError(rw.Table.ColAccNo, DataTableRules.ValueInvalidText());
+                }
             }
 
             // No object resolved: both year and number are flagged, since either may be wrong.
