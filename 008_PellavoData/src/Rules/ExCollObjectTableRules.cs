@@ -103,9 +103,11 @@ namespace Pellavo.Data.Rules
 				this.mSyncTable(dtBase, new EventArgs());
 			}
 
-			for (int i = 0; i < dt.Count; i++)
+			DataRow[] rows = new DataRow[dt.Rows.Count];
+			dt.Rows.CopyTo(rows, 0);
+			for (int i = 0; i < rows.Length; i++)
 			{
-				this.Validate(dbSettings, dt[i], lookupDataSet);
+				this.Validate(dbSettings, rows[i], lookupDataSet);
 			}
 		}
 
