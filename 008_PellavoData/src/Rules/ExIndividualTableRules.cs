@@ -41,8 +41,10 @@ namespace Pellavo.Data.Rules {
 		public override void Validate(Caltevan.Data.Access.DbSettings dbSettings, DataTable dtBase, Caltevan.Data.Rules.ILookupDataSet lookupDataSet) {
 			Pellavo.Data.Common.ExIndividualTable dt = (Pellavo.Data.Common.ExIndividualTable)dtBase;
 			if (this.SyncTable != null) this.SyncTable(dtBase, new EventArgs());
-			for (int i=0; i<dt.Count; i++)
-				Validate(dbSettings, dt[i], lookupDataSet);
+			DataRow[] rows = new DataRow[dt.Count];
+			dt.Rows.CopyTo(rows, 0);
+			for (int i=0; i<rows.Length; i++)
+				if (rows[i].RowState != DataRowState.Detached) Validate(dbSettings, rows[i], lookupDataSet);
 		}
 
 
