@@ -65,7 +65,7 @@ namespace Pellavo.Data.Rules
                         // The taxon is looked up in the local table first, so that several links
                         // to the same taxon read it from the database only once.
                         taxonTableRow = 
-                            (TaxonTableRow)((TaxonTable)taxonTable).Rows.Find(row.ValTaxonID);
+                            (TaxonTableRow)((TaxonTable)taxonTable).Rows.Find(((state.SnapshotColumn02 != null)&&(state.SnapshotColumn02.Contains(row.ValTaxonID))) ? (object)state.SnapshotColumn02[row.ValTaxonID] : (object)row.ValTaxonID);
 
                         if (taxonTableRow == null)
                         {
@@ -967,7 +967,7 @@ namespace Pellavo.Data.Rules
                     {
                         // Hämta aktuell information i CollObject
                         collObjectWriteRow                 = 
-                            (CollObjectTableRow)((CollObjectTable)collObjectTable).Rows.Find(row.ValObjectID);
+                            (CollObjectTableRow)((CollObjectTable)collObjectTable).Rows.Find(((state.SnapshotColumn11 != null)&&(state.SnapshotColumn11.Contains(row.ValObjectID))) ? (object)state.SnapshotColumn11[row.ValObjectID] : (object)row.ValObjectID);
 
                         if (collObjectWriteRow == null)
                         {
