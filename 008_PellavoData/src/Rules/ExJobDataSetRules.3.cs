@@ -296,7 +296,12 @@ namespace Pellavo.Data.Rules {
 						{
 							if (!single || row7.ValExItemID.Equals(singleRow.ValExItemID))
 							{
-								row7.ValExItemStatus = ResolveItemStatus(ok, mappings.SnapshotColumn15[row7.ValObjectID], t, Field.ToString(row7.ValExSourceRow), messages);
+								obj2 = row7.ValObjectID;
+								if ((mappings.SnapshotColumn11 != null) && mappings.SnapshotColumn11.Contains(obj2))
+								{
+									obj2 = mappings.SnapshotColumn11[obj2];
+								}
+								row7.ValExItemStatus = ResolveItemStatus(ok, mappings.SnapshotColumn15[obj2], t, Field.ToString(row7.ValExSourceRow), messages);
 							}
 						}
 					}
