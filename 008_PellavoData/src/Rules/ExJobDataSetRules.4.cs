@@ -274,9 +274,9 @@ namespace Pellavo.Data.Rules {
             at
           );
 
-          // The mapping is filled from ColEventID here while it was built from ColEventEntryID, so
-          // the values it records come from the parent column rather than the entry key.
-          IdMappings.FillColumnValues(hgen.SnapshotColumn20, at, at.ColEventID);
+          // The mapping is filled from ColEventEntryID, the column it was built from, so it maps
+          // each staged entry key to the stored one.
+          IdMappings.FillColumnValues(hgen.SnapshotColumn20, at, at.ColEventEntryID);
 
           foreach (ExCollEventEntryTableRow row in ds.ExCollEventEntryTable) {
             if (ShouldProcessRow(row.ValExItemStatus, row.ValExUpdKind, single)) {
