@@ -558,8 +558,8 @@ namespace Pellavo.Data.Rules {
 					// Add links
 					foreach (string link in links){
 						// For an entry such as "work:page", the first field becomes the URL type
-						// and the second the URL. Fields after the second are ignored.
-						string[] linkFields = link.Split(new char[] {':'}, StringSplitOptions.RemoveEmptyEntries);
+						// and the second the URL. Any further colons stay part of the URL.
+						string[] linkFields = link.Split(new char[] {':'}, 2, StringSplitOptions.RemoveEmptyEntries);
 						IndividualLinkTableRow rowLink = tableIndividualLink.NewRow();
 						rowLink.ValIndID = rowCurrent.ValIndID;
 						// An entry with a single field gets a type but no URL.
@@ -624,7 +624,7 @@ namespace Pellavo.Data.Rules {
 						string[] links = Field.ToString(rowCurrent.ValIndividualLinks).Split(new char[] {'|'}, StringSplitOptions.RemoveEmptyEntries);
 						
 						foreach (string link in links){
-							string[] linkFields = link.Split(new char[] {':'}, StringSplitOptions.RemoveEmptyEntries);
+							string[] linkFields = link.Split(new char[] {':'}, 2, StringSplitOptions.RemoveEmptyEntries);
 							rowLink = tableIndividualLink.NewRow();
 							rowLink.ValIndID = rowCurrent.ValIndID;
 							if (linkFields.Length >= 1)
