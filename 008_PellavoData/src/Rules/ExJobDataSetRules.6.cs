@@ -207,7 +207,7 @@ namespace Pellavo.Data.Rules
 
                 // Maximale Anzahl von Einträgen begrenzt, damit
                 // die Memo-Box nicht über geht
-                if (ctr >= 20)
+                if (ctr >= 20 && ctr < keys.Length)
                 {
                     sb.Append("..." + Environment.NewLine);
                     break;
@@ -319,10 +319,16 @@ namespace Pellavo.Data.Rules
             // Überträgt die Spaltenwerte der Tabelle positionsweise in die Einträge
             internal static void FillColumnValues(OrderedDictionary dict, DataTable table, DataColumn column)
             {
-                // Assumes that dictionary position and table row index match. Deleted rows skipped
-                // in BuildColumnDictionary would shift this mapping.
-                for (int pos = 0; pos < dict.Keys.Count; pos++)
-                    dict[pos] = table.Rows[pos][column];
+                // Skips the same rows as BuildColumnDictionary, so dictionary position and valid
+                // row order match.
+                int pos = 0;
+                foreach (DataRow row in table.Rows)
+                {
+                    if (pos >= dict.Keys.Count)
+                        break;
+                    if (row.RowState != DataRowState.Deleted && row.RowState != DataRowState.Detached)
+                        dict[pos++] = row[column];
+                }
             }
         }
     }
