@@ -228,7 +228,7 @@ namespace Pellavo.Data.Rules
 
 					// Läs rad från databasen.
 					if (!DataTableRules.LookupData(DbSettings, taxonTable, key, newRow)) {
-						r.ValExItemStatus = MarkRowError(r, e.ExTaxonTable.ColTaxonID, Field.ToString(r.ValExSourceRow), Resources.Ex_OBJINV, args);
+						r.ValExItemStatus = MarkRowError(r, e.ExTaxonPublTable.ColTaxonID, Field.ToString(r.ValExSourceRow), Resources.Ex_OBJINV, args);
 					}
 				}
 
@@ -524,7 +524,7 @@ namespace Pellavo.Data.Rules
 
 					// Läs rad från databasen.
 					if (!DataTableRules.LookupData(DbSettings, taxonTable, key, newRow)) {
-						r.ValExItemStatus = MarkRowError(r, e.ExTaxonTable.ColTaxonID, Field.ToString(r.ValExSourceRow), Resources.Ex_OBJINV, args);
+						r.ValExItemStatus = MarkRowError(r, e.ExTaxonDocTable.ColTaxonID, Field.ToString(r.ValExSourceRow), Resources.Ex_OBJINV, args);
 					}
 				}
 
