@@ -461,8 +461,8 @@ namespace Pellavo.Data.Rules
 
       try
       {
-        // Return if no coordinates
-        if (!Field.HasValue(r.ValCoordOrigX) || !Field.HasValue(r.ValCoordOrigY))
+        // Return if no coordinates; a single one is converted (a UTM or MGRS text may stand alone)
+        if (!Field.HasValue(r.ValCoordOrigX) && !Field.HasValue(r.ValCoordOrigY))
         {
           r.ValCoordFormat = Convert.DBNull;
           return;
