@@ -99,8 +99,11 @@ namespace Pellavo.Data.Rules
             if( _SyncTable != null )
                 _SyncTable( dtBase, new EventArgs() );
 
-            for( int rwIndex = 0; rwIndex < dt.Count; rwIndex++ )
-                this.Validate( dbSettings, dt[rwIndex], lookupDataSet );
+            DataRow[] rows = new DataRow[dt.Rows.Count];
+            dt.Rows.CopyTo( rows, 0 );
+            for( int rwIndex = 0; rwIndex < rows.Length; rwIndex++ )
+                if( rows[rwIndex].RowState != DataRowState.Detached )
+                    this.Validate( dbSettings, rows[rwIndex], lookupDataSet );
         }
 
         /// <summary>
