@@ -190,7 +190,7 @@ namespace Pellavo.Data.Rules
 							row.SetColumnError(row.Table.ColTaxonNameHyb1, DataTableRules.ValueInvalidText());
 						}
 						// A row may not name itself as a hybrid parent.
-						if (row.ValNameID.Equals(row.ValNameID1))
+						if (Field.HasValue(row.ValNameID) && row.ValNameID.Equals(row.ValNameID1))
 						{
 							row.SetColumnError(row.Table.ColTaxonNameHyb1, DataTableRules.ValueInvalidText());
 						}
@@ -198,7 +198,7 @@ namespace Pellavo.Data.Rules
 						{
 							row.SetColumnError(row.Table.ColTaxonNameHyb2, DataTableRules.ValueInvalidText());
 						}
-						if (row.ValNameID.Equals(row.ValNameID2))
+						if (Field.HasValue(row.ValNameID) && row.ValNameID.Equals(row.ValNameID2))
 						{
 							row.SetColumnError(row.Table.ColTaxonNameHyb2, DataTableRules.ValueInvalidText());
 						}
@@ -317,7 +317,7 @@ namespace Pellavo.Data.Rules
 					}
 					else if ((str4.Length >= 2) && (str4.Substring(0, 2) == "xx"))
 					{
-						str4 = "x" + str4.Substring(1);
+						str4 = "x" + str4.Substring(2);
 					}
 					// Drops the shared species part only when the parent name starts with the
 					// normalised species text.
@@ -355,7 +355,7 @@ namespace Pellavo.Data.Rules
 					}
 					else if ((text.Length >= 2) && (text.Substring(0, 2) == "xx"))
 					{
-						text = "x" + text.Substring(1);
+						text = "x" + text.Substring(2);
 					}
 					if (text4.StartsWith(text))
 					{
