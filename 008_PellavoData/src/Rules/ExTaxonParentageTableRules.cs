@@ -218,9 +218,9 @@ namespace Pellavo.Data.Rules
 			{
 				if (!Field.HasValue(rw.ValSex2))
 				{
-					// This cast relies on ValSex1 being set; it is only filled above when the
-					// first parent id is present.
-					ParentSexType sex1 = (ParentSexType) rw.ValSex1;
+					// ValSex1 is only filled above when the first parent id is present; without
+					// it the first sex counts as Unknown.
+					ParentSexType sex1 = Field.HasValue(rw.ValSex1) ? (ParentSexType) rw.ValSex1 : ParentSexType.Unknown;
 					// A Male first parent implies a Female second one; otherwise the second takes
 					// the first parent's sex.
 					if (sex1 == ParentSexType.Male)
@@ -232,7 +232,7 @@ namespace Pellavo.Data.Rules
 						rw.ValSex2 = sex1;
 					}
 				}
-				else
+				else if (Field.HasValue(rw.ValSex1))
 				{
 					ParentSexType sex1 = (ParentSexType) rw.ValSex1;
 					ParentSexType sex2 = (ParentSexType) rw.ValSex2;
