@@ -133,10 +133,8 @@ namespace Pellavo.Data.Rules
 				}
 			}
 
-			// The ID column is written only when at least one name resolved, so an empty or failed
-			// list leaves the earlier value in place.
-			if (indNamesID.Length > 0)
-				rw.ValIndNamesID = indNamesID;
+			// The ID column is always written, so an empty or failed list clears the earlier value.
+			rw.ValIndNamesID = indNamesID;
 
 			#endregion
 
