@@ -112,7 +112,12 @@ namespace Pellavo.Data.Rules
             // returns early for them.
             for (int i = 0; (i < dt.Count); i = (i + 1))
             {
-                this.Validate(dbSettings, dt[i], lookupDataSet);
+                DataRow rwCurrent = dt[i];
+                this.Validate(dbSettings, rwCurrent, lookupDataSet);
+                if ((rwCurrent.RowState == DataRowState.Detached))
+                {
+                    i = (i - 1);
+                }
             }
         }
 
