@@ -188,6 +188,10 @@ namespace Pellavo.Data.Rules
 					rw.ValTaxonID = rwTaxonName.ValTaxonID;
 					rw.ValTaxonName = rwTaxonName.ValTaxonName;
 				}
+				else
+				{
+					rw.SetColumnError(rw.Table.ColTaxonName, ValueInvalidText());
+				}
 			}
 			// A taxon is required: when neither name nor ID resolves, or when neither was given,
 			// TaxonName gets the error.
