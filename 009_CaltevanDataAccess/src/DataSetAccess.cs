@@ -122,7 +122,7 @@ namespace Caltevan.Data.Access
 
 		public static ArrayList GetTracedCmds()
 			{
-			ArrayList al = new ArrayList(_tracedCmds);
+			ArrayList al = (_tracedCmds == null) ? new ArrayList() : new ArrayList(_tracedCmds);
 			UseCmdTrace = false;
 			return al;
 			}
@@ -780,6 +780,7 @@ namespace Caltevan.Data.Access
 
 		private void StoreTableData(DataSet ds, DataTable dt, IDbTransaction trans)
 			{
+			StoreDeletedRows(ds, dt, trans);
 			if (SqlBuilder.IsView(dt))
 				return;
 
@@ -803,7 +804,7 @@ namespace Caltevan.Data.Access
 				_tracedCmds.Add(GetCmdTrace(_adapter.DeleteCommand));
 			try
 				{
-				((DbDataAdapter)_adapter).Update(dt);
+				((DbDataAdapter)_adapter).Update(dt.Select(string.Empty, string.Empty, DataViewRowState.Added | DataViewRowState.ModifiedCurrent));
 				}
 			finally
 				{
@@ -819,6 +820,34 @@ namespace Caltevan.Data.Access
 					DataTable dtc = ds.Tables[ccr.ChildTable.TableName];
 					StoreTableData(ds, dtc, trans);
 					}
+				}
+			}
+
+		// Deletes the removed rows of the child tables before those of the table itself, so a
+		// parent row is deleted only after its child rows.
+		private void StoreDeletedRows(DataSet ds, DataTable dt, IDbTransaction trans)
+			{
+			if (SqlBuilder.IsView(dt))
+				return;
+			foreach (DataRelation ccr in dt.ChildRelations)
+				{
+				if (ccr.ChildKeyConstraint != null)
+					StoreDeletedRows(ds, ds.Tables[ccr.ChildTable.TableName], trans);
+				}
+			DataRow[] deletedRows = dt.Select(string.Empty, string.Empty, DataViewRowState.Deleted);
+			if (deletedRows.Length == 0)
+				return;
+			_adapter.DeleteCommand = SqlBuilder.PrepDeleteCmd(_dataProviderType, dt, _dataTableMappings);
+			_adapter.DeleteCommand.Connection = _conn;
+			_adapter.DeleteCommand.CommandTimeout = _commandTimeout;
+			_adapter.DeleteCommand.Transaction = trans;
+			try
+				{
+				((DbDataAdapter)_adapter).Update(deletedRows);
+				}
+			finally
+				{
+				_adapter.DeleteCommand.Dispose();
 				}
 			}
 		#endregion
@@ -891,7 +920,7 @@ namespace Caltevan.Data.Access
 				return;
 			if (dt.Rows.Count == 0)
 				return;
-			for (i = 0; i < dt.Rows.Count; i++)
+			for (i = dt.Rows.Count - 1; i >= 0; i--)
 				{
 				dt.Rows[i].Delete();
 				}
@@ -960,13 +989,14 @@ namespace Caltevan.Data.Access
 			try
 				{
 				OpenConnection();
-				IDbCommand cmd = SqlBuilder.PrepSetFieldCmd(_dataProviderType, rw, cols, _dataTableMappings);
-				if (_useCmdTrace)
-					_tracedCmds.Add(GetCmdTrace(cmd));
-				cmd.Connection = _conn;
-				cmd.CommandTimeout = _commandTimeout;
-				noOfRecords = cmd.ExecuteNonQuery();
-				cmd.Dispose();
+				using (IDbCommand cmd = SqlBuilder.PrepSetFieldCmd(_dataProviderType, rw, cols, _dataTableMappings))
+					{
+					if (_useCmdTrace)
+						_tracedCmds.Add(GetCmdTrace(cmd));
+					cmd.Connection = _conn;
+					cmd.CommandTimeout = _commandTimeout;
+					noOfRecords = cmd.ExecuteNonQuery();
+					}
 				}
 			catch
 				{
@@ -1008,7 +1038,8 @@ namespace Caltevan.Data.Access
 				}
 			finally
 				{
-				da.SelectCommand.Dispose();
+				if (da.SelectCommand != null)
+					da.SelectCommand.Dispose();
 				cmd.Dispose();
 				CloseConnection();
 				}
@@ -1073,7 +1104,7 @@ namespace Caltevan.Data.Access
 					}
 				col = dataValues[pivVal].ToString();
 				if (!dt.Columns.Contains(col))
-					dt.Columns.Add(col, dataValues.GetFieldType(pivCol));
+					dt.Columns.Add(col, typeof(string));
 				if (!Convert.IsDBNull(dr[col]))
 					val = dr[col].ToString();
 				else
