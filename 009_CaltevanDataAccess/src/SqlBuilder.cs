@@ -194,7 +194,7 @@ namespace Caltevan.Data.Access {
         case DataProviderType.SQLite:
           return "@" + ParamName + Suffix;
         case DataProviderType.ORACLE:
-          return ":";
+          return ":" + ParamName + Suffix;
         default:
           return string.Empty;
       }
@@ -834,7 +834,7 @@ namespace Caltevan.Data.Access {
         // Create parameter
         prm = DbParameter(dpType);
         prm.ParameterName = "@" + c.ColumnName + prmIndex.ToString();
-        prm.Value = val;
+        prm.Value = LikeValue(c, val);
         cmd.Parameters.Add(prm);
       }
 
@@ -845,6 +845,10 @@ namespace Caltevan.Data.Access {
       {
         c.ExtendedProperties.Remove("Relation");
         c.ExtendedProperties.Add("Relation", originalRel);
+      }
+      else if (!string.IsNullOrEmpty(rel))
+      {
+        c.ExtendedProperties.Remove("Relation");
       }
 
       return cmd;
@@ -897,7 +901,7 @@ namespace Caltevan.Data.Access {
             IDataParameter prm = DbParameter(dpType);
                     
             prm.ParameterName = "@" + c.ColumnName + (ind + 1).ToString();
-            prm.Value = rw[c];
+            prm.Value = LikeValue(c, rw[c]);
             cmd.Parameters.Add(prm);
           }
           ind++;
@@ -1076,7 +1080,7 @@ namespace Caltevan.Data.Access {
             IDataParameter prm = DbParameter(dpType);
                     
             prm.ParameterName = "@" + c.ColumnName + (ind + 1).ToString();
-            prm.Value = rw[c];
+            prm.Value = LikeValue(c, rw[c]);
             cmd.Parameters.Add(prm);
           }
           
@@ -1186,7 +1190,7 @@ namespace Caltevan.Data.Access {
       {
         if (!string.IsNullOrEmpty(where))
         {
-          sb.Append(" " + where.Insert(where.IndexOf(" "), " " + auth + " AND "));
+          sb.Append(" " + where.Insert(where.IndexOf(" "), " (" + auth + ") AND (") + ")");
         }
         else
         {
@@ -1259,7 +1263,7 @@ namespace Caltevan.Data.Access {
       {
         if (!string.IsNullOrEmpty(where))
         {
-          sb.Append(" " + where.Insert(where.IndexOf(" "), " " + auth + " AND "));
+          sb.Append(" " + where.Insert(where.IndexOf(" "), " (" + auth + ") AND (") + ")");
         }
         else
         {
@@ -1927,29 +1931,27 @@ namespace Caltevan.Data.Access {
         return false;
       }
       
-      // Check for Right LIKE
-      if (rel.IndexOf(" LIKE%", StringComparison.OrdinalIgnoreCase) == 0 || rel.IndexOf(" LIKE %", StringComparison.OrdinalIgnoreCase) == 0)
+      // Right, Left and Both LIKE (LIKE%, %LIKE, %LIKE%) take a parameter whose value LikeValue
+      // wraps in the wildcards; for any other relation LikeValue returns the value itself
+      if (LikeValue(c, obj) != obj)
       {
-        sb.Append(" " + rel + " " + obj.ToString().Trim());
-        return true;
-      }
-
-      // Check for Left LIKE
-      if (rel.IndexOf(" %LIKE", StringComparison.OrdinalIgnoreCase) == 0 || rel.IndexOf(" % LIKE", StringComparison.OrdinalIgnoreCase) == 0)
-      {
-        sb.Append(" " + rel + " " + obj.ToString().Trim());
-        return true;
-      }
-
-      // Check for Both LIKE
-      if (rel.IndexOf(" %LIKE%", StringComparison.OrdinalIgnoreCase) == 0 || rel.IndexOf(" % LIKE %", StringComparison.OrdinalIgnoreCase) == 0 )
-      {
-        sb.Append(" " + rel);
-        return true;
+        sb.Append(" LIKE ");
+        return false;
       }
 
       sb.Append(" " + rel + " ");
       return false;
+    }
+
+    /// <summary>
+    /// Returns the value with the wildcards of a LIKE%, %LIKE or %LIKE% relation, else the value itself
+    /// </summary>
+    private static object LikeValue(DataColumn c, object obj)
+    {
+      string rel = (GetColRel(c) ?? string.Empty).Replace(" ", string.Empty);
+      if (!rel.Contains("%") || !rel.Trim('%').Equals("LIKE", StringComparison.OrdinalIgnoreCase))
+        return obj;
+      return (rel.StartsWith("%") ? "%" : "") + obj.ToString().Trim() + (rel.EndsWith("%") ? "%" : "");
     }
 
     #endregion
