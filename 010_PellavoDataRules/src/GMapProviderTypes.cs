@@ -222,7 +222,7 @@ namespace Pellavo.Data.Rules
                     }
                     if (guid != Guid.Empty)
                     {
-                        if (providerrow.ValProviderKind.Equals(0))
+                        if (Field.HasValue(providerrow.ValProviderKind) == false || providerrow.ValProviderKind.Equals(0))
                         {
                             WMSProvider prov = new WMSProvider(guid);
                             _customproviders.Add(prov);
@@ -274,7 +274,7 @@ namespace Pellavo.Data.Rules
                             // the reload of the other rows.
                             try
                             {
-                                if (providerrow.ValProviderKind.Equals(0))
+                                if (Field.HasValue(providerrow.ValProviderKind) == false || providerrow.ValProviderKind.Equals(0))
                                 {
                                     WMSProvider prov1 = new WMSProvider(guid);
                                     customproviders.Add(prov1);
