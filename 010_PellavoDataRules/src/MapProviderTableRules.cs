@@ -155,9 +155,9 @@ namespace Pellavo.Data.Rules
 
             i = RemoveInvalidProviders(tblMapProvider, list);
 
-            // When the row count already equals the provider count, nothing can be missing, so the
-            // add passes are skipped.
-            if (tblMapProvider.Count == list.Count)
+            // When every provider already has a row, nothing can be missing, so the add passes are
+            // skipped.
+            if (list.TrueForAll(p => tblMapProvider.FindByDbID(p.DbId) != null))
                 return i;
 
             i += AddProvidersOfType(tblMapProvider, GMapProviderTypes.CustomProviders(tblMapProvider), false
@@ -341,12 +341,12 @@ namespace Pellavo.Data.Rules
                     }
 
                     // Saves the map references at once, because the changed values would not
-                    // otherwise reach the database; any failure here is swallowed, and the count
-                    // is still returned.
+                    // otherwise reach the database; any failure here is passed on to the caller.
                     DataSetRules.StoreDataDirect(dbSettings, dtCollMap.DataSet, dtCollMap);
                 }
                 catch
                 {
+                    throw;
                 }
             }
 
