@@ -655,7 +655,7 @@ namespace WinApp.Forms
 
         currRow.ValIsCurrent = false;
 
-        if (e.Node.Level > 1)
+        if (e.Node.Level > 0)
           currRow.ValItemIDMain = rootRow.ValItemID;
 
         itemTree.LockReloadNodes();
