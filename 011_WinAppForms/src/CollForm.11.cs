@@ -730,7 +730,9 @@ namespace WinApp.Forms
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                Logger.LogError(ex);
+                ShowMessage(PanelMessageType.Warning,
+                    Strings.SEEKERROR, ex.ToString());
             }
         }
 
