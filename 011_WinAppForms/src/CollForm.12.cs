@@ -506,9 +506,9 @@ namespace WinApp.Forms
 			}
 			else if(Field.HasValue(source.ValDetLevelID) || Field.HasValue(source.ValDetRefPubl) || Field.HasValue(source.ValDetComment))
 			{
-				// The view is built once, on the work set's DetHistoryTable, and reused for later
-				// objects. This relies on workSet.Clear() keeping the same table instance.
-				if(detHistoryView2 == null)
+				// The view is built once for each work set, on its DetHistoryTable, and reused for
+				// later objects. This relies on workSet.Clear() keeping the same table instance.
+				if(detHistoryView2 == null || detHistoryView2.Table != workSet.DetHistoryTable)
 				{
 					detHistoryView2 = new DataView(workSet.DetHistoryTable);
 					detHistoryView2.Sort = CollObjectTableRules.DetHistSortOrder;
@@ -584,6 +584,8 @@ namespace WinApp.Forms
 		{
 			if(disposing && (components != null))
 				components.Dispose();
+			if(disposing && multiUpdateForm != null)
+				multiUpdateForm.Dispose();
 
 			base.Dispose(disposing);
 		}
@@ -611,7 +613,7 @@ namespace WinApp.Forms
 				DataColumn referenceColumn = imageData.ColOrigin;
 				int collid = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
 				
-				string text = referenceColumn.ColumnName + "=" + "(SELECT "+imageData.ColObjectID.ColumnName+" FROM "+collData.ColObjectID.ColumnName+" FROM "+collData.TableName + " WHERE $2$" + collData.ColCollID.ColumnName + "=" + collid.ToString()+")";
+				string text = imageData.ColObjectID.ColumnName + " IN " + "(SELECT "+collData.ColObjectID.ColumnName+" FROM "+collData.TableName + " WHERE " + collData.ColCollID.ColumnName + "=" + collid.ToString()+")";
 				Utility.ReplaceValues(combo, imageData.TableName, referenceColumn.ColumnName, text, FillOriginCombo, this);
 			}
 		}
