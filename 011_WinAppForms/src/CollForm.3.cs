@@ -727,7 +727,7 @@ namespace WinApp.Forms
     #endregion
 
     /// <summary>
-    /// Only rows with at least one map coordinate are checked. If either coordinate has not
+    /// Only rows with at least one map coordinate are checked. If only one coordinate has
     /// changed, both columns are flagged with the coordinate check message.
     /// </summary>
     private void ValidateMapCoordinates(object sender, EventArgs e)
@@ -744,7 +744,7 @@ namespace WinApp.Forms
         return;
       }
 
-      if ((!Field.HasChanged(R, R.Table.ColMapCoordX) || (!Field.HasChanged(R, R.Table.ColMapCoordY))))
+      if (Field.HasChanged(R, R.Table.ColMapCoordX) != Field.HasChanged(R, R.Table.ColMapCoordY))
       {
         R.SetColumnError(R.Table.ColMapCoordX, Strings.COORDCHECK);
         R.SetColumnError(R.Table.ColMapCoordY, Strings.COORDCHECK);
