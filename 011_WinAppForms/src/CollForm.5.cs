@@ -198,7 +198,7 @@ namespace WinApp.Forms
 			{
 				var rowCodeList = codeData.CodeListTable.FindByCodeID(System.Convert.ToInt32(rowCollectionObject.ValDetTypeID));
 				if (rowCodeList != null)
-					adHocColUsrDetCaption = " / " + Field.ToString(rowCodeList.ValCodeValue) + ")";
+					adHocColUsrDetCaption = " (" + Field.ToString(rowCodeList.ValCodeValue) + ")";
 			}
 			string s = Field.ToString(rowTaxon.ValTaxonName) + adHocColUsrDetCaption;
 			// Text is assigned only when it differs, so the edit's change events do not fire again
