@@ -799,10 +799,21 @@ namespace WinApp.Forms
 			foreach (object item in itemAttributeColumns)
 			{
 				DataColumnTableRow columnRow = ((DataRowView) item).Row as DataColumnTableRow;
-				// The lookup searches the whole item attribute table by column ID, not only this
-				// item's rows. A column already present for any item counts as present.
-				if (DataTableRules.FindRowByField(table, table.ColColumnID,
-					Field.ToString(columnRow.ValColumnID)) == null)
+				// The lookup checks only this item's rows by column ID. A column present for
+				// another item does not count as present for this one.
+				bool found = false;
+				foreach (DataRow dataRow in table.Rows)
+				{
+					CollItemAttrTableRow attrRow = dataRow as CollItemAttrTableRow;
+					if (attrRow == null || attrRow.RowState == DataRowState.Deleted) continue;
+					if (Field.ToString(attrRow.ValItemID) == Field.ToString(itemRow.ValItemIDMain) &&
+						Field.ToString(attrRow.ValColumnID) == Field.ToString(columnRow.ValColumnID))
+					{
+						found = true;
+						break;
+					}
+				}
+				if (!found)
 				{
 					CollItemAttrTableRow row = table.NewRow();
 					row.ValItemID = itemRow.ValItemIDMain;
