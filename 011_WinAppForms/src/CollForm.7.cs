@@ -259,6 +259,8 @@ namespace WinApp.Forms
 
 				// Focus and selection move before the load, so the grid already shows the new row
 				// while the details are read.
+				if (!this.CanDeactivate())
+					return;
 				collectionGrid.FocusedRowHandle = newHandle;
 				collectionGrid.UnselectRow(curHandle);
 				collectionGrid.SelectRow(newHandle);
@@ -333,8 +335,14 @@ namespace WinApp.Forms
 				// Binding is suspended while GetData refills the dataset, so the bound controls do
 				// not react to partly loaded data.
 				collectionBinding.SuspendBinding();
-				collectionRules.GetData(collectionData, object01row);
-				collectionBinding.ResumeBinding();
+				try
+				{
+					collectionRules.GetData(collectionData, object01row);
+				}
+				finally
+				{
+					collectionBinding.ResumeBinding();
+				}
 
 				collObjectGrid.FocusedRecord = 0;
 				itemGrid2.FocusedRecord = 0;
@@ -677,8 +685,11 @@ namespace WinApp.Forms
 				collectionRules.PrepareData(collectionData, false);
 				ShowMessage();
 			}
-			catch
-			{ }
+			catch (Exception err)
+			{
+				Logger.LogError(err);
+				ShowMessage(PanelMessageType.Error, Strings.DATAERROR, err.ToString());
+			}
 		}
 	}
 }
