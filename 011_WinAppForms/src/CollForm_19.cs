@@ -58,7 +58,11 @@ namespace WinApp.Forms {
           parentageVerticalGrid.PostEditor();
         }
       } catch(Exception ex) {
-        ex.ToString();
+        ShowMessage(
+          PanelMessageType.Error,
+          Strings.GETERROR,
+          ex.ToString()
+          );
       } finally {
         Cursor.Current=Cursors.Default;
       }
@@ -125,7 +129,12 @@ namespace WinApp.Forms {
             this, objectId, false
             );
         }
-      } catch {
+      } catch(Exception ex) {
+        ShowMessage(
+          PanelMessageType.Error,
+          Strings.GETERROR,
+          ex.ToString()
+          );
       } finally {
         Cursor.Current=Cursors.Default;
       }
@@ -200,7 +209,7 @@ namespace WinApp.Forms {
         } else if(eventKind==Pellavo.Data.Rules.EventKindAcc.Exchange) {
           if(locationForm==null) {
             locationForm=CreateChildForm(
-              @"Pellavo.Map, Pellavo.Map.CollAreaForm",
+              @"Pellavo.Map, Pellavo.Map.CollLocForm",
               @"Pellavo.Map.CollLocForm, WinApp.Forms", null);
             locationForm.Size=Size-new Size(50, 50);
           }
@@ -274,7 +283,12 @@ namespace WinApp.Forms {
               }
             );
         }
-      } catch {
+      } catch(Exception ex) {
+        ShowMessage(
+          PanelMessageType.Error,
+          Strings.GETERROR,
+          ex.ToString()
+          );
       } finally {
         Cursor.Current=Cursors.Default;
       }
@@ -580,7 +594,12 @@ namespace WinApp.Forms {
         // Marks the full-image column as changed so the rotated bytes are written back on save.
         Caltevan.Data.Rules.DataTableRules.SetColUpdate(imageRow.Table.ColImageFull, true);
 
-      } catch {
+      } catch(Exception ex) {
+        ShowMessage(
+          PanelMessageType.Error,
+          Strings.IMAGEERROR,
+          ex.ToString()
+          );
       } finally {
         Cursor.Current=Cursors.Default;
       }
@@ -815,8 +834,6 @@ namespace WinApp.Forms {
           Pellavo.Data.Rules.StaticDataSet.UserCred);
 
         string filter =
-          listColumn.ColumnName+
-          @" NOT IN (SELECT "+
           imageTable.ColObjectID.ColumnName+
           @" IN (SELECT "+
           objectTable.ColObjectID.ColumnName+
