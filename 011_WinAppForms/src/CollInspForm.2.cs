@@ -437,9 +437,9 @@ namespace WinApp.Forms
             if (result == 0)
             {
                 // The uniqueness test runs against the row's own table after LookupItem has
-                // written the item into the row, so the row itself can match; on a duplicate the
-                // entry values are cleared again.
-                if (!IsItemUnique(row.Table, row.Table.ColItemID, row.ValItemID))
+                // written the item into the row, so the row itself is not counted; on a duplicate
+                // the entry values are cleared again.
+                if (!IsItemUniqueExcept(row.Table, row.Table.ColItemID, row.ValItemID, row))
                 {
                     CollInspTableRules.SetEntryValues(row,
                         DBNull.Value, DBNull.Value, DBNull.Value,
@@ -542,6 +542,18 @@ namespace WinApp.Forms
             String filter = column.ColumnName +
                 Caltevan.Data.Rules.FormatRules.EQ + testData.ToString();
             return (table.Select(filter).Length == 0);
+        }
+
+        private static Boolean IsItemUniqueExcept(CollInspTable table, DataColumn column, Object testData, System.Data.DataRow ownRow)
+        {
+            if (testData == null || Convert.IsDBNull(testData)) { return true; }
+            String filter = column.ColumnName +
+                Caltevan.Data.Rules.FormatRules.EQ + testData.ToString();
+            foreach (System.Data.DataRow found in table.Select(filter))
+            {
+                if (found != ownRow) { return false; }
+            }
+            return true;
         }
 
         private void SelectContact(
