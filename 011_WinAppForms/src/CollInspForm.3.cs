@@ -360,8 +360,11 @@ namespace WinApp.Forms
                 ds = null;
                 mapForm.ShowAsPopup(this, false);
             }
-            catch
-            { }
+            catch (Exception exc)
+            {
+                Logger.LogError(exc);
+                this.ShowMessage(PanelMessageType.Error, exc.Message, exc.ToString());
+            }
             finally
             {
                 Cursor.Current = Cursors.Default;
@@ -465,8 +468,9 @@ namespace WinApp.Forms
                                 // stored image and the thumbnail come out upright.
                                 bue = ImageHandler.ExifRotate(img);
                                 rw.ValImageFull = ImageHandler.ImageToByteArray(img, imgtype);
-                                rw.ValImageThumb = ImageHandler.ImageToByteArray(
-                                    ImageHandler.CreateThumbnail(img), StringLookup.cm(861036114));
+                                using (Image thumb = ImageHandler.CreateThumbnail(img))
+                                    rw.ValImageThumb = ImageHandler.ImageToByteArray(
+                                        thumb, StringLookup.cm(861036114));
                             }
                         }
                         else
@@ -474,8 +478,9 @@ namespace WinApp.Forms
                             Image img = edit.Image;
                             bue = ImageHandler.ExifRotate(img);
                             rw.ValImageFull = ImageHandler.ImageToByteArray(img, imgtype);
-                            rw.ValImageThumb = ImageHandler.ImageToByteArray(
-                                    ImageHandler.CreateThumbnail(img), StringLookup.cm(861036114));
+                            using (Image thumb = ImageHandler.CreateThumbnail(img))
+                                rw.ValImageThumb = ImageHandler.ImageToByteArray(
+                                    thumb, StringLookup.cm(861036114));
                         }
                     }
 
