@@ -213,6 +213,10 @@ namespace WinApp.Forms {
 			if (disposing && (components != null)) {
 				components.Dispose();
 			}
+			if (disposing && (report != null)) {
+				report.Dispose();
+				report = null;
+			}
 			base.Dispose(disposing);
 		}
 
