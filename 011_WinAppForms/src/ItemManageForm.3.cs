@@ -437,6 +437,7 @@ namespace WinApp.Forms
                         Cursor.Current = Cursors.Default;
                         base.ShowMessage(PanelMessageType.Wait, Strings.SEEKMISSING);
                         IsCustomQuery = false;
+                        searchData.TableName = StringLookup.cm(861100464);
                         return;
                     }
 
