@@ -101,12 +101,12 @@ namespace WinApp.Forms
 			var condItem = ConditionList.Find(delegate(QbCondition condition) {
 				return condition.PropertyName == collSeekDataSet.CollObject01View.ColItemID.ColumnName;
 			});
-			condItem.Operator = OperatorType.EqualTo;
+			condItem.Operator = OperatorType.In;
 			condItem.Value = null;
 			condItem.IsSelected = true;
 			
-			// Checked rows become a comma-separated ItemID list, e.g. checked items 12, 40 and 7
-			// give "12,40,7". Rows are walked in table order, not grid order.
+			// Checked rows become a '|'-separated ItemID list, e.g. checked items 12, 40 and 7
+			// give "12|40|7". Rows are walked in table order, not grid order.
 			var sb = new StringBuilder();
 			int i = 0;
 			foreach (CollObject01ViewRow row in collSeekDataSet.CollObject01View)
@@ -114,12 +114,12 @@ namespace WinApp.Forms
 				if (!row.ValChecked.Equals(0))
 				{
 					if (i > 0)
-						sb.Append(',');
+						sb.Append('|');
 					sb.Append(Caltevan.Data.Rules.Field.ToString(row.ValItemID));
 					i++;
 				}
 			}
-			// With nothing checked the list would be empty; "0" keeps the EqualTo condition
+			// With nothing checked the list would be empty; "0" keeps the list condition
 			// well-formed so the report matches on item 0 instead of getting an empty value.
 			if (sb.Length == 0)
 				sb.Append('0');
