@@ -118,15 +118,12 @@ internal sealed class ExJobImporter
 
 
 
-            AttachFileWorker.RunWorkerAsync(doArgs);
-
-
-
-            // Reset runs after RunWorkerAsync but cannot lose the signal, because Set is only
-            // raised on the completion callback, which needs this thread or the thread pool after
-            // DoWork ends; in a console host without a synchronization context it comes from the
-            // pool.
+            // Reset runs before RunWorkerAsync so it cannot clear the signal; Set is raised on the
+            // completion callback, which in a console host without a synchronization context
+            // comes from the pool and may run before this thread resumes.
             AttachFileDone.Reset();
+
+            AttachFileWorker.RunWorkerAsync(doArgs);
 
             AttachFileDone.WaitOne();
 
@@ -369,7 +366,7 @@ internal sealed class ExJobImporter
 
                 // A worker failure marks the job row as Error, so ImportFile writes a .xerr file
                 // and skips the transfer.
-                dtRow.ValExJobStatus = Pellavo.Data.Rules.ExJobStatusType.Error;
+                dtRow.ValExJobStatus = (int)Pellavo.Data.Rules.ExJobStatusType.Error;
 
             }
 
