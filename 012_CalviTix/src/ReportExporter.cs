@@ -44,11 +44,12 @@ internal sealed class ReportExporter
             arg.SetZipResults(isCompress);
             arg.SetRowLimit(rowLimit);
 
+            SetOutputPath(null);
+            this.mThreadDone.Reset();
             this.mWorkDelBwComp.RunWorkerAsync(arg);
 
-            // The event is reset only after the worker has started. If the worker completes first,
-            // Set is lost and WaitOne blocks forever.
-            this.mThreadDone.Reset();
+            // The event is reset before the worker starts, so a Set from an early completion is
+            // kept and WaitOne returns.
             this.mThreadDone.WaitOne();
 
             Logger.LogInfo(string.Format(CryptLib.SystemTasks.MessageStatus, arg.GetStatus()));
