@@ -130,10 +130,10 @@ internal sealed class ReportExporter2
             Caltevan.Common.Logger.LogInfo(string.Format("Running report [code:{0}]",
                                                       rptFilter));
 
+            rptDone.Reset();
             rptWorker.RunWorkerAsync(rptInfo);
 
             // The caller blocks until the completion handler calls Set.
-            rptDone.Reset();
             rptDone.WaitOne();
 
             // Zipping runs only when the report produced the data file; otherwise the plain path
@@ -144,9 +144,9 @@ internal sealed class ReportExporter2
 
                 // The zip name is the data file name with .zip, so report.csv becomes report.zip
                 // in the same folder.
-                string fileZip = pathDir + System.IO.Path.DirectorySeparatorChar +
+                string fileZip = System.IO.Path.Combine(pathDir,
                                  System.IO.Path.GetFileNameWithoutExtension(filePath) +
-                                 @".zip";
+                                 @".zip");
 
 
 
