@@ -123,7 +123,7 @@ namespace Caltevan.Windows.Forms
 			msgpanel.ForeColor = colors[1];
 
 			// Remove the event
-			if ( hasInfoEvent )
+			if ( hasInfoEvent && infopanel != null )
 			{
 				infopanel.Click -= new EventHandler(infopanel_Click);
 				hasInfoEvent = false;
