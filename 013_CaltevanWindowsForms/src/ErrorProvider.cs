@@ -490,7 +490,7 @@ namespace Caltevan.Windows.Forms
         {
             CurrencyManager cm = (CurrencyManager)sender;
             // Only DataRowView rows carry column errors; other list items are left untouched.
-            if (cm.Current.GetType()!= typeof(DataRowView))
+            if (cm.Position < 0 || cm.Position >= cm.Count || cm.Current.GetType()!= typeof(DataRowView))
                 return;
             DataRowView drv = (DataRowView)cm.Current;
 
