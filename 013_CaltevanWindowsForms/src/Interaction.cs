@@ -62,7 +62,17 @@ namespace Caltevan.Windows.Forms
 				{
 					//activate ourself.
 					if (activate)
-							AppActivate(allInstance[0].MainWindowTitle);
+					{
+						int currentId = Process.GetCurrentProcess().Id;
+						foreach (Process other in allInstance)
+						{
+							if (other.Id != currentId && other.MainWindowHandle != IntPtr.Zero)
+							{
+								Activate(other.MainWindowHandle);
+								break;
+							}
+						}
+					}
 					//exit the instance .
 					return true;
 				
