@@ -59,12 +59,14 @@ namespace WinApp.Forms
 
             // This is a static event, so any change to table mappings refilters the lookup views
             // for the current collection and then reloads the list.
-            CodeDataSetRules.TableMappingsChanged += (e, s) =>
-                                                        {
-                                                            ConfigColl();
-                                                            RefreshData();
-                                                        };
+            CodeDataSetRules.TableMappingsChanged += this.OnTableMappingsChanged;
 		}
+
+        private void OnTableMappingsChanged(object sender, EventArgs e)
+        {
+            ConfigColl();
+            RefreshData();
+        }
         #endregion
 
         #region Form Event Handlers
@@ -1931,6 +1933,8 @@ namespace WinApp.Forms
 		/// </summary>
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing)
+				CodeDataSetRules.TableMappingsChanged -= this.OnTableMappingsChanged;
 			if (disposing && components != null)
 			{
 				components.Dispose();
