@@ -39,10 +39,12 @@ namespace WinApp.Forms
             InitializeComponent();
 
             // Reloads the list whenever the label types change anywhere in the application.
-            CodeDataSetRules.LabelTypesChanged += (e, args) =>
-                {
-                    this.RefreshData();
-                };
+            CodeDataSetRules.LabelTypesChanged += this.OnLabelTypesChanged;
+        }
+
+        private void OnLabelTypesChanged(object sender, EventArgs args)
+        {
+            this.RefreshData();
         }
 
         /// <summary> 
@@ -163,6 +165,7 @@ namespace WinApp.Forms
         {
             if (disposing)
             {
+                CodeDataSetRules.LabelTypesChanged -= this.OnLabelTypesChanged;
                 if (m_components != null)
                 {
                     m_components.Dispose();
