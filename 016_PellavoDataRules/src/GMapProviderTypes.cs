@@ -291,7 +291,7 @@ namespace Pellavo.Data.Rules
 
                         if (guid != Guid.Empty)
                         {
-                            if (mapProviderRow.ValProviderKind.Equals(0))
+                            if (!Caltevan.Data.Rules.Field.HasValue(mapProviderRow.ValProviderKind) || mapProviderRow.ValProviderKind.Equals(0))
                             {
                                 WMSProvider wmsProvider = new WMSProvider(guid);
                                 _customProviderList.Add(wmsProvider);
@@ -349,7 +349,7 @@ namespace Pellavo.Data.Rules
                                 // still load.
                                 try
                                 {
-                                    if (mapProviderRow.ValProviderKind.Equals(0))
+                                    if (!Caltevan.Data.Rules.Field.HasValue(mapProviderRow.ValProviderKind) || mapProviderRow.ValProviderKind.Equals(0))
                                     {
                                         WMSProvider wmsProvider = new WMSProvider(guid);
                                         tempProviders.Add(wmsProvider);
