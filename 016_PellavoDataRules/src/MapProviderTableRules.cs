@@ -207,9 +207,9 @@ namespace Pellavo.Data.Rules
             nCount = UpdateExisting(tblMapProvider, lstAll);
 
             // anything to do?
-            if (tblMapProvider.Count == lstAll.Count)
+            if (lstAll.TrueForAll(p => tblMapProvider.FindByDbID(p.DbId) != null))
             {
-                // An equal count is taken to mean nothing is missing, so the add step is skipped.
+                // Every provider already has a row, so the add step is skipped.
                 return nCount;
             }
 
@@ -359,9 +359,10 @@ namespace Pellavo.Data.Rules
                         }
                     }
                     // Only CollMap is stored here; the caller must save the provider table itself.
+                    // A failure is passed on to the caller.
                     DataSetRules.StoreDataDirect(dbSettings, dtCollMap.DataSet, dtCollMap);
                 }
-                catch { }
+                catch { throw; }
             }
             return delCount + insCount;
         }
