@@ -90,9 +90,9 @@ internal sealed class QueryExporter
 
             // The worker thread reads and writes qa, and Export reads the summary only after the
             // wait below has returned.
+            m_ManualEvent.Reset();
             m_Worker.RunWorkerAsync(qa);
 
-            m_ManualEvent.Reset();
             // This blocks until the completed handler sets the event. The exit code and the error
             // log are settled by then.
             m_ManualEvent.WaitOne();
@@ -104,7 +104,7 @@ internal sealed class QueryExporter
             if (zipResults && File.Exists(outputFile))
             {
                 // rename if same as task filename to prevent file-locking error
-                string zippedFile = Path.GetDirectoryName(outputFile) + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(outputFile) + "_Task.zip";
+                string zippedFile = Path.Combine(Path.GetDirectoryName(outputFile), Path.GetFileNameWithoutExtension(outputFile) + "_Task.zip");
                 // When the output file is itself named "<name>_Task.zip", zipping it into itself
                 // is skipped, but that path is still recorded as the output.
                 if (String.Compare(outputFile, zippedFile, true) != 0)
