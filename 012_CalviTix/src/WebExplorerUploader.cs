@@ -32,11 +32,10 @@ internal sealed class WebExplorerUploader
             // the update parameter.
             exp.Init(System.Windows.Forms.Application.ProductVersion);
 
+            // Reset comes before RunTask, so a completion that signals early is not lost.
+            this.mThreadDone.Reset();
             exp.RunTask(null);
 
-            // Reset comes after RunTask, so completion before this point would lose the signal and
-            // block the wait.
-            this.mThreadDone.Reset();
             this.mThreadDone.WaitOne();
         }
         catch (System.Exception ex)
