@@ -60,7 +60,7 @@ internal sealed class ReportExporter
             if (isCompress == true && System.IO.File.Exists(exportFile) == true)
             {
                 string path = System.IO.Path.GetDirectoryName(exportFile);
-                string fileNameZip = path + System.IO.Path.DirectorySeparatorChar + System.IO.Path.GetFileNameWithoutExtension(exportFile) + CryptLib.SystemTasks.FileZip;
+                string fileNameZip = System.IO.Path.Combine(path, System.IO.Path.GetFileNameWithoutExtension(exportFile) + CryptLib.SystemTasks.FileZip);
 
                 // If the export file already carries the zip name, zipping it into itself is
                 // skipped. The path is still recorded as the output.
