@@ -104,6 +104,54 @@ namespace Pellavo.Tests
             Assert.Equal(2, back.Rows.Count);
         }
 
+        // A parent row that still has child rows cannot be deleted (as under a foreign key), so
+        // the child rows of a deleted parent go first.
+        [Fact]
+        public void Store_DeletedParentWithItsChildRows()
+        {
+            Execute(settings, "CREATE TABLE Item (ItemID INT PRIMARY KEY, ItemName TEXT);" +
+                "CREATE TABLE Part (PartID INT PRIMARY KEY, ItemID INT);" +
+                "CREATE TRIGGER ItemInUse BEFORE DELETE ON Item WHEN EXISTS (SELECT 1 FROM Part WHERE ItemID = OLD.ItemID) " +
+                "BEGIN SELECT RAISE(ABORT, 'Item has parts'); END;" +
+                "INSERT INTO Item VALUES (1, 'Abies'); INSERT INTO Part VALUES (1, 1), (2, 1);");
+            DataSet ds = new DataSet();
+            DataTable item = ItemTable();
+            DataTable part = new DataTable("Part");
+            part.Columns.Add("PartID", typeof(int));
+            part.Columns.Add("ItemID", typeof(int));
+            part.PrimaryKey = new DataColumn[] { part.Columns["PartID"] };
+            ds.Tables.Add(item);
+            ds.Tables.Add(part);
+            ds.Relations.Add(item.Columns["ItemID"], part.Columns["ItemID"]);
+            using (DataSetAccess access = new DataSetAccess(settings))
+                access.FillData(item, "ItemID");
+            using (DataSetAccess access = new DataSetAccess(settings))
+                access.FillData(part, "PartID");
+            item.Rows.Find(1).Delete();
+            using (DataSetAccess access = new DataSetAccess(settings))
+                access.StoreData(ds, item);
+
+            Assert.Equal(0L, Convert.ToInt64(Scalar(settings, "select count(*) from Item")));
+            Assert.Equal(0L, Convert.ToInt64(Scalar(settings, "select count(*) from Part")));
+        }
+
+        // Rows added and never saved are dropped with the others and are not written.
+        [Fact]
+        public void Delete_TableWithUnsavedRows()
+        {
+            Execute(settings, "CREATE TABLE Item (ItemID INT PRIMARY KEY, ItemName TEXT);");
+            DataSet ds = new DataSet();
+            DataTable dt = ItemTable();
+            ds.Tables.Add(dt);
+            dt.Rows.Add(1, "Abies");
+            dt.Rows.Add(2, "Abelia");
+            using (DataSetAccess access = new DataSetAccess(settings))
+                access.DeleteData(ds, dt);
+
+            Assert.Equal(0, dt.Rows.Count);
+            Assert.Equal(0L, Convert.ToInt64(Scalar(settings, "select count(*) from Item")));
+        }
+
         private static DataTable ItemTable()
         {
             DataTable dt = new DataTable("Item");

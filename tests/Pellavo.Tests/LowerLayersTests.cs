@@ -165,6 +165,21 @@ namespace Pellavo.Tests
             Assert.Equal("SELECT ItemID,Name FROM tItem", SqlBuilder.PrepSelectCmd(DataProviderType.SQLite, table, null, map).CommandText);
         }
 
+        // The table's authorization clause holds for every branch of the caller's WHERE clause.
+        [Fact]
+        public void SqlBuilder_AuthorizationAndAnOrCondition()
+        {
+            var table = new DataTable("Item");
+            table.Columns.Add("ItemID", typeof(int));
+            table.Columns.Add("CollID", typeof(int));
+            var map = new DataTableMappingCollection();
+            map.Add("tItem", "Item");
+            SqlBuilder.SetTableAuth(table, "CollID = 1");
+
+            Assert.Equal("SELECT ItemID,CollID FROM tItem WHERE (CollID = 1) AND ( ItemID = 2 OR ItemID = 3)",
+                SqlBuilder.PrepSelectCmd(DataProviderType.SQLite, table, "WHERE ItemID = 2 OR ItemID = 3", map).CommandText);
+        }
+
         [Fact]
         public void Logger_WritesLogFile()
         {
