@@ -403,9 +403,8 @@ namespace Pellavo.Report.Core
 				{
 					RaiseQueryStartEvent();
 
-					// This always holds because the local is not reassigned after
-					// RaiseQueryStartEvent. The query therefore runs even if a handler set
-					// this.DataSet.
+					// A data set that a handler set on the report is used instead of the query.
+					dataSet = this.DataSet;
 					if ( dataSet == null )
 					{
 						dataSet = RunQuery( DbSettings, SqlQueryMod, "QueryResult" );
