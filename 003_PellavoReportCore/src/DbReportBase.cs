@@ -404,7 +404,8 @@ namespace Pellavo.Report.Core
             if (DataSet != null)
                 return;
             RaiseQueryStartEvent();
-            DataSet = RunQuery(DbSettings, SqlQueryMod, "Table0");
+            if (DataSet == null)
+                DataSet = RunQuery(DbSettings, SqlQueryMod, "Table0");
             RaiseMergeStartEvent();
         }
 
