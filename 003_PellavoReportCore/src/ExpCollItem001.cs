@@ -510,10 +510,9 @@ ORDER BY Sorting";
             bool addCollObjPermit = fieldList.Length == 0 || fieldList.Contains(FldCommon.Permission_obj_attr);
             keyList = addCollObjPermit ? ReportUtility.KeysToString(reportTable, collObjCol, ",") : null;
 
-            // The permit pivot only adds columns here. No per-row copy follows in the loop, so the
-            // values are left to AddPivotColumns.
-            ReportUtility.AddPivotColumns(addCollObjPermit && keyList != null ?
-                CollectionDataSetRules.CollObjectPermit(DbSettings, keyList) : null, reportTable);
+            // The permit pivot's values are copied per row in the loop below.
+            var collObjPermitList = addCollObjPermit && keyList != null ? CollectionDataSetRules.CollObjectPermit(DbSettings, keyList) : null;
+            var permitColumns = ReportUtility.AddPivotColumns(collObjPermitList, reportTable);
 
             foreach (DataRow dataRow in reportTable.Rows)
             {
@@ -538,6 +537,7 @@ ORDER BY Sorting";
                 ReportUtility.CopyPivotValues(collObjAttrList, dataRow, dataRow[collObjCol], objAttrColumns);
                 // Objektsattributen.
                 ReportUtility.CopyPivotValues(collItemAttrList, dataRow, dataRow[objectIdCol], itemAttrColumns);
+                ReportUtility.CopyPivotValues(collObjPermitList, dataRow, dataRow[collObjCol], permitColumns);
 
                 // Parentgruppnamn.
                 ReportUtility.CopyParentGroupValues(
