@@ -89,7 +89,7 @@ namespace Pellavo.Report.Core
 					row[colInSpecimen] = 0;
 				}
 
-				displayName			= Field.ToString(row[colItemName]) + " (" + Field.ToString(row[colItemID]);
+				displayName			= Field.ToString(row[colItemName]) + " (" + Field.ToString(row[colItemID]) + ")";
 				uniqueName			= Field.ToString(row[colItemName]);
 				uniqueNameNewLine	= Field.ToString(row[colItemName]);
 
@@ -123,7 +123,7 @@ namespace Pellavo.Report.Core
 					}
 
 					// Item Oak with ID 12, remark "Hilltop", Quercus, 1875 and author "L." yields
-					// "Oak (12<br />Hilltop" + newline + "Quercus (1875)<br />L.".
+					// "Oak (12)<br />Hilltop" + newline + "Quercus (1875)<br />L.".
 					displayName				= displayName + Environment.NewLine + Field.ToString(row[colScientificName]) + eventYear + "<br />" + Field.ToString(row[colAuthority]);
 					uniqueName				= Field.ToString(row[colScientificName]) + eventYear + "<br />" + Field.ToString(row[colAuthority]);
 					uniqueNameNewLine		= Field.ToString(row[colScientificName]) + eventYear;
