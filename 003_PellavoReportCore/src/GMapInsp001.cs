@@ -68,9 +68,8 @@ namespace Pellavo.Report.Core
 
                 string displayName, uniqueName, uniqueNameNewLine;
 
-                // The label starts as "name (ID" with no closing bracket, as in the other map
-                // layers.
-                displayName = Field.ToString(row[colItemName]) + " (" + Field.ToString(row[colItemID]);
+                // The label starts as "name (ID)", as in the other map layers.
+                displayName = Field.ToString(row[colItemName]) + " (" + Field.ToString(row[colItemID]) + ")";
                 uniqueName = Field.ToString(row[colItemName]);
                 uniqueNameNewLine = Field.ToString(row[colItemName]);
 
