@@ -54,9 +54,8 @@ namespace Pellavo.Report.Core
 
                 ReportUtility.UseDefaultLanguageValues(row);
 
-                // Name "Grant" with memo "Annual" gives the label "Grant (Annual"; the bracket is
-                // left open.
-                row[colDisplayName] = Field.ToString(row[colName]) + " (" + Field.ToString(row[colMemo]);
+                // Name "Grant" with memo "Annual" gives the label "Grant (Annual)".
+                row[colDisplayName] = Field.ToString(row[colName]) + " (" + Field.ToString(row[colMemo]) + ")";
                 row[colUniqueName] = Field.ToString(row[colName]);
                 row[colUniqueNameNewLine] = Field.ToString(row[colName]);
 
