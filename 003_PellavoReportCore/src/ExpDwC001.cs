@@ -1419,6 +1419,8 @@ namespace Pellavo.Report.Core
 
                 List<Caltevan.Data.Rules.TempFile> tempFiles = new List<Caltevan.Data.Rules.TempFile>();
                 
+                try
+                {
                 for (tablesCount = 0; tablesCount < DataSet.Tables.Count; tablesCount++)
                 {
                     table = DataSet.Tables[tablesCount];
@@ -1438,11 +1440,14 @@ namespace Pellavo.Report.Core
                 // A value of -1 turns off parallel deflate in DotNetZip.
                 zp.ParallelDeflateThreshold = -1;
                 zp.Save(fileName);
-
+                }
+                finally
+                {
                 // Temp files are released only after Save, because Save reads them.
                 foreach (Caltevan.Data.Rules.TempFile tempFile in tempFiles)
                 {
                     tempFile.Dispose();
+                }
                 }
             }
         }
