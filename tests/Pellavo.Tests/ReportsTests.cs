@@ -151,6 +151,21 @@ namespace Pellavo.Tests
             Assert.Equal(new[] { "\"2\",\"1\",\"Lind\",\"\",\"\"" }, File.ReadAllLines(file).Skip(1));
         }
 
+        // The CSV and tab texts that the zipped exports hold (image index, data sheets): every
+        // value enclosed, an encloser in a value doubled.
+        [Fact]
+        public void ZipSheetTexts_DoubleAnEncloserInAValue()
+        {
+            DataTable table = new DataTable();
+            table.Columns.Add("Name");
+            table.Columns.Add("Note");
+            table.Rows.Add("Smith \"Jr\"", "x");
+
+            string row = "\"Smith \"\"Jr\"\"\"{0}\"x\"" + Environment.NewLine;
+            Assert.Equal("Name,Note" + Environment.NewLine + string.Format(row, ","), ReportUtility.TableToCsvString(table));
+            Assert.Equal("Name\tNote" + Environment.NewLine + string.Format(row, "\t"), ReportUtility.TableToTsvString(table));
+        }
+
         // As ReportExporter2 sets a report up: the class by name in the report assembly, created
         // with the program's settings and lookup data, its query built with the conditions.
         private static DbReportBase CreateReport(string reportClass, QbConditions conditions)
