@@ -475,7 +475,7 @@ namespace WinApp.Forms {
 					return;
 				}
 
-				ExtNameForm nameForm = new ExtNameForm();
+				using (ExtNameForm nameForm = new ExtNameForm()) {
 				nameForm.bsNameList.DataSource = results;
 				if (nameForm.ShowDialog(this) == DialogResult.Yes) {
 					// Walks backwards because new rows are appended to the same table inside the
@@ -566,6 +566,7 @@ namespace WinApp.Forms {
 						TaxaTree.RefreshDataSource();
 						AttributeGrid.CloseEditor();
 					}
+				}
 				}
 			}
 			catch {
