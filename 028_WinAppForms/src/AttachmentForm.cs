@@ -873,7 +873,7 @@ namespace WinApp.Forms
                 }
             }
 
-            using (FileStream stream = info.OpenWrite())
+            using (FileStream stream = info.Open(FileMode.Create, FileAccess.Write))
             {
                 stream.Write(content, 0, content.Length);
             }
