@@ -331,7 +331,7 @@ namespace WinApp.Forms
             var filePath = Path.Combine(tempdir, Field.ToString(rw.ValDocFilename));
             var file = new FileInfo(filePath);
             // A file left from an earlier open is set to Normal first, because a read-only file
-            // cannot be deleted. Failures are ignored, and the later OpenWrite then surfaces any
+            // cannot be deleted. Failures are ignored, and the later Open then surfaces any
             // real problem.
             if (file.Exists)
             {
@@ -342,7 +342,7 @@ namespace WinApp.Forms
                 }
                 catch { }
             }
-            using (var fs = file.OpenWrite())
+            using (var fs = file.Open(FileMode.Create, FileAccess.Write))
             {
                 fs.Write(buf, 0, buf.Length);
             }
