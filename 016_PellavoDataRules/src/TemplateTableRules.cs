@@ -154,7 +154,7 @@ namespace	Pellavo.Data.Rules
     }
    }
 
-   FileStream	fs	= fi.OpenWrite();
+   FileStream	fs	= fi.Open(FileMode.Create, FileAccess.Write);
    try
    {
     fs.Write(arr, 0, arr.Length);
