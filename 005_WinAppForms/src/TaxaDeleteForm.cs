@@ -213,8 +213,14 @@ namespace WinApp.Forms
                         StaticDataSet.Code.CollectionTable,
                         collID));
 
-                DataSetRules.SeekDataDirect(DbConfig.DbSettings, this.taxonSeekDataSet, taxonName, null);
-                DataTableRules.SetTableAuth(taxonName.Table, string.Empty);
+                try
+                {
+                    DataSetRules.SeekDataDirect(DbConfig.DbSettings, this.taxonSeekDataSet, taxonName, null);
+                }
+                finally
+                {
+                    DataTableRules.SetTableAuth(taxonName.Table, string.Empty);
+                }
             }
             catch (Exception ex)
             {
