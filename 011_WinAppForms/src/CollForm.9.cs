@@ -661,11 +661,17 @@ namespace WinApp.Forms
                 rwTree.ValTaxonName = Field.LikeValue(displayVal);
                 var collID = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
                 // The query is limited to the taxon group of the user's collection. The limit is
-                // cleared again afterwards so later queries on this table are not filtered. If the
-                // seek throws, the limit stays set.
+                // cleared again afterwards, also when the seek throws, so later queries on this
+                // table are not filtered.
                 DataTableRules.SetTableAuth(rwTree.Table, CollectionTableRules.GetTaxGroup(DbConfig.DbSettings, codeData.CollectionTable, collID));
-                DataSetRules.SeekDataDirect(DbConfig.DbSettings, dsCollection, rwTree, null);
-                DataTableRules.SetTableAuth(rwTree.Table, string.Empty);
+                try
+                {
+                    DataSetRules.SeekDataDirect(DbConfig.DbSettings, dsCollection, rwTree, null);
+                }
+                finally
+                {
+                    DataTableRules.SetTableAuth(rwTree.Table, string.Empty);
+                }
             }
             catch(Exception ex)
             {
