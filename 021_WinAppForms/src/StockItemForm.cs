@@ -846,11 +846,13 @@ namespace WinApp.Forms
                 if (name.StartsWith("-")) name = "* -" + name.Substring(1);
                 rw.ValTaxonName = Field.LikeValue(name);
                 // The taxon search is restricted to the collection's taxon group, and the
-                // restriction is lifted right after. If the search throws, the restriction stays
-                // set.
+                // restriction is lifted right after, also when the search throws.
                 DataTableRules.SetTableAuth(rw.Table, CollectionTableRules.GetTaxGroup(DbConfig.DbSettings, dsCode.CollectionTable, collID));
-                DataSetRules.SeekDataDirect(DbConfig.DbSettings, ds, rw, null);
-                DataTableRules.SetTableAuth(rw.Table, string.Empty);
+                try {
+                    DataSetRules.SeekDataDirect(DbConfig.DbSettings, ds, rw, null);
+                } finally {
+                    DataTableRules.SetTableAuth(rw.Table, string.Empty);
+                }
             }
             catch (Exception ex) { Caltevan.Common.Logger.LogError(ex); }
             finally {
