@@ -448,8 +448,14 @@ namespace Pellavo.Data.Rules
                 TaxonName01ViewRow rwLook = tbl.NewRow();
                 rwLook.ValTaxonName = Field.LikeValue(Misc.ToTaxonNameSearch(value));
                 SetTableAuth(tbl, CollectionTableRules.GetTaxGroup(dbSettings, tblColl, collID));
-                DataSetRules.SeekDataDirect(dbSettings, tbl, rwLook, rwLook.Table.ColTaxonName.ColumnName);
-                SetTableAuth(tbl, string.Empty);
+                try
+                {
+                    DataSetRules.SeekDataDirect(dbSettings, tbl, rwLook, rwLook.Table.ColTaxonName.ColumnName);
+                }
+                finally
+                {
+                    SetTableAuth(tbl, string.Empty);
+                }
             }
 
             // Set row
