@@ -155,7 +155,7 @@ namespace WinApp.Forms
 			menuToolsOptions.DropDownItemClicked +=new ToolStripItemClickedEventHandler(this.OnRecentItemClicked);
 
 			//Listen for config changes
-			CodeDataSetRules.TableMappingsChanged += delegate(object s, EventArgs e)
+			CodeDataSetRules.TableMappingsChangedEventHandler onMappingsChanged = delegate(object s, EventArgs e)
 				{
 					// Mapping changes can make the loaded data stale, so it is cleared, the first
 					// nodes are refocused and the menus are rebuilt.
@@ -165,6 +165,8 @@ namespace WinApp.Forms
 					recentItems.RaiseListChanged();
 					ConfigColl();
 				};
+			CodeDataSetRules.TableMappingsChanged += onMappingsChanged;
+			Disposed += delegate { CodeDataSetRules.TableMappingsChanged -= onMappingsChanged; };
 
 			#endregion
 		}
