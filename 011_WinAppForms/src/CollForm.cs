@@ -381,6 +381,7 @@ namespace WinApp.Forms
             // removed, and they fire for changes made anywhere in the application.
             Pellavo.Data.Rules.CodeDataSetRules.TableMappingsChanged += new Pellavo.Data.Rules.CodeDataSetRules.TableMappingsChangedEventHandler(this.ResetCollData);
             Pellavo.Data.Rules.AppConfig.AppConfigChanged += new Pellavo.Data.Rules.AppConfigChangedEventHandler(this.OnLongLocationSettingChanged);
+            Disposed += delegate { Pellavo.Data.Rules.CodeDataSetRules.TableMappingsChanged -= ResetCollData; Pellavo.Data.Rules.AppConfig.AppConfigChanged -= OnLongLocationSettingChanged; };
         }
 	}
 }
