@@ -168,6 +168,7 @@ namespace WinApp.Forms
             gridLookupEditor.View.CustomColumnSort += new CustomColumnSortEventHandler(CompareAlphanumeric);
             gridLookupEditor.View.Columns[inspectionSeekData.CollInsp01View.ColEntryName.ColumnName].SortMode = DevExpress.XtraGrid.ColumnSortMode.Custom;
             CodeDataSetRules.TableMappingsChanged += new CodeDataSetRules.TableMappingsChangedEventHandler(OnConfigClick);
+            Disposed += delegate { CodeDataSetRules.TableMappingsChanged -= OnConfigClick; };
         }
 
         protected override void OnLoad(EventArgs e)
