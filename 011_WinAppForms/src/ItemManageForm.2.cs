@@ -308,6 +308,7 @@ namespace WinApp.Forms
             // Handlers on these static events hold a reference to this form for as long as they
             // stay attached.
             AppConfig.AppConfigChanged += new AppConfigChangedEventHandler(this.RefreshLocationMode);
+            Disposed += delegate { CodeDataSetRules.TableMappingsChanged -= OnClearClick; AppConfig.AppConfigChanged -= RefreshLocationMode; };
         }
 
         #endregion Constructor
