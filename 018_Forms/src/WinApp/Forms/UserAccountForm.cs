@@ -104,6 +104,7 @@ namespace WinApp.Forms
             this.repPassword.CustomDisplayText += new CustomDisplayTextEventHandler(this.Password_CustomDisplayText);
             // When the code table mappings change, the loaded data is cleared.
             CodeDataSetRules.TableMappingsChanged += new CodeDataSetRules.TableMappingsChangedEventHandler(this.CodeTables_MappingsChanged);
+            Disposed += delegate { CodeDataSetRules.TableMappingsChanged -= CodeTables_MappingsChanged; };
         }
 
         protected override void OnLoad(EventArgs e)
