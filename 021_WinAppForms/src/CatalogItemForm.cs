@@ -50,6 +50,7 @@ namespace WinApp.Forms {
             cboGrouping.SelectedIndexChanged += cboGrouping_SelectedIndexChanged;
 
             CodeDataSetRules.TableMappingsChanged += new CodeDataSetRules.TableMappingsChangedEventHandler(CodeDataSetRules_TableMappingsChanged);
+            Disposed += delegate { CodeDataSetRules.TableMappingsChanged -= CodeDataSetRules_TableMappingsChanged; };
         }
         #endregion Constructors
 
