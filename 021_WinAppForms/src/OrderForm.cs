@@ -196,6 +196,7 @@ namespace WinApp.Forms
 			storeOrderDataSet.OrderSlipTable.RowChanged += new DataRowChangeEventHandler(S_DidOrderSlipDataRowChanged);
 			// Table mapping changed in code module
 			CodeDataSetRules.TableMappingsChanged += new CodeDataSetRules.TableMappingsChangedEventHandler(S_DidTableMappingsChanged);
+			Disposed += delegate { CodeDataSetRules.TableMappingsChanged -= S_DidTableMappingsChanged; };
 		}
 		#endregion
 		#region "Event handlers"
