@@ -176,6 +176,7 @@ namespace WinApp.Forms
 
             // Enable notification of changes in table mappings
             CodeDataSetRules.TableMappingsChanged += new CodeDataSetRules.TableMappingsChangedEventHandler(OnTableMappingsChanged);
+            Disposed += delegate { CodeDataSetRules.TableMappingsChanged -= OnTableMappingsChanged; };
         }
 
         protected override void OnLoad(EventArgs e)
