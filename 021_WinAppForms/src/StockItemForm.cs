@@ -230,6 +230,7 @@ namespace WinApp.Forms
 
             // uppdatera sorteringsmöjlighet om taxonomin ändras
             CodeDataSetRules.TableMappingsChanged += TableMappingsChanged;
+            Disposed += delegate { CodeDataSetRules.TableMappingsChanged -= TableMappingsChanged; };
 
         }
 
