@@ -469,6 +469,7 @@ namespace WinApp.Forms
 
 			// Global refresh from codes form.
 			CodeDataSetRules.TableMappingsChanged += new CodeDataSetRules.TableMappingsChangedEventHandler(this.CodeDataSetRules_TableMappingsChanged);
+			Disposed += delegate { CodeDataSetRules.TableMappingsChanged -= CodeDataSetRules_TableMappingsChanged; };
 		}
 
 		#endregion
