@@ -48,6 +48,7 @@ namespace WinApp.Forms
 			gridView.FocusedRowChanged += new FocusedRowChangedEventHandler(ShowSeekListInfo);
 			gridView.ShownEditor += new EventHandler(XtraGrid.SetGridEditorMaxlength);
 			CodeDataSetRules.TableMappingsChanged += new CodeDataSetRules.TableMappingsChangedEventHandler(codeRules_TableMappingsChanged);
+			Disposed += delegate { CodeDataSetRules.TableMappingsChanged -= codeRules_TableMappingsChanged; };
 		}
 
 		protected override void OnLoad(EventArgs e)
