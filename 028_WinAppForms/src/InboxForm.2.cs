@@ -72,6 +72,7 @@ namespace WinApp.Forms
 			repGlobalOptionsDateHelper.CustomDisplayText += FormatCodeDisplayText;
 			CodeDataSetRules.TableMappingsChanged += OnConfigRequested;
 			AppConfig.AppConfigChanged += OnLongLocationChanged;
+			Disposed += delegate { CodeDataSetRules.TableMappingsChanged -= OnConfigRequested; AppConfig.AppConfigChanged -= OnLongLocationChanged; };
 		}
 
 		protected override void OnLoad(EventArgs e) {
