@@ -78,6 +78,7 @@ namespace WinApp.Forms
             riEventType.EditValueChanged += new EventHandler(LoanType_EditValueChanged);
             dsEvent.CollEventTable.RowChanged += new DataRowChangeEventHandler(EventTable_RowChanged);
             CodeDataSetRules.TableMappingsChanged += new CodeDataSetRules.TableMappingsChangedEventHandler(CodeDataSetRules_TableMappingsChanged);
+            Disposed += delegate { CodeDataSetRules.TableMappingsChanged -= CodeDataSetRules_TableMappingsChanged; };
         }
 
         #region Overrides
