@@ -108,14 +108,16 @@ namespace WinApp.Forms
       DataBinding.RebindBindingSource(this.components, codeData);
       codeData.RestrictionTable.RowChanged += OnRestrictionRowChanged;
 
-      // The static TableReloaded event keeps this handler alive past the form; it only refills the
-      // loan type combo when the reloaded table is the item type view, so other reloads leave the
-      // combo as it is.
-      CodeDataSetRules.TableReloaded += (sender, args) => {
+      // The handler is removed from the static TableReloaded event when the form is disposed; it
+      // only refills the loan type combo when the reloaded table is the item type view, so other
+      // reloads leave the combo as it is.
+      CodeDataSetRules.TableReloadedEventHandler onTableReloaded = (sender, args) => {
         if (args.DataTable.Equals(codeData.CollItemType01View)) {
           Utility.FillImageComboBox(lookUpLoanType, codeData.CollItemType01View, codeData.CollItemType01View.ColItemTypeID, codeData.CollItemType01View.ColItemTypeName, codeData.CollItemType01View.ColItemImage);
         }
       };
+      CodeDataSetRules.TableReloaded += onTableReloaded;
+      Disposed += delegate { CodeDataSetRules.TableReloaded -= onTableReloaded; };
 
       loadingPanel.Parent = this;
       advancedSearch.Parent = this;
