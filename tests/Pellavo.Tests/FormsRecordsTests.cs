@@ -57,6 +57,35 @@ namespace Pellavo.Tests
             }
         }
 
+        // Syncing the item attributes of an object's second item gives that item a row for each
+        // item attribute column, also where its first item already has one.
+        [Fact]
+        public void Collection_SyncItemAttributes_GivesTheFocusedItemItsOwnRows()
+        {
+            using (ProgramSession session = new ProgramSession(
+                TwoTaxa +
+                "INSERT INTO DataColumn (ColumnID, ColumnName, FieldName, ColumnType, AttributeType, SortSeq) VALUES (20, 'Colour', 'Colour', 0, 3, 1);" +
+                "INSERT INTO CollObject (ObjectID, CollID, TaxonID) VALUES (5, 1, 1);" +
+                "INSERT INTO CollItem (ItemID, ItemIDMain, ObjectID) VALUES (5, 5, 5), (6, 6, 5);"))
+            {
+                CollForm form = session.Open<CollForm>();
+                ProgramSession.Part<Control>(form, "taxonNameEdit").Text = "Abies al";
+                ProgramSession.Click(form, "queryMenuButton");
+                CollectionDataSet data = ProgramSession.Part<CollectionDataSet>(form, "collectionData");
+                DevExpress.XtraVerticalGrid.VGridControl items = ProgramSession.Part<DevExpress.XtraVerticalGrid.VGridControl>(form, "itemGrid2");
+                Assert.True(data.CollItemTable.Count == 2, session.Log);
+
+                // The user syncs the first item, then the second.
+                foreach (int itemId in new[] { 5, 6 })
+                {
+                    items.FocusedRecord = Enumerable.Range(0, items.RecordCount).First(i => ((CollItemTableRow)((System.Data.DataRowView)items.GetRecordObject(i)).Row).ValItemID.Equals(itemId));
+                    typeof(CollForm).GetMethod("SyncItemAttributeRows", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, new object[] { null, System.EventArgs.Empty });
+                }
+
+                Assert.Equal(new[] { "5 20", "6 20" }, data.CollItemAttrTable.Cast<CollItemAttrTableRow>().Select(a => a.ValItemID + " " + a.ValColumnID).OrderBy(a => a).ToArray());
+            }
+        }
+
         // Two taxa of group 11, Abies alba (1) and Abies nordmanniana (2).
         private const string TwoTaxa = "INSERT INTO Taxon (TaxonID) VALUES (1), (2);" +
             "INSERT INTO TaxonName (ValNameID, ValNameIDRef, ValTaxonID, ValTaxonName, ValNameStatus, ValGroupID, ValRegInit, ValRegDate, ValModInit, ValModDate) VALUES " +
