@@ -1288,8 +1288,14 @@ namespace WinApp.Forms
                 // Update is suspended during the fetch so the grid does not redraw for each filled
                 // column.
                 vertGrid.BeginUpdate();
-                rulesDetail.GetData(dtrow.DataSet, rwnew);
-                vertGrid.EndUpdate();
+                try
+                {
+                    rulesDetail.GetData(dtrow.DataSet, rwnew);
+                }
+                finally
+                {
+                    vertGrid.EndUpdate();
+                }
                 vertGrid.Refresh();
 
                 // A key no longer in the database leaves an empty table, shown as "not found"
