@@ -760,8 +760,14 @@ namespace WinApp.Forms
 				// BeginUpdate and EndUpdate wrap the load so the vertical grid redraws once rather
 				// than for every field.
 				grdParent.BeginUpdate();
-				detailrules.GetData(dtParent.DataSet, rwKey);
-				grdParent.EndUpdate();
+				try
+				{
+					detailrules.GetData(dtParent.DataSet, rwKey);
+				}
+				finally
+				{
+					grdParent.EndUpdate();
+				}
         grdParent.Refresh();
         if (dtParent.Rows.Count == 0)
           ShowMessage(PanelMessageType.Progress, Strings.SEEKNOTFOUND);
