@@ -149,9 +149,8 @@ namespace WinApp.Forms
 			Utility.FillEnumComboBox<MeasureUnitType>(repositoryItemImageComboBox4, true);
 			Utility.FillEnumComboBox<NameLinkSource>(repositoryItemImageComboBox5, true);
 
-			// Places the view-selector panel one button width to the left of btnExpand in the
-			// header.
-			this.pnlExpand.Left = this.btnExpand.Left - this.btnExpand.Width;
+			// Places the view-selector panel just left of btnExpand in the header.
+			this.pnlExpand.Left = this.btnExpand.Left - this.pnlExpand.Width;
 
 			// hide the second grid
 			this.comboBox.SelectedIndex = 0;
