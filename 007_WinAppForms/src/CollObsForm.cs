@@ -812,10 +812,12 @@ namespace WinApp.Forms
             // first view.
             if ((Field.HasValue(rw.ValImageThumb)) && (!Field.HasValue(rw.ValImageFull)))
             {
+                bool unchanged = rw.RowState == DataRowState.Unchanged;
                 CollObsTableRules.GetImage(DbConfig.DbSettings, rw);
                 // AcceptChanges stops the fetched blob from marking the row as modified, so
                 // viewing an image never makes it look unsaved.
-                rw.AcceptChanges();    // Accept changes due to blob not read correct
+                if (unchanged)
+                    rw.AcceptChanges();    // Accept changes due to blob not read correct
             }
             try
             {
