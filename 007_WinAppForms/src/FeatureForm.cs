@@ -148,8 +148,10 @@ namespace WinApp.Forms
 					if (rw == null) { return; }
 					if (Field.HasValue(rw.ValImageThumb) && !Field.HasValue(rw.ValImageFull))
 					{
+						bool unchanged = rw.RowState == DataRowState.Unchanged;
 						CollLocationTableRules.GetImage(DbConfig.DbSettings, rw);
-						rw.AcceptChanges();
+						if (unchanged)
+							rw.AcceptChanges();
 					}
 					try
 					{
