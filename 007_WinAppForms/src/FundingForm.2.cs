@@ -104,8 +104,10 @@ namespace WinApp.Forms
                     !Field.HasValue(row.ValImageFull))
                 {
                     //有縮圖但沒高解析度大圖
+                    bool unchanged = row.RowState == DataRowState.Unchanged;
                     CollEventEntryTableRules.GetImage(DbConfig.DbSettings, row);
-                    row.AcceptChanges();
+                    if (unchanged)
+                        row.AcceptChanges();
                 }
 
                 try
