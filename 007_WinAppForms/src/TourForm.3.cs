@@ -652,8 +652,10 @@ namespace WinApp.Forms
 				// edit.
 				if (Field.HasValue(newRow.ValImageThumb) && !Field.HasValue(newRow.ValImageFull))
 				{
+					bool unchanged = newRow.RowState == DataRowState.Unchanged;
 					CollEventEntryTableRules.GetImage(DbConfig.DbSettings, newRow);
-					newRow.AcceptChanges();
+					if (unchanged)
+						newRow.AcceptChanges();
 				}
 
 				try
