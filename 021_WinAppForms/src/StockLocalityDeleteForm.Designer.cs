@@ -298,7 +298,7 @@ namespace WinApp.Forms {
                 this.DataSet_Base.StockLocalityTable.Clear();
 
                 // 選抜
-                this.BindingSource_StockLocalityTable.Filter = this.DataSet_Base.StockLocalityTable.ColLocID.ColumnName + "=" + itemId.ToString();
+                this.BindingSource_StockLocalityTable.Filter = this.DataSet_Base.StockLocalityTable.ColLocID.ColumnName + "<>" + itemId.ToString();
 
             } catch (Exception ex) {
                 Caltevan.Common.Logger.LogError(ex);
