@@ -90,6 +90,10 @@ namespace WinApp.Forms
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                Pellavo.Data.Rules.CodeDataSetRules.TableMappingsChanged -= codeRules_TableMappingsChanged;
+            }
             if (disposing && components != null)
             {
                 components.Dispose();
