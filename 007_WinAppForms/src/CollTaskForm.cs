@@ -198,10 +198,12 @@ namespace WinApp.Forms
 
             // The layout and code lists are rebuilt whenever the table mappings change, which also
             // clears the current data.
-            CodeDataSetRules.TableMappingsChanged += delegate
+            CodeDataSetRules.TableMappingsChangedEventHandler mappingsHandler = delegate
             {
                 ConfigColl();
             };
+            CodeDataSetRules.TableMappingsChanged += mappingsHandler;
+            Disposed += delegate { CodeDataSetRules.TableMappingsChanged -= mappingsHandler; };
         }
 
         /// <summary>
