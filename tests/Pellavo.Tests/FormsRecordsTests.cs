@@ -1,6 +1,9 @@
+using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Pellavo.Data.Common;
+using Pellavo.Data.Rules;
 using WinApp.Forms;
 using Xunit;
 
@@ -83,6 +86,27 @@ namespace Pellavo.Tests
                 }
 
                 Assert.Equal(new[] { "5 20", "6 20" }, data.CollItemAttrTable.Cast<CollItemAttrTableRow>().Select(a => a.ValItemID + " " + a.ValColumnID).OrderBy(a => a).ToArray());
+            }
+        }
+
+        // A closed screen no longer follows a change of collection: the location screen (with its
+        // tree base) and the task screen leave the static TableMappingsChanged when closed.
+        [Fact]
+        public void ClosedScreens_NoLongerFollowAChangeOfCollection()
+        {
+            using (ProgramSession session = new ProgramSession())
+            {
+                FieldInfo mappingsChanged = typeof(CodeDataSetRules).GetField("TableMappingsChanged", BindingFlags.Static | BindingFlags.NonPublic);
+                Func<int> followers = () => mappingsChanged.GetValue(null) == null ? 0 : ((Delegate)mappingsChanged.GetValue(null)).GetInvocationList().Length;
+                int before = followers();
+                foreach (Form screen in new Form[] { session.Open<CollLocationForm>(), session.Open<CollTaskForm>() })
+                {
+                    screen.Close();
+                    Application.DoEvents();
+                    Assert.True(screen.IsDisposed);
+                }
+
+                Assert.Equal(before, followers());
             }
         }
 
