@@ -1485,7 +1485,10 @@ namespace WinApp.Forms
 
                             // Set database
                             rwChild.ValImageFull = ImageHandler.ImageToByteArray(fullImage, type);
-                            rwChild.ValImageThumb = ImageHandler.ImageToByteArray(ImageHandler.CreateThumbnail(fullImage), "jpg");
+                            using (Image thumb = ImageHandler.CreateThumbnail(fullImage))
+                            {
+                                rwChild.ValImageThumb = ImageHandler.ImageToByteArray(thumb, "jpg");
+                            }
                         }
                     }
                     else
@@ -1496,7 +1499,10 @@ namespace WinApp.Forms
 
                         // Set database
                         rwChild.ValImageFull = ImageHandler.ImageToByteArray(fullImage, type);
-                        rwChild.ValImageThumb = ImageHandler.ImageToByteArray(ImageHandler.CreateThumbnail(fullImage), "jpg");
+                        using (Image thumb = ImageHandler.CreateThumbnail(fullImage))
+                        {
+                            rwChild.ValImageThumb = ImageHandler.ImageToByteArray(thumb, "jpg");
+                        }
                     }
 
                     if (rotated)
