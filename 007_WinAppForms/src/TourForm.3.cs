@@ -583,7 +583,10 @@ namespace WinApp.Forms
 						{
 							orientationChanged = ImageHandler.ExifRotate(newImage);
 							data.ValImageFull = ImageHandler.ImageToByteArray(newImage, imageType);
-							data.ValImageThumb = ImageHandler.ImageToByteArray(ImageHandler.CreateThumbnail(newImage), StringResources.GetString(116680679));
+							using (Image thumb = ImageHandler.CreateThumbnail(newImage))
+							{
+								data.ValImageThumb = ImageHandler.ImageToByteArray(thumb, StringResources.GetString(116680679));
+							}
 						}
 					}
 					else
@@ -593,7 +596,10 @@ namespace WinApp.Forms
 						Image orgImage = dest.Image;
 						orientationChanged = ImageHandler.ExifRotate(orgImage);
 						data.ValImageFull = ImageHandler.ImageToByteArray(orgImage, imageType);
-						data.ValImageThumb = ImageHandler.ImageToByteArray(ImageHandler.CreateThumbnail(orgImage), StringResources.GetString(116680679));
+						using (Image thumb = ImageHandler.CreateThumbnail(orgImage))
+						{
+							data.ValImageThumb = ImageHandler.ImageToByteArray(thumb, StringResources.GetString(116680679));
+						}
 					}
 
 					if (orientationChanged)
@@ -727,7 +733,10 @@ namespace WinApp.Forms
 						{
 							orientationChanged = ImageHandler.ExifRotate(newImage);
 							newRow.ValImageFull = ImageHandler.ImageToByteArray(newImage, imageType);
-							newRow.ValImageThumb = ImageHandler.ImageToByteArray(ImageHandler.CreateThumbnail(newImage), StringResources.GetString(116680679));
+							using (Image thumb = ImageHandler.CreateThumbnail(newImage))
+							{
+								newRow.ValImageThumb = ImageHandler.ImageToByteArray(thumb, StringResources.GetString(116680679));
+							}
 						}
 					}
 					else
@@ -735,7 +744,10 @@ namespace WinApp.Forms
 						Image orgImage = dest.Image;
 						orientationChanged = ImageHandler.ExifRotate(orgImage);
 						newRow.ValImageFull = ImageHandler.ImageToByteArray(orgImage, imageType);
-						newRow.ValImageThumb = ImageHandler.ImageToByteArray(ImageHandler.CreateThumbnail(orgImage), StringResources.GetString(116680679));
+						using (Image thumb = ImageHandler.CreateThumbnail(orgImage))
+						{
+							newRow.ValImageThumb = ImageHandler.ImageToByteArray(thumb, StringResources.GetString(116680679));
+						}
 					}
 					if (orientationChanged)
 					{
