@@ -174,10 +174,9 @@ namespace Pellavo.Data.Rules
                 {
                     tblExCollEvent = dsExJob.ExCollEventTable;
                     
-                    // The parent event is looked up by EventID in the same dataset. The result is
-                    // used without a null check, so a matching event row must exist.
+                    // The parent event is looked up by EventID in the same dataset.
                     ExCollEventTableRow rwExCollEvent = FindRowByField(tblExCollEvent, tblExCollEvent.ColEventID, Field.ToString(rw.ValEventID)) as ExCollEventTableRow;
-                    if (rwExCollEvent.ValEventKind.Equals((int)EventKind.Exchange) && rw.ValEntryKind.Equals((int)CollectionEntryKind.Sowing))
+                    if (rwExCollEvent != null && rwExCollEvent.ValEventKind.Equals((int)EventKind.Exchange) && rw.ValEntryKind.Equals((int)CollectionEntryKind.Sowing))
                     {
                         tblCollLocationType = dsCode.CollLocationTypeTable;
                         rwCollLocationType = null;
