@@ -143,8 +143,9 @@ namespace Pellavo.Data.Rules
 			}
 
 			// Each code/ID pair is handed to EmptyField.ClearEmptyMarkWithColumn before the lookups below resolve
-			// it. Note that the primary contact pair is not included here.
+			// it.
 			EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColEventTypeCode, rw.Table.ColEventTypeID);
+            EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColContactCode, rw.Table.ColContactID);
             EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColContact2Code, rw.Table.ColContact2ID);
             EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColConditionCode, rw.Table.ColConditionID);
             EmptyField.ClearEmptyMarkWithColumn(rw, rw.Table.ColProjectCode, rw.Table.ColProjectID);
