@@ -359,6 +359,7 @@ namespace Pellavo.Data.Rules
 			// Values and errors set by the inspection rules are copied back onto the exchange row,
 			// which is changed in place.
 			rwEx = CopyFromCollInsp(rw, rwEx);
+			rw.CancelEdit();
 		}
 
 		private static Pellavo.Data.Common.CollInspTableRow CopyToCollInsp(Pellavo.Data.Common.ExCollInspTableRow rwSource, Pellavo.Data.Common.CollInspTableRow rwTarget)
