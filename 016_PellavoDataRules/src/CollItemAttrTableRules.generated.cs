@@ -68,7 +68,11 @@ namespace Pellavo.Data.Rules
 
 			// Scan and validate each row of the base table
 			for (int i = 0; i < tbl.Count; i++)
-				Validate(dbSettings, tbl[i], lookupDataSet);
+			{
+				DataRow rw = tbl[i];
+				Validate(dbSettings, rw, lookupDataSet);
+				if (rw.RowState == DataRowState.Detached) i--;
+			}
 		}
 
 		/// <summary>
