@@ -261,12 +261,8 @@ namespace Pellavo.Data.Rules
                 }
             }
 
-            // If nothing was resolved, the existing ids field is left unchanged instead of being
-            // cleared.
-            if (collatedIDs.Length > 0)
-            {
-                rw.ValIndNamesID = collatedIDs;
-            }
+            // The ids field is always written, so an empty or failed list clears the earlier ids.
+            rw.ValIndNamesID = collatedIDs;
         
 
 
