@@ -49,14 +49,16 @@ namespace Pellavo.Data.Import.Core
                             {
                                 ImageHandler.ExifRotate(imgResized);
                                 rwExCollObs.ValImageFull = ImageHandler.ImageToByteArray(imgResized, imgType);
-                                rwExCollObs.ValImageThumb = ImageHandler.ImageToByteArray(ImageHandler.CreateThumbnail(imgResized), "jpg");
+                                using (Image thumb = ImageHandler.CreateThumbnail(imgResized))
+                                    rwExCollObs.ValImageThumb = ImageHandler.ImageToByteArray(thumb, "jpg");
                             }
                         }
                         else
                         {
                             ImageHandler.ExifRotate(img);
                             rwExCollObs.ValImageFull = ImageHandler.ImageToByteArray(img, imgType);
-                            rwExCollObs.ValImageThumb = ImageHandler.ImageToByteArray(ImageHandler.CreateThumbnail(img), "jpg");
+                            using (Image thumb = ImageHandler.CreateThumbnail(img))
+                                rwExCollObs.ValImageThumb = ImageHandler.ImageToByteArray(thumb, "jpg");
                         }
                     }
                 }
