@@ -470,7 +470,7 @@ namespace Pellavo.Data.Import.Core
                 if (names.Length > 1)
                     commonname = names[1].Trim();
 
-                rwExTaxonCommonName.ValCommonName = names[0].Trim();
+                rwExTaxonCommonName.ValCommonName = names.Length > 0 ? names[0].Trim() : string.Empty;
             }
 
 
