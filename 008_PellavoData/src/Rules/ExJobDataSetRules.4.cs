@@ -353,10 +353,8 @@ namespace Pellavo.Data.Rules {
                 key = hgen.SnapshotColumn19[key];
               }
               if (!DataTableRules.LookupData(DbSettings, arow, key, rowArow)) {
-                // The error is recorded against the event column of the entry staging table, not
-                // the inspection table.
                 row.ValExItemStatus = MarkRowError(row,
-                  ds.ExCollEventEntryTable.ColEventID,
+                  ds.ExCollInspTable.ColEventID,
                   Field.ToString(row.ValExSourceRow),
                   Resources.Ex_EVENTINV,
                   names
@@ -504,10 +502,8 @@ namespace Pellavo.Data.Rules {
                 key = hgen.SnapshotColumn19[key];
               }
               if (!DataTableRules.LookupData(DbSettings, arow, key, rowArow)) {
-                // The error is recorded against the event column of the entry staging table, not
-                // the observation table.
                 row.ValExItemStatus = MarkRowError(row,
-                  ds.ExCollEventEntryTable.ColEventID,
+                  ds.ExCollObsTable.ColEventID,
                   Field.ToString(row.ValExSourceRow),
                   Resources.Ex_EVENTINV,
                   names
