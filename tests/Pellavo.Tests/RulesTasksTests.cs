@@ -91,6 +91,53 @@ namespace Pellavo.Tests
             Assert.NotEmpty(ds.ExExtContactTable[0].GetColumnError(ds.ExExtContactTable.ColContactTypeCodes));
         }
 
+        // An observation named by an item's accession and item number ("17*2" under the
+        // collection's item number format) is looked up in the database and takes that item.
+        [Fact]
+        public void LookupItem_ObservationNameOfAnItem_FindsTheItem()
+        {
+            session.Sql("UPDATE Collection SET ItemNoFormat = '(?<accno>\\d+)\\*{5}';" +
+                "INSERT INTO CollObject (ObjectID, CollID, AccNo) VALUES (3, 1, 17); INSERT INTO CollItem (ItemID, ObjectID, ItemNo) VALUES (4, 3, 2);");
+            new CodeDataSetRules(settings, StaticDataSet.LookupData).ChangeCollection(StaticDataSet.Code, 1);
+            ExCollObsTableRow obs = new ExJobDataSet().ExCollObsTable.NewRow();
+
+            Assert.Equal((int)CollObjectParseStatus.Success, ExCollObsTableRules.LookupItem(settings, obs, "17*2", 1, StaticDataSet.Code.CollectionTable));
+            Assert.Equal(4, Convert.ToInt32(obs.ValItemID));
+        }
+
+        // A lone latitude is half a coordinate pair and is marked; a UTM reference may stand
+        // whole in the first coordinate column and is read.
+        [Fact]
+        public void StoreData_StagedLocalities_LoneLatitudeMarked_WholeUtmRead()
+        {
+            ExJobDataSetRules rules = new ExJobDataSetRules(settings, StaticDataSet.LookupData);
+            ExJobDataSet ds = new ExJobDataSet();
+            using (FileParser parser = new FileParser())
+                ds = parser.Parse(session.DataFile("places.csv", "CoordX,CoordY,Locality\n59.8586,,Uppsala\n33V 647793 6638608,,Lund\n"), ds, true);
+
+            rules.StoreData(ds);
+            ExLocalityTable staged = ds.ExLocalityTable;
+            Assert.NotEmpty(staged[0].GetColumnError(staged.ColCoordOrigX) + staged[0].GetColumnError(staged.ColCoordOrigY));
+            Assert.Equal(new object[] { string.Empty, string.Empty, (int)CoordFormatType.UTM },
+                new object[] { staged[1].GetColumnError(staged.ColCoordOrigX), staged[1].GetColumnError(staged.ColCoordOrigY), Convert.ToInt32(staged[1].ValCoordFormat) });
+        }
+
+        // A staged contact relation is checked against the contacts of the code data: an unknown
+        // contact code is marked on its column.
+        [Fact]
+        public void Validate_StagedContactRelation_UnknownContactCodeMarked()
+        {
+            ExJobDataSet ds = new ExJobDataSet();
+            ExCollObjectExtRelationTableRow row = ds.ExCollObjectExtRelationTable.NewRow();
+            row.ValContactCode = "K9";
+            row.ValExUpdKind = ExUpdKindType.Add;
+            ds.ExCollObjectExtRelationTable.Rows.Add(row);
+
+            new ExCollObjectExtRelationTableRules().Validate(settings, row, StaticDataSet.LookupData);
+
+            Assert.Equal(DataTableRules.ValueInvalidText(), row.GetColumnError(ds.ExCollObjectExtRelationTable.ColContactCode));
+        }
+
         // A permit stored past its rules has no full name; the refresh task stores every permit
         // again through the rules, which build it.
         [Fact]
