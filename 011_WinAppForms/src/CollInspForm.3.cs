@@ -393,8 +393,10 @@ namespace WinApp.Forms
                 if (rw.ValImageThumb.HasValue() &&
                     !rw.ValImageFull.HasValue())
                 {
+                    bool unchanged = rw.RowState == DataRowState.Unchanged;
                     CollInspTableRules.GetImage(DbConfig.DbSettings, rw);
-                    rw.AcceptChanges();
+                    if (unchanged)
+                        rw.AcceptChanges();
                 }
 
                 try
