@@ -218,12 +218,14 @@ namespace WinApp.Forms
 
             // When table mappings change, loaded rows and the list are dropped and
             // access-dependent editor setup is reapplied.
-            Pellavo.Data.Rules.CodeDataSetRules.TableMappingsChanged += (e, s) =>
+            Pellavo.Data.Rules.CodeDataSetRules.TableMappingsChangedEventHandler onMappingsChanged = (e, s) =>
             {
                 this.ClearData();
                 this.collectionDataSet.Clear();
                 this.ConfigColl();
             };
+            Pellavo.Data.Rules.CodeDataSetRules.TableMappingsChanged += onMappingsChanged;
+            Disposed += delegate { Pellavo.Data.Rules.CodeDataSetRules.TableMappingsChanged -= onMappingsChanged; };
 
             #endregion
         }
