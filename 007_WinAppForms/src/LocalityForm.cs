@@ -309,13 +309,15 @@ namespace WinApp.Forms
                 };
 
             // Code table mappings changed: drop the loaded data
-            CodeDataSetRules.TableMappingsChanged +=
+            CodeDataSetRules.TableMappingsChangedEventHandler onMappingsChanged =
                 delegate
                 {
                     this.ClearData();
                     gridDS.Clear();
                     mruList.RaiseListChanged();
                 };
+            CodeDataSetRules.TableMappingsChanged += onMappingsChanged;
+            Disposed += delegate { CodeDataSetRules.TableMappingsChanged -= onMappingsChanged; };
 
         }
 
