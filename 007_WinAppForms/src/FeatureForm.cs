@@ -944,7 +944,7 @@ namespace WinApp.Forms
 				{
 				}
 			}
-			using (FileStream fs = fi.OpenWrite())
+			using (FileStream fs = fi.Open(FileMode.Create, FileAccess.Write))
 			{
 				fs.Write(content, 0, content.Length);
 			}
