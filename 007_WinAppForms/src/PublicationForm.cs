@@ -1159,7 +1159,7 @@ namespace WinApp.Forms
 					;
 				}
 			}
-			using (FileStream fstream = finfo.OpenWrite())
+			using (FileStream fstream = finfo.Open(FileMode.Create, FileAccess.Write))
 			{
 				fstream.Write(content, 0, content.Length);
 			}
