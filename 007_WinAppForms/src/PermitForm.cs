@@ -937,7 +937,7 @@ namespace WinApp.Forms
                 }
                 catch { }
 
-            using (FileStream fs = fi.OpenWrite())
+            using (FileStream fs = fi.Open(FileMode.Create, FileAccess.Write))
             {
                 fs.Write(buffer, 0, buffer.Length);
             }
