@@ -622,7 +622,7 @@ namespace WinApp.Forms
                 }
                 catch { }
             }
-            using (System.IO.FileStream fileStream = fileInfo.OpenWrite())
+            using (System.IO.FileStream fileStream = fileInfo.Open(FileMode.Create, FileAccess.Write))
             {
                 fileStream.Write(content, 0, content.Length);
             }
