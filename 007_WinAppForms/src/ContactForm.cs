@@ -812,7 +812,7 @@ namespace WinApp.Forms {
 			}
 
 			// Create target file
-			using (FileStream st = fileinfo.OpenWrite()) {
+			using (FileStream st = fileinfo.Open(FileMode.Create, FileAccess.Write)) {
 				// Write data to open file-stream
 				st.Write(data, 0, data.Length);
 			}
