@@ -364,7 +364,7 @@ namespace WinApp.Forms
                 {
                 }
             }
-            using (FileStream fileStream = fileInfo.OpenWrite())
+            using (FileStream fileStream = fileInfo.Open(FileMode.Create, FileAccess.Write))
             {
                 fileStream.Write(array, 0, array.Length);
             }
