@@ -769,6 +769,7 @@ namespace Caltevan.Data.Access
 			try
 				{
 				SetTableMappings();
+				StoreDeletedRows(ds, dt, trans);
 				StoreTableData(ds, dt, trans);
 				}
 			catch
@@ -780,7 +781,6 @@ namespace Caltevan.Data.Access
 
 		private void StoreTableData(DataSet ds, DataTable dt, IDbTransaction trans)
 			{
-			StoreDeletedRows(ds, dt, trans);
 			if (SqlBuilder.IsView(dt))
 				return;
 

@@ -330,8 +330,22 @@ namespace WinApp.Forms
 
             // When the item type view is reloaded elsewhere, both item type combos are refilled so
             // they do not show outdated entries.
-            CodeDataSetRules.TableReloaded += OnItemTypeViewReloaded;
-            this.Disposed += (object sender, EventArgs args) => CodeDataSetRules.TableReloaded -= OnItemTypeViewReloaded;
+            CodeDataSetRules.TableReloadedEventHandler onItemTypesReloaded = (object sender, TableReloadedEventArgs s) => {
+                if (s.DataTable.Equals(dataSet.CollItemType01View))
+                {
+                    Utility.FillImageComboBox(ItemTypeCombo, dataSet.CollItemType01View,
+                       dataSet.CollItemType01View.ColItemTypeID,
+                       dataSet.CollItemType01View.ColItemTypeName,
+                       dataSet.CollItemType01View.ColItemImage);
+
+                    Utility.FillImageComboBox(editRepositoryCollType, dataSet.CollItemType01View,
+                       dataSet.CollItemType01View.ColItemTypeID,
+                       dataSet.CollItemType01View.ColItemTypeName,
+                       dataSet.CollItemType01View.ColItemImage);
+                }
+            };
+            CodeDataSetRules.TableReloaded += onItemTypesReloaded;
+            Disposed += delegate { CodeDataSetRules.TableReloaded -= onItemTypesReloaded; };
 
             // Set parent for search conditions
             AdvancedSearch.Parent = this;
@@ -593,22 +607,6 @@ namespace WinApp.Forms
 
                 // The tax rank condition is initialised last, after lookups and handlers exist.
                 this.InitQueryCondition(this.filterConditionTaxRankID);
-            }
-        }
-
-        private void OnItemTypeViewReloaded(object sender, TableReloadedEventArgs s)
-        {
-            if (s.DataTable.Equals(dataSet.CollItemType01View))
-            {
-                Utility.FillImageComboBox(ItemTypeCombo, dataSet.CollItemType01View,
-                   dataSet.CollItemType01View.ColItemTypeID,
-                   dataSet.CollItemType01View.ColItemTypeName,
-                   dataSet.CollItemType01View.ColItemImage);
-
-                Utility.FillImageComboBox(editRepositoryCollType, dataSet.CollItemType01View,
-                   dataSet.CollItemType01View.ColItemTypeID,
-                   dataSet.CollItemType01View.ColItemTypeName,
-                   dataSet.CollItemType01View.ColItemImage);
             }
         }
 
