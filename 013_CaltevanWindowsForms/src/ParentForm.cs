@@ -14,8 +14,8 @@ namespace Caltevan.Windows.Forms
 	{
 		public Caltevan.Windows.Forms.Panel mClientArea;
 		/// <summary>
-		/// One cached form per class, keyed by the formClass passed in; nothing here removes an
-		/// entry.
+		/// One cached form per class, keyed by the formClass passed in; an entry is removed only
+		/// when showing its form fails.
 		/// </summary>
 		private Hashtable mChildForms = new Hashtable();
 		private string mActiveFormClass = string.Empty;
@@ -111,6 +111,7 @@ namespace Caltevan.Windows.Forms
 				// On failure no form stays active, the old one is hidden, and the exception
 				// propagates.
 				if ( childForm != null ) childForm.Close();
+				mChildForms.Remove(formClass);
 
 				AfterShowChildForm(null, oldChildForm);
 
