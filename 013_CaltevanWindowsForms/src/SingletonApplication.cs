@@ -182,6 +182,7 @@ namespace Caltevan.Windows.Forms
 
 			if ( createdNew)
 				m.ReleaseMutex();
+			m.Close();
 
 			return !createdNew;
 		}
