@@ -55,6 +55,7 @@ namespace Caltevan.Windows.Forms {
 
       SolidBrush bckBrush = new SolidBrush(((StatusbarPanel)sbdievent.Panel).BackColor);
       sbdievent.Graphics.FillRectangle(bckBrush, sbdievent.Bounds);
+      bckBrush.Dispose();
 
       StringFormat stringFormat = new StringFormat();
       // An alignment outside the three cases leaves the StringFormat at its default, which is near
@@ -78,6 +79,8 @@ namespace Caltevan.Windows.Forms {
         foreBrush,
         (RectangleF)sbdievent.Bounds,
         stringFormat);
+      foreBrush.Dispose();
+      stringFormat.Dispose();
     }
 
     protected override void Dispose(bool disposing) {
