@@ -10,6 +10,7 @@ namespace Caltevan.Windows.Forms {
   [ToolboxItem(false)]
   public class StatusBarHostPanel : StatusBarPanel {
     private bool m_drawEventRegistered = false;
+    private StatusBar m_drawEventParent = null;
     private System.Windows.Forms.Control m_control;
     private System.ComponentModel.Container components = null;
 
@@ -25,6 +26,17 @@ namespace Caltevan.Windows.Forms {
     /// Clean up any resources being used.
     /// </summary>
     protected override void Dispose(bool disposing) {
+      if(disposing) {
+        if(m_drawEventParent != null) {
+          m_drawEventParent.DrawItem -= new StatusBarDrawItemEventHandler(Parent_DrawItem);
+          m_drawEventParent = null;
+          m_drawEventRegistered = false;
+        }
+        if(m_control != null) {
+          m_control.Dispose();
+          m_control = null;
+        }
+      }
       if(disposing && components != null) {
         components.Dispose();
       }
@@ -130,6 +142,7 @@ namespace Caltevan.Windows.Forms {
 
       if(!m_drawEventRegistered) {
         Parent.DrawItem += new StatusBarDrawItemEventHandler(Parent_DrawItem);
+        m_drawEventParent = Parent;
         m_drawEventRegistered = true;
         Parent.Invalidate(true);
       }
