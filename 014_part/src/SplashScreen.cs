@@ -153,6 +153,7 @@ internal sealed class SplashScreen : System.Windows.Forms.Form
                 // again from inside OnClosing, one nested call per 0.05 step.
                 if (this.Opacity > 0)
                 {
+                    e.Cancel = true;
                     Thread.Sleep(timer.Interval);
                     SplashScreen.Instance.Opacity -= 0.05;
                     this.Close();
