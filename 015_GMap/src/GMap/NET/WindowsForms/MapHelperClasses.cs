@@ -415,9 +415,9 @@ namespace GMap.NET.WindowsForms
                 if (viewarea.Contains(marker.Position))
                 {
                     // The check runs before the add, so the list can reach 101 entries, and the
-                    // loop stops at the next marker in view after that. The maxLabels parameter is
-                    // not consulted.
-                    if (markerLabels.Count > 100)
+                    // loop stops at the next marker in view after that. It also stops once
+                    // maxLabels entries have been collected.
+                    if (markerLabels.Count > 100 || markerLabels.Count >= maxLabels)
                     {
                         isAllMarkersDisplayed = false;
                         break;
