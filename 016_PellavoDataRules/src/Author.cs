@@ -148,7 +148,7 @@ namespace Pellavo.Data.Rules
                         // Unknown authors are wrapped in the two mark strings, which RemoveMarks
                         // and IsValid later depend on; with adjustCase only the casing of the
                         // shown text changes, never the lookup.
-                        sb.Replace(authorAbbrev, Authorship_67 + ToProperCase(authorAbbrev) + Authorship_62);
+                        sb.Replace(authorAbbrev, Authorship_67 + authorAbbrev.Replace(authorWithoutExtra, ToProperCase(authorWithoutExtra)) + Authorship_62);
                     }
                     else
                     {
