@@ -74,7 +74,13 @@ namespace Pellavo.Data.Rules
 
             for (int i = 0; i < t.Count; i++)
             {
-                this.Validate(dbSettings, t[i], lookupDataSet);
+                DataRow row = t[i];
+                this.Validate(dbSettings, row, lookupDataSet);
+
+                if (row.RowState == DataRowState.Detached)
+                {
+                    i--;
+                }
             }
         }
 
