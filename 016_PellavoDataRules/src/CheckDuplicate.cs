@@ -143,6 +143,7 @@ namespace Pellavo.Data.Rules
             {
                 string columnHeader;
                 int len2;
+                int kind;
 
                 foreach (DataColumn dc in dataTable.Columns)
                 {
@@ -164,11 +165,11 @@ namespace Pellavo.Data.Rules
                     {
                         s = dr[dc].ToString();
 
-                        if (dc.ColumnName == fn.bhn(1642922967))
+                        if (dc.ColumnName == fn.bhn(1642922967) && int.TryParse(s, out kind))
                         {
                             // The number in this column is shown as its EventKind name; a value
-                            // with no name gives null, and the next Length call throws.
-                            s = System.Enum.GetName(typeof(EventKind), System.Convert.ToInt32(s));
+                            // with no name, or no value, is shown as it is.
+                            s = System.Enum.GetName(typeof(EventKind), kind) ?? s;
                         }
 
                         // The value width matches its header width: for header "ID", width 18,
