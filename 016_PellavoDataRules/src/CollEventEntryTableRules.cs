@@ -216,6 +216,8 @@ namespace Pellavo.Data.Rules
         {
             foreach (CollEventEntryTableRow rw in dt)
             {
+                if (rw.RowState == DataRowState.Deleted || rw.RowState == DataRowState.Detached)
+                    continue;
                 object entryName = rw.ValEntryName;
                 if (ValidateEntryValue(dbSettings, rw, entryName, collID, tblColl) != 0)
                 {
