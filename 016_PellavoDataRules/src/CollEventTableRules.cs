@@ -339,7 +339,8 @@ namespace Pellavo.Data.Rules
           // Substring(4, 2) reads characters 5 and 6 of the stored date, and "00" there makes an
           // observation date invalid. Because the IsValid test comes first, an invalid date is
           // flagged without reading a substring.
-          if(!DatePartial.IsValid(rw.ValEventStatusDate) || Field.ToString(rw.ValEventStatusDate).Substring(4, 2) == "00")
+          if(!DatePartial.IsValid(rw.ValEventStatusDate) || Field.ToString(rw.ValEventStatusDate).Length < 6
+            || Field.ToString(rw.ValEventStatusDate).Substring(4, 2) == "00")
             colsInv = new DataColumn[] { dt.ColEventStatusDate };
           break;
       }
