@@ -183,6 +183,9 @@ namespace Pellavo.Data.Rules
         {
             foreach (CollInspTableRow rw in dt)
             {
+                if (rw.RowState == DataRowState.Deleted
+                    || rw.RowState == DataRowState.Detached) { continue; }
+
                 object entryName = rw.ValEntryName;
                 // A failed lookup may clear the entry values, so the typed name is put back for
                 // the user to see next to the error. Any nonzero result counts as a failure here,
