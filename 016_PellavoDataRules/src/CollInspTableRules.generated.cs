@@ -345,15 +345,15 @@ namespace Pellavo.Data.Rules
 		}
 
 		/// <summary>
-		/// Works on a fresh row of the shared template table; that row is never added to it, so the
-		/// template stays empty between calls.
+		/// Works on a fresh row of a copy of the shared template table, so the template itself
+		/// stays empty between calls.
 		/// </summary>
 		public static void ValidateEntryKindAndValue(DbSettings dbSettings, 
 													 Pellavo.Data.Common.ExCollInspTableRow rwEx, 
 													 object collID, 
 													 Pellavo.Data.Common.CollectionTable tblColl)
 		{
-			Pellavo.Data.Common.CollInspTableRow rw = CopyToCollInsp(rwEx, tbl.NewRow());
+			Pellavo.Data.Common.CollInspTableRow rw = CopyToCollInsp(rwEx, ((Pellavo.Data.Common.CollInspTable)tbl.Clone()).NewRow());
 			CollInspTableRules.ValidateEntryValue(dbSettings, rw, rw.ValEntryName, collID, tblColl);
 			CollInspTableRules.ValidateEntryKind(rw);
 			// Values and errors set by the inspection rules are copied back onto the exchange row,
