@@ -298,7 +298,8 @@ namespace Pellavo.Data.Rules
 					Int32.TryParse(Field.ToString(rw.ValPropQuantity), out iQuant);
 
 					int iGerm = -1;
-					Int32.TryParse(Field.ToString(rw.ValPropGermCount), out iGerm);
+					if (!Int32.TryParse(Field.ToString(rw.ValPropGermCount), out iGerm))
+						iGerm = -1;
 
 					// The germination rate is derived only when quantity > 0 and the germination
 					// count parses to >= 0. For example 12 of 40 gives 30.0. Otherwise any rate
