@@ -202,8 +202,7 @@ namespace Pellavo.Data.Rules
         /// <param name="dt">A CollLocation datatable.</param>
         public void PreValidate(Caltevan.Data.Access.DbSettings dbSettings, CollLocationTable dt)
         {
-            // The loop runs from the last row to the first. Rows without an ID or without a parent
-            // are skipped here.
+            // The loop runs from the last row to the first. Rows without an ID are skipped here.
             for (int i = dt.Rows.Count - 1; i >= 0; i--)
             {
                 CollLocationTableRow rw = (CollLocationTableRow)dt.Rows[i];
@@ -212,7 +211,6 @@ namespace Pellavo.Data.Rules
                     continue;
 
                 if (Field.ToValue(rw.ValPlaceID) == null) continue;
-                if (Field.ToValue(rw.ValPlaceIDParent) == null) continue;
 
                 int placeID = System.Convert.ToInt32(rw.ValPlaceID);
 
@@ -223,12 +221,13 @@ namespace Pellavo.Data.Rules
                     int placeId = (int)_idGen.NextId(dbSettings, rw.Table);
                     rw.ValPlaceID = placeId;
 
-                    int parentID = System.Convert.ToInt32(rw.ValPlaceIDParent);
+                    int parentID = Field.ToValue(rw.ValPlaceIDParent) == null ? 0 : System.Convert.ToInt32(rw.ValPlaceIDParent);
 
                     if (placeID == parentID) rw.ValPlaceIDParent = placeId;
 
                     foreach (CollLocationTableRow rwSub in dt)
                     {
+                        if (rwSub.RowState == DataRowState.Deleted) continue;
                         if (Field.ToValue(rwSub.ValPlaceIDParent) == null) continue;
 
                         // Child rows are matched on the old temporary value in placeID, not on the
