@@ -100,6 +100,7 @@ namespace Pellavo.Data.Rules
                 if(!Field.HasValue(rw.ValCoordFormat)) return;
                 CoordFormatType nCoordType = 
                     (CoordFormatType)Convert.ToInt32(rw.ValCoordFormat);
+                int nStoredFormat = Convert.ToInt32(rw.ValCoordFormat);
 
                 if(Convert.IsDBNull(rw.ValGeoDatum))
                     rw.ValGeoDatum = (int)GeoDatumType.WGS84;
@@ -118,7 +119,9 @@ namespace Pellavo.Data.Rules
 
                 // now save decimal degrees if coordinate conversions
                 // were successful
-                if((int)nCoordType == Convert.ToInt32(rw.ValCoordFormat))
+                // A stored Unknown format accepts any format the conversion detects.
+                if(nCoordType != CoordFormatType.Unknown &&
+                    ((int)nCoordType == nStoredFormat || nStoredFormat == (int)CoordFormatType.Unknown))
                 {
                     rw.ValCenterLatDD = pos[0];
                     rw.ValCenterLongDD = pos[1];
