@@ -138,7 +138,7 @@ namespace Pellavo.Data.Rules {
                 CollObjectParentageTableRow rw;
                 rw = (CollObjectParentageTableRow)dt.Rows[i];
 
-                if (IsInvalidRow(rw)) {
+                if (rw.RowState != DataRowState.Deleted && IsInvalidRow(rw)) {
                     // Rows from the database are marked deleted so the delete reaches storage.
                     // Newly added rows are removed outright, because they were never stored.
                     if (rw.RowState != DataRowState.Added)
