@@ -155,7 +155,7 @@ namespace Pellavo.Data.Rules
 			int dtKeyOrdinal = dt.Columns[keyColumn].Ordinal;
 			// The key column is the primary key. A key that comes back after a different key
 			// throws on add, so the reader must be sorted by key.
-			dt.Constraints.Add(keyColumn + "PK", dt.Columns[keyOrdinal], true);
+			dt.Constraints.Add(keyColumn + "PK", dt.Columns[dtKeyOrdinal], true);
 			
 			dt.Columns.Add(permitIdColumn, typeof(string));	
 			int dtPermitIdOrdinal = dt.Columns[permitIdColumn].Ordinal;
