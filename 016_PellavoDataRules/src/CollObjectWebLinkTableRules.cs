@@ -178,7 +178,7 @@ namespace Pellavo.Data.Rules
             iKey = dt.Columns[keyColumn].Ordinal;
             // The key column is made the primary key, so input not grouped by key throws on a
             // duplicate when a second row for that key is added.
-            dt.Constraints.Add("Key", dt.Columns[iKeySource], true);
+            dt.Constraints.Add("Key", dt.Columns[iKey], true);
             dt.Columns.Add(pivotValueColumn, typeof(string));
             dVal = dt.Columns[pivotValueColumn].Ordinal;
 
