@@ -380,7 +380,7 @@ namespace Pellavo.Data.Rules
                 // parsed from the value.
                 if (Field.HasValue(coW.ValAccNo) && Field.HasValue(coW.ValItemNo))
                 {
-                    DataSetRules.SeekDataDirect(dbSettings, co, coW, coW.Table.ColAccNo.ColumnName + " = 4 AND " + coW.Table.ColItemNo.ColumnName);
+                    DataSetRules.SeekDataDirect(dbSettings, co, coW, coW.Table.ColAccNo.ColumnName + ", " + coW.Table.ColItemNo.ColumnName);
                 }
             }
 
