@@ -588,8 +588,11 @@ namespace Pellavo.Data.Rules
 
 				locationItems.Tables[0].DefaultView.Sort	="locationText";
 			}
-			catch
+			catch (Exception ex)
 			{
+				// A failed lookup gives no items, as the callers expect, and is logged.
+				Caltevan.Common.Logger.LogError(ex);
+				return null;
 			}
 
 			return locationItems;
