@@ -460,7 +460,7 @@ namespace Pellavo.Data.Rules
 					sreturn.Append(tablename + "GroupID IN (" + Field.ToString(rwTaxGroup.ValGroupTree) + "00)");
 
           if (inclHigher)
-            sreturn.Append(" OR GroupID IN (" + Field.ToString(rwTaxGroup.ValGroupTree) + ") OR " + tablename + "GroupID IS NULL");
+            sreturn.Append(" OR " + tablename + "GroupID IN (" + Field.ToString(rwTaxGroup.ValGroupTree) + ") OR " + tablename + "GroupID IS NULL");
 				}
 			}
 
