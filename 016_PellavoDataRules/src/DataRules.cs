@@ -395,6 +395,9 @@ namespace Pellavo.Data.Rules
 			int rankLevelStart = Convert.ToInt32(rw.ValRankLevel) / 2 * 2;
 
 			foreach(CBC.TaxRankTableRow rwRead in tbl) {
+				if (rwRead.RowState == DataRowState.Deleted || rwRead.RowState == DataRowState.Detached) {
+					continue;
+				}
 				int rankLevel = Convert.ToInt32(rwRead.ValRankLevel);
 				if (rankLevel == rankLevelStart || rankLevel == rankLevelStart + 1) {
 					retVal += rwRead.ValRankID.ToString() + ",";
