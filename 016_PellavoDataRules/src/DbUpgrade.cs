@@ -107,7 +107,7 @@ namespace Pellavo.Data.Rules
                         if (xmlStream != null) xmlStream.Close();
                     }
 
-                    return GetXmlSetting(doc, "/cmdset/command[@version=" + '\'' + currVerion.ToString() + '\'' + "]", "cmdtext").Length > 0;
+                    return GetXmlSetting(doc, "/command[@version=" + '\'' + currVerion.ToString() + '\'' + "]", "cmdtext").Length > 0;
                 }
             }
             return false;
@@ -155,7 +155,7 @@ namespace Pellavo.Data.Rules
 
                 //** Execute update commands ***
                 string cmdText = GetXmlSetting(doc,
-                    "/cmdset/command[@version=" + '\'' + dbAccess.DatabaseVersion + '\'' + "]",
+                    "/command[@version=" + '\'' + dbAccess.DatabaseVersion + '\'' + "]",
                     "cmdtext");
 
                 while (cmdText.Length > 0)
@@ -169,7 +169,7 @@ namespace Pellavo.Data.Rules
                     dbAccess.DatabaseUpgrade(dbSettings, commands);
 
                     cmdText = GetXmlSetting(doc,
-                        "/cmdset/command[@version=" + '\'' + dbAccess.DatabaseVersion + '\'' + "]",
+                        "/command[@version=" + '\'' + dbAccess.DatabaseVersion + '\'' + "]",
                         "cmdtext");
                 }
 
@@ -227,7 +227,7 @@ namespace Pellavo.Data.Rules
                     }
 
                     text = GetXmlSetting(doc,
-                        "/cmdset/command[@version=" + '\'' + version + '\''+ "]",
+                        "/command[@version=" + '\'' + version + '\''+ "]",
                         "cmdtext");
                     break;
                 }
