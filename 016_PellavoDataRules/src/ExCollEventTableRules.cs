@@ -434,10 +434,9 @@ namespace Pellavo.Data.Rules
 				return;
 			}
 
-			DataColumn[] arrColReq = null;
+			DataColumn[] arrColReq = new DataColumn[0];
 
-			// Any kind not listed here leaves arrColReq null, and the loop below then fails on
-			// .Length.
+			// Any kind not listed here leaves arrColReq empty, so no column is required.
 			switch ((EventKind)Convert.ToInt32(rw.ValEventKind))
 			{
 				case EventKind.Task:
@@ -522,7 +521,7 @@ namespace Pellavo.Data.Rules
 				// number when no contact is found.
 				case EventKind.Exchange:
                     rwContact = ExCollEventTableRules.FetchContact(dbSettings, rw.ValContactID, tblContact);
-					string strContactPart = (rwContact != null ?
+					string strContactPart = (rwContact != null && Field.HasValue(rwContact.ValContactCode) ?
 						Field.ToString(rwContact.ValContactCode) + TEXT_CODE_SEPARATOR + Field.ToString(rwContact.ValContactNameFull) :
 						string.Empty);
 
@@ -540,7 +539,7 @@ namespace Pellavo.Data.Rules
 					break;
 				case EventKind.Loan:
                     rwContact = ExCollEventTableRules.FetchContact(dbSettings, rw.ValContactID, tblContact);
-					strContactPart = (rwContact != null ?
+					strContactPart = (rwContact != null && Field.HasValue(rwContact.ValContactCode) ?
 						Field.ToString(rwContact.ValContactCode) + TEXT_CODE_SEPARATOR + Field.ToString(rwContact.ValContactNameFull) :
 						string.Empty);
 					strReference = (Field.HasValue(rw.ValReference) ?
