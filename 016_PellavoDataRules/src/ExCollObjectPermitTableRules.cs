@@ -210,6 +210,11 @@ namespace Pellavo.Data.Rules
                row.ValAccYear = rw.ValAccYear;
                row.ValAccNo = rw.ValAccNo;
                }
+            else
+               {
+               row.SetColumnError(row.Table.ColAccYear, DataTableRules.ValueInvalidText());
+               row.SetColumnError(row.Table.ColAccNo, DataTableRules.ValueInvalidText());
+               }
             }
 
          // This also flags rows that had neither an accession number nor an object id.
