@@ -60,7 +60,14 @@ syncTableHandler(dtBase, new System.EventArgs());
 
 for (int iCounter = 0; iCounter < dt.Count; iCounter++)
 {
-this.Validate(dbSettings, dt[iCounter], lookupDataSet);
+DataRow rwCurrent = dt[iCounter];
+this.Validate(dbSettings, rwCurrent, lookupDataSet);
+
+// A row detached during validation leaves the table, so the next row now sits at the same index.
+if (rwCurrent.RowState == DataRowState.Detached)
+{
+iCounter--;
+}
 }
 }
 
