@@ -48,6 +48,8 @@ namespace Pellavo.Data.Rules
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private IdGen m_IdGen = new IdGen();
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        private ConditionalWeakTable<DataRow, object> m_SourceRowDates = new ConditionalWeakTable<DataRow, object>();
 
         public override void FormatSeek(DataRow rwBase)
         {
@@ -166,9 +168,15 @@ namespace Pellavo.Data.Rules
                     rBase.SetColumnError(rBase.Table.ColDetTeamAbbrev, ValueInvalidText());
             }
             
-            DateTime dtTemp = Convert.ToDateTime(rBase.ValRegDate).AddSeconds(Convert.ToInt32(rBase.ValExSourceRow));
-            rBase.ValRegDate = dtTemp;
-            rBase.ValModDate = dtTemp;
+            object objApplied;
+            if (!m_SourceRowDates.TryGetValue(rBase, out objApplied) || !objApplied.Equals(rBase.ValRegDate))
+            {
+                DateTime dtTemp = Convert.ToDateTime(rBase.ValRegDate).AddSeconds(Convert.ToInt32(rBase.ValExSourceRow));
+                rBase.ValRegDate = dtTemp;
+                rBase.ValModDate = dtTemp;
+                m_SourceRowDates.Remove(rBase);
+                m_SourceRowDates.Add(rBase, dtTemp);
+            }
 
             PostValidate(rBase);
         }
