@@ -138,8 +138,9 @@ namespace Pellavo.Data.Rules
             {
                 string provider = Field.ToString(rw.ValProvider);
                 // The two replacements run in this order, so "milj" becomes "miljö" and then
-                // "miljökan". Text that already holds "miljökan" grows again on each run, because
-                // "miljö" is matched inside it.
+                // "miljökan". Text that already holds "miljökan" is first reduced to "milj", so
+                // the result stays the same on each run.
+                provider = provider.Replace("miljökan", "milj");
                 provider = provider.Replace("milj", "miljö");
                 provider = provider.Replace("miljö", "miljökan");
                 rw.ValProvider = provider;
