@@ -331,8 +331,7 @@ namespace Pellavo.Data.Rules
             {
                 // The key map is built over ObjectID, which is also the column that was just
                 // remapped. The entries hold the already-mapped ObjectIDs. The lookup after the
-                // store uses the queued row's unmapped ObjectID, so it only matches when the
-                // object was not remapped.
+                // store therefore maps the queued row's ObjectID the same way first.
                 retKeys.CollObjectParentageRetKeys = RetKeys.Create(table, table.ColObjectID);
 
                 response = false;
@@ -347,7 +346,7 @@ namespace Pellavo.Data.Rules
                         {
                             if (single == false || row.ValExItemID.Equals((object)collObjectParentageRow.ValExItemID))
                             {
-                                row.ValExItemStatus = this.ExExportResult(response, retKeys.CollObjectParentageRetKeys[row.ValObjectID], table, Field.ToString(row.ValExSourceRow), Params);
+                                row.ValExItemStatus = this.ExExportResult(response, retKeys.CollObjectParentageRetKeys[(retKeys.ObjectRetKeys != null && retKeys.ObjectRetKeys.Contains(row.ValObjectID)) ? (object)retKeys.ObjectRetKeys[row.ValObjectID] : (object)row.ValObjectID], table, Field.ToString(row.ValExSourceRow), Params);
                             }
                         }
                     }
