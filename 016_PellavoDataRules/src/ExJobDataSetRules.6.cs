@@ -172,7 +172,7 @@ namespace Pellavo.Data.Rules
 
 					// The new keys are copied back right after the store, before the status pass
 					// below reads them by staged ID.
-					ExJobDataSetRules.GenericKeysTable.CopyNewKeysToExCollDataRow(genericKeysTable.EventEntryKeys, collEventEntryTable, collEventEntryTable.ColEventID);
+					ExJobDataSetRules.GenericKeysTable.CopyNewKeysToExCollDataRow(genericKeysTable.EventEntryKeys, collEventEntryTable, collEventEntryTable.ColEventEntryID);
 
 					foreach(Data.ExCollEventEntryTableRow exCollEventEntryTableRowTmp in exJobDataSet.ExCollEventEntryTable)
 					{
