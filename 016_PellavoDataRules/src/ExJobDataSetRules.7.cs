@@ -694,19 +694,18 @@ namespace Pellavo.Data.Rules
                     if (!singleRow ||
                          exCollObjectWebLinkRow.ValExItemID.Equals(webLinkTableRow.ValExItemID))
                     {
-                        collObjectRow = (CollObjectTableRow)collObjectTable.Rows.Find(exCollObjectWebLinkRow.ValObjectID);
+                        // The object lookup uses the revised ID where CollObjectIDDict has
+                        // one, both for Rows.Find and for the database lookup.
+                        recordID = exCollObjectWebLinkRow.ValObjectID;
+                        if (allTables.CollObjectIDDict != null &&
+                            allTables.CollObjectIDDict.Contains(recordID))
+                        {
+                            recordID = allTables.CollObjectIDDict[recordID];
+                        }
+                        collObjectRow = (CollObjectTableRow)collObjectTable.Rows.Find(recordID);
                         if (collObjectRow == null)
                         {
                             collObjectRow = collObjectTable.NewRow();
-                            // The object lookup uses the revised ID where CollObjectIDDict has
-                            // one. Rows.Find above still uses the ID as given, so a local hit
-                            // needs the original ID.
-                            recordID = exCollObjectWebLinkRow.ValObjectID;
-                            if (allTables.CollObjectIDDict != null &&
-                                allTables.CollObjectIDDict.Contains(recordID))
-                            {
-                                recordID = allTables.CollObjectIDDict[recordID];
-                            }
                             if (!DataTableRules.LookupData(this.DbSettings, collObjectTable, recordID, collObjectRow))
                             {
                                 exCollObjectWebLinkRow.ValExItemStatus =
