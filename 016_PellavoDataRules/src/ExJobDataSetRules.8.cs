@@ -415,8 +415,8 @@ namespace Pellavo.Data.Rules {
                                 TeamIndividualTableRow containerIndividualRow;
                                 containerIndividualRow = TeamIndividualTable.NewRow();
                                 containerIndividualRow.ValTeamID = row.ValTeamID;
-                                // Member IDs are trimmed on create, but the update branch below
-                                // stores them untrimmed.
+                                // Member IDs are trimmed on create, and the update branch below
+                                // trims them the same way.
                                 containerIndividualRow.ValIndID = containerIndividualId.Trim();
                                 containerIndividualRow.ValSortSeq = index;
                                 TeamIndividualTable.AddRow(containerIndividualRow);
@@ -455,7 +455,7 @@ namespace Pellavo.Data.Rules {
                                 foreach (string containerIndividualId in Field.ToString(row.ValIndNamesID).Split(new char[] {'|'}, StringSplitOptions.RemoveEmptyEntries)) {
                                     containerIndividualRow = TeamIndividualTable.NewRow();
                                     containerIndividualRow.ValTeamID = row.ValTeamID;
-                                    containerIndividualRow.ValIndID = containerIndividualId;
+                                    containerIndividualRow.ValIndID = containerIndividualId.Trim();
                                     containerIndividualRow.ValSortSeq = index;
                                     TeamIndividualTable.AddRow(containerIndividualRow);
                                     index++;
