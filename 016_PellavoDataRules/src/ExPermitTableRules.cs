@@ -46,8 +46,10 @@ namespace Pellavo.Data.Rules
 
 			if (SyncTable!=null) SyncTable(dtBase, new EventArgs());
 
-			for(int i=0; i<table.Count; i++)
-				Validate(dbSettings, table[i], lookupDataSet);
+			DataRow[] rows = new DataRow[table.Rows.Count];
+			table.Rows.CopyTo(rows, 0);
+			foreach(DataRow rw in rows)
+				Validate(dbSettings, rw, lookupDataSet);
 		}
 
 		public override void Validate(DbSettings dbSettings, DataRow rwBase, ILookupDataSet lookupDataSet)
