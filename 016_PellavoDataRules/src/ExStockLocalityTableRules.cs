@@ -204,9 +204,6 @@ namespace Pellavo.Data.Rules {
 				rowBase.ValAltitudeUnit = DBNull.Value;
 			}
 			// ---------------------------------------------
-			// --- VERIFY COORD ----------------------------
-			VerifyCoord(rowBase);
-			// ---------------------------------------------
 			// --- VERIFY GEODATUM -------------------------
 			if (Field.HasValue(rowBase.ValGeoDatumText) || Field.HasValue(rowBase.ValGeoDatum)) {
 				if (Field.HasValue(rowBase.ValGeoDatumText)) {
@@ -235,6 +232,10 @@ namespace Pellavo.Data.Rules {
 			}
 			// ---------------------------------------------
 
+			// --- VERIFY COORD ----------------------------
+			VerifyCoord(rowBase);
+			// ---------------------------------------------
+
 			PostValidate(rowBase);
 		}
 		// --------------------------------------------------------------
@@ -256,9 +257,12 @@ namespace Pellavo.Data.Rules {
 				}
 
 				// --- GET GEODATUM --------------------------
-				if (Convert.IsDBNull(row.ValGeoDatum)) row.ValGeoDatum = GeoDatumType.WGS84;
-				// A missing datum is stored as WGS84 before conversion. VerifyCoord runs before
-				// the datum block in Validate, so that block then sees this stored value.
+				if (Convert.IsDBNull(row.ValGeoDatum) && !Field.HasValue(row.ValGeoDatumText)) {
+					row.ValGeoDatum = GeoDatumType.WGS84;
+					row.ValGeoDatumText = GeoDatumType.WGS84.ToString();
+				}
+				// A missing datum is stored as WGS84 before conversion. VerifyCoord runs after
+				// the datum block in Validate, so the datum parsed from the text is used here.
 				GeoDatumType geoDatum = ((!Convert.IsDBNull(row.ValGeoDatum)) ? (GeoDatumType)Convert.ToInt32(row.ValGeoDatum) : GeoDatumType.WGS84);
 				// ---------------------------
 				
