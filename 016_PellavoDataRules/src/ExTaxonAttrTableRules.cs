@@ -281,9 +281,9 @@ namespace Pellavo.Data.Rules
                         (useId ? tbCodeSite.ColCodeID : tbCodeSite.ColCodeValue), tbColumn.ColCodeListTypeID },
                     new String[] { Field.ToString(rw.ValColumnValue), Field.ToString(rwColumn.ValCodeListTypeID) } ) as CodeListTableRow;
 
-                // rwCodeSite is dereferenced without a null check, so this line expects the lookup
-                // to find a row.
-                if (rwCodeSite.GetNotBlocked(collID) != null)
+                // rwCodeSite is null when no code matches, and the value is then flagged as
+                // invalid.
+                if (rwCodeSite != null && rwCodeSite.GetNotBlocked(collID) != null)
                 {
                     rw.ValColumnValue = rwCodeSite.ValCodeID;
                     // After success ValColumnText is filled, so a later pass reads ValColumnValue
@@ -324,7 +324,7 @@ namespace Pellavo.Data.Rules
                         (useId ? tb.ColCodeID : tb.ColCodeValue), tbColumn.ColCodeListTypeID },
                         new String[] { code.Trim(), Field.ToString(rwColumn.ValCodeListTypeID) } ) as CodeListTableRow;
 
-                    if (rw1.GetNotBlocked(collID) != null)
+                    if (rw1 != null && rw1.GetNotBlocked(collID) != null)
                     {
                         // Ids are joined with the list separator and texts with the and separator;
                         // for example two codes give "id1" + list separator + "id2".
