@@ -24,8 +24,11 @@ namespace Pellavo.Data.Rules {
 
             if (null!=SyncTable) SyncTable(dtBase, new EventArgs());
 
-            for(int i=0; i<table.Count; ++i)
-                Validate(dbSettings, table[i], lookupDataSet);
+            var rows = new DataRow[table.Rows.Count];
+            table.Rows.CopyTo(rows, 0);
+            foreach (var row in rows)
+                if (row.RowState!=DataRowState.Detached)
+                    Validate(dbSettings, row, lookupDataSet);
 		}
 
         /// <inheritdoc />
@@ -240,7 +243,7 @@ namespace Pellavo.Data.Rules {
 				rw.SetColumnError(rw.Table.ColTaxonNameHyb1, ValueInvalidText());
    
 			// A row cannot name itself as a hybrid parent.
-			if (rw.ValNameID.Equals(rw.ValNameID1))
+			if (Field.HasValue(rw.ValNameID1) && rw.ValNameID.Equals(rw.ValNameID1))
 				rw.SetColumnError(rw.Table.ColTaxonNameHyb1, ValueInvalidText());
             
 			// TaxonNameHyb2
@@ -249,7 +252,7 @@ namespace Pellavo.Data.Rules {
 				)
 				rw.SetColumnError(rw.Table.ColTaxonNameHyb2, ValueInvalidText());
 
-			if (rw.ValNameID.Equals(rw.ValNameID2))
+			if (Field.HasValue(rw.ValNameID2) && rw.ValNameID.Equals(rw.ValNameID2))
 				rw.SetColumnError(rw.Table.ColTaxonNameHyb2, ValueInvalidText());
 
 			// InfraGroupName
