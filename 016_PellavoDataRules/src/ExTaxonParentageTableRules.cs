@@ -80,7 +80,12 @@ namespace Pellavo.Data.Rules
             
             //Validate all rows
             for (int i = 0; i < dt.Count; i++)
-                Validate(dbSettings, dt[i], lookupDataSet);  
+            {
+                DataRow row = dt[i];
+                Validate(dbSettings, row, lookupDataSet);
+                if (row.RowState == DataRowState.Detached)
+                    i--;
+            }
         }
 
         public override void Validate(DbSettings dbSettings, DataRow rwBase, ILookupDataSet lookupDataSet)
@@ -240,7 +245,7 @@ namespace Pellavo.Data.Rules
                     if (!Field.HasValue(r.ValSex2))
                     {
                         //Set oposite Sex of Parent with ID = 0
-                        ParentSexType iSexTypeF1 = (ParentSexType)r.ValSex1;
+                        ParentSexType iSexTypeF1 = Field.HasValue(r.ValSex1) ? (ParentSexType)r.ValSex1 : ParentSexType.Unknown;
 
                         if (iSexTypeF1 == ParentSexType.Female)
                             r.ValSex2 = ParentSexType.Male;
@@ -250,7 +255,7 @@ namespace Pellavo.Data.Rules
                     else
                     {
                         //Check Parent2 is Known if Parent1 is Unknow, or opposite otherwise
-                        ParentSexType iSexTypeF1 = (ParentSexType)r.ValSex1;
+                        ParentSexType iSexTypeF1 = Field.HasValue(r.ValSex1) ? (ParentSexType)r.ValSex1 : ParentSexType.Unknown;
                         ParentSexType iSexTypeF2 = (ParentSexType)r.ValSex2;
                         if (iSexTypeF1 == ParentSexType.Female)
                         {
