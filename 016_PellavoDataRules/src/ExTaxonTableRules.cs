@@ -112,11 +112,14 @@ namespace Pellavo.Data.Rules
                 syncTableHandler(dtBase, new EventArgs());
             }
 
-            // Iterates by index over dt.Count as it stands at each step; a row removed during
-            // validation can shift the rows that follow.
-            for (int row = 0; row < dt.Count; row++)
+            // Iterates over a copy of the rows taken before validation starts, so a row removed
+            // during validation does not shift the rows that follow.
+            DataRow[] rows = new DataRow[dt.Rows.Count];
+            dt.Rows.CopyTo(rows, 0);
+            for (int row = 0; row < rows.Length; row++)
             {
-                this.Validate(dbSettings, dt[row], lookupDataSet);
+                if (rows[row].RowState == DataRowState.Detached) { continue; }
+                this.Validate(dbSettings, rows[row], lookupDataSet);
             }
         }
 
