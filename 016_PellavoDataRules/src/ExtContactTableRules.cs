@@ -85,40 +85,40 @@ namespace Pellavo.Data.Rules
 			IsContactCodeInUse(dbSettings, rw);
 
 			string temp = Field.ToString(rw.ValContactName);
-			if (temp.EndsWith("，"))
-				rw.ValContactName = temp.TrimEnd(new char[]{','});
+			if (temp.EndsWith(",") || temp.EndsWith("，"))
+				rw.ValContactName = temp.TrimEnd(new char[]{',', '，'});
 
 			temp = Field.ToString(rw.ValContactName2);
-			if (temp.EndsWith("，"))
-				rw.ValContactName2 = temp.TrimEnd(new char[]{','});
+			if (temp.EndsWith(",") || temp.EndsWith("，"))
+				rw.ValContactName2 = temp.TrimEnd(new char[]{',', '，'});
 
 			// Built after the name fields are tidied, so the full name carries no trailing commas
 			// from them.
 			rw.ValContactNameFull = CreateFullName(rw);
 
 			temp = Field.ToString(rw.ValAddress);
-			if (temp.EndsWith("，"))
-				rw.ValAddress = temp.TrimEnd(new char[]{','});
+			if (temp.EndsWith(",") || temp.EndsWith("，"))
+				rw.ValAddress = temp.TrimEnd(new char[]{',', '，'});
 
 			temp = Field.ToString(rw.ValAddress2);
-			if (temp.EndsWith("，"))
-				rw.ValAddress2 = temp.TrimEnd(new char[]{','});
+			if (temp.EndsWith(",") || temp.EndsWith("，"))
+				rw.ValAddress2 = temp.TrimEnd(new char[]{',', '，'});
 
 			temp = Field.ToString(rw.ValAddress3);
-			if (temp.EndsWith("，"))
-				rw.ValAddress3 = temp.TrimEnd(new char[]{','});
+			if (temp.EndsWith(",") || temp.EndsWith("，"))
+				rw.ValAddress3 = temp.TrimEnd(new char[]{',', '，'});
 
 			temp = Field.ToString(rw.ValDeliveryAddress);
-			if (temp.EndsWith("，"))
-				rw.ValDeliveryAddress = temp.TrimEnd(new char[]{','});
+			if (temp.EndsWith(",") || temp.EndsWith("，"))
+				rw.ValDeliveryAddress = temp.TrimEnd(new char[]{',', '，'});
 
 			temp = Field.ToString(rw.ValDeliveryAddress2);
-			if (temp.EndsWith("，"))
-				rw.ValDeliveryAddress2 = temp.TrimEnd(new char[]{','});
+			if (temp.EndsWith(",") || temp.EndsWith("，"))
+				rw.ValDeliveryAddress2 = temp.TrimEnd(new char[]{',', '，'});
 
 			temp = Field.ToString(rw.ValDeliveryAddress3);
-			if (temp.EndsWith("，"))
-				rw.ValDeliveryAddress3 = temp.TrimEnd(new char[]{','});
+			if (temp.EndsWith(",") || temp.EndsWith("，"))
+				rw.ValDeliveryAddress3 = temp.TrimEnd(new char[]{',', '，'});
 
 			// Each bad e-mail only marks its column; the row is still saved as far as this method
 			// is concerned, with the error left for the caller.
