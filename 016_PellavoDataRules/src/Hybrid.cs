@@ -189,7 +189,7 @@ namespace Pellavo.Data.Rules
                 sreturn = sreturn.Remove(0, 2).TrimStart();
             else if (lsname.StartsWith("x "))
                 sreturn = sreturn.Remove(0, 1).TrimStart();
-            else if (lsname.EndsWith(" ×"))
+            else if (lsname.EndsWith(" ×") || lsname.EndsWith(" x"))
                 sreturn = sreturn.Substring(0, sreturn.Length - 2).TrimEnd();
             else if (lsname.Equals("x"))
                 sreturn = string.Empty;
