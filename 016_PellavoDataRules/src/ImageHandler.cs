@@ -88,7 +88,8 @@ namespace Pellavo.Data.Rules
 				if (stream.CanSeek)
 				{
 					stream.Position	= 0;
-					img = new FreeImageBitmap(stream);
+					img = new FreeImageBitmap(stream, FREE_IMAGE_LOAD_FLAGS.JPEG_EXIFROTATE);
+					ImageHandler.RemoveExifOrientationTag(img);
 				}
 				else
 				{
@@ -189,7 +190,7 @@ namespace Pellavo.Data.Rules
 				{
 					using (System.Drawing.Image wImage = System.Drawing.Image.FromStream(ms))
 					{
-						RemoveExifOrientationTag(wImage);
+						ExifRotate(wImage);
 						myProperties	= wImage.PropertyItems;
 						img = new FreeImageBitmap(wImage);
 					}
@@ -272,7 +273,10 @@ namespace Pellavo.Data.Rules
 			img.RotateFlip(rotate);
 			RemoveExifOrientationTag(img);
 			rw.ValImageFull = ImageToByteArray(img, Caltevan.Data.Rules.Field.ToString(rw.ValImageType));
-			rw.ValImageThumb = ImageToByteArray(CreateThumbnail(img), Resources.ImageFormats.JPEG);
+			using (System.Drawing.Image thumb = CreateThumbnail(img))
+			{
+				rw.ValImageThumb = ImageToByteArray(thumb, Resources.ImageFormats.JPEG);
+			}
 			SetMetaData(img, rw);
 		}
 
@@ -449,6 +453,7 @@ namespace Pellavo.Data.Rules
 				RemoveExifTags(img);
 				//Beginpunt bestand op 0
 				stream.Position = 0;
+				stream.SetLength(0);
 				//Jpeg bestanden krijgen bijzondere properties, maar in principe is dit net een save
 				if (format == System.Drawing.Imaging.ImageFormat.Jpeg)
 				{
@@ -529,6 +534,7 @@ namespace Pellavo.Data.Rules
 			int xSize		= (fRatio >= 1) ? ImageHandler.IMAGETHUMB_SIZE : (int)  Math.Round(ImageHandler.IMAGETHUMB_SIZE * fRatio);
 			int ySize		= (fRatio >= 1) ? (int) Math.Round(ImageHandler.IMAGETHUMB_SIZE / fRatio)  : ImageHandler.IMAGETHUMB_SIZE;
 
+			using (img)
 			using (FreeImageBitmap fib = new FreeImageBitmap(img, xSize, ySize))
 			{
 				return fib.ToBitmap();
