@@ -42,7 +42,7 @@ namespace Pellavo.Data.Rules
 			string[] config = ldapConfig.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
 			foreach (string s in config)
 			{
-				string[] item = s.Split(new char[] { '=' });
+				string[] item = s.Split(new char[] { '=' }, 2);
 				if (item.Length == 2) { ldapConfigDict.Add(item[0], item[1]); }
 			}
 			return ldapConfigDict;
@@ -84,7 +84,7 @@ namespace Pellavo.Data.Rules
 
 			foreach (string domain in NetBiosDomain.Split(new char[] { '\\' }, StringSplitOptions.RemoveEmptyEntries))
 			{
-				if (domain.Contains(ldapDomainName, StringComparison.InvariantCultureIgnoreCase))
+				if (string.Equals(domain, ldapDomainName, StringComparison.InvariantCultureIgnoreCase))
 				{
 					ValidDomain = true;
 					break;
@@ -135,7 +135,7 @@ namespace Pellavo.Data.Rules
 
 			foreach (string domain in NetBiosDomain.Split(new char[] { '\\' }, StringSplitOptions.RemoveEmptyEntries))
 			{
-				if (domain.Contains(ldapDomainName, StringComparison.InvariantCultureIgnoreCase))
+				if (string.Equals(domain, ldapDomainName, StringComparison.InvariantCultureIgnoreCase))
 				{
 					return true;
 				}
