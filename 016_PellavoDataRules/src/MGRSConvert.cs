@@ -146,21 +146,21 @@ namespace Pellavo.Data.Rules
         int eastingZone=int.Parse(utmTmp[0].Substring(0, 2));
         string northingZoneTxt=utmTmp[0].Substring(2, 1);
 
-        // The first digit of the easting and the first two digits of the northing select the 100
+        // The first digit of the easting and the whole 100 km count of the northing select the 100
         // km square letters.
         coordEastingInt=int.Parse(utmTmp[1].Split(seps)[0].Substring(0, 1));
-        coordNorthingInt=int.Parse(utmTmp[2].Split(seps)[0].Substring(0, 2));
+        coordNorthingInt=int.Parse(utmTmp[2].Split(seps)[0]) / 100000;
 
         //Coordintostring has to use same unit in both northing and easting (first char removed in both) if lenths are unequal, calculate new string values
         coordIntToString=((int)Math.Round(double.Parse(utmTmp[1]))).ToString();
-        // Drops the 100 km digit from the easting and the two leading digits from the northing so
-        // both keep the in-square part.
+        // Drops the 100 km digit from the easting and the digits above the last five from the
+        // northing so both keep the in-square part.
         if (coordIntToString.Length > 2)
           coordIntToString=coordIntToString.Remove(0, 1);
 
         northingCross=((int)Math.Round(double.Parse(utmTmp[2]))).ToString();
-        if (northingCross.Length > 2)
-          northingCross=northingCross.Remove(0, 2);
+        if (northingCross.Length > 5)
+          northingCross=northingCross.Remove(0, northingCross.Length - 5);
 
         // Left-pads the shorter part with zeros so easting and northing have the same number of
         // digits.
