@@ -70,15 +70,16 @@ namespace Pellavo.Data.Rules
 
         // Changes the protocol setting for the whole process, not only this client.
         System.Net.ServicePointManager.SecurityProtocol=System.Net.SecurityProtocolType.Tls | System.Net.SecurityProtocolType.Tls12;
-        System.Net.Mail.SmtpClient smtpClient=new System.Net.Mail.SmtpClient();
-
-        smtpClient.Host=param.ServerHost;
-        smtpClient.Port=param.ServerPort;
-        smtpClient.EnableSsl=param.UseSSL;
-        // Credentials are always set, even when login name and password are null.
-        smtpClient.Credentials=new System.Net.NetworkCredential(param.LoginName, param.LoginPassword);
-        
-        smtpClient.Send(mailMess); //Send mail
+        using (System.Net.Mail.SmtpClient smtpClient=new System.Net.Mail.SmtpClient())
+        {
+          smtpClient.Host=param.ServerHost;
+          smtpClient.Port=param.ServerPort;
+          smtpClient.EnableSsl=param.UseSSL;
+          // Credentials are always set, even when login name and password are null.
+          smtpClient.Credentials=new System.Net.NetworkCredential(param.LoginName, param.LoginPassword);
+          
+          smtpClient.Send(mailMess); //Send mail
+        }
 
         return true;
       }
