@@ -145,7 +145,9 @@ namespace Pellavo.Data.Rules
 							// table than its parent.
 							foreach(OceanTableRow rwMaterialType2  in dt)
 							{
-								if(Field.ToValue(rwMaterialType2.ValOceanIDParent) != null &&
+								if(rwMaterialType2.RowState != DataRowState.Deleted &&
+									rwMaterialType2.RowState != DataRowState.Detached &&
+									Field.ToValue(rwMaterialType2.ValOceanIDParent) != null &&
 									Convert.ToInt32(rwMaterialType2.ValOceanIDParent) == id_old)
 								{
 									rwMaterialType2.ValOceanIDParent = id_new;
