@@ -144,11 +144,10 @@ namespace Pellavo.Data.Rules
             }
 
             // - Auto-generate primary key
-            if (Convert.IsDBNull(rw.ValOrderItemID))
+            if (Convert.IsDBNull(rw.ValOrderItemID) || Convert.ToInt64(rw.ValOrderItemID) < 0)
             {
-                // Only null triggers generation here, so negative placeholder IDs are saved as
-                // they are. The fixed key makes these IDs come from the same sequence the order
-                // item table uses.
+                // Null or negative placeholder IDs trigger generation here. The fixed key makes
+                // these IDs come from the same sequence the order item table uses.
                 rw.ValOrderItemID = _idGen.NextId(dbSettings, "CatalogEditionOrderTable.OrderItem");
             }
 
