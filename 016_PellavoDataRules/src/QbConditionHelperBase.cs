@@ -532,7 +532,7 @@ namespace Pellavo.Data.Rules
                         }
                         else if (dataColumnType == DataColumnType.Integer)
                         {
-                            condition.InputType = InputType.Dropdown;
+                            condition.InputType = InputType.Number;
                             condition.FieldType = DataType.Integer;
                             if (Field.HasValue(dataColumnRow.ValColumnFormat))
                                 condition.InputFormat = Field.ToString(dataColumnRow.ValColumnFormat);
@@ -719,7 +719,7 @@ namespace Pellavo.Data.Rules
                 }
             }
             string expr = "{0}>=DATEDIFF(D, Item.ValStatusDate, {1})";
-            e.Condition.Expression = string.Format(expr, e.Condition.TableFieldName, 1);
+            e.Condition.Expression = string.Format(expr, 1, e.Condition.TableFieldName);
             e.Condition.Description = "In Last 24 Hours";
         }
 
@@ -747,7 +747,7 @@ namespace Pellavo.Data.Rules
                 string expr = "{0} = {1}{2}";
                 // The In value is pipe separated and non-numeric parts are skipped. "12|x|7" gives
                 // "(T = 12 OR T = 7)", and if no part is numeric there is no filter.
-                foreach (string v in e.Condition.Value.ToString().Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries))
+                foreach (string v in Convert.ToString(e.Condition.Value, CultureInfo.InvariantCulture).Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries))
                 {
                     string key;
                     if (!TryGetKeyValue(v, out key))
@@ -940,7 +940,7 @@ namespace Pellavo.Data.Rules
             string df = e.Condition.TableFieldName.Replace(".ValStatusDate", ".ValEntryDate");
             string ld = e.Condition.TableFieldName.Replace(".ValStatusDate", ".ValLastUpdated");
             string ySearchLower = "(" + df + " <= TO_DATE('{0} 00:00','YYYY-MM-DD HH24:MI'))";
-            string ySearchEqual = "(" + ld + " >= TO_DATE('{0} 01:00','YYYY-MM-DD HH24:MI') OR " + df + "=" + ld + ")";
+            string ySearchEqual = "(" + ld + " >= TO_DATE('{0} 00:00','YYYY-MM-DD HH24:MI') OR " + df + "=" + ld + ")";
 
             f1 = string.Empty;
             f2 = string.Empty;
@@ -967,13 +967,14 @@ namespace Pellavo.Data.Rules
                 // Either bound may be missing, and only the given ones are joined with AND.
                 if (Field.HasValue(f1) || Field.HasValue(f2))
                 {
+                    e.Condition.Expression = null;
                     if (Field.HasValue(f2))
                     {
                         e.Condition.Expression = string.Format(ySearchLower, f2);
                     }
                     if (Field.HasValue(f1))
                     {
-                        if (e.Condition.Expression.Length > 0)
+                        if (Field.HasValue(f2))
                         {
                             e.Condition.Expression += " AND ";
                         }
