@@ -97,11 +97,11 @@ namespace Pellavo.Data.Rules
 
                 // Add Relational Conditions
                 var seekRelationalCondition = DataTableRules.GetTableAuth(data.TaxGroupTable);
-                // The trailing AND is added only when there is an auth condition, so an empty
+                // The auth condition is parenthesised only when present, so an empty
                 // condition leaves the query unchanged.
                 if (seekRelationalCondition.Length > 0)
                 {
-                    seekRelationalCondition += " AND";
+                    seekRelationalCondition = "(" + seekRelationalCondition + ")";
                 }
                 var seekQuery = seekDbCommand.CommandText;
                 // Prefixes WHERE when the built command has no text yet, otherwise joins with AND.
