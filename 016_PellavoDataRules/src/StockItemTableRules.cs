@@ -33,8 +33,12 @@ namespace Pellavo.Data.Rules
             if (SyncTable != null)
                 SyncTable(dtBase, new EventArgs());
 
-            for (int i = 0; i < tb.Count; i++)
-                Validate(dbSettings, tb[i], lookupDataSet);
+            DataRow[] rows = new DataRow[tb.Rows.Count];
+            tb.Rows.CopyTo(rows, 0);
+
+            for (int i = 0; i < rows.Length; i++)
+                if (rows[i].RowState != DataRowState.Detached)
+                    Validate(dbSettings, rows[i], lookupDataSet);
         }
 
         public override void Validate(DbSettings dbSettings, DataRow rwBase, ILookupDataSet lookupDataSet)
