@@ -363,7 +363,7 @@ namespace Pellavo.Data.Rules
 				{
 					// The S join is added only when copying is possible and wanted, since Column
 					// refers to S only in that case.
-					value = "LEFT OUTER JOIN CollEventEntryTable S ON S.EventID=A.EventID AND S.RecID=A.RecID" + Environment.NewLine;
+					value = "LEFT OUTER JOIN CollEventEntryTable S ON S.EventID=A.EventID AND S.EntryKind=A.EntryKind AND S.RecID=A.RecID" + Environment.NewLine;
 				}
 			}
 
