@@ -138,11 +138,12 @@ namespace Pellavo.Data.Rules
 		/// </summary>
 		public void CreateNames(DbSettings dbSettings, TaxGroupTableRow rw, TaxRankTable tblTaxRank)
 		{
-			// All three names are cleared first, so a row without a group name ends up with empty
+			// All four names are cleared first, so a row without a group name ends up with empty
 			// names rather than values left over from an earlier run.
 			rw.ValGroupNameFull = string.Empty;
 			rw.ValGroupNameEx = string.Empty;
 			rw.ValGroupNameFullEx = string.Empty;
+			rw.ValGroupNameInfra = string.Empty;
 
 			if (!Field.HasValue(rw.ValGroupName))
 				return;
