@@ -125,9 +125,8 @@ namespace Pellavo.Data.Rules
             DataTable ret = new DataTable();
 
             DataRow rwTable = null;
-            // Starting from the root id means a first reader row whose key equals that id never
-            // opens a row; rwTable stays null and the later rwTable writes would fail.
-            string prevKeyValue = Pellavo.Data.Common.TaxonTable.RootId;
+            // Starting from null means the first reader row always opens a row, whatever its key.
+            string prevKeyValue = null;
             Dictionary<string, string> names = new Dictionary<string, string>();
 
             int keyIdx = dataValues.GetOrdinal(keyColumn);
@@ -141,10 +140,9 @@ namespace Pellavo.Data.Rules
             ret.Columns.Add(dataValues.GetName(keyIdx), dataValues.GetFieldType(keyIdx));
             int keyCol = ret.Columns[keyColumn].Ordinal;
 
-            // The unique constraint is placed on the column at keyIdx, the key's ordinal in the
-            // reader; this matches the key column here only because the key is the first column
-            // added, at ordinal 0 of the new table.
-            ret.Constraints.Add("TaxonNameRelation", ret.Columns[keyIdx], true);
+            // The unique constraint is placed on the key column at keyCol, its ordinal in the
+            // new table.
+            ret.Constraints.Add("TaxonNameRelation", ret.Columns[keyCol], true);
 
             ret.Columns.Add("DefUsage", typeof(string));
             int defUsageColIx = ret.Columns["DefUsage"].Ordinal;
