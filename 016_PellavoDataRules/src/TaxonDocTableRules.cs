@@ -85,7 +85,7 @@ namespace Pellavo.Data.Rules
 
         rw.Table.ColDocContent.AllowDBNull = true;
       }
-			else
+			else if (!OtherRowHasNullContent(rw))
 			{
 				rw.Table.ColDocContent.AllowDBNull = false;
 			}
@@ -96,6 +96,17 @@ namespace Pellavo.Data.Rules
 
       PostValidate(rw);
 		}
+
+    private static bool OtherRowHasNullContent(TaxonDocTableRow rw)
+    {
+      foreach (DataRow other in rw.Table.Rows)
+      {
+        if (other != rw && other.RowState != DataRowState.Deleted
+          && Convert.IsDBNull(other[rw.Table.ColDocContent]))
+          return true;
+      }
+      return false;
+    }
 
     /// <summary>
     /// Opens its own DataSetAccess and disposes it even when the fetch throws; returns content of
