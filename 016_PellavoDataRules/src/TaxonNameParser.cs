@@ -203,7 +203,7 @@ namespace Pellavo.Data.Rules
         }
         else if (i == 1)
         {
-          misc = partVar[0].Replace('¤', ' ').ToLowerInvariant().Trim();
+          misc = (partVar.Length > 0 ? partVar[0] : string.Empty).Replace('¤', ' ').ToLowerInvariant().Trim();
           if (misc == gl.btf(611183631))
             misc = gl.btf(611183636);
 
