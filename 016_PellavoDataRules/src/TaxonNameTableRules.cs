@@ -430,9 +430,8 @@ namespace Pellavo.Data.Rules
             {
                 foreach (TaxonNameTableRow row2 in theRows)
                 {
-                    // ValNameStatus is cast here without a DBNull check. A live row with a null
-                    // status would throw at this point.
-                    if (((row2.RowState != DataRowState.Deleted) && (row2.RowState != DataRowState.Detached)) && (Convert.ToInt32(row2.ValNameStatus) == (int)NameStatusType.Accepted))
+                    // A live row with a null status is skipped, as it cannot be accepted.
+                    if (((row2.RowState != DataRowState.Deleted) && (row2.RowState != DataRowState.Detached)) && !Convert.IsDBNull(row2.ValNameStatus) && (Convert.ToInt32(row2.ValNameStatus) == (int)NameStatusType.Accepted))
                     {
                         row2.ValNameStatus = NameStatusType.Erroneous_or_missing;
                     }
