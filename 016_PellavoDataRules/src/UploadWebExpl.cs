@@ -989,8 +989,8 @@ namespace Pellavo.Data.Rules
             {
               String logReport = String.Format(fn.bhn(1642962337) /* "Dokument {0} : {1}" */, myTaxonDocRow.ValDocFilename, ex.Message);
               this.mySyncThread.ReportProgress(-1, logReport);
-              // A failed document upload is reported, and the remaining documents are skipped.
-              break;
+              // A failed document upload is reported, and the run stops with the error.
+              throw;
             }
           }
           myRowCount++;
