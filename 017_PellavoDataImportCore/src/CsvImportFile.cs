@@ -66,7 +66,7 @@ namespace Pellavo.Data.Import.Core
 
 			// A throwaway reader probes the file. If it finds at most one column with the chosen
 			// separator, the file is treated as tab separated.
-			using(CsvReader csvCheck = new CsvReader(new StreamReader(fileName, System.Text.Encoding.Default), true, separatorChar[0]))
+			using(CsvReader csvCheck = new CsvReader(new StreamReader(File.Open(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite), System.Text.Encoding.Default), true, separatorChar[0]))
 			{
 				fieldCount = csvCheck.FieldCount;
 				if(fieldCount <= 1 && separatorChar != "\t")
@@ -113,7 +113,7 @@ namespace Pellavo.Data.Import.Core
                 this.reader.CopyCurrentRecordTo(this.recordNextRow);
 
                 if(this.recordNextRow[0].StartsWith(Keys.Header_CHANGE, StringComparison.OrdinalIgnoreCase))
-                    headerMapFile = this.recordNextRow[0].Replace(Keys.Header_CHANGE, string.Empty).Trim();
+                    headerMapFile = this.recordNextRow[0].Substring(Keys.Header_CHANGE.Length).Trim();
                 else
                     IsFirstRow = true;
             }
@@ -207,6 +207,7 @@ namespace Pellavo.Data.Import.Core
 			this.fieldCount = 0;
 
 			this.recordNextRow = null;
+			this.IsFirstRow = false;
 		}
 
 		#endregion ###########################
