@@ -697,7 +697,9 @@ namespace Pellavo.Data.Import.Core
                                         collLocationRow = FillRow(ds, collLocationRow, colHeader, values[i], out colError) as ExCollLocationTableRow;
                                     }
                                     else
-                                        if (colHeader.HeaderCap == "ExTaxonName")
+                                        if (colHeader.HeaderCap == "ExTaxonName" &&
+                                            !colHeader.Header.Equals("TaxSystemCode", StringComparison.OrdinalIgnoreCase) &&
+                                            !colHeader.Header.Equals("TaxSystemCountRepeat", StringComparison.OrdinalIgnoreCase))
                                         {
                                             taxonNameRow = FillRow(ds, taxonNameRow, colHeader, values[i], out colError) as ExTaxonNameTableRow;
                                         }
