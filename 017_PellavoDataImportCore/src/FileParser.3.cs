@@ -483,28 +483,30 @@ namespace Pellavo.Data.Import.Core
             {
                 try
                 {
-                    Image origImage = Image.FromFile(Field.ToString(collLocationRow.ValImageFile));
-                    // Images larger than 3 megapixels are resized down to that size. Example:
-                    // 4000x3000 is 12.0, so it is resized. The thumbnail is always JPG.
-                    float totalSize = 3.0f;
-                    float currSize = (origImage.Width * origImage.Height) / (float)1000000;
-                    string type = ImageHandler.GetImageType(origImage.RawFormat);
-                    if (currSize > totalSize)
+                    using (Image origImage = Image.FromFile(Field.ToString(collLocationRow.ValImageFile)))
                     {
-                        using (Image newImage = ImageHandler.ResizeImage(origImage, totalSize, type))
+                        // Images larger than 3 megapixels are resized down to that size. Example:
+                        // 4000x3000 is 12.0, so it is resized. The thumbnail is always JPG.
+                        float totalSize = 3.0f;
+                        float currSize = (origImage.Width * origImage.Height) / (float)1000000;
+                        string type = ImageHandler.GetImageType(origImage.RawFormat);
+                        if (currSize > totalSize)
                         {
-                            ImageHandler.ExifRotate(newImage);
-                            collLocationRow.ValImageFull = ImageHandler.ImageToByteArray(newImage, type);
-                            collLocationRow.ValImageThumb =
-                                ImageHandler.ImageToByteArray(ImageHandler.CreateThumbnail(newImage), "JPG");
+                            using (Image newImage = ImageHandler.ResizeImage(origImage, totalSize, type))
+                            {
+                                ImageHandler.ExifRotate(newImage);
+                                collLocationRow.ValImageFull = ImageHandler.ImageToByteArray(newImage, type);
+                                using (Image thumb = ImageHandler.CreateThumbnail(newImage))
+                                    collLocationRow.ValImageThumb = ImageHandler.ImageToByteArray(thumb, "JPG");
+                            }
                         }
-                    }
-                    else
-                    {
-                        ImageHandler.ExifRotate(origImage);
-                        collLocationRow.ValImageFull = ImageHandler.ImageToByteArray(origImage, type);
-                        collLocationRow.ValImageThumb =
-                            ImageHandler.ImageToByteArray(ImageHandler.CreateThumbnail(origImage), "JPG");
+                        else
+                        {
+                            ImageHandler.ExifRotate(origImage);
+                            collLocationRow.ValImageFull = ImageHandler.ImageToByteArray(origImage, type);
+                            using (Image thumb = ImageHandler.CreateThumbnail(origImage))
+                                collLocationRow.ValImageThumb = ImageHandler.ImageToByteArray(thumb, "JPG");
+                        }
                     }
                 }
                 catch (System.Exception e)
@@ -676,9 +678,9 @@ namespace Pellavo.Data.Import.Core
                             projStr = sOut + "," + projStr;
                         }
 
-                        // Entries are split on '|' and trimmed, and duplicates are removed in
+                        // Entries are split on ',' or '|' and trimmed, and duplicates are removed in
                         // first-seen order. The result is joined with ','.
-                        string[] sArr = projStr.Split(new char[] { '|' }, System.StringSplitOptions.RemoveEmptyEntries);
+                        string[] sArr = projStr.Split(new char[] { ',', '|' }, System.StringSplitOptions.RemoveEmptyEntries);
                         List<string> rProj = new List<string>();
                         foreach (string sDelProj in sArr)
                         {
