@@ -41,7 +41,7 @@ namespace Pellavo.Data.Import.Core {
                 // Otherwise the lookup runs without a year filter.
                 if (!Field.HasValue(strAccYear) && isDisposing) {
                     hasErrors = true;
-                    errorLog.Append("Objekt Nr " + rownr.ToString() + " Accessionsnumret {2} saknar årtal(se Nr {0})" + Environment.NewLine);
+                    errorLog.Append("Objekt Nr " + rownr.ToString() + " Accessionsnumret " + Field.ToString(detHistoryRow.ValAccNo) + " saknar årtal(se Nr " + rownr.ToString() + ")" + Environment.NewLine);
                     detHistoryRow = null;
                 }
                 else
@@ -70,7 +70,7 @@ namespace Pellavo.Data.Import.Core {
                     {
                         // The row is dropped without setting hasErrors. A missing object is logged
                         // but does not block the import on its own.
-                        errorLog.Append("Objekt Nr " + rownr.ToString() + " Accessionsnumret {2} finns inte i Excel-filen(se Nr {0})" + Environment.NewLine);
+                        errorLog.Append("Objekt Nr " + rownr.ToString() + " Accessionsnumret " + Field.ToString(detHistoryRow.ValAccNo) + " finns inte i Excel-filen(se Nr " + rownr.ToString() + ")" + Environment.NewLine);
                         detHistoryRow = null;
 
                     }
