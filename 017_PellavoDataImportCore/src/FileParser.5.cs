@@ -582,7 +582,7 @@ namespace Pellavo.Data.Import.Core
             ExCollEventEntryTable t = collEventEntryRow.Table;
 
             #region load image
-            Image image;
+            Image image = null;
             String imageType;
 
             // Images are read through EmptyField so an explicit empty mark clears the stored image
@@ -604,20 +604,26 @@ namespace Pellavo.Data.Import.Core
                     // its detected type.
                     if (sizeMP > maxSize)
                     {
-                        // Only the resized copy is disposed; the image loaded from the file is
-                        // not.
+                        // The resized copy is disposed here; the image loaded from the file is
+                        // disposed in the finally block.
                         using (Image image1 = ImageHandler.ResizeImage(image, maxSize, imageType))
                         {
                             ImageHandler.ExifRotate(image1);
                             collEventEntryRow.ValImageFull = ImageHandler.ImageToByteArray(image1, imageType);
-                            collEventEntryRow.ValImageThumb = ImageHandler.ImageToByteArray(ImageHandler.CreateThumbnail(image1), "png");
+                            using (Image thumb = ImageHandler.CreateThumbnail(image1))
+                            {
+                                collEventEntryRow.ValImageThumb = ImageHandler.ImageToByteArray(thumb, "png");
+                            }
                         }
                     }
                     else
                     {
                         ImageHandler.ExifRotate(image);
                         collEventEntryRow.ValImageFull = ImageHandler.ImageToByteArray(image, imageType);
-                        collEventEntryRow.ValImageThumb = ImageHandler.ImageToByteArray(ImageHandler.CreateThumbnail(image), "png");
+                        using (Image thumb = ImageHandler.CreateThumbnail(image))
+                        {
+                            collEventEntryRow.ValImageThumb = ImageHandler.ImageToByteArray(thumb, "png");
+                        }
                     }
                 }
                 catch (Exception err)
@@ -637,6 +643,10 @@ namespace Pellavo.Data.Import.Core
                         hasErrors = true;
                         errorLog.Append(errMess);
                     }
+                }
+                finally
+                {
+                    if (image != null) image.Dispose();
                 }
             }
             else if (EmptyField.HasMark(collEventEntryRow.ValImageFile))
@@ -715,7 +725,7 @@ namespace Pellavo.Data.Import.Core
 
 
             #region load image
-            Image image;
+            Image image = null;
             String imageType;
 
             if (Field.HasValue(EmptyField.ToString(collInspRow.ValImageFile)))
@@ -732,14 +742,16 @@ namespace Pellavo.Data.Import.Core
                         {
                             ImageHandler.ExifRotate(image1);
                             collInspRow.ValImageFull = ImageHandler.ImageToByteArray(image1, imageType);
-                            collInspRow.ValImageThumb = ImageHandler.ImageToByteArray(ImageHandler.CreateThumbnail(image1), "png");
+                            using (Image thumb = ImageHandler.CreateThumbnail(image1))
+                                collInspRow.ValImageThumb = ImageHandler.ImageToByteArray(thumb, "png");
                         }
                     }
                     else
                     {
                         ImageHandler.ExifRotate(image);
                         collInspRow.ValImageFull = ImageHandler.ImageToByteArray(image, imageType);
-                        collInspRow.ValImageThumb = ImageHandler.ImageToByteArray(ImageHandler.CreateThumbnail(image), "png");
+                        using (Image thumb = ImageHandler.CreateThumbnail(image))
+                            collInspRow.ValImageThumb = ImageHandler.ImageToByteArray(thumb, "png");
                     }
                 }
                 catch (Exception err)
@@ -756,6 +768,10 @@ namespace Pellavo.Data.Import.Core
                         hasErrors = true;
                         errorLog.Append(errMess);
                     }
+                }
+                finally
+                {
+                    if (image != null) image.Dispose();
                 }
             }
             else if (EmptyField.HasMark(collInspRow.ValImageFile))
@@ -826,7 +842,7 @@ namespace Pellavo.Data.Import.Core
             // EventID when both rows are present.
             if (collObsRow == null) return;
 
-            Image image;
+            Image image = null;
             String imageType;
 
             if (Field.HasValue(EmptyField.ToString(collObsRow.ValImageFile)))
@@ -843,14 +859,16 @@ namespace Pellavo.Data.Import.Core
                         {
                             ImageHandler.ExifRotate(image1);
                             collObsRow.ValImageFull = ImageHandler.ImageToByteArray(image1, imageType);
-                            collObsRow.ValImageThumb = ImageHandler.ImageToByteArray(ImageHandler.CreateThumbnail(image1), "png");
+                            using (Image thumb = ImageHandler.CreateThumbnail(image1))
+                                collObsRow.ValImageThumb = ImageHandler.ImageToByteArray(thumb, "png");
                         }
                     }
                     else
                     {
                         ImageHandler.ExifRotate(image);
                         collObsRow.ValImageFull = ImageHandler.ImageToByteArray(image, imageType);
-                        collObsRow.ValImageThumb = ImageHandler.ImageToByteArray(ImageHandler.CreateThumbnail(image), "png");
+                        using (Image thumb = ImageHandler.CreateThumbnail(image))
+                            collObsRow.ValImageThumb = ImageHandler.ImageToByteArray(thumb, "png");
                     }
                 }
                 catch (Exception err)
@@ -867,6 +885,10 @@ namespace Pellavo.Data.Import.Core
                         hasErrors = true;
                         errorLog.Append(errMess);
                     }
+                }
+                finally
+                {
+                    if (image != null) image.Dispose();
                 }
             }
             else if (EmptyField.HasMark(collObsRow.ValImageFile))
