@@ -98,9 +98,9 @@ namespace Pellavo.External
                 return null;
             }
 
-            // The name is inserted into the query string without URL escaping. Both flags are set
+            // The name is URL escaped before it is inserted into the query string. Both flags are set
             // to resolve once and return the best match only.
-            string query = string.Format(url, groupName, dataSources, "true", "true");
+            string query = string.Format(url, Uri.EscapeDataString(groupName), dataSources, "true", "true");
 
             return GetNames(dsCode, query, 1, 1, groupRank, dataSources);
         }
@@ -112,7 +112,7 @@ namespace Pellavo.External
                 return null;
             }
 
-            string query = string.Format(url, taxonName, dataSources, "true", "true");
+            string query = string.Format(url, Uri.EscapeDataString(taxonName), dataSources, "true", "true");
 
             return GetNames(dsCode, query, 2, 9, null, dataSources);
         }
@@ -230,7 +230,7 @@ namespace Pellavo.External
                     {
 
                         //Get NameResult from Accepted name
-                        jsonResult2 = Pellavo.Data.Rules.WebUtility.WebRequestGet(string.Format(this.url, taxonResult.currentName, dataSources, "true", "true"));
+                        jsonResult2 = Pellavo.Data.Rules.WebUtility.WebRequestGet(string.Format(this.url, Uri.EscapeDataString(taxonResult.currentName ?? string.Empty), dataSources, "true", "true"));
                         if (jsonResult2 == null || jsonResult2.Length == 0)
                         {
                             continue;
