@@ -296,20 +296,23 @@ namespace Pellavo.Data.Rules
 
                 imageType = ImageHandler.GetImageType(ImageFormat.Jpeg);
 
-                // The collection image is cast to a byte array, so it must have a value here, from
-                // the profile or from the monthly logo.
-                modImage = ImageHandler.ResizeImage((Byte[])upldataView.ValCollImage, imageScaleFactor, imageType, false);
+                // The collection image is cast to a byte array, so it is resized only when it has
+                // a value, from the profile or from the monthly logo.
+                if (Field.HasValue(upldataView.ValCollImage))
+                {
+                    modImage = ImageHandler.ResizeImage((Byte[])upldataView.ValCollImage, imageScaleFactor, imageType, false);
 
-                try
-                {
-                    upldataView.ValCollImage = ImageHandler.ImageToByteArray(modImage, imageType);
-                    upldataView.ValCollImageWidth = modImage.Width;
-                    upldataView.ValCollImageHeight = modImage.Height;
-                }
-                finally
-                {
-                    if (modImage != null)
-                        modImage.Dispose();
+                    try
+                    {
+                        upldataView.ValCollImage = ImageHandler.ImageToByteArray(modImage, imageType);
+                        upldataView.ValCollImageWidth = modImage.Width;
+                        upldataView.ValCollImageHeight = modImage.Height;
+                    }
+                    finally
+                    {
+                        if (modImage != null)
+                            modImage.Dispose();
+                    }
                 }
 
                 upldataView.ValCollImageFile = Resources.WBEXPL_COLLLOGO + lastExport.ToString("yyyyMMdd") + Resources.WBEXPL_LOGOEXT + imageType;
@@ -358,13 +361,13 @@ namespace Pellavo.Data.Rules
 
                 #region Media
 
-                // The filter compares two column names, so the rows are chosen by a
-                // column-to-column test in the query.
-                string filterString = upldataSet.ImageExplView.ColModDate.ColumnName + ">" + upldataSet.ImageExplView.ColImageID.ColumnName;
+                // All rows are loaded; documents are filtered by date and images by the server
+                // list in the file steps.
+                string filterString = null;
 
                 DataSetRules.FillDataDirect(DbSettings, upldataSet, upldataSet.ImageExplView, filterString);
 
-                filterString = upldataSet.TaxonDocExplView.ColModDate.ColumnName + ">" + upldataSet.TaxonDocExplView.ColTaxonDocID.ColumnName;
+                filterString = null;
 
                 DataSetRules.FillDataDirect(DbSettings, upldataSet, upldataSet.TaxonDocExplView, filterString);
 
