@@ -612,9 +612,9 @@ namespace WinApp.Forms {
             ShowMessage(PanelMessageType.Process, Strings.UPDATEWAIT);
             Cursor.Current = Cursors.WaitCursor;
             try {
-                // This goes through every view row handle from 0 to RowCount - 1, and a failure
+                // This goes through every data row handle from 0 to DataRowCount - 1, and a failure
                 // partway leaves the earlier rows changed.
-                for (var i = 0; i < gvItems.RowCount; i++) {
+                for (var i = 0; i < gvItems.DataRowCount; i++) {
                     gvItems.SetRowCellValue(i, gridColumn, value);
                 }
             } catch { } finally {
