@@ -36,9 +36,10 @@ internal sealed class CodedComboBoxItem : ComboBoxItem
 
     public override bool Equals(object obj)
     {
-        // Compares by key text, so a raw key value, or another item whose text is its key, counts
+        // Compares by key text, so a raw key value, or another item with the same key, counts
         // as equal.
-        return Field.ToString(obj).Equals(keyText);
+        CodedComboBoxItem other = obj as CodedComboBoxItem;
+        return (other != null ? other.keyText : Field.ToString(obj)).Equals(keyText);
     }
 
     public override string ToString()
