@@ -275,7 +275,7 @@ namespace WinApp.Forms
 				}
 			}
 			catch (Exception ex) {
-				ex.ToString();
+				ShowMessage(PanelMessageType.Error, ex.Message);
 			}
 			finally {
 				Cursor.Current = Cursors.Default;
@@ -609,7 +609,8 @@ namespace WinApp.Forms
 					}
 				}
 			}
-			catch {
+			catch (Exception ex) {
+				ShowMessage(PanelMessageType.Error, ex.Message);
 			}
 			finally {
 				Cursor.Current = Cursors.Default;
@@ -672,7 +673,7 @@ namespace WinApp.Forms
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                ShowMessage(PanelMessageType.Error, ex.Message);
             }
             finally
             {
@@ -702,7 +703,7 @@ namespace WinApp.Forms
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                ShowMessage(PanelMessageType.Error, ex.Message);
             }
             finally
             {
