@@ -39,12 +39,12 @@ namespace WinApp.Forms
             bsList.Filter +=
                 " or " +
                 dsCode.ReportList01View.ColGroupID.ColumnName +
-                ":1";
+                " = 1";
 
             bsList.Filter +=
                 " or " +
                 dsCode.ReportList01View.ColReportClass.ColumnName +
-                ":OrderLabel";
+                " = 'OrderLabel'";
 
             gvList.CollapseAllGroups();
             gvList.FocusedRowHandle = 0;
