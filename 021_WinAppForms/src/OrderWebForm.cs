@@ -120,7 +120,8 @@ namespace WinApp.Forms
                 }
                 catch (Exception ex)
                 {
-                    ex.ToString();
+                    Logger.LogError(ex);
+                    ShowMessage(PanelMessageType.Warning, Strings.GETERROR, ex.ToString());
                 }
                 finally
                 {
@@ -593,7 +594,7 @@ namespace WinApp.Forms
                 sliprow.ValCatID = basketrow.ValCatID;
                 // The order date is stored as text in the fixed "yyyy-MM-dd HH:mm:ss" form, with
                 // 24-hour time and no locale dependence.
-                sliprow.ValOrderDate = Convert.ToDateTime(basketrow.ValOrderDate).ToString("yyyy-MM-dd HH:mm:ss");
+                sliprow.ValOrderDate = Convert.ToDateTime(basketrow.ValOrderDate).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
                 sliprow.ValComment = basketrow.ValComment;
                 sliprow.ValContactID = contactDataSet.ExtContactTable[0].ValContactID;
                 storeOrderDataSet.OrderSlipTable.AddRow(sliprow);
