@@ -1055,7 +1055,11 @@ namespace WinApp.Forms
 					}
 				}
 			}
-			catch { }
+			catch (Exception ex)
+			{
+				this.ShowMessage(PanelMessageType.Failure, Strings.SYSTEMERROR,
+					ex.ToString());
+			}
 			finally
 			{
 				Cursor.Current = Cursors.Default;
@@ -1138,7 +1142,11 @@ namespace WinApp.Forms
 					}
 				}
 			}
-			catch { }
+			catch (Exception ex)
+			{
+				this.ShowMessage(PanelMessageType.Failure, Strings.SYSTEMERROR,
+					ex.ToString());
+			}
 			finally
 			{
 				Cursor.Current = Cursors.Default;
@@ -1464,7 +1472,7 @@ namespace WinApp.Forms
 			// 
 			// editFullText
 			// 
-			this.editFullText.DataBindings.Add(new System.Windows.Forms.Binding("ReadOnly", this.bsDetail, "ValLocalityFull", true));
+			this.editFullText.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.bsDetail, "ValLocalityFull", true));
 			this.editFullText.Properties.Appearance.BackColor = ((System.Drawing.Color)(resources.GetObject("resource.BackColor168")));
 			this.editFullText.Properties.Appearance.Options.UseBackColor = true;
 			// 
@@ -1607,7 +1615,7 @@ namespace WinApp.Forms
 			// 
 			resources.ApplyResources(this.propRemark, "ajd");
 			this.propRemark.FieldName = "ValRemark";
-			this.propRemark.RowEdit = this.repoInput;
+			this.propRemark.RowEdit = this.repoRemarkMemo;
 			// 
 			// repoInput
 			// 
@@ -1619,7 +1627,7 @@ namespace WinApp.Forms
 			// 
 			resources.ApplyResources(this.propNote, "aje");
 			this.propNote.FieldName = "ValNote";
-			this.propNote.RowEdit = this.repoInput;
+			this.propNote.RowEdit = this.repoNoteMemo;
 			// 
 			// colLocalityFull
 			// 
