@@ -23,7 +23,7 @@ namespace Caltevan.Common
             using (DESCryptoServiceProvider cryptoProvider = new DESCryptoServiceProvider())
             {
                 // Convert the Key into byte array
-                byte[] key = Encoding.UTF8.GetBytes(encryptionKey.Substring(0, 8));
+                byte[] key = GetKeyBytes(encryptionKey);
 
                 // Convert Base64 to normal String
                 byte[] inputByte = Convert.FromBase64String(stringToDecrypt);
@@ -46,7 +46,7 @@ namespace Caltevan.Common
             using (DESCryptoServiceProvider cryptoProvider = new DESCryptoServiceProvider())
             {
                 // Convert the Key into byte array
-                byte[] key = Encoding.UTF8.GetBytes(encryptionKey.Substring(0, 8));
+                byte[] key = GetKeyBytes(encryptionKey);
                 byte[] inputByte = Encoding.UTF8.GetBytes(stringToEncrypt);
 
                 using (MemoryStream memoryStream = new MemoryStream())
@@ -61,6 +61,14 @@ namespace Caltevan.Common
             }
         }
 
+
+        private static byte[] GetKeyBytes(string encryptionKey)
+        {
+            byte[] key = new byte[8];
+            byte[] keyBytes = Encoding.UTF8.GetBytes(encryptionKey);
+            Array.Copy(keyBytes, key, Math.Min(keyBytes.Length, key.Length));
+            return key;
+        }
 
         #region hashing functions
         /// <summary>
