@@ -68,7 +68,7 @@ namespace Caltevan.Common
         /// <returns>An xml string containing the public and private key pair</returns>
         public static string GetNewXmlKeyPair()
         {
-            using (RSACryptoServiceProvider csp = new RSACryptoServiceProvider())
+            using (RSACryptoServiceProvider csp = new RSACryptoServiceProvider(2048))
             {
                 // Passing true includes the private parameters. This string must be kept private,
                 // and GetXmlPublicKey gives the part that can be shared.
