@@ -55,7 +55,7 @@ namespace Caltevan.Common
         /// Isolated Storage area.</param>
         public XmlConfig(Assembly asm, bool useIsoStorage)
         {
-            XmlConfigImpl(null, asm, useIsoStorage);
+            XmlConfigImpl(null, asm ?? Assembly.GetCallingAssembly(), useIsoStorage);
         }
 
         /// <summary>XmlConfig</summary>
@@ -67,7 +67,7 @@ namespace Caltevan.Common
         /// </remarks>
         public XmlConfig(string fileName, bool useIsoStorage)
         {
-            XmlConfigImpl(fileName, null, useIsoStorage);
+            XmlConfigImpl(fileName, Assembly.GetCallingAssembly(), useIsoStorage);
         }
 
         /// <summary>
@@ -186,11 +186,10 @@ namespace Caltevan.Common
             {
                 return;
             }
-            // An empty attribute name removes the whole node. RemoveChild only works when the node
-            // is a direct child of the root element, and throws for a deeper path.
+            // An empty attribute name removes the whole node from its parent.
             if (attrname.Length == 0)
             {
-                this.xmlFile.DocumentElement.RemoveChild(node);
+                node.ParentNode.RemoveChild(node);
             }
             else
             {
@@ -483,6 +482,7 @@ namespace Caltevan.Common
                     // store is written back to the roaming one.
                     if (reader == null)
                     {
+                        isoStore.Close();
                         // Get the Store and retrieve a list of files that match the specified criteria.
                         isoStore = IsolatedStorageFile.GetStore(IsolatedStorageScope.User |
                             IsolatedStorageScope.Assembly, null, null);
@@ -532,6 +532,11 @@ namespace Caltevan.Common
                 {
                     isoStream.Close();
                 }
+
+                if (isoStore != null)
+                {
+                    isoStore.Close();
+                }
             }
         }
 
@@ -579,6 +584,10 @@ namespace Caltevan.Common
                 if (isoStream != null)
                 {
                     isoStream.Close();
+                }
+                if (isoStore != null)
+                {
+                    isoStore.Close();
                 }
             }
         }
