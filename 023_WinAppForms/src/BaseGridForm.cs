@@ -188,7 +188,7 @@ namespace WinApp.Forms
 				// rely on the binding position.
 				if (cvMaster.Equals(this.gridView))
 				{
-					gridView.FocusedRowHandle = this.gridView.GetRowHandle(pos);
+					gridView.FocusedRowHandle = this.gridView.GetRowHandle(bs.Position);
 					gridView.MakeRowVisible(gridView.FocusedRowHandle, false);
 				}
 				else
@@ -557,7 +557,7 @@ namespace WinApp.Forms
 				bool pkey = false;
 				foreach (DataColumn dc in new_detail_row.Table.PrimaryKey)
 				{
-					if (!Convert.IsDBNull(dc))
+					if (!Convert.IsDBNull(new_detail_row[dc]))
 					{
 						pkey = true;
 					}
