@@ -883,8 +883,8 @@ namespace WinApp.Forms
                 return;
             }
 
-            // With a file, Save also needs a loaded config or a target path.
-            action.Enabled = _IsValidConnParams && !_IsValidConfig && (_Config != null || _ConfigFile != null);
+            // With a file, Save also needs a target path.
+            action.Enabled = _IsValidConnParams && !_IsValidConfig && !string.IsNullOrEmpty(_ConfigFile);
 
         }
 
