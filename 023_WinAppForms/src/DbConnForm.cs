@@ -169,9 +169,9 @@ namespace WinApp.Forms
 				// Titles are numbered from 1, e.g. the third entry "Sales" shows as "3. Sales".
 				string databaseTitle = (index + 1).ToString() + ". " + info[0];
 				int newIndex = this.databaseListComboBox.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(databaseTitle, info[1]));
-				// A match needs "Database=name;" inside currentDb at a position above zero, so it
-				// cannot sit at the very start; only the first match is kept.
-				if (currentDb.IndexOf("Database=" + info[0] + ";") > 0 && currentDbIndex == -1)
+				// A match needs "Database=name;" anywhere inside currentDb, including at the very
+				// start; only the first match is kept.
+				if (currentDb.IndexOf("Database=" + info[0] + ";") >= 0 && currentDbIndex == -1)
 				{
 					currentDbIndex = newIndex;
 				}
@@ -182,13 +182,12 @@ namespace WinApp.Forms
 			if (currentDbIndex == -1)
 			{
 				int startPos = currentDb.IndexOf("Database=");
-				// Both the search start and the later += 6 use 6, which is shorter than
-				// "Database=" (9 characters), so the extracted title begins three characters into
-				// that key.
-				int endPos = (startPos > 0) ? currentDb.IndexOf(";", startPos + 6) : -1;
-				startPos += 6;
+				// Both the search start and the later += 9 skip "Database=" (9 characters), so the
+				// extracted title begins at the database name.
+				int endPos = (startPos >= 0) ? currentDb.IndexOf(";", startPos + 9) : -1;
+				startPos += 9;
 
-				// Also false when "Database=" is missing: startPos becomes 5 and endPos stays -1,
+				// Also false when "Database=" is missing: startPos becomes 8 and endPos stays -1,
 				// and then nothing is inserted and the selection stays -1.
 				if (startPos < endPos)
 				{
