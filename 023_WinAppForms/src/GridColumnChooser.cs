@@ -256,6 +256,7 @@ namespace WinApp.Forms
 			var selected = this.visibleColumns[this.visibleGridView.FocusedRowHandle];
 			this.visibleColumns.RemoveAt(this.visibleGridView.FocusedRowHandle);
 			this.visibleColumns.Insert(rowHandle, selected);
+			this.visibleGridView.RefreshData();
 			this.visibleGridView.FocusedRowHandle = rowHandle;
 		}
 		#endregion
