@@ -51,7 +51,7 @@ namespace WinApp.Forms
             get { return base.Image; }
             set
             {
-                if (base.Image != null)
+                if (base.Image != null && base.Image != value)
                 {
                     // The old image is disposed on replacement, so callers must not keep using an
                     // Image they set or read earlier.
@@ -179,7 +179,7 @@ namespace WinApp.Forms
                     this.vsbPan.Left = this.Width - this.vsbPan.Width;
                     // Leaves room at the bottom for the horizontal bar when the image is wider
                     // than the control.
-                    this.vsbPan.Height = (this.Image.Width > this.Width) ? this.Height - this.hsbPan.Height : this.Height;
+                    this.vsbPan.Height = (this.ViewInfo.PictureRect.Width > this.Width) ? this.Height - this.hsbPan.Height : this.Height;
                     int min, max;
                     this.CalcVScrollBarMinMax(out min, out max);
                     this.vsbPan.Minimum = min;
@@ -199,7 +199,7 @@ namespace WinApp.Forms
                 if (this.ViewInfo.PictureRect.Width > this.Width)
                 {
                     this.hsbPan.Top = this.Height - this.hsbPan.Height;
-                    this.hsbPan.Width = (this.Image.Height > this.Height) ? this.Width - this.vsbPan.Width : this.Width;
+                    this.hsbPan.Width = (this.ViewInfo.PictureRect.Height > this.Height) ? this.Width - this.vsbPan.Width : this.Width;
                     int min, max;
                     this.CalcHScrollBarMinMax(out min, out max);
                     this.hsbPan.Minimum = min;
