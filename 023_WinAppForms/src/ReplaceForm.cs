@@ -184,7 +184,10 @@ namespace WinApp.Forms
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             if (keyData == Keys.Return)
-                this.OnOk(null, null);
+            {
+                if (this.btn_Ok.Enabled)
+                    this.OnOk(null, null);
+            }
             else if (keyData == Keys.Escape)
                 this.DialogResult = DialogResult.Cancel;
             else
