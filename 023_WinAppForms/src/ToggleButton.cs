@@ -60,7 +60,8 @@ namespace WinApp.Forms {
 
         protected override void OnMouseUp(MouseEventArgs e) {
             base.OnMouseUp(e);
-            Down = !Down;
+            if (e.Button == MouseButtons.Left && ClientRectangle.Contains(e.Location))
+                Down = !Down;
         }
 
         protected override void OnKeyUp(KeyEventArgs e) {
