@@ -74,7 +74,7 @@ namespace WinApp.Forms
 			textBoxWebUrl.ButtonPressed += this.textBoxWebUrl_ButtonPressed;
 			// Typing a web address disables the reference entry, and the matching handler below
 			// does the reverse, so only one source can be filled at a time.
-			textBoxWebUrl.EditValueChanged += (b, c) => { radioButtonRef_Container.Enabled = textBoxWebUrl.Text.Length == 0;};			
+			textBoxWebUrl.EditValueChanged += (b, c) => { radioButtonRef_Container.Enabled = textBoxWebUrl.Text.Length == 0 && !string.IsNullOrEmpty(_webImageLibURL);};			
             textBoxRef.ButtonPressed += this.textBoxWebUrl_ButtonPressed2;			
 			textBoxRef.EditValueChanged += this.textBoxWebUrl_EditValueChanged2;
 		}
