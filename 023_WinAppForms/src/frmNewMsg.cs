@@ -134,7 +134,7 @@ namespace WinApp.Forms
 
 		public void SetSysMessage(string sysMessage)
 		{
-			string[] split = sysMessage.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
+			string[] split = sysMessage.Split(new char[] { '|' }, StringSplitOptions.None);
 			if (split.Length >= 2)
 				_url = split[1].Trim();
 
