@@ -75,9 +75,13 @@ namespace Caltevan.Data.Rules
                 {
                     return true;
                 }
+                // The formatting strips non-digits, so a trailing "-" check character is put back.
+                if (strKID.TrimEnd().EndsWith("-", StringComparison.Ordinal))
+                {
+                    sKid += "-";
+                }
                 // Accepts a number when its last character matches either the modulus 11 or the
-                // modulus 10 digit over everything before it. Because the formatting strips
-                // non-digits first, a KID ending in "-" loses the dash before this test.
+                // modulus 10 digit over everything before it.
                 return ((sKid.EndsWith(Mod11.ComputeCheckDigit(sKid, sKid.Length - 1)))
                             || (sKid.EndsWith(Mod10.ComputeCheckDigit(sKid, sKid.Length - 1))));
             }
