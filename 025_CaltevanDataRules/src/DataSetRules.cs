@@ -487,10 +487,20 @@ namespace Caltevan.Data.Rules
         /// <returns>True if the table or any of its child tables has errors.</returns>
         public virtual bool ValidateRelatedTables(DataSet ds, DataTable dt)
         {
+            return ValidateRelatedTables(ds, dt, new Hashtable());
+        }
+
+        /// <summary>
+        /// Validates the table and its child tables, skipping tables already on the current relation path.
+        /// </summary>
+        private bool ValidateRelatedTables(DataSet ds, DataTable dt, Hashtable path)
+        {
             // A view is never validated and is reported as having no errors.
             if (SqlBuilder.IsView(dt)) { return false; }
             Validate(dt);
             var hasError = dt.HasErrors;
+            if (path.Contains(dt)) { return hasError; }
+            path.Add(dt, null);
             foreach (DataRelation dataRelation in dt.ChildRelations)
             {
                 // A relation with no child key constraint is skipped, so only child tables linked
@@ -501,8 +511,9 @@ namespace Caltevan.Data.Rules
                 var dtChild = ds.Tables[dataRelation.ChildTable.TableName];
                 // The recursion follows child relations all the way down. A child reached by more
                 // than one relation is validated once for each of them.
-                if (ValidateRelatedTables(ds, dtChild)) { hasError = true; }
+                if (ValidateRelatedTables(ds, dtChild, path)) { hasError = true; }
             }
+            path.Remove(dt);
             return hasError;
         }
 
