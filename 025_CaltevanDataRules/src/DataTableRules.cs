@@ -704,11 +704,15 @@ namespace Caltevan.Data.Rules
 				DataRow rw = NewRow(dt, new object[]{key});
 				using (DataSetAccess dsa = new DataSetAccess(dbSettings))
 				{
-					// AcceptChanges runs on the whole table, so pending edits on every row in dt
-					// are committed in memory too, not only the refreshed row.
+					// AcceptChanges runs only on the refreshed row, so pending edits on other rows
+					// in dt are kept.
 					dsa.LookupData(dt, rw);
-					// Retain the original row state of the table...
-					dt.AcceptChanges();
+					// Retain the original row state of the refreshed row...
+					DataRow rwFound = dt.Rows.Find(key);
+					if (rwFound != null)
+					{
+						rwFound.AcceptChanges();
+					}
 				}
 
 				// Search again for the value in the primary key
@@ -763,8 +767,12 @@ namespace Caltevan.Data.Rules
 				using (DataSetAccess dsa = new DataSetAccess(dbSettings))
 				{
 					dsa.LookupData(dt, rw);
-					// Retain the original row state of the table...
-					dt.AcceptChanges();
+					// Retain the original row state of the refreshed row...
+					DataRow rwFound = dt.Rows.Find(key);
+					if (rwFound != null)
+					{
+						rwFound.AcceptChanges();
+					}
 				}
 
 				// Search again for the value in the primary key
@@ -823,8 +831,12 @@ namespace Caltevan.Data.Rules
 					// rwKey is passed straight to the store query, as in the matching LookupData
 					// overload.
 					dsa.LookupData(dt, rwKey);
-					// Retain the original row state of the table...
-					dt.AcceptChanges();
+					// Retain the original row state of the refreshed row...
+					DataRow rwFound = dt.Rows.Find(key);
+					if (rwFound != null)
+					{
+						rwFound.AcceptChanges();
+					}
 				}
 
 				// Search again for the value in the primary key
