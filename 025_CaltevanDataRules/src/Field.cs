@@ -81,6 +81,10 @@ namespace Caltevan.Data.Rules
 				{
 					bchg = true;
 				}
+				else if (o1 == null || o2 == null)
+				{
+					bchg = o1 != o2;
+				}
 				else if (string.Compare(o1.ToString(), o2.ToString(), true) != 0)
 				{
 					bchg = true;
@@ -111,7 +115,7 @@ namespace Caltevan.Data.Rules
 		public static bool HasChanged(DataRow rw, DataColumn c)
 		{
 			// Edits have occurred if only one version of the data value exists, or current, if if there are two versions, original and current, the new value is different from the original (don't worry about whether it's actually later than it was...)
-			return !rw.HasVersion(DataRowVersion.Original) || HasChanged(rw[c, DataRowVersion.Current], rw[c, DataRowVersion.Original]);
+			return !rw.HasVersion(DataRowVersion.Original) || !rw.HasVersion(DataRowVersion.Current) || HasChanged(rw[c, DataRowVersion.Current], rw[c, DataRowVersion.Original]);
 		}
 
 
