@@ -82,9 +82,10 @@ namespace Caltevan.Data.Rules
                     for (int i = 0; i < ss.Length; i++)
                     {
                         // Spaces around codes are removed after the split; a code made only of
-                        // spaces becomes empty but stays in the list.
+                        // spaces becomes empty and is dropped from the list.
                         ss[i] = ss[i].Trim();
                     }
+                    ss = Array.FindAll(ss, s => s.Length > 0);
                     // Two or more languages are needed; the first code becomes the default
                     // language.
                     if ((ss.Length > 1) && (ss[0].Length > 0))
