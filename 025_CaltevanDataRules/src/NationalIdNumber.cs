@@ -73,9 +73,8 @@ namespace Caltevan.Data.Rules
                     return false;
                 }
                 int i, sum;
-                // Weights for the first nine digits; only the first nine characters are read, so
-                // the tenth weight is never used.
-                string w = "3716187371";
+                // Weights for the first nine digits, one for each character read.
+                string w = "376189452";
                 sum = 0;
                 for (i = 0; i < 9; i++)
                 {
@@ -140,7 +139,7 @@ namespace Caltevan.Data.Rules
             // Formatting is applied before the validity test, so masked input is accepted here as
             // well.
             string sFnr = StorageFormat(strFnr);
-            if (sFnr.Length == 0)
+            if (sFnr == null || sFnr.Length == 0)
             {
                 return AGE_INVALID;
             }
@@ -153,8 +152,9 @@ namespace Caltevan.Data.Rules
             // the two-digit year.
             int cent = int.Parse(sFnr.Substring(6, 3));
             int year1 = int.Parse(sFnr.Substring(4, 2));
-            // Individual numbers 000-499 give the 1900s, 750-999 give the 2000s, and 500-749 give
-            // the 1800s when the year is above 54 and the 2000s otherwise. For example, individual
+            // Individual numbers 000-499 give the 1900s, 900-999 give the 1900s when the year is
+            // 40 or above, the rest of 750-999 give the 2000s, and 500-749 give the 1800s when the
+            // year is 54 or above and the 2000s otherwise. For example, individual
             // number 612 with year 60 gives 1860.
             if (cent < 500)
             {
@@ -164,11 +164,11 @@ namespace Caltevan.Data.Rules
             {
                 if (cent >= 750)
                 {
-                    millenium = 2000;
+                    millenium = (cent >= 900 && year1 >= 40) ? 1900 : 2000;
                 }
                 else
                 {
-                    if (year1 > 54)
+                    if (year1 >= 54)
                     {
                         millenium = 1800;
                     }
@@ -182,9 +182,16 @@ namespace Caltevan.Data.Rules
             int month, day;
             month = int.Parse(sFnr.Substring(2, 2));
             day = int.Parse(sFnr.Substring(0, 2));
-            // Throws when day or month is out of range, for example a day part above 31. The
-            // string overload does not catch this; only the object overloads do.
-            DateTime birthDay = new DateTime(year, month, day);
+            // A day or month out of range, for example a day part above 31, gives no age.
+            DateTime birthDay;
+            try
+            {
+                birthDay = new DateTime(year, month, day);
+            }
+            catch (ArgumentOutOfRangeException)
+            {
+                return AGE_INVALID;
+            }
             DateTime compareDay = dateCompare.Date;
             // DateTime.MaxValue passed as the compare date means "use today".
             if (DateTime.Compare(compareDay, DateTime.MaxValue.Date) == 0)
