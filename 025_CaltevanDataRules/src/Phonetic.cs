@@ -14,7 +14,7 @@ namespace Caltevan.Data.Rules
 			"ÙÚÛÜàáâãçðèéêëíò" + 
 			"óôõ÷ùúûüýÿ";
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)] private static String s_Dest1 = "1aaAa1>dEEEE" +
-			"UUUUaaaaCdeeeiooo" +
+			"UUUUaaaaCdeeeeiooo" +
 			"oouuuuyy";
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)] private static String s_Src2  = "0123456789";
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)] private static String s_Dest2 = "dtnlrlrmnz";
@@ -109,9 +109,8 @@ namespace Caltevan.Data.Rules
 			// apply the replacement rules to each token
 			string cur = tmp.ToString();						//current text
 			tmp = new StringBuilder(lenIn);			//work space for new text
-			// Tokens are split on the same char that the first table writes, so some accented
-			// letters end up as token separators.
-			string token = ConvertToken(ref cur, "¾", true);
+			// Tokens are split on spaces, so each word gets the rules on its own.
+			string token = ConvertToken(ref cur, " ", true);
 			while (token.Length > 0)
 			{
 				int len = token.Length;						//length of this token
@@ -143,14 +142,14 @@ namespace Caltevan.Data.Rules
 						}
 					}
 				}
-				tmp.Append(token + "¾");
-				token = ConvertToken(ref cur, "¾", true);
+				tmp.Append(token + " ");
+				token = ConvertToken(ref cur, " ", true);
 			}
 
 			// Pairs of previous and current char are matched as two-char strings against s_Data. A
 			// listed pair skips the vowel, double and space checks and is always kept.
 			StringBuilder checks = new StringBuilder(2); //temporary workspace for checks
-			checks.Insert(0, "¡");
+			checks.Insert(0, "¡¡");
 
 			cur = tmp.ToString();					//current text is result
 			// Starting from a blank lets a vowel at the very beginning be kept.
