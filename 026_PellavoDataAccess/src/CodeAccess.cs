@@ -822,7 +822,7 @@ namespace Pellavo.Data.Access
       while (dr.Read())
       {
         int joint = dr.GetInt32(0);
-        newas = dr.GetString(1);
+        newas = dr.IsDBNull(1) ? string.Empty : dr.GetString(1);
         // Rows with an empty list are left untouched, so a replacement is never added to a row
         // that had no joint entries.
         if (newas.Length > 0)
@@ -1574,9 +1574,8 @@ namespace Pellavo.Data.Access
 
     /// <summary>
     /// Returns true when no row in the logon table already carries newLogonInit. Rows whose logon
-    /// equals currPersInit are excluded, so keeping the current logon passes; a null currPersInit
-    /// makes "not(logoninit = null)" unknown under SQL null rules, which excludes every row and
-    /// returns true.
+    /// equals currPersInit are excluded, so keeping the current logon passes; with a null
+    /// currPersInit no row is excluded.
     /// </summary>
     public bool CheckUniqueLogon(string newLogonInit, string currPersInit)
     {
@@ -1591,11 +1590,20 @@ namespace Pellavo.Data.Access
         OpenConnection(cxn);
         cmd.Parameters.Clear();
         cmd.Parameters.Add(Utility.CreateParam("@newLogonInit", newLogonInit, DbProviderType));
-        cmd.Parameters.Add(Utility.CreateParam("@currPersInit", currPersInit, DbProviderType));
-        cmd.CommandText =
-          string.Format("SELECT count(*) FROM " + sourceTab1 + @" WHERE (logoninit = {0} and not(logoninit = {1}))",
-          SqlBuilder.DbParameterMarker(DbProviderType, "@newLogonInit"),
-          SqlBuilder.DbParameterMarker(DbProviderType, "@currPersInit"));
+        if (currPersInit != null)
+        {
+          cmd.Parameters.Add(Utility.CreateParam("@currPersInit", currPersInit, DbProviderType));
+          cmd.CommandText =
+            string.Format("SELECT count(*) FROM " + sourceTab1 + @" WHERE (logoninit = {0} and not(logoninit = {1}))",
+            SqlBuilder.DbParameterMarker(DbProviderType, "@newLogonInit"),
+            SqlBuilder.DbParameterMarker(DbProviderType, "@currPersInit"));
+        }
+        else
+        {
+          cmd.CommandText =
+            string.Format("SELECT count(*) FROM " + sourceTab1 + @" WHERE (logoninit = {0})",
+            SqlBuilder.DbParameterMarker(DbProviderType, "@newLogonInit"));
+        }
         return Convert.ToInt32(cmd.ExecuteScalar()) == 0;
       }
       finally
