@@ -34,19 +34,21 @@ namespace Pellavo.Data.Access
 				dbCommand.Parameters.Add(Utility.CreateParam("pSciName", taxonname.ToString(), DbProviderType));
 				dbCommand.Parameters.Add(Utility.CreateParam("pSciNameFull", taxonnamefull.ToString(), DbProviderType));
 				dbCommand.Parameters.Add(Utility.CreateParam("pSciNameID", currnameid, DbProviderType));
+				dbCommand.Parameters.Add(Utility.CreateParam("pCurrStatus", currnamestatus, DbProviderType));
 
 				string opNameText = SqlBuilder.DbParameterMarker(DbProviderType, "pSciName");
 				string opNameTextAuthors = SqlBuilder.DbParameterMarker(DbProviderType, "pSciNameFull");
+				string opNameCurrStatusValue = SqlBuilder.DbParameterMarker(DbProviderType, "pCurrStatus");
 				string opNameCurrStatus = String.Empty;
 				// Status 0 also matches rows whose CurrStatus is null. Both branches compare
-				// CurrStatus against the pSciNameFull parameter, not a status value.
+				// CurrStatus against the pCurrStatus parameter, which holds the status value.
 				if (Convert.ToInt32(currnamestatus) == 0) //Pending Name or nullname
 				{
-					opNameCurrStatus = String.Format(" and (IsNull(CurrStatus, 0) = 0 or CurrStatus = {0}) ", opNameTextAuthors);
+					opNameCurrStatus = String.Format(" and (IsNull(CurrStatus, 0) = 0 or CurrStatus = {0}) ", opNameCurrStatusValue);
 				}
 				else //Approved Name
 				{
-					opNameCurrStatus = String.Format(" and CurrStatus = {0} ", opNameTextAuthors);
+					opNameCurrStatus = String.Format(" and CurrStatus = {0} ", opNameCurrStatusValue);
 				}
 
 				dbCommand.CommandText = 
