@@ -236,7 +236,7 @@ namespace Pellavo.Data.Rules
                 {
                     using (Image img = Image.FromStream(ms))
                     {
-                        RemoveImageExifRotate(img);
+                        ExifRotate(img);
                         props = img.PropertyItems;
                         fi = new FreeImageBitmap(img);
                     }
@@ -321,7 +321,10 @@ namespace Pellavo.Data.Rules
             img.RotateFlip(rotate);
             RemoveImageExifRotate(img);
             rw.ValImageFull = ImageHandler.ImageToByteArray(img, Field.ToString(rw.ValImageType));
-            rw.ValImageThumb = ImageHandler.ImageToByteArray(CreateThumbnail(img), Constants.ImageType);
+            using (Image imgThumb = CreateThumbnail(img))
+            {
+                rw.ValImageThumb = ImageHandler.ImageToByteArray(imgThumb, Constants.ImageType);
+            }
             GetProviderDateAndProps(img, rw);
         }
 
@@ -593,6 +596,7 @@ namespace Pellavo.Data.Rules
             float aspect = (float)bitmap.Width / bitmap.Height;
             int width = (aspect >= 1) ? IMAGETHUMB_SIZE : (int)Math.Round(IMAGETHUMB_SIZE * aspect, 0);
             int height = (aspect >= 1) ? (int)Math.Round(IMAGETHUMB_SIZE / aspect, 0) : IMAGETHUMB_SIZE;
+            using (bitmap)
             using (FreeImageBitmap fi = new FreeImageBitmap(bitmap, width, height))
             {
                 return fi.ToBitmap();
