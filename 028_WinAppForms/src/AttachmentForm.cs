@@ -140,8 +140,9 @@ namespace WinApp.Forms
                     // Show Form
                     this.mPermitForm.ShowAsPopup(this, rw.ValPermitID, false);
                 }
-                catch
+                catch (Exception ex)
                 {
+                    this.ShowMessage(PanelMessageType.Error, Strings.SYSTEMERROR, ex.ToString());
                 }
                 finally
                 {
@@ -706,6 +707,10 @@ namespace WinApp.Forms
             if (rw == null)
                 return;
 
+            object oldFilename = rw.ValDocFilename;
+            object oldContent = rw.ValDocContent;
+            object oldType = rw.ValDocType;
+
             rw.ValDocFilename = Convert.DBNull;
             rw.ValDocContent = Convert.DBNull;
             rw.ValDocType = Convert.DBNull;
@@ -770,6 +775,15 @@ namespace WinApp.Forms
             catch (Exception ex)
             {
                 this.ShowMessage(PanelMessageType.Error, Strings.SETERROR, ex.ToString());
+            }
+            finally
+            {
+                if (!Field.HasValue(rw.ValDocFilename))
+                {
+                    rw.ValDocFilename = oldFilename;
+                    rw.ValDocContent = oldContent;
+                    rw.ValDocType = oldType;
+                }
             }
         }
 
