@@ -52,8 +52,9 @@ namespace WinApp.Forms
                             edPopupOwner.EditValue = rwExtContact.ValContactID;
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    ShowMessage(PanelMessageType.Error, Strings.GETERROR, ex.ToString());
                 }
                 finally
                 {
