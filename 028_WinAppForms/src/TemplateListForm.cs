@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using System.Security.Permissions;
 using Caltevan.XtraEditors;
@@ -32,9 +33,9 @@ namespace WinApp.Forms
 
 		public void FillList(List<string> templates)
 		{
-			// The grid binds to List<string>, so rows hold plain strings with no FileName
-			// property; the column's field name is set after binding.
-			this.gridControl.DataSource = templates;
+			// Each template name is wrapped in a row object exposing a FileName property;
+			// the column's field name is set after binding.
+			this.gridControl.DataSource = templates.Select(t => new { FileName = t }).ToList();
 			this.nameColumn.FieldName = "FileName";
 		}
 
