@@ -182,9 +182,9 @@ namespace WinApp.Forms
       }
       catch (Exception exc)
       {
-        // Errors while picking an account are swallowed. The finally block still restores the
-        // cursor.
-        exc.ToString();
+        // Errors while picking an account are shown to the user. The finally block still restores
+        // the cursor.
+        ShowMessage(PanelMessageType.Error, exc.Message, exc.ToString());
       }
       finally
       {
@@ -236,6 +236,11 @@ namespace WinApp.Forms
         if (components != null)
         {
           components.Dispose();
+        }
+        if (mails != null)
+        {
+          mails.Dispose();
+          mails = null;
         }
       }
       base.Dispose(disposing);
