@@ -282,6 +282,8 @@ namespace WinApp.Forms
 
 			int databaseNo = Pellavo.Data.Rules.DbConfig.GetCurrentDatabaseNo();
 			this.gridView.BeginUpdate();
+			try
+			{
 
 			// Logon rows come first because all the data-job options below require a database
 			// login.
@@ -330,7 +332,11 @@ namespace WinApp.Forms
 			}
 
 			this.gridView.ExpandAllGroups();
-			this.gridView.EndUpdate();
+			}
+			finally
+			{
+				this.gridView.EndUpdate();
+			}
 			this.gridView.FocusedRowHandle = 0;
 		}
 
@@ -762,10 +768,13 @@ namespace WinApp.Forms
 
 		private void OnCollIdParseEditValue(object sender, DevExpress.XtraEditors.Controls.ConvertEditValueEventArgs e)
 		{
-			// If the text does not parse, the out parameter is still overwritten with 0, so the
-			// user's collection set on the line above never survives a failed parse.
+			// If the text does not parse, the user's collection set on the line below is kept.
 			int collId = Pellavo.Data.Rules.UserCredDataSetRules.CollID(StaticDataSet.UserCred);
-			int.TryParse(Field.ToString(e.Value), out collId);
+			int parsedCollId;
+			if (int.TryParse(Field.ToString(e.Value), out parsedCollId))
+			{
+				collId = parsedCollId;
+			}
 			e.Value = collId;
 		}
 
@@ -1446,11 +1455,11 @@ namespace WinApp.Forms
 			this.colOptionValue.FieldName = "OptionValue";
 			resources.ApplyResources(this.colOptionValue, "colOptionValue");
 			this.colOptionValue.Name = "colOptionValue";
-			this.colOptionValue.OptionsColumn.AllowEdit = false;
-			this.colOptionValue.OptionsColumn.AllowFocus = false;
+			this.colOptionValue.OptionsColumn.AllowEdit = true;
+			this.colOptionValue.OptionsColumn.AllowFocus = true;
 			this.colOptionValue.OptionsColumn.AllowMove = false;
 			this.colOptionValue.OptionsColumn.AllowSort = DevExpress.Utils.DefaultBoolean.False;
-			this.colOptionValue.OptionsColumn.ReadOnly = true;
+			this.colOptionValue.OptionsColumn.ReadOnly = false;
 			// 
 			// colOptionText
 			// 
