@@ -662,6 +662,8 @@ namespace WinApp.Forms
                 if (detect >= 0)
                     triggerFileName = param[detect + 1];
             }
+            if (triggerFileName == null)
+                return;
 
             string[] lines = System.IO.File.ReadAllLines(triggerFileName);
             // The collection is cleared only after the file has been read, so a read failure
@@ -1075,7 +1077,7 @@ namespace WinApp.Forms
         {
             try
             {
-                Process.Start("schtasks.exe", "/change /disable /TN");
+                Process.Start("taskschd.msc");
             }
             catch (Exception ex)
             {
@@ -1097,6 +1099,11 @@ namespace WinApp.Forms
             if (disposing && (this.components != null))
             {
                 this.components.Dispose();
+            }
+            if (disposing && ts != null)
+            {
+                ts.Dispose();
+                ts = null;
             }
             base.Dispose(disposing);
         }

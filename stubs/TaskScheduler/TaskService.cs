@@ -22,7 +22,7 @@ namespace Microsoft.Win32.TaskScheduler
         Running
     }
 
-    public class TaskService
+    public class TaskService : IDisposable
     {
         static string storeFolder;
 
@@ -51,6 +51,10 @@ namespace Microsoft.Win32.TaskScheduler
         public TaskDefinition NewTask()
         {
             return new TaskDefinition();
+        }
+
+        public void Dispose()
+        {
         }
     }
 
