@@ -58,7 +58,13 @@ namespace Pellavo.Data.Rules
             // validated.
             for (int i = 0; i < tblBase.Count; ++i)
             {
-                Validate(dbSettings, tblBase[i], lookupDataSet);
+                DataRow rw = tblBase[i];
+                Validate(dbSettings, rw, lookupDataSet);
+                if (rw.RowState == DataRowState.Detached)
+                {
+                    // The row left the table, so the next row now sits at this index.
+                    --i;
+                }
             }
 
             return;
