@@ -170,8 +170,7 @@ namespace Pellavo.Data.Rules
 			if (Field.HasValue(rw.ValOceanID) && DataTableRules.LookupData(dbSettings, tblO, rw.ValOceanID, rwO))
 			{
 				ocean = Field.ToString(rwO.ValOceanName);
-				// The leading comma is added only when a country precedes the ocean.
-				if (country.Length > 0) ocean = ", " + ocean;
+				// The ocean name follows the country separator directly.
 				ocean += "; ";
 			}
 
@@ -212,9 +211,9 @@ namespace Pellavo.Data.Rules
 
 			if (coord.Length > 0) locFull += ", " + coord;
 
-			// Each part is added with a ", " prefix; removing one character drops the first comma
-			// and leaves a leading space.
-			if (locFull.Length > 0) locFull = locFull.Remove(0,1);
+			// Each part is added with a ", " prefix; removing two characters drops the first comma
+			// and its space.
+			if (locFull.Length > 0) locFull = locFull.Remove(0,2);
 
 			return country + ocean + locFull;
 		}
