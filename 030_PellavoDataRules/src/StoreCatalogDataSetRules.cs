@@ -100,7 +100,7 @@ namespace Pellavo.Data.Rules
 			// clear existing entries
 			string tbStock = SqlBuilder.GetSourceTable(CodeDataSet.StockItemTableName, base.DbSettings.TableMapping);
 			string tbCat = SqlBuilder.GetSourceTable("CatalogItemTable", base.DbSettings.TableMapping);
-			sql = "DELETE FROM " + catid.ToString() + " TABLE OF " + tbStock;
+			sql = "SELECT * FROM " + catid.ToString() + " TABLE OF " + tbCat;
 			ds.CatalogItemTable.Clear();
 			
 			// get new from db
@@ -109,7 +109,7 @@ namespace Pellavo.Data.Rules
 				this.DeleteData(ds, ds.CatalogItemTable);
 
 			// get catalog items from store items
-			sql = "SELECT * FROM ONLY " + storeid.ToString() + " TABLE OF " + tbCat 
+			sql = "SELECT * FROM ONLY " + storeid.ToString() + " TABLE OF " + tbStock 
 				+ " LEFT JOIN " + catid.ToString()
 				+ " ORDER BY val_segnr, val_colsortid";
 			ds.StockItemTable.Clear();
