@@ -94,15 +94,15 @@ namespace Pellavo.Data.Rules
 
 		/// <summary>
 		/// Builds a row filter that matches rows of the given collector plus rows with no
-		/// collector. For collID 7 it gives "CollID IN(7,CollID IS NULL)" with the actual column
+		/// collector. For collID 7 it gives "CollID IN(7) OR CollID IS NULL" with the actual column
 		/// name.
 		/// </summary>
 		static public string StoreConfigFilter(StoreCodeDataSet ds, object collID)
 		{
 			StoreConfigTable tbl = ds.StoreConfigTable;
 			return tbl.ColCollID.ColumnName + " IN(" +
-				Field.ToString(collID) + "," +
-				tbl.ColCollID.ColumnName + " IS NULL)";
+				Field.ToString(collID) + ") OR " +
+				tbl.ColCollID.ColumnName + " IS NULL";
 		}
 
 		/// <summary>
