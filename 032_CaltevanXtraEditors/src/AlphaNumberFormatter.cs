@@ -44,9 +44,8 @@ namespace Caltevan.XtraEditors
 
             try
             {
-                // Converts the raw s rather than the trimmed o, so surrounding spaces are also
-                // counted as digits.
-                o = FromHexavigesimal(s);
+                // Converts s without surrounding spaces, so only the letters are counted as digits.
+                o = FromHexavigesimal(s.Trim());
             }
             catch
             {
