@@ -14,16 +14,15 @@ namespace Caltevan.XtraEditors
 
             {
                 string s1 = x as string;
-                // A non-string or null operand counts as equal to anything, so the ordering is not
-                // total for mixed values.
+                string s2 = y as string;
+                // A non-string or null operand sorts before any string and equal to other such operands.
                 if (s1 == null)
                 {
-                    return 0;
+                    return s2 == null ? 0 : -1;
                 }
 
-                string s2 = y as string;
                 if (s2 == null) {
-                    return 0;
+                    return 1;
                 }
 
                 int len1 = s1.Length;

@@ -82,7 +82,7 @@ namespace Pellavo.Tests
             var comparer = new AlphanumComparatorFast();
             Assert.True(comparer.Compare("x9", "x10") < 0);
             Assert.True(comparer.Compare("x99999999999", "x100000000000") > 0);
-            Assert.Equal(0, comparer.Compare(null, "x1"));
+            Assert.True(comparer.Compare(null, "x1") < 0);
         }
 
         // Made as a form's designer code makes it; its type initializer registers the editor with
