@@ -57,11 +57,13 @@ namespace Caltevan.XtraEditors
 			// Ignore control keys - allow them
 			if (Char.IsControl(e.KeyChar))
 			{
+				base.OnKeyPress(e);
 				return;
 			}
 			// Any other character is rejected when the current formatter's IsCharValid returns
 			// false.
 			e.Handled = !this.Properties.IsCharValid(e.KeyChar);
+			base.OnKeyPress(e);
 		}
 
 		/// <summary>
