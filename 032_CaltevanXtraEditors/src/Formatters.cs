@@ -129,7 +129,7 @@ namespace Caltevan.XtraEditors
 	{
 		public DegreeCoordFormatter()
 		{
-			FilterCharsDefault = "0123456789 °'\"NnSsEeWw";
+			FilterCharsDefault = "0123456789 °'\".NnSsEeWw";
 			FormatExprDefault = string.Empty;
 		}
 
