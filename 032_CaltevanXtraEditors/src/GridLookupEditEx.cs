@@ -64,7 +64,7 @@ namespace Caltevan.XtraEditors
 					// Ctrl+C is left to the base handler.
 					if (Properties.TextEditStyle == DevExpress.XtraEditors.Controls.TextEditStyles.Standard)
 					{
-						if (this.Text != null)
+						if (!string.IsNullOrEmpty(this.Text))
 						{
 							Clipboard.SetText(this.Text);
 							e.Handled = true;
