@@ -59,9 +59,11 @@ namespace Caltevan.XtraEditors
 			// Ignore control keys - allow them
 			if (Char.IsControl(e.KeyChar))
 			{
+				base.OnKeyPress(e);
 				return;
 			}
 			e.Handled = !this.Properties.IsCharValid(e.KeyChar);
+			base.OnKeyPress(e);
 		}
 
 		/// <summary>
