@@ -286,9 +286,9 @@ namespace Caltevan.XtraEditors
             if (editor == null) return;
 
             int maxLength = CalcMaxLength();
-            // A negative budget makes the cell read-only. int.MaxValue maps to 0 because a
+            // A budget of zero or less makes the cell read-only. int.MaxValue maps to 0 because a
             // MaxLength of 0 means no limit for the text editor.
-            if (maxLength < 0)
+            if (maxLength <= 0)
                 editor.ReadOnly = true;
             else if (maxLength == int.MaxValue)
                 editor.MaxLength = 0;
@@ -375,7 +375,7 @@ namespace Caltevan.XtraEditors
 
         /// <summary>
         /// Returns the length the focused row's text may take under the total limit, with 0 meaning
-        /// no limit (int.MaxValue). The sum takes the whole list as already serialized, plus the
+        /// no limit (int.MaxValue). The sum takes the other rows as serialized, plus the
         /// focused row's code and one property and one item separator. With MaxLength 50, a
         /// serialized length of 30, a code of 2 and one-character separators, this yields 50 - 34 =
         /// 16.
@@ -387,7 +387,9 @@ namespace Caltevan.XtraEditors
             LangItem currLangItem = bsLangItem.Current as LangItem;
             int currCodeLength = (currLangItem != null) ? currLangItem.Code.Length : 0;
             int currValueLength = (currLangItem != null) ? currLangItem.Value.Length : 0;
-            string langEditValue = LangHandler.ListToEditValue(bsLangItem.List as List<LangItem>);
+            List<LangItem> otherItems = new List<LangItem>((bsLangItem.List as List<LangItem>) ?? new List<LangItem>());
+            otherItems.Remove(currLangItem);
+            string langEditValue = LangHandler.ListToEditValue(otherItems);
             int length = (langEditValue != null) ? langEditValue.Length : 0;
             length = length + currCodeLength + LangConfig.LangPropSep.Length + LangConfig.LangItemSep.Length;
             int newMaxLength = MaxLength - length;
