@@ -99,10 +99,10 @@ namespace Caltevan.XtraEditors
 				if (Properties.PopupMemoLines <= 0)
 				{
 					frm.LangEditType = LangEditType.MemoEx;
-					frm.repMemoEdit.AcceptsReturn = Properties.AcceptsReturn;
-					frm.repMemoEdit.AcceptsTab = Properties.AcceptsTab;
-					frm.repMemoEdit.ScrollBars = Properties.ScrollBars;
-					frm.repMemoEdit.WordWrap = Properties.WordWrap;
+					frm.repMemoExEdit.AcceptsReturn = Properties.AcceptsReturn;
+					frm.repMemoExEdit.AcceptsTab = Properties.AcceptsTab;
+					frm.repMemoExEdit.ScrollBars = Properties.ScrollBars;
+					frm.repMemoExEdit.WordWrap = Properties.WordWrap;
 					Size size = frm.repMemoExEdit.PopupFormSize;
 					// The dialog's popup is made 10 pixels narrower than the configured popup
 					// size, so a PopupSize width of 300 gives 290.
