@@ -30,10 +30,11 @@ namespace Caltevan.XtraEditors
             try
             {
                 double d = 0;
-                bool parseOK = double.TryParse(s, NumberStyles.Number, CultureInfo.CurrentCulture.NumberFormat, out d);
+                bool parseOK = double.TryParse(s, NumberStyles.Number & ~NumberStyles.AllowThousands, CultureInfo.CurrentCulture.NumberFormat, out d);
                 // Tries the current culture first, then invariant, so values stored with a dot
                 // decimal still display, e.g. "1234.5" under a comma culture.
                 if (!parseOK) parseOK = double.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture.NumberFormat, out d);
+                if (!parseOK) parseOK = double.TryParse(s, NumberStyles.Number, CultureInfo.CurrentCulture.NumberFormat, out d);
                 if (!parseOK) return s;
 
                 s = d.ToString(FormatExpr, CultureInfo.CurrentCulture.NumberFormat);
