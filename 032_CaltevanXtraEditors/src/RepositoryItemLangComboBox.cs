@@ -121,7 +121,7 @@ namespace Caltevan.XtraEditors
             {
                 selectOnly = value;
                 // Selecting only hides the text box, so typing is impossible.
-                if (selectOnly) fTextEditStyle = TextEditStyles.HideTextEditor;
+                fTextEditStyle = selectOnly ? TextEditStyles.HideTextEditor : TextEditStyles.Standard;
             }
         }
 
@@ -132,7 +132,7 @@ namespace Caltevan.XtraEditors
 
         public void ResetSelectOnly()
         {
-            selectOnly = false;
+            SelectOnly = false;
         }
 
 
