@@ -60,7 +60,7 @@ namespace Caltevan.XtraEditors
 					{
 						// Unlike the control version, this has no break, so the last table of a
 						// matching type is the one assigned.
-						if (le.DataSource.GetType() == dt.GetType())
+						if (le.DataSource != null && le.DataSource.GetType() == dt.GetType())
 						{
 							le.DataSource = dt;
 						}
