@@ -59,7 +59,7 @@ namespace Caltevan.XtraEditors
 					if (parent >= 0)
 						((GridView)cv).ExpandGroupRow(parent);
 					((GridView)cv).MakeRowVisible(cv.FocusedRowHandle, false);
-					((GridView)cv).TopRowIndex = cv.FocusedRowHandle;
+					((GridView)cv).TopRowIndex = ((GridView)cv).GetVisibleIndex(cv.FocusedRowHandle);
 				}
 				else if (cv is CardView)
 					((CardView)cv).TopLeftCardIndex = cv.FocusedRowHandle;
@@ -179,13 +179,28 @@ namespace Caltevan.XtraEditors
 					catch { }
 				}
 			}
-			dt.Rows.Add(newRow);
-			cv.EndDataUpdate();
+			try
+			{
+				dt.Rows.Add(newRow);
+			}
+			finally
+			{
+				cv.EndDataUpdate();
+			}
 			if (setfocus)
 			{
-				// The new row is the last one in the table, so its table position, Rows.Count - 1,
-				// is mapped to a grid handle.
-				cv.FocusedRowHandle = cv.GetRowHandle(dt.Rows.Count - 1);
+				// The new row is looked up among the view's data rows, since its table position
+				// need not match its grid position.
+				int newHandle = GridControl.InvalidRowHandle;
+				for (int i = 0; i < cv.DataRowCount; i++)
+				{
+					if (cv.GetDataRow(i) == newRow)
+					{
+						newHandle = i;
+						break;
+					}
+				}
+				cv.FocusedRowHandle = newHandle;
 				FocusNewGridRow(cv);
 			}
 		}
@@ -213,7 +228,7 @@ namespace Caltevan.XtraEditors
 					if (col.FieldName.Length > 0)
 					{
 						DataTable dt = Common.CurrentDataTable(bv.DataSource);
-						if (dt != null)
+						if (dt != null && dt.Columns.Contains(col.FieldName))
 						{
 							// A column with no set size reports -1, which passes the check below
 							// and is assigned to the editor unchanged.
@@ -367,9 +382,12 @@ namespace Caltevan.XtraEditors
 
 		public static int GetRowHeight(DevExpress.XtraGrid.Views.Grid.GridView view, int rowHandle)
 		{
-			return GetViewInfo(view).CalcRowHeight(
-				view.GridControl.CreateGraphics(),
-				rowHandle, 0);
+			using (Graphics g = view.GridControl.CreateGraphics())
+			{
+				return GetViewInfo(view).CalcRowHeight(
+					g,
+					rowHandle, 0);
+			}
 		}
 
 		private static void AdjustGridMinHeight(DevExpress.XtraGrid.Views.Grid.GridView view)
