@@ -43,9 +43,10 @@ namespace Caltevan.XtraEditors
 			if (e.RecordIndex == -1 || e.CellIndex == -1)
 				return;
 
-			// Records that are not DataRows carry no column errors and are left with their normal
-			// style.
-			DataRow row = gv.GetRecordObject(e.RecordIndex) as DataRow;
+			// Records that are neither DataRows nor DataRowViews carry no column errors and are
+			// left with their normal style.
+			object record = gv.GetRecordObject(e.RecordIndex);
+			DataRow row = record is DataRowView ? ((DataRowView)record).Row : record as DataRow;
 			if (row == null)
 				return;
 
