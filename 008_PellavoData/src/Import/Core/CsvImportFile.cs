@@ -47,7 +47,7 @@ namespace Pellavo.Data.Import.Core
             // A throwaway reader looks only at the first line to count its fields. With a
             // semicolon list separator, a header "a,b,c" yields one field, so the comma is used
             // instead.
-            using (CsvReader test = new CsvReader(new StreamReader(fileName, Encoding.Default), true, sep[0]))
+            using (CsvReader test = new CsvReader(new StreamReader(File.Open(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite), Encoding.Default), true, sep[0]))
             {
                 fieldCount = test.FieldCount;
                 // если всего одно поле, то скорее всего разделителем является запятая
@@ -168,6 +168,7 @@ namespace Pellavo.Data.Import.Core
 
             fieldCount = 0;
             values = null;
+            hasData = false;
         }
 
         /// <summary>
