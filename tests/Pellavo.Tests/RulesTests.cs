@@ -265,5 +265,42 @@ namespace Pellavo.Tests
             rules.Validate(ds.TaxonNameTable);
             Assert.Equal(string.Empty, name.GetColumnError(ds.TaxonNameTable.ColNameStatus));
         }
+
+        // A stock locality's full name is "country; ocean; parts", the parts joined by ", ".
+        [Fact]
+        public void StockLocalityFullName_IsCountryOceanAndParts()
+        {
+            OceanTableRow ocean = code.OceanTable.NewRow();
+            ocean.ValOceanID = 3;
+            ocean.ValOceanName = "Baltic Sea";
+            code.OceanTable.AddRow(ocean);
+            StockLocalityTableRow row = new StockLocalityTable().NewRow();
+            row.ValCountryCode = "SE";
+            row.ValLocality = "Uppsala";
+            row.ValAltitudeFrom = 12;
+            row.ValAltitudeUnit = "m";
+
+            Assert.Equal("SE; Uppsala, 12, m", StockLocalityTableRules.CreateFullName(settings, row, code));
+            row.ValOceanID = 3;
+            Assert.Equal("SE; Baltic Sea; Uppsala, 12, m", StockLocalityTableRules.CreateFullName(settings, row, code));
+        }
+
+        // The store configuration filter shows the collection's own stores and the shared ones.
+        [Fact]
+        public void StoreConfigFilter_ShowsTheCollectionsAndTheSharedStores()
+        {
+            StoreCodeDataSet ds = new StoreCodeDataSet();
+            foreach (object[] store in new[] { new object[] { 1, 1 }, new object[] { 2, 2 }, new object[] { 3, DBNull.Value } })
+            {
+                StoreConfigTableRow rw = ds.StoreConfigTable.NewRow();
+                rw.ValStoreID = store[0];
+                rw.ValCollID = store[1];
+                ds.StoreConfigTable.AddRow(rw);
+            }
+
+            DataView view = new DataView(ds.StoreConfigTable, StoreCodeDataSetRules.StoreConfigFilter(ds, 1), "StoreID", DataViewRowState.CurrentRows);
+            Assert.Equal(2, view.Count);
+            Assert.Equal(new[] { 1, 3 }, new[] { (int)view[0]["StoreID"], (int)view[1]["StoreID"] });
+        }
     }
 }
