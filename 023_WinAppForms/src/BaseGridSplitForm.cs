@@ -1199,7 +1199,11 @@ namespace WinApp.Forms
                 
                 ShowMessage();
             }
-            catch {}
+            catch (System.Exception E)
+            {
+                Caltevan.Common.Logger.LogError(E);
+                ShowMessage( PanelMessageType.Error, Strings.SYSTEMERROR, E.ToString() );
+            }
         }
         
         /// <summary>
