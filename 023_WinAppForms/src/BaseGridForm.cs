@@ -382,8 +382,10 @@ namespace WinApp.Forms
 				gridControl.MainView.RefreshData();
 				ShowMessage();
 			}
-			catch
+			catch (Exception ex)
 			{
+				Logger.LogError(ex);
+				ShowMessage(PanelMessageType.Error, Strings.SYSTEMERROR, ex.ToString());
 			}
 		}
 
