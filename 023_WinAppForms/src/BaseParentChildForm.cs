@@ -695,9 +695,11 @@ namespace WinApp.Forms
         gvChild.RefreshData();
         ShowMessage();
       }
-			catch
-			{
-			}
+      catch (Exception err)
+      {
+        Caltevan.Common.Logger.LogError(err);
+        ShowMessage(PanelMessageType.Error, Strings.SYSTEMERROR, err.ToString());
+      }
     }
 
     protected virtual void RepeatData()
