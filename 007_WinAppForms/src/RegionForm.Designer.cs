@@ -326,8 +326,10 @@ namespace WinApp.Forms
                 ctl_Grid.MainView.RefreshData();
                 ShowMessage();
             }
-            catch
+            catch (Exception ex)
             {
+                Caltevan.Common.Logger.LogError(ex);
+                ShowMessage(Caltevan.Windows.Forms.PanelMessageType.Error, Strings.SYSTEMERROR, ex.ToString());
             }
         }
 
