@@ -424,12 +424,12 @@ namespace Pellavo.Data.Rules
         }
         /// <summary>
         /// Reads the raw stored value, so the address still comes back while the message is hidden.
-        /// "*0*Text | addr" splits into two parts and gives "addr"; fewer than two non-empty parts
-        /// give empty.
+        /// "*0*Text | addr" splits into two parts and gives "addr"; fewer than two parts give
+        /// empty.
         /// </summary>
         public string LastSysMessageURL()
         {
-            string[] msg = ((string)base["LastSysMessage"]).Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
+            string[] msg = ((string)base["LastSysMessage"]).Split(new char[] { '|' }, StringSplitOptions.None);
             if (msg.Length >= 2)
                 return msg[1].Trim();
             else
