@@ -61,6 +61,21 @@ namespace Pellavo.Tests
             }
         }
 
+        // The database choice at start (DbConn.SelectDbConn): a current database that the list
+        // lacks is put first under its own name and selected.
+        [Fact]
+        public void DbConnForm_CurrentDatabaseNotListed_IsShownFirstByItsName()
+        {
+            using (DbConnForm form = new DbConnForm())
+            {
+                form.SetAvailableDb("Name='Main';ConnectionString='Server=db1;Database=Main;uid=adm';",
+                    new System.Collections.ArrayList { new[] { "Sales", "Name='Sales';ConnectionString='Server=db1;Database=Sales;uid=adm';" } });
+                ImageComboBoxEdit list = ProgramSession.Part<ImageComboBoxEdit>(form, "databaseListComboBox");
+                Assert.Equal(0, list.SelectedIndex);
+                Assert.Equal("Main", list.Properties.Items[0].Description);
+            }
+        }
+
         // The task scheduler screen's way (its action list's add and edit, StoreData and LoadTask;
         // the screen and the action list cannot open, see the README): the task editor builds the
         // runner action of a new task, the task is registered in the system's folder, and listed
