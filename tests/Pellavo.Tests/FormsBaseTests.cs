@@ -76,6 +76,19 @@ namespace Pellavo.Tests
             }
         }
 
+        // A system message with an empty link field (MainForm's start): its text is shown and
+        // there is no link to open.
+        [Fact]
+        public void SystemMessage_EmptyLinkField_ShowsItsTextAndNoLink()
+        {
+            using (frmNewMsg form = new frmNewMsg())
+            {
+                form.SetSysMessage("News||The catalogue is updated");
+                Assert.Equal("The catalogue is updated", ProgramSession.Part<Label>(form, "label4").Text);
+                Assert.Equal(string.Empty, ProgramSession.Part<string>(form, "_url"));
+            }
+        }
+
         // The task scheduler screen's way (its action list's add and edit, StoreData and LoadTask;
         // the screen and the action list cannot open, see the README): the task editor builds the
         // runner action of a new task, the task is registered in the system's folder, and listed
