@@ -89,6 +89,19 @@ namespace Pellavo.Tests
             }
         }
 
+        // The image viewer's editor given the picture it already shows keeps it usable.
+        [Fact]
+        public void PictureEditEx_SameImageSetAgain_StaysUsable()
+        {
+            using (PictureEditEx editor = new PictureEditEx())
+            using (System.Drawing.Bitmap image = new System.Drawing.Bitmap(40, 30))
+            {
+                editor.Image = image;
+                editor.Image = image;
+                Assert.Equal(40, editor.Image.Width);
+            }
+        }
+
         // The task scheduler screen's way (its action list's add and edit, StoreData and LoadTask;
         // the screen and the action list cannot open, see the README): the task editor builds the
         // runner action of a new task, the task is registered in the system's folder, and listed
