@@ -62,7 +62,12 @@ namespace Pellavo.Data.Rules
 			if (_SyncTable != null)
 				_SyncTable(dtBase, new System.EventArgs());
 			for (int i = 0; i < tbl.Count; i++)
-				this.Validate(dbSettings, tbl[i], lookupDataSet);
+			{
+				DataRow row = tbl[i];
+				this.Validate(dbSettings, row, lookupDataSet);
+				if (row.RowState == DataRowState.Detached)
+					i--;
+			}
 		}
 
 		public override void Validate(DbSettings dbSettings, DataRow rwBase, ILookupDataSet lookupDataSet)
