@@ -156,11 +156,12 @@ namespace Pellavo.Data.Rules
 				{
 					string content;
 					int columnWidth;
+					int kind;
 					foreach (DataColumn col in returnedDataTable.Columns)
 					{
 						content = row[col].ToString();
-						if (col.ColumnName == "CataloguingStatus")
-							content = Enum.GetName(typeof(EventKind), Convert.ToInt32(content));
+						if (col.ColumnName == "CataloguingStatus" && int.TryParse(content, out kind))
+							content = Enum.GetName(typeof(EventKind), kind) ?? content;
 
 						columnWidth = col.ColumnName.Length;
 						if (columnWidth < padWidth)
