@@ -263,13 +263,13 @@ namespace Pellavo.Data.Rules {
 		}
 		#region Support ------------------------------------------------------------------
 		/// <summary>
-		/// The import row is copied into a scratch row of the shared static CollInspTable so the
-		/// stored-table entry rules can run on it. The results and column errors are then copied
+		/// The import row is copied into a scratch row of a copy of the shared static CollInspTable
+		/// so the stored-table entry rules can run on it. The results and column errors are then copied
 		/// back by column name, and only columns that exist in both tables are exchanged. The
 		/// static table is shared by all callers.
 		/// </summary>
 		public static void ValidateEntryKindAndValue(DbSettings dbSettings, ExCollInspTableRow rwEx, Object collID, CollectionTable tblColl) {
-			CollInspTableRow row = CopyToCollInspRow(rwEx, s_tblCollInsp.NewRow());
+			CollInspTableRow row = CopyToCollInspRow(rwEx, ((CollInspTable)s_tblCollInsp.Clone()).NewRow());
 			CollInspTableRules.ValidateEntryValue(dbSettings, row, row.ValEntryName, collID, tblColl);
 			CollInspTableRules.ValidateEntryKind(row);
 			// Copying back writes into the same rwEx object, so the caller sees the changes;
