@@ -785,11 +785,13 @@ namespace Pellavo.Data.Rules {
                 int.TryParse(Field.ToString(rw.ValPropQuantity), out quant);
 
                 int germ = -1;
-                int.TryParse(Field.ToString(rw.ValPropGermCount), out germ);
+                if (!int.TryParse(Field.ToString(rw.ValPropGermCount), out germ))
+                    germ = -1;
 
-                // The rate is recalculated whenever quantity is positive, replacing any rate that
-                // was entered. For example, 30 germinated of 40 gives 75. A count larger than the
-                // quantity gives a rate over 100, which the range check below marks invalid.
+                // The rate is recalculated whenever quantity is positive and a count is given,
+                // replacing any rate that was entered. For example, 30 germinated of 40 gives 75.
+                // A count larger than the quantity gives a rate over 100, which the range check
+                // below marks invalid.
                 if (quant > 0 && germ >= 0) {
                     float germRate = (float) germ / (float) quant * 100;
                     rw.ValPropGermRate = germRate;
