@@ -399,7 +399,7 @@ namespace Pellavo.Data.Rules
       tbl.Columns.Add(dataValues.GetName(id), dataValues.GetFieldType(id));
       int colIdx = tbl.Columns[keyColumn].Ordinal;
 
-      tbl.Constraints.Add(Workgroup_UK, tbl.Columns[id], true);
+      tbl.Constraints.Add(Workgroup_UK, tbl.Columns[colIdx], true);
 
       // Load the pivot data.
       while (dataValues.Read())
