@@ -392,7 +392,7 @@ namespace Pellavo.Data.Rules
 				case EventKind.IncomingContact:
 				{
 					ExtContactTableRow rwContact = LookupContactRow(dbSettings, rw.ValContactID, tblContact);
-					string contact = (rwContact != null ? Field.ToString(rwContact.ValContactCode) + "-" + Field.ToString(rwContact.ValContactNameFull) : string.Empty);
+					string contact = (rwContact != null && Field.HasValue(rwContact.ValContactCode) ? Field.ToString(rwContact.ValContactCode) + "-" + Field.ToString(rwContact.ValContactNameFull) : string.Empty);
 					string reference = (Field.HasValue(rw.ValReference) == true ? ", " + Field.ToString(rw.ValReference) : string.Empty);
 					// For example, contact code "K1" with name "North" and reference "R7" gives
 					// "K1-North, R7". If no contact row is found, the event number is used
@@ -407,7 +407,7 @@ namespace Pellavo.Data.Rules
 				case EventKind.OutgoingContact:
 				{
 					ExtContactTableRow rwContact = LookupContactRow(dbSettings, rw.ValContactID, tblContact);
-					string contact = (rwContact != null ? Field.ToString(rwContact.ValContactCode) + "-" + Field.ToString(rwContact.ValContactNameFull) : string.Empty);
+					string contact = (rwContact != null && Field.HasValue(rwContact.ValContactCode) ? Field.ToString(rwContact.ValContactCode) + "-" + Field.ToString(rwContact.ValContactNameFull) : string.Empty);
 					string reference = (Field.HasValue(rw.ValReference) == true ? ", " + Field.ToString(rw.ValReference) : string.Empty);
 					rw.ValEventName = (contact.Length > 0 ? contact + reference : Field.ToString(rw.ValEventNo));
 					rw.ValEventNameFull = "Kontaktförsök " + Field.ToString(rw.ValEventNo) + ", " + contact + reference;
