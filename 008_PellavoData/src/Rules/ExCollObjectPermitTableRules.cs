@@ -168,13 +168,17 @@ namespace Pellavo.Data.Rules
 					DataSetRules.SeekDataDirect(dbSettings, tblObject, fltrow, tblObject.ColAccYear.ColumnName + ", " + tblObject.ColAccNo.ColumnName);
 					if (tblObject.Count > 0) tblrwobject = tblObject[0];
 
-                // With no match the row keeps its own values, and the object id test below decides
-                // the error.
+                // With no match both year and number are flagged.
                 if (tblrwobject != null)
                 {
                     rw.ValObjectID = tblrwobject.ValObjectID;
                     rw.ValAccYear = tblrwobject.ValAccYear;
                     rw.ValAccNo = tblrwobject.ValAccNo;
+                }
+                else
+                {
+                    rw.SetColumnError(rw.Table.ColAccYear, DataTableRules.ValueInvalidText());
+                    rw.SetColumnError(rw.Table.ColAccNo, DataTableRules.ValueInvalidText());
                 }
             }
 
