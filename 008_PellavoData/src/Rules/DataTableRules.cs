@@ -660,6 +660,8 @@ namespace Pellavo.Data.Rules
 
 		[System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
 		private Caltevan.Data.Rules.IdGen m_idGen = new IdGen();
+		[System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
+		private System.Runtime.CompilerServices.ConditionalWeakTable<System.Data.DataRow, object> m_sourceRowDates = new System.Runtime.CompilerServices.ConditionalWeakTable<System.Data.DataRow, object>();
 
 		#endregion
 
@@ -963,10 +965,16 @@ namespace Pellavo.Data.Rules
 			// Registration and modification time get one second added per source row number, so
 			// rows imported with the same ValRegDate keep the order of the source. Example: a
 			// ValRegDate of 10:00:00 on source row 5 becomes 10:00:05. Both values must be set, or
-			// the conversions throw.
-			System.DateTime xsr = System.Convert.ToDateTime(rw.ValRegDate).AddSeconds(System.Convert.ToInt32(rw.ValExSourceRow));
-			rw.ValRegDate = xsr;
-			rw.ValModDate = xsr;
+			// the conversions throw. A date this rule set already moved is not moved again.
+			object applied;
+			if (!m_sourceRowDates.TryGetValue(rw, out applied) || !applied.Equals(rw.ValRegDate))
+			{
+				System.DateTime xsr = System.Convert.ToDateTime(rw.ValRegDate).AddSeconds(System.Convert.ToInt32(rw.ValExSourceRow));
+				rw.ValRegDate = xsr;
+				rw.ValModDate = xsr;
+				m_sourceRowDates.Remove(rw);
+				m_sourceRowDates.Add(rw, xsr);
+			}
 			// -----------------------------------------------
 			#endregion
 			// -----------------------------------------------
