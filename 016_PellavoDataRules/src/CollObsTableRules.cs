@@ -272,6 +272,8 @@ namespace Pellavo.Data.Rules
         {
             foreach(CollObsTableRow rw in dt) 
             {
+                if (rw.RowState == DataRowState.Deleted || rw.RowState == DataRowState.Detached)
+                    continue;
                 // Update values to match current collection
                 object name = rw.ValObsName;
                 int iAns = ValidateEntryValue(dbSettings, rw, name, collID, tblColl);
