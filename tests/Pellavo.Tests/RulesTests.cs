@@ -302,5 +302,43 @@ namespace Pellavo.Tests
             Assert.Equal(2, view.Count);
             Assert.Equal(new[] { 1, 3 }, new[] { (int)view[0]["StoreID"], (int)view[1]["StoreID"] });
         }
+
+        // The web links of an object are joined into one value per object key, also when the key
+        // is not the first column the reader gives.
+        [Fact]
+        public void WebLinkPivot_KeyAfterTheFirstColumn_JoinsTheLinksOfEachObject()
+        {
+            DataTable links = new DataTable();
+            links.Columns.Add("Url", typeof(string));
+            links.Columns.Add("ObjectID", typeof(int));
+            links.Rows.Add("http://a", 7);
+            links.Rows.Add("http://b", 7);
+
+            DataTable pivot = CollObjectWebLinkTableRules.PivotData(links.CreateDataReader(), "ObjectID", "WebLinks", "Url", ";");
+
+            Assert.Equal(1, pivot.Rows.Count);
+            Assert.Equal(new object[] { 7, "http://a;http://b" }, new object[] { pivot.Rows[0]["ObjectID"], pivot.Rows[0]["WebLinks"] });
+        }
+
+        // Refreshing the entries of an event passes over an entry the user deleted before.
+        [Fact]
+        public void EventEntryRefresh_DeletedEntry_IsPassedOver()
+        {
+            CollEventEntryTable entries = new EventDataSet().CollEventEntryTable;
+            CollEventEntryTableRow entry = entries.NewRow();
+            entry.ValEventEntryID = 1;
+            entry.ValEventID = 1;
+            entry.ValEntryKind = 1;
+            entry.ValEntryName = "17*2";
+            entry.ValRegInit = entry.ValModInit = "ADM";
+            entry.ValRegDate = entry.ValModDate = DateTime.Now;
+            entries.Rows.Add(entry);
+            entries.AcceptChanges();
+            entry.Delete();
+
+            CollEventEntryTableRules.Refresh(settings, entries, 1, code.CollectionTable);
+
+            Assert.Equal(DataRowState.Deleted, entry.RowState);
+        }
     }
 }
