@@ -105,6 +105,27 @@ namespace Pellavo.Tests
             Assert.Equal(4, Convert.ToInt32(obs.ValItemID));
         }
 
+        // A staged determination keeps the order of its source rows by one second a row; a
+        // second check before it is stored does not move its dates again.
+        [Fact]
+        public void Validate_StagedDeterminationTwice_MovesItsDatesOnce()
+        {
+            ExJobDataSet ds = new ExJobDataSet();
+            ExDetHistoryTableRow det = ds.ExDetHistoryTable.NewRow();
+            det.ValExItemID = 1;
+            det.ValExUpdKind = ExUpdKindType.Add;
+            det.ValObjectID = 3;
+            det.ValExSourceRow = 5;
+            det.ValRegDate = new DateTime(2020, 1, 1, 10, 0, 0);
+            ds.ExDetHistoryTable.Rows.Add(det);
+            ExDetHistoryTableRules rules = new ExDetHistoryTableRules();
+
+            rules.Validate(settings, det, StaticDataSet.LookupData);
+            rules.Validate(settings, det, StaticDataSet.LookupData);
+
+            Assert.Equal(new DateTime(2020, 1, 1, 10, 0, 5), Convert.ToDateTime(det.ValRegDate));
+        }
+
         // A lone latitude is half a coordinate pair and is marked; a UTM reference may stand
         // whole in the first coordinate column and is read.
         [Fact]
