@@ -144,7 +144,8 @@ namespace Pellavo.Data.Rules
                     accessImage.GetFieldData(imageEditRecord, new DataColumn[]{imageEditRecord.Table.ColImageFull});
 
 					// Convert data
-                    imageEditRecord.ValImageThumb = ImageHandler.ImageToByteArray(ImageHandler.CreateThumbnail((byte[])imageEditRecord.ValImageFull), StringTable.be(-1339609539));
+                    using (System.Drawing.Image imgThumb = ImageHandler.CreateThumbnail((byte[])imageEditRecord.ValImageFull))
+                        imageEditRecord.ValImageThumb = ImageHandler.ImageToByteArray(imgThumb, StringTable.be(-1339609539));
 					// All thumbnails have a max size, a larger image can result , then use the original image as thumbnail. For example .Bmp files.
 					if(((byte[])imageEditRecord.ValImageThumb).Length > ((byte[])imageEditRecord.ValImageFull).Length)
 						imageEditRecord.ValImageThumb = imageEditRecord.ValImageFull;
