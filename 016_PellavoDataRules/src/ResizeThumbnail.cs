@@ -102,7 +102,8 @@ namespace Pellavo.Data.Rules
                     dataAccess.GetFieldData(whereRow, whereRow.Table.ColImageFull);
 
                     // The new thumbnail is encoded as JPEG.
-                    whereRow.ValImageThumb = ImageHandler.ImageToByteArray(ImageHandler.CreateThumbnail((byte[]) whereRow.ValImageFull), "jpg");
+                    using (System.Drawing.Image imgThumb = ImageHandler.CreateThumbnail((byte[]) whereRow.ValImageFull))
+                        whereRow.ValImageThumb = ImageHandler.ImageToByteArray(imgThumb, "jpg");
 
                     // if converted thumbnail is larger than image
                     // give it prevalence!
