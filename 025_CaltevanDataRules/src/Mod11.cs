@@ -71,8 +71,11 @@ namespace Caltevan.Data.Rules
                 {
                     return true;
                 }
-                // A number whose check would be "-" can never pass once the dash has been stripped
-                // by the formatting.
+                // The formatting strips non-digits, so a trailing "-" check character is put back.
+                if (strMod11.TrimEnd().EndsWith("-", StringComparison.Ordinal))
+                {
+                    sKid += "-";
+                }
                 return sKid.EndsWith(ComputeCheckDigit(sKid, sKid.Length - 1));
             }
             catch
