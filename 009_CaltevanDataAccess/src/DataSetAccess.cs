@@ -815,7 +815,7 @@ namespace Caltevan.Data.Access
 
 			foreach (DataRelation ccr in dt.ChildRelations)
 				{
-				if (ccr.ChildKeyConstraint != null)
+				if (ccr.ChildKeyConstraint != null && ccr.ChildTable != dt)
 					{
 					DataTable dtc = ds.Tables[ccr.ChildTable.TableName];
 					StoreTableData(ds, dtc, trans);
@@ -831,7 +831,7 @@ namespace Caltevan.Data.Access
 				return;
 			foreach (DataRelation ccr in dt.ChildRelations)
 				{
-				if (ccr.ChildKeyConstraint != null)
+				if (ccr.ChildKeyConstraint != null && ccr.ChildTable != dt)
 					StoreDeletedRows(ds, ds.Tables[ccr.ChildTable.TableName], trans);
 				}
 			DataRow[] deletedRows = dt.Select(string.Empty, string.Empty, DataViewRowState.Deleted);
