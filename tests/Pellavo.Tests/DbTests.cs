@@ -152,6 +152,27 @@ namespace Pellavo.Tests
             Assert.Equal(0L, Convert.ToInt64(Scalar(settings, "select count(*) from Item")));
         }
 
+        // Refreshing one row from the store leaves the unsaved changes of the other rows pending.
+        [Fact]
+        public void Refresh_KeepsPendingChangesOfOtherRows()
+        {
+            Execute(settings, "CREATE TABLE Item (ItemID INT PRIMARY KEY, ItemName TEXT);" +
+                "INSERT INTO Item VALUES (1, 'Abies'), (2, 'Abelia');");
+            DataTable dt = ItemTable();
+            using (DataSetAccess access = new DataSetAccess(settings))
+                access.FillData(dt, "ItemID");
+            dt.Rows.Find(2)["ItemName"] = "Picea";
+            dt.Rows.Add(3, "Larix");
+            Execute(settings, "UPDATE Item SET ItemName = 'Pinus' WHERE ItemID = 1;");
+
+            Assert.True(Caltevan.Data.Rules.DataTableRules.RefreshData(settings, dt, (object)1));
+            Assert.True(Caltevan.Data.Rules.DataTableRules.RefreshData(settings, dt, new object[] { 1 }));
+
+            Assert.Equal("Pinus", dt.Rows.Find(1)["ItemName"]);
+            Assert.Equal(DataRowState.Modified, dt.Rows.Find(2).RowState);
+            Assert.Equal(DataRowState.Added, dt.Rows.Find(3).RowState);
+        }
+
         private static DataTable ItemTable()
         {
             DataTable dt = new DataTable("Item");
