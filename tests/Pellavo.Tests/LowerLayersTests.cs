@@ -44,6 +44,24 @@ namespace Pellavo.Tests
             Assert.False(Mod11.IsValid("123454"));
         }
 
+        // A modulus 11 remainder of ten gives "-" as check character; such a number is valid.
+        [Fact]
+        public void CheckDigits_DashCheckCharacterIsValid()
+        {
+            Assert.True(Mod11.IsValid(Mod11.Create("104")));
+            Assert.True(CustomerReference.IsValid(CustomerReference.Create("104")));
+            Assert.False(CustomerReference.IsValid("1045"));
+        }
+
+        [Fact]
+        public void NationalIdNumber_ControlDigitsAndCentury()
+        {
+            Assert.True(NationalIdNumber.IsValid("150650 90012"));
+            Assert.False(NationalIdNumber.IsValid("15065090013"));
+            Assert.Equal(70, NationalIdNumber.Age("15065090012", new DateTime(2020, 6, 15), false));
+            Assert.Equal(166, NationalIdNumber.Age("01015450068", new DateTime(2020, 1, 1), false));
+        }
+
         [Fact]
         public void Coordinates_StorageFormatAndRanges()
         {
