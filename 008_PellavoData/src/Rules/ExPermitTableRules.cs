@@ -101,7 +101,12 @@ namespace Pellavo.Data.Rules
                 _SyncTable( dtBase, new EventArgs() );
 
             for( int rwIndex = 0; rwIndex < dt.Count; rwIndex++ )
-                this.Validate( dbSettings, dt[rwIndex], lookupDataSet );
+            {
+                DataRow rw = dt[rwIndex];
+                this.Validate( dbSettings, rw, lookupDataSet );
+                if( rw.RowState == DataRowState.Detached )
+                    rwIndex--;
+            }
         }
 
         /// <summary>
