@@ -35,7 +35,12 @@ namespace Pellavo.Data.Rules
 			}
 			for (int i = 0; i < table.Count; i++)
 			{
-				this.Validate(dbSettings, (DataRow)table[i], lookupDataSet);
+				DataRow row = table[i];
+				this.Validate(dbSettings, row, lookupDataSet);
+				if (row.RowState == DataRowState.Detached)
+				{
+					i--;
+				}
 			}
 		}
 
