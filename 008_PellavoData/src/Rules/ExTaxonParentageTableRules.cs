@@ -39,7 +39,12 @@ namespace Pellavo.Data.Rules
 			
 			for(int i = 0; i < dt.Count; i++)
 			{
-				Validate(dbSettings, dt[i], lookupDataSet);
+				DataRow row = dt[i];
+				Validate(dbSettings, row, lookupDataSet);
+				if (row.RowState == DataRowState.Detached)
+				{
+					i--;
+				}
 			}
 		}
 		
