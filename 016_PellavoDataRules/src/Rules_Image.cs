@@ -169,11 +169,9 @@ namespace Pellavo.Data.Rules
                     rw.ValImageFull = GetImage(dbSettings, rw);
                 }
 
-                // AllowDBNull is set on the shared column, so the last validated row decides it
-                // for the whole table.
                 rw.Table.ColImageFull.AllowDBNull = true;
             }
-            else
+            else if (!OtherRowHasNullImage(rw))
             {
                 rw.Table.ColImageFull.AllowDBNull = false;
             }
@@ -202,6 +200,17 @@ namespace Pellavo.Data.Rules
 
             // Update 
             PostValidate(rw);
+        }
+
+        private static bool OtherRowHasNullImage(ImageTableRow rw)
+        {
+            foreach (DataRow other in rw.Table.Rows)
+            {
+                if (other != rw && other.RowState != DataRowState.Deleted
+                    && System.Convert.IsDBNull(other[rw.Table.ColImageFull]))
+                    return true;
+            }
+            return false;
         }
 
         public static object GetImage(DbSettings dbSettings, ImageTableRow rw)
