@@ -174,9 +174,11 @@ namespace Pellavo.Data.Rules
                 }
                 if (Field.HasValue(row.ValWkt))
                 {
-                    // The parse result is checked for null only; any exception from the parser
-                    // reaches the caller.
-                    ProjNet.CoordinateSystems.IInfo info = CoordinateSystemWktReader.Parse(Field.ToString(row.ValWkt));
+                    // A null parse result or an exception from the parser marks the column as
+                    // invalid.
+                    ProjNet.CoordinateSystems.IInfo info = null;
+                    try { info = CoordinateSystemWktReader.Parse(Field.ToString(row.ValWkt)); }
+                    catch { }
                     if (info == null)
                     {
                         row.SetColumnError(row.Table.ColWkt, ValueInvalidText());
@@ -348,6 +350,7 @@ namespace Pellavo.Data.Rules
                 {
                     foreach (CollMapTableRow orow in dtCollMap)
                     {
+                        if (orow.RowState == DataRowState.Deleted) continue;
                         int mapType = Convert.ToInt32(orow.ValMapType);
                         foreach (KeyValuePair<int, int> id in renamedIds)
                         {
