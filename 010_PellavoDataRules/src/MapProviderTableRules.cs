@@ -129,8 +129,13 @@ namespace Pellavo.Data.Rules
 
                 // WKT is optional, but if present it must parse to a coordinate system.
                 if (Field.HasValue(rw.ValWkt))
-                    if (CoordinateSystemWktReader.Parse(Field.ToString(rw.ValWkt)) == null)
+                {
+                    object info = null;
+                    try { info = CoordinateSystemWktReader.Parse(Field.ToString(rw.ValWkt)); }
+                    catch { }
+                    if (info == null)
                         rw.SetColumnError(rw.Table.ColWkt, ValueInvalidText());
+                }
 
                 // A provider cannot name itself as its own base provider.
                 if (rw.ValDbID.Equals(rw.ValBaseDbID))
@@ -331,6 +336,7 @@ namespace Pellavo.Data.Rules
                     // adjust ref in collmap
                     foreach (CollMapTableRow rwColl in dtCollMap)
                     {
+                        if (rwColl.RowState == DataRowState.Deleted) continue;
                         int m = Convert.ToInt32(rwColl.ValMapType);
 
                         foreach (KeyValuePair<int, int> pr in lst)
