@@ -374,14 +374,6 @@ namespace Pellavo.Data.Rules
 
       #endregion
 
-      #region Coordinates
-
-      // Coord runs before the geodetic datum section, so any WGS84 default it writes is then
-      // turned into text there as if it had been supplied.
-      Coord(r);
-
-      #endregion
-
       #region Geodeticsystem
 
       if (Field.HasValue(r.ValGeoDatumText) || Field.HasValue(r.ValGeoDatum))
@@ -417,6 +409,14 @@ namespace Pellavo.Data.Rules
           }
         }
       }
+
+      #endregion
+
+      #region Coordinates
+
+      // Coord runs after the geodetic datum section, so it converts with the datum parsed from
+      // the text.
+      Coord(r);
 
       #endregion
 
@@ -478,14 +478,14 @@ namespace Pellavo.Data.Rules
         }
         // A row with coordinates but no datum gets WGS84 written back, so the datum column is
         // filled as a side effect of coordinate conversion.
-        if (Convert.IsDBNull(r.ValGeoDatum))
+        if (Convert.IsDBNull(r.ValGeoDatum) && !Field.HasValue(r.ValGeoDatumText))
         {
           r.ValGeoDatum = GeoDatumType.WGS84;
+          r.ValGeoDatumText = GeoDatumType.WGS84.ToString();
         }
 
-        // The line above guarantees a datum, so the WGS84 fallback here only matters if that
-        // assignment is removed; with an unrecognised datum the cast still yields whatever number
-        // is stored.
+        // The datum is still missing only when its text failed to parse; WGS84 is used then. With
+        // an unrecognised datum the cast still yields whatever number is stored.
         GeoDatumType geoDatum = Convert.IsDBNull(r.ValGeoDatum) ? GeoDatumType.WGS84 : (GeoDatumType)Convert.ToInt32(r.ValGeoDatum);
 
         CoordFormatType format = CoordFormatType.Unknown;
