@@ -241,9 +241,6 @@ namespace Pellavo.Data.Rules
 
             #endregion
 
-            // Coordinates
-            Validate_Coord(rw);
-
             #region Geodetic system
 
             // Text -> value/code
@@ -279,6 +276,9 @@ namespace Pellavo.Data.Rules
             }
 
             #endregion
+
+            // Coordinates, after the datum text is parsed
+            Validate_Coord(rw);
 
             #region Orig interpret
 
@@ -337,9 +337,10 @@ namespace Pellavo.Data.Rules
                 }
 
                 // Default datum
-                if (Convert.IsDBNull(rw.ValGeoDatum))
+                if (Convert.IsDBNull(rw.ValGeoDatum) && !Field.HasValue(rw.ValGeoDatumText))
                 {
                     rw.ValGeoDatum = GeoDatumType.WGS84;
+                    rw.ValGeoDatumText = GeoDatumType.WGS84.ToString();
                 }
 
                 GeoDatumType datum = !Convert.IsDBNull(rw.ValGeoDatum) ? (GeoDatumType)Convert.ToInt32(rw.ValGeoDatum) : GeoDatumType.WGS84;
