@@ -239,9 +239,6 @@ namespace Pellavo.Data.Rules {
                 row.ValAltitudeUnit = System.Convert.DBNull;
             }
 			
-			//Kolla CoordOrigX, CoordOrigY, GeoData
-            RefreshRulesCoordData(row);
-            
 			//Kolla GeoDatumText, GeoDatum
 			if ((Caltevan.Data.Rules.Field.HasValue(row.ValGeoDatumText) || Caltevan.Data.Rules.Field.HasValue(row.ValGeoDatum))) {
                 if ((Caltevan.Data.Rules.Field.HasValue(row.ValGeoDatumText))) {
@@ -261,6 +258,8 @@ namespace Pellavo.Data.Rules {
                     }
                 }
             }
+			//Kolla CoordOrigX, CoordOrigY, GeoData
+            RefreshRulesCoordData(row);
             base.PostValidate(row);
 		}
 		
@@ -356,8 +355,9 @@ namespace Pellavo.Data.Rules {
                 if (Caltevan.Data.Rules.Field.HasValue(row.ValCoordOrigY)) {
                     row.ValCoordOrigY = Caltevan.Data.Rules.Field.ToString(row.ValCoordOrigY).ToUpper();
                 }
-				if (System.Convert.IsDBNull(row.ValGeoDatum)) {
+				if (System.Convert.IsDBNull(row.ValGeoDatum) && !Caltevan.Data.Rules.Field.HasValue(row.ValGeoDatumText)) {
                     row.ValGeoDatum = Pellavo.Data.GeoDatumType.WGS84;
+                    row.ValGeoDatumText = Pellavo.Data.GeoDatumType.WGS84.ToString();
                 }
 				Pellavo.Data.GeoDatumType geoDat = !System.Convert.IsDBNull(row.ValGeoDatum) ? (Pellavo.Data.GeoDatumType)System.Convert.ToInt32(row.ValGeoDatum) : Pellavo.Data.GeoDatumType.WGS84;
                 Pellavo.Data.CoordFormatType coordFormatDecType = Pellavo.Data.CoordFormatType.Unknown;
