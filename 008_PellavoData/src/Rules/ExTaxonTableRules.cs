@@ -126,11 +126,16 @@ namespace Pellavo.Data.Rules
                 mSyncTableEvent(dtBase, new EventArgs());
             }
 
-            // Count is read on each pass, so rows a SyncRow handler adds or removes change how
-            // many rows are visited.
+            // Count is read on each pass, so rows a SyncRow handler adds are visited too; a row
+            // it removes is not counted, so the row moving into its index is not skipped.
             for (var rowNum = 0; rowNum < table.Count; rowNum++ )
             {
-                Validate(dbSettings, table[rowNum], lookupDataSet);
+                DataRow row = table[rowNum];
+                Validate(dbSettings, row, lookupDataSet);
+                if (row.RowState == DataRowState.Detached)
+                {
+                    rowNum--;
+                }
             }
         }
 
