@@ -340,5 +340,30 @@ namespace Pellavo.Tests
 
             Assert.Equal(DataRowState.Deleted, entry.RowState);
         }
+
+        // The common names of a taxon read with the table's own id as the first column, as
+        // "SELECT A.*" reads TaxonCommonName: one row per taxon, keyed by the taxon id.
+        [Fact]
+        public void TaxonCommonName_PivotData_KeyNotTheFirstColumn_GivesOneRowPerTaxon()
+        {
+            DataTable names = new DataTable();
+            names.Columns.Add("ValCommonNameID", typeof(int));
+            names.Columns.Add("ValTaxonID", typeof(int));
+            names.Columns.Add("ValNameType", typeof(string));
+            names.Columns.Add("ValLanguageCode", typeof(string));
+            names.Columns.Add("ValCommName", typeof(string));
+            names.Columns.Add("ValIsDefault", typeof(bool));
+            names.Columns.Add("ValNameRank", typeof(int));
+            names.Columns.Add("ValDescription", typeof(string));
+            names.Rows.Add(1, 5, "Common", "en", "Silver fir", true, 1, "");
+            names.Rows.Add(2, 5, "Common", "sv", "Silvergran", false, 2, "");
+
+            DataTable pivot = TaxonCommonNameTableRules.PivotData(names.CreateDataReader(), "ValTaxonID", "ValNameType",
+                "ValLanguageCode", "ValCommName", "ValIsDefault", "ValNameRank", "ValDescription", ", ", "; ");
+
+            Assert.Equal(1, pivot.Rows.Count);
+            Assert.Equal(5, pivot.Rows[0]["ValTaxonID"]);
+            Assert.Equal("Silver fir", pivot.Rows[0]["DefUsage"]);
+        }
     }
 }
