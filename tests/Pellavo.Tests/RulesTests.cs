@@ -341,6 +341,37 @@ namespace Pellavo.Tests
             Assert.Equal(DataRowState.Deleted, entry.RowState);
         }
 
+        // Two accepted names and a new name whose status is not yet chosen: the accepted ones are
+        // reset (only one may be accepted) and the new one gets a status, without an exception.
+        [Fact]
+        public void TaxonName_TwoAcceptedAndOneWithoutStatus_AreAllReset()
+        {
+            Assert.True(new UserCredDataSetRules(settings, lookup).Logon(cred, "admin", "pellavo"));
+            new UserCredDataSetRules(settings, lookup).SetCollID(cred, 1);
+            new CodeDataSetRules(settings, lookup).FillData(code);
+            TaxonDataSetRules rules = new TaxonDataSetRules(settings, lookup);
+            TaxonDataSet ds = new TaxonDataSet();
+            rules.PrepareData(ds, true);
+            TaxonNameTableRow first = ds.TaxonNameTable[0];
+            first.ValTaxonName = "Abies alba";
+            first.ValGroupID = "1";
+            first.ValNameStatus = NameStatusType.Accepted;
+            TaxonNameTableRow second = ds.TaxonNameTable.NewRow();
+            second.ValTaxonName = "Abies pectinata";
+            second.ValGroupID = "1";
+            second.ValNameStatus = NameStatusType.Accepted;
+            ds.TaxonNameTable.AddRow(second);
+            TaxonNameTableRow third = ds.TaxonNameTable.NewRow();
+            third.ValTaxonName = "Abies picea";
+            third.ValGroupID = "1";
+            ds.TaxonNameTable.AddRow(third);
+
+            rules.Validate(ds.TaxonNameTable);
+
+            Assert.Equal(new object[] { (int)NameStatusType.Erroneous_or_missing, (int)NameStatusType.Erroneous_or_missing, (int)NameStatusType.Erroneous_or_missing },
+                new object[] { Convert.ToInt32(first.ValNameStatus), Convert.ToInt32(second.ValNameStatus), Convert.ToInt32(third.ValNameStatus) });
+        }
+
         // The common names of a taxon read with the table's own id as the first column, as
         // "SELECT A.*" reads TaxonCommonName: one row per taxon, keyed by the taxon id.
         [Fact]
