@@ -88,7 +88,7 @@ namespace Caltevan.XtraEditors
 				{
 					// With the text editor hidden there is no text selection, so the display text
 					// is copied as a whole.
-					if (Properties.TextEditStyle == TextEditStyles.HideTextEditor && this.Text != null)
+					if (Properties.TextEditStyle == TextEditStyles.HideTextEditor && !string.IsNullOrEmpty(this.Text))
 					{
 						Clipboard.SetText(this.Text);
 						e.Handled = true;
