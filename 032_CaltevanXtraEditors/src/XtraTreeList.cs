@@ -89,7 +89,7 @@ namespace Caltevan.XtraEditors
 					if (col.FieldName.Length > 0)
 					{
 						DataTable dt = Common.CurrentDataTable(tl.DataSource);
-						if (dt != null)
+						if (dt != null && dt.Columns.Contains(col.FieldName))
 						{
 							maxLength = dt.Columns[col.FieldName].MaxLength;
 						}
