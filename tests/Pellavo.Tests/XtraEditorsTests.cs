@@ -85,6 +85,36 @@ namespace Pellavo.Tests
             Assert.True(comparer.Compare(null, "x1") < 0);
         }
 
+        [Fact]
+        public void Formatters_ReadDotDecimalAndSpacedLetters()
+        {
+            InCulture("de-DE", () =>
+            {
+                Assert.Equal("1.234,5", new NumberFormatter { FormatExpr = "n1" }.FormatOutput("1234.5"));
+            });
+            Assert.Equal(28, new AlphaNumberFormatter().FormatInput(" AB "));
+        }
+
+        [Fact]
+        public void InsertGridRow_AfterADelete_FocusesTheNewRow()
+        {
+            var table = new DataTable();
+            table.Columns.Add("Name", typeof(string));
+            foreach (var name in new[] { "a", "b", "c" })
+                table.Rows.Add(name);
+            table.AcceptChanges();
+            table.Rows[0].Delete();
+            using (var form = new Form())
+            {
+                var grid = new DevExpress.XtraGrid.GridControl { DataSource = table };
+                form.Controls.Add(grid);
+                form.Show();
+                var view = (DevExpress.XtraGrid.Views.Base.ColumnView)grid.DefaultView;
+                XtraGrid.InsertGridRow(view);
+                Assert.Equal(DataRowState.Added, view.GetDataRow(view.FocusedRowHandle).RowState);
+            }
+        }
+
         // Made as a form's designer code makes it; its type initializer registers the editor with
         // its toolbox bitmap, loaded from the assembly's resources.
         [Fact]
