@@ -127,7 +127,8 @@ namespace Pellavo.Data.Rules
                 if (stream.CanSeek)
                 {
                     stream.Position = 0;
-                    fi = new FreeImageBitmap(stream);
+                    fi = new FreeImageBitmap(stream, FREE_IMAGE_LOAD_FLAGS.JPEG_EXIFROTATE);
+                    RemoveImageExifRotate(fi);
                 }
                 else
                 {
@@ -507,6 +508,7 @@ namespace Pellavo.Data.Rules
             {
                 RemoveImageProps262144(img);
                 stream.Position = 0;
+                stream.SetLength(0);
                 if (imageFormat == ImageFormat.Jpeg)
                 {
                     encoderParams.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, 80L);

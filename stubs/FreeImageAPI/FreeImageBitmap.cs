@@ -53,6 +53,13 @@ namespace FreeImageAPI
             }
         }
 
+        public FreeImageBitmap(Stream stream, FREE_IMAGE_LOAD_FLAGS flags)
+            : this(stream)
+        {
+            if ((flags & FREE_IMAGE_LOAD_FLAGS.JPEG_EXIFROTATE) != 0 && ImageFormat == FREE_IMAGE_FORMAT.FIF_JPEG)
+                RotateByOrientation();
+        }
+
         public FreeImageBitmap(string filename, FREE_IMAGE_LOAD_FLAGS flags)
         {
             using (MemoryStream ms = new MemoryStream(File.ReadAllBytes(filename)))
