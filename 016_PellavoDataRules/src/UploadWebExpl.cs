@@ -274,20 +274,23 @@ namespace Pellavo.Data.Rules
 
         const float myResizeFactor = 2;
         String imageFormatType = ImageHandler.GetImageType(ImageFormat.Jpeg);
-        // The collection image is always passed through ResizeImage with factor 2 and re-encoded
-        // as JPEG. Its width and height are updated to match.
-        Image resizedImage = ImageHandler.ResizeImage((Byte[])myExplRow.ValCollImage, myResizeFactor, imageFormatType, false);
-        try
+        // The collection image, when it has a value, is passed through ResizeImage with factor 2
+        // and re-encoded as JPEG. Its width and height are updated to match.
+        if (Field.HasValue(myExplRow.ValCollImage))
         {
-          myExplRow.ValCollImage = ImageHandler.ImageToByteArray(resizedImage, imageFormatType);
-          myExplRow.ValCollImageWidth = resizedImage.Width;
-          myExplRow.ValCollImageHeight = resizedImage.Height;
-        }
-        finally
-        {
-          if (resizedImage != null)
+          Image resizedImage = ImageHandler.ResizeImage((Byte[])myExplRow.ValCollImage, myResizeFactor, imageFormatType, false);
+          try
           {
-            resizedImage.Dispose();
+            myExplRow.ValCollImage = ImageHandler.ImageToByteArray(resizedImage, imageFormatType);
+            myExplRow.ValCollImageWidth = resizedImage.Width;
+            myExplRow.ValCollImageHeight = resizedImage.Height;
+          }
+          finally
+          {
+            if (resizedImage != null)
+            {
+              resizedImage.Dispose();
+            }
           }
         }
 
