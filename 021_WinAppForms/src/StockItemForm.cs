@@ -548,6 +548,7 @@ namespace WinApp.Forms
 
                 foreach (int idx in gridView.GetSelectedRows()) {
                     StockItem01ViewRow row = gridView.GetDataRow(idx) as StockItem01ViewRow;
+                    if (row == null) continue;
 
                     // Each selected item is reloaded fresh from the database. This means the
                     // status is applied to current data rather than to the possibly stale view
@@ -1049,7 +1050,8 @@ namespace WinApp.Forms
                     objMatType = rowStockItem.ValMatTypeID,
                     objCollector = rowStockItem.ValCollector,
                     objCollDate = rowStockItem.ValCollDate,
-                    objProvenance = rowStockItem.ValProvenanceID;
+                    objProvenance = rowStockItem.ValProvenanceID,
+                    objProject = rowStockItem.ValProjectID;
 
                 ClearData();
                 _dsView.Clear();
@@ -1062,6 +1064,7 @@ namespace WinApp.Forms
                 foreach (CollObject01ViewRow row in objects) {
 
                     CollObjectTableRow sel = FindObjectByNumberOrID(Convert.ToInt32(row.ValObjectID));
+                    if (sel == null) { errors++; continue; }
 
                     // Each new item takes its accession data from its own object and the shared
                     // values from the captured fields.
@@ -1074,6 +1077,7 @@ namespace WinApp.Forms
                     newRow.ValCollector = objCollector;
                     newRow.ValCollDate = objCollDate;
                     newRow.ValProvenanceID = objProvenance;
+                    newRow.ValProjectID = objProject;
 
                     tbl.AddRow(newRow);
 
