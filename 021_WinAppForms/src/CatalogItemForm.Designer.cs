@@ -15,6 +15,9 @@ namespace WinApp.Forms {
             if ((disposing && (this.components != null))) {
                 this.components.Dispose();
             }
+            if (disposing && (this._catEditForm != null)) {
+                this._catEditForm.Dispose();
+            }
             base.Dispose(disposing);
         }
         
