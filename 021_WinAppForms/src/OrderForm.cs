@@ -855,6 +855,10 @@ namespace WinApp.Forms
 			if (disposing && (components != null)) {
 				components.Dispose();
 			}
+			if (disposing) {
+				if (catalogEditionFormObject != null) catalogEditionFormObject.Dispose();
+				if (contactFormObject != null) contactFormObject.Dispose();
+			}
 			base.Dispose(disposing);
 		}
 
