@@ -1231,6 +1231,10 @@ namespace WinApp.Forms
         {
             if (disposing && components != null)
                 components.Dispose();
+            if (disposing && catalogEditionForm != null)
+                catalogEditionForm.Dispose();
+            if (disposing && contactForm != null)
+                contactForm.Dispose();
             base.Dispose(disposing);
         }
 
