@@ -1248,6 +1248,14 @@ namespace WinApp.Forms
             if (disposing && components != null) {
                 components.Dispose();
             }
+            if (disposing) {
+                if (_form_Taxa != null) _form_Taxa.Dispose();
+                if (_form_StoreConfig != null) _form_StoreConfig.Dispose();
+                if (_form_Material != null) _form_Material.Dispose();
+                if (_form_StockItemType != null) _form_StockItemType.Dispose();
+                if (_form_Locality != null) _form_Locality.Dispose();
+                if (_form_collObject != null) _form_collObject.Dispose();
+            }
             base.Dispose(disposing);
         }
 
