@@ -1285,11 +1285,19 @@ namespace WinApp.Forms
 		/// <param name="disposing">Set to true to release both managed and unmanaged resources; false to release only unmanaged resources.</param>
 		protected override void Dispose(bool disposing)
 		{
-			// Only the designer container is disposed here. The map and region forms are not in
-			// it.
+			// The map and region forms are not in the designer container, so they are disposed
+			// here too.
 			if (disposing && (this.components != null))
 			{
 				this.components.Dispose();
+			}
+			if (disposing && (this.mapForm != null))
+			{
+				this.mapForm.Dispose();
+			}
+			if (disposing && (this.regionForm != null))
+			{
+				this.regionForm.Dispose();
 			}
 			base.Dispose(disposing);
 		}
