@@ -96,6 +96,9 @@ namespace WinApp.Forms {
             if (disposing && (components != null)) {
                 components.Dispose();
             }
+            if (disposing && (mPermitForm != null)) {
+                mPermitForm.Dispose();
+            }
             base.Dispose(disposing);
         }
 
