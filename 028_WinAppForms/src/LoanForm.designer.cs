@@ -196,6 +196,9 @@ namespace WinApp.Forms {
             if (disposing && components != null) {
                 components.Dispose();
             }
+            if (disposing && contactForm != null) {
+                contactForm.Dispose();
+            }
             base.Dispose(disposing);
         }
         
