@@ -937,7 +937,8 @@ namespace WinApp.Forms
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                Logger.LogError(ex);
+                ShowMessage(PanelMessageType.Warning, Strings.GETERROR, ex.ToString());
             }
             finally
             {
