@@ -158,14 +158,14 @@ namespace Pellavo.Data.Rules {
 			}
 			// Dates are stored as yyyy-MM-dd strings from the server's local clock.
 			if (Field.ToValue(rw.ValOrderDate) == null) {
-				rw.ValOrderDate = DateTime.Now.ToString("yyyy-MM-dd");
+				rw.ValOrderDate = DateTime.Now.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
 			}
 			// Status defaults to 1 only on DBNull, so an explicit status is kept.
 			if (Convert.IsDBNull(rw.ValOrderStatus)) {
 				rw.ValOrderStatus = (int) 1;
 			}
 			if (Field.ToValue(rw.ValOrderStatusDate) == null) {
-				rw.ValOrderStatusDate = DateTime.Now.ToString("yyyy-MM-dd");
+				rw.ValOrderStatusDate = DateTime.Now.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
 			}
 			// res1 is shared by the four amounts. Each amount is written back only when
 			// FormatDecimal succeeds; otherwise the column gets an error and keeps its input.
