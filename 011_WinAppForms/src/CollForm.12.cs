@@ -199,6 +199,7 @@ namespace WinApp.Forms
 			foreach(int handle in collectionGrid.GetSelectedRows())
 			{
 				CollObject01ViewRow row = collectionGrid.GetDataRow(handle) as CollObject01ViewRow;
+				if(row == null) continue;
 				if(!trackedObjects.Contains(row.ValObjectID))
 					trackedObjects.Add(row.ValObjectID);
 			}
