@@ -448,6 +448,7 @@ namespace WinApp.Forms
 			foreach (int rowHandle in AttributeListView.GetSelectedRows())
 			{
     			Taxon01ViewRow row = AttributeListView.GetDataRow(rowHandle) as Taxon01ViewRow;
+    			if (row == null) continue;
 
                 if (!trackedObjects.Contains(row.ValTaxonID))
                 {
