@@ -464,7 +464,7 @@ namespace WinApp.Forms
 			// 
 			// editFullText
 			// 
-			this.editFullText.DataBindings.Add(new System.Windows.Forms.Binding("FormatString", this.bindingPersonnel, "Description", true));
+			this.editFullText.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.bindingPersonnel, "Description", true));
 			this.editFullText.Properties.Appearance.BackColor = ((System.Drawing.Color)(resources.GetObject("resource.BackColor7")));
 			this.editFullText.Properties.Appearance.Options.UseBackColor = true;
 			// 
