@@ -27,6 +27,10 @@ namespace WinApp.Forms
             if (newDocument == null)
                 return;
 
+            object oldFilename = newDocument.ValDocFilename;
+            object oldContent = newDocument.ValDocContent;
+            object oldType = newDocument.ValDocType;
+
             newDocument.ValDocFilename = DBNull.Value;
             newDocument.ValDocContent = DBNull.Value;
             newDocument.ValDocType = DBNull.Value;
@@ -92,6 +96,15 @@ namespace WinApp.Forms
             catch (Exception ex)
             {
                 this.ShowMessage(PanelMessageType.Exception, Strings.SETERROR, ex.ToString());
+            }
+            finally
+            {
+                if (!Field.HasValue(newDocument.ValDocFilename))
+                {
+                    newDocument.ValDocFilename = oldFilename;
+                    newDocument.ValDocContent = oldContent;
+                    newDocument.ValDocType = oldType;
+                }
             }
         }
 
