@@ -727,7 +727,10 @@ namespace WinApp.Forms
                 return;
 
             // The current document is cleared before the data is read. If the data turns out
-            // unusable or throws, the row is left without a document.
+            // unusable or throws, the row gets its old document back.
+            object oldFilename = rw.ValDocFilename;
+            object oldContent = rw.ValDocContent;
+            object oldType = rw.ValDocType;
             rw.ValDocFilename = DBNull.Value;
             rw.ValDocContent = DBNull.Value;
             rw.ValDocType = DBNull.Value;
@@ -748,7 +751,7 @@ namespace WinApp.Forms
                         ext);
 
                     // An image that encodes to 10 bytes or fewer is not attached, and the row
-                    // keeps its cleared document fields.
+                    // keeps its old document.
                     if (buffer.Length > 10)
                         SetImage(rw, buffer, "Img_"+
                             DateTime.Now.ToString("yyyyMMddHHmmss") + ext);
@@ -799,8 +802,7 @@ namespace WinApp.Forms
                     }
 
                     // Text of five characters or fewer (10 bytes or fewer as UTF-16) is dropped,
-                    // as is a clipboard with no text format. The document fields stay cleared in
-                    // that case.
+                    // as is a clipboard with no text format. The old document stays in that case.
                     if (img == null || img.Length <= 10)
                         return;
 
@@ -817,6 +819,15 @@ namespace WinApp.Forms
             {
                 this.ShowMessage(PanelMessageType.Critical,
                     Strings.SETERROR, ex.ToString());
+            }
+            finally
+            {
+                if (!Field.HasValue(rw.ValDocFilename))
+                {
+                    rw.ValDocFilename = oldFilename;
+                    rw.ValDocContent = oldContent;
+                    rw.ValDocType = oldType;
+                }
             }
         }
         #endregion
