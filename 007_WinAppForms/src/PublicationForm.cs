@@ -943,8 +943,10 @@ namespace WinApp.Forms
 			PublicationTableRow rw = this.CurrentRow() as PublicationTableRow;
 			if (rw == null)
 				return;
-			// The old document is cleared first. A paste that yields no usable data leaves the
-			// record without a document.
+			// The old document is cleared first, and put back when a paste yields no usable data.
+			object oldFilename = rw.ValDocFilename;
+			object oldContent = rw.ValDocContent;
+			object oldType = rw.ValDocType;
 			rw.ValDocFilename = System.Convert.DBNull;
 			rw.ValDocContent = System.Convert.DBNull;
 			rw.ValDocType = System.Convert.DBNull;
@@ -1011,6 +1013,15 @@ namespace WinApp.Forms
 			catch (Exception ex)
 			{
 				this.ShowMessage(PanelMessageType.Fail, Strings.SETERROR, ex.ToString());
+			}
+			finally
+			{
+				if (!Field.HasValue(rw.ValDocFilename))
+				{
+					rw.ValDocFilename = oldFilename;
+					rw.ValDocContent = oldContent;
+					rw.ValDocType = oldType;
+				}
 			}
 		}
 
