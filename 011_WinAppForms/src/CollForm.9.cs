@@ -188,7 +188,10 @@ namespace WinApp.Forms
             if (rw == null) { return; }
 
             // The focused row is cleared before the clipboard formats are tried. If no format
-            // yields content, the row is left empty.
+            // yields content, the row gets its old document back.
+            var oldFilename = rw.ValDocFilename;
+            var oldContent = rw.ValDocContent;
+            var oldType = rw.ValDocType;
             rw.ValDocFilename = DBNull.Value;
             rw.ValDocContent = DBNull.Value;
             rw.ValDocType = DBNull.Value;
@@ -264,6 +267,15 @@ namespace WinApp.Forms
             catch (Exception ex)
             {
                 ShowMessage(PanelMessageType.Warning, Strings.SETERROR, ex.ToString());
+            }
+            finally
+            {
+                if (!Field.HasValue(rw.ValDocFilename))
+                {
+                    rw.ValDocFilename = oldFilename;
+                    rw.ValDocContent = oldContent;
+                    rw.ValDocType = oldType;
+                }
             }
         }
         /// <summary>
