@@ -168,7 +168,7 @@ namespace WinApp.Forms
                             edit.EditValue = row.ValStoreID;
                     }
                 }
-                catch (Exception ex) { ex.ToString(); }
+                catch (Exception ex) { ShowMessage(PanelMessageType.Error, Strings.SYSTEMERROR, ex.ToString()); }
                 finally { Cursor.Current = Cursors.Default; }
             };
 
@@ -668,7 +668,7 @@ namespace WinApp.Forms
                     }
                 }
             }
-            catch { }
+            catch (Exception ex) { ShowMessage(PanelMessageType.Error, Strings.SYSTEMERROR, ex.ToString()); }
             finally { Cursor.Current = Cursors.Default; }
         }
 
@@ -725,7 +725,7 @@ namespace WinApp.Forms
                 }
 
             }
-            catch (Exception ex) { ex.ToString(); }
+            catch (Exception ex) { ShowMessage(PanelMessageType.Error, Strings.SYSTEMERROR, ex.ToString()); }
             finally { Cursor.Current = Cursors.Default; }
         }
 
@@ -747,7 +747,7 @@ namespace WinApp.Forms
                 }
 
             }
-            catch (Exception ex) { ex.ToString(); }
+            catch (Exception ex) { ShowMessage(PanelMessageType.Error, Strings.SYSTEMERROR, ex.ToString()); }
             finally { Cursor.Current = Cursors.Default; }
         }
 
@@ -769,7 +769,7 @@ namespace WinApp.Forms
                 }
 
             }
-            catch (Exception ex) { ex.ToString(); }
+            catch (Exception ex) { ShowMessage(PanelMessageType.Error, Strings.SYSTEMERROR, ex.ToString()); }
             finally { Cursor.Current = Cursors.Default; }
         }
 
