@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Caltevan.Common;
 using CalviTix;
 using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Views.Grid;
 using Microsoft.Win32.TaskScheduler;
 using Pellavo.Data.Common;
 using Pellavo.Data.Rules;
@@ -16,8 +17,9 @@ namespace Pellavo.Tests
 {
     /// <summary>
     /// The shared screens of WinApp.Forms on a database made from db/ (ProgramSession), created as
-    /// the program creates them and shown under Xvfb: the logon dialog and the task editor. The
-    /// connection editor and the e-mail template screen cannot do their jobs here (README).
+    /// the program creates them and shown under Xvfb: the logon dialog, the task editor and the
+    /// template list. The connection editor and the e-mail template screen cannot do their jobs
+    /// here (README).
     /// </summary>
     public class FormsBaseTests
     {
@@ -204,6 +206,54 @@ namespace Pellavo.Tests
                     { TaskCommand.UploadCmpMailTempl, "/var/tmp" },
                 }.OrderBy(o => o.Key), shown.OrderBy(o => o.Key));
                 Assert.Equal(new[] { "/usr/bin/rsync", "-a \"/data 2\" /backup", "/var/tmp" }, new[] { action.Path, action.Arguments, action.WorkingDirectory });
+            }
+        }
+
+        // An option's value is typed into the value cell of its row, through the cell's editor.
+        [Fact]
+        public void TaskEditor_OptionValue_IsTypedIntoItsCell()
+        {
+            using (new ProgramSession())
+            {
+                object typed = null;
+                ShowTaskEditor(new ExecAction(), editor =>
+                {
+                    ProgramSession.Part<ImageComboBoxEdit>(editor, "m_cboCmd").EditValue = TaskCommand.ExportData;
+                    GridView view = ProgramSession.Part<GridView>(editor, "gridView");
+                    int handle = Enumerable.Range(0, view.DataRowCount)
+                        .Single(h => (string)((TaskOptionTableRow)view.GetDataRow(h)).ValOptionCode == ConsoleOption.USERINIT);
+                    view.FocusedRowHandle = handle;
+                    view.FocusedColumn = ProgramSession.Part<DevExpress.XtraGrid.Columns.GridColumn>(editor, "colOptionValue");
+                    view.ShowEditor();
+                    if (view.ActiveEditor != null)
+                    {
+                        view.ActiveEditor.EditValue = "ADM";
+                        view.CloseEditor();
+                    }
+                    typed = ((TaskOptionTableRow)view.GetDataRow(handle)).ValOptionValue;
+                });
+
+                Assert.Equal("ADM", typed);
+            }
+        }
+
+        // The letter template list of the loan screen (LoanForm): the template picked in the list
+        // is the one it returns.
+        [Fact]
+        public void TemplateList_ReturnsThePickedTemplate()
+        {
+            using (new ProgramSession())
+            using (TemplateListForm form = new TemplateListForm())
+            {
+                form.FillList(new List<string> { "Reminder.xsl", "Receipt.xsl" });
+                form.Shown += (sender, e) =>
+                {
+                    ProgramSession.Part<GridView>(form, "gridView").FocusedRowHandle = 1;
+                    ProgramSession.Click(form, "closeButton");
+                };
+
+                Assert.Equal(DialogResult.OK, form.ShowDialog());
+                Assert.Equal("Receipt.xsl", form.GetSelectedTemplate());
             }
         }
 
