@@ -1300,8 +1300,9 @@ namespace WinApp.Forms
                         Edit.EditValue = rwParent.ValContactID;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                ShowMessage(PanelMessageType.Error, Strings.GETERROR, ex.ToString());
             }
             finally
             {
