@@ -263,8 +263,9 @@ namespace WinApp.Forms
 					_collMapViewType = _collMapForm.ViewType;
 				}
 			}
-			catch
+			catch (Exception ex)
 			{
+				this.ShowMessage(PanelMessageType.Error, Strings.SYSTEMERROR, ex.ToString());
 			}
 			finally
 			{
@@ -411,8 +412,9 @@ namespace WinApp.Forms
 					}
 				}
 			}
-			catch
+			catch (Exception ex)
 			{
+				this.ShowMessage(PanelMessageType.Error, Strings.SYSTEMERROR, ex.ToString());
 			}
 			finally
 			{
