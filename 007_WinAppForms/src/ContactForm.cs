@@ -408,7 +408,8 @@ namespace WinApp.Forms {
 						this.gridViewRoles.PostEditor();
 					}
 				}
-			} catch {
+			} catch (System.Exception err) {
+				this.ShowMessage(PanelMessageType.Warning, Strings.SYSTEMERROR, err.ToString());
 			} finally {
 				Cursor.Current = Cursors.Default;
 			}
