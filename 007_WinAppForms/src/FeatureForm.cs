@@ -545,8 +545,9 @@ namespace WinApp.Forms
 					}
 				}
 			}
-			catch
+			catch (Exception ex)
 			{
+				ShowMessage(PanelMessageType.Error, Strings.SYSTEMERROR, ex.ToString());
 			}
 			finally
 			{
