@@ -272,8 +272,9 @@ namespace WinApp.Forms
                     _localityMapForm.ShowAsPopup(this, false);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                ShowMessage(PanelMessageType.Error, Strings.GETERROR, ex.ToString());
             }
             finally
             {
@@ -337,8 +338,9 @@ namespace WinApp.Forms
                    _gmapViewForm.ShowAsPopup(this, false);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                ShowMessage(PanelMessageType.Error, Strings.GETERROR, ex.ToString());
             }
             finally
             {
@@ -527,8 +529,9 @@ namespace WinApp.Forms
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                ShowMessage(PanelMessageType.Error, Strings.GETERROR, ex.ToString());
             }
             finally
             {
@@ -562,8 +565,9 @@ namespace WinApp.Forms
                 }
 
             }
-            catch
+            catch (Exception ex)
             {
+                ShowMessage(PanelMessageType.Error, Strings.GETERROR, ex.ToString());
             }
             finally
             {
@@ -702,8 +706,9 @@ namespace WinApp.Forms
                 }
 
             }
-            catch
+            catch (Exception ex)
             {
+                ShowMessage(PanelMessageType.Error, Strings.GETERROR, ex.ToString());
             }
             finally
             {
@@ -835,8 +840,9 @@ namespace WinApp.Forms
                 }
 
             }
-            catch
+            catch (Exception ex)
             {
+                ShowMessage(PanelMessageType.Error, Strings.GETERROR, ex.ToString());
             }
             finally
             {
