@@ -581,8 +581,9 @@ namespace WinApp.Forms
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                ShowMessage(PanelMessageType.Error, Strings.GETERROR, ex.ToString());
             }
             finally
             {
