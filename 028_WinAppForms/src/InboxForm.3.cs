@@ -823,8 +823,10 @@ namespace WinApp.Forms
                     m_fromItemSearchForm.ShowAsPopup(this, actionTagPart1, false);
                 }
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                ShowMessage(PanelMessageType.Error, Strings.GETERROR, ex.ToString());
+            }
             finally
             {
                 Cursor.Current = Cursors.Default;
