@@ -603,6 +603,10 @@ namespace WinApp.Forms
             {
                 this.components.Dispose();
             }
+            if (disposing && this.publicationForm != null)
+            {
+                this.publicationForm.Dispose();
+            }
             base.Dispose(disposing);
         }
     }
