@@ -203,6 +203,15 @@ namespace WinApp.Forms
         {
             if(disposing && Components != null)
                 Components.Dispose();
+            if (disposing)
+            {
+                if (NextTaxaForm != null) NextTaxaForm.Dispose();
+                if (GroupEditor != null) GroupEditor.Dispose();
+                if (PublicationEditor != null) PublicationEditor.Dispose();
+                if (ImageViewer != null) ImageViewer.Dispose();
+                if (SiblingTaxaForm != null) SiblingTaxaForm.Dispose();
+                if (SynonymTaxaForm != null) SynonymTaxaForm.Dispose();
+            }
 
             base.Dispose(disposing);
         }
