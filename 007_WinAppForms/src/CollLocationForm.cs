@@ -487,6 +487,10 @@ namespace WinApp.Forms
             {
                 components.Dispose();
             }
+            if (disposing && mapForm != null)
+            {
+                mapForm.Dispose();
+            }
             base.Dispose(disposing);
         }
 
