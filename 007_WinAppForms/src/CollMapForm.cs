@@ -432,6 +432,10 @@ namespace WinApp.Forms
         {
             if (disposing && this.components != null)
                 this.components.Dispose();
+            if (disposing && this.km != null)
+            {
+                this.km.Dispose();
+            }
             base.Dispose(disposing);
         }
         
