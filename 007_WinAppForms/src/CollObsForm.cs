@@ -1141,6 +1141,10 @@ namespace WinApp.Forms
             {
                 components.Dispose();
             }
+            if (disposing && imageViewForm != null)
+            {
+                imageViewForm.Dispose();
+            }
             base.Dispose(disposing);
         }
 
