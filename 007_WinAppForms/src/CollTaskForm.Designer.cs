@@ -405,6 +405,14 @@ namespace WinApp.Forms
             {
                 this.components.Dispose();
             }
+            if (disposing)
+            {
+                if (this.m_ContactForm != null) this.m_ContactForm.Dispose();
+                if (this.m_FeatureForm != null) this.m_FeatureForm.Dispose();
+                if (this.m_GMapForm != null) this.m_GMapForm.Dispose();
+                if (this.m_ImageForm != null) this.m_ImageForm.Dispose();
+                if (this.m_LocationForm != null) this.m_LocationForm.Dispose();
+            }
             base.Dispose(disposing);
         }
     }
