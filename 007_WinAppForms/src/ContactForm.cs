@@ -851,6 +851,9 @@ namespace WinApp.Forms {
 				if (this.components != null)
 					this.components.Dispose() ;
 			}
+			if (disposing && this.publicationForm != null) {
+				this.publicationForm.Dispose();
+			}
 			base.Dispose(disposing) ;
 		}
 
