@@ -1011,6 +1011,11 @@ namespace WinApp.Forms
 			{
 				CodeDataSetRules.TableReloaded -= new CodeDataSetRules.TableReloadedEventHandler(CodeDataSetRules_TableReloaded);
 			}
+			if (disposing)
+			{
+				if (imageViewForm != null) imageViewForm.Dispose();
+				if (mapViewForm != null) mapViewForm.Dispose();
+			}
 			base.Dispose(disposing);
 		}
 		#endregion
