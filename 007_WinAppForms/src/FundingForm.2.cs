@@ -710,6 +710,14 @@ namespace WinApp.Forms
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                if (imageForm != null) imageForm.Dispose();
+                if (mapForm != null) mapForm.Dispose();
+                if (ContactPopupForm != null) ContactPopupForm.Dispose();
+                if (FeatureSelectForm != null) FeatureSelectForm.Dispose();
+                if (LocationForm != null) LocationForm.Dispose();
+            }
             base.Dispose(disposing);
         }
     }
