@@ -394,6 +394,8 @@ namespace WinApp.Forms
                     components.Dispose();
                 if (locFrm != null)
                     locFrm.Dispose();
+                if (mapFrm != null)
+                    mapFrm.Dispose();
             }
             base.Dispose(disposing);
         }
