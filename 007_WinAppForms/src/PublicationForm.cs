@@ -1374,6 +1374,10 @@ namespace WinApp.Forms
 				if (this.icContainer != null)
 					this.icContainer.Dispose();
 			}
+			if (disposing && this.journalfm != null)
+			{
+				this.journalfm.Dispose();
+			}
 
 			base.Dispose(disposing);
 		}
