@@ -452,6 +452,13 @@ namespace WinApp.Forms
             {
                 this.Components.Dispose();
             }
+            if (disposing)
+            {
+                if (this.ImageChildForm != null) this.ImageChildForm.Dispose();
+                if (this.CollLocationChildForm != null) this.CollLocationChildForm.Dispose();
+                if (this.FeatureChildForm != null) this.FeatureChildForm.Dispose();
+                if (this.MapViewForm != null) this.MapViewForm.Dispose();
+            }
             base.Dispose(disposing);
         }
     }
