@@ -587,6 +587,25 @@ namespace WinApp.Forms
 				components.Dispose();
 			if(disposing && multiUpdateForm != null)
 				multiUpdateForm.Dispose();
+			if(disposing)
+			{
+				if(_gmapViewForm != null) _gmapViewForm.Dispose();
+				if(_localityForm != null) _localityForm.Dispose();
+				if(_localityMapForm != null) _localityMapForm.Dispose();
+				if(_permitForm != null) _permitForm.Dispose();
+				if(_plotForm != null) _plotForm.Dispose();
+				if(_publicationForm != null) _publicationForm.Dispose();
+				if(contactForm != null) contactForm.Dispose();
+				if(taxaForm != null) taxaForm.Dispose();
+				if(fundingForm != null) fundingForm.Dispose();
+				if(imageViewForm != null) imageViewForm.Dispose();
+				if(inspectionForm != null) inspectionForm.Dispose();
+				if(objectSelectForm != null) objectSelectForm.Dispose();
+				if(observationForm != null) observationForm.Dispose();
+				if(parentageObjectForm != null) parentageObjectForm.Dispose();
+				if(taskForm != null) taskForm.Dispose();
+				if(tourForm != null) tourForm.Dispose();
+			}
 
 			base.Dispose(disposing);
 		}
