@@ -591,6 +591,12 @@ namespace WinApp.Forms
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                if (contactForm != null) contactForm.Dispose();
+                if (imageForm != null) imageForm.Dispose();
+                if (mapForm != null) mapForm.Dispose();
+            }
             base.Dispose(disposing);
         }
     }
