@@ -457,6 +457,10 @@ namespace WinApp.Forms
 			{
 				Components.Dispose();
 			}
+			if (disposing && collForm != null)
+			{
+				collForm.Dispose();
+			}
 			base.Dispose(disposing);
 		}
 	}
