@@ -518,6 +518,10 @@ namespace WinApp.Forms
             {
                 this.components.Dispose();
             }
+            if (disposing && this.roleTypeForm != null)
+            {
+                this.roleTypeForm.Dispose();
+            }
             base.Dispose(disposing);
         }
 
