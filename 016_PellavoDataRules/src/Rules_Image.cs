@@ -171,7 +171,7 @@ namespace Pellavo.Data.Rules
 
                 rw.Table.ColImageFull.AllowDBNull = true;
             }
-            else if (!OtherRowHasNullImage(rw))
+            else if (!OtherRowHasNull(rw, rw.Table.ColImageFull))
             {
                 rw.Table.ColImageFull.AllowDBNull = false;
             }
@@ -200,17 +200,6 @@ namespace Pellavo.Data.Rules
 
             // Update 
             PostValidate(rw);
-        }
-
-        private static bool OtherRowHasNullImage(ImageTableRow rw)
-        {
-            foreach (DataRow other in rw.Table.Rows)
-            {
-                if (other != rw && other.RowState != DataRowState.Deleted
-                    && System.Convert.IsDBNull(other[rw.Table.ColImageFull]))
-                    return true;
-            }
-            return false;
         }
 
         public static object GetImage(DbSettings dbSettings, ImageTableRow rw)

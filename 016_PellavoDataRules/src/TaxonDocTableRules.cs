@@ -85,7 +85,7 @@ namespace Pellavo.Data.Rules
 
         rw.Table.ColDocContent.AllowDBNull = true;
       }
-			else if (!OtherRowHasNullContent(rw))
+			else if (!OtherRowHasNull(rw, rw.Table.ColDocContent))
 			{
 				rw.Table.ColDocContent.AllowDBNull = false;
 			}
@@ -96,17 +96,6 @@ namespace Pellavo.Data.Rules
 
       PostValidate(rw);
 		}
-
-    private static bool OtherRowHasNullContent(TaxonDocTableRow rw)
-    {
-      foreach (DataRow other in rw.Table.Rows)
-      {
-        if (other != rw && other.RowState != DataRowState.Deleted
-          && Convert.IsDBNull(other[rw.Table.ColDocContent]))
-          return true;
-      }
-      return false;
-    }
 
     /// <summary>
     /// Opens its own DataSetAccess and disposes it even when the fetch throws; returns content of

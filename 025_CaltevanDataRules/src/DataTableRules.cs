@@ -1261,6 +1261,24 @@ namespace Caltevan.Data.Rules
 		}
 
 		//
+		// OtherRowHasNull(DataRow rw, DataColumn c)
+		//
+		// Returns:		bool - Whether another live row of the table holds null in the column.
+		//
+		// Explanation: AllowDBNull is set on the shared column, so it may be switched off for one
+		//				row only while no other row still holds null there.
+		//
+		public static bool OtherRowHasNull(DataRow rw, DataColumn c)
+		{
+			foreach (DataRow other in rw.Table.Rows)
+			{
+				if (other != rw && other.RowState != DataRowState.Deleted && Convert.IsDBNull(other[c]))
+					return true;
+			}
+			return false;
+		}
+
+		//
 		// SetColInsert(DataColumn c, bool include) 
 		//
 		// Parameters:	c: A reference to the associated data column.
