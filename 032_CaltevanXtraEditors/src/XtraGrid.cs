@@ -191,16 +191,7 @@ namespace Caltevan.XtraEditors
 			{
 				// The new row is looked up among the view's data rows, since its table position
 				// need not match its grid position.
-				int newHandle = GridControl.InvalidRowHandle;
-				for (int i = 0; i < cv.DataRowCount; i++)
-				{
-					if (cv.GetDataRow(i) == newRow)
-					{
-						newHandle = i;
-						break;
-					}
-				}
-				cv.FocusedRowHandle = newHandle;
+				cv.FocusedRowHandle = cv.FindRowHandleByDataRow(newRow);
 				FocusNewGridRow(cv);
 			}
 		}
