@@ -891,7 +891,7 @@ namespace WinApp.Forms
 				return;
 			}
 
-			using (System.Windows.Forms.FolderBrowserDialog2 dialog = new System.Windows.Forms.FolderBrowserDialog2())
+			using (System.Windows.Forms.FolderBrowserDialog dialog = new System.Windows.Forms.FolderBrowserDialog())
 			{
 				dialog.SelectedPath = Field.ToString(inputEditor.EditValue);
 				dialog.ShowNewFolderButton = false;
