@@ -1,6 +1,6 @@
 -- Views that typed *View classes read, as real SQLite views over the tables of schema-typed.sql
 -- and schema-system.sql: one view for each view class of Pellavo.Data.Common (db/spec and the
--- present classes in 002_PellavoDataCommon/src), named and with the columns exactly as the class
+-- present classes in projects/Pellavo.Data.Common), named and with the columns exactly as the class
 -- declares them (a class that takes its names from a hidden-string lookup gets the placeholders
 -- the lookup's stand-in returns). A column that no table holds is selected as NULL (the comment
 -- above the view names it). Plain SQLite; read-only: the program's writes through a view
