@@ -369,15 +369,6 @@ namespace Pellavo.Data
     }
 
     /// <summary>
-    /// Names of the lookup data sets.
-    /// </summary>
-    internal static class DataSetNames
-    {
-        public const string Code = Pellavo.Data.Common.CodeDataSet.BaseDataSetName;
-        public const string UserCred = Pellavo.Data.Common.UserCredDataSet.BaseDataSetName;
-    }
-
-    /// <summary>
     /// Source tables of the catalogue exports (ExpCat001, ExpCat002), by the data set they belong
     /// to.
     /// </summary>
@@ -400,17 +391,5 @@ namespace Pellavo.Data
                 public const string Attachment = "Attachment";
             }
         }
-    }
-}
-
-namespace Pellavo.Data.Common
-{
-    /// <summary>
-    /// Names of the lookup data sets the taxon exports read.
-    /// </summary>
-    internal static class StoreSource
-    {
-        public const string UserCred = UserCredDataSet.BaseDataSetName;
-        public const string Code = CodeDataSet.BaseDataSetName;
     }
 }

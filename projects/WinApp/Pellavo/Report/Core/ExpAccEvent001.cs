@@ -32,7 +32,7 @@ namespace Pellavo.Report.Core
 	        string tWESCollBase = SqlBuilder.GetSourceTable (Translations.NSCollBase,dbSettings.TableMapping);			
 	        string tWESTaxonMap = SqlBuilder.GetSourceTable (Translations.NSTaxonMap,dbSettings.TableMapping);			
 	        string tWESTaxonBase= SqlBuilder.GetSourceTable (Translations.NSTaxonBase,dbSettings.TableMapping);			
-	        aUser = (UserCredDataSet)LookupDataSet.GetDataSet (DataSetName.UserCred);			
+	        aUser = (UserCredDataSet)LookupDataSet.GetDataSet (UserCredDataSet.BaseDataSetName);			
 	        // Rows are limited to the user's collection through the collection base join, and
 	        // ordered by event so rows of one event stay together in the file.
 	        SqlQuery = "SELECT e.ValEventID,e.ValEventNameID,e.ValEventKindAcc,e.ValEventType," + 
@@ -90,8 +90,8 @@ namespace Pellavo.Report.Core
             DataTable tCollItemDataTable;
             bool tHideOtherCollectorValues;    
 
-            aUser = (UserCredDataSet)LookupDataSet.GetDataSet (DataSetName.UserCred);            
-            CollectionTableRules.GetCollData (((CodeDataSet)LookupDataSet.GetDataSet (DataSetName.CodeColl)).CollectionTable,UserCredDataSetRules.CollID (aUser));
+            aUser = (UserCredDataSet)LookupDataSet.GetDataSet (UserCredDataSet.BaseDataSetName);            
+            CollectionTableRules.GetCollData (((CodeDataSet)LookupDataSet.GetDataSet (CodeDataSet.BaseDataSetName)).CollectionTable,UserCredDataSetRules.CollID (aUser));
             // Users without write access in the calling form get the hidden taxon value on the
             // rows filtered below.
             tHideOtherCollectorValues = !UserCredDataSetRules.IsUserInRole (aUser,CallingForm,AccessLevel.Write);

@@ -32,7 +32,7 @@ namespace Pellavo.Report.Core
 	        string tWESDVersion = SqlBuilder.GetSourceTable (Translations.NSDVersion,dbSettings.TableMapping);			
 	        string tWESDFormat  = SqlBuilder.GetSourceTable (Translations.NSDFormat,dbSettings.TableMapping);			
 	        string tWESDRepository = SqlBuilder.GetSourceTable (Translations.NSDRepository,dbSettings.TableMapping);			
-	        aUser = (UserCredDataSet)LookupDataSet.GetDataSet (DataSetName.UserCred);			
+	        aUser = (UserCredDataSet)LookupDataSet.GetDataSet (UserCredDataSet.BaseDataSetName);			
 
 	        SqlQuery = "SELECT e.ValCollEventID, (f.ValREP || f.ValREF || '.' || v.ValFileFormat) AS FileName, " +
                     "o.ValFileOriginalname AS FileOrigName, " +

@@ -277,8 +277,8 @@ namespace Pellavo.Report.Core {
             // its values are only meaningful right after a lookup that returned true.
             Pellavo.Data.Common.TaxonNameTableRow taxonNameRow = taxonNameTabe.NewRow();
 
-            userCredDataSet = (Pellavo.Data.Common.UserCredDataSet)this.LookupDataSet.GetDataSet(Pellavo.Data.DataSetNames.UserCred);
-            codeDataSet = (Pellavo.Data.Common.CodeDataSet)this.LookupDataSet.GetDataSet(Pellavo.Data.DataSetNames.Code);
+            userCredDataSet = (Pellavo.Data.Common.UserCredDataSet)this.LookupDataSet.GetDataSet(Pellavo.Data.Common.UserCredDataSet.BaseDataSetName);
+            codeDataSet = (Pellavo.Data.Common.CodeDataSet)this.LookupDataSet.GetDataSet(Pellavo.Data.Common.CodeDataSet.BaseDataSetName);
 
             // The current user's collection row drives scientific-name formatting, the parent
             // taxon groups, and whether item numbers are shown alphabetically. It is resolved

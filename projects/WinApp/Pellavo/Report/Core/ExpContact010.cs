@@ -19,7 +19,7 @@ namespace Pellavo.Report.Core
 			string cotName = SqlBuilder.GetSourceTable(TableName.CollOwnerType, dbSettings.TableMapping);
 			string cemName = SqlBuilder.GetSourceTable(TableName.CollEmployeeList, dbSettings.TableMapping);
 
-			UserCredDataSet userCredDataSet = (UserCredDataSet)LookupDataSet.GetDataSet(DataSetID.UserCred);
+			UserCredDataSet userCredDataSet = (UserCredDataSet)LookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName);
 			string deptJoin = UserCredDataSetRules.IsUserInRole(userCredDataSet, Role.Writer, AccessLevel.ADMINISTRATOR) ? " LEFT JOIN " : " INNER JOIN ";
 
 			// ContactStatus and LastEvent are each selected twice so the raw code stays in its own

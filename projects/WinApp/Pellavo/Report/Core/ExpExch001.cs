@@ -54,7 +54,7 @@ namespace Pellavo.Report.Core
 
             /* Get collection data from lookup dataset */
             UserCredDataSet userCredDataSet =
-                (UserCredDataSet)LookupDataSet.GetDataSet(DatabaseSchema.ctnUserCredDataSet);
+                (UserCredDataSet)LookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName);
 
             /* Set SQL for basic database query */
             SqlQuery = "select *" +
@@ -103,11 +103,11 @@ namespace Pellavo.Report.Core
 
             /* Get collection data from lookup dataset */
             UserCredDataSet userCredDataSet =
-                (UserCredDataSet)LookupDataSet.GetDataSet(DatabaseSchema.ctnUserCredDataSet);
+                (UserCredDataSet)LookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName);
             // The code dataset and collection row are fetched but not read again in this handler;
             // removing them changes nothing below unless a later step starts to use the collection
             // settings.
-            CodeDataSet codeDataSet = (CodeDataSet)LookupDataSet.GetDataSet(DatabaseSchema.ctnCodeDataSet);
+            CodeDataSet codeDataSet = (CodeDataSet)LookupDataSet.GetDataSet(CodeDataSet.BaseDataSetName);
             CollectionTableRow collTableRow =
                 CollectionTableRules.GetCollData(codeDataSet.CollectionTable,
                                                  UserCredDataSetRules.CollID(userCredDataSet));

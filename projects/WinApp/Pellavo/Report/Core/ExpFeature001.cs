@@ -22,7 +22,7 @@ namespace Pellavo.Report.Core
 
             /* Get collection data from lookup dataset */
             UserCredDataSet userCredDataSet =
-                (UserCredDataSet)LookupDataSet.GetDataSet(DatabaseSchema.ctnUserCredDataSet);
+                (UserCredDataSet)LookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName);
 
             /* Set SQL for basic database query */
             SqlQuery = "select * from " + strRDBMSLocality +

@@ -42,7 +42,7 @@ namespace Pellavo.Report.Core
 
             /* Get collection data from lookup dataset */
             UserCredDataSet userCredDataSet =
-                (UserCredDataSet)LookupDataSet.GetDataSet(DatabaseSchema.ctnUserCredDataSet);
+                (UserCredDataSet)LookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName);
 
             /* Set SQL for basic database query */
             SqlQuery =
@@ -78,11 +78,11 @@ namespace Pellavo.Report.Core
 
                     /* Get collection data from lookup dataset */
                     UserCredDataSet ucds =
-                        (UserCredDataSet)LookupDataSet.GetDataSet(DatabaseSchema.ctnUserCredDataSet);
+                        (UserCredDataSet)LookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName);
                     // The collection row is read only for its alpha coding setting below, for the
                     // collection of the current user.
                     CollectionTableRow ctr =
-                        CollectionTableRules.GetCollData(((CodeDataSet)LookupDataSet.GetDataSet(DatabaseSchema.ctnCodeDataSet)).CollectionTable,
+                        CollectionTableRules.GetCollData(((CodeDataSet)LookupDataSet.GetDataSet(CodeDataSet.BaseDataSetName)).CollectionTable,
                                   UserCredDataSetRules.CollID(ucds));
 
                     /* Check user role */

@@ -23,7 +23,7 @@ namespace Pellavo.Report.Core
                                                                                        {
             /* Get collection data from lookup dataset */
             UserCredDataSet userCredDataSet =
-                (UserCredDataSet)LookupDataSet.GetDataSet(DatabaseSchema.ctnUserCredDataSet);
+                (UserCredDataSet)LookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName);
 
             /* Set SQL for basic database query */
             SqlQuery = "exec " + DatabaseSchema.spsRDBMSReportGisAccessItem02 + " " +
@@ -54,10 +54,10 @@ namespace Pellavo.Report.Core
 
             /* Get collection data from lookup dataset */
             UserCredDataSet userCredDataSet =
-                (UserCredDataSet)LookupDataSet.GetDataSet(DatabaseSchema.ctnUserCredDataSet);
+                (UserCredDataSet)LookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName);
             // The collection table from this dataset gives the alpha coding setting for each
             // collection number met in the rows.
-            CodeDataSet codeDataSet = (CodeDataSet)LookupDataSet.GetDataSet(DatabaseSchema.ctnCodeDataSet);
+            CodeDataSet codeDataSet = (CodeDataSet)LookupDataSet.GetDataSet(CodeDataSet.BaseDataSetName);
 
             /* Get column references for easy use */
             DataColumn collectionNoColumn = dataTable.Columns["collectionno"];

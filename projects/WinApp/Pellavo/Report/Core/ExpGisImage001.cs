@@ -33,7 +33,7 @@ namespace Pellavo.Report.Core
          string objects = SqlBuilder.GetSourceTable("CollectionObject", dbSettings.TableMapping);
 
          // Load current collection ID
-         UserCredDataSet userCredDataSet = (UserCredDataSet)LookupDataSet.GetDataSet(LookupTableNames.UserCred);
+         UserCredDataSet userCredDataSet = (UserCredDataSet)LookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName);
 
          // Create SQL query
          base.SqlQuery =
@@ -68,8 +68,8 @@ namespace Pellavo.Report.Core
 
             DataTable dataTable = DataSet.Tables[0];
 
-            UserCredDataSet userCredDS = (UserCredDataSet)LookupDataSet.GetDataSet(LookupTableNames.UserCred);
-            CodeDataSet codeDS = (CodeDataSet)LookupDataSet.GetDataSet(LookupTableNames.Code);
+            UserCredDataSet userCredDS = (UserCredDataSet)LookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName);
+            CodeDataSet codeDS = (CodeDataSet)LookupDataSet.GetDataSet(CodeDataSet.BaseDataSetName);
 
             CollectionTableRow collData = CollectionTableRules.GetCollData(codeDS.CollectionTable, UserCredDataSetRules.CollID(userCredDS));
 

@@ -33,7 +33,7 @@ namespace Pellavo.Report.Core
          string survey = SqlBuilder.GetSourceTable("CollectionSurvey", dbSettings.TableMapping);
 
          // Load current collection ID
-         UserCredDataSet userCredDataSet = (UserCredDataSet)LookupDataSet.GetDataSet(LookupTableNames.UserCred);
+         UserCredDataSet userCredDataSet = (UserCredDataSet)LookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName);
 
          // Create SQL query
          base.SqlQuery =

@@ -40,7 +40,7 @@ namespace Pellavo.Report.Core
       string mapblock = SqlBuilder.GetSourceTable("MapBlock", dbSettings.TableMapping);
 
       // Load current collection ID
-      UserCredDataSet userCredDataSet = (UserCredDataSet)LookupDataSet.GetDataSet(LookupTableNames.UserCred);
+      UserCredDataSet userCredDataSet = (UserCredDataSet)LookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName);
 
       // Create SQL query
       base.SqlQuery =
@@ -207,8 +207,8 @@ namespace Pellavo.Report.Core
         #region Foreach DataRow
         string value;
 
-        UserCredDataSet userCredDS = (UserCredDataSet)LookupDataSet.GetDataSet(LookupTableNames.UserCred);
-        CodeDataSet codeDS = (CodeDataSet)LookupDataSet.GetDataSet(LookupTableNames.Code);
+        UserCredDataSet userCredDS = (UserCredDataSet)LookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName);
+        CodeDataSet codeDS = (CodeDataSet)LookupDataSet.GetDataSet(CodeDataSet.BaseDataSetName);
         CollectionTableRow collData = CollectionTableRules.GetCollData(codeDS.CollectionTable, UserCredDataSetRules.CollID(userCredDS));
 
         // Anyone below Admin level sees restricted items masked.

@@ -30,9 +30,9 @@ namespace Pellavo.Report.Core
          string dtArea=SqlBuilder.GetSourceTable("DtArea", dbSettings.TableMapping);
          string dtCatalogue=SqlBuilder.GetSourceTable("DtCatalogue", dbSettings.TableMapping);
 
-         UserCredDataSet userCredDataSet=(UserCredDataSet)LookupDataSet.GetDataSet(CacheKeys.UserCredDataSet);
+         UserCredDataSet userCredDataSet=(UserCredDataSet)LookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName);
 
-         CollectionTableRow collRow=CollectionTableRules.GetCollData(((CodeDataSet)LookupDataSet.GetDataSet(CacheKeys.ParmsCollectionDataSet)).CollectionTable, UserCredDataSetRules.CollID(userCredDataSet));
+         CollectionTableRow collRow=CollectionTableRules.GetCollData(((CodeDataSet)LookupDataSet.GetDataSet(CodeDataSet.BaseDataSetName)).CollectionTable, UserCredDataSetRules.CollID(userCredDataSet));
          string taxGroup=CollectionTableRules.GetTaxGroup(DbSettings, collRow, "DtCatalogue", "splNrOrder", false);
 
          // Rows are limited to find locations with a stored image and to relations whose
@@ -228,7 +228,7 @@ namespace Pellavo.Report.Core
        string dtMunicipality = SqlBuilder.GetSourceTable("DtMunicipality", dbSettings.TableMapping);
        string dtProvince = SqlBuilder.GetSourceTable("DtProvince", dbSettings.TableMapping);
 
-       UserCredDataSet userCredDataSet = (UserCredDataSet)LookupDataSet.GetDataSet(CacheKeys.UserCredDataSet);
+       UserCredDataSet userCredDataSet = (UserCredDataSet)LookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName);
 
        // The catalogue join here is INNER, so locations without a catalogue row are excluded,
        // unlike the base query.
@@ -291,8 +291,8 @@ namespace Pellavo.Report.Core
 
          // The collection row is read when the handler runs, so the alpha item setting follows the
          // credentials cached at that time.
-         UserCredDataSet userCredDataSet2 = (UserCredDataSet)LookupDataSet.GetDataSet(CacheKeys.UserCredDataSet);
-         CollectionTableRow collRow = CollectionTableRules.GetCollData(((CodeDataSet)LookupDataSet.GetDataSet(CacheKeys.ParmsCollectionDataSet)).CollectionTable, UserCredDataSetRules.CollID(userCredDataSet2));
+         UserCredDataSet userCredDataSet2 = (UserCredDataSet)LookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName);
+         CollectionTableRow collRow = CollectionTableRules.GetCollData(((CodeDataSet)LookupDataSet.GetDataSet(CodeDataSet.BaseDataSetName)).CollectionTable, UserCredDataSetRules.CollID(userCredDataSet2));
 
          dt = DataSet.Tables[0];
 
@@ -374,9 +374,9 @@ namespace Pellavo.Report.Core
          string dtArea=SqlBuilder.GetSourceTable("DtArea", dbSettings.TableMapping);
          string dtCatalogue=SqlBuilder.GetSourceTable("DtCatalogue", dbSettings.TableMapping);
 
-         UserCredDataSet userCredDataSet=(UserCredDataSet)LookupDataSet.GetDataSet(CacheKeys.UserCredDataSet);
+         UserCredDataSet userCredDataSet=(UserCredDataSet)LookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName);
 
-         CollectionTableRow collRow=CollectionTableRules.GetCollData(((CodeDataSet)LookupDataSet.GetDataSet(CacheKeys.ParmsCollectionDataSet)).CollectionTable, UserCredDataSetRules.CollID(userCredDataSet));
+         CollectionTableRow collRow=CollectionTableRules.GetCollData(((CodeDataSet)LookupDataSet.GetDataSet(CodeDataSet.BaseDataSetName)).CollectionTable, UserCredDataSetRules.CollID(userCredDataSet));
          string taxGroup=CollectionTableRules.GetTaxGroup(DbSettings, collRow, "DtCatalogue", "splNrOrder", false);
          // Without DISTINCT, a location with several images appears once per image.
          this.SqlQuery=@"
@@ -463,7 +463,7 @@ namespace Pellavo.Report.Core
          string dtMunicipality=SqlBuilder.GetSourceTable("DtMunicipality", dbSettings.TableMapping);
          string dtProvince=SqlBuilder.GetSourceTable("DtProvince", dbSettings.TableMapping);
 
-         UserCredDataSet userCredDataSet=(UserCredDataSet)LookupDataSet.GetDataSet(CacheKeys.UserCredDataSet);
+         UserCredDataSet userCredDataSet=(UserCredDataSet)LookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName);
 
          this.SqlQuery=@"
             SELECT DISTINCT c.txtObjectNumber, "+

@@ -29,7 +29,7 @@ namespace Pellavo.Report.Core
          string dtActivity=SqlBuilder.GetSourceTable("DtActivity", dbSettings.TableMapping);
          string dtCatLcn=SqlBuilder.GetSourceTable("DtCatLcn", dbSettings.TableMapping);
 
-         UserCredDataSet userCredDataSet=(UserCredDataSet)LookupDataSet.GetDataSet(CacheKeys.UserCredDataSet);
+         UserCredDataSet userCredDataSet=(UserCredDataSet)LookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName);
 
          // No participant filter is applied, so inspections from every collection are returned.
          // DISTINCT removes duplicates caused by plans with many relations.

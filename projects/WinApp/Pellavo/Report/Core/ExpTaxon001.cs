@@ -23,8 +23,8 @@ namespace Pellavo.Report.Core
 			var taxRank = Caltevan.Data.Access.SqlBuilder.GetSourceTable("TaxRank", dbSettings.TableMapping);
 			var tax = Caltevan.Data.Access.SqlBuilder.GetSourceTable("Tax", dbSettings.TableMapping);
 			var taxTax = Caltevan.Data.Access.SqlBuilder.GetSourceTable("TaxTax", dbSettings.TableMapping);
-			var collData = (Pellavo.Data.Common.UserCredDataSet)this.LookupDataSet.GetDataSet(Pellavo.Data.Common.StoreSource.UserCred);
-			var codeData = (Pellavo.Data.Common.CodeDataSet)this.LookupDataSet.GetDataSet(Pellavo.Data.Common.StoreSource.Code);
+			var collData = (Pellavo.Data.Common.UserCredDataSet)this.LookupDataSet.GetDataSet(Pellavo.Data.Common.UserCredDataSet.BaseDataSetName);
+			var codeData = (Pellavo.Data.Common.CodeDataSet)this.LookupDataSet.GetDataSet(Pellavo.Data.Common.CodeDataSet.BaseDataSetName);
 			var collTable = codeData.CollectionTable;
 			var collRow = Pellavo.Data.Rules.CollectionTableRules.GetCollData(collTable, Pellavo.Data.Rules.UserCredDataSetRules.CollID(collData));
 			var domainGroup = Pellavo.Data.Rules.CollectionTableRules.GetTaxGroup(DbSettings, collRow, "Tax", "DomainGroup", false);
@@ -89,8 +89,8 @@ namespace Pellavo.Report.Core
 			// One row is reused as the lookup buffer for every source row, so each successful
 			// lookup overwrites the values from the previous one.
 			var taxonNameRow = taxonNameTable.NewRow();
-			var collData = (Pellavo.Data.Common.UserCredDataSet)this.LookupDataSet.GetDataSet(Pellavo.Data.Common.StoreSource.UserCred);
-			var codeData = (Pellavo.Data.Common.CodeDataSet)this.LookupDataSet.GetDataSet(Pellavo.Data.Common.StoreSource.Code);
+			var collData = (Pellavo.Data.Common.UserCredDataSet)this.LookupDataSet.GetDataSet(Pellavo.Data.Common.UserCredDataSet.BaseDataSetName);
+			var codeData = (Pellavo.Data.Common.CodeDataSet)this.LookupDataSet.GetDataSet(Pellavo.Data.Common.CodeDataSet.BaseDataSetName);
 			var collRow = Pellavo.Data.Rules.CollectionTableRules.GetCollData(codeData.CollectionTable, Pellavo.Data.Rules.UserCredDataSetRules.CollID(collData));
 			// Get source columns
 			

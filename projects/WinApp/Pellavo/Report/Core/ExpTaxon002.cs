@@ -61,8 +61,8 @@ namespace Pellavo.Report.Core
 				return;
 			// Get already existing table.
 			var srcQuery = this.DataSet.Tables[0];
-			var collData = (Pellavo.Data.Common.UserCredDataSet)this.LookupDataSet.GetDataSet(Pellavo.Data.Common.StoreSource.UserCred);
-			var codeData = (Pellavo.Data.Common.CodeDataSet)this.LookupDataSet.GetDataSet(Pellavo.Data.Common.StoreSource.Code);
+			var collData = (Pellavo.Data.Common.UserCredDataSet)this.LookupDataSet.GetDataSet(Pellavo.Data.Common.UserCredDataSet.BaseDataSetName);
+			var codeData = (Pellavo.Data.Common.CodeDataSet)this.LookupDataSet.GetDataSet(Pellavo.Data.Common.CodeDataSet.BaseDataSetName);
 			var collTable = codeData.CollectionTable;
 			var collRow = Pellavo.Data.Rules.CollectionTableRules.GetCollData(collTable, Pellavo.Data.Rules.UserCredDataSetRules.CollID(collData));
 

@@ -23,8 +23,8 @@ namespace Pellavo.Report.Core
 			var docFile = Caltevan.Data.Access.SqlBuilder.GetSourceTable("DocFile", dbSettings.TableMapping);
 			var taxonName = Caltevan.Data.Access.SqlBuilder.GetSourceTable("TaxonName", dbSettings.TableMapping);
 			var taxon = Caltevan.Data.Access.SqlBuilder.GetSourceTable("Taxon", dbSettings.TableMapping);
-			var collData = (Pellavo.Data.Common.UserCredDataSet)this.LookupDataSet.GetDataSet(Pellavo.Data.Common.StoreSource.UserCred);
-			var codeData = (Pellavo.Data.Common.CodeDataSet)this.LookupDataSet.GetDataSet(Pellavo.Data.Common.StoreSource.Code);
+			var collData = (Pellavo.Data.Common.UserCredDataSet)this.LookupDataSet.GetDataSet(Pellavo.Data.Common.UserCredDataSet.BaseDataSetName);
+			var codeData = (Pellavo.Data.Common.CodeDataSet)this.LookupDataSet.GetDataSet(Pellavo.Data.Common.CodeDataSet.BaseDataSetName);
 			var collTable = codeData.CollectionTable;
 			var collRow = Pellavo.Data.Rules.CollectionTableRules.GetCollData(collTable, Pellavo.Data.Rules.UserCredDataSetRules.CollID(collData));
 			var domainGroup = Pellavo.Data.Rules.CollectionTableRules.GetTaxGroup(DbSettings, collRow, "Taxon", "DomainGroup", false);

@@ -34,8 +34,8 @@ namespace Pellavo.Report.Core
 			string equipTable		= SqlBuilder.GetSourceTable( TableAlias.Equipment, dbSettings.TableMapping );
 			string locationTable	= SqlBuilder.GetSourceTable( TableAlias.Location, dbSettings.TableMapping );
 
-			UserCredDataSet ucred = (UserCredDataSet) LookupDataSet.GetDataSet( Lookup.User );
-			CollectionTableRow collRow	= CollectionTableRules.GetCollData( ( (CodeDataSet) LookupDataSet.GetDataSet( Lookup.Collection ) ).CollectionTable, UserCredDataSetRules.CollID(ucred) );
+			UserCredDataSet ucred = (UserCredDataSet) LookupDataSet.GetDataSet( UserCredDataSet.BaseDataSetName );
+			CollectionTableRow collRow	= CollectionTableRules.GetCollData( ( (CodeDataSet) LookupDataSet.GetDataSet( CodeDataSet.BaseDataSetName ) ).CollectionTable, UserCredDataSetRules.CollID(ucred) );
 			int collID					= UserCredDataSetRules.CollID(ucred);
 			string taxGroup		= CollectionTableRules.GetTaxGroup( DbSettings, collRow, TableAlias.WaypointKind, DbCommon.CollectionId, false );
 			string wpHeader = 5.ToString();
@@ -217,7 +217,7 @@ namespace Pellavo.Report.Core
 		public GMapLoc002( DbSettings dbSettings, ILookupDataSet lookupDataSet ) : base( dbSettings, lookupDataSet )
 		{
 			string wpTable			= SqlBuilder.GetSourceTable( TableAlias.Waypoint, dbSettings.TableMapping );
-			UserCredDataSet ucred = (UserCredDataSet) LookupDataSet.GetDataSet( Lookup.User );
+			UserCredDataSet ucred = (UserCredDataSet) LookupDataSet.GetDataSet( UserCredDataSet.BaseDataSetName );
 			string span				= 7.ToString();
 
 			SqlQuery						=
@@ -292,7 +292,7 @@ namespace Pellavo.Report.Core
 			string equipTable		= SqlBuilder.GetSourceTable( TableAlias.Equipment, dbSettings.TableMapping );
 			string locationTable	= SqlBuilder.GetSourceTable( TableAlias.Location, dbSettings.TableMapping );
 
-			UserCredDataSet ucred = (UserCredDataSet) LookupDataSet.GetDataSet( Lookup.User );
+			UserCredDataSet ucred = (UserCredDataSet) LookupDataSet.GetDataSet( UserCredDataSet.BaseDataSetName );
 			int iItmGrp			= 0;
 			string itmGrpType	= iItmGrp.ToString();
 			int iWpOrder		= 4;
@@ -506,7 +506,7 @@ namespace Pellavo.Report.Core
 			DataColumn colN				= DataSet.Tables[0].Columns["Longitude"];
 			DataColumn colName		= DataSet.Tables[0].Columns["Name"];
 			DataColumn colArticle	= DataSet.Tables[0].Columns["ArticleNo"];
-			UserCredDataSet ucred = (UserCredDataSet) LookupDataSet.GetDataSet( Lookup.User );
+			UserCredDataSet ucred = (UserCredDataSet) LookupDataSet.GetDataSet( UserCredDataSet.BaseDataSetName );
 
 			xmlDoc							=	new XmlTextWriter( fileName, Encoding.UTF8 ); 
 			xmlDoc.Formatting				= Formatting.Indented;

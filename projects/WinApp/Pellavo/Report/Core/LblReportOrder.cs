@@ -22,7 +22,7 @@ namespace Pellavo.Report.Core
 			string defSiteTable = SqlBuilder.GetSourceTable( TableAlias.DeficiencySite, dbSettings.TableMapping );
 			string itemTable 	= SqlBuilder.GetSourceTable( TableAlias.Item, dbSettings.TableMapping );
 
-			UserCredDataSet ucred = (UserCredDataSet) LookupDataSet.GetDataSet( Lookup.User );
+			UserCredDataSet ucred = (UserCredDataSet) LookupDataSet.GetDataSet( UserCredDataSet.BaseDataSetName );
 
 			SqlQuery				=
 				"SELECT DEF.Def_ItmGrpName AS 'Def_ItmGrpName', " + 
@@ -96,7 +96,7 @@ namespace Pellavo.Report.Core
 			string deficTable	= SqlBuilder.GetSourceTable( TableAlias.Deficiency, dbSettings.TableMapping );
 			string defSiteTable = SqlBuilder.GetSourceTable( TableAlias.DeficiencySite, dbSettings.TableMapping );
 
-			UserCredDataSet ucred = (UserCredDataSet) LookupDataSet.GetDataSet( Lookup.User );
+			UserCredDataSet ucred = (UserCredDataSet) LookupDataSet.GetDataSet( UserCredDataSet.BaseDataSetName );
 
 			SqlQuery				=
 				"SELECT DEF.Def_ItmGrpName AS 'Def_ItmGrpName', " + 

@@ -502,12 +502,10 @@ namespace Pellavo.Report.Core
         }
 
         /// <summary>
-        /// Lookup data set names and source tables of the funding, exchange, feature and GIS exports.
+        /// Source tables of the funding, exchange, feature and GIS exports.
         /// </summary>
         protected static class DatabaseSchema
         {
-            public const string ctnUserCredDataSet = Pellavo.Data.Common.UserCredDataSet.BaseDataSetName;
-            public const string ctnCodeDataSet = Pellavo.Data.Common.CodeDataSet.BaseDataSetName;
             public const string ctnRDBMSLocality = "Locality";
             public const string ctnRDBMSEvent = "Event";
             public const string ctnRDBMSEventBase = "EventBase";
@@ -520,38 +518,6 @@ namespace Pellavo.Report.Core
             public const string ctnRDBMSCollObjectVsCollectionObject = "CollObjectVsCollectionObject";
             public const string spsRDBMSReportGisAccessItem02 = "ReportGisAccessItem02";
             public const string ConTextUni = "";
-        }
-
-        /// <summary>
-        /// Names of the lookup data sets (StaticDataSet.LookupData) under the names the reports use.
-        /// </summary>
-        protected static class CacheKeys
-        {
-            public const string UserCredDataSet = Pellavo.Data.Common.UserCredDataSet.BaseDataSetName;
-            public const string ParmsCollectionDataSet = Pellavo.Data.Common.CodeDataSet.BaseDataSetName;
-        }
-
-        protected static class LookupTableNames
-        {
-            public const string UserCred = Pellavo.Data.Common.UserCredDataSet.BaseDataSetName;
-            public const string Code = Pellavo.Data.Common.CodeDataSet.BaseDataSetName;
-        }
-
-        protected static class DataSetName
-        {
-            public const string UserCred = Pellavo.Data.Common.UserCredDataSet.BaseDataSetName;
-            public const string CodeColl = Pellavo.Data.Common.CodeDataSet.BaseDataSetName;
-        }
-
-        protected static class DataSetID
-        {
-            public const string UserCred = Pellavo.Data.Common.UserCredDataSet.BaseDataSetName;
-        }
-
-        protected static class Lookup
-        {
-            public const string User = Pellavo.Data.Common.UserCredDataSet.BaseDataSetName;
-            public const string Collection = Pellavo.Data.Common.CodeDataSet.BaseDataSetName;
         }
 
         /// <summary>
