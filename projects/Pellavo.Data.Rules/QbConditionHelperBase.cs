@@ -113,7 +113,7 @@ namespace Pellavo.Data.Rules
                 if (condition.Caption.Equals("~", StringComparison.OrdinalIgnoreCase))
                 {
                     condition.Id += "_" + Field.ToString(row.ValCondSeq);
-                    condition.Status = ConditionStatus.ReadOnly;
+                    condition.Status = ConditionStatus.VisibleProtected;
                 }
                 if (condition.FieldName.Equals("CollID", StringComparison.OrdinalIgnoreCase))
                 {
@@ -123,9 +123,9 @@ namespace Pellavo.Data.Rules
                     // current collection. This requires a "CollectionCode" entry in dataViews,
                     // even when the parameter is null.
                     if (dataViews["CollectionCode"].Count > 1)
-                        condition.Status = ConditionStatus.EnabledAndVisible;
+                        condition.Status = ConditionStatus.VisibleEnabled;
                     else
-                        condition.Status = ConditionStatus.ReadOnly;
+                        condition.Status = ConditionStatus.VisibleProtected;
                 }
                 else if (condition.FieldName.Equals("ItemID") && condition.TableName.Equals("APP_QueryItem"))
                 {
@@ -137,7 +137,7 @@ namespace Pellavo.Data.Rules
                 }
                 else if (condition.FieldName.Equals("DwC-IDParam") && condition.TableName.Equals("APP_QueryAccn"))
                 {
-                    condition.Status = ConditionStatus.EnabledAndVisible;
+                    condition.Status = ConditionStatus.VisibleEnabled;
                 }
 
                 value = Field.ToString(row.ValDataType);
@@ -709,7 +709,7 @@ namespace Pellavo.Data.Rules
                 return;
             }
             bool bVal = Convert.ToBoolean(e.Condition.Value);
-            if (e.Condition.Status == ConditionStatus.OptionalAndVisible)
+            if (e.Condition.Status == ConditionStatus.VisibleEnabled)
             {
                 if (bVal)
                 {

@@ -33,7 +33,7 @@ namespace QueryBuilder.Windows
     {
       InitializeComponent();
       
-        // Filtering must be on for FilterNode to run, and FilterNode hides NotSearchable rows.
+        // Filtering must be on for FilterNode to run, and FilterNode hides Hidden rows.
         _TreeList.OptionsBehavior.EnableFiltering = true;
         
         _repositorySortOrder.Items.Add(ResourceEnumConverter.ConvertToString(SortOrderType.None));
@@ -79,7 +79,7 @@ namespace QueryBuilder.Windows
             
             // The checks run in this order and the first match cancels the editor. "Partial"
             // checks block the operator, value and sort cells of a row that is not selected,
-            // unless the row is flagged NotSelectable.
+            // unless the row is flagged Excluded.
             if (this.SelectedOperatorNotAllowed(item, selectedColumn) || this.SelectedOperatorPartialNotAllowed(item, selectedColumn)) {
                 e.Cancel = true; 
                 return;
@@ -446,11 +446,11 @@ namespace QueryBuilder.Windows
 
     /// <summary>
     /// Returns -1 for no icon, 0 for a data condition and 1 for sort only. A row that both filters
-    /// and sorts shows 0, because data is checked first. NotSearchable rows never get an icon.
+    /// and sorts shows 0, because data is checked first. Hidden rows never get an icon.
     /// </summary>
     private int SetRowNodeStateImage(QbCondition item)
     {
-      if ((item.Status & QbConditionStatus.NotSearchable) == QbConditionStatus.NotSearchable) {
+      if ((item.Status & QbConditionStatus.Hidden) == QbConditionStatus.Hidden) {
         return -1;
       }
 
@@ -474,7 +474,7 @@ namespace QueryBuilder.Windows
         return;
       }
 
-      // Only hides nodes. Nodes that are not NotSearchable leave the filter decision to the tree
+      // Only hides nodes. Nodes that are not Hidden leave the filter decision to the tree
       // list.
       if (this.NotVisible(item) == true) {
           e.Node.Visible = false;
@@ -734,7 +734,7 @@ namespace QueryBuilder.Windows
     
     private void CustomCellEditValue(QbCondition item,  GetCustomNodeCellEditEventArgs e)
     {
-      // isFormat true ignores NotEditable, so a locked row still shows its value through the typed
+      // isFormat true ignores Protected, so a locked row still shows its value through the typed
       // editor. Only IsNull and IsNotNull leave the default editor, since they take no value.
       if (this.EditDataNotAllowed(item, e.Column, true) == true) {
         return;
@@ -957,7 +957,7 @@ namespace QueryBuilder.Windows
     
     private void CustomCellEditActiveDisplay(QbCondition item,  GetCustomNodeCellEditEventArgs e)
     {
-      // Sort cells that cannot be sorted at all get the plain string editor. NotEditable is
+      // Sort cells that cannot be sorted at all get the plain string editor. Protected is
       // ignored here, because isFormat is true.
       if (this.EditSortDisplayNotAllowed(item, e.Column, true) == true) {
         e.RepositoryItem = _repositoryString;
@@ -972,9 +972,9 @@ namespace QueryBuilder.Windows
         return false;
       }
 
-      // The select box is locked when any one of NotSelectable, NotEditable or NotDeleteable is
+      // The select box is locked when any one of Excluded, Protected or Required is
       // set.
-      return ((item.Status & QbConditionStatus.NotSelectable) == QbConditionStatus.NotSelectable || (item.Status & QbConditionStatus.NotEditable) == QbConditionStatus.NotEditable || (item.Status & QbConditionStatus.NotDeleteable) == QbConditionStatus.NotDeleteable);
+      return ((item.Status & QbConditionStatus.Excluded) == QbConditionStatus.Excluded || (item.Status & QbConditionStatus.Protected) == QbConditionStatus.Protected || (item.Status & QbConditionStatus.Required) == QbConditionStatus.Required);
     }
 
 
@@ -986,7 +986,7 @@ namespace QueryBuilder.Windows
       }
 
       // With no operators or only one, there is nothing to choose, so the operator cell is locked.
-      return item.Operators == null || item.Operators.Count <= 1 || (item.Status & QbConditionStatus.NotEditable) == QbConditionStatus.NotEditable;
+      return item.Operators == null || item.Operators.Count <= 1 || (item.Status & QbConditionStatus.Protected) == QbConditionStatus.Protected;
     }
 
 
@@ -997,9 +997,9 @@ namespace QueryBuilder.Windows
         return false;
       }  
 
-      // Blocks the operator cell until the row is selected. NotSelectable rows are exempt, since
+      // Blocks the operator cell until the row is selected. Excluded rows are exempt, since
       // they cannot be selected.
-      return !item.IsSelected && !((item.Status & QbConditionStatus.NotSelectable) == QbConditionStatus.NotSelectable);
+      return !item.IsSelected && !((item.Status & QbConditionStatus.Excluded) == QbConditionStatus.Excluded);
     }
 
 
@@ -1021,7 +1021,7 @@ namespace QueryBuilder.Windows
         return true;
       }
       
-      if (isFormat == false && (item.Status & QbConditionStatus.NotEditable) == QbConditionStatus.NotEditable) {
+      if (isFormat == false && (item.Status & QbConditionStatus.Protected) == QbConditionStatus.Protected) {
         return true;
       }
 
@@ -1036,7 +1036,7 @@ namespace QueryBuilder.Windows
         return false;
       }
 
-      return !item.IsSelected && !((item.Status & QbConditionStatus.NotSelectable) == QbConditionStatus.NotSelectable);
+      return !item.IsSelected && !((item.Status & QbConditionStatus.Excluded) == QbConditionStatus.Excluded);
     }
 
     
@@ -1057,7 +1057,7 @@ namespace QueryBuilder.Windows
         return true;
       }
 
-      if (isFormat == false && (item.Status & QbConditionStatus.NotEditable) == QbConditionStatus.NotEditable) {
+      if (isFormat == false && (item.Status & QbConditionStatus.Protected) == QbConditionStatus.Protected) {
         return true;
       }
 
@@ -1072,16 +1072,16 @@ namespace QueryBuilder.Windows
          return false;
        }
 
-       return !item.IsSelected && !((item.Status & QbConditionStatus.NotSelectable) == QbConditionStatus.NotSelectable);
+       return !item.IsSelected && !((item.Status & QbConditionStatus.Excluded) == QbConditionStatus.Excluded);
      }
     
     
     /// <summary>
-    /// A condition flagged NotSearchable is hidden from the tree by the filter event.
+    /// A condition flagged Hidden is hidden from the tree by the filter event.
     /// </summary>
     private bool NotVisible(QbCondition item) 
     {
-       if ((item.Status & QbConditionStatus.NotSearchable) == QbConditionStatus.NotSearchable) {
+       if ((item.Status & QbConditionStatus.Hidden) == QbConditionStatus.Hidden) {
          return true;
        }
 

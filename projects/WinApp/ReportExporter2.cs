@@ -614,9 +614,9 @@ internal sealed class ReportExporter2
 
                     // Marked read-only and value-updated so that the collection value is used as
                     // given when the SQL is built.
-                    findForm.Status = (ConditionStatus.Readonly |
+                    findForm.Status = (ConditionStatus.VisibleProtected |
 
-                                       ConditionStatus.ValueUpdated);
+                                       ConditionStatus.None);
 
                 }
 

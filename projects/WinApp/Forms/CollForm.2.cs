@@ -142,10 +142,10 @@ namespace WinApp.Forms
       this.rowITIS.Visible = SysConfig.Value.NomenclType == NomenclType.Zoological;
       this.rowMycoBank.Visible = SysConfig.Value.NomenclType == NomenclType.Botanical;
 
-      this.diversitasExCheckBox.Status = SysConfig.Value.NomenclType == NomenclType.Botanical ? ConditionStatus.Active : ConditionStatus.SelectionOnly;
+      this.diversitasExCheckBox.Status = SysConfig.Value.NomenclType == NomenclType.Botanical ? ConditionStatus.VisibleEnabled : ConditionStatus.VisibleProtected;
       // Bit 512 of the module flags decides whether the accession type condition can be searched
       // or only selected.
-      this.accTypeSpecCheckBox.Status = ((int)SysConfig.Value.Modules & 512) == 512 ? ConditionStatus.Active : ConditionStatus.SelectionOnly;
+      this.accTypeSpecCheckBox.Status = ((int)SysConfig.Value.Modules & 512) == 512 ? ConditionStatus.VisibleEnabled : ConditionStatus.VisibleProtected;
 
       this.itemCollTypesView.Filter = codeData.DataColumnTable.ColAttributeType.ColumnName + " = " + ((int)AttributeType.Accession).ToString();
       this.itemCollTypesView.Sort = codeData.DataColumnTable.ColSortSeq.ColumnName;
@@ -437,9 +437,9 @@ namespace WinApp.Forms
       row_NITA_LOANLIM_COLL.Visible = collType == CollType.Living;
 
       this.placeCodeBtn.Status =
-        collType == CollType.Living ? ConditionStatus.Active : ConditionStatus.SelectionOnly;
+        collType == CollType.Living ? ConditionStatus.VisibleEnabled : ConditionStatus.VisibleProtected;
       this.undertakingsBtn.Status =
-        collType == CollType.Living ? ConditionStatus.Active : ConditionStatus.SelectionOnly;
+        collType == CollType.Living ? ConditionStatus.VisibleEnabled : ConditionStatus.VisibleProtected;
 
       // configuration of coll specific fields
       collectionGrid.Tag = null;
@@ -463,7 +463,7 @@ namespace WinApp.Forms
       // The fossil age column is always shown, after any columns added before it.
       this.treeCol_NITA_FOSSIL_AGE.VisibleIndex = ++treeNextIdx;
 
-      this.rowOWNING_INSTITUTE_NAME.Status = collType == CollType.Living ? ConditionStatus.Active : ConditionStatus.SelectionOnly;
+      this.rowOWNING_INSTITUTE_NAME.Status = collType == CollType.Living ? ConditionStatus.VisibleEnabled : ConditionStatus.VisibleProtected;
 
       // The loan type combo is filled here as well as on table reload, so it has data before any
       // reload happens.

@@ -1203,19 +1203,19 @@ namespace WinApp.Forms
             string seekTable = this.seekData.CollObject01View.TableName;
             Pellavo.Data.Common.CollObject01View seekView = this.seekData.CollObject01View;
             FormLayout.InitCondition(this.collIdCondition, seekTable, seekView.ColCollID, QueryBuilder.Common.ConditionStatus.Hidden);
-            FormLayout.InitCondition(this.itemNoCondition, seekTable, seekView.ColItemNo, QueryBuilder.Common.ConditionStatus.Active);
-            FormLayout.InitCondition(this.xg, seekTable, seekView.ColItemConsNo, QueryBuilder.Common.ConditionStatus.Active);
-            FormLayout.InitCondition(this.aqb, seekTable, seekView.ColAccNoCons, QueryBuilder.Common.ConditionStatus.Active);
-            FormLayout.InitCondition(this.collectionCondition, seekTable, seekView.ColIsCurrent, QueryBuilder.Common.ConditionStatus.Active);
-            FormLayout.InitCondition(this.countryCondition, seekTable, seekView.ColCountryCode, QueryBuilder.Common.ConditionStatus.Active);
-            FormLayout.InitCondition(this.eventCondition, seekTable, seekView.ColEventID, QueryBuilder.Common.ConditionStatus.Active);
-            FormLayout.InitCondition(this.taxRankCondition, seekTable, seekView.ColGroupID, QueryBuilder.Common.ConditionStatus.Active);
-            FormLayout.InitCondition(this.repositoryItemLookUpEditTRankGroup, seekTable, seekView.ColGroupIDParent, QueryBuilder.Common.ConditionStatus.Active);
-            FormLayout.InitCondition(this.placeCodeBtn, seekTable, seekView.ColPlaceCode, QueryBuilder.Common.ConditionStatus.Active);
-            FormLayout.InitCondition(this.undertakingsBtn, seekTable, seekView.ColProjectID, QueryBuilder.Common.ConditionStatus.Active);
-            FormLayout.InitCondition(this.diversitasExCheckBox, seekTable, seekView.ColExternalRef, QueryBuilder.Common.ConditionStatus.Active);
-            FormLayout.InitCondition(this.accTypeSpecCheckBox, seekTable, seekView.ColAccTypeID, QueryBuilder.Common.ConditionStatus.Active);
-            FormLayout.InitCondition(this.rowOWNING_INSTITUTE_NAME, seekTable, seekView.ColProvider, QueryBuilder.Common.ConditionStatus.Active);
+            FormLayout.InitCondition(this.itemNoCondition, seekTable, seekView.ColItemNo, QueryBuilder.Common.ConditionStatus.VisibleEnabled);
+            FormLayout.InitCondition(this.xg, seekTable, seekView.ColItemConsNo, QueryBuilder.Common.ConditionStatus.VisibleEnabled);
+            FormLayout.InitCondition(this.aqb, seekTable, seekView.ColAccNoCons, QueryBuilder.Common.ConditionStatus.VisibleEnabled);
+            FormLayout.InitCondition(this.collectionCondition, seekTable, seekView.ColIsCurrent, QueryBuilder.Common.ConditionStatus.VisibleEnabled);
+            FormLayout.InitCondition(this.countryCondition, seekTable, seekView.ColCountryCode, QueryBuilder.Common.ConditionStatus.VisibleEnabled);
+            FormLayout.InitCondition(this.eventCondition, seekTable, seekView.ColEventID, QueryBuilder.Common.ConditionStatus.VisibleEnabled);
+            FormLayout.InitCondition(this.taxRankCondition, seekTable, seekView.ColGroupID, QueryBuilder.Common.ConditionStatus.VisibleEnabled);
+            FormLayout.InitCondition(this.repositoryItemLookUpEditTRankGroup, seekTable, seekView.ColGroupIDParent, QueryBuilder.Common.ConditionStatus.VisibleEnabled);
+            FormLayout.InitCondition(this.placeCodeBtn, seekTable, seekView.ColPlaceCode, QueryBuilder.Common.ConditionStatus.VisibleEnabled);
+            FormLayout.InitCondition(this.undertakingsBtn, seekTable, seekView.ColProjectID, QueryBuilder.Common.ConditionStatus.VisibleEnabled);
+            FormLayout.InitCondition(this.diversitasExCheckBox, seekTable, seekView.ColExternalRef, QueryBuilder.Common.ConditionStatus.VisibleEnabled);
+            FormLayout.InitCondition(this.accTypeSpecCheckBox, seekTable, seekView.ColAccTypeID, QueryBuilder.Common.ConditionStatus.VisibleEnabled);
+            FormLayout.InitCondition(this.rowOWNING_INSTITUTE_NAME, seekTable, seekView.ColProvider, QueryBuilder.Common.ConditionStatus.VisibleEnabled);
 
             // 
             // repository items

@@ -57,10 +57,10 @@ namespace WinApp.Forms
 						string sourceTable = Caltevan.Data.Access.SqlBuilder.GetSourceTable("COLL_OBJECT_ID", Pellavo.Data.Rules.DbConfig.DbSettings.TableMapping);
 						extraSelectText = "SELECT DISTINCT " + sourceTable + "." + "COLL_OBJECT_ID {0}";
 					}
-					// The collection condition is switched to LoadAllData only while the WHERE
+					// The collection condition is switched to Excluded only while the WHERE
 					// text is built and set back to SetValue right after. Moving BuildSQLWhere
 					// outside this pair builds the query with the wrong condition mode.
-					collectionCondition.Status = QueryBuilder.Common.ConditionStatus.LoadAllData;
+					collectionCondition.Status = QueryBuilder.Common.ConditionStatus.Excluded;
 
 					System.Data.IDbCommand cmd = advancedSearch.BuildSQLWhere(null);
 					// The built command text is put into the {0} slot of the SELECT DISTINCT
@@ -68,7 +68,7 @@ namespace WinApp.Forms
 					// COLL_OBJECT_ID with its mapped source table.
 					cmd.CommandText = string.Format(extraSelectText, cmd.CommandText);
 
-					collectionCondition.Status = QueryBuilder.Common.ConditionStatus.SetValue;
+					collectionCondition.Status = QueryBuilder.Common.ConditionStatus.VisibleEnabled;
 
 					Caltevan.Data.Rules.DataSetRules.SeekDataDirect(Pellavo.Data.Rules.DbConfig.DbSettings, dataTableView, cmd, sortOrder);
 				}

@@ -196,7 +196,7 @@ namespace WinApp.Forms {
 			qbc.InputType = InputType.Integer;
 			qbc.IsSelected = true;
 			qbc.OperatorDefault = OperatorType.Equal;
-			qbc.Status = ConditionStatus.FieldFilter;
+			qbc.Status = ConditionStatus.Hidden;
 			conditions.Add(qbc);
 
 			// Changing Width raises the resize and layout events again after the bindings, filter

@@ -427,7 +427,7 @@ namespace WinApp.Forms
             }
 
             // Turn smart input on or off based on permission level
-            SpecialCondition.Status = UserCredDataSetRules.IsUserInRole(StaticDataSet.UserCred, accessKey, AccessLevel.ReadWrite) ? ConditionStatus.Enabled : ConditionStatus.ReadOnly;
+            SpecialCondition.Status = UserCredDataSetRules.IsUserInRole(StaticDataSet.UserCred, accessKey, AccessLevel.ReadWrite) ? ConditionStatus.Enabled : ConditionStatus.VisibleProtected;
 
             // Init QueryBuilder where necessary
             foreach (QbCondition condition in this.AdvancedSearch.Conditions)

@@ -219,7 +219,7 @@ namespace WinApp.Forms
             checkedcond.InputType = QueryBuilder.Common.InputType.MultipleValues;
             checkedcond.IsSelected = true;
             checkedcond.OperatorDefault = QueryBuilder.Common.OperatorType.EqualTo;
-            checkedcond.Status = ConditionStatus.HiddenCondition;
+            checkedcond.Status = ConditionStatus.Hidden;
             ConditionList.Add(checkedcond);
         }
 
@@ -265,7 +265,7 @@ namespace WinApp.Forms
             Boolean accNoCons = Convert.ToInt32(collData.ValUseAccNoCons) != 0;
 
             //Update the accession condition
-            AccNoConsCondition.Status = accNoCons ? ConditionStatus.RequiredCondition : ConditionStatus.ShowCondition;
+            AccNoConsCondition.Status = accNoCons ? ConditionStatus.VisibleRequired : ConditionStatus.VisibleEnabled;
 
             //Update the item number columns and condition
             bool alphaItemNo = CollectionTableRules.UseAlphaItemNo(collData);
@@ -444,13 +444,13 @@ namespace WinApp.Forms
                     // The special condition is disabled while the WHERE clause is built, so it is
                     // not turned into SQL itself; it only selects the base table through
                     // String.Format. It is set back to required right after the build.
-                    SpecialCondition.Status = ConditionStatus.DisabledCondition;
+                    SpecialCondition.Status = ConditionStatus.Disabled | ConditionStatus.Excluded;
                     IDbCommand sql = AdvancedSearch.BuildSQLWhere(null);
                     // BaseTable is a format string whose {0} placeholder receives the generated
                     // WHERE text. Any literal braces in that text or in BaseTable would make
                     // String.Format throw.
                     sql.CommandText = String.Format(BaseTable, sql.CommandText);
-                    SpecialCondition.Status = ConditionStatus.RequiredCondition;
+                    SpecialCondition.Status = ConditionStatus.VisibleRequired;
                     DataSetRules.SeekDataDirect(DbConfig.DbSettings, searchData, sql, OrderBy);
                     // The table name is set back after the search because the custom query branch
                     // renames searchData before the seek.

@@ -459,10 +459,10 @@ namespace WinApp.Forms {
 			lookLabelTypeID.Filter = condLabelType + " AND " + dsLookUp.LabelTypeTable.ColActive.ColumnName + "<>0 AND " + dsLookUp.LabelTypeTable.ColLabelUsage.ColumnName + "=" + ((Int32)LabelUsageType.Label_1).ToString() + StringLookup.cm(861096410) + dsLookUp.LabelTypeTable.ColLabelUsage.ColumnName + StringLookup.cm(861096405);
 			lookLabelStatus.Filter = condLabelType + " AND " + dsLookUp.LabelTypeTable.ColActive.ColumnName + "<>0 AND " + dsLookUp.LabelTypeTable.ColLabelUsage.ColumnName + "=" + ((Int32)LabelUsageType.Label_2).ToString() + StringLookup.cm(861096410) + dsLookUp.LabelTypeTable.ColLabelUsage.ColumnName + StringLookup.cm(861096405);
 			lookLabelTypeID2.Filter = condLabelType + " AND " + dsLookUp.LabelTypeTable.ColActive.ColumnName + StringLookup.cm(861096444);
-			lookTaxRank.Status = edIs ? ConditionStatus.Visible : ConditionStatus.NonVisible;
-			lookStatusType.Status = edIs ? ConditionStatus.Visible : ConditionStatus.NonVisible;
-			lookPlaceID.Status = edIs ? ConditionStatus.Visible : ConditionStatus.NonVisible;
-			lookCategoryP.Status = edIs ? ConditionStatus.Visible : ConditionStatus.NonVisible;
+			lookTaxRank.Status = edIs ? ConditionStatus.Visible : ConditionStatus.Hidden;
+			lookStatusType.Status = edIs ? ConditionStatus.Visible : ConditionStatus.Hidden;
+			lookPlaceID.Status = edIs ? ConditionStatus.Visible : ConditionStatus.Hidden;
+			lookCategoryP.Status = edIs ? ConditionStatus.Visible : ConditionStatus.Hidden;
 		}
 
 		private void OpenFocusedCollection(object sender, EventArgs e) {

@@ -94,7 +94,7 @@ namespace WinApp.Forms
 			// The collection condition is pinned to the user's own collection and made read-only,
 			// so the report never spans other collections.
 			condColl.Value = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
-			condColl.Status = ConditionStatus.ReadOnly;
+			condColl.Status = ConditionStatus.VisibleProtected;
 			condColl.IsSelected = true;
 			
 			//Items

@@ -124,7 +124,7 @@ namespace WinApp.Forms
             qbcond.IsSelected = true;
             qbcond.OperatorDefault = OperatorType.Equal;
             // A fixed, preselected condition ties the query to the item type of the chosen label.
-            qbcond.Status = ConditionStatus.Fixed;
+            qbcond.Status = ConditionStatus.VisibleProtected;
             // This must be the same item type that LabelTypeFilterChanged filters the data views
             // by.
             qbcond.Value = m_reportInfo.ValItemTypeID;

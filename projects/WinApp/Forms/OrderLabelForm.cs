@@ -104,7 +104,7 @@ namespace WinApp.Forms
                 {
                     // This condition is hidden and uses Equal, so the user never edits it. Its
                     // value comes only from the form's key.
-                    condition.Status = ConditionStatus.Equal | ConditionStatus.Hidden;
+                    condition.Status = ConditionStatus.Protected | ConditionStatus.Hidden;
 
                     // When there is no key, zero is used so the condition still has a value.
                     if (Caltevan.Data.Rules.Field.HasValue(this.DataKey))

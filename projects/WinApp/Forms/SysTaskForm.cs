@@ -72,7 +72,7 @@ namespace WinApp.Forms
 			{
 				// All conditions start outside the query. SelectTable later enables those of the
 				// chosen task.
-				cnd.Status = ConditionStatus.NotInQuery;
+				cnd.Status = ConditionStatus.Excluded;
 
 				if (!string.IsNullOrEmpty(cnd.LookupDataName))
 				{
@@ -365,7 +365,7 @@ namespace WinApp.Forms
 				QbConditions conditions = new QbConditions();
 				foreach (QbCondition qbCond in qbPanel.Conditions)
 				{
-					if ((qbCond.Status & ConditionStatus.NotInQuery) != ConditionStatus.NotInQuery)
+					if ((qbCond.Status & ConditionStatus.Excluded) != ConditionStatus.Excluded)
 					{
 						conditions.Add(new QbCondition(qbCond));
 					}
@@ -560,11 +560,11 @@ namespace WinApp.Forms
 			{
 				if (cond.TableName == timeStampCol)
 				{
-					cond.Status = ConditionStatus.Selected;
+					cond.Status = ConditionStatus.VisibleEnabled;
 				}
 				else
 				{
-					cond.Status = ConditionStatus.NotInQuery;
+					cond.Status = ConditionStatus.Excluded;
 				}
 			}
 		}

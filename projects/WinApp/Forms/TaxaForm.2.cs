@@ -81,18 +81,18 @@ namespace WinApp.Forms {
 
 			// Search conditions follow the same mode and module rules as the rows above; hidden
 			// conditions are left out of the advanced search.
-			EventLanguageCondition.Status = (nomType == NomenclType.Botanical ? ConditionStatus.WhereVisible : ConditionStatus.Hidden);
-			EventRankCondition.Status = ((SysConfig.Value.Modules & SysConfig.Module.Nursery) == SysConfig.Module.Nursery && nomType == NomenclType.Botanical ? ConditionStatus.WhereVisible : ConditionStatus.Hidden);
-			EventCodeCondition.Status = ((SysConfig.Value.Modules & SysConfig.Module.Nursery) == SysConfig.Module.Nursery && nomType == NomenclType.Botanical ? ConditionStatus.WhereVisible : ConditionStatus.Hidden);
-			AuthorCondition.Status = (nomType == NomenclType.Botanical ? ConditionStatus.WhereVisible : ConditionStatus.Hidden);
-			EventNoteCondition.Status = (nomType == NomenclType.Zoological ? ConditionStatus.WhereVisible : ConditionStatus.Hidden);
-			YearCondition.Status = (nomType == NomenclType.Botanical ? ConditionStatus.WhereVisible : ConditionStatus.Hidden);
-			EventRefLowerRankCondition.Status = (nomType == NomenclType.Botanical ? ConditionStatus.WhereVisible : ConditionStatus.Hidden);
-			EventRefSortCondition.Status = ((SysConfig.Value.Modules & SysConfig.Module.Map) == SysConfig.Module.Map && nomType == NomenclType.Botanical ? ConditionStatus.WhereVisible : ConditionStatus.Hidden);
-			EventRefLowerYearCondition.Status = ((SysConfig.Value.Modules & SysConfig.Module.Map) == SysConfig.Module.Map && nomType == NomenclType.Botanical ? ConditionStatus.WhereVisible : ConditionStatus.Hidden);
-			NoteCondition.Status = (nomType == NomenclType.Botanical ? ConditionStatus.WhereVisible : ConditionStatus.Hidden);
-			StatusCondition.Status = (nomType == NomenclType.Botanical ? ConditionStatus.WhereVisible : ConditionStatus.Hidden);
-			EventRefFilterCondition.Status = (nomType == NomenclType.Botanical ? ConditionStatus.WhereVisible : ConditionStatus.Hidden);
+			EventLanguageCondition.Status = (nomType == NomenclType.Botanical ? ConditionStatus.VisibleEnabled : ConditionStatus.Hidden);
+			EventRankCondition.Status = ((SysConfig.Value.Modules & SysConfig.Module.Nursery) == SysConfig.Module.Nursery && nomType == NomenclType.Botanical ? ConditionStatus.VisibleEnabled : ConditionStatus.Hidden);
+			EventCodeCondition.Status = ((SysConfig.Value.Modules & SysConfig.Module.Nursery) == SysConfig.Module.Nursery && nomType == NomenclType.Botanical ? ConditionStatus.VisibleEnabled : ConditionStatus.Hidden);
+			AuthorCondition.Status = (nomType == NomenclType.Botanical ? ConditionStatus.VisibleEnabled : ConditionStatus.Hidden);
+			EventNoteCondition.Status = (nomType == NomenclType.Zoological ? ConditionStatus.VisibleEnabled : ConditionStatus.Hidden);
+			YearCondition.Status = (nomType == NomenclType.Botanical ? ConditionStatus.VisibleEnabled : ConditionStatus.Hidden);
+			EventRefLowerRankCondition.Status = (nomType == NomenclType.Botanical ? ConditionStatus.VisibleEnabled : ConditionStatus.Hidden);
+			EventRefSortCondition.Status = ((SysConfig.Value.Modules & SysConfig.Module.Map) == SysConfig.Module.Map && nomType == NomenclType.Botanical ? ConditionStatus.VisibleEnabled : ConditionStatus.Hidden);
+			EventRefLowerYearCondition.Status = ((SysConfig.Value.Modules & SysConfig.Module.Map) == SysConfig.Module.Map && nomType == NomenclType.Botanical ? ConditionStatus.VisibleEnabled : ConditionStatus.Hidden);
+			NoteCondition.Status = (nomType == NomenclType.Botanical ? ConditionStatus.VisibleEnabled : ConditionStatus.Hidden);
+			StatusCondition.Status = (nomType == NomenclType.Botanical ? ConditionStatus.VisibleEnabled : ConditionStatus.Hidden);
+			EventRefFilterCondition.Status = (nomType == NomenclType.Botanical ? ConditionStatus.VisibleEnabled : ConditionStatus.Hidden);
 
 			// Only columns of the Taxon attribute type feed this list, in their configured sort
 			// order.

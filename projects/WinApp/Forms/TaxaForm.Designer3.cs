@@ -870,7 +870,7 @@ namespace WinApp.Forms
 				condition.TableName = seek.TableName;
 				condition.FieldName = column.ColumnName;
 				condition.Caption = column.ColumnName;
-				condition.Status = ConditionStatus.Active;
+				condition.Status = ConditionStatus.VisibleEnabled;
 				offered.Add(condition);
 			}
 			this.AdvancedSearch.Conditions.AddRange(offered.ToArray());
