@@ -174,11 +174,11 @@ namespace Pellavo.Data.Rules
                     condition.SortIndex = Int32.Parse(value.Substring(0, value.Length - 1));
                     if (value.Substring(value.Length - 1, 1) == "D")
                     {
-                        condition.SortOrder = SortOrderType.DESC;
+                        condition.SortOrder = SortOrderType.Desc;
                     }
                     else
                     {
-                        condition.SortOrder = SortOrderType.ASC;
+                        condition.SortOrder = SortOrderType.Asc;
                     }
                 }
                 value = Field.ToString(row.ValIsSelected);
@@ -289,7 +289,7 @@ namespace Pellavo.Data.Rules
 
                         if (condition.FieldName.Equals("ItemTypeID", StringComparison.OrdinalIgnoreCase))
                         {
-                            condition.LookupDataSearchFilter = LookupSearchFilter.ExactMatch;
+                            condition.LookupDataSearchFilter = LookupSearchFilter.None;
                         }
                     }
                 }

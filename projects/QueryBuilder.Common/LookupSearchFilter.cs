@@ -1,6 +1,3 @@
-using System.ComponentModel;
-using System.Xml.Serialization;
-
 namespace QueryBuilder.Common
 {
     public enum LookupSearchFilter
@@ -11,10 +8,7 @@ namespace QueryBuilder.Common
         /// </summary>
         TaxonName,
         MultiLike,
-        Bullet,
-
-        // Name the callers use for the member above; saved conditions use the member above.
-        [XmlIgnore, Browsable(false)] ExactMatch = None,
+        Bullet
     }
 
 }

@@ -37,8 +37,8 @@ namespace QueryBuilder.Windows
         _TreeList.OptionsBehavior.EnableFiltering = true;
         
         _repositorySortOrder.Items.Add(ResourceEnumConverter.ConvertToString(SortOrderType.None));
-        _repositorySortOrder.Items.Add(ResourceEnumConverter.ConvertToString(SortOrderType.Ascending));
-        _repositorySortOrder.Items.Add(ResourceEnumConverter.ConvertToString(SortOrderType.Descending));
+        _repositorySortOrder.Items.Add(ResourceEnumConverter.ConvertToString(SortOrderType.Asc));
+        _repositorySortOrder.Items.Add(ResourceEnumConverter.ConvertToString(SortOrderType.Desc));
         // A null value is left unformatted. Otherwise the stored enum is shown as its localized
         // text.
         _repositorySortOrder.FormatEditValue += delegate(object sender, DevExpress.XtraEditors.Controls.ConvertEditValueEventArgs e) 

@@ -139,7 +139,7 @@ namespace WinApp.Forms
 						// Grid sort indexes start at 0; conditions take them 1-based, so the first
 						// sort column becomes SortIndex 1.
 						condSort.SortIndex = col.SortIndex + 1;
-						condSort.SortOrder = col.SortOrder == DevExpress.Data.ColumnSortOrder.Ascending ? SortOrderType.Ascending : SortOrderType.Descending;
+						condSort.SortOrder = col.SortOrder == DevExpress.Data.ColumnSortOrder.Ascending ? SortOrderType.Asc : SortOrderType.Desc;
 						condSort.IsSelected = true;
 					}
 				}
