@@ -424,7 +424,7 @@ namespace Pellavo.Data.Rules
                         Field.ToString(dataColumnRow.ValFieldName);
                     condition.IdParent = groupId;
                     condition.Caption = Field.ToString(dataColumnRow.ValColumnName);
-                    condition.FieldType = DataType.pString;
+                    condition.FieldType = DataType.String;
                     condition.OperatorDefault = OperatorType.Equals;
                     condition.Status = ConditionStatus.Enabled;
 

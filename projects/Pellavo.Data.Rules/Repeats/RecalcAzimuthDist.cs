@@ -83,7 +83,7 @@ namespace Pellavo.Data.Rules
 			condition.Id = "TMPID";
 			condition.IsSelected = true;
 			condition.FieldName = "TMPID";
-			condition.FieldType = DataType.eInt;
+			condition.FieldType = DataType.Int;
 			condition.Value = collID;
 			conditions.Add(condition);
 
