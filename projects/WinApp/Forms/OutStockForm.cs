@@ -77,7 +77,7 @@ namespace WinApp.Forms
 			if (Field.HasValue(sourceCatNoEdit.EditValue))
 			{
 				CatalogItem01ViewRow dr;
-				dr = SeekCatalogItem((object)sourceCatNoEdit.EditValue);
+				dr = SeekCatalogItem(sourceCatNoEdit.EditValue);
 				// A row whose ValStatus is 0 counts as an invalid catalogue number, the same as no
 				// row at all.
 				if ((dr != null) && (dr.ValStatus.Equals(0) == false))
@@ -114,7 +114,7 @@ namespace WinApp.Forms
 			if (Field.HasValue(targetCatNoEdit.EditValue))
 			{
 				CatalogItem01ViewRow dr;
-				dr = SeekCatalogItem((object)targetCatNoEdit.EditValue);
+				dr = SeekCatalogItem(targetCatNoEdit.EditValue);
 				if ((dr != null) && (dr.ValStatus.Equals(0) == false))
 				{
 					targetAltCatItemId = Convert.ToInt32(dr.ValAltCatItemID);

@@ -238,28 +238,28 @@ namespace Pellavo.Report.Core {
 
                 // An empty code leaves the name column unset instead of looking up a name.
                 if (Field.ToString(dataRow[dataColumnEventType]).Length > 0) {
-                    dataRow[dataColumnEventTypeName] = (object)Enum.GetName(typeof(EventType), dataRow[dataColumnEventType]);
+                    dataRow[dataColumnEventTypeName] = Enum.GetName(typeof(EventType), dataRow[dataColumnEventType]);
                 }
 
                 if (Field.ToString(dataRow[dataColumnEventStatus]).Length > 0) {
-                    dataRow[dataColumnEventStatusName] = (object)Enum.GetName(typeof(EventStatus), dataRow[dataColumnEventStatus]);
+                    dataRow[dataColumnEventStatusName] = Enum.GetName(typeof(EventStatus), dataRow[dataColumnEventStatus]);
                 }
 
                 if (Field.ToString(dataRow[dataColumnEntryStatus]).Length > 0) {
-                    dataRow[dataColumnEntryStatusName] = (object)Enum.GetName(typeof(EventEntryStatus), dataRow[dataColumnEntryStatus]);
+                    dataRow[dataColumnEntryStatusName] = Enum.GetName(typeof(EventEntryStatus), dataRow[dataColumnEntryStatus]);
                 }
 
                 // Restriction value 2 replaces the event id with a marker. The raw restriction
                 // column is removed afterwards, so this is the only trace of it in the output.
                 if (showRestricted && Field.HasValue(dataRow[dataColumnRestriction]) && Convert.ToInt32(dataRow[dataColumnRestriction]) == 2) {
-                    dataRow[dataColumnEvent] = (object)"<RESTRICTED>";
+                    dataRow[dataColumnEvent] = "<RESTRICTED>";
                 }
 
 
                 if (Field.HasValue(dataRow[dataColumnNameTaxTaxon])) {
                     // Drops the " * " separator and vertical tab characters (char 11) so the name
                     // reads as plain words.
-                    dataRow[dataColumnNameTaxTaxon] = (object)Field.ToString(dataRow[dataColumnNameTaxTaxon]).Replace(" * ", " ").Replace((char)11, ' ');
+                    dataRow[dataColumnNameTaxTaxon] = Field.ToString(dataRow[dataColumnNameTaxTaxon]).Replace(" * ", " ").Replace((char)11, ' ');
                 }
 
                 dataRow[dataColumnSRtyText] = ReportUtility.RestrictionText(dataRow[dataColumnSRty]);
@@ -274,7 +274,7 @@ namespace Pellavo.Report.Core {
                 RestrictType restrictType = ReportUtility.RestrictionCombined(dataRow[dataColumnSRty], dataRow[dataColumnOrTy], dataRow[dataColumnSpTy]);
 
                 if (restrictType != 0) {
-                    dataRow[dataColumnRestrOrigin] = (object)Enum.GetName(typeof(RestrictType), (object)restrictType);
+                    dataRow[dataColumnRestrOrigin] = Enum.GetName(typeof(RestrictType), restrictType);
                 }
 
                 // The restricted-to-date values of the same three levels are combined the same
@@ -282,7 +282,7 @@ namespace Pellavo.Report.Core {
                 RestrictType combined = ReportUtility.RestrictionCombined(dataRow[dataColumnSRT1FD], dataRow[dataColumnORT1FD], dataRow[dataColumnSPT1FD]);
 
                 if (combined != 0) {
-                    dataRow[dataColumnRestrCollObject] = (object)Enum.GetName(typeof(RestrictType), (object)combined);
+                    dataRow[dataColumnRestrCollObject] = Enum.GetName(typeof(RestrictType), combined);
                 }
 
                 dataRow.EndEdit();

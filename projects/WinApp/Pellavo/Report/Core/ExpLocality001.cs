@@ -118,29 +118,29 @@ namespace Pellavo.Report.Core {
                 // Only the presence of an image is exported, not the image itself. The image
                 // columns are removed after the loop.
                 if (Field.HasValue(dataRow[dataColumnImageFile1])) {
-                     dataRow[dataColumnThumbnail] = (object)"Y";
+                     dataRow[dataColumnThumbnail] = "Y";
                 }
                 if (Field.HasValue(dataRow[dataColumnImageFile2])) {
-                    dataRow[dataColumnOriginal] = (object)"Y";
+                    dataRow[dataColumnOriginal] = "Y";
                 }
                 
                 
                 if (Field.HasValue(dataRow[dataColumnTPT])) {
-                    dataRow[dataColumnTPT] = (object)Field.ToString(dataRow[dataColumnTPT]).Replace(" * ", " ").Replace((char)11, ' ');
+                    dataRow[dataColumnTPT] = Field.ToString(dataRow[dataColumnTPT]).Replace(" * ", " ").Replace((char)11, ' ');
                 }
                
                 if (Field.HasValue(dataRow[dataColumnFormat])) {
-                    dataRow[dataColumnFormatName] = (object)Enum.GetName(typeof(CoordFormatType), dataRow[dataColumnFormat]);
+                    dataRow[dataColumnFormatName] = Enum.GetName(typeof(CoordFormatType), dataRow[dataColumnFormat]);
                 }
                 // A zero entered-by value counts as unset, the same as null.
                 if (Field.HasValue(dataRow[dataColumnEntered]) && Convert.ToInt32(dataRow[dataColumnEntered]) != 0) {
-                    dataRow[dataColumnEnteredFlag] = (object)"Y";
+                    dataRow[dataColumnEnteredFlag] = "Y";
                 }
                 if (Field.HasValue(dataRow[dataColumnDatum])) {
-                    dataRow[dataColumnDatumName] = (object)Enum.GetName(typeof(GeoDatumType), dataRow[dataColumnDatum]);
+                    dataRow[dataColumnDatumName] = Enum.GetName(typeof(GeoDatumType), dataRow[dataColumnDatum]);
                 }
                 if (Field.HasValue(dataRow[dataColumnDNID])) {
-                    dataRow[dataColumnDNID] = (object)Field.ToString(dataRow[dataColumnDNID]).Replace(" * ", " ").Replace((char)11, ' ');
+                    dataRow[dataColumnDNID] = Field.ToString(dataRow[dataColumnDNID]).Replace(" * ", " ").Replace((char)11, ' ');
                 }
 
                 dataRow.EndEdit();

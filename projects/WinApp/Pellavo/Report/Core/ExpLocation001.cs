@@ -66,7 +66,7 @@ namespace Pellavo.Report.Core {
                     int tpyeint = Convert.ToInt32(type);
                     // Type code 2 leaves the TYPE$ column holding its raw value.
                     if (tpyeint != 2) {
-                        dataRow[dataColumnType] = (object)Enum.GetName(typeof(LocationPublishType), tpyeint);
+                        dataRow[dataColumnType] = Enum.GetName(typeof(LocationPublishType), tpyeint);
                     }
                 }
 
@@ -74,7 +74,7 @@ namespace Pellavo.Report.Core {
                 if (Field.HasValue(dataRow[dataColumnPublishMerge]) && Convert.ToInt32(dataRow[dataColumnPublishMerge]) != 0) {
                     // Any nonzero publish code becomes Y. Zero or null leaves the column as it
                     // was.
-                    dataRow[dataColumnPublish] = (object)"Y";
+                    dataRow[dataColumnPublish] = "Y";
                 }
 
                 

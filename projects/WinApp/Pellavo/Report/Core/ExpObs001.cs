@@ -50,14 +50,14 @@ namespace Pellavo.Report.Core {
                 if (value.Length > 0) {
                     // The display date is derived from the original string, not from the ISO value
                     // that was just stored.
-                    dataRow[dataColumnDate] = (object)Misc.ToISODate(value);
-                    dataRow[dataColumnDisplayDate] = (object)Misc.ToDisplayDate(value);
+                    dataRow[dataColumnDate] = Misc.ToISODate(value);
+                    dataRow[dataColumnDisplayDate] = Misc.ToDisplayDate(value);
                 }
 
 
                 value = Field.ToString(dataRow[dataColumnStatus]);
                 if (value.Length > 0) {
-                    dataRow[dataColumnStatusName] = (object)Enum.GetName(typeof(EventStatus), dataRow[dataColumnStatus]);
+                    dataRow[dataColumnStatusName] = Enum.GetName(typeof(EventStatus), dataRow[dataColumnStatus]);
                 }
                 dataRow.EndEdit();
             }

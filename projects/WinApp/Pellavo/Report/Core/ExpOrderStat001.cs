@@ -102,12 +102,12 @@ namespace Pellavo.Report.Core {
 
                     //-- Type
                     if (Field.ToString(dataRow[dataColumnType]).Length > 0) {
-                        dataRow[dataColumnTypeMerge] = (object)Enum.GetName(typeof(OrderType), dataRow[dataColumnType]);
+                        dataRow[dataColumnTypeMerge] = Enum.GetName(typeof(OrderType), dataRow[dataColumnType]);
                     }
 
                     //-- Status
                     if (Field.ToString(dataRow[dataColumnStatus]).Length > 0) {
-                        dataRow[dataColumnStatusMerge] = (object)Enum.GetName(typeof(OrderStatusType), dataRow[dataColumnStatus]);
+                        dataRow[dataColumnStatusMerge] = Enum.GetName(typeof(OrderStatusType), dataRow[dataColumnStatus]);
                     }
 
                     // Convert.ToInt32 gives 0 for null but throws on DBNull, so a row without a

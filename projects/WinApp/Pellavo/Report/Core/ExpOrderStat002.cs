@@ -64,7 +64,7 @@ namespace Pellavo.Report.Core {
 
                     //-- Status
                     if (Field.ToString(dataRow[dataColumnStatus]).Length > 0) {
-                        dataRow[dataColumnStatusMerge] = (object)Enum.GetName(typeof(OrderStatusType), dataRow[dataColumnStatus]);
+                        dataRow[dataColumnStatusMerge] = Enum.GetName(typeof(OrderStatusType), dataRow[dataColumnStatus]);
                     }
 
                     dataRow.EndEdit();
