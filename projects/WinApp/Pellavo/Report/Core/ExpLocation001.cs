@@ -63,10 +63,10 @@ namespace Pellavo.Report.Core {
                 type = Field.ToString(dataRow[dataColumnTypeMerge]);
 
                 if (type.Length > 0) {
-                    int tpyeint = Convert.ToInt32(type);
+                    int typeCode = Convert.ToInt32(type);
                     // Type code 2 leaves the TYPE$ column holding its raw value.
-                    if (tpyeint != 2) {
-                        dataRow[dataColumnType] = Enum.GetName(typeof(LocationPublishType), tpyeint);
+                    if (typeCode != 2) {
+                        dataRow[dataColumnType] = Enum.GetName(typeof(LocationPublishType), typeCode);
                     }
                 }
 
