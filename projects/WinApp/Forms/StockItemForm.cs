@@ -357,7 +357,7 @@ namespace WinApp.Forms
 
             // Runs with the control fields blanked. Afterwards the row is fetched again before the
             // parked values are written back.
-            bool flag = DataSetRules.HasChanges(dt, true);
+            bool hasChanges = DataSetRules.HasChanges(dt, true);
 
             rowData = CurrentRow() as StockItemTableRow;
 
@@ -372,7 +372,7 @@ namespace WinApp.Forms
             if (objProvenance != null) rowData.ValProvenanceID = objProvenance;
             if (objProject != null) rowData.ValProjectID = objProject;
 
-            return flag;
+            return hasChanges;
         }
 
         /// <summary>
@@ -514,12 +514,12 @@ namespace WinApp.Forms
             // Hides the full-text box while saving, so it does not flicker through intermediate
             // values. The colour is reset afterwards whether or not the save succeeded.
             editFullText.ForeColor = Color.Transparent;
-            bool flag = base.StoreData();
+            bool stored = base.StoreData();
             // After a successful save the form clears but keeps its key fields, ready for the next
             // entry.
-            if (flag) ClearKeepData();
+            if (stored) ClearKeepData();
             editFullText.ForeColor = SystemColors.WindowText;
-            return flag;
+            return stored;
         }
 
         /// <summary>

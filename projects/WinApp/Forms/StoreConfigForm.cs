@@ -108,10 +108,10 @@ namespace WinApp.Forms
             this.bsCode.ResetBindings(false);
             // 0x20 caps the password input at 32 characters.
             this.repPassword.MaxLength = 0x20;
-            int num = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
+            int collID = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
             // The filter limits the cards to the current user's collection. It is built again
             // whenever the table mappings change.
-            this.bsStoreConfig.Filter = StoreCodeDataSetRules.StoreConfigFilter(this.storeCodeDataSet, num);
+            this.bsStoreConfig.Filter = StoreCodeDataSetRules.StoreConfigFilter(this.storeCodeDataSet, collID);
             // Actions are enabled only after the data and the filter are in place.
             base.EnableActions = true;
         }
@@ -125,11 +125,11 @@ namespace WinApp.Forms
                 // ignored here.
                 if (e.Button.Equals(edit.Properties.Buttons[0]))
                 {
-                    string str = Field.ToString(edit.EditValue);
+                    string address = Field.ToString(edit.EditValue);
                     // An empty address opens nothing.
-                    if (str.Length > 0)
+                    if (address.Length > 0)
                     {
-                        Utility.OpenEMail(str, null, null);
+                        Utility.OpenEMail(address, null, null);
                     }
                 }
             }
@@ -143,10 +143,10 @@ namespace WinApp.Forms
 
         protected override void codeRules_TableMappingsChanged(object sender, EventArgs e)
         {
-            int num = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
+            int collID = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
             // The filter is rebuilt before the base handler runs, so any refresh done by the base
             // already uses the current collection.
-            this.bsStoreConfig.Filter = StoreCodeDataSetRules.StoreConfigFilter(this.storeCodeDataSet, num);
+            this.bsStoreConfig.Filter = StoreCodeDataSetRules.StoreConfigFilter(this.storeCodeDataSet, collID);
             base.codeRules_TableMappingsChanged(sender, e);
         }
 
@@ -157,27 +157,27 @@ namespace WinApp.Forms
         /// </summary>
         public override object RetrieveData(string key)
         {
-            object obj2;
+            object result;
             if (key == null)
             {
-                obj2 = null;
+                result = null;
             }
             else
             {
                 if (key.Equals(LocalizedText.cm(-2069522515)))
                 {
-                    int num = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
+                    int collID = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
                     // Mapping type 2 is the only value that reports true; every other value
                     // reports false.
-                    if (base.codeRules.GetMappingType(this.dsCode, this.storeCodeDataSet.StoreConfigTable.TableName, num) == 2)
+                    if (base.codeRules.GetMappingType(this.dsCode, this.storeCodeDataSet.StoreConfigTable.TableName, collID) == 2)
                     {
                         return true;
                     }
                     return false;
                 }
-                obj2 = null;
+                result = null;
             }
-            return obj2;
+            return result;
         }
 
         protected override void Dispose(bool disposing)
