@@ -56,8 +56,8 @@ namespace Pellavo.Data.Access
         
       try
       {
-        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.table1, DbTableMappings);
-        string sourceTab2 = SqlBuilder.GetSourceTable(TableNames.table2, DbTableMappings);
+        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.CollObject, DbTableMappings);
+        string sourceTab2 = SqlBuilder.GetSourceTable(TableNames.CollEvent, DbTableMappings);
         OpenConnection(cmd.Connection);
         cmd.CommandText = 
           string.Format("SELECT count(*) FROM " + sourceTab1 + @" WHERE (locatno = {0} )",
@@ -124,9 +124,9 @@ namespace Pellavo.Data.Access
 
 			try 
 			{
-        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.table1, DbTableMappings);
-        string sourceTab2 = SqlBuilder.GetSourceTable(TableNames.table2, DbTableMappings);
-        string sourceTab3 = SqlBuilder.GetSourceTable(TableNames.table3, DbTableMappings);
+        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.CollObject, DbTableMappings);
+        string sourceTab2 = SqlBuilder.GetSourceTable(TableNames.CollEvent, DbTableMappings);
+        string sourceTab3 = SqlBuilder.GetSourceTable(TableNames.Locality, DbTableMappings);
 
         // References are moved before the delete so that no row is left pointing at the removed
         // id.
@@ -190,10 +190,10 @@ namespace Pellavo.Data.Access
 
       try
       {
-        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.table1, DbTableMappings);
-        string sourceTab2 = SqlBuilder.GetSourceTable(TableNames.table4, DbTableMappings);
-        string sourceTab3 = SqlBuilder.GetSourceTable(TableNames.table5, DbTableMappings);
-        string sourceTab4 = SqlBuilder.GetSourceTable(TableNames.table6, DbTableMappings);
+        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.CollObject, DbTableMappings);
+        string sourceTab2 = SqlBuilder.GetSourceTable(TableNames.DetHistory, DbTableMappings);
+        string sourceTab3 = SqlBuilder.GetSourceTable(TableNames.CollObjectExtRelation, DbTableMappings);
+        string sourceTab4 = SqlBuilder.GetSourceTable(TableNames.CollEventEntry, DbTableMappings);
         OpenConnection(cxn);
         cmd.CommandText =
           string.Format("SELECT count(*) FROM " + sourceTab1 + @" WHERE (persno = {0} )",
@@ -272,12 +272,12 @@ namespace Pellavo.Data.Access
 			
 			try 
 			{
-        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.table1, DbTableMappings);
-        string sourceTab2 = SqlBuilder.GetSourceTable(TableNames.table4, DbTableMappings);
-        string sourceTab3 = SqlBuilder.GetSourceTable(TableNames.table5, DbTableMappings);
-        string sourceTab4 = SqlBuilder.GetSourceTable(TableNames.table7, DbTableMappings);
-        string sourceTab5 = SqlBuilder.GetSourceTable(TableNames.table8, DbTableMappings);
-        string sourceTab6 = SqlBuilder.GetSourceTable(TableNames.table6, DbTableMappings);
+        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.CollObject, DbTableMappings);
+        string sourceTab2 = SqlBuilder.GetSourceTable(TableNames.DetHistory, DbTableMappings);
+        string sourceTab3 = SqlBuilder.GetSourceTable(TableNames.CollObjectExtRelation, DbTableMappings);
+        string sourceTab4 = SqlBuilder.GetSourceTable(TableNames.ExtContact, DbTableMappings);
+        string sourceTab5 = SqlBuilder.GetSourceTable(TableNames.ExtContactRole, DbTableMappings);
+        string sourceTab6 = SqlBuilder.GetSourceTable(TableNames.CollEventEntry, DbTableMappings);
         
         if (req_replace) 
 				{  
@@ -358,7 +358,7 @@ namespace Pellavo.Data.Access
 
       try
       {
-        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.table9, DbTableMappings);
+        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.TeamIndividual, DbTableMappings);
         OpenConnection(cxn);
         cmd.CommandText =
           string.Format("SELECT count(*) FROM " + sourceTab1 + @" WHERE (indivno = {0} )",
@@ -409,10 +409,10 @@ namespace Pellavo.Data.Access
 			
 			try 
 			{
-        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.table9, DbTableMappings);
-        string sourceTabnew1 = SqlBuilder.GetSourceTable(TableNames.table12, DbTableMappings);
-        string sourceTabnew2 = SqlBuilder.GetSourceTable(TableNames.table11, DbTableMappings);
-        string sourceTabnew3 = SqlBuilder.GetSourceTable(TableNames.table10, DbTableMappings);
+        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.TeamIndividual, DbTableMappings);
+        string sourceTabnew1 = SqlBuilder.GetSourceTable(TableNames.IndividualLink, DbTableMappings);
+        string sourceTabnew2 = SqlBuilder.GetSourceTable(TableNames.IndividualSyn, DbTableMappings);
+        string sourceTabnew3 = SqlBuilder.GetSourceTable(TableNames.Individual, DbTableMappings);
         
         if (req_replace) 
 				{  
@@ -475,7 +475,7 @@ namespace Pellavo.Data.Access
 
       try
       {
-        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.table1, DbTableMappings);
+        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.CollObject, DbTableMappings);
         OpenConnection(cxn);
         cmd.CommandText =
           string.Format("SELECT count(*) FROM " + sourceTab1 + @" WHERE (team = {0} )",
@@ -526,9 +526,9 @@ namespace Pellavo.Data.Access
 			
 			try 
 			{
-        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.table1, DbTableMappings);
-        string sourceTabnew1 = SqlBuilder.GetSourceTable(TableNames.table13, DbTableMappings);
-        string sourceTabnew2 = SqlBuilder.GetSourceTable(TableNames.table9, DbTableMappings);
+        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.CollObject, DbTableMappings);
+        string sourceTabnew1 = SqlBuilder.GetSourceTable(TableNames.Team, DbTableMappings);
+        string sourceTabnew2 = SqlBuilder.GetSourceTable(TableNames.TeamIndividual, DbTableMappings);
 
         if (req_replace) 
 				{  
@@ -607,7 +607,7 @@ namespace Pellavo.Data.Access
 
       try
       {
-        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.table1, DbTableMappings);
+        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.CollObject, DbTableMappings);
         // One parameter is bound once and used by both updates, so usedasteam and workedon get the
         // same value.
         IDataParameter indParam = SqlBuilder.DbParameter(DbProviderType);
@@ -665,9 +665,9 @@ namespace Pellavo.Data.Access
         
       try
       {
-        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.table1, DbTableMappings);
-        string sourceTab2 = SqlBuilder.GetSourceTable(TableNames.table2, DbTableMappings);
-        string sourceTab3 = SqlBuilder.GetSourceTable(TableNames.table14, DbTableMappings);
+        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.CollObject, DbTableMappings);
+        string sourceTab2 = SqlBuilder.GetSourceTable(TableNames.CollEvent, DbTableMappings);
+        string sourceTab3 = SqlBuilder.GetSourceTable(TableNames.CollItem, DbTableMappings);
         OpenConnection(cxn);
         cmd.CommandText = 
           string.Format("SELECT count(*) FROM " + sourceTab2 + @" WHERE (prospno = {0} )",
@@ -744,10 +744,10 @@ namespace Pellavo.Data.Access
 			
 			try 
 			{
-        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.table1, DbTableMappings);
-        string sourceTab2 = SqlBuilder.GetSourceTable(TableNames.table2, DbTableMappings);
-        string sourceTab3 = SqlBuilder.GetSourceTable(TableNames.table15, DbTableMappings);
-        string sourceTab4 = SqlBuilder.GetSourceTable(TableNames.table14, DbTableMappings);
+        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.CollObject, DbTableMappings);
+        string sourceTab2 = SqlBuilder.GetSourceTable(TableNames.CollEvent, DbTableMappings);
+        string sourceTab3 = SqlBuilder.GetSourceTable(TableNames.Project, DbTableMappings);
+        string sourceTab4 = SqlBuilder.GetSourceTable(TableNames.CollItem, DbTableMappings);
 
         if (req_replace) 
 				{
@@ -811,7 +811,7 @@ namespace Pellavo.Data.Access
       List<string> newpa;
       FixJointProsp jp;
 
-      string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.table1, DbTableMappings);
+      string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.CollObject, DbTableMappings);
       List<FixJointProsp> sa = new List<FixJointProsp>();
 
       cmd.CommandText =
@@ -891,9 +891,9 @@ namespace Pellavo.Data.Access
         
       try
       {
-        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.table16, DbTableMappings);
-        string sourceTab2 = SqlBuilder.GetSourceTable(TableNames.table17, DbTableMappings);
-        string sourceTab3 = SqlBuilder.GetSourceTable(TableNames.table18, DbTableMappings);
+        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.CollObjectPubl, DbTableMappings);
+        string sourceTab2 = SqlBuilder.GetSourceTable(TableNames.TaxonPubl, DbTableMappings);
+        string sourceTab3 = SqlBuilder.GetSourceTable(TableNames.TaxGroupPubl, DbTableMappings);
         OpenConnection(cxn);
         cmd.CommandText = 
           string.Format("SELECT count(*) FROM " + sourceTab1 + @" WHERE (pubno = {0} )",
@@ -956,11 +956,11 @@ namespace Pellavo.Data.Access
 			
 			try 
 			{
-        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.table16, DbTableMappings);
-        string sourceTab2 = SqlBuilder.GetSourceTable(TableNames.table17, DbTableMappings);
-        string sourceTab3 = SqlBuilder.GetSourceTable(TableNames.table18, DbTableMappings);
-        string tabnew1 = SqlBuilder.GetSourceTable(TableNames.table20, DbTableMappings);
-        string tabnew2 = SqlBuilder.GetSourceTable(TableNames.table19, DbTableMappings);
+        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.CollObjectPubl, DbTableMappings);
+        string sourceTab2 = SqlBuilder.GetSourceTable(TableNames.TaxonPubl, DbTableMappings);
+        string sourceTab3 = SqlBuilder.GetSourceTable(TableNames.TaxGroupPubl, DbTableMappings);
+        string tabnew1 = SqlBuilder.GetSourceTable(TableNames.PublicationTag, DbTableMappings);
+        string tabnew2 = SqlBuilder.GetSourceTable(TableNames.Publication, DbTableMappings);
 
         // With a replacement the referencing rows are moved; without one they are deleted, so the
         // deletion succeeds even where CanDeletePublication would refuse.
@@ -1045,7 +1045,7 @@ namespace Pellavo.Data.Access
         
       try
       {
-        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.table21, DbTableMappings);
+        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.CollObjectPermit, DbTableMappings);
         OpenConnection(cxn);
         cmd.CommandText = 
           string.Format("SELECT count(*) FROM " + sourceTab1 + @" WHERE (permitno = {0} )",
@@ -1096,9 +1096,9 @@ namespace Pellavo.Data.Access
 			
 			try 
 			{
-        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.table21, DbTableMappings);
-        string sourceTabnew1 = SqlBuilder.GetSourceTable(TableNames.table22, DbTableMappings);
-        string sourceTabnew2 = SqlBuilder.GetSourceTable(TableNames.table23, DbTableMappings);
+        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.CollObjectPermit, DbTableMappings);
+        string sourceTabnew1 = SqlBuilder.GetSourceTable(TableNames.Permit, DbTableMappings);
+        string sourceTabnew2 = SqlBuilder.GetSourceTable(TableNames.PermitType, DbTableMappings);
         if (req_replace) 
 				{  
 					cmd.CommandText = 
@@ -1152,7 +1152,7 @@ namespace Pellavo.Data.Access
       cmd.Connection = cxn;
       try
       {
-        string sourceTab = SqlBuilder.GetSourceTable(TableNames.table, DbTableMappings);
+        string sourceTab = SqlBuilder.GetSourceTable(TableNames.CodeList, DbTableMappings);
         // Only the code value goes in as a parameter; the ids are formatted as integer literals,
         // so a DBNull currCodeId throws on conversion.
         string itemValue = codeValue.ToString();
@@ -1196,7 +1196,7 @@ namespace Pellavo.Data.Access
       bool b = false;
       try
       {
-        string sourceTab = SqlBuilder.GetSourceTable(TableNames.table, DbTableMappings);
+        string sourceTab = SqlBuilder.GetSourceTable(TableNames.CodeList, DbTableMappings);
         OpenConnection(cxn);
         // A defaultvalue of -1 marks a row as the default. The check passes only when no other row
         // in the same list, or item type, is already marked.
@@ -1237,7 +1237,7 @@ namespace Pellavo.Data.Access
       bool b;
       try
       {
-        string sourceTab = SqlBuilder.GetSourceTable(TableNames.table24, DbTableMappings);
+        string sourceTab = SqlBuilder.GetSourceTable(TableNames.Template, DbTableMappings);
         string itemValue = codeValue.ToString();
         OpenConnection(cxn);
         cmd.Parameters.Clear();
@@ -1276,7 +1276,7 @@ namespace Pellavo.Data.Access
 
       try
       {
-        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.table25, DbTableMappings);
+        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.CollLocation, DbTableMappings);
         string itemValue = placeCode.ToString();
         OpenConnection(cxn);
         cmd.Parameters.Clear();
@@ -1312,7 +1312,7 @@ namespace Pellavo.Data.Access
 
       try
       {
-        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.table26, DbTableMappings);
+        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.Ocean, DbTableMappings);
         string itemValue = oceanCode.ToString();
         OpenConnection(cxn);
         cmd.Parameters.Clear();
@@ -1344,7 +1344,7 @@ namespace Pellavo.Data.Access
 
       try
       {
-        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.table7, DbTableMappings);
+        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.ExtContact, DbTableMappings);
         string itemValue = contactCode.ToString();
         OpenConnection(cxn);
         cmd.Parameters.Clear();
@@ -1376,7 +1376,7 @@ namespace Pellavo.Data.Access
 
       try
       {
-        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.table15, DbTableMappings);
+        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.Project, DbTableMappings);
         string itemValue = projectCode.ToString();
         OpenConnection(cxn);
         cmd.Parameters.Clear();
@@ -1408,7 +1408,7 @@ namespace Pellavo.Data.Access
 
       try
       {
-        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.table10, DbTableMappings);
+        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.Individual, DbTableMappings);
         string itemValue = abbrev.ToString();
         OpenConnection(cxn);
         cmd.Parameters.Clear();
@@ -1440,7 +1440,7 @@ namespace Pellavo.Data.Access
         
       try
       {
-        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.table13, DbTableMappings);
+        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.Team, DbTableMappings);
         string itemValue = abbrev.ToString();
         OpenConnection(cxn);
         cmd.Parameters.Clear();
@@ -1465,15 +1465,15 @@ namespace Pellavo.Data.Access
       string sourceTab = null;
       if (attrType == 1)
       {
-        sourceTab = SqlBuilder.GetSourceTable(TableNames.table27, DbTableMappings);
+        sourceTab = SqlBuilder.GetSourceTable(TableNames.TaxonAttr, DbTableMappings);
       }
       else if (attrType == 2)
       {
-        sourceTab = SqlBuilder.GetSourceTable(TableNames.table28, DbTableMappings);
+        sourceTab = SqlBuilder.GetSourceTable(TableNames.CollObjectAttr, DbTableMappings);
       }
       else if (attrType == 3)
       {
-        sourceTab = SqlBuilder.GetSourceTable(TableNames.table29, DbTableMappings);
+        sourceTab = SqlBuilder.GetSourceTable(TableNames.CollItemAttr, DbTableMappings);
       }
 
       return sourceTab;
@@ -1586,7 +1586,7 @@ namespace Pellavo.Data.Access
       cmd.Connection = cxn;
       try
       {
-        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.table30, DbTableMappings);
+        string sourceTab1 = SqlBuilder.GetSourceTable(TableNames.Personnel, DbTableMappings);
         OpenConnection(cxn);
         cmd.Parameters.Clear();
         cmd.Parameters.Add(Utility.CreateParam("@newLogonInit", newLogonInit, DbProviderType));

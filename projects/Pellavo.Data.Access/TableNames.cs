@@ -7,47 +7,47 @@ namespace Pellavo.Data.Access
 	internal static class TableNames
 	{
 		// code lists (IsCodeInUse, IsDefaultCodeValid)
-		internal const string table = "CodeList";
+		internal const string CodeList = "CodeList";
 		// collection objects: locality, contact, team, project and joint projects
-		internal const string table1 = "CollObject";
+		internal const string CollObject = "CollObject";
 		// collection events: locality, project
-		internal const string table2 = "CollEvent";
-		internal const string table3 = "Locality";
+		internal const string CollEvent = "CollEvent";
+		internal const string Locality = "Locality";
 		// further references to a contact
-		internal const string table4 = "DetHistory";
-		internal const string table5 = "CollObjectExtRelation";
-		internal const string table6 = "CollEventEntry";
-		internal const string table7 = "ExtContact";
-		internal const string table8 = "ExtContactRole";
+		internal const string DetHistory = "DetHistory";
+		internal const string CollObjectExtRelation = "CollObjectExtRelation";
+		internal const string CollEventEntry = "CollEventEntry";
+		internal const string ExtContact = "ExtContact";
+		internal const string ExtContactRole = "ExtContactRole";
 		// individuals and teams
-		internal const string table9 = "TeamIndividual";
-		internal const string table10 = "Individual";
-		internal const string table11 = "IndividualSyn";
-		internal const string table12 = "IndividualLink";
-		internal const string table13 = "Team";
+		internal const string TeamIndividual = "TeamIndividual";
+		internal const string Individual = "Individual";
+		internal const string IndividualSyn = "IndividualSyn";
+		internal const string IndividualLink = "IndividualLink";
+		internal const string Team = "Team";
 		// projects
-		internal const string table14 = "CollItem";
-		internal const string table15 = "Project";
+		internal const string CollItem = "CollItem";
+		internal const string Project = "Project";
 		// publications
-		internal const string table16 = "CollObjectPubl";
-		internal const string table17 = "TaxonPubl";
-		internal const string table18 = "TaxGroupPubl";
-		internal const string table19 = "Publication";
-		internal const string table20 = "PublicationTag";
+		internal const string CollObjectPubl = "CollObjectPubl";
+		internal const string TaxonPubl = "TaxonPubl";
+		internal const string TaxGroupPubl = "TaxGroupPubl";
+		internal const string Publication = "Publication";
+		internal const string PublicationTag = "PublicationTag";
 		// permits
-		internal const string table21 = "CollObjectPermit";
-		internal const string table22 = "Permit";
-		internal const string table23 = "PermitType";
+		internal const string CollObjectPermit = "CollObjectPermit";
+		internal const string Permit = "Permit";
+		internal const string PermitType = "PermitType";
 		// templates, places, oceans (Is*CodeInUse)
-		internal const string table24 = "Template";
-		internal const string table25 = "CollLocation";
-		internal const string table26 = "Ocean";
+		internal const string Template = "Template";
+		internal const string CollLocation = "CollLocation";
+		internal const string Ocean = "Ocean";
 		// attribute values by AttributeType: 1 Taxon, 2 Accession, 3 Item
-		internal const string table27 = "TaxonAttr";
-		internal const string table28 = "CollObjectAttr";
-		internal const string table29 = "CollItemAttr";
+		internal const string TaxonAttr = "TaxonAttr";
+		internal const string CollObjectAttr = "CollObjectAttr";
+		internal const string CollItemAttr = "CollItemAttr";
 		// user logons (CheckUniqueLogon)
-		internal const string table30 = "Personnel";
+		internal const string Personnel = "Personnel";
 	}
 
 	/// <summary>
