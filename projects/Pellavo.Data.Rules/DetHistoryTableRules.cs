@@ -67,8 +67,8 @@ namespace Pellavo.Data.Rules
 			if(row.RowState == DataRowState.Unchanged)
                 return;
 
-            UserCredDataSet ucds = (UserCredDataSet)lookupDataSet.GetDataSet(UserCredDataSet.CurrIdUserCred);
-            CodeDataSet cds = (CodeDataSet)lookupDataSet.GetDataSet(CodeDataSet.ScopeIdAll);
+            UserCredDataSet ucds = (UserCredDataSet)lookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName);
+            CodeDataSet cds = (CodeDataSet)lookupDataSet.GetDataSet(CodeDataSet.BaseDataSetName);
             int userCollId = UserCredDataSetRules.CollID(ucds);
 
             // A null or negative id is treated as a placeholder for a new row and replaced with a

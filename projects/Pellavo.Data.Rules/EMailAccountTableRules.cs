@@ -57,7 +57,7 @@ namespace Pellavo.Data.Rules
 			if(row.RowState == DataRowState.Unchanged)
                 return;
 
-            UserCredDataSet ucds = (UserCredDataSet)lookupDataSet.GetDataSet(UserCredDataSet.CurrIdUserCred);
+            UserCredDataSet ucds = (UserCredDataSet)lookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName);
 
             if (Convert.IsDBNull(row.ValAccountID))
                 row.ValAccountID = this.idGen.NextId(dbSettings, row.Table);

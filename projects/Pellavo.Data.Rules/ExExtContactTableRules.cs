@@ -89,10 +89,10 @@ namespace Pellavo.Data.Rules
 
             #region Init lookup data
 
-            UserCredDataSet userCredDataSet = (UserCredDataSet)lookupDataSet.GetDataSet(UserCredDataSet.TableName);
+            UserCredDataSet userCredDataSet = (UserCredDataSet)lookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName);
             // The code lists and the collection id are read only after the early returns, so rows
             // that skip validation never need them.
-            CodeDataSet codeDataSet = (CodeDataSet)lookupDataSet.GetDataSet(CodeDataSet.TableName);
+            CodeDataSet codeDataSet = (CodeDataSet)lookupDataSet.GetDataSet(CodeDataSet.BaseDataSetName);
 
             object collID = UserCredDataSetRules.CollID(userCredDataSet);
 

@@ -81,8 +81,8 @@ namespace Pellavo.Data.Rules
 
             #region Init lookup data
 
-            UserCredDataSet userCredDataSet = (UserCredDataSet)lookupDataSet.GetDataSet(UserCredDataSet.TableName);
-            CodeDataSet codeDataSet = (CodeDataSet)lookupDataSet.GetDataSet(CodeDataSet.TableName);
+            UserCredDataSet userCredDataSet = (UserCredDataSet)lookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName);
+            CodeDataSet codeDataSet = (CodeDataSet)lookupDataSet.GetDataSet(CodeDataSet.BaseDataSetName);
 
             object collID = UserCredDataSetRules.CollID(userCredDataSet);
 

@@ -32,7 +32,7 @@ namespace Pellavo.Data.Rules
 
 		protected override void OnSyncRow(System.Data.DataRow rw, EventArgs e)
 		{
-			UserCredDataSet credDS = (UserCredDataSet)this.LookupDataSet.GetDataSet(UserCredDataSet.UserCredDataSetName);
+			UserCredDataSet credDS = (UserCredDataSet)this.LookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName);
 			string userInit = UserCredDataSetRules.UserInit(credDS);
 			Misc.SetModified(rw, userInit, this.LockModified);
 		}

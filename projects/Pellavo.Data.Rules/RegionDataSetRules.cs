@@ -32,7 +32,7 @@ namespace Pellavo.Data.Rules
 
     protected override void OnSyncRow( DataRow rw, EventArgs e )
     {
-      string now = UserCredDataSetRules.UserInit( (UserCredDataSet) LookupDataSet.GetDataSet( UserCredDataSet._TABLE_NAME ) );
+      string now = UserCredDataSetRules.UserInit( (UserCredDataSet) LookupDataSet.GetDataSet( UserCredDataSet.BaseDataSetName ) );
       Misc.SetModified( rw, now, LockModified );
     }
 

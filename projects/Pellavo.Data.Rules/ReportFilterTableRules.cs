@@ -69,7 +69,7 @@ namespace Pellavo.Data.Rules
       if ( rw.RowState == DataRowState.Unchanged )
         return;
 
-      UserCredDataSet ds = (UserCredDataSet) lookupDataSet.GetDataSet( UserCredDataSet._TABLE_NAME );
+      UserCredDataSet ds = (UserCredDataSet) lookupDataSet.GetDataSet( UserCredDataSet.BaseDataSetName );
 
       if ( Convert.IsDBNull( rw.ValFilterID ) || Convert.ToInt32( rw.ValFilterID ) < 0 )
         rw.ValFilterID = _idGen.NextId( dbSettings, rw.Table );

@@ -87,7 +87,7 @@ namespace Pellavo.Data.Rules
 			if (rw.RowState == DataRowState.Unchanged)
 				return;
 
-			CodeDataSet dsCode = lookupDataSet.GetDataSet(Common.CodeDataSet.KeyName) as CodeDataSet;
+			CodeDataSet dsCode = lookupDataSet.GetDataSet(Common.CodeDataSet.BaseDataSetName) as CodeDataSet;
 			// New or negative ids get a generated id here. This must happen before the parent
 			// default below, which copies the id.
 			if (Convert.IsDBNull(rw.ValGroupID) || Convert.ToInt32(rw.ValGroupID) < 0)

@@ -77,7 +77,7 @@ namespace Pellavo.Data.Rules
              */
             if (rw.RowState == DataRowState.Unchanged) return;
             
-            CodeDataSet cods = (CodeDataSet)lookupDataSet.GetDataSet(Pellavo.Data.Common.CodeDataSet.TableNames.Code);
+            CodeDataSet cods = (CodeDataSet)lookupDataSet.GetDataSet(Pellavo.Data.Common.CodeDataSet.BaseDataSetName);
             // A null or negative id is treated as not yet assigned and replaced with a generated
             // one; zero and positive ids are kept.
             if (Convert.IsDBNull(rw.ValCommonNameID) || Convert.ToInt32(rw.ValCommonNameID) < 0) rw.ValCommonNameID = mIdGen.NextId(dbSettings, rw.Table);

@@ -116,12 +116,12 @@ namespace Pellavo.Data.Rules
 
             QbCondition condition;
 
-            userCredDataSet = (UserCredDataSet)LookupDataSet.GetDataSet(UserCredDataSet.UserCredDataSetName);
+            userCredDataSet = (UserCredDataSet)LookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName);
 
             docTypes = Resources.WBEXPL_DOCTYPES;
 
             
-            codeDataSet = (CodeDataSet)LookupDataSet.GetDataSet(CodeDataSet.CodeDataSetName);
+            codeDataSet = (CodeDataSet)LookupDataSet.GetDataSet(CodeDataSet.BaseDataSetName);
 
             //Read parameters
             collID = UserCredDataSetRules.CollID(userCredDataSet);
@@ -1212,8 +1212,8 @@ namespace Pellavo.Data.Rules
             codeDataSetRules = new CodeDataSetRules(DbSettings, LookupDataSet);
 
             //Save changes in dates
-            userCredDataSet = (UserCredDataSet)LookupDataSet.GetDataSet(UserCredDataSet.UserCredDataSetName);
-            codeDataSet = (CodeDataSet)LookupDataSet.GetDataSet(CodeDataSet.CodeDataSetName);
+            userCredDataSet = (UserCredDataSet)LookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName);
+            codeDataSet = (CodeDataSet)LookupDataSet.GetDataSet(CodeDataSet.BaseDataSetName);
 
             //Read collection settings
             collTableRow = codeDataSet.CollExplTable.FindByCollID(UserCredDataSetRules.CollID(userCredDataSet));

@@ -8,19 +8,6 @@ namespace Pellavo.Data.Common
 
 	public partial class CodeDataSet
 	{
-		// The names callers give the lookup (ILookupDataSet.GetDataSet), which knows the
-		// DataSet by its DataSetName.
-		public const string TableName = BaseDataSetName;
-		public const string CodeDataSetName = BaseDataSetName;
-		public const string DATASET_NAME = BaseDataSetName;
-		public const string KeyName = BaseDataSetName;
-		public const string ScopeIdAll = BaseDataSetName;
-
-		public static class TableNames
-		{
-			public const string Code = BaseDataSetName;
-		}
-
 		/// <summary>
 		/// The database table of stock items, for hand-written SQL (SqlBuilder.GetSourceTable).
 		/// </summary>

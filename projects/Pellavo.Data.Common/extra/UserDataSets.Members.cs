@@ -8,14 +8,6 @@ namespace Pellavo.Data.Common
 
 	public partial class UserCredDataSet
 	{
-		// The names callers give the lookup (ILookupDataSet.GetDataSet), which knows the
-		// DataSet by its DataSetName.
-		public const string UserCredDataSetName = BaseDataSetName;
-		public const string TableName = BaseDataSetName;
-		public const string DATASET_NAME = BaseDataSetName;
-		public const string CurrIdUserCred = BaseDataSetName;
-		public const string _TABLE_NAME = BaseDataSetName;
-
 		public const string UserCredTableDataMember = UserCredTable.BaseTableName;
 	}
 

@@ -67,8 +67,8 @@ namespace Pellavo.Data.Rules
 			bool changed;
 			CollItemTableRow collItemRow;
 
-			UserCredDataSet userCredDataSet = (UserCredDataSet)LookupDataSet.GetDataSet(UserCredDataSet.DATASET_NAME);
-			CodeDataSet codeDataSet = (CodeDataSet)LookupDataSet.GetDataSet(CodeDataSet.DATASET_NAME);
+			UserCredDataSet userCredDataSet = (UserCredDataSet)LookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName);
+			CodeDataSet codeDataSet = (CodeDataSet)LookupDataSet.GetDataSet(CodeDataSet.BaseDataSetName);
 			int collID = UserCredDataSetRules.CollID(userCredDataSet);
 
 			// Conditions should implicitly opertate on CollID only.

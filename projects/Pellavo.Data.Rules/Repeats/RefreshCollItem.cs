@@ -64,7 +64,7 @@ namespace Pellavo.Data.Rules
 			CollectionDataSet tempCollDataSet = new CollectionDataSet();
 			
 			// Conditions should operate on CollID only.
-			int collID = UserCredDataSetRules.CollID((UserCredDataSet)LookupDataSet.GetDataSet(UserCredDataSet.DATASET_NAME));
+			int collID = UserCredDataSetRules.CollID((UserCredDataSet)LookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName));
 			QbConditions conditions = e.Argument as QbConditions;
 			if (conditions == null)
 				conditions = new QbConditions();

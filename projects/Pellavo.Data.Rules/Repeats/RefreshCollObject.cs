@@ -63,7 +63,7 @@ namespace Pellavo.Data.Rules
 			CollectionDataSet dataSet = new CollectionDataSet();
 			
 			// Conditions should implicitly opertate on CollID only.
-			int collID = UserCredDataSetRules.CollID((UserCredDataSet)LookupDataSet.GetDataSet(UserCredDataSet.DATASET_NAME));
+			int collID = UserCredDataSetRules.CollID((UserCredDataSet)LookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName));
 			QbConditions conditions = e.Argument as QbConditions;
 			if (conditions == null)
 				conditions = new QbConditions();

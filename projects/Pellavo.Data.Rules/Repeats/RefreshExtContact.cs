@@ -136,7 +136,7 @@ namespace Pellavo.Data.Rules
 				return;
 
 			CodeDataSetRules codeDataSetRules = new CodeDataSetRules(DbSettings, LookupDataSet);
-			CodeDataSet codeDataSet = (CodeDataSet)LookupDataSet.GetDataSet(CodeDataSet.DATASET_NAME);
+			CodeDataSet codeDataSet = (CodeDataSet)LookupDataSet.GetDataSet(CodeDataSet.BaseDataSetName);
 
 			codeDataSet.ExtContactTable.Clear();
 			codeDataSetRules.FillData(codeDataSet, codeDataSet.ExtContactTable, null);

@@ -17,7 +17,7 @@ namespace Pellavo.Report.Core
         public ExpTaxonFile002(DbSettings dbSettings, ILookupDataSet lookupDataSet)
             : base(dbSettings, lookupDataSet)
         {
-            UserCredDataSet userCred = (UserCredDataSet)this.LookupDataSet.GetDataSet(UserCredDataSet.UserCredDataSetName);
+            UserCredDataSet userCred = (UserCredDataSet)this.LookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName);
             string taxonomicName = SqlBuilder.GetSourceTable("TaxonomicName", dbSettings.TableMapping);
             string authority = SqlBuilder.GetSourceTable("Authority", dbSettings.TableMapping);
             string reference = SqlBuilder.GetSourceTable("Reference", dbSettings.TableMapping);

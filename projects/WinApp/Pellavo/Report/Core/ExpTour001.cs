@@ -21,7 +21,7 @@ namespace Pellavo.Report.Core
             string team = SqlBuilder.GetSourceTable("Team", dbSettings.TableMapping);
             string tour = SqlBuilder.GetSourceTable("Tour", dbSettings.TableMapping);
 
-            var userCred = (UserCredDataSet)this.LookupDataSet.GetDataSet(UserCredDataSet.UserCredDataSetName);
+            var userCred = (UserCredDataSet)this.LookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName);
 
             // The join matches on CollectionID only, so every team of the collection pairs with
             // every tour of that collection.

@@ -20,7 +20,7 @@ namespace Pellavo.Report.Core
         {
             string item = SqlBuilder.GetSourceTable("Item", dbSettings.TableMapping);
             
-            UserCredDataSet userCred = (UserCredDataSet)this.LookupDataSet.GetDataSet(UserCredDataSet.UserCredDataSetName);
+            UserCredDataSet userCred = (UserCredDataSet)this.LookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName);
 
             string itemTypeLookup = ((int)ItemType.Lookup).ToString();
 

@@ -17,7 +17,7 @@ namespace Pellavo.Report.Core
         public GMapFunding002(DbSettings dbSettings, ILookupDataSet lookupDataSet)
             : base(dbSettings, lookupDataSet)
         {
-            UserCredDataSet userCred = (UserCredDataSet)this.LookupDataSet.GetDataSet(UserCredDataSet.UserCredDataSetName);
+            UserCredDataSet userCred = (UserCredDataSet)this.LookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName);
 
             string itemTypeLinkPerson = ((int)ItemType.LinkPerson).ToString();
 

@@ -24,7 +24,7 @@ namespace Pellavo.Report.Core
             string item         = SqlBuilder.GetSourceTable("Item", dbSettings.TableMapping);
             string itemLocality = SqlBuilder.GetSourceTable("ItemLocality", dbSettings.TableMapping);
 
-            UserCredDataSet userCred = (UserCredDataSet)this.LookupDataSet.GetDataSet(UserCredDataSet.UserCredDataSetName);
+            UserCredDataSet userCred = (UserCredDataSet)this.LookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName);
 
             string itemTypeTaxon = ((int)ItemType.Taxon).ToString();
 

@@ -29,7 +29,7 @@ namespace Pellavo.Report.Core
             string coordinate           = SqlBuilder.GetSourceTable("Coordinate", dbSettings.TableMapping);
             string localityCoordinate   = SqlBuilder.GetSourceTable("LocalityCoordinate", dbSettings.TableMapping);
 
-            UserCredDataSet userCred = (UserCredDataSet)this.LookupDataSet.GetDataSet(UserCredDataSet.UserCredDataSetName);
+            UserCredDataSet userCred = (UserCredDataSet)this.LookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName);
 
             string itemTypeTaxon = ((int)ItemType.Taxon).ToString();
 
