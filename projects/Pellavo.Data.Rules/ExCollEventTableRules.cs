@@ -195,11 +195,11 @@ namespace Pellavo.Data.Rules
 					// columns from the code-list row.
 					if (Field.HasValue(rw.ValEventTypeCode))
 					{
-						rwCodeLtType = dsCode.GetCodeListRowByCodeValue(rw.ValCollID, rw.ValEventTypeCode, codeListType);
+						rwCodeLtType = dsCode.GetCodeListTableRowByCode(rw.ValCollID, rw.ValEventTypeCode, codeListType);
 					}
 					else
 					{
-						rwCodeLtType = dsCode.GetCodeListRowByCodeID(rw.ValCollID, rw.ValEventTypeID, codeListType);
+						rwCodeLtType = dsCode.GetCodeListTableRowByID(rw.ValCollID, rw.ValEventTypeID, codeListType);
 					}
 				}
 
@@ -392,11 +392,11 @@ namespace Pellavo.Data.Rules
 				{
 					if (Field.HasValue(rw.ValConditionCode))
 					{
-						rwCodeLt = dsCode.GetCodeListRowByCodeValue(rw.ValCollID, rw.ValConditionCode, codeListType);
+						rwCodeLt = dsCode.GetCodeListTableRowByCode(rw.ValCollID, rw.ValConditionCode, codeListType);
 					}
 					else
 					{
-						rwCodeLt = dsCode.GetCodeListRowByCodeID(rw.ValCollID, rw.ValConditionID, codeListType);
+						rwCodeLt = dsCode.GetCodeListTableRowByID(rw.ValCollID, rw.ValConditionID, codeListType);
 					}
 				}
 

@@ -56,7 +56,7 @@ namespace Pellavo.Tests
 
             Assert.Equal(1, ds.GetCodeListTableRowByCode(4, "a", CodeType.PrepType).ValCodeID);
             Assert.Equal(2, ds.GetCodeListTableRowByCode(3, "B", CodeType.PrepType).ValCodeID);
-            Assert.Equal(3, ds.GetNotBlockedCode(4, "B", CodeType.PrepType).ValCodeID);
+            Assert.Equal(3, ds.GetCodeListTableRowByCode(4, "B", CodeType.PrepType).ValCodeID);
             Assert.Null(ds.GetCodeListTableRowByID(4, 2, CodeType.PrepType));
             Assert.Null(ds.GetCodeListTableRowByCode(3, "A", 11, CodeType.PrepType));
             Assert.Equal(1, ds.GetCodeListTableRowByID(3, 1, 10, CodeType.PrepType).ValCodeID);

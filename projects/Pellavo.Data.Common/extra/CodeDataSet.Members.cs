@@ -52,26 +52,6 @@ namespace Pellavo.Data.Common
 			return FindCode(collID, this.CodeListTable.ColCodeID, codeID, this.CodeListTable.ColItemTypeID, itemTypeID, codeListType);
 		}
 
-		public CodeListTableRow GetCodeListRowByCodeValue(object collID, object codeValue, Enum codeListType)
-		{
-			return GetCodeListTableRowByCode(collID, codeValue, codeListType);
-		}
-
-		public CodeListTableRow GetCodeListRowByCodeID(object collID, object codeID, Enum codeListType)
-		{
-			return GetCodeListTableRowByID(collID, codeID, codeListType);
-		}
-
-		public CodeListTableRow GetNotBlockedCode(object collID, object codeValue, Enum codeListType)
-		{
-			return GetCodeListTableRowByCode(collID, codeValue, codeListType);
-		}
-
-		public CodeListTableRow GetNotBlockedCodeById(object collID, object codeID, Enum codeListType)
-		{
-			return GetCodeListTableRowByID(collID, codeID, codeListType);
-		}
-
 		private CodeListTableRow FindCode(object collID, DataColumn col, object value, DataColumn colFilter, object filterValue, Enum codeListType)
 		{
 			if (value == null || Convert.IsDBNull(value))

@@ -190,12 +190,12 @@ namespace Pellavo.Data.Rules
                 // found.
                 if (Field.HasValue(rw.ValNameTypeCode))
                 {
-                    rwCode = dsCode.GetNotBlockedCode(collId, rw.ValNameTypeCode, CodeListType.CommNameType);
+                    rwCode = dsCode.GetCodeListTableRowByCode(collId, rw.ValNameTypeCode, CodeListType.CommNameType);
                 }
 
                 else
                 {
-                    rwCode = dsCode.GetNotBlockedCodeById(collId, rw.ValNameTypeID, CodeListType.CommNameType);
+                    rwCode = dsCode.GetCodeListTableRowByID(collId, rw.ValNameTypeID, CodeListType.CommNameType);
                 }
 
                 // A blocked or unknown code gives null and is flagged on the code column even when
@@ -238,7 +238,7 @@ namespace Pellavo.Data.Rules
         /// </summary>
         public static CodeListTableRow LookupNameTypeCode(object nameTypeCode, CodeDataSet dsCode, object collID)
         {
-            return dsCode.GetNotBlockedCode(collID, nameTypeCode, CodeListType.CommNameType);
+            return dsCode.GetCodeListTableRowByCode(collID, nameTypeCode, CodeListType.CommNameType);
         }
     }
 }
