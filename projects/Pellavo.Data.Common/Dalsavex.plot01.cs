@@ -94,7 +94,7 @@ namespace Pellavo.Data.Common {
 
         /// <summary>
         /// The three typed tables are created empty. Their names come from each table's own
-        /// constructor, and InitVars looks them up by BaseViewName.
+        /// constructor, and InitVars looks them up by BaseTableName or BaseViewName.
         /// </summary>
         private void AddTables() {
             this.Tables.Add(new PlotTable());
@@ -118,8 +118,8 @@ namespace Pellavo.Data.Common {
         /// and a table of another type under that name makes the cast throw.
         /// </summary>
         internal void InitVars() {
-            this.tableLocalityTable = ((LocalityTable)(this.Tables[LocalityTable.BaseViewName]));
-            this.tablePlotTable = ((PlotTable)(this.Tables[PlotTable.BaseViewName]));
+            this.tableLocalityTable = ((LocalityTable)(this.Tables[LocalityTable.BaseTableName]));
+            this.tablePlotTable = ((PlotTable)(this.Tables[PlotTable.BaseTableName]));
             this.tablePlot01View = ((Plot01View)(this.Tables[Plot01View.BaseViewName]));
         }
 

@@ -18,8 +18,8 @@ namespace Pellavo.Data.Rules
 			base(dbSettings, lookupDataSet)
 		{
 			// Associate table with their respective rules.
-			base.AddTableRules(ContactDataSet.ExtContactTableName, new ExtContactTableRules());
-			base.AddTableRules(ContactDataSet.ExtContactRoleTableName, new ExtContactRoleTableRules());
+			base.AddTableRules(ExtContactTable.BaseTableName, new ExtContactTableRules());
+			base.AddTableRules(ExtContactRoleTable.BaseTableName, new ExtContactRoleTableRules());
 		}
 
 		/// <summary>
@@ -178,7 +178,7 @@ namespace Pellavo.Data.Rules
 					string cROLEVALUE = "RoleValue";
 
 					string inclause = !string.IsNullOrEmpty(inClause) ? " AND RoleCode IN (" + inClause + ")" : string.Empty;
-					string tableNameContactRole = SqlBuilder.GetSourceTable(ContactDataSet.ExtContactRoleTableName, dataSetAccess.DbTableMappings);
+					string tableNameContactRole = SqlBuilder.GetSourceTable(ExtContactRoleTable.BaseTableName, dataSetAccess.DbTableMappings);
 					string tableNameContactRoleType = SqlBuilder.GetSourceTable(ContactDataSet.ExtContactRoleTypeTableName, dataSetAccess.DbTableMappings);
 
 					dbcmd.CommandText = "SELECT " + cROLEVALUE + ",RoleType FROM " + tableNameContactRole + " JOIN " + tableNameContactRoleType +

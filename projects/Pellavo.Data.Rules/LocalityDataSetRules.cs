@@ -11,7 +11,7 @@ namespace Pellavo.Data.Rules
 		public LocalityDataSetRules(DbSettings dbSettings, ILookupDataSet lookupDataSet)
 			: base(dbSettings, lookupDataSet)
 		{
-			this.AddTableRules(LocalityDataSet.LocalityTableName, new LocalityTableRules());
+			this.AddTableRules(LocalityTable.BaseTableName, new LocalityTableRules());
 		}
 
 		public override void PrepareData(System.Data.DataSet dsBase, bool clear)

@@ -14,8 +14,8 @@ namespace Pellavo.Data.Rules
     public RegionDataSetRules( DbSettings dbSettings, ILookupDataSet lookupDataSet ) :
       base( dbSettings, lookupDataSet )
     {
-      AddTableRules( Country1DivTable._TABLE_NAME, new Country1DivTableRules() );
-      AddTableRules( Country2DivTable._TABLE_NAME, new Country2DivTableRules() );
+      AddTableRules( Country1DivTable.BaseTableName, new Country1DivTableRules() );
+      AddTableRules( Country2DivTable.BaseTableName, new Country2DivTableRules() );
     }
 
     public override void PrepareData( DataSet dsBase, bool clear )

@@ -14,8 +14,8 @@ namespace Pellavo.Data.Rules
 
 		public RoleTypeDataSetRules(Caltevan.Data.Access.DbSettings dbSettings, ILookupDataSet lookupDataSet) : base(dbSettings, lookupDataSet)
 		{
-			base.AddTableRules(RoleTypeDataSet.RoleTypeTableDataMember, new RoleTypeTableRules());
-			base.AddTableRules(RoleTypeDataSet.RoleAuthTableDataMember, new RoleAuthTableRules());
+			base.AddTableRules(RoleTypeTable.BaseTableName, new RoleTypeTableRules());
+			base.AddTableRules(RoleAuthTable.BaseTableName, new RoleAuthTableRules());
 		}
 
 		#endregion
@@ -50,7 +50,7 @@ namespace Pellavo.Data.Rules
 
 		protected override void OnSyncRow(System.Data.DataRow rw, System.EventArgs e)
 		{
-			string sUserInitial = UserCredDataSetRules.UserInit((UserCredDataSet)LookupDataSet.GetDataSet(UserCredDataSet.UserCredTableDataMember));
+			string sUserInitial = UserCredDataSetRules.UserInit((UserCredDataSet)LookupDataSet.GetDataSet(UserCredTable.BaseTableName));
 			Misc.SetModified(rw, sUserInitial, this.LockModified);
 			RoleTypeDataSet _dsRoleType = (RoleTypeDataSet)rw.Table.DataSet;
 			if (rw is RoleAuthTableRow)

@@ -20,10 +20,10 @@ namespace	Pellavo.Data.Rules
 				ILookupDataSet	lookupDataSet)
    :	base(dbSettings, lookupDataSet)
   {
-   AddTableRules(UserAuthTable.Name,
+   AddTableRules(UserAuthTable.BaseTableName,
 				new UserAuthTableRules());
 
-   AddTableRules(UserRoleTable.Name,
+   AddTableRules(UserRoleTable.BaseTableName,
 				new UserRoleTableRules());
   }
 
@@ -64,7 +64,7 @@ namespace	Pellavo.Data.Rules
 				EventArgs	e)
   {
    string	userInit	= UserCredDataSetRules.UserInit(
-		(UserCredDataSet)LookupDataSet.GetDataSet(UserCredTable.Name));
+		(UserCredDataSet)LookupDataSet.GetDataSet(UserCredTable.BaseTableName));
 
    Misc.SetModified(
 		rw, userInit, LockModified);

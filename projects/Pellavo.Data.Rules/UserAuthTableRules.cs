@@ -62,13 +62,13 @@ namespace	Pellavo.Data.Rules
 		rw	= (UserAuthTableRow)rwBase;
 
    string	userInit	= UserCredDataSetRules.UserInit(
-		(UserCredDataSet)lookupDataSet.GetDataSet(UserCredTable.Name));
+		(UserCredDataSet)lookupDataSet.GetDataSet(UserCredTable.BaseTableName));
 
    string	logonInit	= UserCredDataSetRules.LogonInit((UserCredDataSet)
-		lookupDataSet.GetDataSet(UserCredTable.Name));
+		lookupDataSet.GetDataSet(UserCredTable.BaseTableName));
 
    string	password	= UserCredDataSetRules.Password((UserCredDataSet)
-		lookupDataSet.GetDataSet(UserCredTable.Name));
+		lookupDataSet.GetDataSet(UserCredTable.BaseTableName));
 
    Validate(dbSettings, rw, userInit, logonInit, password);
   }

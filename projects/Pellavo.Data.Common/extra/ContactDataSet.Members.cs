@@ -4,11 +4,9 @@ namespace Pellavo.Data.Common
 	public partial class ContactDataSet
 	{
 		/// <summary>
-		/// Table names ContactDataSetRules registers its rules under and builds its SQL from; the
-		/// role type table has no typed class.
+		/// The name of the role type table, which ContactDataSetRules builds its SQL from; the
+		/// table has no typed class.
 		/// </summary>
-		public const string ExtContactTableName = ExtContactTable.BaseTableName;
-		public const string ExtContactRoleTableName = ExtContactRoleTable.BaseTableName;
 		public const string ExtContactRoleTypeTableName = "ExtContactRoleType";
 	}
 }
