@@ -12,8 +12,8 @@ namespace Pellavo.Tests
     /// <summary>
     /// The record screens of 005, 007 and 011, each made as the desktop program makes it (the screen by
     /// MainForm, the dialog by the screen that shows it) and driven through its own controls on a
-    /// database made from db/ (DESIGN.md, "How jobs are tried and tested"). Most record screens
-    /// cannot be created or cannot store yet; the README says why.
+    /// database made from db/. Most record screens cannot be created or cannot store yet; the
+    /// README says why.
     /// </summary>
     public class FormsRecordsTests
     {

@@ -14,8 +14,7 @@ namespace Pellavo.Tests
     /// <summary>
     /// The import of a data file into the inbox and its acceptance (FileParser,
     /// ExJobDataSetRules, as ExJobImporter and InboxForm drive them) and a system task, on an
-    /// SQLite file made by db/make-db.sh, logged on as the seeded user (DESIGN.md, "How jobs are
-    /// tried and tested").
+    /// SQLite file made by db/make-db.sh, logged on as the seeded user.
     /// </summary>
     public class RulesTasksTests : IDisposable
     {
