@@ -10,7 +10,7 @@ using Xunit;
 namespace Pellavo.Tests
 {
     /// <summary>
-    /// The record screens of 005, 007 and 011, each made as the desktop program makes it (the screen by
+    /// The record screens (taxa, code lists, collection objects), each made as the desktop program makes it (the screen by
     /// MainForm, the dialog by the screen that shows it) and driven through its own controls on a
     /// database made from db/. Most record screens cannot be created or cannot store yet; the
     /// README says why.

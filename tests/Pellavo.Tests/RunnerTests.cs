@@ -18,7 +18,7 @@ namespace Pellavo.Tests
     /// <summary>
     /// The command-line runner (CalviTix): its verbs behind the hidden connection set-up, the
     /// caller check and the licence check, run through the runner's own classes as Program and
-    /// CalviTix.Task drive them after those checks (the verb classes of 012 are internal, so they
+    /// CalviTix.Task drive them after those checks (the verb classes are internal to WinApp, so they
     /// are reached by name), on a database made from db/ with the seeded user logged on.
     /// </summary>
     public class RunnerTests : IDisposable
