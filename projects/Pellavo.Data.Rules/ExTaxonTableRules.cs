@@ -264,11 +264,11 @@ namespace Pellavo.Data.Rules
 
                 if (Field.HasValue(rw.ValLifeFormCode))
                 {
-                    rwRef = fj.bgj(dsCode, collIDDefault, rw.ValLifeFormCode, CodeListType.LifeForm);
+                    rwRef = CodeListLookup.FindByCodeValue(dsCode, collIDDefault, rw.ValLifeFormCode, CodeListType.LifeForm);
                 }
                 else
                 {
-                    rwRef = fj.bgk(dsCode, collIDDefault, rw.ValLifeFormID, CodeListType.LifeForm);
+                    rwRef = CodeListLookup.FindByCodeId(dsCode, collIDDefault, rw.ValLifeFormID, CodeListType.LifeForm);
                 }
                 
                 if (rwRef != null)
@@ -291,11 +291,11 @@ namespace Pellavo.Data.Rules
 
                 if (Field.HasValue(rw.ValHardinessCode))
                 {
-                    rwRef = fj.bgj(dsCode, collIDDefault, rw.ValHardinessCode, CodeListType.Hardiness);
+                    rwRef = CodeListLookup.FindByCodeValue(dsCode, collIDDefault, rw.ValHardinessCode, CodeListType.Hardiness);
                 }
                 else
                 {
-                    rwRef = fj.bgk(dsCode, collIDDefault, rw.ValHardinessID, CodeListType.Hardiness);
+                    rwRef = CodeListLookup.FindByCodeId(dsCode, collIDDefault, rw.ValHardinessID, CodeListType.Hardiness);
                 }
                 
                 if (rwRef != null)
@@ -318,11 +318,11 @@ namespace Pellavo.Data.Rules
 
                 if (Field.HasValue(rw.ValRedListGlobCode))
                 {
-                    rwRef = fj.bgj(dsCode, collIDDefault, rw.ValRedListGlobCode, CodeListType.GlobRedListType);
+                    rwRef = CodeListLookup.FindByCodeValue(dsCode, collIDDefault, rw.ValRedListGlobCode, CodeListType.GlobRedListType);
                 }
                 else
                 {
-                    rwRef = fj.bgk(dsCode, collIDDefault, rw.ValRedListGlobID, CodeListType.GlobRedListType);
+                    rwRef = CodeListLookup.FindByCodeId(dsCode, collIDDefault, rw.ValRedListGlobID, CodeListType.GlobRedListType);
                 }
 
                 if (rwRef != null)
@@ -344,11 +344,11 @@ namespace Pellavo.Data.Rules
 
                 if (Field.HasValue(rw.ValRedListRegCode))
                 {
-                    rwRef = fj.bgj(dsCode, collIDDefault, rw.ValRedListRegCode, CodeListType.RegRedListType);
+                    rwRef = CodeListLookup.FindByCodeValue(dsCode, collIDDefault, rw.ValRedListRegCode, CodeListType.RegRedListType);
                 }
                 else
                 {
-                    rwRef = fj.bgk(dsCode, collIDDefault, rw.ValRedListRegID, CodeListType.RegRedListType);
+                    rwRef = CodeListLookup.FindByCodeId(dsCode, collIDDefault, rw.ValRedListRegID, CodeListType.RegRedListType);
                 }
 
                 if (rwRef != null)
@@ -372,11 +372,11 @@ namespace Pellavo.Data.Rules
 
                 if (Field.HasValue(rw.ValRedListNatCode))
                 {
-                    rwRef = fj.bgj(dsCode, collIDDefault, rw.ValRedListNatCode, CodeListType.NatRedListType);
+                    rwRef = CodeListLookup.FindByCodeValue(dsCode, collIDDefault, rw.ValRedListNatCode, CodeListType.NatRedListType);
                 }
                 else
                 {
-                    rwRef = fj.bgk(dsCode, collIDDefault, rw.ValRedListNatID, CodeListType.NatRedListType);
+                    rwRef = CodeListLookup.FindByCodeId(dsCode, collIDDefault, rw.ValRedListNatID, CodeListType.NatRedListType);
                 }
 
                 if (rwRef != null)
@@ -398,11 +398,11 @@ namespace Pellavo.Data.Rules
 
                 if (Field.HasValue(rw.ValBlackListRegCode))
                 {
-                    rwRef = fj.bgj(dsCode, collIDDefault, rw.ValBlackListRegCode, CodeListType.BlackListType);
+                    rwRef = CodeListLookup.FindByCodeValue(dsCode, collIDDefault, rw.ValBlackListRegCode, CodeListType.BlackListType);
                 }
                 else
                 {
-                    rwRef = fj.bgk(dsCode, collIDDefault, rw.ValBlackListRegID, CodeListType.BlackListType);
+                    rwRef = CodeListLookup.FindByCodeId(dsCode, collIDDefault, rw.ValBlackListRegID, CodeListType.BlackListType);
                 }
 
                 if (rwRef != null)
@@ -426,11 +426,11 @@ namespace Pellavo.Data.Rules
 
                 if (Field.HasValue(rw.ValCitesCatCode))
                 {
-                    rwRef = fj.bgj(dsCode, collIDDefault, rw.ValCitesCatCode, CodeListType.CitesCat);
+                    rwRef = CodeListLookup.FindByCodeValue(dsCode, collIDDefault, rw.ValCitesCatCode, CodeListType.CitesCat);
                 }
                 else
                 {
-                    rwRef = fj.bgk(dsCode, collIDDefault, rw.ValCitesCatID, CodeListType.CitesCat);
+                    rwRef = CodeListLookup.FindByCodeId(dsCode, collIDDefault, rw.ValCitesCatID, CodeListType.CitesCat);
                 }
 
                 if (rwRef != null)

@@ -239,11 +239,11 @@ namespace Pellavo.Data.Rules
 
                 if (Field.HasValue(rw.ValThemeTypeCode))
                 {
-                    rwRef = fj.bgj(dsCode, collIDDefault, rw.ValThemeTypeCode, CodeListType.ThemeType);
+                    rwRef = CodeListLookup.FindByCodeValue(dsCode, collIDDefault, rw.ValThemeTypeCode, CodeListType.ThemeType);
                 }
                 else
                 {
-                    rwRef = fj.bgk(dsCode, collIDDefault, rw.ValThemeTypeID, CodeListType.ThemeType);
+                    rwRef = CodeListLookup.FindByCodeId(dsCode, collIDDefault, rw.ValThemeTypeID, CodeListType.ThemeType);
                 }
                 
                 if (rwRef != null)
@@ -296,7 +296,7 @@ namespace Pellavo.Data.Rules
         /// </summary>
         public static CodeListTableRow LookupCode(object themeTypeCode, CodeDataSet dsCode, object collID)
         {
-            return fj.bgj(dsCode, collID, themeTypeCode, CodeListType.ThemeType);
+            return CodeListLookup.FindByCodeValue(dsCode, collID, themeTypeCode, CodeListType.ThemeType);
         }
 
 
