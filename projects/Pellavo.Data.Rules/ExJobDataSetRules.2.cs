@@ -65,7 +65,7 @@ namespace Pellavo.Data.Rules
                         // The taxon is looked up in the local table first, so that several links
                         // to the same taxon read it from the database only once.
                         taxonTableRow = 
-                            (TaxonTableRow)((TaxonTable)taxonTable).Rows.Find(((state.SnapshotColumn02 != null)&&(state.SnapshotColumn02.Contains(row.ValTaxonID))) ? (object)state.SnapshotColumn02[row.ValTaxonID] : (object)row.ValTaxonID);
+                            (TaxonTableRow)((TaxonTable)taxonTable).Rows.Find(((state.TaxonIds != null)&&(state.TaxonIds.Contains(row.ValTaxonID))) ? (object)state.TaxonIds[row.ValTaxonID] : (object)row.ValTaxonID);
 
                         if (taxonTableRow == null)
                         {
@@ -73,9 +73,9 @@ namespace Pellavo.Data.Rules
                             workingTaxonID = row.ValTaxonID;
 
                             // Hantera ersättning av artnamn
-                            if ((state.SnapshotColumn02 != null)&&(state.SnapshotColumn02.Contains(workingTaxonID)))
+                            if ((state.TaxonIds != null)&&(state.TaxonIds.Contains(workingTaxonID)))
                             {
-                                workingTaxonID = state.SnapshotColumn02[workingTaxonID];
+                                workingTaxonID = state.TaxonIds[workingTaxonID];
                             }
 
                             if (DataTableRules.LookupData(
@@ -161,7 +161,7 @@ namespace Pellavo.Data.Rules
             }
 
             // Ersätt taxon identiteter efter dubblettkontroll.
-            if (state.SnapshotColumn02 != null)
+            if (state.TaxonIds != null)
             {
                 foreach (TaxonWebLinkTableRow row in taxonWebLinkTable)
                 {
@@ -169,16 +169,16 @@ namespace Pellavo.Data.Rules
                     // of the store, so both are skipped.
                     if ((row.RowState != DataRowState.Deleted)&&
                         (row.RowState != DataRowState.Detached)&&
-                        (state.SnapshotColumn02.Contains(row.ValTaxonID)))
+                        (state.TaxonIds.Contains(row.ValTaxonID)))
                     {
-                        row.ValTaxonID = state.SnapshotColumn02[row.ValTaxonID];
+                        row.ValTaxonID = state.TaxonIds[row.ValTaxonID];
                     }
                 }
             }
              //--- Uppdatera i databas ----------------------------------
             if (taxonWebLinkTable.Count > 0)
             {
-                state.SnapshotColumn08 = IdMappings.BuildColumnDictionary(taxonWebLinkTable, taxonWebLinkTable.ColTaxonLinkID);
+                state.TaxonWebLinkIds = IdMappings.BuildColumnDictionary(taxonWebLinkTable, taxonWebLinkTable.ColTaxonLinkID);
 
                 result = false;
                 try
@@ -188,7 +188,7 @@ namespace Pellavo.Data.Rules
                     // The map now runs from each batch ID to the ID after storing. For example, a
                     // batch link ID of -1 can become the new database ID. Later tables use this
                     // map to rewrite their references.
-                    IdMappings.FillColumnValues(state.SnapshotColumn08, taxonWebLinkTable, taxonWebLinkTable.ColTaxonLinkID);
+                    IdMappings.FillColumnValues(state.TaxonWebLinkIds, taxonWebLinkTable, taxonWebLinkTable.ColTaxonLinkID);
 
                     // Uppdatera status för att återspegla resultatet.
                     foreach (ExTaxonWebLinkTableRow row in data.ExTaxonWebLinkTable)
@@ -202,7 +202,7 @@ namespace Pellavo.Data.Rules
                                 row.ValExItemStatus = 
                                     ResolveItemStatus(
                                     result, 
-                                    state.SnapshotColumn08[row.ValTaxonLinkID],
+                                    state.TaxonWebLinkIds[row.ValTaxonLinkID],
                                     taxonWebLinkTable,
                                     Field.ToString(row.ValExSourceRow),
                                     errors);
@@ -329,14 +329,14 @@ namespace Pellavo.Data.Rules
                 // The map is built from the batch IDs before storing and completed with the new
                 // IDs afterwards. Plots and collection objects that are imported later rely on
                 // this map.
-                state.SnapshotColumn09 = IdMappings.BuildColumnDictionary(localityTable, localityTable.ColLocID);
+                state.LocalityIds = IdMappings.BuildColumnDictionary(localityTable, localityTable.ColLocID);
 
                 result = false;
                 try
                 {
                     result = localityDataSetRules.StoreData(localityTable.DataSet, localityTable);
 
-                    IdMappings.FillColumnValues(state.SnapshotColumn09, localityTable, localityTable.ColLocID);
+                    IdMappings.FillColumnValues(state.LocalityIds, localityTable, localityTable.ColLocID);
 
                     // Uppdatera status för att återspegla resultatet.
                     foreach (ExLocalityTableRow row in data.ExLocalityTable)
@@ -349,7 +349,7 @@ namespace Pellavo.Data.Rules
                                 row.ValExItemStatus = 
                                     ResolveItemStatus(
                                     result, 
-                                    state.SnapshotColumn09[row.ValLocID],
+                                    state.LocalityIds[row.ValLocID],
                                     localityTable,
                                     Field.ToString(row.ValExSourceRow),
                                     errors);
@@ -468,15 +468,15 @@ namespace Pellavo.Data.Rules
             }
 
             // Ersätt lokaler efter dubblettkontroll.
-            if (state.SnapshotColumn09 != null)
+            if (state.LocalityIds != null)
             {
                 foreach (PlotTableRow row in plotTable)
                 {
                     if ((row.RowState != DataRowState.Deleted)&&
                         (row.RowState != DataRowState.Detached)&&
-                        (state.SnapshotColumn09.Contains(row.ValLocID)))
+                        (state.LocalityIds.Contains(row.ValLocID)))
                     {
-                        row.ValLocID = state.SnapshotColumn09[row.ValLocID];
+                        row.ValLocID = state.LocalityIds[row.ValLocID];
                     }
                 }
             }
@@ -486,14 +486,14 @@ namespace Pellavo.Data.Rules
             {
                 // This map from old to new plot IDs is what ImportCollObjects uses to repoint
                 // object plot references.
-                state.SnapshotColumn10 = IdMappings.BuildColumnDictionary(plotTable, plotTable.ColPlotID);
+                state.PlotIds = IdMappings.BuildColumnDictionary(plotTable, plotTable.ColPlotID);
 
                 result = false;
                 try
                 {
                     result = plotDataSetRules.StoreData(plotTable.DataSet, plotTable);
 
-                    IdMappings.FillColumnValues(state.SnapshotColumn10, plotTable, plotTable.ColPlotID);
+                    IdMappings.FillColumnValues(state.PlotIds, plotTable, plotTable.ColPlotID);
 
                     // Uppdatera status för att återspegla resultatet.
                     foreach (ExPlotTableRow row in data.ExPlotTable)
@@ -506,7 +506,7 @@ namespace Pellavo.Data.Rules
                                 row.ValExItemStatus = 
                                     ResolveItemStatus(
                                     result, 
-                                    state.SnapshotColumn10[row.ValPlotID],
+                                    state.PlotIds[row.ValPlotID],
                                     plotTable,
                                     Field.ToString(row.ValExSourceRow),
                                     errors);
@@ -627,15 +627,15 @@ namespace Pellavo.Data.Rules
             }
 
             // Ersätt överordnade placeringar efter dubblettkontroll.
-            if (state.SnapshotColumn13 != null)
+            if (state.CollLocationIds != null)
             {
                 foreach (CollLocationTableRow row in collLocationTable)
                 {
                     if ((row.RowState != DataRowState.Deleted)&&
                         (row.RowState != DataRowState.Detached)&&
-                        (state.SnapshotColumn13.Contains(row.ValPlaceIDParent)))
+                        (state.CollLocationIds.Contains(row.ValPlaceIDParent)))
                     {
-                        row.ValPlaceIDParent = state.SnapshotColumn13[row.ValPlaceIDParent];
+                        row.ValPlaceIDParent = state.CollLocationIds[row.ValPlaceIDParent];
                     }
                 }
             }
@@ -646,7 +646,7 @@ namespace Pellavo.Data.Rules
                 // the batch. FillColumnValues then records the IDs the store assigned. The status
                 // loop looks each batch row up by its old ID, so the order of these three steps
                 // must stay.
-                state.SnapshotColumn13 = IdMappings.BuildColumnDictionary(collLocationTable, collLocationTable.ColPlaceID);
+                state.CollLocationIds = IdMappings.BuildColumnDictionary(collLocationTable, collLocationTable.ColPlaceID);
 
                 result = false;
                 // Only the first row's collection ID is captured, before the store runs. After a
@@ -659,7 +659,7 @@ namespace Pellavo.Data.Rules
 
                     // Once this runs, the map holds the new PlaceIDs. A later call can then
                     // repoint child locations whose parents were created in this batch.
-                    IdMappings.FillColumnValues(state.SnapshotColumn13, collLocationTable, collLocationTable.ColPlaceID);
+                    IdMappings.FillColumnValues(state.CollLocationIds, collLocationTable, collLocationTable.ColPlaceID);
 
                     // Uppdatera status för att återspegla resultatet.
                     foreach (ExCollLocationTableRow row in data.ExCollLocationTable)
@@ -672,7 +672,7 @@ namespace Pellavo.Data.Rules
                                 row.ValExItemStatus = 
                                     ResolveItemStatus(
                                     result, 
-                                    state.SnapshotColumn13[row.ValPlaceID],
+                                    state.CollLocationIds[row.ValPlaceID],
                                     collLocationTable,
                                     Field.ToString(row.ValExSourceRow),
                                     errors);
@@ -819,43 +819,43 @@ namespace Pellavo.Data.Rules
 
 
             // Ersätt taxon efter dubblettkontroll.
-            if (state.SnapshotColumn02 != null)
+            if (state.TaxonIds != null)
             {
                 foreach (CollObjectTableRow row in collObjectTable)
                 {
                     if ((row.RowState != DataRowState.Deleted)&&
                         (row.RowState != DataRowState.Detached)&&
-                        (state.SnapshotColumn02.Contains(row.ValTaxonID)))
+                        (state.TaxonIds.Contains(row.ValTaxonID)))
                     {
-                        row.ValTaxonID = state.SnapshotColumn02[row.ValTaxonID];
+                        row.ValTaxonID = state.TaxonIds[row.ValTaxonID];
                     }
                 }
             }
 
             // Ersätt Localities efter dubblettkontroll.
-            if (state.SnapshotColumn09 != null)
+            if (state.LocalityIds != null)
             {
                 foreach (CollObjectTableRow row in collObjectTable)
                 {
                     if ((row.RowState != DataRowState.Deleted)&&
                         (row.RowState != DataRowState.Detached)&&
-                        (state.SnapshotColumn09.Contains(row.ValLocID)))
+                        (state.LocalityIds.Contains(row.ValLocID)))
                     {
-                        row.ValLocID = state.SnapshotColumn09[row.ValLocID];
+                        row.ValLocID = state.LocalityIds[row.ValLocID];
                     }
                 }
             }
 
             // Ersätt Plots efter dubblettkontroll.
-            if (state.SnapshotColumn10 != null)
+            if (state.PlotIds != null)
             {
                 foreach (CollObjectTableRow row in collObjectTable)
                 {
                     if ((row.RowState != DataRowState.Deleted)&&
                         (row.RowState != DataRowState.Detached)&&
-                        (state.SnapshotColumn10.Contains(row.ValPlotID)))
+                        (state.PlotIds.Contains(row.ValPlotID)))
                     {
-                        row.ValPlotID = state.SnapshotColumn10[row.ValPlotID];
+                        row.ValPlotID = state.PlotIds[row.ValPlotID];
                     }
                 }
             }
@@ -865,7 +865,7 @@ namespace Pellavo.Data.Rules
             {
                 // The object ID map is rebuilt on every call. ImportCollItems reads it to reattach
                 // items to objects created in this batch.
-                state.SnapshotColumn11 = IdMappings.BuildColumnDictionary(collObjectTable, collObjectTable.ColObjectID);
+                state.CollObjectIds = IdMappings.BuildColumnDictionary(collObjectTable, collObjectTable.ColObjectID);
 
                 result = false;
                 try
@@ -874,7 +874,7 @@ namespace Pellavo.Data.Rules
                     // updated objects, and not only the object table.
                     result = collDataSetRules.StoreData((DataSet)collectionData);
 
-                    IdMappings.FillColumnValues(state.SnapshotColumn11, collObjectTable, collObjectTable.ColObjectID);
+                    IdMappings.FillColumnValues(state.CollObjectIds, collObjectTable, collObjectTable.ColObjectID);
 
                     // Uppdatera status för att återspegla resultatet.
                     foreach (ExCollObjectTableRow row in data.ExCollObjectTable)
@@ -887,7 +887,7 @@ namespace Pellavo.Data.Rules
                                 row.ValExItemStatus = 
                                     ResolveItemStatus(
                                     result, 
-                                    state.SnapshotColumn11[row.ValObjectID],
+                                    state.CollObjectIds[row.ValObjectID],
                                     collObjectTable,
                                     Field.ToString(row.ValExSourceRow),
                                     errors);
@@ -895,8 +895,8 @@ namespace Pellavo.Data.Rules
                                 // Accession year and number are read back from the stored row by
                                 // its new ID. Values assigned during the store then show up on the
                                 // batch row.
-                                row.ValAccYear = LookupColumnValue(state.SnapshotColumn11[row.ValObjectID], collObjectTable,  collObjectTable.ColAccYear.ColumnName);
-                                row.ValAccNo = LookupColumnValue(state.SnapshotColumn11[row.ValObjectID], collObjectTable,  collObjectTable.ColAccNo.ColumnName);
+                                row.ValAccYear = LookupColumnValue(state.CollObjectIds[row.ValObjectID], collObjectTable,  collObjectTable.ColAccYear.ColumnName);
+                                row.ValAccNo = LookupColumnValue(state.CollObjectIds[row.ValObjectID], collObjectTable,  collObjectTable.ColAccNo.ColumnName);
                             }
                         }
                     }
@@ -967,7 +967,7 @@ namespace Pellavo.Data.Rules
                     {
                         // Hämta aktuell information i CollObject
                         collObjectWriteRow                 = 
-                            (CollObjectTableRow)((CollObjectTable)collObjectTable).Rows.Find(((state.SnapshotColumn11 != null)&&(state.SnapshotColumn11.Contains(row.ValObjectID))) ? (object)state.SnapshotColumn11[row.ValObjectID] : (object)row.ValObjectID);
+                            (CollObjectTableRow)((CollObjectTable)collObjectTable).Rows.Find(((state.CollObjectIds != null)&&(state.CollObjectIds.Contains(row.ValObjectID))) ? (object)state.CollObjectIds[row.ValObjectID] : (object)row.ValObjectID);
 
                         if (collObjectWriteRow == null)
                         {
@@ -976,9 +976,9 @@ namespace Pellavo.Data.Rules
 
                             // An object ID created earlier in this batch is translated to its
                             // stored ID through the object map before the database lookup.
-                            if ((state.SnapshotColumn11 != null)&&(state.SnapshotColumn11.Contains(workingObjectID)))
+                            if ((state.CollObjectIds != null)&&(state.CollObjectIds.Contains(workingObjectID)))
                             {
-                                workingObjectID = state.SnapshotColumn11[workingObjectID];
+                                workingObjectID = state.CollObjectIds[workingObjectID];
                             }
 
                             if (DataTableRules.LookupData(
@@ -1062,15 +1062,15 @@ namespace Pellavo.Data.Rules
             }
 
             // Ersätt objekt efter dubblettkontroll.
-            if (state.SnapshotColumn11 != null)
+            if (state.CollObjectIds != null)
             {
                 foreach (CollItemTableRow row in collItemTable)
                 {
                     if ((row.RowState != DataRowState.Deleted)&&
                         (row.RowState != DataRowState.Detached)&&
-                        (state.SnapshotColumn11.Contains(row.ValObjectID)))
+                        (state.CollObjectIds.Contains(row.ValObjectID)))
                     {
-                        row.ValObjectID = state.SnapshotColumn11[row.ValObjectID];
+                        row.ValObjectID = state.CollObjectIds[row.ValObjectID];
                     }
                 }
             }
@@ -1080,7 +1080,7 @@ namespace Pellavo.Data.Rules
             {
                 // The map from old to new item IDs is built before storing and filled in
                 // afterwards, like the other tables.
-                state.SnapshotColumn12 = IdMappings.BuildColumnDictionary(collItemTable, collItemTable.ColItemID);
+                state.CollItemIds = IdMappings.BuildColumnDictionary(collItemTable, collItemTable.ColItemID);
 
                 result = false;
                 try
@@ -1088,7 +1088,7 @@ namespace Pellavo.Data.Rules
                     ((CollItemTableRules)collDataSetRules.GetTableRules(collectionData.CollItemTable)).ImportMode = true;
                     result = collDataSetRules.StoreData((DataSet)collectionData);
                     
-                    IdMappings.FillColumnValues(state.SnapshotColumn12, collItemTable, collItemTable.ColItemID);
+                    IdMappings.FillColumnValues(state.CollItemIds, collItemTable, collItemTable.ColItemID);
 
                     // Uppdatera status för att återspegla resultatet.
                     foreach (ExCollItemTableRow row in data.ExCollItemTable)
@@ -1101,14 +1101,14 @@ namespace Pellavo.Data.Rules
                                 row.ValExItemStatus = 
                                     ResolveItemStatus(
                                     result, 
-                                    state.SnapshotColumn12[row.ValItemID],
+                                    state.CollItemIds[row.ValItemID],
                                     collItemTable,
                                     Field.ToString(row.ValExSourceRow),
                                     errors);
 
                                 // The item number is read back from the stored row, so a number
                                 // assigned during the store shows up on the batch row.
-                                row.ValItemNo = LookupColumnValue(state.SnapshotColumn12[row.ValItemID], collItemTable,  collItemTable.ColItemNo.ColumnName);
+                                row.ValItemNo = LookupColumnValue(state.CollItemIds[row.ValItemID], collItemTable,  collItemTable.ColItemNo.ColumnName);
                             }
                         }
                     }

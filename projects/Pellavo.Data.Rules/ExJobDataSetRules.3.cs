@@ -88,40 +88,40 @@ namespace Pellavo.Data.Rules {
 			}
 			
 			// Optional lookup of TaxonID
-			if (mappings.SnapshotColumn02 != null)
+			if (mappings.TaxonIds != null)
 			{
 				foreach (ImageTableRow row5 in t)
 				{
 					// Reading a field of a deleted row throws in ADO.NET, so deleted and detached
 					// rows are skipped. Only rows still in play get their source ID replaced with
 					// the ID an earlier import gave it.
-					if ((row5.RowState != DataRowState.Deleted) & (row5.RowState != DataRowState.Detached) && mappings.SnapshotColumn02.Contains(row5.ValTaxonID))
+					if ((row5.RowState != DataRowState.Deleted) & (row5.RowState != DataRowState.Detached) && mappings.TaxonIds.Contains(row5.ValTaxonID))
 					{
-						row5.ValTaxonID = mappings.SnapshotColumn02[row5.ValTaxonID];
+						row5.ValTaxonID = mappings.TaxonIds[row5.ValTaxonID];
 					}
 				}
 			}
 			
 			// Optional lookup of ObjectID
-			if (mappings.SnapshotColumn11 != null)
+			if (mappings.CollObjectIds != null)
 			{
 				foreach (ImageTableRow row6 in t)
 				{
-					if ((row6.RowState != DataRowState.Deleted) & (row6.RowState != DataRowState.Detached) && mappings.SnapshotColumn11.Contains(row6.ValObjectID))
+					if ((row6.RowState != DataRowState.Deleted) & (row6.RowState != DataRowState.Detached) && mappings.CollObjectIds.Contains(row6.ValObjectID))
 					{
-						row6.ValObjectID = mappings.SnapshotColumn11[row6.ValObjectID];
+						row6.ValObjectID = mappings.CollObjectIds[row6.ValObjectID];
 					}
 				}
 			}
 			
 			// Optional lookup of ItemID
-			if (mappings.SnapshotColumn12 != null)
+			if (mappings.CollItemIds != null)
 			{
 				foreach (ImageTableRow row7 in t)
 				{
-					if ((row7.RowState != DataRowState.Deleted) & (row7.RowState != DataRowState.Detached) && mappings.SnapshotColumn12.Contains(row7.ValItemID))
+					if ((row7.RowState != DataRowState.Deleted) & (row7.RowState != DataRowState.Detached) && mappings.CollItemIds.Contains(row7.ValItemID))
 					{
-						row7.ValItemID = mappings.SnapshotColumn12[row7.ValItemID];
+						row7.ValItemID = mappings.CollItemIds[row7.ValItemID];
 					}
 				}
 			}
@@ -132,7 +132,7 @@ namespace Pellavo.Data.Rules {
 				// Keys are snapshotted before StoreData and filled in after it, so each image ID
 				// as it stood in the source can be matched to the value the row holds once stored.
 				// Later tables remap against this dictionary, so it must be built before the save.
-				mappings.SnapshotColumn14 = ExJobDataSetRules.IdMappings.BuildColumnDictionary(t, t.ColImageID);
+				mappings.ImageIds = ExJobDataSetRules.IdMappings.BuildColumnDictionary(t, t.ColImageID);
 				ok = false;
 				try
 				{
@@ -140,7 +140,7 @@ namespace Pellavo.Data.Rules {
 					// This must run after StoreData so it captures the values the save gave the
 					// rows. Status resolution below indexes this dictionary by the row's own
 					// source image ID.
-					ExJobDataSetRules.IdMappings.FillColumnValues(mappings.SnapshotColumn14, t, t.ColImageID);
+					ExJobDataSetRules.IdMappings.FillColumnValues(mappings.ImageIds, t, t.ColImageID);
 					foreach (ExImageTableRow row10 in job.ExImageTable)
 					{
 						if (ShouldProcessRow(row10.ValExItemStatus, row10.ValExUpdKind, single))
@@ -149,7 +149,7 @@ namespace Pellavo.Data.Rules {
 							{
 								// Only rows picked in the first pass are revisited, using the same
 								// filter, so rows skipped there keep their status.
-								row10.ValExItemStatus = ResolveItemStatus(ok, mappings.SnapshotColumn14[row10.ValImageID], t, Field.ToString(row10.ValExSourceRow), messages);
+								row10.ValExItemStatus = ResolveItemStatus(ok, mappings.ImageIds[row10.ValImageID], t, Field.ToString(row10.ValExSourceRow), messages);
 							}
 						}
 					}
@@ -214,9 +214,9 @@ namespace Pellavo.Data.Rules {
 							// The parent is looked up under its remapped ID when it was imported
 							// earlier in this job. The source row itself keeps its original ID
 							// until the remap pass below.
-							if ((mappings.SnapshotColumn11 != null) && mappings.SnapshotColumn11.Contains(obj2))
+							if ((mappings.CollObjectIds != null) && mappings.CollObjectIds.Contains(obj2))
 							{
-								obj2 = mappings.SnapshotColumn11[obj2];
+								obj2 = mappings.CollObjectIds[obj2];
 							}
 							// A missing parent is logged, but the row still goes on to the kind
 							// checks, so one row can collect more than one message. The HasErrors
@@ -269,13 +269,13 @@ namespace Pellavo.Data.Rules {
 			}
 			
 			// Optional lookup of ObjectID
-			if (mappings.SnapshotColumn11 != null)
+			if (mappings.CollObjectIds != null)
 			{
 				foreach (CollObjectParentageTableRow row6 in t)
 				{
-					if ((row6.RowState != DataRowState.Deleted) & (row6.RowState != DataRowState.Detached) && mappings.SnapshotColumn11.Contains(row6.ValObjectID))
+					if ((row6.RowState != DataRowState.Deleted) & (row6.RowState != DataRowState.Detached) && mappings.CollObjectIds.Contains(row6.ValObjectID))
 					{
-						row6.ValObjectID = mappings.SnapshotColumn11[row6.ValObjectID];
+						row6.ValObjectID = mappings.CollObjectIds[row6.ValObjectID];
 					}
 				}
 			}
@@ -284,12 +284,12 @@ namespace Pellavo.Data.Rules {
 			if (t.Count > 0)
 			{
 				// The snapshot is keyed by ObjectID, the key this table is found by.
-				mappings.SnapshotColumn15 = ExJobDataSetRules.IdMappings.BuildColumnDictionary(t, t.ColObjectID);
+				mappings.CollObjectParentageIds = ExJobDataSetRules.IdMappings.BuildColumnDictionary(t, t.ColObjectID);
 				ok = false;
 				try
 				{
 					ok = rules.StoreData(dataset6, dataset6.CollObjectParentageTable);
-					ExJobDataSetRules.IdMappings.FillColumnValues(mappings.SnapshotColumn15, t, t.ColObjectID);
+					ExJobDataSetRules.IdMappings.FillColumnValues(mappings.CollObjectParentageIds, t, t.ColObjectID);
 					foreach (ExCollObjectParentageTableRow row7 in job.ExCollObjectParentageTable)
 					{
 						if (ShouldProcessRow(row7.ValExItemStatus, row7.ValExUpdKind, single))
@@ -297,11 +297,11 @@ namespace Pellavo.Data.Rules {
 							if (!single || row7.ValExItemID.Equals(singleRow.ValExItemID))
 							{
 								obj2 = row7.ValObjectID;
-								if ((mappings.SnapshotColumn11 != null) && mappings.SnapshotColumn11.Contains(obj2))
+								if ((mappings.CollObjectIds != null) && mappings.CollObjectIds.Contains(obj2))
 								{
-									obj2 = mappings.SnapshotColumn11[obj2];
+									obj2 = mappings.CollObjectIds[obj2];
 								}
-								row7.ValExItemStatus = ResolveItemStatus(ok, mappings.SnapshotColumn15[obj2], t, Field.ToString(row7.ValExSourceRow), messages);
+								row7.ValExItemStatus = ResolveItemStatus(ok, mappings.CollObjectParentageIds[obj2], t, Field.ToString(row7.ValExSourceRow), messages);
 							}
 						}
 					}
@@ -358,9 +358,9 @@ namespace Pellavo.Data.Rules {
 						{
 							row2 = table2.NewRow();
 							obj2 = row.ValObjectID;
-							if ((mappings.SnapshotColumn11 != null) && mappings.SnapshotColumn11.Contains(obj2))
+							if ((mappings.CollObjectIds != null) && mappings.CollObjectIds.Contains(obj2))
 							{
-								obj2 = mappings.SnapshotColumn11[obj2];
+								obj2 = mappings.CollObjectIds[obj2];
 							}
 							if (!DataTableRules.LookupData(base.DbSettings, table2, obj2, row2))
 							{
@@ -410,13 +410,13 @@ namespace Pellavo.Data.Rules {
 			}
 			
 			// Optional lookup of ObjectID
-			if (mappings.SnapshotColumn11 != null)
+			if (mappings.CollObjectIds != null)
 			{
 				foreach (CollObjectAttrTableRow row6 in t)
 				{
-					if ((row6.RowState != DataRowState.Deleted) & (row6.RowState != DataRowState.Detached) && mappings.SnapshotColumn11.Contains(row6.ValObjectID))
+					if ((row6.RowState != DataRowState.Deleted) & (row6.RowState != DataRowState.Detached) && mappings.CollObjectIds.Contains(row6.ValObjectID))
 					{
-						row6.ValObjectID = mappings.SnapshotColumn11[row6.ValObjectID];
+						row6.ValObjectID = mappings.CollObjectIds[row6.ValObjectID];
 					}
 				}
 			}
@@ -426,19 +426,19 @@ namespace Pellavo.Data.Rules {
 			{
 				// The snapshot is keyed by AttrID. Later status lookups use each source row's
 				// AttrID.
-				mappings.SnapshotColumn16 = ExJobDataSetRules.IdMappings.BuildColumnDictionary(t, t.ColAttrID);
+				mappings.CollObjectAttrIds = ExJobDataSetRules.IdMappings.BuildColumnDictionary(t, t.ColAttrID);
 				ok = false;
 				try
 				{
 					ok = rules.StoreData(dataset7, dataset7.CollObjectAttrTable);
-					ExJobDataSetRules.IdMappings.FillColumnValues(mappings.SnapshotColumn16, t, t.ColAttrID);
+					ExJobDataSetRules.IdMappings.FillColumnValues(mappings.CollObjectAttrIds, t, t.ColAttrID);
 					foreach (ExCollObjectAttrTableRow row7 in job.ExCollObjectAttrTable)
 					{
 						if (ShouldProcessRow(row7.ValExItemStatus, row7.ValExUpdKind, single))
 						{
 							if (!single || row7.ValExItemID.Equals(singleRow.ValExItemID))
 							{
-								row7.ValExItemStatus = ResolveItemStatus(ok, mappings.SnapshotColumn16[row7.ValAttrID], t, Field.ToString(row7.ValExSourceRow), messages);
+								row7.ValExItemStatus = ResolveItemStatus(ok, mappings.CollObjectAttrIds[row7.ValAttrID], t, Field.ToString(row7.ValExSourceRow), messages);
 							}
 						}
 					}
@@ -497,9 +497,9 @@ namespace Pellavo.Data.Rules {
 							obj2 = row.ValItemID;
 							// The ItemID mapping from an earlier step is used so items created in
 							// this job are found.
-							if ((mappings.SnapshotColumn12 != null) && mappings.SnapshotColumn12.Contains(obj2))
+							if ((mappings.CollItemIds != null) && mappings.CollItemIds.Contains(obj2))
 							{
-								obj2 = mappings.SnapshotColumn12[obj2];
+								obj2 = mappings.CollItemIds[obj2];
 							}
 							if (!DataTableRules.LookupData(base.DbSettings, table2, obj2, row2))
 							{
@@ -549,13 +549,13 @@ namespace Pellavo.Data.Rules {
 			}
 			
 			// Optional lookup of ItemID
-			if (mappings.SnapshotColumn12 != null)
+			if (mappings.CollItemIds != null)
 			{
 				foreach (CollItemAttrTableRow row6 in t)
 				{
-					if ((row6.RowState != DataRowState.Deleted) & (row6.RowState != DataRowState.Detached) && mappings.SnapshotColumn12.Contains(row6.ValItemID))
+					if ((row6.RowState != DataRowState.Deleted) & (row6.RowState != DataRowState.Detached) && mappings.CollItemIds.Contains(row6.ValItemID))
 					{
-						row6.ValItemID = mappings.SnapshotColumn12[row6.ValItemID];
+						row6.ValItemID = mappings.CollItemIds[row6.ValItemID];
 					}
 				}
 			}
@@ -563,19 +563,19 @@ namespace Pellavo.Data.Rules {
 			// Perform the StoreData() operation
 			if (t.Count > 0)
 			{
-				mappings.SnapshotColumn17 = ExJobDataSetRules.IdMappings.BuildColumnDictionary(t, t.ColAttrID);
+				mappings.CollItemAttrIds = ExJobDataSetRules.IdMappings.BuildColumnDictionary(t, t.ColAttrID);
 				ok = false;
 				try
 				{
 					ok = rules.StoreData(dataset8, dataset8.CollItemAttrTable);
-					ExJobDataSetRules.IdMappings.FillColumnValues(mappings.SnapshotColumn17, t, t.ColAttrID);
+					ExJobDataSetRules.IdMappings.FillColumnValues(mappings.CollItemAttrIds, t, t.ColAttrID);
 					foreach (ExCollItemAttrTableRow row7 in job.ExCollItemAttrTable)
 					{
 						if (ShouldProcessRow(row7.ValExItemStatus, row7.ValExUpdKind, single))
 						{
 							if (!single || row7.ValExItemID.Equals(singleRow.ValExItemID))
 							{
-								row7.ValExItemStatus = ResolveItemStatus(ok, mappings.SnapshotColumn17[row7.ValAttrID], t, Field.ToString(row7.ValExSourceRow), messages);
+								row7.ValExItemStatus = ResolveItemStatus(ok, mappings.CollItemAttrIds[row7.ValAttrID], t, Field.ToString(row7.ValExSourceRow), messages);
 							}
 						}
 					}
@@ -634,9 +634,9 @@ namespace Pellavo.Data.Rules {
 							obj2 = row.ValTaxonID;
 							// Taxa imported earlier in this job are looked up under their mapped
 							// ID.
-							if ((mappings.SnapshotColumn02 != null) && mappings.SnapshotColumn02.Contains(obj2))
+							if ((mappings.TaxonIds != null) && mappings.TaxonIds.Contains(obj2))
 							{
-								obj2 = mappings.SnapshotColumn02[obj2];
+								obj2 = mappings.TaxonIds[obj2];
 							}
 							if (!DataTableRules.LookupData(base.DbSettings, table2, obj2, row2))
 							{
@@ -686,13 +686,13 @@ namespace Pellavo.Data.Rules {
 			}
 			
 			// Optional lookup of TaxonID
-			if (mappings.SnapshotColumn02 != null)
+			if (mappings.TaxonIds != null)
 			{
 				foreach (TaxonAttrTableRow row6 in t)
 				{
-					if ((row6.RowState != DataRowState.Deleted) & (row6.RowState != DataRowState.Detached) && mappings.SnapshotColumn02.Contains(row6.ValTaxonID))
+					if ((row6.RowState != DataRowState.Deleted) & (row6.RowState != DataRowState.Detached) && mappings.TaxonIds.Contains(row6.ValTaxonID))
 					{
-						row6.ValTaxonID = mappings.SnapshotColumn02[row6.ValTaxonID];
+						row6.ValTaxonID = mappings.TaxonIds[row6.ValTaxonID];
 					}
 				}
 			}
@@ -702,19 +702,19 @@ namespace Pellavo.Data.Rules {
 			{
 				// The snapshot is keyed by AttrID and kept in the mappings for later steps and
 				// status lookups.
-				mappings.SnapshotColumn18 = ExJobDataSetRules.IdMappings.BuildColumnDictionary(t, t.ColAttrID);
+				mappings.TaxonAttrIds = ExJobDataSetRules.IdMappings.BuildColumnDictionary(t, t.ColAttrID);
 				ok = false;
 				try
 				{
 					ok = rules.StoreData(dataset9, dataset9.TaxonAttrTable);
-					ExJobDataSetRules.IdMappings.FillColumnValues(mappings.SnapshotColumn18, t, t.ColAttrID);
+					ExJobDataSetRules.IdMappings.FillColumnValues(mappings.TaxonAttrIds, t, t.ColAttrID);
 					foreach (ExTaxonAttrTableRow row7 in job.ExTaxonAttrTable)
 					{
 						if (ShouldProcessRow(row7.ValExItemStatus, row7.ValExUpdKind, single))
 						{
 							if (!single || row7.ValExItemID.Equals(singleRow.ValExItemID))
 							{
-								row7.ValExItemStatus = ResolveItemStatus(ok, mappings.SnapshotColumn18[row7.ValAttrID], t, Field.ToString(row7.ValExSourceRow), messages);
+								row7.ValExItemStatus = ResolveItemStatus(ok, mappings.TaxonAttrIds[row7.ValAttrID], t, Field.ToString(row7.ValExSourceRow), messages);
 							}
 						}
 					}

@@ -95,7 +95,7 @@ namespace Pellavo.Data.Rules {
       if (at.Count > 0) {
         // Snapshot the staged event keys before storing, so that after the store each staged key
         // can still be matched to the identity the database assigned.
-        hgen.SnapshotColumn19 = IdMappings.BuildColumnDictionary(
+        hgen.CollEventIds = IdMappings.BuildColumnDictionary(
           at,
           at.ColEventID
         );
@@ -109,16 +109,16 @@ namespace Pellavo.Data.Rules {
           // StoreData has now assigned real identities, so the snapshot taken before the store is
           // filled with them; this maps each staged EventID to the stored one, which later entry,
           // inspection and observation imports use to remap their parent keys.
-          IdMappings.FillColumnValues(hgen.SnapshotColumn19, at, at.ColEventID);
+          IdMappings.FillColumnValues(hgen.CollEventIds, at, at.ColEventID);
 
           foreach (ExCollEventTableRow row in ds.ExCollEventTable) {
             if (ShouldProcessRow(row.ValExItemStatus, row.ValExUpdKind, single)) {
               if (!single || row.ValExItemID.Equals(irow.ValExItemID)) {
                 // Status and the generated EventNo and EventNameFull are written back to the
                 // staged row, looked up through the stored identity.
-                row.ValExItemStatus = ResolveItemStatus(linked, hgen.SnapshotColumn19[row.ValEventID], at, Field.ToString(row.ValExSourceRow), names);
-                row.ValEventNo = LookupColumnValue(hgen.SnapshotColumn19[row.ValEventID], at, at.ColEventNo.ColumnName);
-                row.ValEventNameFull = LookupColumnValue(hgen.SnapshotColumn19[row.ValEventID], at, at.ColEventNameFull.ColumnName);
+                row.ValExItemStatus = ResolveItemStatus(linked, hgen.CollEventIds[row.ValEventID], at, Field.ToString(row.ValExSourceRow), names);
+                row.ValEventNo = LookupColumnValue(hgen.CollEventIds[row.ValEventID], at, at.ColEventNo.ColumnName);
+                row.ValEventNameFull = LookupColumnValue(hgen.CollEventIds[row.ValEventID], at, at.ColEventNameFull.ColumnName);
               }
             }
           }
@@ -192,8 +192,8 @@ namespace Pellavo.Data.Rules {
               key = row.ValEventID;
               // The staged EventID may refer to an event inserted earlier in this job; use the
               // identity it received, if any, when checking that the parent exists.
-              if (hgen.SnapshotColumn19 != null && hgen.SnapshotColumn19.Contains(key)) {
-                key = hgen.SnapshotColumn19[key];
+              if (hgen.CollEventIds != null && hgen.CollEventIds.Contains(key)) {
+                key = hgen.CollEventIds[key];
               }
               // A missing parent marks the row in error but does not stop it from being queued
               // below; the HasErrors check after the loop then aborts before anything is stored.
@@ -249,21 +249,21 @@ namespace Pellavo.Data.Rules {
 
       // Parent key is identity key of inserted parent record...
 
-      if (hgen.SnapshotColumn19 != null) {
+      if (hgen.CollEventIds != null) {
         // Parent key is the identity of an event inserted earlier in this job: replace each staged
         // EventID found in the event mapping with the stored one before saving. Rows that are
         // Deleted or Detached are skipped because reading or writing their values would throw.
         foreach (CollEventEntryTableRow row in at) {
           if (row.RowState != DataRowState.Deleted &&
               row.RowState != DataRowState.Detached &&
-              hgen.SnapshotColumn19.Contains(row.ValEventID)) {
-            row.ValEventID = hgen.SnapshotColumn19[row.ValEventID];
+              hgen.CollEventIds.Contains(row.ValEventID)) {
+            row.ValEventID = hgen.CollEventIds[row.ValEventID];
           }
         }
       }
 
       if (at.Count > 0) {
-        hgen.SnapshotColumn20 = IdMappings.BuildColumnDictionary(
+        hgen.CollEventEntryIds = IdMappings.BuildColumnDictionary(
           at,
           at.ColEventEntryID
         );
@@ -276,12 +276,12 @@ namespace Pellavo.Data.Rules {
 
           // The mapping is filled from ColEventEntryID, the column it was built from, so it maps
           // each staged entry key to the stored one.
-          IdMappings.FillColumnValues(hgen.SnapshotColumn20, at, at.ColEventEntryID);
+          IdMappings.FillColumnValues(hgen.CollEventEntryIds, at, at.ColEventEntryID);
 
           foreach (ExCollEventEntryTableRow row in ds.ExCollEventEntryTable) {
             if (ShouldProcessRow(row.ValExItemStatus, row.ValExUpdKind, single)) {
               if (!single || row.ValExItemID.Equals(irow.ValExItemID)) {
-                row.ValExItemStatus = ResolveItemStatus(linked, hgen.SnapshotColumn20[row.ValEventEntryID], at, Field.ToString(row.ValExSourceRow), names);
+                row.ValExItemStatus = ResolveItemStatus(linked, hgen.CollEventEntryIds[row.ValEventEntryID], at, Field.ToString(row.ValExSourceRow), names);
               }
             }
           }
@@ -349,8 +349,8 @@ namespace Pellavo.Data.Rules {
               rowArow = arow.NewRow();
               key = row.ValEventID;
               // Parent events inserted earlier in this job are looked up by their new identity.
-              if (hgen.SnapshotColumn19 != null && hgen.SnapshotColumn19.Contains(key)) {
-                key = hgen.SnapshotColumn19[key];
+              if (hgen.CollEventIds != null && hgen.CollEventIds.Contains(key)) {
+                key = hgen.CollEventIds[key];
               }
               if (!DataTableRules.LookupData(DbSettings, arow, key, rowArow)) {
                 row.ValExItemStatus = MarkRowError(row,
@@ -402,12 +402,12 @@ namespace Pellavo.Data.Rules {
 
       // Remap the parent EventID to the identity the event received in this job before saving
       // inspections.
-      if (hgen.SnapshotColumn19 != null) {
+      if (hgen.CollEventIds != null) {
         foreach (CollInspTableRow row in at) {
           if (row.RowState != DataRowState.Deleted &&
               row.RowState != DataRowState.Detached &&
-              hgen.SnapshotColumn19.Contains(row.ValEventID)) {
-            row.ValEventID = hgen.SnapshotColumn19[row.ValEventID];
+              hgen.CollEventIds.Contains(row.ValEventID)) {
+            row.ValEventID = hgen.CollEventIds[row.ValEventID];
           }
         }
       }
@@ -415,7 +415,7 @@ namespace Pellavo.Data.Rules {
       if (at.Count > 0) {
         // Snapshot staged inspection keys so stored identities can be matched back to staged rows
         // after the store.
-        hgen.SnapshotColumn21 = IdMappings.BuildColumnDictionary(
+        hgen.CollInspIds = IdMappings.BuildColumnDictionary(
           at,
           at.ColInspID
         );
@@ -426,12 +426,12 @@ namespace Pellavo.Data.Rules {
             at
           );
 
-          IdMappings.FillColumnValues(hgen.SnapshotColumn21, at, at.ColInspID);
+          IdMappings.FillColumnValues(hgen.CollInspIds, at, at.ColInspID);
 
           foreach (ExCollInspTableRow row in ds.ExCollInspTable) {
             if (ShouldProcessRow(row.ValExItemStatus, row.ValExUpdKind, single)) {
               if (!single || row.ValExItemID.Equals(irow.ValExItemID)) {
-                row.ValExItemStatus = ResolveItemStatus(linked, hgen.SnapshotColumn21[row.ValInspID], at, Field.ToString(row.ValExSourceRow), names);
+                row.ValExItemStatus = ResolveItemStatus(linked, hgen.CollInspIds[row.ValInspID], at, Field.ToString(row.ValExSourceRow), names);
               }
             }
           }
@@ -498,8 +498,8 @@ namespace Pellavo.Data.Rules {
             if (rowArow == null) {
               rowArow = arow.NewRow();
               key = row.ValEventID;
-              if (hgen.SnapshotColumn19 != null && hgen.SnapshotColumn19.Contains(key)) {
-                key = hgen.SnapshotColumn19[key];
+              if (hgen.CollEventIds != null && hgen.CollEventIds.Contains(key)) {
+                key = hgen.CollEventIds[key];
               }
               if (!DataTableRules.LookupData(DbSettings, arow, key, rowArow)) {
                 row.ValExItemStatus = MarkRowError(row,
@@ -551,12 +551,12 @@ namespace Pellavo.Data.Rules {
 
       // Remap the parent EventID to the identity the event received in this job before saving
       // observations.
-      if (hgen.SnapshotColumn19 != null) {
+      if (hgen.CollEventIds != null) {
         foreach (CollObsTableRow row in at) {
           if (row.RowState != DataRowState.Deleted &&
               row.RowState != DataRowState.Detached &&
-              hgen.SnapshotColumn19.Contains(row.ValEventID)) {
-            row.ValEventID = hgen.SnapshotColumn19[row.ValEventID];
+              hgen.CollEventIds.Contains(row.ValEventID)) {
+            row.ValEventID = hgen.CollEventIds[row.ValEventID];
           }
         }
       }
@@ -564,7 +564,7 @@ namespace Pellavo.Data.Rules {
       if (at.Count > 0) {
         // Snapshot staged observation keys so stored identities can be matched back after the
         // store.
-        hgen.SnapshotColumn22 = IdMappings.BuildColumnDictionary(
+        hgen.CollObsIds = IdMappings.BuildColumnDictionary(
           at,
           at.ColObsID
         );
@@ -575,12 +575,12 @@ namespace Pellavo.Data.Rules {
             at
           );
 
-          IdMappings.FillColumnValues(hgen.SnapshotColumn22, at, at.ColObsID);
+          IdMappings.FillColumnValues(hgen.CollObsIds, at, at.ColObsID);
 
           foreach (ExCollObsTableRow row in ds.ExCollObsTable) {
             if (ShouldProcessRow(row.ValExItemStatus, row.ValExUpdKind, single)) {
               if (!single || row.ValExItemID.Equals(irow.ValExItemID)) {
-                row.ValExItemStatus = ResolveItemStatus(linked, hgen.SnapshotColumn22[row.ValObsID], at, Field.ToString(row.ValExSourceRow), names);
+                row.ValExItemStatus = ResolveItemStatus(linked, hgen.CollObsIds[row.ValObsID], at, Field.ToString(row.ValExSourceRow), names);
               }
             }
           }
@@ -728,7 +728,7 @@ namespace Pellavo.Data.Rules {
       if (at.Count > 0) {
         // Snapshot staged permit keys; object permit imports use the filled mapping to remap their
         // PermitID.
-        hgen.SnapshotColumn23 = IdMappings.BuildColumnDictionary(
+        hgen.PermitIds = IdMappings.BuildColumnDictionary(
           at,
           at.ColPermitID
         );
@@ -739,12 +739,12 @@ namespace Pellavo.Data.Rules {
             at
           );
 
-          IdMappings.FillColumnValues(hgen.SnapshotColumn23, at, at.ColPermitID);
+          IdMappings.FillColumnValues(hgen.PermitIds, at, at.ColPermitID);
 
           foreach (ExPermitTableRow row in ds.ExPermitTable) {
             if (ShouldProcessRow(row.ValExItemStatus, row.ValExUpdKind, single)) {
               if (!single || row.ValExItemID.Equals(irow.ValExItemID)) {
-                row.ValExItemStatus = ResolveItemStatus(linked, hgen.SnapshotColumn23[row.ValPermitID], at, Field.ToString(row.ValExSourceRow), names);
+                row.ValExItemStatus = ResolveItemStatus(linked, hgen.PermitIds[row.ValPermitID], at, Field.ToString(row.ValExSourceRow), names);
               }
             }
           }
@@ -862,18 +862,18 @@ namespace Pellavo.Data.Rules {
 
       // Permits inserted earlier in this job get their new identity written into each publication
       // permit before saving.
-      if (hgen.SnapshotColumn23 != null) {
+      if (hgen.PermitIds != null) {
         foreach (CollObjectPermitTableRow row in at) {
           if (row.RowState != DataRowState.Deleted &&
               row.RowState != DataRowState.Detached &&
-              hgen.SnapshotColumn23.Contains(row.ValPermitID)) {
-            row.ValPermitID = hgen.SnapshotColumn23[row.ValPermitID];
+              hgen.PermitIds.Contains(row.ValPermitID)) {
+            row.ValPermitID = hgen.PermitIds[row.ValPermitID];
           }
         }
       }
 
       if (at.Count > 0) {
-        hgen.SnapshotColumn24 = IdMappings.BuildColumnDictionary(
+        hgen.CollObjectPermitIds = IdMappings.BuildColumnDictionary(
           at,
           at.ColCollObjectPermitID
         );
@@ -885,12 +885,12 @@ namespace Pellavo.Data.Rules {
             ads
           );
 
-          IdMappings.FillColumnValues(hgen.SnapshotColumn24, at, at.ColCollObjectPermitID);
+          IdMappings.FillColumnValues(hgen.CollObjectPermitIds, at, at.ColCollObjectPermitID);
 
           foreach (ExCollObjectPermitTableRow row in ds.ExCollObjectPermitTable) {
             if (ShouldProcessRow(row.ValExItemStatus, row.ValExUpdKind, single)) {
               if (!single || row.ValExItemID.Equals(irow.ValExItemID)) {
-                row.ValExItemStatus = ResolveItemStatus(linked, hgen.SnapshotColumn24[row.ValCollObjectPermitID], at, Field.ToString(row.ValExSourceRow), names);
+                row.ValExItemStatus = ResolveItemStatus(linked, hgen.CollObjectPermitIds[row.ValCollObjectPermitID], at, Field.ToString(row.ValExSourceRow), names);
               }
             }
           }

@@ -46,8 +46,8 @@ namespace Pellavo.Data.Rules {
 					object val = drCurrent.ValObjectID;
 
 					// If the object id has been forwarded in this run, use the new value.
-					if (theCookie.SnapshotColumn11 != null && theCookie.SnapshotColumn11.Contains(val))
-						val = theCookie.SnapshotColumn11[val];
+					if (theCookie.CollObjectIds != null && theCookie.CollObjectIds.Contains(val))
+						val = theCookie.CollObjectIds[val];
 
 					// Lookup the object id guid in the lookup data set.
 					if(!DataTableRules.LookupData(base.DbSettings, rtObject, val, rowObj))
@@ -108,7 +108,7 @@ namespace Pellavo.Data.Rules {
             
 
             // If we have fetched any object id's we need to update the source data table with this information
-			if (theCookie.SnapshotColumn11 != null) {
+			if (theCookie.CollObjectIds != null) {
                 // Object ids are remapped only after validation has passed, so error messages
                 // still show the ids as they were imported.
                 foreach (CollObjectExtRelationTableRow drCurrent in rtD) {
@@ -118,13 +118,13 @@ namespace Pellavo.Data.Rules {
                     if (drCurrent.RowState == DataRowState.Deleted || drCurrent.RowState == DataRowState.Detached)
                         continue;
 
-                    if (theCookie.SnapshotColumn11.Contains(drCurrent.ValObjectID))
-                        drCurrent.ValObjectID = theCookie.SnapshotColumn11[drCurrent.ValObjectID];
+                    if (theCookie.CollObjectIds.Contains(drCurrent.ValObjectID))
+                        drCurrent.ValObjectID = theCookie.CollObjectIds[drCurrent.ValObjectID];
                 }
             }
             
             // If we have fetched any item id guids we need to update our source data collection
-		    if (theCookie.SnapshotColumn12 != null) {
+		    if (theCookie.CollItemIds != null) {
                 
                 // Item ids are remapped the same way as object ids, with their own mapping.
                 foreach (CollObjectExtRelationTableRow drCurrent in rtD) {
@@ -132,8 +132,8 @@ namespace Pellavo.Data.Rules {
                     if (drCurrent.RowState == DataRowState.Deleted || drCurrent.RowState == DataRowState.Detached)
                         continue;
 
-					if (theCookie.SnapshotColumn12.Contains(drCurrent.ValItemID))
-						drCurrent.ValItemID = theCookie.SnapshotColumn12[drCurrent.ValItemID];
+					if (theCookie.CollItemIds.Contains(drCurrent.ValItemID))
+						drCurrent.ValItemID = theCookie.CollItemIds[drCurrent.ValItemID];
                 
                 }
 
@@ -147,7 +147,7 @@ namespace Pellavo.Data.Rules {
                 // We first collect the guids of the incoming rows so we can pick them up after store data
                 // returns and update the xml-data status information.
 
-				theCookie.SnapshotColumn30 = IdMappings.BuildColumnDictionary(rtD, rtD.ColCollObjectExtRelationID);
+				theCookie.CollObjectExtRelationIds = IdMappings.BuildColumnDictionary(rtD, rtD.ColCollObjectExtRelationID);
 
 				bool blnOK=false;
 				try {
@@ -157,7 +157,7 @@ namespace Pellavo.Data.Rules {
 
 					// On success, store the new row guids in the original collection, since these might be used later by
 					// upper layers.
-					IdMappings.FillColumnValues(theCookie.SnapshotColumn30, rtD, rtD.ColCollObjectExtRelationID);
+					IdMappings.FillColumnValues(theCookie.CollObjectExtRelationIds, rtD, rtD.ColCollObjectExtRelationID);
 
 					// Update the xml-data ex-row with status information for the store operation, iterating only
 					// over the rows involved in this operation.
@@ -174,7 +174,7 @@ namespace Pellavo.Data.Rules {
 						// first pass. Every such row was added to rtD, because any rejected row
 						// returned early above, so the key is present.
 						drCurrent.ValExItemStatus = 
-							ResolveItemStatus(blnOK, theCookie.SnapshotColumn30[drCurrent.ValCollObjectExtRelationID], rtD, 
+							ResolveItemStatus(blnOK, theCookie.CollObjectExtRelationIds[drCurrent.ValCollObjectExtRelationID], rtD, 
                             Field.ToString(drCurrent.ValExSourceRow), hints);
 					}
 				}
@@ -247,8 +247,8 @@ namespace Pellavo.Data.Rules {
 					object val = drCurrent.ValObjectID;
 
 					// If the object id has been forwarded in this run, use the new value.
-					if (theCookie.SnapshotColumn11 != null && theCookie.SnapshotColumn11.Contains(val))
-						val = theCookie.SnapshotColumn11[val];
+					if (theCookie.CollObjectIds != null && theCookie.CollObjectIds.Contains(val))
+						val = theCookie.CollObjectIds[val];
 
 					// Lookup the object id guid in the database.
 					if(!DataTableRules.LookupData(base.DbSettings, rtObject, val, rowObj))
@@ -286,7 +286,7 @@ namespace Pellavo.Data.Rules {
             
 
             // If we have fetched any object id's we need to update the source data table with this information
-			if (theCookie.SnapshotColumn11 != null) {
+			if (theCookie.CollObjectIds != null) {
                 foreach (DetHistoryTableRow drCurrent in rtD) {
 
                     // Deleted or detached rows throw when their values are read, so they are
@@ -294,8 +294,8 @@ namespace Pellavo.Data.Rules {
                     if (drCurrent.RowState == DataRowState.Deleted || drCurrent.RowState == DataRowState.Detached)
                         continue;
 
-                    if (theCookie.SnapshotColumn11.Contains(drCurrent.ValObjectID))
-                        drCurrent.ValObjectID = theCookie.SnapshotColumn11[drCurrent.ValObjectID];
+                    if (theCookie.CollObjectIds.Contains(drCurrent.ValObjectID))
+                        drCurrent.ValObjectID = theCookie.CollObjectIds[drCurrent.ValObjectID];
                 }
             }
             
@@ -305,7 +305,7 @@ namespace Pellavo.Data.Rules {
 
                 // We first collect the guids of the incoming rows so we can pick them up after store data
                 // returns and update the xml-data status information.
-				theCookie.SnapshotColumn31 = IdMappings.BuildColumnDictionary(rtD, rtD.ColDetID);
+				theCookie.DetHistoryIds = IdMappings.BuildColumnDictionary(rtD, rtD.ColDetID);
 
 				bool blnOK=false;
 				try {
@@ -315,7 +315,7 @@ namespace Pellavo.Data.Rules {
 
 					// On success, store the new row guids in the original collection, since these might be used later by
 					// upper layers.
-					IdMappings.FillColumnValues(theCookie.SnapshotColumn31, rtD, rtD.ColDetID);
+					IdMappings.FillColumnValues(theCookie.DetHistoryIds, rtD, rtD.ColDetID);
 
 					// Update the xml-data ex-row with status information for the store operation, iterating only
 					// over the rows involved in this operation.
@@ -331,7 +331,7 @@ namespace Pellavo.Data.Rules {
 						// Every ex-row that passes these filters was added to rtD in the first
 						// pass, so its DetID is a key in the dictionary.
 						drCurrent.ValExItemStatus = 
-							ResolveItemStatus(blnOK, theCookie.SnapshotColumn31[drCurrent.ValDetID], rtD, 
+							ResolveItemStatus(blnOK, theCookie.DetHistoryIds[drCurrent.ValDetID], rtD, 
                             Field.ToString(drCurrent.ValExSourceRow), hints);
 					}
 				}
@@ -463,7 +463,7 @@ namespace Pellavo.Data.Rules {
 				// We first collect the guids of the incoming rows so we can pick them up after store data
 				// returns and update the xml-data status information.
 
-				theCookie.SnapshotColumn32 = IdMappings.BuildColumnDictionary(rtD, rtD.ColContactID);
+				theCookie.ExtContactIds = IdMappings.BuildColumnDictionary(rtD, rtD.ColContactID);
 
 				bool blnOK=false;
 				try {
@@ -473,7 +473,7 @@ namespace Pellavo.Data.Rules {
 
 					// On success, store the new row guids in the original collection, since these might be used later by
 					// upper layers.
-					IdMappings.FillColumnValues(theCookie.SnapshotColumn32, rtD, rtD.ColContactID);
+					IdMappings.FillColumnValues(theCookie.ExtContactIds, rtD, rtD.ColContactID);
 					// Update the xml-data ex-row with status information for the store operation, iterating only
 					// over the rows involved in this operation.
 					foreach (ExExtContactTableRow drCurrent in dsDataOriginal.ExExtContactTable) {
@@ -486,7 +486,7 @@ namespace Pellavo.Data.Rules {
 							continue;
 
 						drCurrent.ValExItemStatus = 
-							ResolveItemStatus(blnOK, theCookie.SnapshotColumn32[drCurrent.ValContactID], rtD, 
+							ResolveItemStatus(blnOK, theCookie.ExtContactIds[drCurrent.ValContactID], rtD, 
 							Field.ToString(drCurrent.ValExSourceRow), hints);
 					}
 
@@ -695,7 +695,7 @@ namespace Pellavo.Data.Rules {
 				// We first collect the guids of the incoming rows so we can pick them up after store data
 				// returns and update the xml-data status information.
 
-				theCookie.SnapshotColumn35 = IdMappings.BuildColumnDictionary(tableResult, tableResult.ColIndID);
+				theCookie.IndividualIds = IdMappings.BuildColumnDictionary(tableResult, tableResult.ColIndID);
 
 				bool blnOK=false;
 				try {
@@ -705,7 +705,7 @@ namespace Pellavo.Data.Rules {
 
 					// On success, store the new row guids in the original collection, since these might be used later by
 					// upper layers.
-					IdMappings.FillColumnValues(theCookie.SnapshotColumn35, tableResult, tableResult.ColIndID);
+					IdMappings.FillColumnValues(theCookie.IndividualIds, tableResult, tableResult.ColIndID);
 					// Update the xml-data ex-row with status information for the store operation, iterating only
 					// over the rows involved in this operation.
 					foreach (ExIndividualTableRow rowCurrent in dataSetOriginal.ExIndividualTable) {
@@ -718,7 +718,7 @@ namespace Pellavo.Data.Rules {
 							continue;
 
 						rowCurrent.ValExItemStatus = 
-							ResolveItemStatus(blnOK, theCookie.SnapshotColumn35[rowCurrent.ValIndID], tableResult, 
+							ResolveItemStatus(blnOK, theCookie.IndividualIds[rowCurrent.ValIndID], tableResult, 
 							Field.ToString(rowCurrent.ValExSourceRow), hints);
 					}
 
@@ -863,7 +863,7 @@ namespace Pellavo.Data.Rules {
 				// We first collect the guids of the incoming rows so we can pick them up after store data
 				// returns and update the xml-data status information.
 
-				theCookie.SnapshotColumn36 = IdMappings.BuildColumnDictionary(tableResult, tableResult.ColTeamID);
+				theCookie.TeamIds = IdMappings.BuildColumnDictionary(tableResult, tableResult.ColTeamID);
 
 				bool blnOK=false;
 				try {
@@ -873,7 +873,7 @@ namespace Pellavo.Data.Rules {
 
 					// On success, store the new row guids in the original collection, since these might be used later by
 					// upper layers.
-					IdMappings.FillColumnValues(theCookie.SnapshotColumn36, tableResult, tableResult.ColTeamID);
+					IdMappings.FillColumnValues(theCookie.TeamIds, tableResult, tableResult.ColTeamID);
 					// Update the xml-data ex-row with status information for the store operation, iterating only
 					// over the rows involved in this operation.
 					foreach (ExTeamTableRow rowCurrent in dataSetOriginal.ExTeamTable) {
@@ -886,7 +886,7 @@ namespace Pellavo.Data.Rules {
 							continue;
 
 						rowCurrent.ValExItemStatus = 
-							ResolveItemStatus(blnOK, theCookie.SnapshotColumn36[rowCurrent.ValTeamID], tableResult, 
+							ResolveItemStatus(blnOK, theCookie.TeamIds[rowCurrent.ValTeamID], tableResult, 
 							Field.ToString(rowCurrent.ValExSourceRow), hints);
 					}
 

@@ -87,7 +87,7 @@ namespace Pellavo.Data.Rules
                 // the row's key after the save. For example, a batch key of 7 saved as 5021 ends
                 // up as the entry 7 → 5021. Dependent imports and the status pass below look rows
                 // up by the batch key, so this has to come first.
-                ResultData.SnapshotColumn01 = IdMappings.BuildColumnDictionary(TaxGroupTable, TaxGroupTable.ColGroupID);
+                ResultData.TaxGroupIds = IdMappings.BuildColumnDictionary(TaxGroupTable, TaxGroupTable.ColGroupID);
 
                 // Import data
                 bool Saved = false;
@@ -98,7 +98,7 @@ namespace Pellavo.Data.Rules
 
                     // This must run after StoreData, once the store has assigned keys. Run it
                     // earlier and the dictionary would map each key to itself.
-                    IdMappings.FillColumnValues(ResultData.SnapshotColumn01, TaxGroupTable, TaxGroupTable.ColGroupID);
+                    IdMappings.FillColumnValues(ResultData.TaxGroupIds, TaxGroupTable, TaxGroupTable.ColGroupID);
 
                     foreach (ExTaxGroupTableRow ExImportRow in ExJobDataSet.ExTaxGroupTable)
                     {
@@ -113,7 +113,7 @@ namespace Pellavo.Data.Rules
                                 // its row in the saved table, found through the batch key. Rows
                                 // already marked in error fail ShouldProcessRow here only if that
                                 // helper excludes error status.
-                                ExImportRow.ValExItemStatus = ResolveItemStatus(Saved, ResultData.SnapshotColumn01[ExImportRow.ValGroupID], TaxGroupTable, Field.ToString(ExImportRow.ValExSourceRow), ResourceLookup);
+                                ExImportRow.ValExItemStatus = ResolveItemStatus(Saved, ResultData.TaxGroupIds[ExImportRow.ValGroupID], TaxGroupTable, Field.ToString(ExImportRow.ValExSourceRow), ResourceLookup);
                             }
                         }
                     }
@@ -163,7 +163,7 @@ namespace Pellavo.Data.Rules
                 CodeRules.FillData(CodeLookup, CodeLookup.TaxGroup02View, null);
             }
             // Reached with no rows queued as well. An empty batch counts as success, and
-            // SnapshotColumn01 keeps its earlier value.
+            // TaxGroupIds keeps its earlier value.
             return true;
         }
 
@@ -232,7 +232,7 @@ namespace Pellavo.Data.Rules
             {
                 // Batch keys captured before the save, paired with stored keys after it. See
                 // ImportTaxGroups.
-                ResultData.SnapshotColumn02 = IdMappings.BuildColumnDictionary(TaxonTable, TaxonTable.ColTaxonID);
+                ResultData.TaxonIds = IdMappings.BuildColumnDictionary(TaxonTable, TaxonTable.ColTaxonID);
 
                 // Import data
                 bool Saved = false;
@@ -241,7 +241,7 @@ namespace Pellavo.Data.Rules
                     // The whole data set is stored. Only TaxonTable has rows at this point.
                     Saved = TaxonRules.StoreData(TaxonDs);
 
-                    IdMappings.FillColumnValues(ResultData.SnapshotColumn02, TaxonTable, TaxonTable.ColTaxonID);
+                    IdMappings.FillColumnValues(ResultData.TaxonIds, TaxonTable, TaxonTable.ColTaxonID);
 
                     foreach (ExTaxonTableRow ExImportRow in ExJobDataSet.ExTaxonTable)
                     {
@@ -253,7 +253,7 @@ namespace Pellavo.Data.Rules
                             {
                                 // Indexed by the batch key, which is the key the source row still
                                 // holds.
-                                ExImportRow.ValExItemStatus = ResolveItemStatus(Saved, ResultData.SnapshotColumn02[ExImportRow.ValTaxonID], TaxonTable, Field.ToString(ExImportRow.ValExSourceRow), ResourceLookup);
+                                ExImportRow.ValExItemStatus = ResolveItemStatus(Saved, ResultData.TaxonIds[ExImportRow.ValTaxonID], TaxonTable, Field.ToString(ExImportRow.ValExSourceRow), ResourceLookup);
                             }
                         }
                     }
@@ -314,9 +314,9 @@ namespace Pellavo.Data.Rules
                             // its assigned key. The batch key is translated before the lookup. A
                             // key missing from the map is used as it stands, as a key of an
                             // existing taxon.
-                            if (ResultData.SnapshotColumn02 != null && ResultData.SnapshotColumn02.Contains(TaxonID))
+                            if (ResultData.TaxonIds != null && ResultData.TaxonIds.Contains(TaxonID))
                             {
-                                TaxonID = ResultData.SnapshotColumn02[TaxonID];
+                                TaxonID = ResultData.TaxonIds[TaxonID];
                             }
 
                             if (DataTableRules.LookupData(DbSettings, TaxonTable, TaxonID, TaxonTableRow))
@@ -383,7 +383,7 @@ namespace Pellavo.Data.Rules
             }
 
             // Replace TaxonIds for any created taxons
-            if (ResultData.SnapshotColumn02 != null)
+            if (ResultData.TaxonIds != null)
             {
                 // Name rows still hold batch taxon keys. Here the keys of taxa created in this job
                 // are swapped for their stored keys so the rows reference real taxa when saved.
@@ -393,24 +393,24 @@ namespace Pellavo.Data.Rules
                     // are not saved, so both are skipped.
                     if (TaxonNameTableRow.RowState != DataRowState.Deleted && TaxonNameTableRow.RowState != DataRowState.Detached)
                     {
-                        if (ResultData.SnapshotColumn02.Contains(TaxonNameTableRow.ValTaxonID))
+                        if (ResultData.TaxonIds.Contains(TaxonNameTableRow.ValTaxonID))
                         {
-                            TaxonNameTableRow.ValTaxonID = ResultData.SnapshotColumn02[TaxonNameTableRow.ValTaxonID];
+                            TaxonNameTableRow.ValTaxonID = ResultData.TaxonIds[TaxonNameTableRow.ValTaxonID];
                         }
                     }
                 }
             }
 
             // Same rewrite for group keys, using the map filled by ImportTaxGroups.
-            if (ResultData.SnapshotColumn01 != null)
+            if (ResultData.TaxGroupIds != null)
             {
                 foreach (TaxonNameTableRow TaxonNameTableRow in TaxonNameTable)
                 {
                     if (TaxonNameTableRow.RowState != DataRowState.Deleted && TaxonNameTableRow.RowState != DataRowState.Detached)
                     {
-                        if (ResultData.SnapshotColumn01.Contains(TaxonNameTableRow.ValGroupID))
+                        if (ResultData.TaxGroupIds.Contains(TaxonNameTableRow.ValGroupID))
                         {
-                            TaxonNameTableRow.ValGroupID = ResultData.SnapshotColumn01[TaxonNameTableRow.ValGroupID];
+                            TaxonNameTableRow.ValGroupID = ResultData.TaxGroupIds[TaxonNameTableRow.ValGroupID];
                         }
                     }
                 }
@@ -419,8 +419,8 @@ namespace Pellavo.Data.Rules
             // Save
             if (TaxonNameTable.Count > 0)
             {
-                // SnapshotColumn03 maps batch name keys to the keys assigned on save.
-                ResultData.SnapshotColumn03 = IdMappings.BuildColumnDictionary(TaxonNameTable, TaxonNameTable.ColNameID);
+                // TaxonNameIds maps batch name keys to the keys assigned on save.
+                ResultData.TaxonNameIds = IdMappings.BuildColumnDictionary(TaxonNameTable, TaxonNameTable.ColNameID);
 
                 // Import data
                 bool Saved = false;
@@ -430,7 +430,7 @@ namespace Pellavo.Data.Rules
                     // by SeekDataDirect go to StoreData as well.
                     Saved = TaxonRules.StoreData(TaxonDs);
 
-                    IdMappings.FillColumnValues(ResultData.SnapshotColumn03, TaxonNameTable, TaxonNameTable.ColNameID);
+                    IdMappings.FillColumnValues(ResultData.TaxonNameIds, TaxonNameTable, TaxonNameTable.ColNameID);
 
                     foreach (ExTaxonNameTableRow ExImportRow in ExJobDataSet.ExTaxonNameTable)
                     {
@@ -442,7 +442,7 @@ namespace Pellavo.Data.Rules
                             {
                                 // Looked up by the batch name key, which the mapping still holds
                                 // after the save.
-                                ExImportRow.ValExItemStatus = ResolveItemStatus(Saved, ResultData.SnapshotColumn03[ExImportRow.ValNameID], TaxonNameTable, Field.ToString(ExImportRow.ValExSourceRow), ResourceLookup);
+                                ExImportRow.ValExItemStatus = ResolveItemStatus(Saved, ResultData.TaxonNameIds[ExImportRow.ValNameID], TaxonNameTable, Field.ToString(ExImportRow.ValExSourceRow), ResourceLookup);
                             }
                         }
                     }
@@ -472,7 +472,7 @@ namespace Pellavo.Data.Rules
 
         /// <summary>
         /// Imports common names, following the same steps as ImportTaxonNames. Only taxon keys are
-        /// rewritten, since there is no group column. On success, SnapshotColumn04 maps batch
+        /// rewritten, since there is no group column. On success, TaxonCommonNameIds maps batch
         /// common-name keys to stored keys.
         /// </summary>
         internal bool ImportTaxonCommonNames(ExJobDataSet ExJobDataSet, ExTaxonCommonNameTableRow ErrorId, IdMappings ResultData, NameValueCollection ResourceLookup)
@@ -501,9 +501,9 @@ namespace Pellavo.Data.Rules
 
                             // Batch keys of taxa created in this job are translated to their
                             // stored keys before the lookup.
-                            if (ResultData.SnapshotColumn02 != null && ResultData.SnapshotColumn02.Contains(TaxonID))
+                            if (ResultData.TaxonIds != null && ResultData.TaxonIds.Contains(TaxonID))
                             {
-                                TaxonID = ResultData.SnapshotColumn02[TaxonID];
+                                TaxonID = ResultData.TaxonIds[TaxonID];
                             }
 
                             if (DataTableRules.LookupData(DbSettings, TaxonTable, TaxonID, TaxonTableRow))
@@ -563,7 +563,7 @@ namespace Pellavo.Data.Rules
             }
 
             // Replace TaxonIds for any created taxons
-            if (ResultData.SnapshotColumn02 != null)
+            if (ResultData.TaxonIds != null)
             {
                 // Rows queued here still carry batch taxon keys, which are mapped to stored keys
                 // before the save.
@@ -572,9 +572,9 @@ namespace Pellavo.Data.Rules
                     // Deleted rows cannot be read, and detached rows are not saved.
                     if (TaxonCommonNameTableRow.RowState != DataRowState.Deleted && TaxonCommonNameTableRow.RowState != DataRowState.Detached)
                     {
-                        if (ResultData.SnapshotColumn02.Contains(TaxonCommonNameTableRow.ValTaxonID))
+                        if (ResultData.TaxonIds.Contains(TaxonCommonNameTableRow.ValTaxonID))
                         {
-                            TaxonCommonNameTableRow.ValTaxonID = ResultData.SnapshotColumn02[TaxonCommonNameTableRow.ValTaxonID];
+                            TaxonCommonNameTableRow.ValTaxonID = ResultData.TaxonIds[TaxonCommonNameTableRow.ValTaxonID];
                         }
                     }
                 }
@@ -583,7 +583,7 @@ namespace Pellavo.Data.Rules
             // Save
             if (TaxonCommonNameTable.Count > 0)
             {
-                ResultData.SnapshotColumn04 = IdMappings.BuildColumnDictionary(TaxonCommonNameTable, TaxonCommonNameTable.ColCommonNameID);
+                ResultData.TaxonCommonNameIds = IdMappings.BuildColumnDictionary(TaxonCommonNameTable, TaxonCommonNameTable.ColCommonNameID);
 
                 // Import data
                 bool Saved = false;
@@ -592,7 +592,7 @@ namespace Pellavo.Data.Rules
                     // Only TaxonCommonNameTable is passed for storing.
                     Saved = TaxonRules.StoreData(TaxonDs, TaxonDs.TaxonCommonNameTable);
 
-                    IdMappings.FillColumnValues(ResultData.SnapshotColumn04, TaxonCommonNameTable, TaxonCommonNameTable.ColCommonNameID);
+                    IdMappings.FillColumnValues(ResultData.TaxonCommonNameIds, TaxonCommonNameTable, TaxonCommonNameTable.ColCommonNameID);
 
                     foreach (ExTaxonCommonNameTableRow ExImportRow in ExJobDataSet.ExTaxonCommonNameTable)
                     {
@@ -603,7 +603,7 @@ namespace Pellavo.Data.Rules
                             if (!HasErrorId || ExImportRow.ValExItemID.Equals(ErrorId.ValExItemID))
                             {
                                 // Keyed by the batch common-name key.
-                                ExImportRow.ValExItemStatus = ResolveItemStatus(Saved, ResultData.SnapshotColumn04[ExImportRow.ValCommonNameID], TaxonCommonNameTable, Field.ToString(ExImportRow.ValExSourceRow), ResourceLookup);
+                                ExImportRow.ValExItemStatus = ResolveItemStatus(Saved, ResultData.TaxonCommonNameIds[ExImportRow.ValCommonNameID], TaxonCommonNameTable, Field.ToString(ExImportRow.ValExSourceRow), ResourceLookup);
                             }
                         }
                     }
@@ -661,9 +661,9 @@ namespace Pellavo.Data.Rules
                             object TaxonID = exTaxonParentageTableRow.ValTaxonID;
 
                             // Translates the key of a taxon created earlier in this job.
-                            if (ResultData.SnapshotColumn02 != null && ResultData.SnapshotColumn02.Contains(TaxonID))
+                            if (ResultData.TaxonIds != null && ResultData.TaxonIds.Contains(TaxonID))
                             {
-                                TaxonID = ResultData.SnapshotColumn02[TaxonID];
+                                TaxonID = ResultData.TaxonIds[TaxonID];
                             }
 
                             if (DataTableRules.LookupData(DbSettings, TaxonTable, TaxonID, TaxonTableRow) == false)
@@ -727,16 +727,16 @@ namespace Pellavo.Data.Rules
             }
 
             // Replace TaxonIds for any created taxons
-            if (ResultData.SnapshotColumn02 != null)
+            if (ResultData.TaxonIds != null)
             {
                 foreach (TaxonParentageTableRow TaxonParentageTableRow in TaxonParentageTable)
                 {
                     // Rows marked for deletion keep their original key and are skipped here.
                     if (TaxonParentageTableRow.RowState != DataRowState.Deleted && TaxonParentageTableRow.RowState != DataRowState.Detached)
                     {
-                        if (ResultData.SnapshotColumn02.Contains(TaxonParentageTableRow.ValTaxonID))
+                        if (ResultData.TaxonIds.Contains(TaxonParentageTableRow.ValTaxonID))
                         {
-                            TaxonParentageTableRow.ValTaxonID = ResultData.SnapshotColumn11[TaxonParentageTableRow.ValTaxonID];
+                            TaxonParentageTableRow.ValTaxonID = ResultData.CollObjectIds[TaxonParentageTableRow.ValTaxonID];
                         }
                     }
                 }
@@ -747,7 +747,7 @@ namespace Pellavo.Data.Rules
             {
                 // This runs after the rewrite above, so the snapshot holds the rows' keys as they
                 // are about to be saved.
-                ResultData.SnapshotColumn05 = IdMappings.BuildColumnDictionary(TaxonParentageTable, TaxonParentageTable.ColTaxonID);
+                ResultData.TaxonParentageIds = IdMappings.BuildColumnDictionary(TaxonParentageTable, TaxonParentageTable.ColTaxonID);
 
                 // Import data
                 bool Saved = false;
@@ -756,7 +756,7 @@ namespace Pellavo.Data.Rules
                     // Only TaxonParentageTable is passed for storing.
                     Saved = TaxonRules.StoreData(TaxonDs, TaxonDs.TaxonParentageTable);
 
-                    IdMappings.FillColumnValues(ResultData.SnapshotColumn05, TaxonParentageTable, TaxonParentageTable.ColTaxonID);
+                    IdMappings.FillColumnValues(ResultData.TaxonParentageIds, TaxonParentageTable, TaxonParentageTable.ColTaxonID);
 
                     foreach (ExTaxonParentageTableRow ExImportRow in ExJobDataSet.ExTaxonParentageTable)
                     {
@@ -767,7 +767,7 @@ namespace Pellavo.Data.Rules
                             if (!HasErrorId || ExImportRow.ValExItemID.Equals(ErrorId.ValExItemID))
                             {
                                 // Indexed by the taxon key held on the source row.
-                                ExImportRow.ValExItemStatus = ResolveItemStatus(Saved, ResultData.SnapshotColumn05[ExImportRow.ValTaxonID], TaxonParentageTable, Field.ToString(ExImportRow.ValExSourceRow), ResourceLookup);
+                                ExImportRow.ValExItemStatus = ResolveItemStatus(Saved, ResultData.TaxonParentageIds[ExImportRow.ValTaxonID], TaxonParentageTable, Field.ToString(ExImportRow.ValExSourceRow), ResourceLookup);
                             }
                         }
                     }
@@ -797,7 +797,7 @@ namespace Pellavo.Data.Rules
 
         /// <summary>
         /// Imports taxon themes, following the same steps as ImportTaxonCommonNames. On success,
-        /// SnapshotColumn06 maps batch theme keys to stored keys.
+        /// TaxonThemeIds maps batch theme keys to stored keys.
         /// </summary>
         internal bool ImportTaxonThemes(ExJobDataSet ExJobDataSet, ExTaxonThemeTableRow ErrorId, IdMappings ResultData, NameValueCollection ResourceLookup)
         {
@@ -826,9 +826,9 @@ namespace Pellavo.Data.Rules
 
                             // Taxa created in this job are known in the store only by their
                             // assigned keys.
-                            if (ResultData.SnapshotColumn02 != null && ResultData.SnapshotColumn02.Contains(TaxonID))
+                            if (ResultData.TaxonIds != null && ResultData.TaxonIds.Contains(TaxonID))
                             {
-                                TaxonID = ResultData.SnapshotColumn02[TaxonID];
+                                TaxonID = ResultData.TaxonIds[TaxonID];
                             }
 
                             if (DataTableRules.LookupData(DbSettings, TaxonTable, TaxonID, TaxonTableRow))
@@ -887,16 +887,16 @@ namespace Pellavo.Data.Rules
             }
 
             // Replace TaxonIds for any created taxons
-            if (ResultData.SnapshotColumn02 != null)
+            if (ResultData.TaxonIds != null)
             {
                 // Batch taxon keys on the queued themes are replaced with stored keys.
                 foreach (TaxonThemeTableRow TaxonThemeTableRow in TaxonThemeTable)
                 {
                     if (TaxonThemeTableRow.RowState != DataRowState.Deleted && TaxonThemeTableRow.RowState != DataRowState.Detached)
                     {
-                        if (ResultData.SnapshotColumn02.Contains(TaxonThemeTableRow.ValTaxonID))
+                        if (ResultData.TaxonIds.Contains(TaxonThemeTableRow.ValTaxonID))
                         {
-                            TaxonThemeTableRow.ValTaxonID = ResultData.SnapshotColumn02[TaxonThemeTableRow.ValTaxonID];
+                            TaxonThemeTableRow.ValTaxonID = ResultData.TaxonIds[TaxonThemeTableRow.ValTaxonID];
                         }
                     }
                 }
@@ -905,7 +905,7 @@ namespace Pellavo.Data.Rules
             // Save
             if (TaxonThemeTable.Count > 0)
             {
-                ResultData.SnapshotColumn06 = IdMappings.BuildColumnDictionary(TaxonThemeTable, TaxonThemeTable.ColThemeID);
+                ResultData.TaxonThemeIds = IdMappings.BuildColumnDictionary(TaxonThemeTable, TaxonThemeTable.ColThemeID);
 
                 // Import data
                 bool Saved = false;
@@ -914,7 +914,7 @@ namespace Pellavo.Data.Rules
                     // Only TaxonThemeTable is passed for storing.
                     Saved = TaxonRules.StoreData(TaxonDs, TaxonDs.TaxonThemeTable);
 
-                    IdMappings.FillColumnValues(ResultData.SnapshotColumn06, TaxonThemeTable, TaxonThemeTable.ColThemeID);
+                    IdMappings.FillColumnValues(ResultData.TaxonThemeIds, TaxonThemeTable, TaxonThemeTable.ColThemeID);
 
                     foreach (ExTaxonThemeTableRow ExImportRow in ExJobDataSet.ExTaxonThemeTable)
                     {
@@ -925,7 +925,7 @@ namespace Pellavo.Data.Rules
                             if (!HasErrorId || ExImportRow.ValExItemID.Equals(ErrorId.ValExItemID))
                             {
                                 // Keyed by the batch theme key.
-                                ExImportRow.ValExItemStatus = ResolveItemStatus(Saved, ResultData.SnapshotColumn06[ExImportRow.ValThemeID], TaxonThemeTable, Field.ToString(ExImportRow.ValExSourceRow), ResourceLookup);
+                                ExImportRow.ValExItemStatus = ResolveItemStatus(Saved, ResultData.TaxonThemeIds[ExImportRow.ValThemeID], TaxonThemeTable, Field.ToString(ExImportRow.ValExSourceRow), ResourceLookup);
                             }
                         }
                     }

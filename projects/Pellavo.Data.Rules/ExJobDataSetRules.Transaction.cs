@@ -93,12 +93,12 @@ namespace Pellavo.Data.Rules
 				// stored row with the value it finds, so after FillColumnValues each entry must
 				// hold the id the row has after saving. SaveStockItems later reads this same
 				// dictionary to remap LocID, so the localities must be saved first.
-				gkeys.SnapshotColumn33 = IdMappings.BuildColumnDictionary(stb, stb.ColLocID);
+				gkeys.StockLocalityIds = IdMappings.BuildColumnDictionary(stb, stb.ColLocID);
 				bool result = false;
 				try
 				{
                     result = ssr.StoreData(stb.DataSet, stb);
-                    IdMappings.FillColumnValues(gkeys.SnapshotColumn33, stb, stb.ColLocID);
+                    IdMappings.FillColumnValues(gkeys.StockLocalityIds, stb, stb.ColLocID);
 					foreach (ExStockLocalityTableRow iRow in e.ExStockLocalityTable)
 					{
 						if (ShouldProcessRow(iRow.ValExItemStatus, iRow.ValExUpdKind, just1item))
@@ -110,7 +110,7 @@ namespace Pellavo.Data.Rules
 								// Every processed import row gets its outcome here. It is Accepted
 								// only if the whole store succeeded; otherwise the outcome depends
 								// on the matching stored row (see ResolveItemStatus).
-								iRow.ValExItemStatus = ResolveItemStatus(result, gkeys.SnapshotColumn33[iRow.ValLocID], stb, Field.ToString(iRow.ValExSourceRow), mess);
+								iRow.ValExItemStatus = ResolveItemStatus(result, gkeys.StockLocalityIds[iRow.ValLocID], stb, Field.ToString(iRow.ValExSourceRow), mess);
 							}
 						}
 					}
@@ -202,7 +202,7 @@ namespace Pellavo.Data.Rules
 				return false;
 
 			// Modify FK if new keys are assigned to referred objects
-			if (gkeys.SnapshotColumn02 != null)
+			if (gkeys.TaxonIds != null)
 			{
 				// Remap foreign keys to ids assigned earlier in this import, before the stock rows
 				// are stored. Only ids present in the dictionary are replaced, so references to
@@ -213,22 +213,22 @@ namespace Pellavo.Data.Rules
 				{
 					if ((irow.RowState != DataRowState.Deleted) && (irow.RowState != DataRowState.Detached))
 					{
-						if (gkeys.SnapshotColumn02.Contains(irow.ValTaxonID))
-							irow.ValTaxonID = gkeys.SnapshotColumn02[irow.ValTaxonID];
+						if (gkeys.TaxonIds.Contains(irow.ValTaxonID))
+							irow.ValTaxonID = gkeys.TaxonIds[irow.ValTaxonID];
 					}
 				}
 			}
-			// Same remap for LocID. It relies on SnapshotColumn33 from SaveStockLocalities, so
+			// Same remap for LocID. It relies on StockLocalityIds from SaveStockLocalities, so
 			// stock items must be saved after stock localities. If that snapshot is null, the ids
 			// are stored unchanged.
-			if (gkeys.SnapshotColumn33 != null)
+			if (gkeys.StockLocalityIds != null)
 			{
 				foreach (StockItemTableRow irow in stb)
 				{
 					if ((irow.RowState != DataRowState.Deleted) && (irow.RowState != DataRowState.Detached))
 					{
-						if (gkeys.SnapshotColumn33.Contains(irow.ValLocID))
-							irow.ValLocID = gkeys.SnapshotColumn33[irow.ValLocID];
+						if (gkeys.StockLocalityIds.Contains(irow.ValLocID))
+							irow.ValLocID = gkeys.StockLocalityIds[irow.ValLocID];
 					}
 				}
 			}
@@ -239,13 +239,13 @@ namespace Pellavo.Data.Rules
 				// Snapshot the stock ids before the store, in the same way as line 88. Lines 224
 				// and 226 find the saved row by the import row's ValStockID through this
 				// dictionary.
-				gkeys.SnapshotColumn34 = IdMappings.BuildColumnDictionary(stb, stb.ColStockID);
+				gkeys.StockItemIds = IdMappings.BuildColumnDictionary(stb, stb.ColStockID);
 
 				bool result = false;
                 try
                 {
                     result = ssr.StoreData(stb.DataSet, stb);
-                    IdMappings.FillColumnValues(gkeys.SnapshotColumn34, stb, stb.ColStockID);
+                    IdMappings.FillColumnValues(gkeys.StockItemIds, stb, stb.ColStockID);
 					foreach (ExStockItemTableRow iRow in e.ExStockItemTable)
 					{
 						if (ShouldProcessRow(iRow.ValExItemStatus, iRow.ValExUpdKind, just1item))
@@ -256,9 +256,9 @@ namespace Pellavo.Data.Rules
 							{
 								// The outcome is resolved per import row, using the id mapped
 								// through the snapshot.
-								iRow.ValExItemStatus = ResolveItemStatus(result, gkeys.SnapshotColumn34[iRow.ValStockID], stb, Field.ToString(iRow.ValExSourceRow), mess);
+								iRow.ValExItemStatus = ResolveItemStatus(result, gkeys.StockItemIds[iRow.ValStockID], stb, Field.ToString(iRow.ValExSourceRow), mess);
 								// Update key field used in error reporting
-								iRow.ValStockNo = LookupColumnValue(gkeys.SnapshotColumn34[iRow.ValStockID], stb, stb.ColStockNo.ColumnName);
+								iRow.ValStockNo = LookupColumnValue(gkeys.StockItemIds[iRow.ValStockID], stb, stb.ColStockNo.ColumnName);
 							}
 						}
 					}

@@ -120,7 +120,7 @@ namespace Pellavo.Data.Rules
 			if (pubTable.Count > 0) {
 				
 				// Skapa kopia av nycklar innan importen görs.
-				s.SnapshotColumn25 = IdMappings.BuildColumnDictionary(pubTable, pubTable.ColPublID);
+				s.PublicationIds = IdMappings.BuildColumnDictionary(pubTable, pubTable.ColPublID);
 				
 				// Stays false if StoreData throws, so the catch block is the only path out in that
 				// case.
@@ -131,7 +131,7 @@ namespace Pellavo.Data.Rules
 					stored = objRules.StoreData(pubTable.DataSet, pubTable);
 					
 					// Kopiera tillbaka ersatta nycklar och slå ihop med tidigare.
-					IdMappings.FillColumnValues(s.SnapshotColumn25, pubTable, pubTable.ColPublID);
+					IdMappings.FillColumnValues(s.PublicationIds, pubTable, pubTable.ColPublID);
 					
 					// Uppdatera status för raderna i Excel-arket.
 					foreach (ExPublicationTableRow r in e.ExPublicationTable) {
@@ -142,7 +142,7 @@ namespace Pellavo.Data.Rules
 							if (!r.ValExItemID.Equals(o.ValExItemID)) continue;
 						// The map is looked up by the sheet's publication key, which is the key
 						// the snapshot was built from.
-						r.ValExItemStatus = ResolveItemStatus(stored, s.SnapshotColumn25[r.ValPublID], pubTable, Field.ToString(r.ValExSourceRow), args);
+						r.ValExItemStatus = ResolveItemStatus(stored, s.PublicationIds[r.ValPublID], pubTable, Field.ToString(r.ValExSourceRow), args);
 					}
 					
 					// Fyll datatabellen med befintlig data.
@@ -268,10 +268,10 @@ namespace Pellavo.Data.Rules
 			if (e.ExTaxonPublTable.HasErrors) return false;
 			
 			// Byt ut publiceringsnyckel om den finns i listan.
-			if (s.SnapshotColumn25 != null) {
+			if (s.PublicationIds != null) {
 				// Publication keys from a publication import run earlier in this job are swapped
 				// for their stored values. If publications were not imported first,
-				// SnapshotColumn25 is null and the sheet keys are kept.
+				// PublicationIds is null and the sheet keys are kept.
 				foreach (TaxonPublTableRow r in taxonPublTable) {
 					// Deleted rows are skipped because reading their current values throws in
 					// ADO.NET. Detached rows are skipped because they are not part of the table.
@@ -279,8 +279,8 @@ namespace Pellavo.Data.Rules
 						if (r.RowState != DataRowState.Detached) {
 							// Keys not in the map are left as they are, so they can refer to
 							// publications that already exist in the database.
-							if (s.SnapshotColumn25.Contains(r.ValPublID))
-								r.ValPublID = (Object)s.SnapshotColumn25[r.ValPublID];
+							if (s.PublicationIds.Contains(r.ValPublID))
+								r.ValPublID = (Object)s.PublicationIds[r.ValPublID];
 						}
 					}
 				}
@@ -290,7 +290,7 @@ namespace Pellavo.Data.Rules
 			if (taxonPublTable.Count > 0) {
 				
 				// Skapa kopia av nycklar innan importen görs.
-				s.SnapshotColumn26 = IdMappings.BuildColumnDictionary(taxonPublTable, taxonPublTable.ColTaxonPublID);
+				s.TaxonPublIds = IdMappings.BuildColumnDictionary(taxonPublTable, taxonPublTable.ColTaxonPublID);
 				
 				bool stored = false;
 				try {
@@ -299,7 +299,7 @@ namespace Pellavo.Data.Rules
 					stored = objRules.StoreData(importDataSet);
 					
 					// Kopiera tillbaka ersatta nycklar och slå ihop med tidigare.
-					IdMappings.FillColumnValues(s.SnapshotColumn26, taxonPublTable, taxonPublTable.ColTaxonPublID);
+					IdMappings.FillColumnValues(s.TaxonPublIds, taxonPublTable, taxonPublTable.ColTaxonPublID);
 					
 					// Uppdatera status för raderna i Excel-arket.
 					foreach (ExTaxonPublTableRow r in e.ExTaxonPublTable) {
@@ -308,7 +308,7 @@ namespace Pellavo.Data.Rules
 							if (!r.ValExItemID.Equals(o.ValExItemID)) continue;
 						// The indexer gets the stored key for this row's sheet key, and
 						// ResolveItemStatus finds the row in the table with it.
-						r.ValExItemStatus = ResolveItemStatus(stored, s.SnapshotColumn26[r.ValTaxonPublID], taxonPublTable, Field.ToString(r.ValExSourceRow), args);
+						r.ValExItemStatus = ResolveItemStatus(stored, s.TaxonPublIds[r.ValTaxonPublID], taxonPublTable, Field.ToString(r.ValExSourceRow), args);
 					}
 				} catch {
 					
@@ -420,14 +420,14 @@ namespace Pellavo.Data.Rules
 			if (e.ExCollObjectPublTable.HasErrors) return false;
 			
 			// Byt ut publiceringsnyckel om den finns i listan.
-			if (s.SnapshotColumn25 != null) {
+			if (s.PublicationIds != null) {
 				// As for taxon publications, the map from an earlier publication import in this
 				// job is used when it exists.
 				foreach (CollObjectPublTableRow r in collObjectPublTable) {
 					if (r.RowState != DataRowState.Deleted) {
 						if (r.RowState != DataRowState.Detached) {
-							if (s.SnapshotColumn25.Contains(r.ValPublID))
-								r.ValPublID = (Object)s.SnapshotColumn25[r.ValPublID];
+							if (s.PublicationIds.Contains(r.ValPublID))
+								r.ValPublID = (Object)s.PublicationIds[r.ValPublID];
 						}
 					}
 				}
@@ -437,7 +437,7 @@ namespace Pellavo.Data.Rules
 			if (collObjectPublTable.Count > 0) {
 				
 				// Skapa kopia av nycklar innan importen görs.
-				s.SnapshotColumn27 = IdMappings.BuildColumnDictionary(collObjectPublTable, collObjectPublTable.ColCollObjectPublID);
+				s.CollObjectPublIds = IdMappings.BuildColumnDictionary(collObjectPublTable, collObjectPublTable.ColCollObjectPublID);
 				
 				bool stored = false;
 				try {
@@ -446,14 +446,14 @@ namespace Pellavo.Data.Rules
 					stored = objRules.StoreData(importDataSet);
 					
 					// Kopiera tillbaka ersatta nycklar och slå ihop med tidigare.
-					IdMappings.FillColumnValues(s.SnapshotColumn27, collObjectPublTable, collObjectPublTable.ColCollObjectPublID);
+					IdMappings.FillColumnValues(s.CollObjectPublIds, collObjectPublTable, collObjectPublTable.ColCollObjectPublID);
 					
 					// Uppdatera status för raderna i Excel-arket.
 					foreach (ExCollObjectPublTableRow r in e.ExCollObjectPublTable) {
 						if (!ShouldProcessRow(r.ValExItemStatus, r.ValExUpdKind, postPost)) continue;
 						if (postPost)
 							if (!r.ValExItemID.Equals(o.ValExItemID)) continue;
-						r.ValExItemStatus = ResolveItemStatus(stored, s.SnapshotColumn27[r.ValCollObjectPublID], collObjectPublTable, Field.ToString(r.ValExSourceRow), args);
+						r.ValExItemStatus = ResolveItemStatus(stored, s.CollObjectPublIds[r.ValCollObjectPublID], collObjectPublTable, Field.ToString(r.ValExSourceRow), args);
 					}
 				} catch {
 					
@@ -564,14 +564,14 @@ namespace Pellavo.Data.Rules
 			if (e.ExTaxonDocTable.HasErrors) return false;
 			
 			// Byt ut taxonnyckel på alla dokument.
-			if (s.SnapshotColumn02 != null) {
+			if (s.TaxonIds != null) {
 				// Taxon keys are replaced with the map from an earlier taxon import in this job,
 				// if there was one.
 				foreach (TaxonDocTableRow r in taxonDocTable) {
 					if (r.RowState != DataRowState.Deleted) {
 						if (r.RowState != DataRowState.Detached) {
-							if (s.SnapshotColumn02.Contains(r.ValTaxonID))
-								r.ValTaxonID = (Object)s.SnapshotColumn02[r.ValTaxonID];
+							if (s.TaxonIds.Contains(r.ValTaxonID))
+								r.ValTaxonID = (Object)s.TaxonIds[r.ValTaxonID];
 						}
 					}
 				}
@@ -581,7 +581,7 @@ namespace Pellavo.Data.Rules
 			if (taxonDocTable.Count > 0) {
 				
 				// Skapa kopia av nycklar innan importen görs.
-				s.SnapshotColumn07 = IdMappings.BuildColumnDictionary(taxonDocTable, taxonDocTable.ColTaxonDocID);
+				s.TaxonDocIds = IdMappings.BuildColumnDictionary(taxonDocTable, taxonDocTable.ColTaxonDocID);
 				
 				bool stored = false;
 				try {
@@ -590,14 +590,14 @@ namespace Pellavo.Data.Rules
 					stored = objRules.StoreData(importDataSet);
 					
 					// Kopiera tillbaka ersatta nycklar och slå ihop med tidigare.
-					IdMappings.FillColumnValues(s.SnapshotColumn07, taxonDocTable, taxonDocTable.ColTaxonDocID);
+					IdMappings.FillColumnValues(s.TaxonDocIds, taxonDocTable, taxonDocTable.ColTaxonDocID);
 					
 					// Uppdatera status för raderna i Excel-arket.
 					foreach (ExTaxonDocTableRow r in e.ExTaxonDocTable) {
 						if (!ShouldProcessRow(r.ValExItemStatus, r.ValExUpdKind, postPost)) continue;
 						if (postPost)
 							if (!r.ValExItemID.Equals(o.ValExItemID)) continue;
-						r.ValExItemStatus = ResolveItemStatus(stored, s.SnapshotColumn07[r.ValTaxonDocID], taxonDocTable, Field.ToString(r.ValExSourceRow), args);
+						r.ValExItemStatus = ResolveItemStatus(stored, s.TaxonDocIds[r.ValTaxonDocID], taxonDocTable, Field.ToString(r.ValExSourceRow), args);
 					}
 				} catch {
 					
@@ -706,14 +706,14 @@ namespace Pellavo.Data.Rules
 			if (e.ExCollObjectDocTable.HasErrors) return false;
 			
 			// Byt ut samlingsobjektnyckel om den finns i listan.
-			if (s.SnapshotColumn11 != null) {
-				// Object keys are replaced with SnapshotColumn11 from an earlier object import, if
+			if (s.CollObjectIds != null) {
+				// Object keys are replaced with CollObjectIds from an earlier object import, if
 				// present.
 				foreach (CollObjectDocTableRow r in collObjectDocTable) {
 					if (r.RowState != DataRowState.Deleted) {
 						if (r.RowState != DataRowState.Detached) {
-							if (s.SnapshotColumn11.Contains(r.ValObjectID))
-								r.ValObjectID = (Object)s.SnapshotColumn11[r.ValObjectID];
+							if (s.CollObjectIds.Contains(r.ValObjectID))
+								r.ValObjectID = (Object)s.CollObjectIds[r.ValObjectID];
 						}
 					}
 				}
@@ -723,7 +723,7 @@ namespace Pellavo.Data.Rules
 			if (collObjectDocTable.Count > 0) {
 				
 				// Skapa kopia av nycklar innan importen görs.
-				s.SnapshotColumn28 = IdMappings.BuildColumnDictionary(collObjectDocTable, collObjectDocTable.ColCollObjectDocID);
+				s.CollObjectDocIds = IdMappings.BuildColumnDictionary(collObjectDocTable, collObjectDocTable.ColCollObjectDocID);
 				
 				bool stored = false;
 				try {
@@ -732,14 +732,14 @@ namespace Pellavo.Data.Rules
 					stored = objRules.StoreData(importDataSet);
 					
 					// Kopiera tillbaka ersatta nycklar och slå ihop med tidigare.
-					IdMappings.FillColumnValues(s.SnapshotColumn28, collObjectDocTable, collObjectDocTable.ColCollObjectDocID);
+					IdMappings.FillColumnValues(s.CollObjectDocIds, collObjectDocTable, collObjectDocTable.ColCollObjectDocID);
 					
 					// Uppdatera status för raderna i Excel-arket.
 					foreach (ExCollObjectDocTableRow r in e.ExCollObjectDocTable) {
 						if (!ShouldProcessRow(r.ValExItemStatus, r.ValExUpdKind, postPost)) continue;
 						if (postPost)
 							if (!r.ValExItemID.Equals(o.ValExItemID)) continue;
-						r.ValExItemStatus = ResolveItemStatus(stored, s.SnapshotColumn28[r.ValCollObjectDocID], collObjectDocTable, Field.ToString(r.ValExSourceRow), args);
+						r.ValExItemStatus = ResolveItemStatus(stored, s.CollObjectDocIds[r.ValCollObjectDocID], collObjectDocTable, Field.ToString(r.ValExSourceRow), args);
 					}
 				} catch {
 					
@@ -809,9 +809,9 @@ namespace Pellavo.Data.Rules
 					Object key = r.ValObjectID;
 				
 					// Om nyckeln ska ersättas.
-					if (s.SnapshotColumn11 != null)
-						if (s.SnapshotColumn11.Contains(key))
-							key = s.SnapshotColumn11[key];
+					if (s.CollObjectIds != null)
+						if (s.CollObjectIds.Contains(key))
+							key = s.CollObjectIds[key];
 					
 					// Läs raden i samlingsobjektstabellen.
 					if (!DataTableRules.LookupData(DbSettings, collObjectTable, key, newRow)) {
@@ -855,28 +855,28 @@ namespace Pellavo.Data.Rules
 			if (e.ExCollObjectWebLinkTable.HasErrors) return false;
 			
 			// Byt ut samlingsobjektnyckel om det finns i listan.
-			if (s.SnapshotColumn11 != null) {
+			if (s.CollObjectIds != null) {
 				// Object keys are replaced before link item keys; the two loops change different
 				// columns and do not affect each other.
 				foreach (CollObjectWebLinkTableRow r in collObjectLinkTable) {
 					if (r.RowState != DataRowState.Deleted) {
 						if (r.RowState != DataRowState.Detached) {
-							if (s.SnapshotColumn11.Contains(r.ValObjectID))
-								r.ValObjectID = (Object)s.SnapshotColumn11[r.ValObjectID];
+							if (s.CollObjectIds.Contains(r.ValObjectID))
+								r.ValObjectID = (Object)s.CollObjectIds[r.ValObjectID];
 						}
 					}
 				}
 			}
 			
 			// Byt ut länkobjektnyckel om det finns i listan.
-			if (s.SnapshotColumn12 != null) {
-				// ValItemID is mapped with SnapshotColumn12, so link items created earlier in this
+			if (s.CollItemIds != null) {
+				// ValItemID is mapped with CollItemIds, so link items created earlier in this
 				// job get their stored keys.
 				foreach (CollObjectWebLinkTableRow r in collObjectLinkTable) {
 					if (r.RowState != DataRowState.Deleted) {
 						if (r.RowState != DataRowState.Detached) {
-							if (s.SnapshotColumn12.Contains(r.ValItemID))
-								r.ValItemID = (Object)s.SnapshotColumn12[r.ValItemID];
+							if (s.CollItemIds.Contains(r.ValItemID))
+								r.ValItemID = (Object)s.CollItemIds[r.ValItemID];
 						}
 					}
 				}
@@ -886,7 +886,7 @@ namespace Pellavo.Data.Rules
 			if (collObjectLinkTable.Count > 0) {
 				
 				// Skapa kopia av nycklar innan importen görs.
-				s.SnapshotColumn29 = IdMappings.BuildColumnDictionary(collObjectLinkTable, collObjectLinkTable.ColCollObjectLinkID);
+				s.CollObjectWebLinkIds = IdMappings.BuildColumnDictionary(collObjectLinkTable, collObjectLinkTable.ColCollObjectLinkID);
 				
 				bool stored = false;
 				try {
@@ -895,14 +895,14 @@ namespace Pellavo.Data.Rules
 					stored = objRules.StoreData(importDataSet, collObjectLinkTable);
 					
 					// Kopiera tillbaka ersatta nycklar och slå ihop med tidigare.
-					IdMappings.FillColumnValues(s.SnapshotColumn29, collObjectLinkTable, collObjectLinkTable.ColCollObjectLinkID);
+					IdMappings.FillColumnValues(s.CollObjectWebLinkIds, collObjectLinkTable, collObjectLinkTable.ColCollObjectLinkID);
 					
 					// Uppdatera status för raderna i Excel-arket.
 					foreach (ExCollObjectWebLinkTableRow r in e.ExCollObjectWebLinkTable) {
 						if (!ShouldProcessRow(r.ValExItemStatus, r.ValExUpdKind, postPost)) continue;
 						if (postPost)
 							if (!r.ValExItemID.Equals(o.ValExItemID)) continue;
-						r.ValExItemStatus = ResolveItemStatus(stored, s.SnapshotColumn29[r.ValCollObjectLinkID], collObjectLinkTable, Field.ToString(r.ValExSourceRow), args);
+						r.ValExItemStatus = ResolveItemStatus(stored, s.CollObjectWebLinkIds[r.ValCollObjectLinkID], collObjectLinkTable, Field.ToString(r.ValExSourceRow), args);
 					}
 				} catch {
 					
