@@ -12,21 +12,21 @@ namespace Pellavo.Data.Rules
         /// <summary>
         /// Imports the pending group rows of the job into a fresh TaxGroupDataSet.
         /// </summary>
-        internal bool ImportTaxGroups(ExJobDataSet ExJobDataSet, ExTaxGroupTableRow ErrorId, IdMappings ResultData, NameValueCollection ResourceLookup)
+        internal bool ImportTaxGroups(ExJobDataSet data, ExTaxGroupTableRow itemRow, IdMappings state, NameValueCollection errors)
         {
             TaxGroupDataSetRules TaxGroupRules = new TaxGroupDataSetRules(DbSettings, LookupDataSet);
             TaxGroupDataSet TaxGroupDs = new TaxGroupDataSet();
             TaxGroupTable TaxGroupTable = TaxGroupDs.TaxGroupTable;
 
-            bool HasErrorId = ErrorId != null;
+            bool importItem = itemRow != null;
 
-            foreach (ExTaxGroupTableRow exTaxGroupTableRow in ExJobDataSet.ExTaxGroupTable)
+            foreach (ExTaxGroupTableRow exTaxGroupTableRow in data.ExTaxGroupTable)
             {
                 // Filter by Status
-                if (ShouldProcessRow(exTaxGroupTableRow.ValExItemStatus, exTaxGroupTableRow.ValExUpdKind, HasErrorId))
+                if (ShouldProcessRow(exTaxGroupTableRow.ValExItemStatus, exTaxGroupTableRow.ValExUpdKind, importItem))
                 {
                     // Filter by Error Id
-                    if (!HasErrorId || exTaxGroupTableRow.ValExItemID.Equals(ErrorId.ValExItemID))
+                    if (!importItem || exTaxGroupTableRow.ValExItemID.Equals(itemRow.ValExItemID))
                     {
                         // New rows are copied into a fresh row and added, so they are saved as
                         // inserts.
@@ -58,20 +58,20 @@ namespace Pellavo.Data.Rules
                             {
                                 // The error goes on the key column, so the report points at the
                                 // key that was not found.
-                                exTaxGroupTableRow.ValExItemStatus = MarkRowError(exTaxGroupTableRow, ExJobDataSet.ExTaxGroupTable.ColGroupID, Field.ToString(exTaxGroupTableRow.ValExSourceRow), Resources.Ex_GENUSINV, ResourceLookup);
+                                exTaxGroupTableRow.ValExItemStatus = MarkRowError(exTaxGroupTableRow, data.ExTaxGroupTable.ColGroupID, Field.ToString(exTaxGroupTableRow.ValExSourceRow), Resources.Ex_GENUSINV, errors);
                             }
                         }
                         else
                         {
                             // Unknown operation kind
-                            exTaxGroupTableRow.ValExItemStatus = MarkRowError(exTaxGroupTableRow, ExJobDataSet.ExTaxGroupTable.ColExUpdKind, Field.ToString(exTaxGroupTableRow.ValExSourceRow), Resources.Ex_KINDERR, ResourceLookup);
+                            exTaxGroupTableRow.ValExItemStatus = MarkRowError(exTaxGroupTableRow, data.ExTaxGroupTable.ColExUpdKind, Field.ToString(exTaxGroupTableRow.ValExSourceRow), Resources.Ex_KINDERR, errors);
                         }
                     }
                 }
             }
 
             // Return false and stop processing if there are errors
-            if (ExJobDataSet.ExTaxGroupTable.HasErrors)
+            if (data.ExTaxGroupTable.HasErrors)
             {
                 // Nothing is saved if any row failed validation. A batch with errors therefore
                 // leaves the store untouched for this table, and later tables should not be
@@ -87,7 +87,7 @@ namespace Pellavo.Data.Rules
                 // the row's key after the save. For example, a batch key of 7 saved as 5021 ends
                 // up as the entry 7 → 5021. Dependent imports and the status pass below look rows
                 // up by the batch key, so this has to come first.
-                ResultData.TaxGroupIds = IdMappings.BuildColumnDictionary(TaxGroupTable, TaxGroupTable.ColGroupID);
+                state.TaxGroupIds = IdMappings.BuildColumnDictionary(TaxGroupTable, TaxGroupTable.ColGroupID);
 
                 // Import data
                 bool Saved = false;
@@ -98,22 +98,22 @@ namespace Pellavo.Data.Rules
 
                     // This must run after StoreData, once the store has assigned keys. Run it
                     // earlier and the dictionary would map each key to itself.
-                    IdMappings.FillColumnValues(ResultData.TaxGroupIds, TaxGroupTable, TaxGroupTable.ColGroupID);
+                    IdMappings.FillColumnValues(state.TaxGroupIds, TaxGroupTable, TaxGroupTable.ColGroupID);
 
-                    foreach (ExTaxGroupTableRow ExImportRow in ExJobDataSet.ExTaxGroupTable)
+                    foreach (ExTaxGroupTableRow ExImportRow in data.ExTaxGroupTable)
                     {
                         // Filter by Status
-                        if (ShouldProcessRow(ExImportRow.ValExItemStatus, ExImportRow.ValExUpdKind, HasErrorId))
+                        if (ShouldProcessRow(ExImportRow.ValExItemStatus, ExImportRow.ValExUpdKind, importItem))
                         {
                             // Filter by Error Id
-                            if (!HasErrorId || ExImportRow.ValExItemID.Equals(ErrorId.ValExItemID))
+                            if (!importItem || ExImportRow.ValExItemID.Equals(itemRow.ValExItemID))
                             {
                                 // Second pass over the same filter as the first. Every row that
                                 // was queued gets its final status from the save result and from
                                 // its row in the saved table, found through the batch key. Rows
                                 // already marked in error fail ShouldProcessRow here only if that
                                 // helper excludes error status.
-                                ExImportRow.ValExItemStatus = ResolveItemStatus(Saved, ResultData.TaxGroupIds[ExImportRow.ValGroupID], TaxGroupTable, Field.ToString(ExImportRow.ValExSourceRow), ResourceLookup);
+                                ExImportRow.ValExItemStatus = ResolveItemStatus(Saved, state.TaxGroupIds[ExImportRow.ValGroupID], TaxGroupTable, Field.ToString(ExImportRow.ValExSourceRow), errors);
                             }
                         }
                     }
@@ -124,12 +124,12 @@ namespace Pellavo.Data.Rules
                     // rethrowing. That way its status does not stay at whatever it held before the
                     // retry. In a full run the statuses are left as they were and the exception
                     // alone reports the failure.
-                    if (HasErrorId)
+                    if (importItem)
                     {
                         // Fetch the row again by its item id. The retry only guarantees that
-                        // ErrorId carries the same item id, not that it is the same row object
+                        // itemRow carries the same item id, not that it is the same row object
                         // held in this table.
-                        ExTaxGroupTableRow OldExTaxGroupTableRow = ExJobDataSet.ExTaxGroupTable.FindByExItemID(Convert.ToInt32(ErrorId.ValExItemID));
+                        ExTaxGroupTableRow OldExTaxGroupTableRow = data.ExTaxGroupTable.FindByExItemID(Convert.ToInt32(itemRow.ValExItemID));
                         if (OldExTaxGroupTableRow != null)
                         {
                             OldExTaxGroupTableRow.ValExItemStatus = ExItemStatusType.Error;
@@ -171,21 +171,21 @@ namespace Pellavo.Data.Rules
         /// Imports pending taxon rows, following the same two-pass pattern as ImportTaxGroups:
         /// validate every row, then save once, then set each row's status.
         /// </summary>
-        internal bool ImportTaxa(ExJobDataSet ExJobDataSet, ExTaxonTableRow ErrorId, IdMappings ResultData, NameValueCollection ResourceLookup)
+        internal bool ImportTaxa(ExJobDataSet data, ExTaxonTableRow itemRow, IdMappings state, NameValueCollection errors)
         {
             TaxonDataSetRules TaxonRules = new TaxonDataSetRules(DbSettings, LookupDataSet);
             TaxonDataSet TaxonDs = new TaxonDataSet();
             TaxonTable TaxonTable = TaxonDs.TaxonTable;
 
-            bool HasErrorId = ErrorId != null;
+            bool importItem = itemRow != null;
 
-            foreach (ExTaxonTableRow exTaxonTableRow in ExJobDataSet.ExTaxonTable)
+            foreach (ExTaxonTableRow exTaxonTableRow in data.ExTaxonTable)
             {
                 // Filter by Status
-                if (ShouldProcessRow(exTaxonTableRow.ValExItemStatus, exTaxonTableRow.ValExUpdKind, HasErrorId))
+                if (ShouldProcessRow(exTaxonTableRow.ValExItemStatus, exTaxonTableRow.ValExUpdKind, importItem))
                 {
                     // Filter by Error Id
-                    if (!HasErrorId || exTaxonTableRow.ValExItemID.Equals(ErrorId.ValExItemID))
+                    if (!importItem || exTaxonTableRow.ValExItemID.Equals(itemRow.ValExItemID))
                     {
                         if (exTaxonTableRow.ValExUpdKind.Equals((int)ExUpdKindType.Add))
                         {
@@ -208,20 +208,20 @@ namespace Pellavo.Data.Rules
                             }
                             else
                             {
-                                exTaxonTableRow.ValExItemStatus = MarkRowError(exTaxonTableRow, ExJobDataSet.ExTaxonTable.ColTaxonID, Field.ToString(exTaxonTableRow.ValExSourceRow), Resources.Ex_TAXONINV, ResourceLookup);
+                                exTaxonTableRow.ValExItemStatus = MarkRowError(exTaxonTableRow, data.ExTaxonTable.ColTaxonID, Field.ToString(exTaxonTableRow.ValExSourceRow), Resources.Ex_TAXONINV, errors);
                             }
                         }
                         else
                         {
                             // Unknown operation kind
-                            exTaxonTableRow.ValExItemStatus = MarkRowError(exTaxonTableRow, ExJobDataSet.ExTaxonTable.ColExUpdKind, Field.ToString(exTaxonTableRow.ValExSourceRow), Resources.Ex_KINDERR, ResourceLookup);
+                            exTaxonTableRow.ValExItemStatus = MarkRowError(exTaxonTableRow, data.ExTaxonTable.ColExUpdKind, Field.ToString(exTaxonTableRow.ValExSourceRow), Resources.Ex_KINDERR, errors);
                         }
                     }
                 }
             }
 
             // Return false and stop processing if there are errors
-            if (ExJobDataSet.ExTaxonTable.HasErrors)
+            if (data.ExTaxonTable.HasErrors)
             {
                 // No save happens while any taxon row is in error.
                 return false;
@@ -232,7 +232,7 @@ namespace Pellavo.Data.Rules
             {
                 // Batch keys captured before the save, paired with stored keys after it. See
                 // ImportTaxGroups.
-                ResultData.TaxonIds = IdMappings.BuildColumnDictionary(TaxonTable, TaxonTable.ColTaxonID);
+                state.TaxonIds = IdMappings.BuildColumnDictionary(TaxonTable, TaxonTable.ColTaxonID);
 
                 // Import data
                 bool Saved = false;
@@ -241,28 +241,28 @@ namespace Pellavo.Data.Rules
                     // The whole data set is stored. Only TaxonTable has rows at this point.
                     Saved = TaxonRules.StoreData(TaxonDs);
 
-                    IdMappings.FillColumnValues(ResultData.TaxonIds, TaxonTable, TaxonTable.ColTaxonID);
+                    IdMappings.FillColumnValues(state.TaxonIds, TaxonTable, TaxonTable.ColTaxonID);
 
-                    foreach (ExTaxonTableRow ExImportRow in ExJobDataSet.ExTaxonTable)
+                    foreach (ExTaxonTableRow ExImportRow in data.ExTaxonTable)
                     {
                         // Filter by Status
-                        if (ShouldProcessRow(ExImportRow.ValExItemStatus, ExImportRow.ValExUpdKind, HasErrorId))
+                        if (ShouldProcessRow(ExImportRow.ValExItemStatus, ExImportRow.ValExUpdKind, importItem))
                         {
                             // Filter by Error Id
-                            if (!HasErrorId || ExImportRow.ValExItemID.Equals(ErrorId.ValExItemID))
+                            if (!importItem || ExImportRow.ValExItemID.Equals(itemRow.ValExItemID))
                             {
                                 // Indexed by the batch key, which is the key the source row still
                                 // holds.
-                                ExImportRow.ValExItemStatus = ResolveItemStatus(Saved, ResultData.TaxonIds[ExImportRow.ValTaxonID], TaxonTable, Field.ToString(ExImportRow.ValExSourceRow), ResourceLookup);
+                                ExImportRow.ValExItemStatus = ResolveItemStatus(Saved, state.TaxonIds[ExImportRow.ValTaxonID], TaxonTable, Field.ToString(ExImportRow.ValExSourceRow), errors);
                             }
                         }
                     }
                 }
                 catch
                 {
-                    if (HasErrorId)
+                    if (importItem)
                     {
-                        ExTaxonTableRow OldExTaxonTableRow = ExJobDataSet.ExTaxonTable.FindByExItemID(Convert.ToInt32(ErrorId.ValExItemID));
+                        ExTaxonTableRow OldExTaxonTableRow = data.ExTaxonTable.FindByExItemID(Convert.ToInt32(itemRow.ValExItemID));
                         if (OldExTaxonTableRow != null)
                         {
                             OldExTaxonTableRow.ValExItemStatus = ExItemStatusType.Error;
@@ -285,22 +285,22 @@ namespace Pellavo.Data.Rules
         /// Imports scientific names. Each name row needs its taxon present in the store, either
         /// from before or created by ImportTaxa in this job.
         /// </summary>
-        internal bool ImportTaxonNames(ExJobDataSet ExJobDataSet, ExTaxonNameTableRow ErrorId, IdMappings ResultData, NameValueCollection ResourceLookup)
+        internal bool ImportTaxonNames(ExJobDataSet data, ExTaxonNameTableRow itemRow, IdMappings state, NameValueCollection errors)
         {
             TaxonDataSetRules TaxonRules = new TaxonDataSetRules(DbSettings, LookupDataSet);
             TaxonDataSet TaxonDs = new TaxonDataSet();
             TaxonTable TaxonTable = TaxonDs.TaxonTable;
             TaxonNameTable TaxonNameTable = TaxonDs.TaxonNameTable;
 
-            bool HasErrorId = ErrorId != null;
+            bool importItem = itemRow != null;
 
-            foreach (ExTaxonNameTableRow exTaxonNameTableRow in ExJobDataSet.ExTaxonNameTable)
+            foreach (ExTaxonNameTableRow exTaxonNameTableRow in data.ExTaxonNameTable)
             {
                 // Filter by Status
-                if (ShouldProcessRow(exTaxonNameTableRow.ValExItemStatus, exTaxonNameTableRow.ValExUpdKind, HasErrorId))
+                if (ShouldProcessRow(exTaxonNameTableRow.ValExItemStatus, exTaxonNameTableRow.ValExUpdKind, importItem))
                 {
                     // Filter by Error Id
-                    if (!HasErrorId || exTaxonNameTableRow.ValExItemID.Equals(ErrorId.ValExItemID))
+                    if (!importItem || exTaxonNameTableRow.ValExItemID.Equals(itemRow.ValExItemID))
                     {
                         // Each taxon is loaded at most once per call. Later name rows for a taxon
                         // already in TaxonTable skip the lookup and the name seek.
@@ -314,9 +314,9 @@ namespace Pellavo.Data.Rules
                             // its assigned key. The batch key is translated before the lookup. A
                             // key missing from the map is used as it stands, as a key of an
                             // existing taxon.
-                            if (ResultData.TaxonIds != null && ResultData.TaxonIds.Contains(TaxonID))
+                            if (state.TaxonIds != null && state.TaxonIds.Contains(TaxonID))
                             {
-                                TaxonID = ResultData.TaxonIds[TaxonID];
+                                TaxonID = state.TaxonIds[TaxonID];
                             }
 
                             if (DataTableRules.LookupData(DbSettings, TaxonTable, TaxonID, TaxonTableRow))
@@ -338,7 +338,7 @@ namespace Pellavo.Data.Rules
                                 // The row is marked in error but still falls through to the kind
                                 // handling below. Any row it queues is never saved, because the
                                 // HasErrors check stops the save.
-                                exTaxonNameTableRow.ValExItemStatus = MarkRowError(exTaxonNameTableRow, ExJobDataSet.ExTaxonNameTable.ColTaxonID, Field.ToString(exTaxonNameTableRow.ValExSourceRow), Resources.Ex_TAXONINV, ResourceLookup);
+                                exTaxonNameTableRow.ValExItemStatus = MarkRowError(exTaxonNameTableRow, data.ExTaxonNameTable.ColTaxonID, Field.ToString(exTaxonNameTableRow.ValExSourceRow), Resources.Ex_TAXONINV, errors);
                             }
                         }
 
@@ -363,27 +363,27 @@ namespace Pellavo.Data.Rules
                             }
                             else
                             {
-                                exTaxonNameTableRow.ValExItemStatus = MarkRowError(exTaxonNameTableRow, ExJobDataSet.ExTaxonNameTable.ColNameID, Field.ToString(exTaxonNameTableRow.ValExSourceRow), Resources.Ex_TAXONINV, ResourceLookup);
+                                exTaxonNameTableRow.ValExItemStatus = MarkRowError(exTaxonNameTableRow, data.ExTaxonNameTable.ColNameID, Field.ToString(exTaxonNameTableRow.ValExSourceRow), Resources.Ex_TAXONINV, errors);
                             }
                         }
                         else
                         {
                             // Unknown operation kind
-                            exTaxonNameTableRow.ValExItemStatus = MarkRowError(exTaxonNameTableRow, ExJobDataSet.ExTaxonNameTable.ColExUpdKind, Field.ToString(exTaxonNameTableRow.ValExSourceRow), Resources.Ex_KINDERR, ResourceLookup);
+                            exTaxonNameTableRow.ValExItemStatus = MarkRowError(exTaxonNameTableRow, data.ExTaxonNameTable.ColExUpdKind, Field.ToString(exTaxonNameTableRow.ValExSourceRow), Resources.Ex_KINDERR, errors);
                         }
                     }
                 }
             }
 
             // Return false and stop processing if there are errors
-            if (ExJobDataSet.ExTaxonNameTable.HasErrors)
+            if (data.ExTaxonNameTable.HasErrors)
             {
                 // No save happens while any name row is in error.
                 return false;
             }
 
             // Replace TaxonIds for any created taxons
-            if (ResultData.TaxonIds != null)
+            if (state.TaxonIds != null)
             {
                 // Name rows still hold batch taxon keys. Here the keys of taxa created in this job
                 // are swapped for their stored keys so the rows reference real taxa when saved.
@@ -393,24 +393,24 @@ namespace Pellavo.Data.Rules
                     // are not saved, so both are skipped.
                     if (TaxonNameTableRow.RowState != DataRowState.Deleted && TaxonNameTableRow.RowState != DataRowState.Detached)
                     {
-                        if (ResultData.TaxonIds.Contains(TaxonNameTableRow.ValTaxonID))
+                        if (state.TaxonIds.Contains(TaxonNameTableRow.ValTaxonID))
                         {
-                            TaxonNameTableRow.ValTaxonID = ResultData.TaxonIds[TaxonNameTableRow.ValTaxonID];
+                            TaxonNameTableRow.ValTaxonID = state.TaxonIds[TaxonNameTableRow.ValTaxonID];
                         }
                     }
                 }
             }
 
             // Same rewrite for group keys, using the map filled by ImportTaxGroups.
-            if (ResultData.TaxGroupIds != null)
+            if (state.TaxGroupIds != null)
             {
                 foreach (TaxonNameTableRow TaxonNameTableRow in TaxonNameTable)
                 {
                     if (TaxonNameTableRow.RowState != DataRowState.Deleted && TaxonNameTableRow.RowState != DataRowState.Detached)
                     {
-                        if (ResultData.TaxGroupIds.Contains(TaxonNameTableRow.ValGroupID))
+                        if (state.TaxGroupIds.Contains(TaxonNameTableRow.ValGroupID))
                         {
-                            TaxonNameTableRow.ValGroupID = ResultData.TaxGroupIds[TaxonNameTableRow.ValGroupID];
+                            TaxonNameTableRow.ValGroupID = state.TaxGroupIds[TaxonNameTableRow.ValGroupID];
                         }
                     }
                 }
@@ -420,7 +420,7 @@ namespace Pellavo.Data.Rules
             if (TaxonNameTable.Count > 0)
             {
                 // TaxonNameIds maps batch name keys to the keys assigned on save.
-                ResultData.TaxonNameIds = IdMappings.BuildColumnDictionary(TaxonNameTable, TaxonNameTable.ColNameID);
+                state.TaxonNameIds = IdMappings.BuildColumnDictionary(TaxonNameTable, TaxonNameTable.ColNameID);
 
                 // Import data
                 bool Saved = false;
@@ -430,28 +430,28 @@ namespace Pellavo.Data.Rules
                     // by SeekDataDirect go to StoreData as well.
                     Saved = TaxonRules.StoreData(TaxonDs);
 
-                    IdMappings.FillColumnValues(ResultData.TaxonNameIds, TaxonNameTable, TaxonNameTable.ColNameID);
+                    IdMappings.FillColumnValues(state.TaxonNameIds, TaxonNameTable, TaxonNameTable.ColNameID);
 
-                    foreach (ExTaxonNameTableRow ExImportRow in ExJobDataSet.ExTaxonNameTable)
+                    foreach (ExTaxonNameTableRow ExImportRow in data.ExTaxonNameTable)
                     {
                         // Filter by Status
-                        if (ShouldProcessRow(ExImportRow.ValExItemStatus, ExImportRow.ValExUpdKind, HasErrorId))
+                        if (ShouldProcessRow(ExImportRow.ValExItemStatus, ExImportRow.ValExUpdKind, importItem))
                         {
                             // Filter by Error Id
-                            if (!HasErrorId || ExImportRow.ValExItemID.Equals(ErrorId.ValExItemID))
+                            if (!importItem || ExImportRow.ValExItemID.Equals(itemRow.ValExItemID))
                             {
                                 // Looked up by the batch name key, which the mapping still holds
                                 // after the save.
-                                ExImportRow.ValExItemStatus = ResolveItemStatus(Saved, ResultData.TaxonNameIds[ExImportRow.ValNameID], TaxonNameTable, Field.ToString(ExImportRow.ValExSourceRow), ResourceLookup);
+                                ExImportRow.ValExItemStatus = ResolveItemStatus(Saved, state.TaxonNameIds[ExImportRow.ValNameID], TaxonNameTable, Field.ToString(ExImportRow.ValExSourceRow), errors);
                             }
                         }
                     }
                 }
                 catch
                 {
-                    if (HasErrorId)
+                    if (importItem)
                     {
-                        ExTaxonNameTableRow OldExTaxonNameTableRow = ExJobDataSet.ExTaxonNameTable.FindByExItemID(Convert.ToInt32(ErrorId.ValExItemID));
+                        ExTaxonNameTableRow OldExTaxonNameTableRow = data.ExTaxonNameTable.FindByExItemID(Convert.ToInt32(itemRow.ValExItemID));
                         if (OldExTaxonNameTableRow != null)
                         {
                             OldExTaxonNameTableRow.ValExItemStatus = ExItemStatusType.Error;
@@ -475,22 +475,22 @@ namespace Pellavo.Data.Rules
         /// rewritten, since there is no group column. On success, TaxonCommonNameIds maps batch
         /// common-name keys to stored keys.
         /// </summary>
-        internal bool ImportTaxonCommonNames(ExJobDataSet ExJobDataSet, ExTaxonCommonNameTableRow ErrorId, IdMappings ResultData, NameValueCollection ResourceLookup)
+        internal bool ImportTaxonCommonNames(ExJobDataSet data, ExTaxonCommonNameTableRow itemRow, IdMappings state, NameValueCollection errors)
         {
             TaxonDataSetRules TaxonRules = new TaxonDataSetRules(DbSettings, LookupDataSet);
             TaxonDataSet TaxonDs = new TaxonDataSet();
             TaxonTable TaxonTable = TaxonDs.TaxonTable;
             TaxonCommonNameTable TaxonCommonNameTable = TaxonDs.TaxonCommonNameTable;
 
-            bool HasErrorId = ErrorId != null;
+            bool importItem = itemRow != null;
 
-            foreach (ExTaxonCommonNameTableRow exTaxonCommonNameTableRow in ExJobDataSet.ExTaxonCommonNameTable)
+            foreach (ExTaxonCommonNameTableRow exTaxonCommonNameTableRow in data.ExTaxonCommonNameTable)
             {
                 // Filter by Status
-                if (ShouldProcessRow(exTaxonCommonNameTableRow.ValExItemStatus, exTaxonCommonNameTableRow.ValExUpdKind, HasErrorId))
+                if (ShouldProcessRow(exTaxonCommonNameTableRow.ValExItemStatus, exTaxonCommonNameTableRow.ValExUpdKind, importItem))
                 {
                     // Filter by Error Id
-                    if (!HasErrorId || exTaxonCommonNameTableRow.ValExItemID.Equals(ErrorId.ValExItemID))
+                    if (!importItem || exTaxonCommonNameTableRow.ValExItemID.Equals(itemRow.ValExItemID))
                     {
                         // A taxon is loaded once per call. Later rows for the same taxon reuse it.
                         TaxonTableRow TaxonTableRow = (TaxonTableRow)TaxonTable.Rows.Find(exTaxonCommonNameTableRow.ValTaxonID);
@@ -501,9 +501,9 @@ namespace Pellavo.Data.Rules
 
                             // Batch keys of taxa created in this job are translated to their
                             // stored keys before the lookup.
-                            if (ResultData.TaxonIds != null && ResultData.TaxonIds.Contains(TaxonID))
+                            if (state.TaxonIds != null && state.TaxonIds.Contains(TaxonID))
                             {
-                                TaxonID = ResultData.TaxonIds[TaxonID];
+                                TaxonID = state.TaxonIds[TaxonID];
                             }
 
                             if (DataTableRules.LookupData(DbSettings, TaxonTable, TaxonID, TaxonTableRow))
@@ -519,7 +519,7 @@ namespace Pellavo.Data.Rules
                             }
                             else
                             {
-                                exTaxonCommonNameTableRow.ValExItemStatus = MarkRowError(exTaxonCommonNameTableRow, ExJobDataSet.ExTaxonCommonNameTable.ColTaxonID, Field.ToString(exTaxonCommonNameTableRow.ValExSourceRow), Resources.Ex_TAXONINV, ResourceLookup);
+                                exTaxonCommonNameTableRow.ValExItemStatus = MarkRowError(exTaxonCommonNameTableRow, data.ExTaxonCommonNameTable.ColTaxonID, Field.ToString(exTaxonCommonNameTableRow.ValExSourceRow), Resources.Ex_TAXONINV, errors);
                             }
                         }
 
@@ -543,27 +543,27 @@ namespace Pellavo.Data.Rules
                             }
                             else
                             {
-                                exTaxonCommonNameTableRow.ValExItemStatus = MarkRowError(exTaxonCommonNameTableRow, ExJobDataSet.ExTaxonCommonNameTable.ColCommonNameID, Field.ToString(exTaxonCommonNameTableRow.ValExSourceRow), Resources.Ex_TAXONINV, ResourceLookup);
+                                exTaxonCommonNameTableRow.ValExItemStatus = MarkRowError(exTaxonCommonNameTableRow, data.ExTaxonCommonNameTable.ColCommonNameID, Field.ToString(exTaxonCommonNameTableRow.ValExSourceRow), Resources.Ex_TAXONINV, errors);
                             }
                         }
                         else
                         {
                             // Unknown operation kind
-                            exTaxonCommonNameTableRow.ValExItemStatus = MarkRowError(exTaxonCommonNameTableRow, ExJobDataSet.ExTaxonCommonNameTable.ColExUpdKind, Field.ToString(exTaxonCommonNameTableRow.ValExSourceRow), Resources.Ex_KINDERR, ResourceLookup);
+                            exTaxonCommonNameTableRow.ValExItemStatus = MarkRowError(exTaxonCommonNameTableRow, data.ExTaxonCommonNameTable.ColExUpdKind, Field.ToString(exTaxonCommonNameTableRow.ValExSourceRow), Resources.Ex_KINDERR, errors);
                         }
                     }
                 }
             }
 
             // Return false and stop processing if there are errors
-            if (ExJobDataSet.ExTaxonCommonNameTable.HasErrors)
+            if (data.ExTaxonCommonNameTable.HasErrors)
             {
                 // Nothing is saved while any common-name row is in error.
                 return false;
             }
 
             // Replace TaxonIds for any created taxons
-            if (ResultData.TaxonIds != null)
+            if (state.TaxonIds != null)
             {
                 // Rows queued here still carry batch taxon keys, which are mapped to stored keys
                 // before the save.
@@ -572,9 +572,9 @@ namespace Pellavo.Data.Rules
                     // Deleted rows cannot be read, and detached rows are not saved.
                     if (TaxonCommonNameTableRow.RowState != DataRowState.Deleted && TaxonCommonNameTableRow.RowState != DataRowState.Detached)
                     {
-                        if (ResultData.TaxonIds.Contains(TaxonCommonNameTableRow.ValTaxonID))
+                        if (state.TaxonIds.Contains(TaxonCommonNameTableRow.ValTaxonID))
                         {
-                            TaxonCommonNameTableRow.ValTaxonID = ResultData.TaxonIds[TaxonCommonNameTableRow.ValTaxonID];
+                            TaxonCommonNameTableRow.ValTaxonID = state.TaxonIds[TaxonCommonNameTableRow.ValTaxonID];
                         }
                     }
                 }
@@ -583,7 +583,7 @@ namespace Pellavo.Data.Rules
             // Save
             if (TaxonCommonNameTable.Count > 0)
             {
-                ResultData.TaxonCommonNameIds = IdMappings.BuildColumnDictionary(TaxonCommonNameTable, TaxonCommonNameTable.ColCommonNameID);
+                state.TaxonCommonNameIds = IdMappings.BuildColumnDictionary(TaxonCommonNameTable, TaxonCommonNameTable.ColCommonNameID);
 
                 // Import data
                 bool Saved = false;
@@ -592,27 +592,27 @@ namespace Pellavo.Data.Rules
                     // Only TaxonCommonNameTable is passed for storing.
                     Saved = TaxonRules.StoreData(TaxonDs, TaxonDs.TaxonCommonNameTable);
 
-                    IdMappings.FillColumnValues(ResultData.TaxonCommonNameIds, TaxonCommonNameTable, TaxonCommonNameTable.ColCommonNameID);
+                    IdMappings.FillColumnValues(state.TaxonCommonNameIds, TaxonCommonNameTable, TaxonCommonNameTable.ColCommonNameID);
 
-                    foreach (ExTaxonCommonNameTableRow ExImportRow in ExJobDataSet.ExTaxonCommonNameTable)
+                    foreach (ExTaxonCommonNameTableRow ExImportRow in data.ExTaxonCommonNameTable)
                     {
                         // Filter by Status
-                        if (ShouldProcessRow(ExImportRow.ValExItemStatus, ExImportRow.ValExUpdKind, HasErrorId))
+                        if (ShouldProcessRow(ExImportRow.ValExItemStatus, ExImportRow.ValExUpdKind, importItem))
                         {
                             // Filter by Error Id
-                            if (!HasErrorId || ExImportRow.ValExItemID.Equals(ErrorId.ValExItemID))
+                            if (!importItem || ExImportRow.ValExItemID.Equals(itemRow.ValExItemID))
                             {
                                 // Keyed by the batch common-name key.
-                                ExImportRow.ValExItemStatus = ResolveItemStatus(Saved, ResultData.TaxonCommonNameIds[ExImportRow.ValCommonNameID], TaxonCommonNameTable, Field.ToString(ExImportRow.ValExSourceRow), ResourceLookup);
+                                ExImportRow.ValExItemStatus = ResolveItemStatus(Saved, state.TaxonCommonNameIds[ExImportRow.ValCommonNameID], TaxonCommonNameTable, Field.ToString(ExImportRow.ValExSourceRow), errors);
                             }
                         }
                     }
                 }
                 catch
                 {
-                    if (HasErrorId)
+                    if (importItem)
                     {
-                        ExTaxonCommonNameTableRow OldExTaxonCommonNameTableRow = ExJobDataSet.ExTaxonCommonNameTable.FindByExItemID(Convert.ToInt32(ErrorId.ValExItemID));
+                        ExTaxonCommonNameTableRow OldExTaxonCommonNameTableRow = data.ExTaxonCommonNameTable.FindByExItemID(Convert.ToInt32(itemRow.ValExItemID));
                         if (OldExTaxonCommonNameTableRow != null)
                         {
                             OldExTaxonCommonNameTableRow.ValExItemStatus = ExItemStatusType.Error;
@@ -635,22 +635,22 @@ namespace Pellavo.Data.Rules
         /// Imports parent links. A link is keyed by the taxon id of the child, so one stored link
         /// exists per taxon. Unlike the other imports, this one also accepts the Delete kind.
         /// </summary>
-        internal bool ImportTaxonParentages(ExJobDataSet ExJobDataSet, ExTaxonParentageTableRow ErrorId, IdMappings ResultData, NameValueCollection ResourceLookup)
+        internal bool ImportTaxonParentages(ExJobDataSet data, ExTaxonParentageTableRow itemRow, IdMappings state, NameValueCollection errors)
         {
             TaxonDataSetRules TaxonRules = new TaxonDataSetRules(DbSettings, LookupDataSet);
             TaxonDataSet TaxonDs = new TaxonDataSet();
             TaxonTable TaxonTable = TaxonDs.TaxonTable;
             TaxonParentageTable TaxonParentageTable = TaxonDs.TaxonParentageTable;
 
-            bool HasErrorId = ErrorId != null;
+            bool importItem = itemRow != null;
 
-            foreach (ExTaxonParentageTableRow exTaxonParentageTableRow in ExJobDataSet.ExTaxonParentageTable)
+            foreach (ExTaxonParentageTableRow exTaxonParentageTableRow in data.ExTaxonParentageTable)
             {
                 // Filter by Status
-                if (ShouldProcessRow(exTaxonParentageTableRow.ValExItemStatus, exTaxonParentageTableRow.ValExUpdKind, HasErrorId))
+                if (ShouldProcessRow(exTaxonParentageTableRow.ValExItemStatus, exTaxonParentageTableRow.ValExUpdKind, importItem))
                 {
                     // Filter by Error Id
-                    if (!HasErrorId || exTaxonParentageTableRow.ValExItemID.Equals(ErrorId.ValExItemID))
+                    if (!importItem || exTaxonParentageTableRow.ValExItemID.Equals(itemRow.ValExItemID))
                     {
                         // The taxon is only checked for existence here. No stored links are
                         // seeded, because updates and deletes load their own link by taxon id.
@@ -661,14 +661,14 @@ namespace Pellavo.Data.Rules
                             object TaxonID = exTaxonParentageTableRow.ValTaxonID;
 
                             // Translates the key of a taxon created earlier in this job.
-                            if (ResultData.TaxonIds != null && ResultData.TaxonIds.Contains(TaxonID))
+                            if (state.TaxonIds != null && state.TaxonIds.Contains(TaxonID))
                             {
-                                TaxonID = ResultData.TaxonIds[TaxonID];
+                                TaxonID = state.TaxonIds[TaxonID];
                             }
 
                             if (DataTableRules.LookupData(DbSettings, TaxonTable, TaxonID, TaxonTableRow) == false)
                             {
-                                exTaxonParentageTableRow.ValExItemStatus = MarkRowError(exTaxonParentageTableRow, ExJobDataSet.ExTaxonParentageTable.ColTaxonID, Field.ToString(exTaxonParentageTableRow.ValExSourceRow), Resources.Ex_TAXONINV, ResourceLookup);
+                                exTaxonParentageTableRow.ValExItemStatus = MarkRowError(exTaxonParentageTableRow, data.ExTaxonParentageTable.ColTaxonID, Field.ToString(exTaxonParentageTableRow.ValExSourceRow), Resources.Ex_TAXONINV, errors);
                             }
                         }
 
@@ -693,7 +693,7 @@ namespace Pellavo.Data.Rules
                             }
                             else
                             {
-                                exTaxonParentageTableRow.ValExItemStatus = MarkRowError(exTaxonParentageTableRow, ExJobDataSet.ExTaxonParentageTable.ColTaxonID, Field.ToString(exTaxonParentageTableRow.ValExSourceRow), Resources.Ex_TAXONINV, ResourceLookup);
+                                exTaxonParentageTableRow.ValExItemStatus = MarkRowError(exTaxonParentageTableRow, data.ExTaxonParentageTable.ColTaxonID, Field.ToString(exTaxonParentageTableRow.ValExSourceRow), Resources.Ex_TAXONINV, errors);
                             }
                         }
                         else if (exTaxonParentageTableRow.ValExUpdKind.Equals((int)ExUpdKindType.Delete))
@@ -707,36 +707,36 @@ namespace Pellavo.Data.Rules
                             }
                             else
                             {
-                                exTaxonParentageTableRow.ValExItemStatus = MarkRowError(exTaxonParentageTableRow, ExJobDataSet.ExTaxonParentageTable.ColTaxonID, Field.ToString(exTaxonParentageTableRow.ValExSourceRow), Resources.Ex_TAXONINV, ResourceLookup);
+                                exTaxonParentageTableRow.ValExItemStatus = MarkRowError(exTaxonParentageTableRow, data.ExTaxonParentageTable.ColTaxonID, Field.ToString(exTaxonParentageTableRow.ValExSourceRow), Resources.Ex_TAXONINV, errors);
                             }
                         }
                         else
                         {
                             // Unknown operation kind
-                            exTaxonParentageTableRow.ValExItemStatus = MarkRowError(exTaxonParentageTableRow, ExJobDataSet.ExTaxonParentageTable.ColExUpdKind, Field.ToString(exTaxonParentageTableRow.ValExSourceRow), Resources.Ex_KINDERR, ResourceLookup);
+                            exTaxonParentageTableRow.ValExItemStatus = MarkRowError(exTaxonParentageTableRow, data.ExTaxonParentageTable.ColExUpdKind, Field.ToString(exTaxonParentageTableRow.ValExSourceRow), Resources.Ex_KINDERR, errors);
                         }
                     }
                 }
             }
 
             // Return false and stop processing if there are errors
-            if (ExJobDataSet.ExTaxonParentageTable.HasErrors)
+            if (data.ExTaxonParentageTable.HasErrors)
             {
                 // Nothing is saved, including deletes, while any parentage row is in error.
                 return false;
             }
 
             // Replace TaxonIds for any created taxons
-            if (ResultData.TaxonIds != null)
+            if (state.TaxonIds != null)
             {
                 foreach (TaxonParentageTableRow TaxonParentageTableRow in TaxonParentageTable)
                 {
                     // Rows marked for deletion keep their original key and are skipped here.
                     if (TaxonParentageTableRow.RowState != DataRowState.Deleted && TaxonParentageTableRow.RowState != DataRowState.Detached)
                     {
-                        if (ResultData.TaxonIds.Contains(TaxonParentageTableRow.ValTaxonID))
+                        if (state.TaxonIds.Contains(TaxonParentageTableRow.ValTaxonID))
                         {
-                            TaxonParentageTableRow.ValTaxonID = ResultData.CollObjectIds[TaxonParentageTableRow.ValTaxonID];
+                            TaxonParentageTableRow.ValTaxonID = state.CollObjectIds[TaxonParentageTableRow.ValTaxonID];
                         }
                     }
                 }
@@ -747,7 +747,7 @@ namespace Pellavo.Data.Rules
             {
                 // This runs after the rewrite above, so the snapshot holds the rows' keys as they
                 // are about to be saved.
-                ResultData.TaxonParentageIds = IdMappings.BuildColumnDictionary(TaxonParentageTable, TaxonParentageTable.ColTaxonID);
+                state.TaxonParentageIds = IdMappings.BuildColumnDictionary(TaxonParentageTable, TaxonParentageTable.ColTaxonID);
 
                 // Import data
                 bool Saved = false;
@@ -756,27 +756,27 @@ namespace Pellavo.Data.Rules
                     // Only TaxonParentageTable is passed for storing.
                     Saved = TaxonRules.StoreData(TaxonDs, TaxonDs.TaxonParentageTable);
 
-                    IdMappings.FillColumnValues(ResultData.TaxonParentageIds, TaxonParentageTable, TaxonParentageTable.ColTaxonID);
+                    IdMappings.FillColumnValues(state.TaxonParentageIds, TaxonParentageTable, TaxonParentageTable.ColTaxonID);
 
-                    foreach (ExTaxonParentageTableRow ExImportRow in ExJobDataSet.ExTaxonParentageTable)
+                    foreach (ExTaxonParentageTableRow ExImportRow in data.ExTaxonParentageTable)
                     {
                         // Filter by Status
-                        if (ShouldProcessRow(ExImportRow.ValExItemStatus, ExImportRow.ValExUpdKind, HasErrorId))
+                        if (ShouldProcessRow(ExImportRow.ValExItemStatus, ExImportRow.ValExUpdKind, importItem))
                         {
                             // Filter by Error Id
-                            if (!HasErrorId || ExImportRow.ValExItemID.Equals(ErrorId.ValExItemID))
+                            if (!importItem || ExImportRow.ValExItemID.Equals(itemRow.ValExItemID))
                             {
                                 // Indexed by the taxon key held on the source row.
-                                ExImportRow.ValExItemStatus = ResolveItemStatus(Saved, ResultData.TaxonParentageIds[ExImportRow.ValTaxonID], TaxonParentageTable, Field.ToString(ExImportRow.ValExSourceRow), ResourceLookup);
+                                ExImportRow.ValExItemStatus = ResolveItemStatus(Saved, state.TaxonParentageIds[ExImportRow.ValTaxonID], TaxonParentageTable, Field.ToString(ExImportRow.ValExSourceRow), errors);
                             }
                         }
                     }
                 }
                 catch
                 {
-                    if (HasErrorId)
+                    if (importItem)
                     {
-                        ExTaxonParentageTableRow OldExTaxonParentageTableRow = ExJobDataSet.ExTaxonParentageTable.FindByExItemID(Convert.ToInt32(ErrorId.ValExItemID));
+                        ExTaxonParentageTableRow OldExTaxonParentageTableRow = data.ExTaxonParentageTable.FindByExItemID(Convert.ToInt32(itemRow.ValExItemID));
                         if (OldExTaxonParentageTableRow != null)
                         {
                             OldExTaxonParentageTableRow.ValExItemStatus = ExItemStatusType.Error;
@@ -799,22 +799,22 @@ namespace Pellavo.Data.Rules
         /// Imports taxon themes, following the same steps as ImportTaxonCommonNames. On success,
         /// TaxonThemeIds maps batch theme keys to stored keys.
         /// </summary>
-        internal bool ImportTaxonThemes(ExJobDataSet ExJobDataSet, ExTaxonThemeTableRow ErrorId, IdMappings ResultData, NameValueCollection ResourceLookup)
+        internal bool ImportTaxonThemes(ExJobDataSet data, ExTaxonThemeTableRow itemRow, IdMappings state, NameValueCollection errors)
         {
             TaxonDataSetRules TaxonRules = new TaxonDataSetRules(DbSettings, LookupDataSet);
             TaxonDataSet TaxonDs = new TaxonDataSet();
             TaxonTable TaxonTable = TaxonDs.TaxonTable;
             TaxonThemeTable TaxonThemeTable = TaxonDs.TaxonThemeTable;
 
-            bool HasErrorId = ErrorId != null;
+            bool importItem = itemRow != null;
 
-            foreach (ExTaxonThemeTableRow exTaxonThemeTableRow in ExJobDataSet.ExTaxonThemeTable)
+            foreach (ExTaxonThemeTableRow exTaxonThemeTableRow in data.ExTaxonThemeTable)
             {
                 // Filter by Status
-                if (ShouldProcessRow(exTaxonThemeTableRow.ValExItemStatus, exTaxonThemeTableRow.ValExUpdKind, HasErrorId))
+                if (ShouldProcessRow(exTaxonThemeTableRow.ValExItemStatus, exTaxonThemeTableRow.ValExUpdKind, importItem))
                 {
                     // Filter by Error Id
-                    if (!HasErrorId || exTaxonThemeTableRow.ValExItemID.Equals(ErrorId.ValExItemID))
+                    if (!importItem || exTaxonThemeTableRow.ValExItemID.Equals(itemRow.ValExItemID))
                     {
                         // A taxon is loaded once per call. Later theme rows for the same taxon
                         // reuse it.
@@ -826,9 +826,9 @@ namespace Pellavo.Data.Rules
 
                             // Taxa created in this job are known in the store only by their
                             // assigned keys.
-                            if (ResultData.TaxonIds != null && ResultData.TaxonIds.Contains(TaxonID))
+                            if (state.TaxonIds != null && state.TaxonIds.Contains(TaxonID))
                             {
-                                TaxonID = ResultData.TaxonIds[TaxonID];
+                                TaxonID = state.TaxonIds[TaxonID];
                             }
 
                             if (DataTableRules.LookupData(DbSettings, TaxonTable, TaxonID, TaxonTableRow))
@@ -843,7 +843,7 @@ namespace Pellavo.Data.Rules
                             }
                             else
                             {
-                                exTaxonThemeTableRow.ValExItemStatus = MarkRowError(exTaxonThemeTableRow, ExJobDataSet.ExTaxonThemeTable.ColTaxonID, Field.ToString(exTaxonThemeTableRow.ValExSourceRow), Resources.Ex_TAXONINV, ResourceLookup);
+                                exTaxonThemeTableRow.ValExItemStatus = MarkRowError(exTaxonThemeTableRow, data.ExTaxonThemeTable.ColTaxonID, Field.ToString(exTaxonThemeTableRow.ValExSourceRow), Resources.Ex_TAXONINV, errors);
                             }
                         }
 
@@ -867,36 +867,36 @@ namespace Pellavo.Data.Rules
                             }
                             else
                             {
-                                exTaxonThemeTableRow.ValExItemStatus = MarkRowError(exTaxonThemeTableRow, ExJobDataSet.ExTaxonThemeTable.ColThemeID, Field.ToString(exTaxonThemeTableRow.ValExSourceRow), Resources.Ex_TAXONINV, ResourceLookup);
+                                exTaxonThemeTableRow.ValExItemStatus = MarkRowError(exTaxonThemeTableRow, data.ExTaxonThemeTable.ColThemeID, Field.ToString(exTaxonThemeTableRow.ValExSourceRow), Resources.Ex_TAXONINV, errors);
                             }
                         }
                         else
                         {
                             // Unknown operation kind
-                            exTaxonThemeTableRow.ValExItemStatus = MarkRowError(exTaxonThemeTableRow, ExJobDataSet.ExTaxonThemeTable.ColExUpdKind, Field.ToString(exTaxonThemeTableRow.ValExSourceRow), Resources.Ex_KINDERR, ResourceLookup);
+                            exTaxonThemeTableRow.ValExItemStatus = MarkRowError(exTaxonThemeTableRow, data.ExTaxonThemeTable.ColExUpdKind, Field.ToString(exTaxonThemeTableRow.ValExSourceRow), Resources.Ex_KINDERR, errors);
                         }
                     }
                 }
             }
 
             // Return false and stop processing if there are errors
-            if (ExJobDataSet.ExTaxonThemeTable.HasErrors)
+            if (data.ExTaxonThemeTable.HasErrors)
             {
                 // Nothing is saved while any theme row is in error.
                 return false;
             }
 
             // Replace TaxonIds for any created taxons
-            if (ResultData.TaxonIds != null)
+            if (state.TaxonIds != null)
             {
                 // Batch taxon keys on the queued themes are replaced with stored keys.
                 foreach (TaxonThemeTableRow TaxonThemeTableRow in TaxonThemeTable)
                 {
                     if (TaxonThemeTableRow.RowState != DataRowState.Deleted && TaxonThemeTableRow.RowState != DataRowState.Detached)
                     {
-                        if (ResultData.TaxonIds.Contains(TaxonThemeTableRow.ValTaxonID))
+                        if (state.TaxonIds.Contains(TaxonThemeTableRow.ValTaxonID))
                         {
-                            TaxonThemeTableRow.ValTaxonID = ResultData.TaxonIds[TaxonThemeTableRow.ValTaxonID];
+                            TaxonThemeTableRow.ValTaxonID = state.TaxonIds[TaxonThemeTableRow.ValTaxonID];
                         }
                     }
                 }
@@ -905,7 +905,7 @@ namespace Pellavo.Data.Rules
             // Save
             if (TaxonThemeTable.Count > 0)
             {
-                ResultData.TaxonThemeIds = IdMappings.BuildColumnDictionary(TaxonThemeTable, TaxonThemeTable.ColThemeID);
+                state.TaxonThemeIds = IdMappings.BuildColumnDictionary(TaxonThemeTable, TaxonThemeTable.ColThemeID);
 
                 // Import data
                 bool Saved = false;
@@ -914,27 +914,27 @@ namespace Pellavo.Data.Rules
                     // Only TaxonThemeTable is passed for storing.
                     Saved = TaxonRules.StoreData(TaxonDs, TaxonDs.TaxonThemeTable);
 
-                    IdMappings.FillColumnValues(ResultData.TaxonThemeIds, TaxonThemeTable, TaxonThemeTable.ColThemeID);
+                    IdMappings.FillColumnValues(state.TaxonThemeIds, TaxonThemeTable, TaxonThemeTable.ColThemeID);
 
-                    foreach (ExTaxonThemeTableRow ExImportRow in ExJobDataSet.ExTaxonThemeTable)
+                    foreach (ExTaxonThemeTableRow ExImportRow in data.ExTaxonThemeTable)
                     {
                         // Filter by Status
-                        if (ShouldProcessRow(ExImportRow.ValExItemStatus, ExImportRow.ValExUpdKind, HasErrorId))
+                        if (ShouldProcessRow(ExImportRow.ValExItemStatus, ExImportRow.ValExUpdKind, importItem))
                         {
                             // Filter by Error Id
-                            if (!HasErrorId || ExImportRow.ValExItemID.Equals(ErrorId.ValExItemID))
+                            if (!importItem || ExImportRow.ValExItemID.Equals(itemRow.ValExItemID))
                             {
                                 // Keyed by the batch theme key.
-                                ExImportRow.ValExItemStatus = ResolveItemStatus(Saved, ResultData.TaxonThemeIds[ExImportRow.ValThemeID], TaxonThemeTable, Field.ToString(ExImportRow.ValExSourceRow), ResourceLookup);
+                                ExImportRow.ValExItemStatus = ResolveItemStatus(Saved, state.TaxonThemeIds[ExImportRow.ValThemeID], TaxonThemeTable, Field.ToString(ExImportRow.ValExSourceRow), errors);
                             }
                         }
                     }
                 }
                 catch
                 {
-                    if (HasErrorId)
+                    if (importItem)
                     {
-                        ExTaxonThemeTableRow OldExTaxonThemeTableRow = ExJobDataSet.ExTaxonThemeTable.FindByExItemID(Convert.ToInt32(ErrorId.ValExItemID));
+                        ExTaxonThemeTableRow OldExTaxonThemeTableRow = data.ExTaxonThemeTable.FindByExItemID(Convert.ToInt32(itemRow.ValExItemID));
                         if (OldExTaxonThemeTableRow != null)
                         {
                             OldExTaxonThemeTableRow.ValExItemStatus = ExItemStatusType.Error;
