@@ -15,13 +15,13 @@ namespace Pellavo.Data.Rules {
     /// Insert, update, or delete event data found in staging tables
     /// </summary>
     /// <param name="ds">Staging data</param>
-    /// <param name="irow">
+    /// <param name="itemRow">
     /// If not null, process this row only
     /// </param>
-    /// <param name="hgen">
+    /// <param name="state">
     /// Used row handle generators
     /// </param>
-    /// <param name="names">
+    /// <param name="errors">
     /// File context (Optional)
     /// </param>
     /// <returns>
@@ -29,9 +29,9 @@ namespace Pellavo.Data.Rules {
     /// </returns>
     internal bool ApplyCollEventUpdates(
       ExJobDataSet ds,
-      ExCollEventTableRow irow,
-      IdMappings hgen,
-      System.Collections.Specialized.NameValueCollection names
+      ExCollEventTableRow itemRow,
+      IdMappings state,
+      System.Collections.Specialized.NameValueCollection errors
     ) {
       var rules = new EventDataSetRules(
         DbSettings,
@@ -43,11 +43,11 @@ namespace Pellavo.Data.Rules {
         new Common.EventDataSet();
 
       var at = ads.CollEventTable;
-      var single = irow != null;
+      var single = itemRow != null;
 
       foreach (ExCollEventTableRow row in ds.ExCollEventTable) {
         if (ShouldProcessRow(row.ValExItemStatus, row.ValExUpdKind, single)) {
-          if (!single || row.ValExItemID.Equals(irow.ValExItemID)) {
+          if (!single || row.ValExItemID.Equals(itemRow.ValExItemID)) {
             // Only Insert and Update are handled; any other update kind, including delete, is
             // reported as a kind error.
             if (row.ValExUpdKind.Equals((int)ExUpdKindType.Add)) {
@@ -71,7 +71,7 @@ namespace Pellavo.Data.Rules {
                   ds.ExCollEventTable.ColEventID,
                   Field.ToString(row.ValExSourceRow),
                   Resources.Ex_EVENTINV,
-                  names
+                  errors
                 );
               }
             }
@@ -80,7 +80,7 @@ namespace Pellavo.Data.Rules {
                 ds.ExCollEventTable.ColExUpdKind,
                 Field.ToString(row.ValExSourceRow),
                 Resources.Ex_KINDERR,
-                names
+                errors
               );
             }
           }
@@ -95,7 +95,7 @@ namespace Pellavo.Data.Rules {
       if (at.Count > 0) {
         // Snapshot the staged event keys before storing, so that after the store each staged key
         // can still be matched to the identity the database assigned.
-        hgen.CollEventIds = IdMappings.BuildColumnDictionary(
+        state.CollEventIds = IdMappings.BuildColumnDictionary(
           at,
           at.ColEventID
         );
@@ -109,16 +109,16 @@ namespace Pellavo.Data.Rules {
           // StoreData has now assigned real identities, so the snapshot taken before the store is
           // filled with them; this maps each staged EventID to the stored one, which later entry,
           // inspection and observation imports use to remap their parent keys.
-          IdMappings.FillColumnValues(hgen.CollEventIds, at, at.ColEventID);
+          IdMappings.FillColumnValues(state.CollEventIds, at, at.ColEventID);
 
           foreach (ExCollEventTableRow row in ds.ExCollEventTable) {
             if (ShouldProcessRow(row.ValExItemStatus, row.ValExUpdKind, single)) {
-              if (!single || row.ValExItemID.Equals(irow.ValExItemID)) {
+              if (!single || row.ValExItemID.Equals(itemRow.ValExItemID)) {
                 // Status and the generated EventNo and EventNameFull are written back to the
                 // staged row, looked up through the stored identity.
-                row.ValExItemStatus = ResolveItemStatus(linked, hgen.CollEventIds[row.ValEventID], at, Field.ToString(row.ValExSourceRow), names);
-                row.ValEventNo = LookupColumnValue(hgen.CollEventIds[row.ValEventID], at, at.ColEventNo.ColumnName);
-                row.ValEventNameFull = LookupColumnValue(hgen.CollEventIds[row.ValEventID], at, at.ColEventNameFull.ColumnName);
+                row.ValExItemStatus = ResolveItemStatus(linked, state.CollEventIds[row.ValEventID], at, Field.ToString(row.ValExSourceRow), errors);
+                row.ValEventNo = LookupColumnValue(state.CollEventIds[row.ValEventID], at, at.ColEventNo.ColumnName);
+                row.ValEventNameFull = LookupColumnValue(state.CollEventIds[row.ValEventID], at, at.ColEventNameFull.ColumnName);
               }
             }
           }
@@ -128,7 +128,7 @@ namespace Pellavo.Data.Rules {
           // propagates; in batch mode statuses are left as they were.
           if (single) {
             var currow = ds.ExCollEventTable.FindByExItemID(
-              Convert.ToInt32(irow.ValExItemID)
+              Convert.ToInt32(itemRow.ValExItemID)
             );
             if (currow != null) {
               currow.ValExItemStatus =
@@ -152,20 +152,20 @@ namespace Pellavo.Data.Rules {
     /// in staging tables
     /// </summary>
     /// <param name="ds">Staging data</param>
-    /// <param name="irow">
+    /// <param name="itemRow">
     /// If not null, process this row only</param>
-    /// <param name="hgen">
+    /// <param name="state">
     /// Used row handle generators
     /// </param>
-    /// <param name="names">
+    /// <param name="errors">
     /// File context (Optional)
     /// </param>
     /// <returns>true if ok</returns>
     internal bool ApplyCollEventEntryUpdates(
       ExJobDataSet ds,
-      ExCollEventEntryTableRow irow,
-      IdMappings hgen,
-      System.Collections.Specialized.NameValueCollection names
+      ExCollEventEntryTableRow itemRow,
+      IdMappings state,
+      System.Collections.Specialized.NameValueCollection errors
     ) {
       var rules = new EventDataSetRules(
         DbSettings,
@@ -177,11 +177,11 @@ namespace Pellavo.Data.Rules {
       var ads = new Common.EventDataSet();
       var arow = ads.CollEventTable;
       var at = ads.CollEventEntryTable;
-      var single = irow != null;
+      var single = itemRow != null;
 
       foreach (ExCollEventEntryTableRow row in ds.ExCollEventEntryTable) {
         if (ShouldProcessRow(row.ValExItemStatus, row.ValExUpdKind, single)) {
-          if (!single || row.ValExItemID.Equals(irow.ValExItemID)) {
+          if (!single || row.ValExItemID.Equals(itemRow.ValExItemID)) {
             // Reuse a parent already loaded into the local table; only query the database when it
             // is not yet present.
             var rowArow = (
@@ -192,8 +192,8 @@ namespace Pellavo.Data.Rules {
               key = row.ValEventID;
               // The staged EventID may refer to an event inserted earlier in this job; use the
               // identity it received, if any, when checking that the parent exists.
-              if (hgen.CollEventIds != null && hgen.CollEventIds.Contains(key)) {
-                key = hgen.CollEventIds[key];
+              if (state.CollEventIds != null && state.CollEventIds.Contains(key)) {
+                key = state.CollEventIds[key];
               }
               // A missing parent marks the row in error but does not stop it from being queued
               // below; the HasErrors check after the loop then aborts before anything is stored.
@@ -202,7 +202,7 @@ namespace Pellavo.Data.Rules {
                   ds.ExCollEventEntryTable.ColEventID,
                   Field.ToString(row.ValExSourceRow),
                   Resources.Ex_EVENTINV,
-                  names
+                  errors
                 );
               }
             }
@@ -225,7 +225,7 @@ namespace Pellavo.Data.Rules {
                   ds.ExCollEventEntryTable.ColEventEntryID,
                   Field.ToString(row.ValExSourceRow),
                   Resources.Ex_ENTRYINV,
-                  names
+                  errors
                 );
               }
             }
@@ -234,7 +234,7 @@ namespace Pellavo.Data.Rules {
                 ds.ExCollEventEntryTable.ColExUpdKind,
                 Field.ToString(row.ValExSourceRow),
                 Resources.Ex_KINDERR,
-                names
+                errors
               );
             }
           }
@@ -249,21 +249,21 @@ namespace Pellavo.Data.Rules {
 
       // Parent key is identity key of inserted parent record...
 
-      if (hgen.CollEventIds != null) {
+      if (state.CollEventIds != null) {
         // Parent key is the identity of an event inserted earlier in this job: replace each staged
         // EventID found in the event mapping with the stored one before saving. Rows that are
         // Deleted or Detached are skipped because reading or writing their values would throw.
         foreach (CollEventEntryTableRow row in at) {
           if (row.RowState != DataRowState.Deleted &&
               row.RowState != DataRowState.Detached &&
-              hgen.CollEventIds.Contains(row.ValEventID)) {
-            row.ValEventID = hgen.CollEventIds[row.ValEventID];
+              state.CollEventIds.Contains(row.ValEventID)) {
+            row.ValEventID = state.CollEventIds[row.ValEventID];
           }
         }
       }
 
       if (at.Count > 0) {
-        hgen.CollEventEntryIds = IdMappings.BuildColumnDictionary(
+        state.CollEventEntryIds = IdMappings.BuildColumnDictionary(
           at,
           at.ColEventEntryID
         );
@@ -276,12 +276,12 @@ namespace Pellavo.Data.Rules {
 
           // The mapping is filled from ColEventEntryID, the column it was built from, so it maps
           // each staged entry key to the stored one.
-          IdMappings.FillColumnValues(hgen.CollEventEntryIds, at, at.ColEventEntryID);
+          IdMappings.FillColumnValues(state.CollEventEntryIds, at, at.ColEventEntryID);
 
           foreach (ExCollEventEntryTableRow row in ds.ExCollEventEntryTable) {
             if (ShouldProcessRow(row.ValExItemStatus, row.ValExUpdKind, single)) {
-              if (!single || row.ValExItemID.Equals(irow.ValExItemID)) {
-                row.ValExItemStatus = ResolveItemStatus(linked, hgen.CollEventEntryIds[row.ValEventEntryID], at, Field.ToString(row.ValExSourceRow), names);
+              if (!single || row.ValExItemID.Equals(itemRow.ValExItemID)) {
+                row.ValExItemStatus = ResolveItemStatus(linked, state.CollEventEntryIds[row.ValEventEntryID], at, Field.ToString(row.ValExSourceRow), errors);
               }
             }
           }
@@ -289,7 +289,7 @@ namespace Pellavo.Data.Rules {
         catch {
           if (single) {
             var currow = ds.ExCollEventEntryTable.FindByExItemID(
-              Convert.ToInt32(irow.ValExItemID)
+              Convert.ToInt32(itemRow.ValExItemID)
             );
             if (currow != null) {
               currow.ValExItemStatus =
@@ -312,20 +312,20 @@ namespace Pellavo.Data.Rules {
     /// in staging tables
     /// </summary>
     /// <param name="ds">Staging data</param>
-    /// <param name="irow">
+    /// <param name="itemRow">
     /// If not null, process this row only</param>
-    /// <param name="hgen">
+    /// <param name="state">
     /// Used row handle generators
     /// </param>
-    /// <param name="names">
+    /// <param name="errors">
     /// File context (Optional)
     /// </param>
     /// <returns>true if ok</returns>
     internal bool ApplyCollInspUpdates(
       ExJobDataSet ds,
-      ExCollInspTableRow irow,
-      IdMappings hgen,
-      System.Collections.Specialized.NameValueCollection names
+      ExCollInspTableRow itemRow,
+      IdMappings state,
+      System.Collections.Specialized.NameValueCollection errors
     ) {
       var rules = new InspectionDataSetRules(
         DbSettings,
@@ -337,11 +337,11 @@ namespace Pellavo.Data.Rules {
       var ads = new Common.InspectionDataSet();
       var arow = ads.CollEventTable;
       var at = ads.CollInspTable;
-      var single = irow != null;
+      var single = itemRow != null;
 
       foreach (ExCollInspTableRow row in ds.ExCollInspTable) {
         if (ShouldProcessRow(row.ValExItemStatus, row.ValExUpdKind, single)) {
-          if (!single || row.ValExItemID.Equals(irow.ValExItemID)) {
+          if (!single || row.ValExItemID.Equals(itemRow.ValExItemID)) {
             var rowArow = (
               CollEventTableRow
             )arow.Rows.Find(row.ValEventID);
@@ -349,15 +349,15 @@ namespace Pellavo.Data.Rules {
               rowArow = arow.NewRow();
               key = row.ValEventID;
               // Parent events inserted earlier in this job are looked up by their new identity.
-              if (hgen.CollEventIds != null && hgen.CollEventIds.Contains(key)) {
-                key = hgen.CollEventIds[key];
+              if (state.CollEventIds != null && state.CollEventIds.Contains(key)) {
+                key = state.CollEventIds[key];
               }
               if (!DataTableRules.LookupData(DbSettings, arow, key, rowArow)) {
                 row.ValExItemStatus = MarkRowError(row,
                   ds.ExCollInspTable.ColEventID,
                   Field.ToString(row.ValExSourceRow),
                   Resources.Ex_EVENTINV,
-                  names
+                  errors
                 );
               }
             }
@@ -380,7 +380,7 @@ namespace Pellavo.Data.Rules {
                   ds.ExCollInspTable.ColInspID,
                   Field.ToString(row.ValExSourceRow),
                   Resources.Ex_INSPINV,
-                  names
+                  errors
                 );
               }
             }
@@ -389,7 +389,7 @@ namespace Pellavo.Data.Rules {
                 ds.ExCollInspTable.ColExUpdKind,
                 Field.ToString(row.ValExSourceRow),
                 Resources.Ex_KINDERR,
-                names
+                errors
               );
             }
           }
@@ -402,12 +402,12 @@ namespace Pellavo.Data.Rules {
 
       // Remap the parent EventID to the identity the event received in this job before saving
       // inspections.
-      if (hgen.CollEventIds != null) {
+      if (state.CollEventIds != null) {
         foreach (CollInspTableRow row in at) {
           if (row.RowState != DataRowState.Deleted &&
               row.RowState != DataRowState.Detached &&
-              hgen.CollEventIds.Contains(row.ValEventID)) {
-            row.ValEventID = hgen.CollEventIds[row.ValEventID];
+              state.CollEventIds.Contains(row.ValEventID)) {
+            row.ValEventID = state.CollEventIds[row.ValEventID];
           }
         }
       }
@@ -415,7 +415,7 @@ namespace Pellavo.Data.Rules {
       if (at.Count > 0) {
         // Snapshot staged inspection keys so stored identities can be matched back to staged rows
         // after the store.
-        hgen.CollInspIds = IdMappings.BuildColumnDictionary(
+        state.CollInspIds = IdMappings.BuildColumnDictionary(
           at,
           at.ColInspID
         );
@@ -426,12 +426,12 @@ namespace Pellavo.Data.Rules {
             at
           );
 
-          IdMappings.FillColumnValues(hgen.CollInspIds, at, at.ColInspID);
+          IdMappings.FillColumnValues(state.CollInspIds, at, at.ColInspID);
 
           foreach (ExCollInspTableRow row in ds.ExCollInspTable) {
             if (ShouldProcessRow(row.ValExItemStatus, row.ValExUpdKind, single)) {
-              if (!single || row.ValExItemID.Equals(irow.ValExItemID)) {
-                row.ValExItemStatus = ResolveItemStatus(linked, hgen.CollInspIds[row.ValInspID], at, Field.ToString(row.ValExSourceRow), names);
+              if (!single || row.ValExItemID.Equals(itemRow.ValExItemID)) {
+                row.ValExItemStatus = ResolveItemStatus(linked, state.CollInspIds[row.ValInspID], at, Field.ToString(row.ValExSourceRow), errors);
               }
             }
           }
@@ -439,7 +439,7 @@ namespace Pellavo.Data.Rules {
         catch {
           if (single) {
             var currow = ds.ExCollInspTable.FindByExItemID(
-              Convert.ToInt32(irow.ValExItemID)
+              Convert.ToInt32(itemRow.ValExItemID)
             );
             if (currow != null) {
               currow.ValExItemStatus =
@@ -462,20 +462,20 @@ namespace Pellavo.Data.Rules {
     /// in staging tables
     /// </summary>
     /// <param name="ds">Staging data</param>
-    /// <param name="irow">
+    /// <param name="itemRow">
     /// If not null, process this row only</param>
-    /// <param name="hgen">
+    /// <param name="state">
     /// Used row handle generators
     /// </param>
-    /// <param name="names">
+    /// <param name="errors">
     /// File context (Optional)
     /// </param>
     /// <returns>true if ok</returns>
     internal bool ApplyCollObsUpdates(
       ExJobDataSet ds,
-      ExCollObsTableRow irow,
-      IdMappings hgen,
-      System.Collections.Specialized.NameValueCollection names
+      ExCollObsTableRow itemRow,
+      IdMappings state,
+      System.Collections.Specialized.NameValueCollection errors
     ) {
       var rules = new ObservationDataSetRules(
         DbSettings,
@@ -487,26 +487,26 @@ namespace Pellavo.Data.Rules {
       var ads = new Common.ObservationDataSet();
       var arow = ads.CollEventTable;
       var at = ads.CollObsTable;
-      var single = irow != null;
+      var single = itemRow != null;
 
       foreach (ExCollObsTableRow row in ds.ExCollObsTable) {
         if (ShouldProcessRow(row.ValExItemStatus, row.ValExUpdKind, single)) {
-          if (!single || row.ValExItemID.Equals(irow.ValExItemID)) {
+          if (!single || row.ValExItemID.Equals(itemRow.ValExItemID)) {
             var rowArow = (
               CollEventTableRow
             )arow.Rows.Find(row.ValEventID);
             if (rowArow == null) {
               rowArow = arow.NewRow();
               key = row.ValEventID;
-              if (hgen.CollEventIds != null && hgen.CollEventIds.Contains(key)) {
-                key = hgen.CollEventIds[key];
+              if (state.CollEventIds != null && state.CollEventIds.Contains(key)) {
+                key = state.CollEventIds[key];
               }
               if (!DataTableRules.LookupData(DbSettings, arow, key, rowArow)) {
                 row.ValExItemStatus = MarkRowError(row,
                   ds.ExCollObsTable.ColEventID,
                   Field.ToString(row.ValExSourceRow),
                   Resources.Ex_EVENTINV,
-                  names
+                  errors
                 );
               }
             }
@@ -529,7 +529,7 @@ namespace Pellavo.Data.Rules {
                   ds.ExCollObsTable.ColObsID,
                   Field.ToString(row.ValExSourceRow),
                   Resources.Ex_OBSINV,
-                  names
+                  errors
                 );
               }
             }
@@ -538,7 +538,7 @@ namespace Pellavo.Data.Rules {
                 ds.ExCollObsTable.ColExUpdKind,
                 Field.ToString(row.ValExSourceRow),
                 Resources.Ex_KINDERR,
-                names
+                errors
               );
             }
           }
@@ -551,12 +551,12 @@ namespace Pellavo.Data.Rules {
 
       // Remap the parent EventID to the identity the event received in this job before saving
       // observations.
-      if (hgen.CollEventIds != null) {
+      if (state.CollEventIds != null) {
         foreach (CollObsTableRow row in at) {
           if (row.RowState != DataRowState.Deleted &&
               row.RowState != DataRowState.Detached &&
-              hgen.CollEventIds.Contains(row.ValEventID)) {
-            row.ValEventID = hgen.CollEventIds[row.ValEventID];
+              state.CollEventIds.Contains(row.ValEventID)) {
+            row.ValEventID = state.CollEventIds[row.ValEventID];
           }
         }
       }
@@ -564,7 +564,7 @@ namespace Pellavo.Data.Rules {
       if (at.Count > 0) {
         // Snapshot staged observation keys so stored identities can be matched back after the
         // store.
-        hgen.CollObsIds = IdMappings.BuildColumnDictionary(
+        state.CollObsIds = IdMappings.BuildColumnDictionary(
           at,
           at.ColObsID
         );
@@ -575,12 +575,12 @@ namespace Pellavo.Data.Rules {
             at
           );
 
-          IdMappings.FillColumnValues(hgen.CollObsIds, at, at.ColObsID);
+          IdMappings.FillColumnValues(state.CollObsIds, at, at.ColObsID);
 
           foreach (ExCollObsTableRow row in ds.ExCollObsTable) {
             if (ShouldProcessRow(row.ValExItemStatus, row.ValExUpdKind, single)) {
-              if (!single || row.ValExItemID.Equals(irow.ValExItemID)) {
-                row.ValExItemStatus = ResolveItemStatus(linked, hgen.CollObsIds[row.ValObsID], at, Field.ToString(row.ValExSourceRow), names);
+              if (!single || row.ValExItemID.Equals(itemRow.ValExItemID)) {
+                row.ValExItemStatus = ResolveItemStatus(linked, state.CollObsIds[row.ValObsID], at, Field.ToString(row.ValExSourceRow), errors);
               }
             }
           }
@@ -588,7 +588,7 @@ namespace Pellavo.Data.Rules {
         catch {
           if (single) {
             var currow = ds.ExCollObsTable.FindByExItemID(
-              Convert.ToInt32(irow.ValExItemID)
+              Convert.ToInt32(itemRow.ValExItemID)
             );
             if (currow != null) {
               currow.ValExItemStatus =
@@ -611,14 +611,14 @@ namespace Pellavo.Data.Rules {
     /// in staging tables
     /// </summary>
     /// <param name="ds">Staging data</param>
-    /// <param name="irow">
+    /// <param name="itemRow">
     /// If not null, process this row only</param>
     /// <returns>true if ok</returns>
     internal bool ApplyPermitUpdates(
       ExJobDataSet ds,
-      ExPermitTableRow irow,
-      IdMappings hgen,
-      System.Collections.Specialized.NameValueCollection names
+      ExPermitTableRow itemRow,
+      IdMappings state,
+      System.Collections.Specialized.NameValueCollection errors
     ) {
       var rules = new PermitDataSetRules(
         DbSettings,
@@ -629,11 +629,11 @@ namespace Pellavo.Data.Rules {
       var ads = new Common.PermitDataSet();
       var at = ads.PermitTable;
       var permitType = ads.PermitTypeTable;
-      var single = irow != null;
+      var single = itemRow != null;
 
       foreach (ExPermitTableRow row in ds.ExPermitTable) {
         if (ShouldProcessRow(row.ValExItemStatus, row.ValExUpdKind, single)) {
-          if (!single || row.ValExItemID.Equals(irow.ValExItemID)) {
+          if (!single || row.ValExItemID.Equals(itemRow.ValExItemID)) {
             if (row.ValExUpdKind.Equals((int)ExUpdKindType.Add)) {
               var rowNew = at.NewRow();
               CopyRowValues(row, rowNew);
@@ -705,7 +705,7 @@ namespace Pellavo.Data.Rules {
                   ds.ExPermitTable.ColPermitID,
                   Field.ToString(row.ValExSourceRow),
                   Resources.Ex_PERMITINV,
-                  names
+                  errors
                 );
               }
             }
@@ -714,7 +714,7 @@ namespace Pellavo.Data.Rules {
                 ds.ExPermitTable.ColExUpdKind,
                 Field.ToString(row.ValExSourceRow),
                 Resources.Ex_KINDERR,
-                names
+                errors
               );
             }
           }
@@ -728,7 +728,7 @@ namespace Pellavo.Data.Rules {
       if (at.Count > 0) {
         // Snapshot staged permit keys; object permit imports use the filled mapping to remap their
         // PermitID.
-        hgen.PermitIds = IdMappings.BuildColumnDictionary(
+        state.PermitIds = IdMappings.BuildColumnDictionary(
           at,
           at.ColPermitID
         );
@@ -739,12 +739,12 @@ namespace Pellavo.Data.Rules {
             at
           );
 
-          IdMappings.FillColumnValues(hgen.PermitIds, at, at.ColPermitID);
+          IdMappings.FillColumnValues(state.PermitIds, at, at.ColPermitID);
 
           foreach (ExPermitTableRow row in ds.ExPermitTable) {
             if (ShouldProcessRow(row.ValExItemStatus, row.ValExUpdKind, single)) {
-              if (!single || row.ValExItemID.Equals(irow.ValExItemID)) {
-                row.ValExItemStatus = ResolveItemStatus(linked, hgen.PermitIds[row.ValPermitID], at, Field.ToString(row.ValExSourceRow), names);
+              if (!single || row.ValExItemID.Equals(itemRow.ValExItemID)) {
+                row.ValExItemStatus = ResolveItemStatus(linked, state.PermitIds[row.ValPermitID], at, Field.ToString(row.ValExSourceRow), errors);
               }
             }
           }
@@ -752,7 +752,7 @@ namespace Pellavo.Data.Rules {
         catch {
           if (single) {
             var currow = ds.ExPermitTable.FindByExItemID(
-              Convert.ToInt32(irow.ValExItemID)
+              Convert.ToInt32(itemRow.ValExItemID)
             );
             if (currow != null) {
               currow.ValExItemStatus =
@@ -775,20 +775,20 @@ namespace Pellavo.Data.Rules {
     /// in staging tables
     /// </summary>
     /// <param name="ds">Staging data</param>
-    /// <param name="irow">
+    /// <param name="itemRow">
     /// If not null, process this row only</param>
-    /// <param name="hgen">
+    /// <param name="state">
     /// Used row handle generators
     /// </param>
-    /// <param name="names">
+    /// <param name="errors">
     /// File context (Optional)
     /// </param>
     /// <returns>true if ok</returns>
     internal bool ApplyCollObjectPermitUpdates(
       ExJobDataSet ds,
-      ExCollObjectPermitTableRow irow,
-      IdMappings hgen,
-      System.Collections.Specialized.NameValueCollection names
+      ExCollObjectPermitTableRow itemRow,
+      IdMappings state,
+      System.Collections.Specialized.NameValueCollection errors
     ) {
       var rules = new CollectionDataSetRules(
         DbSettings,
@@ -799,11 +799,11 @@ namespace Pellavo.Data.Rules {
       var ads = new Common.CollectionDataSet();
       var arow = ads.CollObjectTable;
       var at = ads.CollObjectPermitTable;
-      var single = irow != null;
+      var single = itemRow != null;
 
       foreach (ExCollObjectPermitTableRow row in ds.ExCollObjectPermitTable) {
         if (ShouldProcessRow(row.ValExItemStatus, row.ValExUpdKind, single)) {
-          if (!single || row.ValExItemID.Equals(irow.ValExItemID)) {
+          if (!single || row.ValExItemID.Equals(itemRow.ValExItemID)) {
             var rowArow = (
               CollObjectTableRow
             )arow.Rows.Find(row.ValObjectID);
@@ -817,7 +817,7 @@ namespace Pellavo.Data.Rules {
                   ds.ExCollObjectPermitTable.ColObjectID,
                   Field.ToString(row.ValExSourceRow),
                   Resources.Ex_OBJINV,
-                  names
+                  errors
                 );
               }
             }
@@ -840,7 +840,7 @@ namespace Pellavo.Data.Rules {
                   ds.ExCollObjectPermitTable.ColCollObjectPermitID,
                   Field.ToString(row.ValExSourceRow),
                   Resources.Ex_PUBLINV,
-                  names
+                  errors
                 );
               }
             }
@@ -849,7 +849,7 @@ namespace Pellavo.Data.Rules {
                 ds.ExCollObjectPermitTable.ColExUpdKind,
                 Field.ToString(row.ValExSourceRow),
                 Resources.Ex_KINDERR,
-                names
+                errors
               );
             }
           }
@@ -862,18 +862,18 @@ namespace Pellavo.Data.Rules {
 
       // Permits inserted earlier in this job get their new identity written into each publication
       // permit before saving.
-      if (hgen.PermitIds != null) {
+      if (state.PermitIds != null) {
         foreach (CollObjectPermitTableRow row in at) {
           if (row.RowState != DataRowState.Deleted &&
               row.RowState != DataRowState.Detached &&
-              hgen.PermitIds.Contains(row.ValPermitID)) {
-            row.ValPermitID = hgen.PermitIds[row.ValPermitID];
+              state.PermitIds.Contains(row.ValPermitID)) {
+            row.ValPermitID = state.PermitIds[row.ValPermitID];
           }
         }
       }
 
       if (at.Count > 0) {
-        hgen.CollObjectPermitIds = IdMappings.BuildColumnDictionary(
+        state.CollObjectPermitIds = IdMappings.BuildColumnDictionary(
           at,
           at.ColCollObjectPermitID
         );
@@ -885,12 +885,12 @@ namespace Pellavo.Data.Rules {
             ads
           );
 
-          IdMappings.FillColumnValues(hgen.CollObjectPermitIds, at, at.ColCollObjectPermitID);
+          IdMappings.FillColumnValues(state.CollObjectPermitIds, at, at.ColCollObjectPermitID);
 
           foreach (ExCollObjectPermitTableRow row in ds.ExCollObjectPermitTable) {
             if (ShouldProcessRow(row.ValExItemStatus, row.ValExUpdKind, single)) {
-              if (!single || row.ValExItemID.Equals(irow.ValExItemID)) {
-                row.ValExItemStatus = ResolveItemStatus(linked, hgen.CollObjectPermitIds[row.ValCollObjectPermitID], at, Field.ToString(row.ValExSourceRow), names);
+              if (!single || row.ValExItemID.Equals(itemRow.ValExItemID)) {
+                row.ValExItemStatus = ResolveItemStatus(linked, state.CollObjectPermitIds[row.ValCollObjectPermitID], at, Field.ToString(row.ValExSourceRow), errors);
               }
             }
           }
@@ -898,7 +898,7 @@ namespace Pellavo.Data.Rules {
         catch {
           if (single) {
             var currow = ds.ExCollObjectPermitTable.FindByExItemID(
-              Convert.ToInt32(irow.ValExItemID)
+              Convert.ToInt32(itemRow.ValExItemID)
             );
             if (currow != null) {
               currow.ValExItemStatus =
