@@ -22,7 +22,7 @@ namespace Pellavo.Data.Rules
 		// *********************************************************************************
 
 		// Bulk update of locality
-		internal bool SaveStockLocalities(ExJobDataSet e, ExStockLocalityTableRow cust, IdMappings gkeys, NameValueCollection mess)
+		internal bool SaveStockLocalities(ExJobDataSet data, ExStockLocalityTableRow itemRow, IdMappings state, NameValueCollection errors)
 		{
 			StockLocalityTable stb = new StoreLocalityDataSet().StockLocalityTable;
 			StoreLocalityDataSetRules ssr = new StoreLocalityDataSetRules(base.DbSettings, base.LookupDataSet);
@@ -30,17 +30,17 @@ namespace Pellavo.Data.Rules
 			ExStockLocalityTableRow sorow;
 			bool just1item;
 
-			just1item = (cust != null);
+			just1item = (itemRow != null);
 
             // Go through ExStockLocalityTable for preliminary setting of errors and transferring rows to relevant table
-			foreach (ExStockLocalityTableRow iRow in e.ExStockLocalityTable)
+			foreach (ExStockLocalityTableRow iRow in data.ExStockLocalityTable)
 			{
 				// Check only specific row or rows with relevant StatusFl - in case of single items import skip other rows
 				if (ShouldProcessRow(iRow.ValExItemStatus, iRow.ValExUpdKind, just1item))
 				{
-					// If cust <> null check only rows related to main customer
-					// If cust = null check all rows in file
-					if (!just1item || iRow.ValExItemID.Equals(cust.ValExItemID))
+					// If itemRow <> null check only rows related to main customer
+					// If itemRow = null check all rows in file
+					if (!just1item || iRow.ValExItemID.Equals(itemRow.ValExItemID))
 					{
 						// Kind 1 adds a new record. Kind 2 updates an existing one. Any other kind
 						// is an error for this row.
@@ -69,20 +69,20 @@ namespace Pellavo.Data.Rules
 							else
 							{
 								// Invalid update - no existing object to update
-								iRow.ValExItemStatus = MarkRowError(iRow, e.ExStockLocalityTable.ColLocID, Field.ToString(iRow.ValExSourceRow), Resources.Ex_LOCALITYINV, mess);
+								iRow.ValExItemStatus = MarkRowError(iRow, data.ExStockLocalityTable.ColLocID, Field.ToString(iRow.ValExSourceRow), Resources.Ex_LOCALITYINV, errors);
 							}
 						}
 						else	// Invalid Kind
 						{
 							// Invalid update - Kind not specified
-							iRow.ValExItemStatus = MarkRowError(iRow, e.ExStockLocalityTable.ColExUpdKind, Field.ToString(iRow.ValExSourceRow), Resources.Ex_KINDERR, mess);
+							iRow.ValExItemStatus = MarkRowError(iRow, data.ExStockLocalityTable.ColExUpdKind, Field.ToString(iRow.ValExSourceRow), Resources.Ex_KINDERR, errors);
 						}
 					}
 				}
 			}
 
 			// Check if there are errors
-			if (e.ExStockLocalityTable.HasErrors)
+			if (data.ExStockLocalityTable.HasErrors)
 				return false;
 
             // Update database if there's something to update
@@ -93,24 +93,24 @@ namespace Pellavo.Data.Rules
 				// stored row with the value it finds, so after FillColumnValues each entry must
 				// hold the id the row has after saving. SaveStockItems later reads this same
 				// dictionary to remap LocID, so the localities must be saved first.
-				gkeys.StockLocalityIds = IdMappings.BuildColumnDictionary(stb, stb.ColLocID);
+				state.StockLocalityIds = IdMappings.BuildColumnDictionary(stb, stb.ColLocID);
 				bool result = false;
 				try
 				{
                     result = ssr.StoreData(stb.DataSet, stb);
-                    IdMappings.FillColumnValues(gkeys.StockLocalityIds, stb, stb.ColLocID);
-					foreach (ExStockLocalityTableRow iRow in e.ExStockLocalityTable)
+                    IdMappings.FillColumnValues(state.StockLocalityIds, stb, stb.ColLocID);
+					foreach (ExStockLocalityTableRow iRow in data.ExStockLocalityTable)
 					{
 						if (ShouldProcessRow(iRow.ValExItemStatus, iRow.ValExUpdKind, just1item))
 						{
-							// If cust is supplied - check only specified customer
-							// If cust is null - take the whole table
-							if (!just1item || iRow.ValExItemID.Equals(cust.ValExItemID))
+							// If itemRow is supplied - check only specified customer
+							// If itemRow is null - take the whole table
+							if (!just1item || iRow.ValExItemID.Equals(itemRow.ValExItemID))
 							{
 								// Every processed import row gets its outcome here. It is Accepted
 								// only if the whole store succeeded; otherwise the outcome depends
 								// on the matching stored row (see ResolveItemStatus).
-								iRow.ValExItemStatus = ResolveItemStatus(result, gkeys.StockLocalityIds[iRow.ValLocID], stb, Field.ToString(iRow.ValExSourceRow), mess);
+								iRow.ValExItemStatus = ResolveItemStatus(result, state.StockLocalityIds[iRow.ValLocID], stb, Field.ToString(iRow.ValExSourceRow), errors);
 							}
 						}
 					}
@@ -123,7 +123,7 @@ namespace Pellavo.Data.Rules
                     {
                         // FindByExItemID takes an int, so the id is converted. If the row is not
                         // found, no status is changed.
-                        sorow = e.ExStockLocalityTable.FindByExItemID(Convert.ToInt32(cust.ValExItemID));
+                        sorow = data.ExStockLocalityTable.FindByExItemID(Convert.ToInt32(itemRow.ValExItemID));
                         if (sorow != null)
                         {
                             sorow.ValExItemStatus = ExItemStatusType.Error;
@@ -144,7 +144,7 @@ namespace Pellavo.Data.Rules
         }
 
 		// Bulk update of stock
-		internal bool SaveStockItems(ExJobDataSet e, ExStockItemTableRow cust, IdMappings gkeys, NameValueCollection mess)
+		internal bool SaveStockItems(ExJobDataSet data, ExStockItemTableRow itemRow, IdMappings state, NameValueCollection errors)
 		{
 			StockItemTable stb = new StoreStockDataSet().StockItemTable;
 			StoreStockDataSetRules ssr = new StoreStockDataSetRules(base.DbSettings, base.LookupDataSet);
@@ -152,17 +152,17 @@ namespace Pellavo.Data.Rules
 			ExStockItemTableRow sorow;
 			bool just1item;
 
-			just1item = (cust != null);
+			just1item = (itemRow != null);
 
             // Go through ExStockItemTable for preliminary setting of errors and transferring rows to relevant table
-			foreach (ExStockItemTableRow iRow in e.ExStockItemTable)
+			foreach (ExStockItemTableRow iRow in data.ExStockItemTable)
 			{
 				// Check only specific row or rows with correct StatusFl - in case of single items import skip other rows
 				if (ShouldProcessRow(iRow.ValExItemStatus, iRow.ValExUpdKind, just1item))
 				{
-					// If cust <> null check only rows related to main customer
-					// If cust = null check all rows in file
-					if (!just1item || iRow.ValExItemID.Equals(cust.ValExItemID))
+					// If itemRow <> null check only rows related to main customer
+					// If itemRow = null check all rows in file
+					if (!just1item || iRow.ValExItemID.Equals(itemRow.ValExItemID))
 					{
 						if (iRow.ValExUpdKind.Equals(1))	// New row
 						{
@@ -185,24 +185,24 @@ namespace Pellavo.Data.Rules
 							else
 							{
 								// Invalid update - no existing object to update
-								iRow.ValExItemStatus = MarkRowError(iRow, e.ExStockItemTable.ColStockID, Field.ToString(iRow.ValExSourceRow), Resources.Ex_STOCKITEMINV, mess);
+								iRow.ValExItemStatus = MarkRowError(iRow, data.ExStockItemTable.ColStockID, Field.ToString(iRow.ValExSourceRow), Resources.Ex_STOCKITEMINV, errors);
 							}
 						}
 						else	// Invalid Kind
 						{
 							// Invalid update - Kind not specified
-							iRow.ValExItemStatus = MarkRowError(iRow, e.ExStockItemTable.ColExUpdKind, Field.ToString(iRow.ValExSourceRow), Resources.Ex_KINDERR, mess);
+							iRow.ValExItemStatus = MarkRowError(iRow, data.ExStockItemTable.ColExUpdKind, Field.ToString(iRow.ValExSourceRow), Resources.Ex_KINDERR, errors);
 						}
 					}
 				}
 			}
 
 			// Check if there are errors
-			if (e.ExStockItemTable.HasErrors)
+			if (data.ExStockItemTable.HasErrors)
 				return false;
 
 			// Modify FK if new keys are assigned to referred objects
-			if (gkeys.TaxonIds != null)
+			if (state.TaxonIds != null)
 			{
 				// Remap foreign keys to ids assigned earlier in this import, before the stock rows
 				// are stored. Only ids present in the dictionary are replaced, so references to
@@ -213,22 +213,22 @@ namespace Pellavo.Data.Rules
 				{
 					if ((irow.RowState != DataRowState.Deleted) && (irow.RowState != DataRowState.Detached))
 					{
-						if (gkeys.TaxonIds.Contains(irow.ValTaxonID))
-							irow.ValTaxonID = gkeys.TaxonIds[irow.ValTaxonID];
+						if (state.TaxonIds.Contains(irow.ValTaxonID))
+							irow.ValTaxonID = state.TaxonIds[irow.ValTaxonID];
 					}
 				}
 			}
 			// Same remap for LocID. It relies on StockLocalityIds from SaveStockLocalities, so
 			// stock items must be saved after stock localities. If that snapshot is null, the ids
 			// are stored unchanged.
-			if (gkeys.StockLocalityIds != null)
+			if (state.StockLocalityIds != null)
 			{
 				foreach (StockItemTableRow irow in stb)
 				{
 					if ((irow.RowState != DataRowState.Deleted) && (irow.RowState != DataRowState.Detached))
 					{
-						if (gkeys.StockLocalityIds.Contains(irow.ValLocID))
-							irow.ValLocID = gkeys.StockLocalityIds[irow.ValLocID];
+						if (state.StockLocalityIds.Contains(irow.ValLocID))
+							irow.ValLocID = state.StockLocalityIds[irow.ValLocID];
 					}
 				}
 			}
@@ -239,26 +239,26 @@ namespace Pellavo.Data.Rules
 				// Snapshot the stock ids before the store, in the same way as line 88. Lines 224
 				// and 226 find the saved row by the import row's ValStockID through this
 				// dictionary.
-				gkeys.StockItemIds = IdMappings.BuildColumnDictionary(stb, stb.ColStockID);
+				state.StockItemIds = IdMappings.BuildColumnDictionary(stb, stb.ColStockID);
 
 				bool result = false;
                 try
                 {
                     result = ssr.StoreData(stb.DataSet, stb);
-                    IdMappings.FillColumnValues(gkeys.StockItemIds, stb, stb.ColStockID);
-					foreach (ExStockItemTableRow iRow in e.ExStockItemTable)
+                    IdMappings.FillColumnValues(state.StockItemIds, stb, stb.ColStockID);
+					foreach (ExStockItemTableRow iRow in data.ExStockItemTable)
 					{
 						if (ShouldProcessRow(iRow.ValExItemStatus, iRow.ValExUpdKind, just1item))
 						{
-							// If cust is supplied - check only specified customer
-							// If cust is null - take the whole table
-							if (!just1item || iRow.ValExItemID.Equals(cust.ValExItemID))
+							// If itemRow is supplied - check only specified customer
+							// If itemRow is null - take the whole table
+							if (!just1item || iRow.ValExItemID.Equals(itemRow.ValExItemID))
 							{
 								// The outcome is resolved per import row, using the id mapped
 								// through the snapshot.
-								iRow.ValExItemStatus = ResolveItemStatus(result, gkeys.StockItemIds[iRow.ValStockID], stb, Field.ToString(iRow.ValExSourceRow), mess);
+								iRow.ValExItemStatus = ResolveItemStatus(result, state.StockItemIds[iRow.ValStockID], stb, Field.ToString(iRow.ValExSourceRow), errors);
 								// Update key field used in error reporting
-								iRow.ValStockNo = LookupColumnValue(gkeys.StockItemIds[iRow.ValStockID], stb, stb.ColStockNo.ColumnName);
+								iRow.ValStockNo = LookupColumnValue(state.StockItemIds[iRow.ValStockID], stb, stb.ColStockNo.ColumnName);
 							}
 						}
 					}
@@ -269,7 +269,7 @@ namespace Pellavo.Data.Rules
 					// rethrow.
 					if (just1item)
 					{
-						sorow = e.ExStockItemTable.FindByExItemID(Convert.ToInt32(cust.ValExItemID));
+						sorow = data.ExStockItemTable.FindByExItemID(Convert.ToInt32(itemRow.ValExItemID));
 						if (sorow != null)
 						{
 							sorow.ValExItemStatus = ExItemStatusType.Error;
@@ -288,476 +288,476 @@ namespace Pellavo.Data.Rules
         // *********************************************************************************
         //
         // Rejection of pending rows
-        // If cust <> null only rows related to main customer are rejected
-        // If cust = null all pending rows in the table are rejected
+        // If itemRow <> null only rows related to main customer are rejected
+        // If itemRow = null all pending rows in the table are rejected
         //
         // *********************************************************************************
 
-        internal void RejectTaxGroups(ExJobDataSet e, ExTaxGroupTableRow cust)
+        internal void RejectTaxGroups(ExJobDataSet data, ExTaxGroupTableRow itemRow)
         {
-            // A null cust rejects every pending row in the table. Otherwise only rows whose
+            // A null itemRow rejects every pending row in the table. Otherwise only rows whose
             // ExItemID equals the customer's are rejected.
-            bool just1item = (cust != null);
-            foreach (ExTaxGroupTableRow iRow in e.ExTaxGroupTable)
+            bool just1item = (itemRow != null);
+            foreach (ExTaxGroupTableRow iRow in data.ExTaxGroupTable)
             {
                 if (IsPendingRejection(iRow.ValExItemStatus, iRow.ValExUpdKind))
                 {
-                    if (!just1item || iRow.ValExItemID.Equals(cust.ValExItemID))
+                    if (!just1item || iRow.ValExItemID.Equals(itemRow.ValExItemID))
                         iRow.ValExItemStatus = ExItemStatusType.Rejected;
                 }
             }
         }
 
-        internal void RejectTaxons(ExJobDataSet e, ExTaxonTableRow cust)
+        internal void RejectTaxons(ExJobDataSet data, ExTaxonTableRow itemRow)
         {
-            bool just1item = (cust != null);
-            foreach (ExTaxonTableRow iRow in e.ExTaxonTable)
+            bool just1item = (itemRow != null);
+            foreach (ExTaxonTableRow iRow in data.ExTaxonTable)
             {
                 if (IsPendingRejection(iRow.ValExItemStatus, iRow.ValExUpdKind))
                 {
-                    if (!just1item || iRow.ValExItemID.Equals(cust.ValExItemID))
+                    if (!just1item || iRow.ValExItemID.Equals(itemRow.ValExItemID))
                         iRow.ValExItemStatus = ExItemStatusType.Rejected;
                 }
             }
         }
 
-        internal void RejectTaxonNames(ExJobDataSet e, ExTaxonNameTableRow cust)
+        internal void RejectTaxonNames(ExJobDataSet data, ExTaxonNameTableRow itemRow)
         {
-            bool just1item = (cust != null);
-            foreach (ExTaxonNameTableRow iRow in e.ExTaxonNameTable)
+            bool just1item = (itemRow != null);
+            foreach (ExTaxonNameTableRow iRow in data.ExTaxonNameTable)
             {
                 if (IsPendingRejection(iRow.ValExItemStatus, iRow.ValExUpdKind))
                 {
-                    if (!just1item || iRow.ValExItemID.Equals(cust.ValExItemID))
+                    if (!just1item || iRow.ValExItemID.Equals(itemRow.ValExItemID))
                         iRow.ValExItemStatus = ExItemStatusType.Rejected;
                 }
             }
         }
 
-        internal void RejectTaxonCommonNames(ExJobDataSet e, ExTaxonCommonNameTableRow cust)
+        internal void RejectTaxonCommonNames(ExJobDataSet data, ExTaxonCommonNameTableRow itemRow)
         {
-            bool just1item = (cust != null);
-            foreach (ExTaxonCommonNameTableRow iRow in e.ExTaxonCommonNameTable)
+            bool just1item = (itemRow != null);
+            foreach (ExTaxonCommonNameTableRow iRow in data.ExTaxonCommonNameTable)
             {
                 if (IsPendingRejection(iRow.ValExItemStatus, iRow.ValExUpdKind))
                 {
-                    if (!just1item || iRow.ValExItemID.Equals(cust.ValExItemID))
+                    if (!just1item || iRow.ValExItemID.Equals(itemRow.ValExItemID))
                         iRow.ValExItemStatus = ExItemStatusType.Rejected;
                 }
             }
         }
 
-        internal void RejectTaxonParentages(ExJobDataSet e, ExTaxonParentageTableRow cust)
+        internal void RejectTaxonParentages(ExJobDataSet data, ExTaxonParentageTableRow itemRow)
         {
-            bool just1item = (cust != null);
-            foreach (ExTaxonParentageTableRow iRow in e.ExTaxonParentageTable)
+            bool just1item = (itemRow != null);
+            foreach (ExTaxonParentageTableRow iRow in data.ExTaxonParentageTable)
             {
                 if (IsPendingRejection(iRow.ValExItemStatus, iRow.ValExUpdKind))
                 {
-                    if (!just1item || iRow.ValExItemID.Equals(cust.ValExItemID))
+                    if (!just1item || iRow.ValExItemID.Equals(itemRow.ValExItemID))
                         iRow.ValExItemStatus = ExItemStatusType.Rejected;
                 }
             }
         }
 
-        internal void RejectTaxonThemes(ExJobDataSet e, ExTaxonThemeTableRow cust)
+        internal void RejectTaxonThemes(ExJobDataSet data, ExTaxonThemeTableRow itemRow)
         {
-            bool just1item = (cust != null);
-            foreach (ExTaxonThemeTableRow iRow in e.ExTaxonThemeTable)
+            bool just1item = (itemRow != null);
+            foreach (ExTaxonThemeTableRow iRow in data.ExTaxonThemeTable)
             {
                 if (IsPendingRejection(iRow.ValExItemStatus, iRow.ValExUpdKind))
                 {
-                    if (!just1item || iRow.ValExItemID.Equals(cust.ValExItemID))
+                    if (!just1item || iRow.ValExItemID.Equals(itemRow.ValExItemID))
                         iRow.ValExItemStatus = ExItemStatusType.Rejected;
                 }
             }
         }
 
-        internal void RejectTaxonDocs(ExJobDataSet e, ExTaxonDocTableRow cust)
+        internal void RejectTaxonDocs(ExJobDataSet data, ExTaxonDocTableRow itemRow)
         {
-            bool just1item = (cust != null);
-            foreach (ExTaxonDocTableRow iRow in e.ExTaxonDocTable)
+            bool just1item = (itemRow != null);
+            foreach (ExTaxonDocTableRow iRow in data.ExTaxonDocTable)
             {
                 if (IsPendingRejection(iRow.ValExItemStatus, iRow.ValExUpdKind))
                 {
-                    if (!just1item || iRow.ValExItemID.Equals(cust.ValExItemID))
+                    if (!just1item || iRow.ValExItemID.Equals(itemRow.ValExItemID))
                         iRow.ValExItemStatus = ExItemStatusType.Rejected;
                 }
             }
         }
 
-        internal void RejectTaxonWebLinks(ExJobDataSet e, ExTaxonWebLinkTableRow cust)
+        internal void RejectTaxonWebLinks(ExJobDataSet data, ExTaxonWebLinkTableRow itemRow)
         {
-            bool just1item = (cust != null);
-            foreach (ExTaxonWebLinkTableRow iRow in e.ExTaxonWebLinkTable)
+            bool just1item = (itemRow != null);
+            foreach (ExTaxonWebLinkTableRow iRow in data.ExTaxonWebLinkTable)
             {
                 if (IsPendingRejection(iRow.ValExItemStatus, iRow.ValExUpdKind))
                 {
-                    if (!just1item || iRow.ValExItemID.Equals(cust.ValExItemID))
+                    if (!just1item || iRow.ValExItemID.Equals(itemRow.ValExItemID))
                         iRow.ValExItemStatus = ExItemStatusType.Rejected;
                 }
             }
         }
 
-        internal void RejectLocalities(ExJobDataSet e, ExLocalityTableRow cust)
+        internal void RejectLocalities(ExJobDataSet data, ExLocalityTableRow itemRow)
         {
-            bool just1item = (cust != null);
-            foreach (ExLocalityTableRow iRow in e.ExLocalityTable)
+            bool just1item = (itemRow != null);
+            foreach (ExLocalityTableRow iRow in data.ExLocalityTable)
             {
                 if (IsPendingRejection(iRow.ValExItemStatus, iRow.ValExUpdKind))
                 {
-                    if (!just1item || iRow.ValExItemID.Equals(cust.ValExItemID))
+                    if (!just1item || iRow.ValExItemID.Equals(itemRow.ValExItemID))
                         iRow.ValExItemStatus = ExItemStatusType.Rejected;
                 }
             }
         }
 
-        internal void RejectPlots(ExJobDataSet e, ExPlotTableRow cust)
+        internal void RejectPlots(ExJobDataSet data, ExPlotTableRow itemRow)
         {
-            bool just1item = (cust != null);
-            foreach (ExPlotTableRow iRow in e.ExPlotTable)
+            bool just1item = (itemRow != null);
+            foreach (ExPlotTableRow iRow in data.ExPlotTable)
             {
                 if (IsPendingRejection(iRow.ValExItemStatus, iRow.ValExUpdKind))
                 {
-                    if (!just1item || iRow.ValExItemID.Equals(cust.ValExItemID))
+                    if (!just1item || iRow.ValExItemID.Equals(itemRow.ValExItemID))
                         iRow.ValExItemStatus = ExItemStatusType.Rejected;
                 }
             }
         }
 
-        internal void RejectCollObjects(ExJobDataSet e, ExCollObjectTableRow cust)
+        internal void RejectCollObjects(ExJobDataSet data, ExCollObjectTableRow itemRow)
         {
-            bool just1item = (cust != null);
-            foreach (ExCollObjectTableRow iRow in e.ExCollObjectTable)
+            bool just1item = (itemRow != null);
+            foreach (ExCollObjectTableRow iRow in data.ExCollObjectTable)
             {
                 if (IsPendingRejection(iRow.ValExItemStatus, iRow.ValExUpdKind))
                 {
-                    if (!just1item || iRow.ValExItemID.Equals(cust.ValExItemID))
+                    if (!just1item || iRow.ValExItemID.Equals(itemRow.ValExItemID))
                         iRow.ValExItemStatus = ExItemStatusType.Rejected;
                 }
             }
         }
 
-        internal void RejectCollItems(ExJobDataSet e, ExCollItemTableRow cust)
+        internal void RejectCollItems(ExJobDataSet data, ExCollItemTableRow itemRow)
         {
-            bool just1item = (cust != null);
-            foreach (ExCollItemTableRow iRow in e.ExCollItemTable)
+            bool just1item = (itemRow != null);
+            foreach (ExCollItemTableRow iRow in data.ExCollItemTable)
             {
                 if (IsPendingRejection(iRow.ValExItemStatus, iRow.ValExUpdKind))
                 {
-                    if (!just1item || iRow.ValExItemID.Equals(cust.ValExItemID))
+                    if (!just1item || iRow.ValExItemID.Equals(itemRow.ValExItemID))
                         iRow.ValExItemStatus = ExItemStatusType.Rejected;
                 }
             }
         }
 
-        internal void RejectCollLocations(ExJobDataSet e, ExCollLocationTableRow cust)
+        internal void RejectCollLocations(ExJobDataSet data, ExCollLocationTableRow itemRow)
         {
-            bool just1item = (cust != null);
-            foreach (ExCollLocationTableRow iRow in e.ExCollLocationTable)
+            bool just1item = (itemRow != null);
+            foreach (ExCollLocationTableRow iRow in data.ExCollLocationTable)
             {
                 if (IsPendingRejection(iRow.ValExItemStatus, iRow.ValExUpdKind))
                 {
-                    if (!just1item || iRow.ValExItemID.Equals(cust.ValExItemID))
+                    if (!just1item || iRow.ValExItemID.Equals(itemRow.ValExItemID))
                         iRow.ValExItemStatus = ExItemStatusType.Rejected;
                 }
             }
         }
 
-        internal void RejectImages(ExJobDataSet e, ExImageTableRow cust)
+        internal void RejectImages(ExJobDataSet data, ExImageTableRow itemRow)
         {
-            bool just1item = (cust != null);
-            foreach (ExImageTableRow iRow in e.ExImageTable)
+            bool just1item = (itemRow != null);
+            foreach (ExImageTableRow iRow in data.ExImageTable)
             {
                 if (IsPendingRejection(iRow.ValExItemStatus, iRow.ValExUpdKind))
                 {
-                    if (!just1item || iRow.ValExItemID.Equals(cust.ValExItemID))
+                    if (!just1item || iRow.ValExItemID.Equals(itemRow.ValExItemID))
                         iRow.ValExItemStatus = ExItemStatusType.Rejected;
                 }
             }
         }
 
-        internal void RejectCollObjectParentages(ExJobDataSet e, ExCollObjectParentageTableRow cust)
+        internal void RejectCollObjectParentages(ExJobDataSet data, ExCollObjectParentageTableRow itemRow)
         {
-            bool just1item = (cust != null);
-            foreach (ExCollObjectParentageTableRow iRow in e.ExCollObjectParentageTable)
+            bool just1item = (itemRow != null);
+            foreach (ExCollObjectParentageTableRow iRow in data.ExCollObjectParentageTable)
             {
                 if (IsPendingRejection(iRow.ValExItemStatus, iRow.ValExUpdKind))
                 {
-                    if (!just1item || iRow.ValExItemID.Equals(cust.ValExItemID))
+                    if (!just1item || iRow.ValExItemID.Equals(itemRow.ValExItemID))
                         iRow.ValExItemStatus = ExItemStatusType.Rejected;
                 }
             }
         }
 
-        internal void RejectCollObjectAttrs(ExJobDataSet e, ExCollObjectAttrTableRow cust)
+        internal void RejectCollObjectAttrs(ExJobDataSet data, ExCollObjectAttrTableRow itemRow)
         {
-            bool just1item = (cust != null);
-            foreach (ExCollObjectAttrTableRow iRow in e.ExCollObjectAttrTable)
+            bool just1item = (itemRow != null);
+            foreach (ExCollObjectAttrTableRow iRow in data.ExCollObjectAttrTable)
             {
                 if (IsPendingRejection(iRow.ValExItemStatus, iRow.ValExUpdKind))
                 {
-                    if (!just1item || iRow.ValExItemID.Equals(cust.ValExItemID))
+                    if (!just1item || iRow.ValExItemID.Equals(itemRow.ValExItemID))
                         iRow.ValExItemStatus = ExItemStatusType.Rejected;
                 }
             }
         }
 
-        internal void RejectCollItemAttrs(ExJobDataSet e, ExCollItemAttrTableRow cust)
+        internal void RejectCollItemAttrs(ExJobDataSet data, ExCollItemAttrTableRow itemRow)
         {
-            bool just1item = (cust != null);
-            foreach (ExCollItemAttrTableRow iRow in e.ExCollItemAttrTable)
+            bool just1item = (itemRow != null);
+            foreach (ExCollItemAttrTableRow iRow in data.ExCollItemAttrTable)
             {
                 if (IsPendingRejection(iRow.ValExItemStatus, iRow.ValExUpdKind))
                 {
-                    if (!just1item || iRow.ValExItemID.Equals(cust.ValExItemID))
+                    if (!just1item || iRow.ValExItemID.Equals(itemRow.ValExItemID))
                         iRow.ValExItemStatus = ExItemStatusType.Rejected;
                 }
             }
         }
 
-        internal void RejectTaxonAttrs(ExJobDataSet e, ExTaxonAttrTableRow cust)
+        internal void RejectTaxonAttrs(ExJobDataSet data, ExTaxonAttrTableRow itemRow)
         {
-            bool just1item = (cust != null);
-            foreach (ExTaxonAttrTableRow iRow in e.ExTaxonAttrTable)
+            bool just1item = (itemRow != null);
+            foreach (ExTaxonAttrTableRow iRow in data.ExTaxonAttrTable)
             {
                 if (IsPendingRejection(iRow.ValExItemStatus, iRow.ValExUpdKind))
                 {
-                    if (!just1item || iRow.ValExItemID.Equals(cust.ValExItemID))
+                    if (!just1item || iRow.ValExItemID.Equals(itemRow.ValExItemID))
                         iRow.ValExItemStatus = ExItemStatusType.Rejected;
                 }
             }
         }
 
-        internal void RejectCollEvents(ExJobDataSet e, ExCollEventTableRow cust)
+        internal void RejectCollEvents(ExJobDataSet data, ExCollEventTableRow itemRow)
         {
-            bool just1item = (cust != null);
-            foreach (ExCollEventTableRow iRow in e.ExCollEventTable)
+            bool just1item = (itemRow != null);
+            foreach (ExCollEventTableRow iRow in data.ExCollEventTable)
             {
                 if (IsPendingRejection(iRow.ValExItemStatus, iRow.ValExUpdKind))
                 {
-                    if (!just1item || iRow.ValExItemID.Equals(cust.ValExItemID))
+                    if (!just1item || iRow.ValExItemID.Equals(itemRow.ValExItemID))
                         iRow.ValExItemStatus = ExItemStatusType.Rejected;
                 }
             }
         }
 
-        internal void RejectCollEventEntries(ExJobDataSet e, ExCollEventEntryTableRow cust)
+        internal void RejectCollEventEntries(ExJobDataSet data, ExCollEventEntryTableRow itemRow)
         {
-            bool just1item = (cust != null);
-            foreach (ExCollEventEntryTableRow iRow in e.ExCollEventEntryTable)
+            bool just1item = (itemRow != null);
+            foreach (ExCollEventEntryTableRow iRow in data.ExCollEventEntryTable)
             {
                 if (IsPendingRejection(iRow.ValExItemStatus, iRow.ValExUpdKind))
                 {
-                    if (!just1item || iRow.ValExItemID.Equals(cust.ValExItemID))
+                    if (!just1item || iRow.ValExItemID.Equals(itemRow.ValExItemID))
                         iRow.ValExItemStatus = ExItemStatusType.Rejected;
                 }
             }
         }
 
-        internal void RejectCollInsps(ExJobDataSet e, ExCollInspTableRow cust)
+        internal void RejectCollInsps(ExJobDataSet data, ExCollInspTableRow itemRow)
         {
-            bool just1item = (cust != null);
-            foreach (ExCollInspTableRow iRow in e.ExCollInspTable)
+            bool just1item = (itemRow != null);
+            foreach (ExCollInspTableRow iRow in data.ExCollInspTable)
             {
                 if (IsPendingRejection(iRow.ValExItemStatus, iRow.ValExUpdKind))
                 {
-                    if (!just1item || iRow.ValExItemID.Equals(cust.ValExItemID))
+                    if (!just1item || iRow.ValExItemID.Equals(itemRow.ValExItemID))
                         iRow.ValExItemStatus = ExItemStatusType.Rejected;
                 }
             }
         }
 
-        internal void RejectCollObs(ExJobDataSet e, ExCollObsTableRow cust)
+        internal void RejectCollObs(ExJobDataSet data, ExCollObsTableRow itemRow)
         {
-            bool just1item = (cust != null);
-            foreach (ExCollObsTableRow iRow in e.ExCollObsTable)
+            bool just1item = (itemRow != null);
+            foreach (ExCollObsTableRow iRow in data.ExCollObsTable)
             {
                 if (IsPendingRejection(iRow.ValExItemStatus, iRow.ValExUpdKind))
                 {
-                    if (!just1item || iRow.ValExItemID.Equals(cust.ValExItemID))
+                    if (!just1item || iRow.ValExItemID.Equals(itemRow.ValExItemID))
                         iRow.ValExItemStatus = ExItemStatusType.Rejected;
                 }
             }
         }
 
-        internal void RejectPermits(ExJobDataSet e, ExPermitTableRow cust)
+        internal void RejectPermits(ExJobDataSet data, ExPermitTableRow itemRow)
         {
-            bool just1item = (cust != null);
-            foreach (ExPermitTableRow iRow in e.ExPermitTable)
+            bool just1item = (itemRow != null);
+            foreach (ExPermitTableRow iRow in data.ExPermitTable)
             {
                 if (IsPendingRejection(iRow.ValExItemStatus, iRow.ValExUpdKind))
                 {
-                    if (!just1item || iRow.ValExItemID.Equals(cust.ValExItemID))
+                    if (!just1item || iRow.ValExItemID.Equals(itemRow.ValExItemID))
                         iRow.ValExItemStatus = ExItemStatusType.Rejected;
                 }
             }
         }
 
-        internal void RejectCollObjectPermits(ExJobDataSet e, ExCollObjectPermitTableRow cust)
+        internal void RejectCollObjectPermits(ExJobDataSet data, ExCollObjectPermitTableRow itemRow)
         {
-            bool just1item = (cust != null);
-            foreach (ExCollObjectPermitTableRow iRow in e.ExCollObjectPermitTable)
+            bool just1item = (itemRow != null);
+            foreach (ExCollObjectPermitTableRow iRow in data.ExCollObjectPermitTable)
             {
                 if (IsPendingRejection(iRow.ValExItemStatus, iRow.ValExUpdKind))
                 {
-                    if (!just1item || iRow.ValExItemID.Equals(cust.ValExItemID))
+                    if (!just1item || iRow.ValExItemID.Equals(itemRow.ValExItemID))
                         iRow.ValExItemStatus = ExItemStatusType.Rejected;
                 }
             }
         }
 
-        internal void RejectPublications(ExJobDataSet e, ExPublicationTableRow cust)
+        internal void RejectPublications(ExJobDataSet data, ExPublicationTableRow itemRow)
         {
-            bool just1item = (cust != null);
-            foreach (ExPublicationTableRow iRow in e.ExPublicationTable)
+            bool just1item = (itemRow != null);
+            foreach (ExPublicationTableRow iRow in data.ExPublicationTable)
             {
                 if (IsPendingRejection(iRow.ValExItemStatus, iRow.ValExUpdKind))
                 {
-                    if (!just1item || iRow.ValExItemID.Equals(cust.ValExItemID))
+                    if (!just1item || iRow.ValExItemID.Equals(itemRow.ValExItemID))
                         iRow.ValExItemStatus = ExItemStatusType.Rejected;
                 }
             }
         }
 
-        internal void RejectTaxonPublications(ExJobDataSet e, ExTaxonPublTableRow cust)
+        internal void RejectTaxonPublications(ExJobDataSet data, ExTaxonPublTableRow itemRow)
         {
-            bool just1item = (cust != null);
-            foreach (ExTaxonPublTableRow iRow in e.ExTaxonPublTable)
+            bool just1item = (itemRow != null);
+            foreach (ExTaxonPublTableRow iRow in data.ExTaxonPublTable)
             {
                 if (IsPendingRejection(iRow.ValExItemStatus, iRow.ValExUpdKind))
                 {
-                    if (!just1item || iRow.ValExItemID.Equals(cust.ValExItemID))
+                    if (!just1item || iRow.ValExItemID.Equals(itemRow.ValExItemID))
                         iRow.ValExItemStatus = ExItemStatusType.Rejected;
                 }
             }
         }
 
-        internal void RejectCollObjectPublications(ExJobDataSet e, ExCollObjectPublTableRow cust)
+        internal void RejectCollObjectPublications(ExJobDataSet data, ExCollObjectPublTableRow itemRow)
         {
-            bool just1item = (cust != null);
-            foreach (ExCollObjectPublTableRow iRow in e.ExCollObjectPublTable)
+            bool just1item = (itemRow != null);
+            foreach (ExCollObjectPublTableRow iRow in data.ExCollObjectPublTable)
             {
                 if (IsPendingRejection(iRow.ValExItemStatus, iRow.ValExUpdKind))
                 {
-                    if (!just1item || iRow.ValExItemID.Equals(cust.ValExItemID))
+                    if (!just1item || iRow.ValExItemID.Equals(itemRow.ValExItemID))
                         iRow.ValExItemStatus = ExItemStatusType.Rejected;
                 }
             }
         }
 
-        internal void RejectCollObjectDocs(ExJobDataSet e, ExCollObjectDocTableRow cust)
+        internal void RejectCollObjectDocs(ExJobDataSet data, ExCollObjectDocTableRow itemRow)
         {
-            bool just1item = (cust != null);
-            foreach (ExCollObjectDocTableRow iRow in e.ExCollObjectDocTable)
+            bool just1item = (itemRow != null);
+            foreach (ExCollObjectDocTableRow iRow in data.ExCollObjectDocTable)
             {
                 if (IsPendingRejection(iRow.ValExItemStatus, iRow.ValExUpdKind))
                 {
-                    if (!just1item || iRow.ValExItemID.Equals(cust.ValExItemID))
+                    if (!just1item || iRow.ValExItemID.Equals(itemRow.ValExItemID))
                         iRow.ValExItemStatus = ExItemStatusType.Rejected;
                 }
             }
         }
 
-        internal void RejectCollObjectWebLinks(ExJobDataSet e, ExCollObjectWebLinkTableRow cust)
+        internal void RejectCollObjectWebLinks(ExJobDataSet data, ExCollObjectWebLinkTableRow itemRow)
         {
-            bool just1item = (cust != null);
-            foreach (ExCollObjectWebLinkTableRow iRow in e.ExCollObjectWebLinkTable)
+            bool just1item = (itemRow != null);
+            foreach (ExCollObjectWebLinkTableRow iRow in data.ExCollObjectWebLinkTable)
             {
                 if (IsPendingRejection(iRow.ValExItemStatus, iRow.ValExUpdKind))
                 {
-                    if (!just1item || iRow.ValExItemID.Equals(cust.ValExItemID))
+                    if (!just1item || iRow.ValExItemID.Equals(itemRow.ValExItemID))
                         iRow.ValExItemStatus = ExItemStatusType.Rejected;
                 }
             }
         }
 
-        internal void RejectCollObjectExtRelations(ExJobDataSet e, ExCollObjectExtRelationTableRow cust)
+        internal void RejectCollObjectExtRelations(ExJobDataSet data, ExCollObjectExtRelationTableRow itemRow)
         {
-            bool just1item = (cust != null);
-            foreach (ExCollObjectExtRelationTableRow iRow in e.ExCollObjectExtRelationTable)
+            bool just1item = (itemRow != null);
+            foreach (ExCollObjectExtRelationTableRow iRow in data.ExCollObjectExtRelationTable)
             {
                 if (IsPendingRejection(iRow.ValExItemStatus, iRow.ValExUpdKind))
                 {
-                    if (!just1item || iRow.ValExItemID.Equals(cust.ValExItemID))
+                    if (!just1item || iRow.ValExItemID.Equals(itemRow.ValExItemID))
                         iRow.ValExItemStatus = ExItemStatusType.Rejected;
                 }
             }
         }
 
-        internal void RejectDetHistories(ExJobDataSet e, ExDetHistoryTableRow cust)
+        internal void RejectDetHistories(ExJobDataSet data, ExDetHistoryTableRow itemRow)
         {
-            bool just1item = (cust != null);
-            foreach (ExDetHistoryTableRow iRow in e.ExDetHistoryTable)
+            bool just1item = (itemRow != null);
+            foreach (ExDetHistoryTableRow iRow in data.ExDetHistoryTable)
             {
                 if (IsPendingRejection(iRow.ValExItemStatus, iRow.ValExUpdKind))
                 {
-                    if (!just1item || iRow.ValExItemID.Equals(cust.ValExItemID))
+                    if (!just1item || iRow.ValExItemID.Equals(itemRow.ValExItemID))
                         iRow.ValExItemStatus = ExItemStatusType.Rejected;
                 }
             }
         }
 
-        internal void RejectExtContacts(ExJobDataSet e, ExExtContactTableRow cust)
+        internal void RejectExtContacts(ExJobDataSet data, ExExtContactTableRow itemRow)
         {
-            bool just1item = (cust != null);
-            foreach (ExExtContactTableRow iRow in e.ExExtContactTable)
+            bool just1item = (itemRow != null);
+            foreach (ExExtContactTableRow iRow in data.ExExtContactTable)
             {
                 if (IsPendingRejection(iRow.ValExItemStatus, iRow.ValExUpdKind))
                 {
-                    if (!just1item || iRow.ValExItemID.Equals(cust.ValExItemID))
+                    if (!just1item || iRow.ValExItemID.Equals(itemRow.ValExItemID))
                         iRow.ValExItemStatus = ExItemStatusType.Rejected;
                 }
             }
         }
 
-        internal void RejectStockLocalities(ExJobDataSet e, ExStockLocalityTableRow cust)
+        internal void RejectStockLocalities(ExJobDataSet data, ExStockLocalityTableRow itemRow)
         {
-            bool just1item = (cust != null);
-            foreach (ExStockLocalityTableRow iRow in e.ExStockLocalityTable)
+            bool just1item = (itemRow != null);
+            foreach (ExStockLocalityTableRow iRow in data.ExStockLocalityTable)
             {
                 if (IsPendingRejection(iRow.ValExItemStatus, iRow.ValExUpdKind))
                 {
-                    if (!just1item || iRow.ValExItemID.Equals(cust.ValExItemID))
+                    if (!just1item || iRow.ValExItemID.Equals(itemRow.ValExItemID))
                         iRow.ValExItemStatus = ExItemStatusType.Rejected;
                 }
             }
         }
 
-        internal void RejectStockItems(ExJobDataSet e, ExStockItemTableRow cust)
+        internal void RejectStockItems(ExJobDataSet data, ExStockItemTableRow itemRow)
         {
-            bool just1item = (cust != null);
-            foreach (ExStockItemTableRow iRow in e.ExStockItemTable)
+            bool just1item = (itemRow != null);
+            foreach (ExStockItemTableRow iRow in data.ExStockItemTable)
             {
                 if (IsPendingRejection(iRow.ValExItemStatus, iRow.ValExUpdKind))
                 {
-                    if (!just1item || iRow.ValExItemID.Equals(cust.ValExItemID))
+                    if (!just1item || iRow.ValExItemID.Equals(itemRow.ValExItemID))
                         iRow.ValExItemStatus = ExItemStatusType.Rejected;
                 }
             }
         }
 
-        internal void RejectIndividuals(ExJobDataSet e, ExIndividualTableRow cust)
+        internal void RejectIndividuals(ExJobDataSet data, ExIndividualTableRow itemRow)
         {
-            bool just1item = (cust != null);
-            foreach (ExIndividualTableRow iRow in e.ExIndividualTable)
+            bool just1item = (itemRow != null);
+            foreach (ExIndividualTableRow iRow in data.ExIndividualTable)
             {
                 if (IsPendingRejection(iRow.ValExItemStatus, iRow.ValExUpdKind))
                 {
-                    if (!just1item || iRow.ValExItemID.Equals(cust.ValExItemID))
+                    if (!just1item || iRow.ValExItemID.Equals(itemRow.ValExItemID))
                         iRow.ValExItemStatus = ExItemStatusType.Rejected;
                 }
             }
         }
 
-        internal void RejectTeams(ExJobDataSet e, ExTeamTableRow cust)
+        internal void RejectTeams(ExJobDataSet data, ExTeamTableRow itemRow)
         {
-            bool just1item = (cust != null);
-            foreach (ExTeamTableRow iRow in e.ExTeamTable)
+            bool just1item = (itemRow != null);
+            foreach (ExTeamTableRow iRow in data.ExTeamTable)
             {
                 if (IsPendingRejection(iRow.ValExItemStatus, iRow.ValExUpdKind))
                 {
-                    if (!just1item || iRow.ValExItemID.Equals(cust.ValExItemID))
+                    if (!just1item || iRow.ValExItemID.Equals(itemRow.ValExItemID))
                         iRow.ValExItemStatus = ExItemStatusType.Rejected;
                 }
             }
