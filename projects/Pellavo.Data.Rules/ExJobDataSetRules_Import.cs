@@ -15,10 +15,10 @@ namespace Pellavo.Data.Rules
 		/// <summary>
 		/// Importerar publiceringsobjekt från Excel-dokument.
 		/// </summary>
-		/// <param name="e">Importdataset.</param>
-		/// <param name="o">Postposttransaktion.</param>
-		/// <param name="s">Status för nyckelersättning.</param>
-		/// <param name="args">LogEntry-argument.</param>
+		/// <param name="data">Importdataset.</param>
+		/// <param name="itemRow">Postposttransaktion.</param>
+		/// <param name="state">Status för nyckelersättning.</param>
+		/// <param name="errors">LogEntry-argument.</param>
 		/// <returns>True om importen lyckades.</returns>
 		/// <remarks>
 		/// Importerar publiceringsobjekt från tabellen ExPublicationTable i
@@ -27,10 +27,10 @@ namespace Pellavo.Data.Rules
 		/// för publiceringsobjektet som hör till postposttransaktionen.
 		/// </remarks>
 		internal bool ApplyPublicationUpdates(
-			ExJobDataSet e,
-			ExPublicationTableRow o,
-			IdMappings s,
-			NameValueCollection args)
+			ExJobDataSet data,
+			ExPublicationTableRow itemRow,
+			IdMappings state,
+			NameValueCollection errors)
 		{
 			
 			// Skapa en objektregisterare.
@@ -44,17 +44,17 @@ namespace Pellavo.Data.Rules
 			
 			// When a row is given, only sheet rows with the same ExItemID are handled; otherwise
 			// every row that passes ShouldProcessRow is handled.
-			bool postPost = (o != null);
+			bool importItem = (itemRow != null);
 			
 			// Ta fram data från Excelarket och förbered för import.
-			foreach (ExPublicationTableRow r in e.ExPublicationTable) {
+			foreach (ExPublicationTableRow r in data.ExPublicationTable) {
 				
 				// Ignorera rader som har felstatus eller inte behövs.
-				if (!ShouldProcessRow(r.ValExItemStatus, r.ValExUpdKind, postPost)) continue;
+				if (!ShouldProcessRow(r.ValExItemStatus, r.ValExUpdKind, importItem)) continue;
 				
 				// Ignorera rader som inte hör till transaktionsobjektet.
-				if (postPost)
-					if (!r.ValExItemID.Equals(o.ValExItemID)) continue;
+				if (importItem)
+					if (!r.ValExItemID.Equals(itemRow.ValExItemID)) continue;
 				
 				// Ladda importdatasetet med data beroende på typ av import.
 				if (r.ValExUpdKind.Equals(1)) {
@@ -107,20 +107,20 @@ namespace Pellavo.Data.Rules
 						}
 						
 					// Ange rad i Excel-arket som innehållande fel.
-					} else r.ValExItemStatus = MarkRowError(r, e.ExPublicationTable.ColPublID, Field.ToString(r.ValExSourceRow), Resources.Ex_PUBLINV, args);
+					} else r.ValExItemStatus = MarkRowError(r, data.ExPublicationTable.ColPublID, Field.ToString(r.ValExSourceRow), Resources.Ex_PUBLINV, errors);
 				
 				// Ange rad i Excel-arket som innehållande fel.
-				} else r.ValExItemStatus = MarkRowError(r, e.ExPublicationTable.ColExUpdKind, Field.ToString(r.ValExSourceRow), Resources.Ex_KINDERR, args);
+				} else r.ValExItemStatus = MarkRowError(r, data.ExPublicationTable.ColExUpdKind, Field.ToString(r.ValExSourceRow), Resources.Ex_KINDERR, errors);
 			}
 			
 			// Ingen mening med att importera om det fanns fel i arket.
-			if (e.ExPublicationTable.HasErrors) return false;
+			if (data.ExPublicationTable.HasErrors) return false;
 			
 			// Kolla om det finns något att importera.
 			if (pubTable.Count > 0) {
 				
 				// Skapa kopia av nycklar innan importen görs.
-				s.PublicationIds = IdMappings.BuildColumnDictionary(pubTable, pubTable.ColPublID);
+				state.PublicationIds = IdMappings.BuildColumnDictionary(pubTable, pubTable.ColPublID);
 				
 				// Stays false if StoreData throws, so the catch block is the only path out in that
 				// case.
@@ -131,18 +131,18 @@ namespace Pellavo.Data.Rules
 					stored = objRules.StoreData(pubTable.DataSet, pubTable);
 					
 					// Kopiera tillbaka ersatta nycklar och slå ihop med tidigare.
-					IdMappings.FillColumnValues(s.PublicationIds, pubTable, pubTable.ColPublID);
+					IdMappings.FillColumnValues(state.PublicationIds, pubTable, pubTable.ColPublID);
 					
 					// Uppdatera status för raderna i Excel-arket.
-					foreach (ExPublicationTableRow r in e.ExPublicationTable) {
+					foreach (ExPublicationTableRow r in data.ExPublicationTable) {
 						// The same filter as in the first pass, so only rows that were prepared
 						// for storing get a new status.
-						if (!ShouldProcessRow(r.ValExItemStatus, r.ValExUpdKind, postPost)) continue;
-						if (postPost)
-							if (!r.ValExItemID.Equals(o.ValExItemID)) continue;
+						if (!ShouldProcessRow(r.ValExItemStatus, r.ValExUpdKind, importItem)) continue;
+						if (importItem)
+							if (!r.ValExItemID.Equals(itemRow.ValExItemID)) continue;
 						// The map is looked up by the sheet's publication key, which is the key
 						// the snapshot was built from.
-						r.ValExItemStatus = ResolveItemStatus(stored, s.PublicationIds[r.ValPublID], pubTable, Field.ToString(r.ValExSourceRow), args);
+						r.ValExItemStatus = ResolveItemStatus(stored, state.PublicationIds[r.ValPublID], pubTable, Field.ToString(r.ValExSourceRow), errors);
 					}
 					
 					// Fyll datatabellen med befintlig data.
@@ -154,10 +154,10 @@ namespace Pellavo.Data.Rules
 				} catch {
 					
 					// Markera transaktionsobjektet som felaktigt.
-					if (postPost) {
+					if (importItem) {
 						// The sheet row is found again by its ExItemID, converted to int. Only
 						// that row is marked, and only in single-row mode.
-						ExPublicationTableRow failedRow = e.ExPublicationTable.FindByExItemID(Convert.ToInt32(o.ValExItemID));
+						ExPublicationTableRow failedRow = data.ExPublicationTable.FindByExItemID(Convert.ToInt32(itemRow.ValExItemID));
 						if (failedRow != null) failedRow.ValExItemStatus = ExItemStatusType.Error;
 					}
 					// The exception is thrown again with its original stack; the error status
@@ -175,10 +175,10 @@ namespace Pellavo.Data.Rules
 		/// <summary>
 		/// Importerar taxonpubliceringar från Excel-dokument.
 		/// </summary>
-		/// <param name="e">Importdataset.</param>
-		/// <param name="o">Postposttransaktion.</param>
-		/// <param name="s">Status för nyckelersättning.</param>
-		/// <param name="args">LogEntry-argument.</param>
+		/// <param name="data">Importdataset.</param>
+		/// <param name="itemRow">Postposttransaktion.</param>
+		/// <param name="state">Status för nyckelersättning.</param>
+		/// <param name="errors">LogEntry-argument.</param>
 		/// <returns>True om importen lyckades.</returns>
 		/// <remarks>
 		/// Importerar taxonpubliceringar från tabellen ExTaxonPublTable i
@@ -188,10 +188,10 @@ namespace Pellavo.Data.Rules
 		/// ersätts med nycklarna från en tidigare import.
 		/// </remarks>
 		internal bool ApplyTaxonPublUpdates(
-			ExJobDataSet e,
-			ExTaxonPublTableRow o,
-			IdMappings s,
-			NameValueCollection args)
+			ExJobDataSet data,
+			ExTaxonPublTableRow itemRow,
+			IdMappings state,
+			NameValueCollection errors)
 		{
 			// Skapa en objektregisterare.
 			TaxonDataSetRules objRules = new TaxonDataSetRules(DbSettings, LookupDataSet);
@@ -202,17 +202,17 @@ namespace Pellavo.Data.Rules
 			TaxonTable taxonTable = importDataSet.TaxonTable;
 			TaxonPublTable taxonPublTable = importDataSet.TaxonPublTable;
 			
-			bool postPost = (o != null);
+			bool importItem = (itemRow != null);
 			
 			// Ta fram data från Excelarket och förbered för import.
-			foreach (ExTaxonPublTableRow r in e.ExTaxonPublTable) {
+			foreach (ExTaxonPublTableRow r in data.ExTaxonPublTable) {
 				
 				// Ignorera rader som har felstatus eller inte behövs.
-				if (!ShouldProcessRow(r.ValExItemStatus, r.ValExUpdKind, postPost)) continue;
+				if (!ShouldProcessRow(r.ValExItemStatus, r.ValExUpdKind, importItem)) continue;
 				
 				// Ignorera rader som inte hör till transaktionsobjektet.
-				if (postPost)
-					if (!r.ValExItemID.Equals(o.ValExItemID)) continue;
+				if (importItem)
+					if (!r.ValExItemID.Equals(itemRow.ValExItemID)) continue;
 
 				// Taxon rows are cached in taxonTable, so a taxon named by several sheet rows is
 				// read from the database only once.
@@ -228,7 +228,7 @@ namespace Pellavo.Data.Rules
 
 					// Läs rad från databasen.
 					if (!DataTableRules.LookupData(DbSettings, taxonTable, key, newRow)) {
-						r.ValExItemStatus = MarkRowError(r, e.ExTaxonPublTable.ColTaxonID, Field.ToString(r.ValExSourceRow), Resources.Ex_OBJINV, args);
+						r.ValExItemStatus = MarkRowError(r, data.ExTaxonPublTable.ColTaxonID, Field.ToString(r.ValExSourceRow), Resources.Ex_OBJINV, errors);
 					}
 				}
 
@@ -258,17 +258,17 @@ namespace Pellavo.Data.Rules
 						CopyRowValues(r,pubRow);
 						
 					// Ange rad i Excel-arket som innehållande fel.
-					} else r.ValExItemStatus = MarkRowError(r, e.ExTaxonPublTable.ColTaxonPublID, Field.ToString(r.ValExSourceRow), Resources.Ex_PUBLINV, args);
+					} else r.ValExItemStatus = MarkRowError(r, data.ExTaxonPublTable.ColTaxonPublID, Field.ToString(r.ValExSourceRow), Resources.Ex_PUBLINV, errors);
 				
 				// Ange rad i Excel-arket som innehållande fel.
-				} else r.ValExItemStatus = MarkRowError(r, e.ExTaxonPublTable.ColExUpdKind, Field.ToString(r.ValExSourceRow), Resources.Ex_KINDERR, args);
+				} else r.ValExItemStatus = MarkRowError(r, data.ExTaxonPublTable.ColExUpdKind, Field.ToString(r.ValExSourceRow), Resources.Ex_KINDERR, errors);
 			}
 			
 			// Ingen mening med att importera om det fanns fel i arket.
-			if (e.ExTaxonPublTable.HasErrors) return false;
+			if (data.ExTaxonPublTable.HasErrors) return false;
 			
 			// Byt ut publiceringsnyckel om den finns i listan.
-			if (s.PublicationIds != null) {
+			if (state.PublicationIds != null) {
 				// Publication keys from a publication import run earlier in this job are swapped
 				// for their stored values. If publications were not imported first,
 				// PublicationIds is null and the sheet keys are kept.
@@ -279,8 +279,8 @@ namespace Pellavo.Data.Rules
 						if (r.RowState != DataRowState.Detached) {
 							// Keys not in the map are left as they are, so they can refer to
 							// publications that already exist in the database.
-							if (s.PublicationIds.Contains(r.ValPublID))
-								r.ValPublID = (Object)s.PublicationIds[r.ValPublID];
+							if (state.PublicationIds.Contains(r.ValPublID))
+								r.ValPublID = (Object)state.PublicationIds[r.ValPublID];
 						}
 					}
 				}
@@ -290,7 +290,7 @@ namespace Pellavo.Data.Rules
 			if (taxonPublTable.Count > 0) {
 				
 				// Skapa kopia av nycklar innan importen görs.
-				s.TaxonPublIds = IdMappings.BuildColumnDictionary(taxonPublTable, taxonPublTable.ColTaxonPublID);
+				state.TaxonPublIds = IdMappings.BuildColumnDictionary(taxonPublTable, taxonPublTable.ColTaxonPublID);
 				
 				bool stored = false;
 				try {
@@ -299,22 +299,22 @@ namespace Pellavo.Data.Rules
 					stored = objRules.StoreData(importDataSet);
 					
 					// Kopiera tillbaka ersatta nycklar och slå ihop med tidigare.
-					IdMappings.FillColumnValues(s.TaxonPublIds, taxonPublTable, taxonPublTable.ColTaxonPublID);
+					IdMappings.FillColumnValues(state.TaxonPublIds, taxonPublTable, taxonPublTable.ColTaxonPublID);
 					
 					// Uppdatera status för raderna i Excel-arket.
-					foreach (ExTaxonPublTableRow r in e.ExTaxonPublTable) {
-						if (!ShouldProcessRow(r.ValExItemStatus, r.ValExUpdKind, postPost)) continue;
-						if (postPost)
-							if (!r.ValExItemID.Equals(o.ValExItemID)) continue;
+					foreach (ExTaxonPublTableRow r in data.ExTaxonPublTable) {
+						if (!ShouldProcessRow(r.ValExItemStatus, r.ValExUpdKind, importItem)) continue;
+						if (importItem)
+							if (!r.ValExItemID.Equals(itemRow.ValExItemID)) continue;
 						// The indexer gets the stored key for this row's sheet key, and
 						// ResolveItemStatus finds the row in the table with it.
-						r.ValExItemStatus = ResolveItemStatus(stored, s.TaxonPublIds[r.ValTaxonPublID], taxonPublTable, Field.ToString(r.ValExSourceRow), args);
+						r.ValExItemStatus = ResolveItemStatus(stored, state.TaxonPublIds[r.ValTaxonPublID], taxonPublTable, Field.ToString(r.ValExSourceRow), errors);
 					}
 				} catch {
 					
 					// Markera transaktionsobjektet som felaktigt.
-					if (postPost) {
-						ExTaxonPublTableRow failedRow = e.ExTaxonPublTable.FindByExItemID(Convert.ToInt32(o.ValExItemID));
+					if (importItem) {
+						ExTaxonPublTableRow failedRow = data.ExTaxonPublTable.FindByExItemID(Convert.ToInt32(itemRow.ValExItemID));
 						if (failedRow != null) failedRow.ValExItemStatus = ExItemStatusType.Error;
 					}
 					throw;
@@ -328,10 +328,10 @@ namespace Pellavo.Data.Rules
 		/// <summary>
 		/// Importerar samlingsobjektpubliceringar från Excel-dokument.
 		/// </summary>
-		/// <param name="e">Importdataset.</param>
-		/// <param name="o">Postposttransaktion.</param>
-		/// <param name="s">Status för nyckelersättning.</param>
-		/// <param name="args">LogEntry-argument.</param>
+		/// <param name="data">Importdataset.</param>
+		/// <param name="itemRow">Postposttransaktion.</param>
+		/// <param name="state">Status för nyckelersättning.</param>
+		/// <param name="errors">LogEntry-argument.</param>
 		/// <returns>True om importen lyckades.</returns>
 		/// <remarks>
 		/// Importerar samlingsobjektpubliceringar från tabellen ExCollObjectPublTable i
@@ -341,10 +341,10 @@ namespace Pellavo.Data.Rules
 		/// ersätts med nycklarna från en tidigare import.
 		/// </remarks>
 		internal bool ApplyCollObjectPublUpdates(
-			ExJobDataSet e,
-			ExCollObjectPublTableRow o,
-			IdMappings s,
-			NameValueCollection args)
+			ExJobDataSet data,
+			ExCollObjectPublTableRow itemRow,
+			IdMappings state,
+			NameValueCollection errors)
 		{
 			
 			// Skapa en objektregisterare.
@@ -356,17 +356,17 @@ namespace Pellavo.Data.Rules
 			CollObjectTable collObjectTable = importDataSet.CollObjectTable;
 			CollObjectPublTable collObjectPublTable = importDataSet.CollObjectPublTable;
 			
-			bool postPost = (o != null);
+			bool importItem = (itemRow != null);
 			
 			// Ta fram data från Excelarket och förbered för import.
-			foreach (ExCollObjectPublTableRow r in e.ExCollObjectPublTable) {
+			foreach (ExCollObjectPublTableRow r in data.ExCollObjectPublTable) {
 				
 				// Ignorera rader som har felstatus eller inte behövs.
-				if (!ShouldProcessRow(r.ValExItemStatus, r.ValExUpdKind, postPost)) continue;
+				if (!ShouldProcessRow(r.ValExItemStatus, r.ValExUpdKind, importItem)) continue;
 				
 				// Ignorera rader som inte hör till transaktionsobjektet.
-				if (postPost)
-					if (!r.ValExItemID.Equals(o.ValExItemID)) continue;
+				if (importItem)
+					if (!r.ValExItemID.Equals(itemRow.ValExItemID)) continue;
 
 				CollObjectTableRow newRow;
 				
@@ -380,7 +380,7 @@ namespace Pellavo.Data.Rules
 					
 					// Läs rad från databasen.
 					if (!DataTableRules.LookupData(DbSettings, collObjectTable, key, newRow)) {
-						r.ValExItemStatus = MarkRowError(r, e.ExCollObjectPublTable.ColObjectID, Field.ToString(r.ValExSourceRow), Resources.Ex_OBJINV, args);
+						r.ValExItemStatus = MarkRowError(r, data.ExCollObjectPublTable.ColObjectID, Field.ToString(r.ValExSourceRow), Resources.Ex_OBJINV, errors);
 					}
 				}
 
@@ -410,24 +410,24 @@ namespace Pellavo.Data.Rules
 						CopyRowValues(r,pubRow);
 						
 					// Ange rad i Excel-arket som innehållande fel.
-					} else r.ValExItemStatus = MarkRowError(r, e.ExCollObjectPublTable.ColCollObjectPublID, Field.ToString(r.ValExSourceRow), Resources.Ex_PUBLINV, args);
+					} else r.ValExItemStatus = MarkRowError(r, data.ExCollObjectPublTable.ColCollObjectPublID, Field.ToString(r.ValExSourceRow), Resources.Ex_PUBLINV, errors);
 				
 				// Ange rad i Excel-arket som innehållande fel.
-				} else r.ValExItemStatus = MarkRowError(r, e.ExCollObjectPublTable.ColExUpdKind, Field.ToString(r.ValExSourceRow), Resources.Ex_KINDERR, args);
+				} else r.ValExItemStatus = MarkRowError(r, data.ExCollObjectPublTable.ColExUpdKind, Field.ToString(r.ValExSourceRow), Resources.Ex_KINDERR, errors);
 			}
 			
 			// Ingen mening med att importera om det fanns fel i arket.
-			if (e.ExCollObjectPublTable.HasErrors) return false;
+			if (data.ExCollObjectPublTable.HasErrors) return false;
 			
 			// Byt ut publiceringsnyckel om den finns i listan.
-			if (s.PublicationIds != null) {
+			if (state.PublicationIds != null) {
 				// As for taxon publications, the map from an earlier publication import in this
 				// job is used when it exists.
 				foreach (CollObjectPublTableRow r in collObjectPublTable) {
 					if (r.RowState != DataRowState.Deleted) {
 						if (r.RowState != DataRowState.Detached) {
-							if (s.PublicationIds.Contains(r.ValPublID))
-								r.ValPublID = (Object)s.PublicationIds[r.ValPublID];
+							if (state.PublicationIds.Contains(r.ValPublID))
+								r.ValPublID = (Object)state.PublicationIds[r.ValPublID];
 						}
 					}
 				}
@@ -437,7 +437,7 @@ namespace Pellavo.Data.Rules
 			if (collObjectPublTable.Count > 0) {
 				
 				// Skapa kopia av nycklar innan importen görs.
-				s.CollObjectPublIds = IdMappings.BuildColumnDictionary(collObjectPublTable, collObjectPublTable.ColCollObjectPublID);
+				state.CollObjectPublIds = IdMappings.BuildColumnDictionary(collObjectPublTable, collObjectPublTable.ColCollObjectPublID);
 				
 				bool stored = false;
 				try {
@@ -446,20 +446,20 @@ namespace Pellavo.Data.Rules
 					stored = objRules.StoreData(importDataSet);
 					
 					// Kopiera tillbaka ersatta nycklar och slå ihop med tidigare.
-					IdMappings.FillColumnValues(s.CollObjectPublIds, collObjectPublTable, collObjectPublTable.ColCollObjectPublID);
+					IdMappings.FillColumnValues(state.CollObjectPublIds, collObjectPublTable, collObjectPublTable.ColCollObjectPublID);
 					
 					// Uppdatera status för raderna i Excel-arket.
-					foreach (ExCollObjectPublTableRow r in e.ExCollObjectPublTable) {
-						if (!ShouldProcessRow(r.ValExItemStatus, r.ValExUpdKind, postPost)) continue;
-						if (postPost)
-							if (!r.ValExItemID.Equals(o.ValExItemID)) continue;
-						r.ValExItemStatus = ResolveItemStatus(stored, s.CollObjectPublIds[r.ValCollObjectPublID], collObjectPublTable, Field.ToString(r.ValExSourceRow), args);
+					foreach (ExCollObjectPublTableRow r in data.ExCollObjectPublTable) {
+						if (!ShouldProcessRow(r.ValExItemStatus, r.ValExUpdKind, importItem)) continue;
+						if (importItem)
+							if (!r.ValExItemID.Equals(itemRow.ValExItemID)) continue;
+						r.ValExItemStatus = ResolveItemStatus(stored, state.CollObjectPublIds[r.ValCollObjectPublID], collObjectPublTable, Field.ToString(r.ValExSourceRow), errors);
 					}
 				} catch {
 					
 					// Markera transaktionsobjektet som felaktigt.
-					if (postPost) {
-						ExCollObjectPublTableRow failedRow = e.ExCollObjectPublTable.FindByExItemID(Convert.ToInt32(o.ValExItemID));
+					if (importItem) {
+						ExCollObjectPublTableRow failedRow = data.ExCollObjectPublTable.FindByExItemID(Convert.ToInt32(itemRow.ValExItemID));
 						if (failedRow != null) failedRow.ValExItemStatus = ExItemStatusType.Error;
 					}
 					throw;
@@ -473,10 +473,10 @@ namespace Pellavo.Data.Rules
 		/// <summary>
 		/// Importerar taxondokument från Excel-dokument.
 		/// </summary>
-		/// <param name="e">Importdataset.</param>
-		/// <param name="o">Postposttransaktion.</param>
-		/// <param name="s">Status för nyckelersättning.</param>
-		/// <param name="args">LogEntry-argument.</param>
+		/// <param name="data">Importdataset.</param>
+		/// <param name="itemRow">Postposttransaktion.</param>
+		/// <param name="state">Status för nyckelersättning.</param>
+		/// <param name="errors">LogEntry-argument.</param>
 		/// <returns>True om importen lyckades.</returns>
 		/// <remarks>
 		/// Importerar taxondokument från tabellen ExTaxonDocTable i
@@ -486,10 +486,10 @@ namespace Pellavo.Data.Rules
 		/// ersätts med nycklarna från en tidigare import.
 		/// </remarks>
 		internal bool ApplyTaxonDocUpdates(
-			ExJobDataSet e,
-			ExTaxonDocTableRow o,
-			IdMappings s,
-			NameValueCollection args)
+			ExJobDataSet data,
+			ExTaxonDocTableRow itemRow,
+			IdMappings state,
+			NameValueCollection errors)
 		{
 			// Skapa en objektregisterare.
 			TaxonDataSetRules objRules = new TaxonDataSetRules(DbSettings, LookupDataSet);
@@ -500,17 +500,17 @@ namespace Pellavo.Data.Rules
 			TaxonTable taxonTable = importDataSet.TaxonTable;
 			TaxonDocTable taxonDocTable = importDataSet.TaxonDocTable;
 			
-			bool postPost = (o != null);
+			bool importItem = (itemRow != null);
 			
 			// Ta fram data från Excelarket och förbered för import.
-			foreach (ExTaxonDocTableRow r in e.ExTaxonDocTable) {
+			foreach (ExTaxonDocTableRow r in data.ExTaxonDocTable) {
 				
 				// Ignorera rader som har felstatus eller inte behövs.
-				if (!ShouldProcessRow(r.ValExItemStatus, r.ValExUpdKind, postPost)) continue;
+				if (!ShouldProcessRow(r.ValExItemStatus, r.ValExUpdKind, importItem)) continue;
 				
 				// Ignorera rader som inte hör till transaktionsobjektet.
-				if (postPost)
-					if (!r.ValExItemID.Equals(o.ValExItemID)) continue;
+				if (importItem)
+					if (!r.ValExItemID.Equals(itemRow.ValExItemID)) continue;
 
 				TaxonTableRow newRow;
 				
@@ -524,7 +524,7 @@ namespace Pellavo.Data.Rules
 
 					// Läs rad från databasen.
 					if (!DataTableRules.LookupData(DbSettings, taxonTable, key, newRow)) {
-						r.ValExItemStatus = MarkRowError(r, e.ExTaxonDocTable.ColTaxonID, Field.ToString(r.ValExSourceRow), Resources.Ex_OBJINV, args);
+						r.ValExItemStatus = MarkRowError(r, data.ExTaxonDocTable.ColTaxonID, Field.ToString(r.ValExSourceRow), Resources.Ex_OBJINV, errors);
 					}
 				}
 
@@ -554,24 +554,24 @@ namespace Pellavo.Data.Rules
 						CopyRowValues(r,pubRow);
 						
 					// Ange rad i Excel-arket som innehållande fel.
-					} else r.ValExItemStatus = MarkRowError(r, e.ExTaxonDocTable.ColTaxonDocID, Field.ToString(r.ValExSourceRow), Resources.Ex_PUBLINV, args);
+					} else r.ValExItemStatus = MarkRowError(r, data.ExTaxonDocTable.ColTaxonDocID, Field.ToString(r.ValExSourceRow), Resources.Ex_PUBLINV, errors);
 				
 				// Ange rad i Excel-arket som innehållande fel.
-				} else r.ValExItemStatus = MarkRowError(r, e.ExTaxonDocTable.ColExUpdKind, Field.ToString(r.ValExSourceRow), Resources.Ex_KINDERR, args);
+				} else r.ValExItemStatus = MarkRowError(r, data.ExTaxonDocTable.ColExUpdKind, Field.ToString(r.ValExSourceRow), Resources.Ex_KINDERR, errors);
 			}
 			
 			// Ingen mening med att importera om det fanns fel i arket.
-			if (e.ExTaxonDocTable.HasErrors) return false;
+			if (data.ExTaxonDocTable.HasErrors) return false;
 			
 			// Byt ut taxonnyckel på alla dokument.
-			if (s.TaxonIds != null) {
+			if (state.TaxonIds != null) {
 				// Taxon keys are replaced with the map from an earlier taxon import in this job,
 				// if there was one.
 				foreach (TaxonDocTableRow r in taxonDocTable) {
 					if (r.RowState != DataRowState.Deleted) {
 						if (r.RowState != DataRowState.Detached) {
-							if (s.TaxonIds.Contains(r.ValTaxonID))
-								r.ValTaxonID = (Object)s.TaxonIds[r.ValTaxonID];
+							if (state.TaxonIds.Contains(r.ValTaxonID))
+								r.ValTaxonID = (Object)state.TaxonIds[r.ValTaxonID];
 						}
 					}
 				}
@@ -581,7 +581,7 @@ namespace Pellavo.Data.Rules
 			if (taxonDocTable.Count > 0) {
 				
 				// Skapa kopia av nycklar innan importen görs.
-				s.TaxonDocIds = IdMappings.BuildColumnDictionary(taxonDocTable, taxonDocTable.ColTaxonDocID);
+				state.TaxonDocIds = IdMappings.BuildColumnDictionary(taxonDocTable, taxonDocTable.ColTaxonDocID);
 				
 				bool stored = false;
 				try {
@@ -590,20 +590,20 @@ namespace Pellavo.Data.Rules
 					stored = objRules.StoreData(importDataSet);
 					
 					// Kopiera tillbaka ersatta nycklar och slå ihop med tidigare.
-					IdMappings.FillColumnValues(s.TaxonDocIds, taxonDocTable, taxonDocTable.ColTaxonDocID);
+					IdMappings.FillColumnValues(state.TaxonDocIds, taxonDocTable, taxonDocTable.ColTaxonDocID);
 					
 					// Uppdatera status för raderna i Excel-arket.
-					foreach (ExTaxonDocTableRow r in e.ExTaxonDocTable) {
-						if (!ShouldProcessRow(r.ValExItemStatus, r.ValExUpdKind, postPost)) continue;
-						if (postPost)
-							if (!r.ValExItemID.Equals(o.ValExItemID)) continue;
-						r.ValExItemStatus = ResolveItemStatus(stored, s.TaxonDocIds[r.ValTaxonDocID], taxonDocTable, Field.ToString(r.ValExSourceRow), args);
+					foreach (ExTaxonDocTableRow r in data.ExTaxonDocTable) {
+						if (!ShouldProcessRow(r.ValExItemStatus, r.ValExUpdKind, importItem)) continue;
+						if (importItem)
+							if (!r.ValExItemID.Equals(itemRow.ValExItemID)) continue;
+						r.ValExItemStatus = ResolveItemStatus(stored, state.TaxonDocIds[r.ValTaxonDocID], taxonDocTable, Field.ToString(r.ValExSourceRow), errors);
 					}
 				} catch {
 					
 					// Markera transaktionsobjektet som felaktigt.
-					if (postPost) {
-						ExTaxonDocTableRow failedRow = e.ExTaxonDocTable.FindByExItemID(Convert.ToInt32(o.ValExItemID));
+					if (importItem) {
+						ExTaxonDocTableRow failedRow = data.ExTaxonDocTable.FindByExItemID(Convert.ToInt32(itemRow.ValExItemID));
 						if (failedRow != null) failedRow.ValExItemStatus = ExItemStatusType.Error;
 					}
 					throw;
@@ -617,10 +617,10 @@ namespace Pellavo.Data.Rules
 		/// <summary>
 		/// Importerar samlingsobjektdokument från Excel-dokument.
 		/// </summary>
-		/// <param name="e">Importdataset.</param>
-		/// <param name="o">Postposttransaktion.</param>
-		/// <param name="s">Status för nyckelersättning.</param>
-		/// <param name="args">LogEntry-argument.</param>
+		/// <param name="data">Importdataset.</param>
+		/// <param name="itemRow">Postposttransaktion.</param>
+		/// <param name="state">Status för nyckelersättning.</param>
+		/// <param name="errors">LogEntry-argument.</param>
 		/// <returns>True om importen lyckades.</returns>
 		/// <remarks>
 		/// Importerar samlingsobjektdokument från tabellen ExCollObjectDocTable i
@@ -630,10 +630,10 @@ namespace Pellavo.Data.Rules
 		/// ersätts med nycklarna från en tidigare import.
 		/// </remarks>
 		internal bool ApplyCollObjectDocUpdates(
-			ExJobDataSet e,
-			ExCollObjectDocTableRow o,
-			IdMappings s,
-			NameValueCollection args)
+			ExJobDataSet data,
+			ExCollObjectDocTableRow itemRow,
+			IdMappings state,
+			NameValueCollection errors)
 		{
 			// Skapa en objektregisterare.
 			CollectionDataSetRules objRules = new CollectionDataSetRules(DbSettings, LookupDataSet);
@@ -642,17 +642,17 @@ namespace Pellavo.Data.Rules
 			CollObjectTable collObjectTable = importDataSet.CollObjectTable;
 			CollObjectDocTable collObjectDocTable = importDataSet.CollObjectDocTable;
 			
-			bool postPost = (o != null);
+			bool importItem = (itemRow != null);
 			
 			// Ta fram data från Excelarket och förbered för import.
-			foreach (ExCollObjectDocTableRow r in e.ExCollObjectDocTable) {
+			foreach (ExCollObjectDocTableRow r in data.ExCollObjectDocTable) {
 				
 				// Ignorera rader som har felstatus eller inte behövs.
-				if (!ShouldProcessRow(r.ValExItemStatus, r.ValExUpdKind, postPost)) continue;
+				if (!ShouldProcessRow(r.ValExItemStatus, r.ValExUpdKind, importItem)) continue;
 				
 				// Ignorera rader som inte hör till transaktionsobjektet.
-				if (postPost)
-					if (!r.ValExItemID.Equals(o.ValExItemID)) continue;
+				if (importItem)
+					if (!r.ValExItemID.Equals(itemRow.ValExItemID)) continue;
 
 				// The object is looked up by the sheet key as it stands; the key is mapped only
 				// after all rows are checked.
@@ -668,7 +668,7 @@ namespace Pellavo.Data.Rules
 				
 					// Läs raden i samlingsobjektstabellen.
 					if (!DataTableRules.LookupData(DbSettings, collObjectTable, key, newRow)) {
-						r.ValExItemStatus = MarkRowError(r, e.ExCollObjectDocTable.ColObjectID, Field.ToString(r.ValExSourceRow), Resources.Ex_OBJINV, args);
+						r.ValExItemStatus = MarkRowError(r, data.ExCollObjectDocTable.ColObjectID, Field.ToString(r.ValExSourceRow), Resources.Ex_OBJINV, errors);
 					}
 				}
 
@@ -696,24 +696,24 @@ namespace Pellavo.Data.Rules
 						CopyRowValues(r,pubRow);
 						
 					// Ange rad i Excel-arket som innehållande fel.
-					} else r.ValExItemStatus = MarkRowError(r, e.ExCollObjectDocTable.ColCollObjectDocID, Field.ToString(r.ValExSourceRow), Resources.Ex_PUBLINV, args);
+					} else r.ValExItemStatus = MarkRowError(r, data.ExCollObjectDocTable.ColCollObjectDocID, Field.ToString(r.ValExSourceRow), Resources.Ex_PUBLINV, errors);
 				
 				// Ange rad i Excel-arket som innehållande fel.
-				} else r.ValExItemStatus = MarkRowError(r, e.ExCollObjectDocTable.ColExUpdKind, Field.ToString(r.ValExSourceRow), Resources.Ex_KINDERR, args);
+				} else r.ValExItemStatus = MarkRowError(r, data.ExCollObjectDocTable.ColExUpdKind, Field.ToString(r.ValExSourceRow), Resources.Ex_KINDERR, errors);
 			}
 			
 			// Ingen mening med att importera om det fanns fel i arket.
-			if (e.ExCollObjectDocTable.HasErrors) return false;
+			if (data.ExCollObjectDocTable.HasErrors) return false;
 			
 			// Byt ut samlingsobjektnyckel om den finns i listan.
-			if (s.CollObjectIds != null) {
+			if (state.CollObjectIds != null) {
 				// Object keys are replaced with CollObjectIds from an earlier object import, if
 				// present.
 				foreach (CollObjectDocTableRow r in collObjectDocTable) {
 					if (r.RowState != DataRowState.Deleted) {
 						if (r.RowState != DataRowState.Detached) {
-							if (s.CollObjectIds.Contains(r.ValObjectID))
-								r.ValObjectID = (Object)s.CollObjectIds[r.ValObjectID];
+							if (state.CollObjectIds.Contains(r.ValObjectID))
+								r.ValObjectID = (Object)state.CollObjectIds[r.ValObjectID];
 						}
 					}
 				}
@@ -723,7 +723,7 @@ namespace Pellavo.Data.Rules
 			if (collObjectDocTable.Count > 0) {
 				
 				// Skapa kopia av nycklar innan importen görs.
-				s.CollObjectDocIds = IdMappings.BuildColumnDictionary(collObjectDocTable, collObjectDocTable.ColCollObjectDocID);
+				state.CollObjectDocIds = IdMappings.BuildColumnDictionary(collObjectDocTable, collObjectDocTable.ColCollObjectDocID);
 				
 				bool stored = false;
 				try {
@@ -732,20 +732,20 @@ namespace Pellavo.Data.Rules
 					stored = objRules.StoreData(importDataSet);
 					
 					// Kopiera tillbaka ersatta nycklar och slå ihop med tidigare.
-					IdMappings.FillColumnValues(s.CollObjectDocIds, collObjectDocTable, collObjectDocTable.ColCollObjectDocID);
+					IdMappings.FillColumnValues(state.CollObjectDocIds, collObjectDocTable, collObjectDocTable.ColCollObjectDocID);
 					
 					// Uppdatera status för raderna i Excel-arket.
-					foreach (ExCollObjectDocTableRow r in e.ExCollObjectDocTable) {
-						if (!ShouldProcessRow(r.ValExItemStatus, r.ValExUpdKind, postPost)) continue;
-						if (postPost)
-							if (!r.ValExItemID.Equals(o.ValExItemID)) continue;
-						r.ValExItemStatus = ResolveItemStatus(stored, s.CollObjectDocIds[r.ValCollObjectDocID], collObjectDocTable, Field.ToString(r.ValExSourceRow), args);
+					foreach (ExCollObjectDocTableRow r in data.ExCollObjectDocTable) {
+						if (!ShouldProcessRow(r.ValExItemStatus, r.ValExUpdKind, importItem)) continue;
+						if (importItem)
+							if (!r.ValExItemID.Equals(itemRow.ValExItemID)) continue;
+						r.ValExItemStatus = ResolveItemStatus(stored, state.CollObjectDocIds[r.ValCollObjectDocID], collObjectDocTable, Field.ToString(r.ValExSourceRow), errors);
 					}
 				} catch {
 					
 					// Markera transaktionsobjektet som felaktigt.
-					if (postPost) {
-						ExCollObjectDocTableRow failedRow = e.ExCollObjectDocTable.FindByExItemID(Convert.ToInt32(o.ValExItemID));
+					if (importItem) {
+						ExCollObjectDocTableRow failedRow = data.ExCollObjectDocTable.FindByExItemID(Convert.ToInt32(itemRow.ValExItemID));
 						if (failedRow != null) failedRow.ValExItemStatus = ExItemStatusType.Error;
 					}
 					throw;
@@ -759,10 +759,10 @@ namespace Pellavo.Data.Rules
 		/// <summary>
 		/// Importerar samlingsobjektlänkar från Excel-dokument.
 		/// </summary>
-		/// <param name="e">Importdataset.</param>
-		/// <param name="o">Postposttransaktion.</param>
-		/// <param name="s">Status för nyckelersättning.</param>
-		/// <param name="args">LogEntry-argument.</param>
+		/// <param name="data">Importdataset.</param>
+		/// <param name="itemRow">Postposttransaktion.</param>
+		/// <param name="state">Status för nyckelersättning.</param>
+		/// <param name="errors">LogEntry-argument.</param>
 		/// <returns>True om importen lyckades.</returns>
 		/// <remarks>
 		/// Importerar samlingsobjektlänkar från tabellen ExCollObjectWebLinkTable i
@@ -772,10 +772,10 @@ namespace Pellavo.Data.Rules
 		/// länkobjektnycklar ersätts med nycklarna från en tidigare import.
 		/// </remarks>
 		internal bool ApplyCollObjectWebLinkUpdates(
-			ExJobDataSet e,
-			ExCollObjectWebLinkTableRow o,
-			IdMappings s,
-			NameValueCollection args)
+			ExJobDataSet data,
+			ExCollObjectWebLinkTableRow itemRow,
+			IdMappings state,
+			NameValueCollection errors)
 		{
 			// Skapa en objektregisterare.
 			CollectionDataSetRules objRules = new CollectionDataSetRules(DbSettings, LookupDataSet);
@@ -784,17 +784,17 @@ namespace Pellavo.Data.Rules
 			CollObjectTable collObjectTable = importDataSet.CollObjectTable;
 			CollObjectWebLinkTable collObjectLinkTable = importDataSet.CollObjectWebLinkTable;
 			
-			bool postPost = (o != null);
+			bool importItem = (itemRow != null);
 			
 			// Ta fram data från Excelarket och förbered för import.
-			foreach (ExCollObjectWebLinkTableRow r in e.ExCollObjectWebLinkTable) {
+			foreach (ExCollObjectWebLinkTableRow r in data.ExCollObjectWebLinkTable) {
 				
 				// Ignorera rader som har felstatus eller inte behövs.
-				if (!ShouldProcessRow(r.ValExItemStatus, r.ValExUpdKind, postPost)) continue;
+				if (!ShouldProcessRow(r.ValExItemStatus, r.ValExUpdKind, importItem)) continue;
 				
 				// Ignorera rader som inte hör till transaktionsobjektet.
-				if (postPost)
-					if (!r.ValExItemID.Equals(o.ValExItemID)) continue;
+				if (importItem)
+					if (!r.ValExItemID.Equals(itemRow.ValExItemID)) continue;
 
 				// Unlike the other object checks, this one maps the key first, because the object
 				// may have been created earlier in this job under a new key.
@@ -809,13 +809,13 @@ namespace Pellavo.Data.Rules
 					Object key = r.ValObjectID;
 				
 					// Om nyckeln ska ersättas.
-					if (s.CollObjectIds != null)
-						if (s.CollObjectIds.Contains(key))
-							key = s.CollObjectIds[key];
+					if (state.CollObjectIds != null)
+						if (state.CollObjectIds.Contains(key))
+							key = state.CollObjectIds[key];
 					
 					// Läs raden i samlingsobjektstabellen.
 					if (!DataTableRules.LookupData(DbSettings, collObjectTable, key, newRow)) {
-						r.ValExItemStatus = MarkRowError(r, e.ExCollObjectWebLinkTable.ColObjectID, Field.ToString(r.ValExSourceRow), Resources.Ex_OBJINV, args);
+						r.ValExItemStatus = MarkRowError(r, data.ExCollObjectWebLinkTable.ColObjectID, Field.ToString(r.ValExSourceRow), Resources.Ex_OBJINV, errors);
 					}
 				}
 
@@ -845,38 +845,38 @@ namespace Pellavo.Data.Rules
 						CopyRowValues(r,pubRow);
 						
 					// Ange rad i Excel-arket som innehållande fel.
-					} else r.ValExItemStatus = MarkRowError(r, e.ExCollObjectWebLinkTable.ColCollObjectLinkID, Field.ToString(r.ValExSourceRow), Resources.Ex_OBJINV, args);
+					} else r.ValExItemStatus = MarkRowError(r, data.ExCollObjectWebLinkTable.ColCollObjectLinkID, Field.ToString(r.ValExSourceRow), Resources.Ex_OBJINV, errors);
 				
 				// Ange rad i Excel-arket som innehållande fel.
-				} else r.ValExItemStatus = MarkRowError(r, e.ExCollObjectWebLinkTable.ColExUpdKind, Field.ToString(r.ValExSourceRow), Resources.Ex_KINDERR, args);
+				} else r.ValExItemStatus = MarkRowError(r, data.ExCollObjectWebLinkTable.ColExUpdKind, Field.ToString(r.ValExSourceRow), Resources.Ex_KINDERR, errors);
 			}
 			
 			// Ingen mening med att importera om det fanns fel i arket.
-			if (e.ExCollObjectWebLinkTable.HasErrors) return false;
+			if (data.ExCollObjectWebLinkTable.HasErrors) return false;
 			
 			// Byt ut samlingsobjektnyckel om det finns i listan.
-			if (s.CollObjectIds != null) {
+			if (state.CollObjectIds != null) {
 				// Object keys are replaced before link item keys; the two loops change different
 				// columns and do not affect each other.
 				foreach (CollObjectWebLinkTableRow r in collObjectLinkTable) {
 					if (r.RowState != DataRowState.Deleted) {
 						if (r.RowState != DataRowState.Detached) {
-							if (s.CollObjectIds.Contains(r.ValObjectID))
-								r.ValObjectID = (Object)s.CollObjectIds[r.ValObjectID];
+							if (state.CollObjectIds.Contains(r.ValObjectID))
+								r.ValObjectID = (Object)state.CollObjectIds[r.ValObjectID];
 						}
 					}
 				}
 			}
 			
 			// Byt ut länkobjektnyckel om det finns i listan.
-			if (s.CollItemIds != null) {
+			if (state.CollItemIds != null) {
 				// ValItemID is mapped with CollItemIds, so link items created earlier in this
 				// job get their stored keys.
 				foreach (CollObjectWebLinkTableRow r in collObjectLinkTable) {
 					if (r.RowState != DataRowState.Deleted) {
 						if (r.RowState != DataRowState.Detached) {
-							if (s.CollItemIds.Contains(r.ValItemID))
-								r.ValItemID = (Object)s.CollItemIds[r.ValItemID];
+							if (state.CollItemIds.Contains(r.ValItemID))
+								r.ValItemID = (Object)state.CollItemIds[r.ValItemID];
 						}
 					}
 				}
@@ -886,7 +886,7 @@ namespace Pellavo.Data.Rules
 			if (collObjectLinkTable.Count > 0) {
 				
 				// Skapa kopia av nycklar innan importen görs.
-				s.CollObjectWebLinkIds = IdMappings.BuildColumnDictionary(collObjectLinkTable, collObjectLinkTable.ColCollObjectLinkID);
+				state.CollObjectWebLinkIds = IdMappings.BuildColumnDictionary(collObjectLinkTable, collObjectLinkTable.ColCollObjectLinkID);
 				
 				bool stored = false;
 				try {
@@ -895,20 +895,20 @@ namespace Pellavo.Data.Rules
 					stored = objRules.StoreData(importDataSet, collObjectLinkTable);
 					
 					// Kopiera tillbaka ersatta nycklar och slå ihop med tidigare.
-					IdMappings.FillColumnValues(s.CollObjectWebLinkIds, collObjectLinkTable, collObjectLinkTable.ColCollObjectLinkID);
+					IdMappings.FillColumnValues(state.CollObjectWebLinkIds, collObjectLinkTable, collObjectLinkTable.ColCollObjectLinkID);
 					
 					// Uppdatera status för raderna i Excel-arket.
-					foreach (ExCollObjectWebLinkTableRow r in e.ExCollObjectWebLinkTable) {
-						if (!ShouldProcessRow(r.ValExItemStatus, r.ValExUpdKind, postPost)) continue;
-						if (postPost)
-							if (!r.ValExItemID.Equals(o.ValExItemID)) continue;
-						r.ValExItemStatus = ResolveItemStatus(stored, s.CollObjectWebLinkIds[r.ValCollObjectLinkID], collObjectLinkTable, Field.ToString(r.ValExSourceRow), args);
+					foreach (ExCollObjectWebLinkTableRow r in data.ExCollObjectWebLinkTable) {
+						if (!ShouldProcessRow(r.ValExItemStatus, r.ValExUpdKind, importItem)) continue;
+						if (importItem)
+							if (!r.ValExItemID.Equals(itemRow.ValExItemID)) continue;
+						r.ValExItemStatus = ResolveItemStatus(stored, state.CollObjectWebLinkIds[r.ValCollObjectLinkID], collObjectLinkTable, Field.ToString(r.ValExSourceRow), errors);
 					}
 				} catch {
 					
 					// Markera transaktionsobjektet som felaktigt.
-					if (postPost) {
-						ExCollObjectWebLinkTableRow failedRow = e.ExCollObjectWebLinkTable.FindByExItemID(Convert.ToInt32(o.ValExItemID));
+					if (importItem) {
+						ExCollObjectWebLinkTableRow failedRow = data.ExCollObjectWebLinkTable.FindByExItemID(Convert.ToInt32(itemRow.ValExItemID));
 						if (failedRow != null) failedRow.ValExItemStatus = ExItemStatusType.Error;
 					}
 					throw;
