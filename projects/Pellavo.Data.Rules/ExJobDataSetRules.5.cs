@@ -10,7 +10,7 @@ namespace Pellavo.Data.Rules {
     public partial class ExJobDataSetRules : DataSetRules {
 		
 		internal bool StoreCollObjectExtRelations(ExJobDataSet dsDataOriginal, ExCollObjectExtRelationTableRow drOriginal, 
-			IdMappings theCookie, NameValueCollection hints) {
+			IdMappings state, NameValueCollection errors) {
 
 			CollObjectExtRelationTable rtD;
 
@@ -46,15 +46,15 @@ namespace Pellavo.Data.Rules {
 					object val = drCurrent.ValObjectID;
 
 					// If the object id has been forwarded in this run, use the new value.
-					if (theCookie.CollObjectIds != null && theCookie.CollObjectIds.Contains(val))
-						val = theCookie.CollObjectIds[val];
+					if (state.CollObjectIds != null && state.CollObjectIds.Contains(val))
+						val = state.CollObjectIds[val];
 
 					// Lookup the object id guid in the lookup data set.
 					if(!DataTableRules.LookupData(base.DbSettings, rtObject, val, rowObj))
                         // If we got this far, the object guid is not in the database.
 						drCurrent.ValExItemStatus = 
 							MarkRowError(drCurrent, dsDataOriginal.ExCollObjectExtRelationTable.ColObjectID, 
-                            Field.ToString(drCurrent.ValExSourceRow), Resources.Ex_OBJINV, hints); 
+                            Field.ToString(drCurrent.ValExSourceRow), Resources.Ex_OBJINV, errors); 
 				}
 
                 // We are either; inserting new extended relations or updating the relations
@@ -89,7 +89,7 @@ namespace Pellavo.Data.Rules {
 						drCurrent.ValExItemStatus = 
 							MarkRowError(drCurrent, dsDataOriginal.ExCollObjectExtRelationTable.ColCollObjectExtRelationID, 
                             Field.ToString(drCurrent.ValExSourceRow), Resources.Ex_EXTRELINV, 
-                            hints);
+                            errors);
                 }
                 else {
                     // Any update kind other than Insert or Update is rejected as an error, not
@@ -97,7 +97,7 @@ namespace Pellavo.Data.Rules {
                     drCurrent.ValExItemStatus = 
                         MarkRowError(drCurrent, dsDataOriginal.ExCollObjectExtRelationTable.ColExUpdKind, 
                                         Field.ToString(drCurrent.ValExSourceRow), Resources.Ex_KINDERR, 
-                                        hints); 
+                                        errors); 
                 }
             }
 		    
@@ -108,7 +108,7 @@ namespace Pellavo.Data.Rules {
             
 
             // If we have fetched any object id's we need to update the source data table with this information
-			if (theCookie.CollObjectIds != null) {
+			if (state.CollObjectIds != null) {
                 // Object ids are remapped only after validation has passed, so error messages
                 // still show the ids as they were imported.
                 foreach (CollObjectExtRelationTableRow drCurrent in rtD) {
@@ -118,13 +118,13 @@ namespace Pellavo.Data.Rules {
                     if (drCurrent.RowState == DataRowState.Deleted || drCurrent.RowState == DataRowState.Detached)
                         continue;
 
-                    if (theCookie.CollObjectIds.Contains(drCurrent.ValObjectID))
-                        drCurrent.ValObjectID = theCookie.CollObjectIds[drCurrent.ValObjectID];
+                    if (state.CollObjectIds.Contains(drCurrent.ValObjectID))
+                        drCurrent.ValObjectID = state.CollObjectIds[drCurrent.ValObjectID];
                 }
             }
             
             // If we have fetched any item id guids we need to update our source data collection
-		    if (theCookie.CollItemIds != null) {
+		    if (state.CollItemIds != null) {
                 
                 // Item ids are remapped the same way as object ids, with their own mapping.
                 foreach (CollObjectExtRelationTableRow drCurrent in rtD) {
@@ -132,8 +132,8 @@ namespace Pellavo.Data.Rules {
                     if (drCurrent.RowState == DataRowState.Deleted || drCurrent.RowState == DataRowState.Detached)
                         continue;
 
-					if (theCookie.CollItemIds.Contains(drCurrent.ValItemID))
-						drCurrent.ValItemID = theCookie.CollItemIds[drCurrent.ValItemID];
+					if (state.CollItemIds.Contains(drCurrent.ValItemID))
+						drCurrent.ValItemID = state.CollItemIds[drCurrent.ValItemID];
                 
                 }
 
@@ -147,7 +147,7 @@ namespace Pellavo.Data.Rules {
                 // We first collect the guids of the incoming rows so we can pick them up after store data
                 // returns and update the xml-data status information.
 
-				theCookie.CollObjectExtRelationIds = IdMappings.BuildColumnDictionary(rtD, rtD.ColCollObjectExtRelationID);
+				state.CollObjectExtRelationIds = IdMappings.BuildColumnDictionary(rtD, rtD.ColCollObjectExtRelationID);
 
 				bool blnOK=false;
 				try {
@@ -157,7 +157,7 @@ namespace Pellavo.Data.Rules {
 
 					// On success, store the new row guids in the original collection, since these might be used later by
 					// upper layers.
-					IdMappings.FillColumnValues(theCookie.CollObjectExtRelationIds, rtD, rtD.ColCollObjectExtRelationID);
+					IdMappings.FillColumnValues(state.CollObjectExtRelationIds, rtD, rtD.ColCollObjectExtRelationID);
 
 					// Update the xml-data ex-row with status information for the store operation, iterating only
 					// over the rows involved in this operation.
@@ -174,8 +174,8 @@ namespace Pellavo.Data.Rules {
 						// first pass. Every such row was added to rtD, because any rejected row
 						// returned early above, so the key is present.
 						drCurrent.ValExItemStatus = 
-							ResolveItemStatus(blnOK, theCookie.CollObjectExtRelationIds[drCurrent.ValCollObjectExtRelationID], rtD, 
-                            Field.ToString(drCurrent.ValExSourceRow), hints);
+							ResolveItemStatus(blnOK, state.CollObjectExtRelationIds[drCurrent.ValCollObjectExtRelationID], rtD, 
+                            Field.ToString(drCurrent.ValExSourceRow), errors);
 					}
 				}
 				catch  {
@@ -208,8 +208,8 @@ namespace Pellavo.Data.Rules {
 		/// History rows can only be inserted. Any other update kind, including Update, is rejected
 		/// with a kind error.
 		/// </summary>
-		internal bool StoreDetHistory(ExJobDataSet dsDataOriginal, ExDetHistoryTableRow drOriginal, IdMappings theCookie, 
-										NameValueCollection hints) {
+		internal bool StoreDetHistory(ExJobDataSet dsDataOriginal, ExDetHistoryTableRow drOriginal, IdMappings state, 
+										NameValueCollection errors) {
 
 			DetHistoryTable rtD;
 
@@ -247,15 +247,15 @@ namespace Pellavo.Data.Rules {
 					object val = drCurrent.ValObjectID;
 
 					// If the object id has been forwarded in this run, use the new value.
-					if (theCookie.CollObjectIds != null && theCookie.CollObjectIds.Contains(val))
-						val = theCookie.CollObjectIds[val];
+					if (state.CollObjectIds != null && state.CollObjectIds.Contains(val))
+						val = state.CollObjectIds[val];
 
 					// Lookup the object id guid in the database.
 					if(!DataTableRules.LookupData(base.DbSettings, rtObject, val, rowObj))
                         // If we got this far, the object id is not in the database.
 						drCurrent.ValExItemStatus = 
 							MarkRowError(drCurrent, dsDataOriginal.ExDetHistoryTable.ColObjectID, 
-                            Field.ToString(drCurrent.ValExSourceRow), Resources.Ex_OBJINV, hints); 
+                            Field.ToString(drCurrent.ValExSourceRow), Resources.Ex_OBJINV, errors); 
 				}
 
                 // We are either; inserting new history or updating history
@@ -276,7 +276,7 @@ namespace Pellavo.Data.Rules {
                     drCurrent.ValExItemStatus =
                         MarkRowError(drCurrent, dsDataOriginal.ExDetHistoryTable.ColExUpdKind,
                                         Field.ToString(drCurrent.ValExSourceRow), Resources.Ex_KINDERR, 
-                                        hints); 
+                                        errors); 
                 }
             }
 		    
@@ -286,7 +286,7 @@ namespace Pellavo.Data.Rules {
             
 
             // If we have fetched any object id's we need to update the source data table with this information
-			if (theCookie.CollObjectIds != null) {
+			if (state.CollObjectIds != null) {
                 foreach (DetHistoryTableRow drCurrent in rtD) {
 
                     // Deleted or detached rows throw when their values are read, so they are
@@ -294,8 +294,8 @@ namespace Pellavo.Data.Rules {
                     if (drCurrent.RowState == DataRowState.Deleted || drCurrent.RowState == DataRowState.Detached)
                         continue;
 
-                    if (theCookie.CollObjectIds.Contains(drCurrent.ValObjectID))
-                        drCurrent.ValObjectID = theCookie.CollObjectIds[drCurrent.ValObjectID];
+                    if (state.CollObjectIds.Contains(drCurrent.ValObjectID))
+                        drCurrent.ValObjectID = state.CollObjectIds[drCurrent.ValObjectID];
                 }
             }
             
@@ -305,7 +305,7 @@ namespace Pellavo.Data.Rules {
 
                 // We first collect the guids of the incoming rows so we can pick them up after store data
                 // returns and update the xml-data status information.
-				theCookie.DetHistoryIds = IdMappings.BuildColumnDictionary(rtD, rtD.ColDetID);
+				state.DetHistoryIds = IdMappings.BuildColumnDictionary(rtD, rtD.ColDetID);
 
 				bool blnOK=false;
 				try {
@@ -315,7 +315,7 @@ namespace Pellavo.Data.Rules {
 
 					// On success, store the new row guids in the original collection, since these might be used later by
 					// upper layers.
-					IdMappings.FillColumnValues(theCookie.DetHistoryIds, rtD, rtD.ColDetID);
+					IdMappings.FillColumnValues(state.DetHistoryIds, rtD, rtD.ColDetID);
 
 					// Update the xml-data ex-row with status information for the store operation, iterating only
 					// over the rows involved in this operation.
@@ -331,8 +331,8 @@ namespace Pellavo.Data.Rules {
 						// Every ex-row that passes these filters was added to rtD in the first
 						// pass, so its DetID is a key in the dictionary.
 						drCurrent.ValExItemStatus = 
-							ResolveItemStatus(blnOK, theCookie.DetHistoryIds[drCurrent.ValDetID], rtD, 
-                            Field.ToString(drCurrent.ValExSourceRow), hints);
+							ResolveItemStatus(blnOK, state.DetHistoryIds[drCurrent.ValDetID], rtD, 
+                            Field.ToString(drCurrent.ValExSourceRow), errors);
 					}
 				}
 				catch  {
@@ -365,7 +365,7 @@ namespace Pellavo.Data.Rules {
 		/// pipe-separated list of contact type ids.
 		/// </summary>
 		internal bool StoreExtContacts(ExJobDataSet dsDataOriginal, ExExtContactTableRow drOriginal,
-			IdMappings theCookie, NameValueCollection hints) {
+			IdMappings state, NameValueCollection errors) {
 			ExtContactTable rtD;
 			ExtContactRoleTable rtRole;
 			// If an external id is in the status column, we are only doing a single row, if not we are
@@ -443,13 +443,13 @@ namespace Pellavo.Data.Rules {
 						drCurrent.ValExItemStatus = 
 							MarkRowError(drCurrent, dsDataOriginal.ExExtContactTable.ColContactID, 
 							Field.ToString(drCurrent.ValExSourceRow), Resources.Ex_CONTACTINV, 
-							hints);
+							errors);
 				}
 				else {
 					drCurrent.ValExItemStatus = 
 						MarkRowError(drCurrent, dsDataOriginal.ExExtContactTable.ColExUpdKind, 
 						Field.ToString(drCurrent.ValExSourceRow), Resources.Ex_KINDERR, 
-						hints); 
+						errors); 
 				}
 			}
 
@@ -463,7 +463,7 @@ namespace Pellavo.Data.Rules {
 				// We first collect the guids of the incoming rows so we can pick them up after store data
 				// returns and update the xml-data status information.
 
-				theCookie.ExtContactIds = IdMappings.BuildColumnDictionary(rtD, rtD.ColContactID);
+				state.ExtContactIds = IdMappings.BuildColumnDictionary(rtD, rtD.ColContactID);
 
 				bool blnOK=false;
 				try {
@@ -473,7 +473,7 @@ namespace Pellavo.Data.Rules {
 
 					// On success, store the new row guids in the original collection, since these might be used later by
 					// upper layers.
-					IdMappings.FillColumnValues(theCookie.ExtContactIds, rtD, rtD.ColContactID);
+					IdMappings.FillColumnValues(state.ExtContactIds, rtD, rtD.ColContactID);
 					// Update the xml-data ex-row with status information for the store operation, iterating only
 					// over the rows involved in this operation.
 					foreach (ExExtContactTableRow drCurrent in dsDataOriginal.ExExtContactTable) {
@@ -486,8 +486,8 @@ namespace Pellavo.Data.Rules {
 							continue;
 
 						drCurrent.ValExItemStatus = 
-							ResolveItemStatus(blnOK, theCookie.ExtContactIds[drCurrent.ValContactID], rtD, 
-							Field.ToString(drCurrent.ValExSourceRow), hints);
+							ResolveItemStatus(blnOK, state.ExtContactIds[drCurrent.ValContactID], rtD, 
+							Field.ToString(drCurrent.ValExSourceRow), errors);
 					}
 
 					// The cached lookup contacts are reloaded after every store, including one
@@ -525,7 +525,7 @@ namespace Pellavo.Data.Rules {
 		/// lists whose entries use colon-separated fields.
 		/// </summary>
 		internal bool StoreIndividuals(ExJobDataSet dataSetOriginal, ExIndividualTableRow rowOriginal,
-			IdMappings theCookie, NameValueCollection hints) {
+			IdMappings state, NameValueCollection errors) {
 			IndividualTable tableResult;
 			IndividualLinkTable tableIndividualLink;
 			IndividualSynTable tableIndividualSynonym;
@@ -675,13 +675,13 @@ namespace Pellavo.Data.Rules {
 						rowCurrent.ValExItemStatus = 
 							MarkRowError(rowCurrent, dataSetOriginal.ExIndividualTable.ColIndID, 
 							Field.ToString(rowCurrent.ValExSourceRow), Resources.Ex_INDIVIDUALINV, 
-							hints);
+							errors);
 				}
 				else {
 					rowCurrent.ValExItemStatus = 
 						MarkRowError(rowCurrent, dataSetOriginal.ExIndividualTable.ColExUpdKind, 
 						Field.ToString(rowCurrent.ValExSourceRow), Resources.Ex_KINDERR, 
-						hints); 
+						errors); 
 				}
 			}
 
@@ -695,7 +695,7 @@ namespace Pellavo.Data.Rules {
 				// We first collect the guids of the incoming rows so we can pick them up after store data
 				// returns and update the xml-data status information.
 
-				theCookie.IndividualIds = IdMappings.BuildColumnDictionary(tableResult, tableResult.ColIndID);
+				state.IndividualIds = IdMappings.BuildColumnDictionary(tableResult, tableResult.ColIndID);
 
 				bool blnOK=false;
 				try {
@@ -705,7 +705,7 @@ namespace Pellavo.Data.Rules {
 
 					// On success, store the new row guids in the original collection, since these might be used later by
 					// upper layers.
-					IdMappings.FillColumnValues(theCookie.IndividualIds, tableResult, tableResult.ColIndID);
+					IdMappings.FillColumnValues(state.IndividualIds, tableResult, tableResult.ColIndID);
 					// Update the xml-data ex-row with status information for the store operation, iterating only
 					// over the rows involved in this operation.
 					foreach (ExIndividualTableRow rowCurrent in dataSetOriginal.ExIndividualTable) {
@@ -718,8 +718,8 @@ namespace Pellavo.Data.Rules {
 							continue;
 
 						rowCurrent.ValExItemStatus = 
-							ResolveItemStatus(blnOK, theCookie.IndividualIds[rowCurrent.ValIndID], tableResult, 
-							Field.ToString(rowCurrent.ValExSourceRow), hints);
+							ResolveItemStatus(blnOK, state.IndividualIds[rowCurrent.ValIndID], tableResult, 
+							Field.ToString(rowCurrent.ValExSourceRow), errors);
 					}
 
 					// The cached lookup individuals are reloaded after the store so that later
@@ -756,8 +756,8 @@ namespace Pellavo.Data.Rules {
 		/// Teams are stored with their members. Members come from a pipe-separated list of
 		/// individual ids, and the list order is kept as the sort sequence.
 		/// </summary>
-		internal bool StoreTeams(ExJobDataSet dataSetOriginal, ExTeamTableRow rowOriginal, IdMappings theCookie, 
-			NameValueCollection hints) {
+		internal bool StoreTeams(ExJobDataSet dataSetOriginal, ExTeamTableRow rowOriginal, IdMappings state, 
+			NameValueCollection errors) {
 			TeamTable tableResult;
 			TeamIndividualTable tableIndividual;
 			// If an external id is in the status column, we are only doing a single row, if not we are
@@ -843,13 +843,13 @@ namespace Pellavo.Data.Rules {
 						rowCurrent.ValExItemStatus = 
 							MarkRowError(rowCurrent, dataSetOriginal.ExTeamTable.ColTeamID, 
 							Field.ToString(rowCurrent.ValExSourceRow), Resources.Ex_TEAMINV, 
-							hints);
+							errors);
 				}
 				else {
 					rowCurrent.ValExItemStatus = 
 						MarkRowError(rowCurrent, dataSetOriginal.ExTeamTable.ColExUpdKind, 
 						Field.ToString(rowCurrent.ValExSourceRow), Resources.Ex_KINDERR, 
-						hints); 
+						errors); 
 				}
 			}
 
@@ -863,7 +863,7 @@ namespace Pellavo.Data.Rules {
 				// We first collect the guids of the incoming rows so we can pick them up after store data
 				// returns and update the xml-data status information.
 
-				theCookie.TeamIds = IdMappings.BuildColumnDictionary(tableResult, tableResult.ColTeamID);
+				state.TeamIds = IdMappings.BuildColumnDictionary(tableResult, tableResult.ColTeamID);
 
 				bool blnOK=false;
 				try {
@@ -873,7 +873,7 @@ namespace Pellavo.Data.Rules {
 
 					// On success, store the new row guids in the original collection, since these might be used later by
 					// upper layers.
-					IdMappings.FillColumnValues(theCookie.TeamIds, tableResult, tableResult.ColTeamID);
+					IdMappings.FillColumnValues(state.TeamIds, tableResult, tableResult.ColTeamID);
 					// Update the xml-data ex-row with status information for the store operation, iterating only
 					// over the rows involved in this operation.
 					foreach (ExTeamTableRow rowCurrent in dataSetOriginal.ExTeamTable) {
@@ -886,8 +886,8 @@ namespace Pellavo.Data.Rules {
 							continue;
 
 						rowCurrent.ValExItemStatus = 
-							ResolveItemStatus(blnOK, theCookie.TeamIds[rowCurrent.ValTeamID], tableResult, 
-							Field.ToString(rowCurrent.ValExSourceRow), hints);
+							ResolveItemStatus(blnOK, state.TeamIds[rowCurrent.ValTeamID], tableResult, 
+							Field.ToString(rowCurrent.ValExSourceRow), errors);
 					}
 
 					// The cached lookup teams are reloaded after the store so that later steps see
