@@ -430,127 +430,127 @@ namespace Pellavo.Data.Rules {
 
 		/// <summary>
 		/// Imports every record kind of the job, in a fixed order, and returns true only if every
-		/// step succeeds. schema is handed unchanged to each step, along with the same dataset and
+		/// step succeeds. errors is handed unchanged to each step, along with the same dataset and
 		/// mapping.
 		/// </summary>
-		private bool InsExJobDataSet(ExJobDataSet ds, System.Collections.Specialized.NameValueCollection schema) {
+		private bool InsExJobDataSet(ExJobDataSet ds, System.Collections.Specialized.NameValueCollection errors) {
 			// One mapping is shared by every step, so ids recorded while importing an earlier kind
 			// can be looked up by a later one. Giving a step its own mapping, or moving it ahead
 			// of a kind it looks up, would leave those lookups without the ids they need.
 			IdMappings idMap = new IdMappings();
 			// The steps run in dependency order. Each kind must come after every kind whose new
 			// ids it takes from the mapping, so check what a step looks up before moving it.
-			if (!ImportTaxGroups(ds, null, idMap, schema)) {
+			if (!ImportTaxGroups(ds, null, idMap, errors)) {
 				// The first failing step ends the import, and the remaining steps are not run.
 				// This method itself does not undo what earlier steps have already written.
 				return false;
 			}
-			if (!ImportTaxa(ds, null, idMap, schema)) {
+			if (!ImportTaxa(ds, null, idMap, errors)) {
 				return false;
 			}
-			if (!ImportTaxonNames(ds, null, idMap, schema)) {
+			if (!ImportTaxonNames(ds, null, idMap, errors)) {
 				return false;
 			}
-			if (!ImportTaxonCommonNames(ds, null, idMap, schema)) {
+			if (!ImportTaxonCommonNames(ds, null, idMap, errors)) {
 				return false;
 			}
-			if (!ImportTaxonParentages(ds, null, idMap, schema)) {
+			if (!ImportTaxonParentages(ds, null, idMap, errors)) {
 				return false;
 			}
-			if (!ImportTaxonThemes(ds, null, idMap, schema)) {
+			if (!ImportTaxonThemes(ds, null, idMap, errors)) {
 				return false;
 			}
-			if (!ApplyTaxonDocUpdates(ds, null, idMap, schema)) {
+			if (!ApplyTaxonDocUpdates(ds, null, idMap, errors)) {
 				return false;
 			}
-			if (!ImportTaxonWebLinks(ds, null, idMap, schema)) {
+			if (!ImportTaxonWebLinks(ds, null, idMap, errors)) {
 				return false;
 			}
-			if (!ImportLocalities(ds, null, idMap, schema)) {
+			if (!ImportLocalities(ds, null, idMap, errors)) {
 				return false;
 			}
-			if (!ImportPlots(ds, null, idMap, schema)) {
+			if (!ImportPlots(ds, null, idMap, errors)) {
 				return false;
 			}
-			if (!ImportCollLocations(ds, null, idMap, schema)) {
+			if (!ImportCollLocations(ds, null, idMap, errors)) {
 				return false;
 			}
-			if (!ImportCollObjects(ds, null, idMap, schema)) {
+			if (!ImportCollObjects(ds, null, idMap, errors)) {
 				return false;
 			}
-			if (!ImportCollItems(ds, null, idMap, schema)) {
+			if (!ImportCollItems(ds, null, idMap, errors)) {
 				return false;
 			}
-			if (!SaveItemAttrs(ds, null, idMap, schema)) {
+			if (!SaveItemAttrs(ds, null, idMap, errors)) {
 				return false;
 			}
-			if (!SaveImageRows(ds, null, idMap, schema)) {
+			if (!SaveImageRows(ds, null, idMap, errors)) {
 				return false;
 			}
-			if (!SaveObjectParentages(ds, null, idMap, schema)) {
+			if (!SaveObjectParentages(ds, null, idMap, errors)) {
 				return false;
 			}
-			if (!SaveObjectAttrs(ds, null, idMap, schema)) {
+			if (!SaveObjectAttrs(ds, null, idMap, errors)) {
 				return false;
 			}
-			if (!SaveTaxonAttrs(ds, null, idMap, schema)) {
+			if (!SaveTaxonAttrs(ds, null, idMap, errors)) {
 				return false;
 			}
-			if (!ApplyCollEventUpdates(ds, null, idMap, schema)) {
+			if (!ApplyCollEventUpdates(ds, null, idMap, errors)) {
 				return false;
 			}
-			if (!ApplyCollEventEntryUpdates(ds, null, idMap, schema)) {
+			if (!ApplyCollEventEntryUpdates(ds, null, idMap, errors)) {
 				return false;
 			}
-			if (!ApplyCollInspUpdates(ds, null, idMap, schema)) {
+			if (!ApplyCollInspUpdates(ds, null, idMap, errors)) {
 				return false;
 			}
-			if (!ApplyCollObsUpdates(ds, null, idMap, schema)) {
+			if (!ApplyCollObsUpdates(ds, null, idMap, errors)) {
 				return false;
 			}
-			if (!ApplyPermitUpdates(ds, null, idMap, schema)) {
+			if (!ApplyPermitUpdates(ds, null, idMap, errors)) {
 				return false;
 			}
-			if (!ApplyCollObjectPermitUpdates(ds, null, idMap, schema)) {
+			if (!ApplyCollObjectPermitUpdates(ds, null, idMap, errors)) {
 				return false;
 			}
-			if (!ApplyPublicationUpdates(ds, null, idMap, schema)) {
+			if (!ApplyPublicationUpdates(ds, null, idMap, errors)) {
 				return false;
 			}
-			if (!ApplyTaxonPublUpdates(ds, null, idMap, schema)) {
+			if (!ApplyTaxonPublUpdates(ds, null, idMap, errors)) {
 				return false;
 			}
-			if (!ApplyCollObjectPublUpdates(ds, null, idMap, schema)) {
+			if (!ApplyCollObjectPublUpdates(ds, null, idMap, errors)) {
 				return false;
 			}
-			if (!ApplyCollObjectDocUpdates(ds, null, idMap, schema)) {
+			if (!ApplyCollObjectDocUpdates(ds, null, idMap, errors)) {
 				return false;
 			}
-			if (!ApplyCollObjectWebLinkUpdates(ds, null, idMap, schema)) {
+			if (!ApplyCollObjectWebLinkUpdates(ds, null, idMap, errors)) {
 				return false;
 			}
-			if (!StoreCollObjectExtRelations(ds, null, idMap, schema)) {
+			if (!StoreCollObjectExtRelations(ds, null, idMap, errors)) {
 				return false;
 			}
-			if (!StoreDetHistory(ds, null, idMap, schema)) {
+			if (!StoreDetHistory(ds, null, idMap, errors)) {
 				return false;
 			}
-			if (!StoreExtContacts(ds, null, idMap, schema)) {
+			if (!StoreExtContacts(ds, null, idMap, errors)) {
 				return false;
 			}
-			if (!SaveStockLocalities(ds, null, idMap, schema)) {
+			if (!SaveStockLocalities(ds, null, idMap, errors)) {
 				return false;
 			}
-			if (!SaveStockItems(ds, null, idMap, schema)) {
+			if (!SaveStockItems(ds, null, idMap, errors)) {
 				return false;
 			}
-			if (!StoreIndividuals(ds, null, idMap, schema)) {
+			if (!StoreIndividuals(ds, null, idMap, errors)) {
 				return false;
 			}
 			// Teams are imported last. A new record kind needs a step here, placed after every
 			// kind it refers to. It also needs matching entries in GetJobStatus and
 			// RejectExJobDataSet, so that its rows are counted and can be rejected like the rest.
-			if (!StoreTeams(ds, null, idMap, schema)) {
+			if (!StoreTeams(ds, null, idMap, errors)) {
 				return false;
 			}
 			// Reached only when every step above has reported success.
