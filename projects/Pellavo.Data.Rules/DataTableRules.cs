@@ -176,7 +176,7 @@ namespace Pellavo.Data.Rules
 			#endregion
 			// -----------------------------------------------
 
-			if (rw.ValExUpdKind.Equals(0))
+			if (rw.ValExUpdKind.Equals((int)ExUpdKindType.None))
 				return;
 
 			// -----------------------------------------------
@@ -396,7 +396,7 @@ namespace Pellavo.Data.Rules
 			#region must not be deleted
 			// -----------------------------------------------
 
-			if (rw.ValExUpdKind.Equals(0))
+			if (rw.ValExUpdKind.Equals((int)ExUpdKindType.None))
 				return;
 
 			// -----------------------------------------------
@@ -832,7 +832,7 @@ namespace Pellavo.Data.Rules
 			#region must not be deleted
 			// -----------------------------------------------
 
-			if (rw.ValExUpdKind.Equals(0))
+			if (rw.ValExUpdKind.Equals((int)ExUpdKindType.None))
 				return;
 
 			// -----------------------------------------------

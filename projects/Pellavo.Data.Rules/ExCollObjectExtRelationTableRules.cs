@@ -84,7 +84,7 @@ namespace Pellavo.Data.Rules {
 			if (!ExJobTableRules.IsUpdateKindValid(dr.ValExUpdKind, dr.ValCollObjectExtRelationID))
 				dr.SetColumnError(dr.Table.ColExUpdKind, DataTableRules.ValueInvalidText());
 
-			if (dr.ValExUpdKind.Equals(0))
+			if (dr.ValExUpdKind.Equals((int)ExUpdKindType.None))
 				return;
 
 			// The contact code and id are cleared as a pair, because either one can identify the

@@ -176,7 +176,7 @@ namespace Pellavo.Data.Rules
 
 			// With an update kind of zero the row only receives its id and defaults; none of the
 			// resolving or checking below runs.
-			if (row.ValExUpdKind.Equals(0))
+			if (row.ValExUpdKind.Equals((int)ExUpdKindType.None))
 			{
 				return;
 			}
@@ -800,7 +800,7 @@ namespace Pellavo.Data.Rules
 		/// </summary>
 		private static bool IsValidPopNo(DbSettings dbSettings, ExCollObjectTableRow row)
 		{
-			if (row.ValExUpdKind.Equals(1) == false)
+			if (row.ValExUpdKind.Equals((int)ExUpdKindType.Add) == false)
 			{
 				return true;
 			}
@@ -828,7 +828,7 @@ namespace Pellavo.Data.Rules
 
 		private static bool IsValidAccNoCons(DbSettings dbSettings, ExCollObjectTableRow row, CodeDataSet codeDataSet)
 		{
-			if (row.ValExUpdKind.Equals(1) == false)
+			if (row.ValExUpdKind.Equals((int)ExUpdKindType.Add) == false)
 			{
 				return true;
 			}

@@ -107,13 +107,13 @@ namespace Pellavo.Data.Rules
                         }
 
                         // Importera tabellen
-                        if (row.ValExUpdKind.Equals(1))
+                        if (row.ValExUpdKind.Equals((int)ExUpdKindType.Add))
                         {
                             taxonWebLinkTableRow = taxonWebLinkTable.NewRow();
                             CopyRowValues(row, taxonWebLinkTableRow);
                             taxonWebLinkTable.AddRow(taxonWebLinkTableRow);
                         }
-                        else if (row.ValExUpdKind.Equals(2))
+                        else if (row.ValExUpdKind.Equals((int)ExUpdKindType.Update))
                         {
                             // Hämta aktuell information i TaxonWebLink
                             taxonWebLinkWriteRow      = taxonWebLinkTable.NewRow();
@@ -271,13 +271,13 @@ namespace Pellavo.Data.Rules
                     {
                         // Update kind 1 creates a new locality and kind 2 updates an existing one.
                         // Any other value is recorded as a kind error on the row.
-                        if (row.ValExUpdKind.Equals(1))
+                        if (row.ValExUpdKind.Equals((int)ExUpdKindType.Add))
                         {
                             localityWriteRow = localityTable.NewRow();
                             CopyRowValues(row, localityWriteRow);
                             localityTable.AddRow(localityWriteRow);
                         }
-                        else if (row.ValExUpdKind.Equals(2))
+                        else if (row.ValExUpdKind.Equals((int)ExUpdKindType.Update))
                         {
                             // Hämta aktuell information i Locality
                             localityTableRow = localityTable.NewRow();
@@ -415,13 +415,13 @@ namespace Pellavo.Data.Rules
                     if ((!importItem) || 
                         (row.ValExItemID.Equals(itemRow.ValExItemID)))            
                     {
-                        if (row.ValExUpdKind.Equals(1))
+                        if (row.ValExUpdKind.Equals((int)ExUpdKindType.Add))
                         {
                             plotWriteRow = plotTable.NewRow();
                             CopyRowValues(row, plotWriteRow);
                             plotTable.AddRow(plotWriteRow);
                         }
-                        else if (row.ValExUpdKind.Equals(2))
+                        else if (row.ValExUpdKind.Equals((int)ExUpdKindType.Update))
                         {
                             // Hämta aktuell information i Plot
                             plotTableRow = plotTable.NewRow();
@@ -574,13 +574,13 @@ namespace Pellavo.Data.Rules
                     {
                         // Update kind 1 adds a new storage location and kind 2 updates an existing
                         // one found by PlaceID. Any other kind is an error.
-                        if (row.ValExUpdKind.Equals(1))
+                        if (row.ValExUpdKind.Equals((int)ExUpdKindType.Add))
                         {
                             CollLocationTableRow newRow = collLocationTable.NewRow();
                             CopyRowValues(row, newRow);
                             collLocationTable.AddRow(newRow);
                         }
-                        else if (row.ValExUpdKind.Equals(2))
+                        else if (row.ValExUpdKind.Equals((int)ExUpdKindType.Update))
                         {
                             // Hämta aktuell information i CollLocation
                             collLocationWriteRow = collLocationTable.NewRow();
@@ -759,13 +759,13 @@ namespace Pellavo.Data.Rules
                     if ((!importItem) || 
                         (row.ValExItemID.Equals(itemRow.ValExItemID)))            
                     {
-                        if (row.ValExUpdKind.Equals(1))
+                        if (row.ValExUpdKind.Equals((int)ExUpdKindType.Add))
                         {
                             CollObjectTableRow newRow = collObjectTable.NewRow();
                             CopyRowValues(row, newRow);
                             collObjectTable.AddRow(newRow);
                         }
-                        else if (row.ValExUpdKind.Equals(2))
+                        else if (row.ValExUpdKind.Equals((int)ExUpdKindType.Update))
                         {
                             // Hämta aktuell information i CollObject
                             collObjectTableRow = collObjectTable.NewRow();
@@ -1008,13 +1008,13 @@ namespace Pellavo.Data.Rules
 
                         // Update kind 1 adds a new item and kind 2 updates an existing item found
                         // by ItemID. Any other kind is an error.
-                        if (row.ValExUpdKind.Equals(1))
+                        if (row.ValExUpdKind.Equals((int)ExUpdKindType.Add))
                         {
                             collItemTableRow = collItemTable.NewRow();
                             CopyRowValues(row, collItemTableRow);
                             collItemTable.AddRow(collItemTableRow);
                         }
-                        else if (row.ValExUpdKind.Equals(2))
+                        else if (row.ValExUpdKind.Equals((int)ExUpdKindType.Update))
                         {
                             // Hämta aktuell information i CollItem
                             collItemWriteRow = collItemTable.NewRow();

@@ -38,13 +38,13 @@ namespace Pellavo.Data.Rules {
 					{
 						// Update kind 1 adds, 2 updates and 3 deletes. Any other value is recorded
 						// as a kind error for that row.
-						if (row.ValExUpdKind.Equals(1))
+						if (row.ValExUpdKind.Equals((int)ExUpdKindType.Add))
 						{
 							row2 = t.NewRow();
 							CopyRowValues(row, row2);
 							t.AddRow(row2);
 						}
-						else if (row.ValExUpdKind.Equals(2))
+						else if (row.ValExUpdKind.Equals((int)ExUpdKindType.Update))
 						{
 							row3 = t.NewRow();
 							// The lookup loads the stored image into t, so Find returns that
@@ -60,7 +60,7 @@ namespace Pellavo.Data.Rules {
 								row.ValExItemStatus = MarkRowError(row, job.ExImageTable.ColImageID, Field.ToString(row.ValExSourceRow), Resources.Ex_IMAGEINV, messages);
 							}
 						}
-						else if (row.ValExUpdKind.Equals(3))
+						else if (row.ValExUpdKind.Equals((int)ExUpdKindType.Delete))
 						{
 							// No target row is passed, yet the record must still end up in t for
 							// Find to return it and mark it deleted.
@@ -226,13 +226,13 @@ namespace Pellavo.Data.Rules {
 								row.ValExItemStatus = MarkRowError(row, job.ExCollObjectParentageTable.ColObjectID, Field.ToString(row.ValExSourceRow), Resources.Ex_OBJINV, messages);
 							}
 						}
-						if (row.ValExUpdKind.Equals(1))
+						if (row.ValExUpdKind.Equals((int)ExUpdKindType.Add))
 						{
 							row3 = t.NewRow();
 							CopyRowValues(row, row3);
 							t.AddRow(row3);
 						}
-						else if (row.ValExUpdKind.Equals(2))
+						else if (row.ValExUpdKind.Equals((int)ExUpdKindType.Update))
 						{
 							row4 = t.NewRow();
 							if (DataTableRules.LookupData(base.DbSettings, t, row.ValObjectID, row4))
@@ -245,7 +245,7 @@ namespace Pellavo.Data.Rules {
 								row.ValExItemStatus = MarkRowError(row, job.ExCollObjectParentageTable.ColObjectID, Field.ToString(row.ValExSourceRow), Resources.Ex_OBJINV, messages);
 							}
 						}
-						else if (row.ValExUpdKind.Equals(3))
+						else if (row.ValExUpdKind.Equals((int)ExUpdKindType.Delete))
 						{
 							if (DataTableRules.LookupData(base.DbSettings, t, row.ValObjectID, null))
 							{
@@ -367,13 +367,13 @@ namespace Pellavo.Data.Rules {
 								row.ValExItemStatus = MarkRowError(row, job.ExCollObjectAttrTable.ColObjectID, Field.ToString(row.ValExSourceRow), Resources.Ex_OBJINV, messages);
 							}
 						}
-						if (row.ValExUpdKind.Equals(1))
+						if (row.ValExUpdKind.Equals((int)ExUpdKindType.Add))
 						{
 							row3 = t.NewRow();
 							CopyRowValues(row, row3);
 							t.AddRow(row3);
 						}
-						else if (row.ValExUpdKind.Equals(2))
+						else if (row.ValExUpdKind.Equals((int)ExUpdKindType.Update))
 						{
 							row4 = t.NewRow();
 							if (DataTableRules.LookupData(base.DbSettings, t, row.ValAttrID, row4))
@@ -386,7 +386,7 @@ namespace Pellavo.Data.Rules {
 								row.ValExItemStatus = MarkRowError(row, job.ExCollObjectAttrTable.ColObjectID, Field.ToString(row.ValExSourceRow), Resources.Ex_ATTRINV, messages);
 							}
 						}
-						else if (row.ValExUpdKind.Equals(3))
+						else if (row.ValExUpdKind.Equals((int)ExUpdKindType.Delete))
 						{
 							if (DataTableRules.LookupData(base.DbSettings, t, row.ValAttrID, null))
 							{
@@ -506,13 +506,13 @@ namespace Pellavo.Data.Rules {
 								row.ValExItemStatus = MarkRowError(row, job.ExCollItemAttrTable.ColItemID, Field.ToString(row.ValExSourceRow), Resources.Ex_ITEMINV, messages);
 							}
 						}
-						if (row.ValExUpdKind.Equals(1))
+						if (row.ValExUpdKind.Equals((int)ExUpdKindType.Add))
 						{
 							row3 = t.NewRow();
 							CopyRowValues(row, row3);
 							t.AddRow(row3);
 						}
-						else if (row.ValExUpdKind.Equals(2))
+						else if (row.ValExUpdKind.Equals((int)ExUpdKindType.Update))
 						{
 							row4 = t.NewRow();
 							if (DataTableRules.LookupData(base.DbSettings, t, row.ValAttrID, row4))
@@ -525,7 +525,7 @@ namespace Pellavo.Data.Rules {
 								row.ValExItemStatus = MarkRowError(row, job.ExCollItemAttrTable.ColItemID, Field.ToString(row.ValExSourceRow), Resources.Ex_ATTRINV, messages);
 							}
 						}
-						else if (row.ValExUpdKind.Equals(3))
+						else if (row.ValExUpdKind.Equals((int)ExUpdKindType.Delete))
 						{
 							if (DataTableRules.LookupData(base.DbSettings, t, row.ValAttrID, null))
 							{
@@ -643,13 +643,13 @@ namespace Pellavo.Data.Rules {
 								row.ValExItemStatus = MarkRowError(row, job.ExTaxonAttrTable.ColTaxonID, Field.ToString(row.ValExSourceRow), Resources.Ex_TAXONINV, messages);
 							}
 						}
-						if (row.ValExUpdKind.Equals(1))
+						if (row.ValExUpdKind.Equals((int)ExUpdKindType.Add))
 						{
 							row3 = t.NewRow();
 							CopyRowValues(row, row3);
 							t.AddRow(row3);
 						}
-						else if (row.ValExUpdKind.Equals(2))
+						else if (row.ValExUpdKind.Equals((int)ExUpdKindType.Update))
 						{
 							row4 = t.NewRow();
 							if (DataTableRules.LookupData(base.DbSettings, t, row.ValAttrID, row4))
@@ -662,7 +662,7 @@ namespace Pellavo.Data.Rules {
 								row.ValExItemStatus = MarkRowError(row, job.ExTaxonAttrTable.ColTaxonID, Field.ToString(row.ValExSourceRow), Resources.Ex_ATTRINV, messages);
 							}
 						}
-						else if (row.ValExUpdKind.Equals(3))
+						else if (row.ValExUpdKind.Equals((int)ExUpdKindType.Delete))
 						{
 							if (DataTableRules.LookupData(base.DbSettings, t, row.ValAttrID, null))
 							{

@@ -44,7 +44,7 @@ namespace Pellavo.Data.Rules
 					{
 						// Kind 1 adds a new record. Kind 2 updates an existing one. Any other kind
 						// is an error for this row.
-						if (iRow.ValExUpdKind.Equals(1))	// New row
+						if (iRow.ValExUpdKind.Equals((int)ExUpdKindType.Add))	// New row
 						{
 							destrow = stb.NewRow();
 							// Only columns that exist in both tables are copied. Other destination
@@ -52,7 +52,7 @@ namespace Pellavo.Data.Rules
 							CopyRowValues(iRow, destrow);
 							stb.AddRow(destrow);
 						}
-						else if (iRow.ValExUpdKind.Equals(2))	// Update
+						else if (iRow.ValExUpdKind.Equals((int)ExUpdKindType.Update))	// Update
 						{
 							srow = stb.NewRow();
 							// The lookup is expected to load the existing record into stb. That is
@@ -164,13 +164,13 @@ namespace Pellavo.Data.Rules
 					// If itemRow = null check all rows in file
 					if (!just1item || iRow.ValExItemID.Equals(itemRow.ValExItemID))
 					{
-						if (iRow.ValExUpdKind.Equals(1))	// New row
+						if (iRow.ValExUpdKind.Equals((int)ExUpdKindType.Add))	// New row
 						{
 							destrow = stb.NewRow();
 							CopyRowValues(iRow, destrow);
 							stb.AddRow(destrow);
 						}
-						else if (iRow.ValExUpdKind.Equals(2))	// Update
+						else if (iRow.ValExUpdKind.Equals((int)ExUpdKindType.Update))	// Update
 						{
 							srow = stb.NewRow();
 							// Same pattern as for localities: the existing stock record is loaded

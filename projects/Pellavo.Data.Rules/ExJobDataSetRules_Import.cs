@@ -57,7 +57,7 @@ namespace Pellavo.Data.Rules
 					if (!r.ValExItemID.Equals(itemRow.ValExItemID)) continue;
 				
 				// Ladda importdatasetet med data beroende på typ av import.
-				if (r.ValExUpdKind.Equals(1)) {
+				if (r.ValExUpdKind.Equals((int)ExUpdKindType.Add)) {
 					
 					// Uppställ ny rad i publiceringstabellen.
 					PublicationTableRow newRow = pubTable.NewRow();
@@ -81,7 +81,7 @@ namespace Pellavo.Data.Rules
 					}
 				
 				// Uppdatering av importerad rad.
-				} else if (r.ValExUpdKind.Equals(2)) {
+				} else if (r.ValExUpdKind.Equals((int)ExUpdKindType.Update)) {
 					
 					// Leta upp raden i publiceringstabellen.
 					PublicationTableRow pubRow = pubTable.NewRow();
@@ -233,7 +233,7 @@ namespace Pellavo.Data.Rules
 				}
 
 				// Ladda importdatasetet med data beroende på typ av import.
-				if (r.ValExUpdKind.Equals(1)) {
+				if (r.ValExUpdKind.Equals((int)ExUpdKindType.Add)) {
 					
 					// Uppställ ny rad i publiceringstabellen.
 					TaxonPublTableRow pubRow = taxonPublTable.NewRow();
@@ -243,7 +243,7 @@ namespace Pellavo.Data.Rules
 					taxonPublTable.AddRow(pubRow);
 				
 				// Uppdatering av importerad rad.
-				} else if (r.ValExUpdKind.Equals(2)) {
+				} else if (r.ValExUpdKind.Equals((int)ExUpdKindType.Update)) {
 					
 					// Leta upp raden i publiceringstabellen.
 					TaxonPublTableRow pubRow = taxonPublTable.NewRow();
@@ -385,7 +385,7 @@ namespace Pellavo.Data.Rules
 				}
 
 				// Ladda importdatasetet med data beroende på typ av import.
-				if (r.ValExUpdKind.Equals(1)) {
+				if (r.ValExUpdKind.Equals((int)ExUpdKindType.Add)) {
 					
 					// Uppställ ny rad i publiceringstabellen.
 					CollObjectPublTableRow pubRow = collObjectPublTable.NewRow();
@@ -395,7 +395,7 @@ namespace Pellavo.Data.Rules
 					collObjectPublTable.AddRow(pubRow);
 				
 				// Uppdatering av importerad rad.
-				} else if (r.ValExUpdKind.Equals(2)) {
+				} else if (r.ValExUpdKind.Equals((int)ExUpdKindType.Update)) {
 					
 					// Leta upp raden i publiceringstabellen.
 					CollObjectPublTableRow pubRow = collObjectPublTable.NewRow();
@@ -529,7 +529,7 @@ namespace Pellavo.Data.Rules
 				}
 
 				// Ladda importdatasetet med data beroende på typ av import.
-				if (r.ValExUpdKind.Equals(1)) {
+				if (r.ValExUpdKind.Equals((int)ExUpdKindType.Add)) {
 					
 					// Uppställ ny rad i dokumenttabellen.
 					TaxonDocTableRow pubRow = taxonDocTable.NewRow();
@@ -539,7 +539,7 @@ namespace Pellavo.Data.Rules
 					taxonDocTable.AddRow(pubRow);
 				
 				// Uppdatering av importerad rad.
-				} else if (r.ValExUpdKind.Equals(2)) {
+				} else if (r.ValExUpdKind.Equals((int)ExUpdKindType.Update)) {
 					
 					// Leta upp raden i dokumenttabellen.
 					TaxonDocTableRow pubRow = taxonDocTable.NewRow();
@@ -673,7 +673,7 @@ namespace Pellavo.Data.Rules
 				}
 
 				// Ladda importdatasetet med data beroende på typ av import.
-				if (r.ValExUpdKind.Equals(1)) {
+				if (r.ValExUpdKind.Equals((int)ExUpdKindType.Add)) {
 					
 					// Uppställ ny rad i dokumenttabellen.
 					CollObjectDocTableRow pubRow = collObjectDocTable.NewRow();
@@ -683,7 +683,7 @@ namespace Pellavo.Data.Rules
 					collObjectDocTable.AddRow(pubRow);
 				
 				// Uppdatering av importerad rad.
-				} else if (r.ValExUpdKind.Equals(2)) {
+				} else if (r.ValExUpdKind.Equals((int)ExUpdKindType.Update)) {
 					
 					// Leta upp raden i dokumenttabellen.
 					CollObjectDocTableRow pubRow = collObjectDocTable.NewRow();
@@ -820,7 +820,7 @@ namespace Pellavo.Data.Rules
 				}
 
 				// Ladda importdatasetet med data beroende på typ av import.
-				if (r.ValExUpdKind.Equals(1)) {
+				if (r.ValExUpdKind.Equals((int)ExUpdKindType.Add)) {
 					
 					// Uppställ ny rad i länktabellen.
 					CollObjectWebLinkTableRow pubRow = collObjectLinkTable.NewRow();
@@ -830,7 +830,7 @@ namespace Pellavo.Data.Rules
 					collObjectLinkTable.AddRow(pubRow);
 				
 				// Uppdatering av importerad rad.
-				} else if (r.ValExUpdKind.Equals(2)) {
+				} else if (r.ValExUpdKind.Equals((int)ExUpdKindType.Update)) {
 					
 					// Leta upp raden i länktabellen.
 					CollObjectWebLinkTableRow pubRow = collObjectLinkTable.NewRow();

@@ -226,7 +226,7 @@ namespace Pellavo.Data.Rules
 
       // Rows whose update kind equals zero stop here, after ids and defaults are set, and skip
       // every lookup and field check below.
-      if (r.ValExUpdKind.Equals(0))
+      if (r.ValExUpdKind.Equals((int)ExUpdKindType.None))
       {
         return;
       }

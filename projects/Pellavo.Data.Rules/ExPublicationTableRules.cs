@@ -139,7 +139,7 @@ namespace Pellavo.Data.Rules
             // An update kind of zero stops validation here, after the ID and defaults are set but
             // before any lookup or field check, so a skipped row keeps no field errors beyond the
             // update-kind one.
-            if (rowBase.ValExUpdKind.Equals(0))
+            if (rowBase.ValExUpdKind.Equals((int)ExUpdKindType.None))
             {
                 // Don't bother since we are skipping the row
                 return;

@@ -140,7 +140,7 @@ namespace Pellavo.Data.Rules {
             if (!Pellavo.Data.Rules.ExJobTableRules.IsUpdateKindValid(row.ValExUpdKind, row.ValGroupID)) {
                 row.SetColumnError(row.Table.ColExUpdKind, ValueInvalidText());
             };
-            if (row.ValExUpdKind.Equals(0)) {
+            if (row.ValExUpdKind.Equals((int)ExUpdKindType.None)) {
                 return;
             };
             

@@ -84,7 +84,7 @@ namespace Pellavo.Data.Rules
 						row.SetColumnError(row.Table.ColExUpdKind, DataTableRules.ValueInvalidText());
 					}
 					// All the name checks below run only when the update kind is not 0.
-					if (!row.ValExUpdKind.Equals(0))
+					if (!row.ValExUpdKind.Equals((int)ExUpdKindType.None))
 					{
 						// Empty marks are cleared before the checks, so the checks see the real
 						// field values.

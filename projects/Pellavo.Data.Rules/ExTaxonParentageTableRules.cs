@@ -104,7 +104,7 @@ namespace Pellavo.Data.Rules
 			}
             // With no update kind the row is not checked further; defaults above are still
             // applied.
-            if (rw.ValExUpdKind.Equals(0))
+            if (rw.ValExUpdKind.Equals((int)ExUpdKindType.None))
             {
                 return;
             }
