@@ -65,7 +65,7 @@ namespace Pellavo.Data.Rules
                         // The taxon is looked up in the local table first, so that several links
                         // to the same taxon read it from the database only once.
                         taxonTableRow = 
-                            (TaxonTableRow)((TaxonTable)taxonTable).Rows.Find(((state.TaxonIds != null)&&(state.TaxonIds.Contains(row.ValTaxonID))) ? (object)state.TaxonIds[row.ValTaxonID] : (object)row.ValTaxonID);
+                            (TaxonTableRow)taxonTable.Rows.Find(((state.TaxonIds != null)&&(state.TaxonIds.Contains(row.ValTaxonID))) ? state.TaxonIds[row.ValTaxonID] : row.ValTaxonID);
 
                         if (taxonTableRow == null)
                         {
@@ -967,7 +967,7 @@ namespace Pellavo.Data.Rules
                     {
                         // Hämta aktuell information i CollObject
                         collObjectWriteRow                 = 
-                            (CollObjectTableRow)((CollObjectTable)collObjectTable).Rows.Find(((state.CollObjectIds != null)&&(state.CollObjectIds.Contains(row.ValObjectID))) ? (object)state.CollObjectIds[row.ValObjectID] : (object)row.ValObjectID);
+                            (CollObjectTableRow)collObjectTable.Rows.Find(((state.CollObjectIds != null)&&(state.CollObjectIds.Contains(row.ValObjectID))) ? state.CollObjectIds[row.ValObjectID] : row.ValObjectID);
 
                         if (collObjectWriteRow == null)
                         {

@@ -280,7 +280,7 @@ namespace Pellavo.Data.Rules
 							// Keys not in the map are left as they are, so they can refer to
 							// publications that already exist in the database.
 							if (state.PublicationIds.Contains(r.ValPublID))
-								r.ValPublID = (Object)state.PublicationIds[r.ValPublID];
+								r.ValPublID = state.PublicationIds[r.ValPublID];
 						}
 					}
 				}
@@ -427,7 +427,7 @@ namespace Pellavo.Data.Rules
 					if (r.RowState != DataRowState.Deleted) {
 						if (r.RowState != DataRowState.Detached) {
 							if (state.PublicationIds.Contains(r.ValPublID))
-								r.ValPublID = (Object)state.PublicationIds[r.ValPublID];
+								r.ValPublID = state.PublicationIds[r.ValPublID];
 						}
 					}
 				}
@@ -571,7 +571,7 @@ namespace Pellavo.Data.Rules
 					if (r.RowState != DataRowState.Deleted) {
 						if (r.RowState != DataRowState.Detached) {
 							if (state.TaxonIds.Contains(r.ValTaxonID))
-								r.ValTaxonID = (Object)state.TaxonIds[r.ValTaxonID];
+								r.ValTaxonID = state.TaxonIds[r.ValTaxonID];
 						}
 					}
 				}
@@ -713,7 +713,7 @@ namespace Pellavo.Data.Rules
 					if (r.RowState != DataRowState.Deleted) {
 						if (r.RowState != DataRowState.Detached) {
 							if (state.CollObjectIds.Contains(r.ValObjectID))
-								r.ValObjectID = (Object)state.CollObjectIds[r.ValObjectID];
+								r.ValObjectID = state.CollObjectIds[r.ValObjectID];
 						}
 					}
 				}
@@ -862,7 +862,7 @@ namespace Pellavo.Data.Rules
 					if (r.RowState != DataRowState.Deleted) {
 						if (r.RowState != DataRowState.Detached) {
 							if (state.CollObjectIds.Contains(r.ValObjectID))
-								r.ValObjectID = (Object)state.CollObjectIds[r.ValObjectID];
+								r.ValObjectID = state.CollObjectIds[r.ValObjectID];
 						}
 					}
 				}
@@ -876,7 +876,7 @@ namespace Pellavo.Data.Rules
 					if (r.RowState != DataRowState.Deleted) {
 						if (r.RowState != DataRowState.Detached) {
 							if (state.CollItemIds.Contains(r.ValItemID))
-								r.ValItemID = (Object)state.CollItemIds[r.ValItemID];
+								r.ValItemID = state.CollItemIds[r.ValItemID];
 						}
 					}
 				}

@@ -130,7 +130,7 @@ namespace Pellavo.Data.Rules {
 			if (rw.RowState == DataRowState.Unchanged) return;
 
 			// --- Rule 1 ---
-if (Convert.IsDBNull((object) rw.ValOrderItemID) || Convert.ToInt32(rw.ValOrderItemID) < 0) {
+if (Convert.IsDBNull(rw.ValOrderItemID) || Convert.ToInt32(rw.ValOrderItemID) < 0) {
 				// A DBNull or negative placeholder id is replaced here. The id is requested by
 				// table name.
 				rw.ValOrderItemID = identity.NextId(dbSettings, rw.Table.TableName);

@@ -159,7 +159,7 @@ namespace Pellavo.Data.Rules
             }
 
             // Acc info 
-            if (((object)r.ValStatus).Equals(1))
+            if (r.ValStatus.Equals(1))
             {
                 // Status 1 always refreshes from the object; other statuses copy only while the
                 // full accession number is still empty.
@@ -185,7 +185,7 @@ namespace Pellavo.Data.Rules
             {
                 // The "~IpenNull~" marker clears the IPEN, so with the IPEN option on, a new
                 // number is built below.
-                if (((object)r.ValIpenNumber).Equals("~IpenNull~"))
+                if (r.ValIpenNumber.Equals("~IpenNull~"))
                 {
                     r.ValIpenNumber = DBNull.Value;
                 }
