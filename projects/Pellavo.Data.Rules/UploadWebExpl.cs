@@ -34,8 +34,8 @@ namespace Pellavo.Data.Rules
             //Setup BackgroundWorker
             _worker.WorkerReportsProgress = true;
             _worker.WorkerSupportsCancellation = true;
-            _worker.DoWork += new DoWorkEventHandler(updHouse_DoWork);
-            _worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(updHouse_RunWorkerCompleted);
+            _worker.DoWork += new DoWorkEventHandler(_worker_DoWork);
+            _worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(_worker_RunWorkerCompleted);
         }
 
         private string _productVersion = string.Empty;
@@ -66,7 +66,7 @@ namespace Pellavo.Data.Rules
             }
         }
 
-        private void updHouse_DoWork(object sender, DoWorkEventArgs e)
+        private void _worker_DoWork(object sender, DoWorkEventArgs e)
         {
             CodeDataSet codeDataSet;
 
@@ -1197,7 +1197,7 @@ namespace Pellavo.Data.Rules
         /// <summary>
         /// Code to run when thread has completed
         /// </summary>
-        private void updHouse_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        private void _worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // Only a run that finished normally stores a date; a cancelled run returns without
             // setting e.Result, and a failed run has e.Error set, so neither moves the last upload
