@@ -506,7 +506,7 @@ namespace Pellavo.Data.Rules
             }
             catch
             {
-                RemoveImageProps262144(img);
+                RemoveImagePropsExceptComment(img);
                 stream.Position = 0;
                 stream.SetLength(0);
                 if (imageFormat == ImageFormat.Jpeg)
@@ -637,13 +637,13 @@ namespace Pellavo.Data.Rules
         }
 
         /// <summary> Removes all properties of an image except the user comment (37510) </summary>
-        private static void RemoveImageProps262144(Image img)
+        private static void RemoveImagePropsExceptComment(Image img)
         {
             if (img.PropertyItems == null || img.PropertyItems.Length == 0) return;
-            int id262144 = 37510;
+            int idComment = 37510;
             foreach (PropertyItem prop in img.PropertyItems)
             {
-                if (prop.Id != id262144)
+                if (prop.Id != idComment)
                 {
                     img.RemovePropertyItem(prop.Id);
                 }
