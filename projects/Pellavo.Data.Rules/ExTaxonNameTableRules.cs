@@ -231,21 +231,21 @@ namespace Pellavo.Data.Rules
 		/// </summary>
 		public static string CreateName(DbSettings dbSettings, ExTaxonNameTableRow rw)
 		{
-			string str = string.Empty;
+			string name = string.Empty;
 			if (Field.ToValue(rw.ValGroupID) == null)
 			{
-				return str;
+				return name;
 			}
 			ExTaxGroupTable exTaxGroupTable = ((ExJobDataSet)rw.Table.DataSet).ExTaxGroupTable;
 			ExTaxGroupTableRow row = DataTableRules.FindRowByField(exTaxGroupTable, exTaxGroupTable.ColGroupID, Field.ToString(rw.ValGroupID)) as ExTaxGroupTableRow;
 			if (row == null)
 			{
-				return str;
+				return name;
 			}
 			string text = Field.ToString(row.ValGroupName);
-			str = str + text;
-			TaxonNameTableRow taxonNameRow = TaxonNameTableRules.GetTaxonNameRow(dbSettings, rw.ValNameID1);
-			TaxonNameTableRow row3 = TaxonNameTableRules.GetTaxonNameRow(dbSettings, rw.ValNameID2);
+			name = name + text;
+			TaxonNameTableRow parent1Row = TaxonNameTableRules.GetTaxonNameRow(dbSettings, rw.ValNameID1);
+			TaxonNameTableRow parent2Row = TaxonNameTableRules.GetTaxonNameRow(dbSettings, rw.ValNameID2);
 			NomenclType nomenclType = SysConfig.Value.NomenclType;
 			if (nomenclType == NomenclType.Botanical)
 			{
@@ -254,104 +254,104 @@ namespace Pellavo.Data.Rules
 				bool flag = !DbSysConfig.UseSpecialConfig(dbSettings, "DISPLAY.CULTDEFAULT") || Field.HasValue(rw.ValCultivarGroup);
 				if (Field.HasValue(rw.ValSpecies))
 				{
-					str = str + " " + Field.ToString(rw.ValSpecies);
+					name = name + " " + Field.ToString(rw.ValSpecies);
 				}
-				str = str + TaxonNameTableRules.CreateInfraName(rw.ValInfraType1, rw.ValInfraName1, flag, false);
-				str = str + TaxonNameTableRules.CreateInfraName(rw.ValInfraType2, rw.ValInfraName2, flag, false);
-				str = str + TaxonNameTableRules.CreateInfraName(rw.ValInfraType3, rw.ValInfraName3, flag, false);
+				name = name + TaxonNameTableRules.CreateInfraName(rw.ValInfraType1, rw.ValInfraName1, flag, false);
+				name = name + TaxonNameTableRules.CreateInfraName(rw.ValInfraType2, rw.ValInfraName2, flag, false);
+				name = name + TaxonNameTableRules.CreateInfraName(rw.ValInfraType3, rw.ValInfraName3, flag, false);
 				if (Field.HasValue(rw.ValCultivarGroup))
 				{
-					string str3 = Field.ToString(rw.ValCultivarGroup) + " Group";
+					string cultivarGroup = Field.ToString(rw.ValCultivarGroup) + " Group";
 					if (Field.HasValue(rw.ValCultivar))
 					{
-						str3 = "('" + str3 + "')";
+						cultivarGroup = "('" + cultivarGroup + "')";
 					}
-					str = str + " " + str3;
+					name = name + " " + cultivarGroup;
 				}
 				if (Field.HasValue(rw.ValCultivar))
 				{
-					str = str + " " + Field.ToString(rw.ValCultivar);
+					name = name + " " + Field.ToString(rw.ValCultivar);
 				}
 				if (Field.HasValue(rw.ValTradeName))
 				{
-					str = str + " " + Field.ToString(rw.ValTradeName);
+					name = name + " " + Field.ToString(rw.ValTradeName);
 				}
 			}
 			else if (nomenclType == NomenclType.Zoological)
 			{
 				if (Field.HasValue(rw.ValSpecies))
 				{
-					str = str + " " + Field.ToString(rw.ValSpecies);
+					name = name + " " + Field.ToString(rw.ValSpecies);
 				}
 				if (Field.HasValue(rw.ValInfraName1))
 				{
-					str = str + " " + Field.ToString(rw.ValInfraName1);
+					name = name + " " + Field.ToString(rw.ValInfraName1);
 				}
 				if (Field.HasValue(rw.ValInfraName2))
 				{
-					str = str + " " + Field.ToString(rw.ValInfraName2);
+					name = name + " " + Field.ToString(rw.ValInfraName2);
 				}
 				if (Field.HasValue(rw.ValInfraName3))
 				{
-					str = str + " " + Field.ToString(rw.ValInfraName3);
+					name = name + " " + Field.ToString(rw.ValInfraName3);
 				}
 			}
-			if (taxonNameRow != null)
+			if (parent1Row != null)
 			{
-				string text3 = Field.ToString(taxonNameRow.ValTaxonName);
-				if (rw.ValGroupID.Equals(taxonNameRow.ValGroupID))
+				string parent1Name = Field.ToString(parent1Row.ValTaxonName);
+				if (rw.ValGroupID.Equals(parent1Row.ValGroupID))
 				{
 					text = Field.ToString(text);
 					// Keeps 3 characters of the group name when it starts with "*", 2 when it
 					// starts with "x", otherwise 1. For group "Rosa" and parent "Rosa canina",
 					// Remove(1, 3) then Insert(1, "_") gives "R_ canina".
 					int num = text.StartsWith("*") ? 3 : (text.StartsWith("x") ? 2 : 1);
-					if (text3.StartsWith(text))
+					if (parent1Name.StartsWith(text))
 					{
 						// The group name is shortened only when the parent's full name starts with
 						// it; other parents keep their full name.
-						text3 = text3.Remove(num, text.Length - num).Insert(num, "_");
+						parent1Name = parent1Name.Remove(num, text.Length - num).Insert(num, "_");
 					}
 					// The species is normalised the same way the parent name is written: " subsp."
 					// becomes " x ", "sp." becomes "x" and a leading "xx" becomes "x". TrimStart
 					// with an empty array removes leading white space.
-					string str4 = Field.ToString(rw.ValSpecies).Replace(" subsp.", " x ");
-					if (str4 == "sp.")
+					string species = Field.ToString(rw.ValSpecies).Replace(" subsp.", " x ");
+					if (species == "sp.")
 					{
-						str4 = "x";
+						species = "x";
 					}
-					else if ((str4.Length >= 2) && (str4.Substring(0, 2) == "xx"))
+					else if ((species.Length >= 2) && (species.Substring(0, 2) == "xx"))
 					{
-						str4 = "x" + str4.Substring(2);
+						species = "x" + species.Substring(2);
 					}
 					// Drops the shared species part only when the parent name starts with the
 					// normalised species text.
-					if (text3.StartsWith(str4))
+					if (parent1Name.StartsWith(species))
 					{
-						text3 = text3.Remove(0, str4.Length).TrimStart(new char[0]);
+						parent1Name = parent1Name.Remove(0, species.Length).TrimStart(new char[0]);
 					}
 				}
 				// A parent that is itself a hybrid, or has hybrid parents of its own, is wrapped
 				// in "('...')" so the formula reads unambiguously.
-				if (text3.StartsWith("x") || Field.HasValue(taxonNameRow.ValNameID1) || Field.HasValue(taxonNameRow.ValNameID2))
+				if (parent1Name.StartsWith("x") || Field.HasValue(parent1Row.ValNameID1) || Field.HasValue(parent1Row.ValNameID2))
 				{
-					text3 = "('" + text3 + "')";
+					parent1Name = "('" + parent1Name + "')";
 				}
-				if (text3.Length > 0)
+				if (parent1Name.Length > 0)
 				{
-					str = str + " x " + text3;
+					name = name + " x " + parent1Name;
 				}
 			}
-			if (row3 != null)
+			if (parent2Row != null)
 			{
-				string text4 = Field.ToString(row3.ValTaxonName);
-				if (rw.ValGroupID.Equals(row3.ValGroupID))
+				string parent2Name = Field.ToString(parent2Row.ValTaxonName);
+				if (rw.ValGroupID.Equals(parent2Row.ValGroupID))
 				{
 					text = Field.ToString(text);
 					int startIndex = text.StartsWith("*") ? 3 : (text.StartsWith("x") ? 2 : 1);
-					if (text4.StartsWith(text))
+					if (parent2Name.StartsWith(text))
 					{
-						text4 = text4.Remove(startIndex, text.Length - startIndex).Insert(startIndex, "_");
+						parent2Name = parent2Name.Remove(startIndex, text.Length - startIndex).Insert(startIndex, "_");
 					}
 					text = Field.ToString(rw.ValSpecies).Replace(" subsp.", " x ");
 					if (text == "sp.")
@@ -362,30 +362,30 @@ namespace Pellavo.Data.Rules
 					{
 						text = "x" + text.Substring(2);
 					}
-					if (text4.StartsWith(text))
+					if (parent2Name.StartsWith(text))
 					{
-						text4 = text4.Remove(0, text.Length).TrimStart(new char[0]);
+						parent2Name = parent2Name.Remove(0, text.Length).TrimStart(new char[0]);
 					}
 				}
-				if (text4.StartsWith("x") || Field.HasValue(row3.ValNameID1) || Field.HasValue(row3.ValNameID2))
+				if (parent2Name.StartsWith("x") || Field.HasValue(parent2Row.ValNameID1) || Field.HasValue(parent2Row.ValNameID2))
 				{
-					text4 = "('" + text4 + "')";
+					parent2Name = "('" + parent2Name + "')";
 				}
-				if (text4.Length > 0)
+				if (parent2Name.Length > 0)
 				{
 					// With two parents, a name that already holds a " x " formula from the first
 					// parent is wrapped before the second parent is added. For example, A x B
 					// becomes ('A x B') x C.
-					if ((taxonNameRow != null) && str.Contains(" x "))
+					if ((parent1Row != null) && name.Contains(" x "))
 					{
-						str = "('" + str + "')";
+						name = "('" + name + "')";
 					}
-					str = str + " x " + text4;
+					name = name + " x " + parent2Name;
 				}
 			}
 			// Every name, with or without hybrid parents, passes through Hybrid.TranslateName
 			// before it is returned.
-			return Hybrid.TranslateName(str).ToString();
+			return Hybrid.TranslateName(name).ToString();
 		}
 
 		private static TaxRankTableRow GetTaxRankRow(string taxRank, TaxRankTable rtTaxRankTable)
