@@ -20,15 +20,15 @@ namespace Pellavo.Data.Rules {
 			ImageTable t;
 			bool single;
 			bool ok;
-			ImageDataSet dataset5;
-			ImageTableRow row2;
-			ImageTableRow row3;
-			ExImageTableRow row4;
+			ImageDataSet targetData;
+			ImageTableRow newRow;
+			ImageTableRow updateRow;
+			ExImageTableRow failedRow;
 			ImageDataSetRules rules = new ImageDataSetRules(base.DbSettings, base.LookupDataSet);
 			
 			// Add source tables
-			dataset5 = new ImageDataSet();
-			t = dataset5.ImageTable;
+			targetData = new ImageDataSet();
+			t = targetData.ImageTable;
 			single = (singleRow != null);
 			foreach (ExImageTableRow row in job.ExImageTable)
 			{
@@ -40,20 +40,20 @@ namespace Pellavo.Data.Rules {
 						// as a kind error for that row.
 						if (row.ValExUpdKind.Equals((int)ExUpdKindType.Add))
 						{
-							row2 = t.NewRow();
-							CopyRowValues(row, row2);
-							t.AddRow(row2);
+							newRow = t.NewRow();
+							CopyRowValues(row, newRow);
+							t.AddRow(newRow);
 						}
 						else if (row.ValExUpdKind.Equals((int)ExUpdKindType.Update))
 						{
-							row3 = t.NewRow();
+							updateRow = t.NewRow();
 							// The lookup loads the stored image into t, so Find returns that
-							// loaded row rather than the blank row3. Source values are then copied
+							// loaded row rather than the blank updateRow. Source values are then copied
 							// onto it, which makes it an update.
-							if (DataTableRules.LookupData(base.DbSettings, t, row.ValImageID, row3))
+							if (DataTableRules.LookupData(base.DbSettings, t, row.ValImageID, updateRow))
 							{
-								row3 = ((ImageTableRow) t.Rows.Find(row.ValImageID));
-								CopyRowValues(row, row3);
+								updateRow = ((ImageTableRow) t.Rows.Find(row.ValImageID));
+								CopyRowValues(row, updateRow);
 							}
 							else
 							{
@@ -90,14 +90,14 @@ namespace Pellavo.Data.Rules {
 			// Optional lookup of TaxonID
 			if (mappings.TaxonIds != null)
 			{
-				foreach (ImageTableRow row5 in t)
+				foreach (ImageTableRow targetRow in t)
 				{
 					// Reading a field of a deleted row throws in ADO.NET, so deleted and detached
 					// rows are skipped. Only rows still in play get their source ID replaced with
 					// the ID an earlier import gave it.
-					if ((row5.RowState != DataRowState.Deleted) & (row5.RowState != DataRowState.Detached) && mappings.TaxonIds.Contains(row5.ValTaxonID))
+					if ((targetRow.RowState != DataRowState.Deleted) & (targetRow.RowState != DataRowState.Detached) && mappings.TaxonIds.Contains(targetRow.ValTaxonID))
 					{
-						row5.ValTaxonID = mappings.TaxonIds[row5.ValTaxonID];
+						targetRow.ValTaxonID = mappings.TaxonIds[targetRow.ValTaxonID];
 					}
 				}
 			}
@@ -105,11 +105,11 @@ namespace Pellavo.Data.Rules {
 			// Optional lookup of ObjectID
 			if (mappings.CollObjectIds != null)
 			{
-				foreach (ImageTableRow row6 in t)
+				foreach (ImageTableRow targetRow in t)
 				{
-					if ((row6.RowState != DataRowState.Deleted) & (row6.RowState != DataRowState.Detached) && mappings.CollObjectIds.Contains(row6.ValObjectID))
+					if ((targetRow.RowState != DataRowState.Deleted) & (targetRow.RowState != DataRowState.Detached) && mappings.CollObjectIds.Contains(targetRow.ValObjectID))
 					{
-						row6.ValObjectID = mappings.CollObjectIds[row6.ValObjectID];
+						targetRow.ValObjectID = mappings.CollObjectIds[targetRow.ValObjectID];
 					}
 				}
 			}
@@ -117,11 +117,11 @@ namespace Pellavo.Data.Rules {
 			// Optional lookup of ItemID
 			if (mappings.CollItemIds != null)
 			{
-				foreach (ImageTableRow row7 in t)
+				foreach (ImageTableRow targetRow in t)
 				{
-					if ((row7.RowState != DataRowState.Deleted) & (row7.RowState != DataRowState.Detached) && mappings.CollItemIds.Contains(row7.ValItemID))
+					if ((targetRow.RowState != DataRowState.Deleted) & (targetRow.RowState != DataRowState.Detached) && mappings.CollItemIds.Contains(targetRow.ValItemID))
 					{
-						row7.ValItemID = mappings.CollItemIds[row7.ValItemID];
+						targetRow.ValItemID = mappings.CollItemIds[targetRow.ValItemID];
 					}
 				}
 			}
@@ -136,20 +136,20 @@ namespace Pellavo.Data.Rules {
 				ok = false;
 				try
 				{
-					ok = rules.StoreData(dataset5, dataset5.ImageTable);
+					ok = rules.StoreData(targetData, targetData.ImageTable);
 					// This must run after StoreData so it captures the values the save gave the
 					// rows. Status resolution below indexes this dictionary by the row's own
 					// source image ID.
 					ExJobDataSetRules.IdMappings.FillColumnValues(mappings.ImageIds, t, t.ColImageID);
-					foreach (ExImageTableRow row10 in job.ExImageTable)
+					foreach (ExImageTableRow sourceRow in job.ExImageTable)
 					{
-						if (ShouldProcessRow(row10.ValExItemStatus, row10.ValExUpdKind, single))
+						if (ShouldProcessRow(sourceRow.ValExItemStatus, sourceRow.ValExUpdKind, single))
 						{
-							if (!single || row10.ValExItemID.Equals(singleRow.ValExItemID))
+							if (!single || sourceRow.ValExItemID.Equals(singleRow.ValExItemID))
 							{
 								// Only rows picked in the first pass are revisited, using the same
 								// filter, so rows skipped there keep their status.
-								row10.ValExItemStatus = ResolveItemStatus(ok, mappings.ImageIds[row10.ValImageID], t, Field.ToString(row10.ValExSourceRow), messages);
+								sourceRow.ValExItemStatus = ResolveItemStatus(ok, mappings.ImageIds[sourceRow.ValImageID], t, Field.ToString(sourceRow.ValExSourceRow), messages);
 							}
 						}
 					}
@@ -161,10 +161,10 @@ namespace Pellavo.Data.Rules {
 					// the exception.
 					if (single)
 					{
-						row4 = job.ExImageTable.FindByExItemID(Convert.ToInt32(singleRow.ValExItemID));
-						if (row4 != null)
+						failedRow = job.ExImageTable.FindByExItemID(Convert.ToInt32(singleRow.ValExItemID));
+						if (failedRow != null)
 						{
-							row4.ValExItemStatus = ExItemStatusType.Error;
+							failedRow.ValExItemStatus = ExItemStatusType.Error;
 						}
 					}
 					throw;
@@ -183,20 +183,20 @@ namespace Pellavo.Data.Rules {
 		{
 			CollObjectParentageTable t;
 			bool single;
-			CollectionDataSet dataset6;
-			object obj2;
+			CollectionDataSet targetData;
+			object parentId;
 			bool ok;
-			CollObjectTable table2;
-			CollObjectTableRow row2;
-			CollObjectParentageTableRow row3;
-			CollObjectParentageTableRow row4;
-			ExCollObjectParentageTableRow row5;
+			CollObjectTable parentTable;
+			CollObjectTableRow parentRow;
+			CollObjectParentageTableRow newRow;
+			CollObjectParentageTableRow updateRow;
+			ExCollObjectParentageTableRow failedRow;
 			CollectionDataSetRules rules = new CollectionDataSetRules(base.DbSettings, base.LookupDataSet);
 			
 			// Add source tables
-			dataset6 = new CollectionDataSet();
-			table2 = dataset6.CollObjectTable;
-			t = dataset6.CollObjectParentageTable;
+			targetData = new CollectionDataSet();
+			parentTable = targetData.CollObjectTable;
+			t = targetData.CollObjectParentageTable;
 			single = (singleRow != null);
 			foreach (ExCollObjectParentageTableRow row in job.ExCollObjectParentageTable)
 			{
@@ -205,40 +205,40 @@ namespace Pellavo.Data.Rules {
 					if (!single || row.ValExItemID.Equals(singleRow.ValExItemID))
 					{
 						// Each parent object is looked up once per call. A repeat ObjectID finds
-						// the row already loaded into table2.
-						row2 = ((CollObjectTableRow) table2.Rows.Find(row.ValObjectID));
-						if (row2 == null)
+						// the row already loaded into parentTable.
+						parentRow = ((CollObjectTableRow) parentTable.Rows.Find(row.ValObjectID));
+						if (parentRow == null)
 						{
-							row2 = table2.NewRow();
-							obj2 = row.ValObjectID;
+							parentRow = parentTable.NewRow();
+							parentId = row.ValObjectID;
 							// The parent is looked up under its remapped ID when it was imported
 							// earlier in this job. The source row itself keeps its original ID
 							// until the remap pass below.
-							if ((mappings.CollObjectIds != null) && mappings.CollObjectIds.Contains(obj2))
+							if ((mappings.CollObjectIds != null) && mappings.CollObjectIds.Contains(parentId))
 							{
-								obj2 = mappings.CollObjectIds[obj2];
+								parentId = mappings.CollObjectIds[parentId];
 							}
 							// A missing parent is logged, but the row still goes on to the kind
 							// checks, so one row can collect more than one message. The HasErrors
 							// check below still stops the save.
-							if (!DataTableRules.LookupData(base.DbSettings, table2, obj2, row2))
+							if (!DataTableRules.LookupData(base.DbSettings, parentTable, parentId, parentRow))
 							{
 								row.ValExItemStatus = MarkRowError(row, job.ExCollObjectParentageTable.ColObjectID, Field.ToString(row.ValExSourceRow), Resources.Ex_OBJINV, messages);
 							}
 						}
 						if (row.ValExUpdKind.Equals((int)ExUpdKindType.Add))
 						{
-							row3 = t.NewRow();
-							CopyRowValues(row, row3);
-							t.AddRow(row3);
+							newRow = t.NewRow();
+							CopyRowValues(row, newRow);
+							t.AddRow(newRow);
 						}
 						else if (row.ValExUpdKind.Equals((int)ExUpdKindType.Update))
 						{
-							row4 = t.NewRow();
-							if (DataTableRules.LookupData(base.DbSettings, t, row.ValObjectID, row4))
+							updateRow = t.NewRow();
+							if (DataTableRules.LookupData(base.DbSettings, t, row.ValObjectID, updateRow))
 							{
-								row4 = ((CollObjectParentageTableRow) t.Rows.Find(row.ValObjectID));
-								CopyRowValues(row, row4);
+								updateRow = ((CollObjectParentageTableRow) t.Rows.Find(row.ValObjectID));
+								CopyRowValues(row, updateRow);
 							}
 							else
 							{
@@ -271,11 +271,11 @@ namespace Pellavo.Data.Rules {
 			// Optional lookup of ObjectID
 			if (mappings.CollObjectIds != null)
 			{
-				foreach (CollObjectParentageTableRow row6 in t)
+				foreach (CollObjectParentageTableRow targetRow in t)
 				{
-					if ((row6.RowState != DataRowState.Deleted) & (row6.RowState != DataRowState.Detached) && mappings.CollObjectIds.Contains(row6.ValObjectID))
+					if ((targetRow.RowState != DataRowState.Deleted) & (targetRow.RowState != DataRowState.Detached) && mappings.CollObjectIds.Contains(targetRow.ValObjectID))
 					{
-						row6.ValObjectID = mappings.CollObjectIds[row6.ValObjectID];
+						targetRow.ValObjectID = mappings.CollObjectIds[targetRow.ValObjectID];
 					}
 				}
 			}
@@ -288,20 +288,20 @@ namespace Pellavo.Data.Rules {
 				ok = false;
 				try
 				{
-					ok = rules.StoreData(dataset6, dataset6.CollObjectParentageTable);
+					ok = rules.StoreData(targetData, targetData.CollObjectParentageTable);
 					ExJobDataSetRules.IdMappings.FillColumnValues(mappings.CollObjectParentageIds, t, t.ColObjectID);
-					foreach (ExCollObjectParentageTableRow row7 in job.ExCollObjectParentageTable)
+					foreach (ExCollObjectParentageTableRow sourceRow in job.ExCollObjectParentageTable)
 					{
-						if (ShouldProcessRow(row7.ValExItemStatus, row7.ValExUpdKind, single))
+						if (ShouldProcessRow(sourceRow.ValExItemStatus, sourceRow.ValExUpdKind, single))
 						{
-							if (!single || row7.ValExItemID.Equals(singleRow.ValExItemID))
+							if (!single || sourceRow.ValExItemID.Equals(singleRow.ValExItemID))
 							{
-								obj2 = row7.ValObjectID;
-								if ((mappings.CollObjectIds != null) && mappings.CollObjectIds.Contains(obj2))
+								parentId = sourceRow.ValObjectID;
+								if ((mappings.CollObjectIds != null) && mappings.CollObjectIds.Contains(parentId))
 								{
-									obj2 = mappings.CollObjectIds[obj2];
+									parentId = mappings.CollObjectIds[parentId];
 								}
-								row7.ValExItemStatus = ResolveItemStatus(ok, mappings.CollObjectParentageIds[obj2], t, Field.ToString(row7.ValExSourceRow), messages);
+								sourceRow.ValExItemStatus = ResolveItemStatus(ok, mappings.CollObjectParentageIds[parentId], t, Field.ToString(sourceRow.ValExSourceRow), messages);
 							}
 						}
 					}
@@ -310,10 +310,10 @@ namespace Pellavo.Data.Rules {
 				{
 					if (single)
 					{
-						row5 = job.ExCollObjectParentageTable.FindByExItemID(Convert.ToInt32(singleRow.ValExItemID));
-						if (row5 != null)
+						failedRow = job.ExCollObjectParentageTable.FindByExItemID(Convert.ToInt32(singleRow.ValExItemID));
+						if (failedRow != null)
 						{
-							row5.ValExItemStatus = ExItemStatusType.Error;
+							failedRow.ValExItemStatus = ExItemStatusType.Error;
 						}
 					}
 					throw;
@@ -332,20 +332,20 @@ namespace Pellavo.Data.Rules {
 		{
 			CollObjectAttrTable t;
 			bool single;
-			CollectionDataSet dataset7;
-			object obj2;
+			CollectionDataSet targetData;
+			object parentId;
 			bool ok;
-			CollObjectTable table2;
-			CollObjectTableRow row2;
-			CollObjectAttrTableRow row3;
-			CollObjectAttrTableRow row4;
-			ExCollObjectAttrTableRow row5;
+			CollObjectTable parentTable;
+			CollObjectTableRow parentRow;
+			CollObjectAttrTableRow newRow;
+			CollObjectAttrTableRow updateRow;
+			ExCollObjectAttrTableRow failedRow;
 			CollectionDataSetRules rules = new CollectionDataSetRules(base.DbSettings, base.LookupDataSet);
 			
 			// Add source tables
-			dataset7 = new CollectionDataSet();
-			table2 = dataset7.CollObjectTable;
-			t = dataset7.CollObjectAttrTable;
+			targetData = new CollectionDataSet();
+			parentTable = targetData.CollObjectTable;
+			t = targetData.CollObjectAttrTable;
 			single = (singleRow != null);
 			foreach (ExCollObjectAttrTableRow row in job.ExCollObjectAttrTable)
 			{
@@ -353,33 +353,33 @@ namespace Pellavo.Data.Rules {
 				{
 					if (!single || row.ValExItemID.Equals(singleRow.ValExItemID))
 					{
-						row2 = ((CollObjectTableRow) table2.Rows.Find(row.ValObjectID));
-						if (row2 == null)
+						parentRow = ((CollObjectTableRow) parentTable.Rows.Find(row.ValObjectID));
+						if (parentRow == null)
 						{
-							row2 = table2.NewRow();
-							obj2 = row.ValObjectID;
-							if ((mappings.CollObjectIds != null) && mappings.CollObjectIds.Contains(obj2))
+							parentRow = parentTable.NewRow();
+							parentId = row.ValObjectID;
+							if ((mappings.CollObjectIds != null) && mappings.CollObjectIds.Contains(parentId))
 							{
-								obj2 = mappings.CollObjectIds[obj2];
+								parentId = mappings.CollObjectIds[parentId];
 							}
-							if (!DataTableRules.LookupData(base.DbSettings, table2, obj2, row2))
+							if (!DataTableRules.LookupData(base.DbSettings, parentTable, parentId, parentRow))
 							{
 								row.ValExItemStatus = MarkRowError(row, job.ExCollObjectAttrTable.ColObjectID, Field.ToString(row.ValExSourceRow), Resources.Ex_OBJINV, messages);
 							}
 						}
 						if (row.ValExUpdKind.Equals((int)ExUpdKindType.Add))
 						{
-							row3 = t.NewRow();
-							CopyRowValues(row, row3);
-							t.AddRow(row3);
+							newRow = t.NewRow();
+							CopyRowValues(row, newRow);
+							t.AddRow(newRow);
 						}
 						else if (row.ValExUpdKind.Equals((int)ExUpdKindType.Update))
 						{
-							row4 = t.NewRow();
-							if (DataTableRules.LookupData(base.DbSettings, t, row.ValAttrID, row4))
+							updateRow = t.NewRow();
+							if (DataTableRules.LookupData(base.DbSettings, t, row.ValAttrID, updateRow))
 							{
-								row4 = ((CollObjectAttrTableRow) t.Rows.Find(row.ValAttrID));
-								CopyRowValues(row, row4);
+								updateRow = ((CollObjectAttrTableRow) t.Rows.Find(row.ValAttrID));
+								CopyRowValues(row, updateRow);
 							}
 							else
 							{
@@ -412,11 +412,11 @@ namespace Pellavo.Data.Rules {
 			// Optional lookup of ObjectID
 			if (mappings.CollObjectIds != null)
 			{
-				foreach (CollObjectAttrTableRow row6 in t)
+				foreach (CollObjectAttrTableRow targetRow in t)
 				{
-					if ((row6.RowState != DataRowState.Deleted) & (row6.RowState != DataRowState.Detached) && mappings.CollObjectIds.Contains(row6.ValObjectID))
+					if ((targetRow.RowState != DataRowState.Deleted) & (targetRow.RowState != DataRowState.Detached) && mappings.CollObjectIds.Contains(targetRow.ValObjectID))
 					{
-						row6.ValObjectID = mappings.CollObjectIds[row6.ValObjectID];
+						targetRow.ValObjectID = mappings.CollObjectIds[targetRow.ValObjectID];
 					}
 				}
 			}
@@ -430,15 +430,15 @@ namespace Pellavo.Data.Rules {
 				ok = false;
 				try
 				{
-					ok = rules.StoreData(dataset7, dataset7.CollObjectAttrTable);
+					ok = rules.StoreData(targetData, targetData.CollObjectAttrTable);
 					ExJobDataSetRules.IdMappings.FillColumnValues(mappings.CollObjectAttrIds, t, t.ColAttrID);
-					foreach (ExCollObjectAttrTableRow row7 in job.ExCollObjectAttrTable)
+					foreach (ExCollObjectAttrTableRow sourceRow in job.ExCollObjectAttrTable)
 					{
-						if (ShouldProcessRow(row7.ValExItemStatus, row7.ValExUpdKind, single))
+						if (ShouldProcessRow(sourceRow.ValExItemStatus, sourceRow.ValExUpdKind, single))
 						{
-							if (!single || row7.ValExItemID.Equals(singleRow.ValExItemID))
+							if (!single || sourceRow.ValExItemID.Equals(singleRow.ValExItemID))
 							{
-								row7.ValExItemStatus = ResolveItemStatus(ok, mappings.CollObjectAttrIds[row7.ValAttrID], t, Field.ToString(row7.ValExSourceRow), messages);
+								sourceRow.ValExItemStatus = ResolveItemStatus(ok, mappings.CollObjectAttrIds[sourceRow.ValAttrID], t, Field.ToString(sourceRow.ValExSourceRow), messages);
 							}
 						}
 					}
@@ -447,10 +447,10 @@ namespace Pellavo.Data.Rules {
 				{
 					if (single)
 					{
-						row5 = job.ExCollObjectAttrTable.FindByExItemID(Convert.ToInt32(singleRow.ValExItemID));
-						if (row5 != null)
+						failedRow = job.ExCollObjectAttrTable.FindByExItemID(Convert.ToInt32(singleRow.ValExItemID));
+						if (failedRow != null)
 						{
-							row5.ValExItemStatus = ExItemStatusType.Error;
+							failedRow.ValExItemStatus = ExItemStatusType.Error;
 						}
 					}
 					throw;
@@ -469,20 +469,20 @@ namespace Pellavo.Data.Rules {
 		{
 			CollItemAttrTable t;
 			bool single;
-			CollectionDataSet dataset8;
-			object obj2;
+			CollectionDataSet targetData;
+			object parentId;
 			bool ok;
-			CollItemTable table2;
-			CollItemTableRow row2;
-			CollItemAttrTableRow row3;
-			CollItemAttrTableRow row4;
-			ExCollItemAttrTableRow row5;
+			CollItemTable parentTable;
+			CollItemTableRow parentRow;
+			CollItemAttrTableRow newRow;
+			CollItemAttrTableRow updateRow;
+			ExCollItemAttrTableRow failedRow;
 			CollectionDataSetRules rules = new CollectionDataSetRules(base.DbSettings, base.LookupDataSet);
 			
 			// Add source tables
-			dataset8 = new CollectionDataSet();
-			table2 = dataset8.CollItemTable;
-			t = dataset8.CollItemAttrTable;
+			targetData = new CollectionDataSet();
+			parentTable = targetData.CollItemTable;
+			t = targetData.CollItemAttrTable;
 			single = (singleRow != null);
 			foreach (ExCollItemAttrTableRow row in job.ExCollItemAttrTable)
 			{
@@ -490,35 +490,35 @@ namespace Pellavo.Data.Rules {
 				{
 					if (!single || row.ValExItemID.Equals(singleRow.ValExItemID))
 					{
-						row2 = ((CollItemTableRow) table2.Rows.Find(row.ValItemID));
-						if (row2 == null)
+						parentRow = ((CollItemTableRow) parentTable.Rows.Find(row.ValItemID));
+						if (parentRow == null)
 						{
-							row2 = table2.NewRow();
-							obj2 = row.ValItemID;
+							parentRow = parentTable.NewRow();
+							parentId = row.ValItemID;
 							// The ItemID mapping from an earlier step is used so items created in
 							// this job are found.
-							if ((mappings.CollItemIds != null) && mappings.CollItemIds.Contains(obj2))
+							if ((mappings.CollItemIds != null) && mappings.CollItemIds.Contains(parentId))
 							{
-								obj2 = mappings.CollItemIds[obj2];
+								parentId = mappings.CollItemIds[parentId];
 							}
-							if (!DataTableRules.LookupData(base.DbSettings, table2, obj2, row2))
+							if (!DataTableRules.LookupData(base.DbSettings, parentTable, parentId, parentRow))
 							{
 								row.ValExItemStatus = MarkRowError(row, job.ExCollItemAttrTable.ColItemID, Field.ToString(row.ValExSourceRow), Resources.Ex_ITEMINV, messages);
 							}
 						}
 						if (row.ValExUpdKind.Equals((int)ExUpdKindType.Add))
 						{
-							row3 = t.NewRow();
-							CopyRowValues(row, row3);
-							t.AddRow(row3);
+							newRow = t.NewRow();
+							CopyRowValues(row, newRow);
+							t.AddRow(newRow);
 						}
 						else if (row.ValExUpdKind.Equals((int)ExUpdKindType.Update))
 						{
-							row4 = t.NewRow();
-							if (DataTableRules.LookupData(base.DbSettings, t, row.ValAttrID, row4))
+							updateRow = t.NewRow();
+							if (DataTableRules.LookupData(base.DbSettings, t, row.ValAttrID, updateRow))
 							{
-								row4 = ((CollItemAttrTableRow) t.Rows.Find(row.ValAttrID));
-								CopyRowValues(row, row4);
+								updateRow = ((CollItemAttrTableRow) t.Rows.Find(row.ValAttrID));
+								CopyRowValues(row, updateRow);
 							}
 							else
 							{
@@ -551,11 +551,11 @@ namespace Pellavo.Data.Rules {
 			// Optional lookup of ItemID
 			if (mappings.CollItemIds != null)
 			{
-				foreach (CollItemAttrTableRow row6 in t)
+				foreach (CollItemAttrTableRow targetRow in t)
 				{
-					if ((row6.RowState != DataRowState.Deleted) & (row6.RowState != DataRowState.Detached) && mappings.CollItemIds.Contains(row6.ValItemID))
+					if ((targetRow.RowState != DataRowState.Deleted) & (targetRow.RowState != DataRowState.Detached) && mappings.CollItemIds.Contains(targetRow.ValItemID))
 					{
-						row6.ValItemID = mappings.CollItemIds[row6.ValItemID];
+						targetRow.ValItemID = mappings.CollItemIds[targetRow.ValItemID];
 					}
 				}
 			}
@@ -567,15 +567,15 @@ namespace Pellavo.Data.Rules {
 				ok = false;
 				try
 				{
-					ok = rules.StoreData(dataset8, dataset8.CollItemAttrTable);
+					ok = rules.StoreData(targetData, targetData.CollItemAttrTable);
 					ExJobDataSetRules.IdMappings.FillColumnValues(mappings.CollItemAttrIds, t, t.ColAttrID);
-					foreach (ExCollItemAttrTableRow row7 in job.ExCollItemAttrTable)
+					foreach (ExCollItemAttrTableRow sourceRow in job.ExCollItemAttrTable)
 					{
-						if (ShouldProcessRow(row7.ValExItemStatus, row7.ValExUpdKind, single))
+						if (ShouldProcessRow(sourceRow.ValExItemStatus, sourceRow.ValExUpdKind, single))
 						{
-							if (!single || row7.ValExItemID.Equals(singleRow.ValExItemID))
+							if (!single || sourceRow.ValExItemID.Equals(singleRow.ValExItemID))
 							{
-								row7.ValExItemStatus = ResolveItemStatus(ok, mappings.CollItemAttrIds[row7.ValAttrID], t, Field.ToString(row7.ValExSourceRow), messages);
+								sourceRow.ValExItemStatus = ResolveItemStatus(ok, mappings.CollItemAttrIds[sourceRow.ValAttrID], t, Field.ToString(sourceRow.ValExSourceRow), messages);
 							}
 						}
 					}
@@ -584,10 +584,10 @@ namespace Pellavo.Data.Rules {
 				{
 					if (single)
 					{
-						row5 = job.ExCollItemAttrTable.FindByExItemID(Convert.ToInt32(singleRow.ValExItemID));
-						if (row5 != null)
+						failedRow = job.ExCollItemAttrTable.FindByExItemID(Convert.ToInt32(singleRow.ValExItemID));
+						if (failedRow != null)
 						{
-							row5.ValExItemStatus = ExItemStatusType.Error;
+							failedRow.ValExItemStatus = ExItemStatusType.Error;
 						}
 					}
 					throw;
@@ -606,20 +606,20 @@ namespace Pellavo.Data.Rules {
 		{
 			TaxonAttrTable t;
 			bool single;
-			TaxonDataSet dataset9;
-			object obj2;
+			TaxonDataSet targetData;
+			object parentId;
 			bool ok;
-			TaxonTable table2;
-			TaxonTableRow row2;
-			TaxonAttrTableRow row3;
-			TaxonAttrTableRow row4;
-			ExTaxonAttrTableRow row5;
+			TaxonTable parentTable;
+			TaxonTableRow parentRow;
+			TaxonAttrTableRow newRow;
+			TaxonAttrTableRow updateRow;
+			ExTaxonAttrTableRow failedRow;
 			TaxonDataSetRules rules = new TaxonDataSetRules(base.DbSettings, base.LookupDataSet);
 			
 			// Add source tables
-			dataset9 = new TaxonDataSet();
-			table2 = dataset9.TaxonTable;
-			t = dataset9.TaxonAttrTable;
+			targetData = new TaxonDataSet();
+			parentTable = targetData.TaxonTable;
+			t = targetData.TaxonAttrTable;
 			single = (singleRow != null);
 			foreach (ExTaxonAttrTableRow row in job.ExTaxonAttrTable)
 			{
@@ -627,35 +627,35 @@ namespace Pellavo.Data.Rules {
 				{
 					if (!single || row.ValExItemID.Equals(singleRow.ValExItemID))
 					{
-						row2 = ((TaxonTableRow) table2.Rows.Find(row.ValTaxonID));
-						if (row2 == null)
+						parentRow = ((TaxonTableRow) parentTable.Rows.Find(row.ValTaxonID));
+						if (parentRow == null)
 						{
-							row2 = table2.NewRow();
-							obj2 = row.ValTaxonID;
+							parentRow = parentTable.NewRow();
+							parentId = row.ValTaxonID;
 							// Taxa imported earlier in this job are looked up under their mapped
 							// ID.
-							if ((mappings.TaxonIds != null) && mappings.TaxonIds.Contains(obj2))
+							if ((mappings.TaxonIds != null) && mappings.TaxonIds.Contains(parentId))
 							{
-								obj2 = mappings.TaxonIds[obj2];
+								parentId = mappings.TaxonIds[parentId];
 							}
-							if (!DataTableRules.LookupData(base.DbSettings, table2, obj2, row2))
+							if (!DataTableRules.LookupData(base.DbSettings, parentTable, parentId, parentRow))
 							{
 								row.ValExItemStatus = MarkRowError(row, job.ExTaxonAttrTable.ColTaxonID, Field.ToString(row.ValExSourceRow), Resources.Ex_TAXONINV, messages);
 							}
 						}
 						if (row.ValExUpdKind.Equals((int)ExUpdKindType.Add))
 						{
-							row3 = t.NewRow();
-							CopyRowValues(row, row3);
-							t.AddRow(row3);
+							newRow = t.NewRow();
+							CopyRowValues(row, newRow);
+							t.AddRow(newRow);
 						}
 						else if (row.ValExUpdKind.Equals((int)ExUpdKindType.Update))
 						{
-							row4 = t.NewRow();
-							if (DataTableRules.LookupData(base.DbSettings, t, row.ValAttrID, row4))
+							updateRow = t.NewRow();
+							if (DataTableRules.LookupData(base.DbSettings, t, row.ValAttrID, updateRow))
 							{
-								row4 = ((TaxonAttrTableRow) t.Rows.Find(row.ValAttrID));
-								CopyRowValues(row, row4);
+								updateRow = ((TaxonAttrTableRow) t.Rows.Find(row.ValAttrID));
+								CopyRowValues(row, updateRow);
 							}
 							else
 							{
@@ -688,11 +688,11 @@ namespace Pellavo.Data.Rules {
 			// Optional lookup of TaxonID
 			if (mappings.TaxonIds != null)
 			{
-				foreach (TaxonAttrTableRow row6 in t)
+				foreach (TaxonAttrTableRow targetRow in t)
 				{
-					if ((row6.RowState != DataRowState.Deleted) & (row6.RowState != DataRowState.Detached) && mappings.TaxonIds.Contains(row6.ValTaxonID))
+					if ((targetRow.RowState != DataRowState.Deleted) & (targetRow.RowState != DataRowState.Detached) && mappings.TaxonIds.Contains(targetRow.ValTaxonID))
 					{
-						row6.ValTaxonID = mappings.TaxonIds[row6.ValTaxonID];
+						targetRow.ValTaxonID = mappings.TaxonIds[targetRow.ValTaxonID];
 					}
 				}
 			}
@@ -706,15 +706,15 @@ namespace Pellavo.Data.Rules {
 				ok = false;
 				try
 				{
-					ok = rules.StoreData(dataset9, dataset9.TaxonAttrTable);
+					ok = rules.StoreData(targetData, targetData.TaxonAttrTable);
 					ExJobDataSetRules.IdMappings.FillColumnValues(mappings.TaxonAttrIds, t, t.ColAttrID);
-					foreach (ExTaxonAttrTableRow row7 in job.ExTaxonAttrTable)
+					foreach (ExTaxonAttrTableRow sourceRow in job.ExTaxonAttrTable)
 					{
-						if (ShouldProcessRow(row7.ValExItemStatus, row7.ValExUpdKind, single))
+						if (ShouldProcessRow(sourceRow.ValExItemStatus, sourceRow.ValExUpdKind, single))
 						{
-							if (!single || row7.ValExItemID.Equals(singleRow.ValExItemID))
+							if (!single || sourceRow.ValExItemID.Equals(singleRow.ValExItemID))
 							{
-								row7.ValExItemStatus = ResolveItemStatus(ok, mappings.TaxonAttrIds[row7.ValAttrID], t, Field.ToString(row7.ValExSourceRow), messages);
+								sourceRow.ValExItemStatus = ResolveItemStatus(ok, mappings.TaxonAttrIds[sourceRow.ValAttrID], t, Field.ToString(sourceRow.ValExSourceRow), messages);
 							}
 						}
 					}
@@ -723,10 +723,10 @@ namespace Pellavo.Data.Rules {
 				{
 					if (single)
 					{
-						row5 = job.ExTaxonAttrTable.FindByExItemID(Convert.ToInt32(singleRow.ValExItemID));
-						if (row5 != null)
+						failedRow = job.ExTaxonAttrTable.FindByExItemID(Convert.ToInt32(singleRow.ValExItemID));
+						if (failedRow != null)
 						{
-							row5.ValExItemStatus = ExItemStatusType.Error;
+							failedRow.ValExItemStatus = ExItemStatusType.Error;
 						}
 					}
 					throw;
