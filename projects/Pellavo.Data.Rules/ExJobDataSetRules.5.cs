@@ -63,26 +63,26 @@ namespace Pellavo.Data.Rules {
 				    
                     // Insert rows are built from scratch in the result table. No database row is
                     // read for them.
-                    CollObjectExtRelationTableRow rowPhReferenceTableRow = rtD.NewRow();
+                    CollObjectExtRelationTableRow targetRow = rtD.NewRow();
 
 					// We have to instantiate a new row explicitly to get correct content in all columns.
-                    CopyRowValues(drCurrent, rowPhReferenceTableRow);
+                    CopyRowValues(drCurrent, targetRow);
 
-					rtD.AddRow(rowPhReferenceTableRow);
+					rtD.AddRow(targetRow);
                 
                 }
 				else if (drCurrent.ValExUpdKind.Equals((int)ExUpdKindType.Update)) {
 				    
-                    CollObjectExtRelationTableRow rowPhReferenceTableRow = rtD.NewRow();
+                    CollObjectExtRelationTableRow targetRow = rtD.NewRow();
 
 					// Check the database to see if the object, extra column exits for this language
-					if(DataTableRules.LookupData(base.DbSettings, rtD, drCurrent.ValCollObjectExtRelationID, rowPhReferenceTableRow)) {
+					if(DataTableRules.LookupData(base.DbSettings, rtD, drCurrent.ValCollObjectExtRelationID, targetRow)) {
 						
 						// Create the row, the row will be automatically appended to the table by the table's 
 						// NewRow method. Identify row by by the strongly typed keys.
-                        rowPhReferenceTableRow = (CollObjectExtRelationTableRow) rtD.Rows.Find(drCurrent.ValCollObjectExtRelationID);
+                        targetRow = (CollObjectExtRelationTableRow) rtD.Rows.Find(drCurrent.ValCollObjectExtRelationID);
 
-                        CopyRowValues(drCurrent, rowPhReferenceTableRow);
+                        CopyRowValues(drCurrent, targetRow);
                     
                     }
 					else // Not found.
@@ -262,13 +262,13 @@ namespace Pellavo.Data.Rules {
 
 				if (drCurrent.ValExUpdKind.Equals((int)ExUpdKindType.Add)) {
                     
-                    DetHistoryTableRow rowPhReferenceTableRow = rtD.NewRow();
+                    DetHistoryTableRow targetRow = rtD.NewRow();
 
 					// Each history row is copied into a fresh result row. Nothing is read from the
 					// database for it.
-					CopyRowValues(drCurrent, rowPhReferenceTableRow);
+					CopyRowValues(drCurrent, targetRow);
 
-					rtD.AddRow(rowPhReferenceTableRow);
+					rtD.AddRow(targetRow);
                 
                 }
                 else {
@@ -387,10 +387,10 @@ namespace Pellavo.Data.Rules {
 					continue;
 
 				if (drCurrent.ValExUpdKind.Equals((int)ExUpdKindType.Add)) {
-					ExtContactTableRow rowPhReferenceTableRow = rtD.NewRow();
+					ExtContactTableRow targetRow = rtD.NewRow();
 					// We have to instantiate a new row explicitly to get correct content in all columns.
-					CopyRowValues(drCurrent, rowPhReferenceTableRow);
-					rtD.AddRow(rowPhReferenceTableRow);
+					CopyRowValues(drCurrent, targetRow);
+					rtD.AddRow(targetRow);
 					// Empty entries are dropped, so "A||B|" gives two roles, A and B. An empty
 					// list adds no role rows.
 					string[] roles = Field.ToString(drCurrent.ValContactTypeIDs).Split(new char[] {'|'}, StringSplitOptions.RemoveEmptyEntries);
@@ -399,19 +399,19 @@ namespace Pellavo.Data.Rules {
 						ExtContactRoleTableRow rowRole = rtRole.NewRow();
 						// The role takes the contact id from the copied result row, so both rows
 						// carry the same key.
-						rowRole.ValContactID = rowPhReferenceTableRow.ValContactID;
+						rowRole.ValContactID = targetRow.ValContactID;
 						rowRole.ValContTypeID = role;
 						rtRole.AddRow(rowRole);
 					}
 				}
 				else if (drCurrent.ValExUpdKind.Equals((int)ExUpdKindType.Update)) {
-					ExtContactTableRow rowPhReferenceTableRow = rtD.NewRow();
+					ExtContactTableRow targetRow = rtD.NewRow();
 					// Check the database to see if the object, extra column exits for this language
-					if(DataTableRules.LookupData(base.DbSettings, rtD,drCurrent.ValContactID,rowPhReferenceTableRow)) {
+					if(DataTableRules.LookupData(base.DbSettings, rtD,drCurrent.ValContactID,targetRow)) {
 						// Create the row, the row will be automatically appended to the table by the table's 
 						// NewRow method. Identify row by by the strongly typed keys.
-						rowPhReferenceTableRow = (ExtContactTableRow) rtD.Rows.Find(drCurrent.ValContactID);
-						CopyRowValues(drCurrent, rowPhReferenceTableRow);
+						targetRow = (ExtContactTableRow) rtD.Rows.Find(drCurrent.ValContactID);
+						CopyRowValues(drCurrent, targetRow);
 
 						string[] roles = Field.ToString(drCurrent.ValContactTypeIDs).Split(new char[] {'|'}, StringSplitOptions.RemoveEmptyEntries);
 
@@ -424,7 +424,7 @@ namespace Pellavo.Data.Rules {
 								// reflects only the role being checked.
 								newRoleTable.Clear();
 								ExtContactRoleTableRow rowRole = newRoleTable.NewRow();
-								rowRole.ValContactID = rowPhReferenceTableRow.ValContactID;
+								rowRole.ValContactID = targetRow.ValContactID;
 								rowRole.ValContTypeID = role;
 								SeekDataDirect(base.DbSettings, newRoleTable, rowRole, null);
 								// A row is added only when this contact and role pair is not yet
@@ -432,7 +432,7 @@ namespace Pellavo.Data.Rules {
 								if (newRoleTable.Count == 0)
 								{
 									ExtContactRoleTableRow rowRole2 = rtRole.NewRow();
-									rowRole2.ValContactID = rowPhReferenceTableRow.ValContactID;
+									rowRole2.ValContactID = targetRow.ValContactID;
 									rowRole2.ValContTypeID = role;
 									rtRole.AddRow(rowRole2);
 								}
