@@ -175,7 +175,7 @@ namespace Pellavo.Data.Rules {
       object key;
 
       var ads = new Common.EventDataSet();
-      var arow = ads.CollEventTable;
+      var parentTable = ads.CollEventTable;
       var at = ads.CollEventEntryTable;
       var single = itemRow != null;
 
@@ -184,11 +184,11 @@ namespace Pellavo.Data.Rules {
           if (!single || row.ValExItemID.Equals(itemRow.ValExItemID)) {
             // Reuse a parent already loaded into the local table; only query the database when it
             // is not yet present.
-            var rowArow = (
+            var parentRow = (
               CollEventTableRow
-            )arow.Rows.Find(row.ValEventID);
-            if (rowArow == null) {
-              rowArow = arow.NewRow();
+            )parentTable.Rows.Find(row.ValEventID);
+            if (parentRow == null) {
+              parentRow = parentTable.NewRow();
               key = row.ValEventID;
               // The staged EventID may refer to an event inserted earlier in this job; use the
               // identity it received, if any, when checking that the parent exists.
@@ -197,7 +197,7 @@ namespace Pellavo.Data.Rules {
               }
               // A missing parent marks the row in error but does not stop it from being queued
               // below; the HasErrors check after the loop then aborts before anything is stored.
-              if (!DataTableRules.LookupData(DbSettings, arow, key, rowArow)) {
+              if (!DataTableRules.LookupData(DbSettings, parentTable, key, parentRow)) {
                 row.ValExItemStatus = MarkRowError(row,
                   ds.ExCollEventEntryTable.ColEventID,
                   Field.ToString(row.ValExSourceRow),
@@ -335,24 +335,24 @@ namespace Pellavo.Data.Rules {
       object key;
 
       var ads = new Common.InspectionDataSet();
-      var arow = ads.CollEventTable;
+      var parentTable = ads.CollEventTable;
       var at = ads.CollInspTable;
       var single = itemRow != null;
 
       foreach (ExCollInspTableRow row in ds.ExCollInspTable) {
         if (ShouldProcessRow(row.ValExItemStatus, row.ValExUpdKind, single)) {
           if (!single || row.ValExItemID.Equals(itemRow.ValExItemID)) {
-            var rowArow = (
+            var parentRow = (
               CollEventTableRow
-            )arow.Rows.Find(row.ValEventID);
-            if (rowArow == null) {
-              rowArow = arow.NewRow();
+            )parentTable.Rows.Find(row.ValEventID);
+            if (parentRow == null) {
+              parentRow = parentTable.NewRow();
               key = row.ValEventID;
               // Parent events inserted earlier in this job are looked up by their new identity.
               if (state.CollEventIds != null && state.CollEventIds.Contains(key)) {
                 key = state.CollEventIds[key];
               }
-              if (!DataTableRules.LookupData(DbSettings, arow, key, rowArow)) {
+              if (!DataTableRules.LookupData(DbSettings, parentTable, key, parentRow)) {
                 row.ValExItemStatus = MarkRowError(row,
                   ds.ExCollInspTable.ColEventID,
                   Field.ToString(row.ValExSourceRow),
@@ -485,23 +485,23 @@ namespace Pellavo.Data.Rules {
       object key;
 
       var ads = new Common.ObservationDataSet();
-      var arow = ads.CollEventTable;
+      var parentTable = ads.CollEventTable;
       var at = ads.CollObsTable;
       var single = itemRow != null;
 
       foreach (ExCollObsTableRow row in ds.ExCollObsTable) {
         if (ShouldProcessRow(row.ValExItemStatus, row.ValExUpdKind, single)) {
           if (!single || row.ValExItemID.Equals(itemRow.ValExItemID)) {
-            var rowArow = (
+            var parentRow = (
               CollEventTableRow
-            )arow.Rows.Find(row.ValEventID);
-            if (rowArow == null) {
-              rowArow = arow.NewRow();
+            )parentTable.Rows.Find(row.ValEventID);
+            if (parentRow == null) {
+              parentRow = parentTable.NewRow();
               key = row.ValEventID;
               if (state.CollEventIds != null && state.CollEventIds.Contains(key)) {
                 key = state.CollEventIds[key];
               }
-              if (!DataTableRules.LookupData(DbSettings, arow, key, rowArow)) {
+              if (!DataTableRules.LookupData(DbSettings, parentTable, key, parentRow)) {
                 row.ValExItemStatus = MarkRowError(row,
                   ds.ExCollObsTable.ColEventID,
                   Field.ToString(row.ValExSourceRow),
@@ -797,22 +797,22 @@ namespace Pellavo.Data.Rules {
       var linked = false;
 
       var ads = new Common.CollectionDataSet();
-      var arow = ads.CollObjectTable;
+      var parentTable = ads.CollObjectTable;
       var at = ads.CollObjectPermitTable;
       var single = itemRow != null;
 
       foreach (ExCollObjectPermitTableRow row in ds.ExCollObjectPermitTable) {
         if (ShouldProcessRow(row.ValExItemStatus, row.ValExUpdKind, single)) {
           if (!single || row.ValExItemID.Equals(itemRow.ValExItemID)) {
-            var rowArow = (
+            var parentRow = (
               CollObjectTableRow
-            )arow.Rows.Find(row.ValObjectID);
-            if (rowArow == null) {
-              rowArow = arow.NewRow();
+            )parentTable.Rows.Find(row.ValObjectID);
+            if (parentRow == null) {
+              parentRow = parentTable.NewRow();
               object key = row.ValObjectID;
               // The object must already exist in the database; objects have no mapping from this
               // job.
-              if (!DataTableRules.LookupData(DbSettings, arow, key, rowArow)) {
+              if (!DataTableRules.LookupData(DbSettings, parentTable, key, parentRow)) {
                 row.ValExItemStatus = MarkRowError(row,
                   ds.ExCollObjectPermitTable.ColObjectID,
                   Field.ToString(row.ValExSourceRow),
