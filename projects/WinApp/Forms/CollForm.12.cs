@@ -209,7 +209,7 @@ namespace WinApp.Forms
 			multiUpdateForm.titleLabel.Text = string.Format(titleFormat, trackedObjects.Count);
 			// ShowDialog blocks until the popup closes, so isStored is read only after the user
 			// has finished.
-			multiUpdateForm.ShowAsPopup2(this);
+			multiUpdateForm.ShowAsMultiUpdatePopup(this);
 			
 			// Upon OK, make the grid source reload data.
 			if(multiUpdateForm.isStored)
@@ -221,7 +221,7 @@ namespace WinApp.Forms
 		/// <summary>
 		/// Initiates this form for a modal display for to update multiple objects.
 		/// </summary>
-		void ShowAsPopup2(IWin32Window owner)
+		void ShowAsMultiUpdatePopup(IWin32Window owner)
 		{
 			// isStored is reset on each show, so a store from an earlier popup never triggers a
 			// reload.
@@ -744,7 +744,7 @@ namespace WinApp.Forms
 
 		#endregion
 
-		void OnPasteKeyDown2(object sender, KeyEventArgs e)
+		void OnImagePasteKeyDown(object sender, KeyEventArgs e)
 		{
 			// Both Alt+V and Ctrl+V paste an image from the clipboard.
 			if(e.Modifiers == Keys.Alt || e.Modifiers == Keys.Control)

@@ -66,7 +66,7 @@ namespace WinApp.Forms
 		/// coordinate, place and label rows each get their own rules. Rows of other fields are left
 		/// unchanged.
 		/// </summary>
-		private void ConfigureRowCellEditor2(object sender, DevExpress.XtraVerticalGrid.Events.GetCustomRowCellEditEventArgs e)
+		private void ConfigureItemRowCellEditor(object sender, DevExpress.XtraVerticalGrid.Events.GetCustomRowCellEditEventArgs e)
 		{
 			RepositoryItemButtonEdit buttonEdit;
 			CollItemTableRow labelItemRow;

@@ -204,7 +204,7 @@ namespace WinApp.Forms
             // images
             this.imageGridControl.DragEnter += new System.Windows.Forms.DragEventHandler(this.OnImageDragEnter);
             this.imageGridControl.DragDrop += new System.Windows.Forms.DragEventHandler(this.OnImageFilesDropped);
-            this.imageGridControl.KeyDown += new System.Windows.Forms.KeyEventHandler(this.OnPasteKeyDown2);
+            this.imageGridControl.KeyDown += new System.Windows.Forms.KeyEventHandler(this.OnImagePasteKeyDown);
             this.imageCardView.KeyDown += new System.Windows.Forms.KeyEventHandler(Caltevan.XtraEditors.XtraGrid.HandleTabs);
             this.imageCardView.ShownEditor += new EventHandler(this.OnImageColumnEditChanged);
             this.imageCardView.FocusedRowChanged += new FocusedRowChangedEventHandler(this.OnFocusedImageRowChanged);
@@ -271,7 +271,7 @@ namespace WinApp.Forms
 
             // item
             this.itemGrid2.ShownEditor += new EventHandler(Caltevan.XtraEditors.XtraVerticalGrid.SetGridEditorMaxlength);
-            itemGrid2.CustomRecordCellEdit += new DevExpress.XtraVerticalGrid.Events.GetCustomRowCellEditEventHandler(this.ConfigureRowCellEditor2);
+            itemGrid2.CustomRecordCellEdit += new DevExpress.XtraVerticalGrid.Events.GetCustomRowCellEditEventHandler(this.ConfigureItemRowCellEditor);
 
             // data tables
             collectionData.CollObjectTable.ColumnChanged += new System.Data.DataColumnChangeEventHandler(this.OnDataColumnChanged);
