@@ -172,7 +172,7 @@ namespace WinApp.Forms
     private void DeleteGridRow(ColumnView view)
     {
       DataRow dataRow = XtraGrid.GetFocusedGridRow(view);
-      ((Control)view.GridControl).Focus();
+      view.GridControl.Focus();
 
       if (dataRow == null)
         return;
@@ -396,7 +396,7 @@ namespace WinApp.Forms
     private void AddItemNode(int level)
     {
       //validate input
-      ((Control)itemTree).Focus();
+      itemTree.Focus();
 
       Pellavo.Data.Common.CollItemTableRow newRow, firstRow = null;
       int nextID = 0;
@@ -480,7 +480,7 @@ namespace WinApp.Forms
     void CopyItemNode()
     {
       //validate input
-      ((Control)itemTree).Focus();
+      itemTree.Focus();
 
       Pellavo.Data.Common.CollItemTableRow row, newRow;
       int nextID = 0;
@@ -553,7 +553,7 @@ namespace WinApp.Forms
       if (node == null)
         return;
 
-      ((Control)itemTree).Focus();
+      itemTree.Focus();
 
       // Only leaf nodes can be deleted. A node with children is left alone, so no sub-item is left
       // with a main ID that points at a missing root.
@@ -606,7 +606,7 @@ namespace WinApp.Forms
       if (node == null)
         return;
 
-      ((Control)itemTree).Focus();
+      itemTree.Focus();
 
       Pellavo.Data.Rules.CollItemTableRules.UndoHistory(
         (Pellavo.Data.Common.CollItemTableRow)((DataRowView)itemTree.GetDataRecordByNode(node)).Row);

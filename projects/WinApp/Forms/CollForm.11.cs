@@ -145,7 +145,7 @@ namespace WinApp.Forms
                     Caltevan.Data.Rules.DataTableRules.LookupData(Rules.DbConfig.DbSettings, codeData.ItemStatusTable, e.ValStatusID, statusRow);
                     // The boxed value is compared with an int 1. It matches only when the stored
                     // value is an Int32 equal to 1.
-                    if (((object)statusRow.ValStatusContext).Equals(1))
+                    if (statusRow.ValStatusContext.Equals(1))
                         stat = true;
                 }
             }

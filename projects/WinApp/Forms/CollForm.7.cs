@@ -367,7 +367,7 @@ namespace WinApp.Forms
 					itemTree.CollapseAll();
 
 				// A DBNull object ID in the first row means the lookup found no object.
-				if ((object)collectionData.CollObjectTable[0].ValObjectID == Convert.DBNull)
+				if (collectionData.CollObjectTable[0].ValObjectID == Convert.DBNull)
 					ShowMessage(PanelMessageType.Information, Strings.SEEKNOTFOUND);
 				else
 					ShowMessage();

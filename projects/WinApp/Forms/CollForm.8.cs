@@ -33,7 +33,7 @@ namespace WinApp.Forms
             try
             {
                 // save all data
-                object[] collData = ((DataRow)collectionData.CollObjectTable[0]).ItemArray;
+                object[] collData = collectionData.CollObjectTable[0].ItemArray;
                 object[] itemData = null;
                 {
                     if (collectionData.CollItemTable.Count > 0)
@@ -50,7 +50,7 @@ namespace WinApp.Forms
                             if (Field.HasValue(row.ValItemID) &&
                                   Convert.ToInt32(row.ValItemID) > 0 && row.ValItemID.Equals(row.ValItemIDMain))
                             {
-                                itemData[itemCount] = ((DataRow)row).ItemArray;
+                                itemData[itemCount] = row.ItemArray;
                                 itemCount++;
                             }
                         }
@@ -72,7 +72,7 @@ namespace WinApp.Forms
                                 // object ID) are copied.
                                 if (Field.HasValue(row.ValObjectID) && Convert.ToInt32(row.ValObjectID) > 0)
                                 {
-                                    attrData[attrCount] = ((DataRow)row).ItemArray;
+                                    attrData[attrCount] = row.ItemArray;
                                     attrCount++;
                                 }
                             }
@@ -100,7 +100,7 @@ namespace WinApp.Forms
                         ShowImageAtRow(-1);
                         tabControl.SelectedTabPage = objectTab;
                         CollObjectTableRow objectRow = collectionData.CollObjectTable[0];
-                        ((DataRow)objectRow).ItemArray = collData;
+                        objectRow.ItemArray = collData;
                         objectRow.ValObjectID = DBNull.Value;
                         objectRow.ValAccNo = DBNull.Value;
                         objectRow.ValAccNoFull = DBNull.Value;
@@ -130,7 +130,7 @@ namespace WinApp.Forms
                                         // the same negative value.
                                         itemCount--;
                                         CollItemTableRow row = collectionData.CollItemTable.NewRow();
-                                        ((DataRow)row).ItemArray = arr as object[];
+                                        row.ItemArray = arr;
                                         row.ValItemID = itemCount;
                                         row.ValItemIDMain = itemCount;
                                         row.ValObjectID = DBNull.Value;
@@ -167,7 +167,7 @@ namespace WinApp.Forms
                                             // to the new object when it is saved.
                                             attrCount--;
                                             CollObjectAttrTableRow row = this.collectionData.CollObjectAttrTable.NewRow();
-                                            ((DataRow)row).ItemArray = arr as object[];
+                                            row.ItemArray = arr;
                                             row.ValAttrID = attrCount;
                                             row.ValObjectID = DBNull.Value;
                                             row.ValModInit = DBNull.Value;

@@ -758,8 +758,8 @@ namespace WinApp.Forms
                     lke.Properties.UnLockEvents();
                 }
             }
-            rwOwner.ValTaxonID = rwTaxon != null ? rwTaxon.ValTaxonID : (object)DBNull.Value;
-            rwOwner.ValDetNameID = rwTaxon != null ? rwTaxon.ValNameID : (object)DBNull.Value;
+            rwOwner.ValTaxonID = rwTaxon != null ? rwTaxon.ValTaxonID : DBNull.Value;
+            rwOwner.ValDetNameID = rwTaxon != null ? rwTaxon.ValNameID : DBNull.Value;
             rwOwner.ValDetPerson = DBNull.Value;
             rwOwner.ValDetDate = DBNull.Value;
             rwOwner.ValDetLevelID = DBNull.Value;
@@ -767,7 +767,7 @@ namespace WinApp.Forms
             rwOwner.ValDetComment = DBNull.Value;
             // The restriction combo follows the taxon's own restriction, or is cleared when there
             // is no taxon.
-            restrictComboBox.EditValue = rwTaxon != null ? rwTaxon.ValRestrictID : (object)DBNull.Value;
+            restrictComboBox.EditValue = rwTaxon != null ? rwTaxon.ValRestrictID : DBNull.Value;
         }
 
         /// <summary>
@@ -779,7 +779,7 @@ namespace WinApp.Forms
             var rwOwner = CurrentRow() as CollObjectTableRow;
             if (lke == null || rwOwner == null) { return; }
             if (lke.EditValue != null && (lke.EditValue).Equals(rwOwner.ValDetTypeID)) { return; }
-            rwOwner.ValDetTypeID = lke.EditValue != null ? lke.EditValue : (object)DBNull.Value;
+            rwOwner.ValDetTypeID = lke.EditValue != null ? lke.EditValue : DBNull.Value;
             rwOwner.ValDetPerson = DBNull.Value;
             rwOwner.ValDetDate = DBNull.Value;
             rwOwner.ValDetLevelID = DBNull.Value;

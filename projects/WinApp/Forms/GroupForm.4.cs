@@ -158,9 +158,8 @@ namespace WinApp.Forms
                     // this menu.
                     if (!input.Contains("TW10") && !input.Contains("LMG01"))
                     {
-                        // Cast to object so the comparison works on boxed values; the same type on
-                        // consecutive rows adds no separator.
-                        if (!((object) row.ValWebLinkType).Equals(nullID))
+                        // The same type on consecutive rows adds no separator.
+                        if (!row.ValWebLinkType.Equals(nullID))
                         {
                             strip.Items.Add(new ToolStripSeparator());
                             nullID = row.ValWebLinkType;

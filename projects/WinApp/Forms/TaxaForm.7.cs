@@ -150,10 +150,10 @@ namespace WinApp.Forms
                 TaxonDocTableRow dh = rw.Table.NewRow();
                 dh.ValTaxonDocID = rw.ValTaxonDocID;
                 TaxonDocTableRules.GetDocument(DbConfig.DbSettings, dh);
-                docContent = (byte[])(object)dh.ValDocContent;
+                docContent = (byte[])dh.ValDocContent;
             }
             else
-                docContent = (byte[])(object)rw.ValDocContent;
+                docContent = (byte[])rw.ValDocContent;
 
             string tempDir = Path.Combine(Path.GetTempPath(), SysConfig.Value.SystemCode);
             Directory.CreateDirectory(tempDir);
