@@ -49,8 +49,7 @@ namespace WinApp.Forms {
             // sees the grids.
             DataSetRules.FillDataDirect(DbConfig.DbSettings, codeDataSet, codeDataSet.TaxRankTable, null);
             // บังคับ ความกว้างเพิ่ม
-            int width = this.Width + 1;
-            this.Width = width;
+            this.Width = this.Width + 1;
         }
 
         /// <summary>

@@ -201,8 +201,7 @@ namespace WinApp.Forms {
 
 			// Changing Width raises the resize and layout events again after the bindings, filter
 			// and editor values have been set.
-			Int32 W = this.Width + 1;
-			this.Width = W;
+			this.Width = this.Width + 1;
 		}
 
 		#endregion

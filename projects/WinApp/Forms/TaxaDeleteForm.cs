@@ -32,8 +32,7 @@ namespace WinApp.Forms
             base.OnLoad(e);
             // Changing the width by one pixel after load makes the form run its resize layout
             // again.
-            int storf = this.Width + 1;
-            this.Width = storf;
+            this.Width = this.Width + 1;
         }
 
         private void OKClick(object sender, System.EventArgs ea)

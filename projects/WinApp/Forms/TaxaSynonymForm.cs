@@ -99,8 +99,7 @@ namespace WinApp.Forms
       base.OnLoad(e);
       // Changes the width by one pixel after the base load, which raises a resize so the form lays
       // itself out again once the designer sizes are in place.
-      int width = this.Width + 1;
-      this.Width = width;
+      this.Width = this.Width + 1;
     }
 
     #region Event Handlers
