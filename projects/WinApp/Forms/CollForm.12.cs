@@ -509,12 +509,12 @@ namespace WinApp.Forms
 			{
 				// The view is built once for each work set, on its DetHistoryTable, and reused for
 				// later objects. This relies on workSet.Clear() keeping the same table instance.
-				if(detHistoryView2 == null || detHistoryView2.Table != workSet.DetHistoryTable)
+				if(workSetDetHistoryView == null || workSetDetHistoryView.Table != workSet.DetHistoryTable)
 				{
-					detHistoryView2 = new DataView(workSet.DetHistoryTable);
-					detHistoryView2.Sort = CollObjectTableRules.DetHistSortOrder;
+					workSetDetHistoryView = new DataView(workSet.DetHistoryTable);
+					workSetDetHistoryView.Sort = CollObjectTableRules.DetHistSortOrder;
 				}
-				foreach(DataRowView dv in detHistoryView2)
+				foreach(DataRowView dv in workSetDetHistoryView)
 				{
 					DetHistoryTableRow det = dv.Row as DetHistoryTableRow;
 					if(dest.ValTaxonID.Equals(det.ValTaxonID) && dest.ValDetTypeID.Equals(det.ValDetTypeID))

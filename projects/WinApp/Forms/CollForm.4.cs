@@ -23,7 +23,7 @@ namespace WinApp.Forms
 	{
 		/// <summary>
 		/// Returns whether the collection location placeId has both latitude and longitude set, so
-		/// the map button can be enabled. The last id looked up is cached in fm. Asking again for
+		/// the map button can be enabled. The last id looked up is cached in cachedPlaceId. Asking again for
 		/// the same id returns currentEnabled without a lookup. A null or empty id, or a failed
 		/// lookup, returns false. remember decides whether this id is cached or the cache is
 		/// cleared.
@@ -35,7 +35,7 @@ namespace WinApp.Forms
 			{
 				// A repeat request for the cached id keeps the button state as it is and skips the
 				// database lookup.
-				if (placeId.Equals(fm))
+				if (placeId.Equals(cachedPlaceId))
 				{
 					return currentEnabled;
 				}
@@ -58,7 +58,7 @@ namespace WinApp.Forms
 			}
 			// This runs on every path past the early return, so the cache holds only ids that were
 			// looked up successfully with remember set.
-			fm = remember ? placeId : null;
+			cachedPlaceId = remember ? placeId : null;
 			return hasCoords;
 		}
 		/// <summary>

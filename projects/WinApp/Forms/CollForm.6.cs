@@ -377,9 +377,9 @@ namespace WinApp.Forms
             bool isEnabled =
                 UserCredDataSetRules.IsUserInRole(StaticDataSet.UserCred, userName, AccessLevel.ImportLevel);
             CollObjectTableRow collObjectTableRow = collectionData.CollObjectTable[0];
-            bool isEnabled2 = collObjectTableRow != null &&
+            bool rowIsSaved = collObjectTableRow != null &&
               collObjectTableRow.HasVersion(DataRowVersion.Original);
-            ((Caltevan.Windows.Forms.Action)sender).Enabled = isEnabled2 && isEnabled;
+            ((Caltevan.Windows.Forms.Action)sender).Enabled = rowIsSaved && isEnabled;
         }	// UpdateDeleteAction
 
         ///--------------------------------------------------------------------
@@ -458,10 +458,10 @@ namespace WinApp.Forms
             CollObjectTableRow row = collectionData.CollObjectTable.Count > 0 ?
                 collectionData.CollObjectTable[0] : null;
             // Also disabled while the loading panel shows or while the details are locked by role.
-            bool isEnabled2 = row != null &&
+            bool rowIsEditable = row != null &&
                 row.HasVersion(DataRowVersion.Original) &&
                 !loadingPanel.Visible && !HasDisabledDetails();
-            ((Action)sender).Enabled = isEnabled && isEnabled2;
+            ((Action)sender).Enabled = isEnabled && rowIsEditable;
         }	// UpdateDetailsEditAction
 
         ///--------------------------------------------------------------------

@@ -36,11 +36,11 @@ namespace WinApp.Forms
         private object[] dataKeys;
         private string titleFormat;
         private object lastLocationId;
-        private object fm;
+        private object cachedPlaceId;
         private System.Collections.Generic.List<System.Data.DataColumn> detailColumns;
         private System.Data.DataView taxonView;
         private System.Data.DataView detHistoryView;
-        private System.Data.DataView detHistoryView2;
+        private System.Data.DataView workSetDetHistoryView;
         private System.Windows.Forms.BindingSource attributeColumns;
         private System.Windows.Forms.BindingSource itemAttributeColumns;
         private GMapViewForm _gmapViewForm;
