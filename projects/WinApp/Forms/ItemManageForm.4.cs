@@ -396,16 +396,16 @@ namespace WinApp.Forms {
 		/// </summary>
 		private void ApplyItemTypeFilters(object itemTypeID) {
 			string condIn = "";
-			bool edIs;
+			bool showSpecimenConds;
 			int UsrCredCollID;
 			string colCollTableItemTypeID;
 			string condLabelType = "", condLabelTypeAll = "";
 			string itemStatusTypeCond = "";
-			string itemStatusTypeCode213 = "";
-			string itemStatusTypeCode223 = "";
-			string itemStatusTypeCode233 = "";
+			string collStatusCond = "";
+			string collStatusHistCond = "";
+			string collStatusCorrCond = "";
 
-			edIs = false;
+			showSpecimenConds = false;
 			if (Field.HasValue(itemTypeID)) {
 				// Prepare for lookup
 				UsrCredCollID = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
@@ -422,11 +422,11 @@ namespace WinApp.Forms {
 
 				itemStatusTypeCond		= condLabelType + " AND " + 
 											CodeListTableRules.Filter(dsLookUp.CodeListTable, CodeListType.PlacementStatus, UsrCredCollID);
-				itemStatusTypeCode213	= condLabelType + " AND " + 
+				collStatusCond	= condLabelType + " AND " + 
 											CodeListTableRules.Filter(dsLookUp.CodeListTable, CodeListType.CollStatus, UsrCredCollID);
-				itemStatusTypeCode223	= condLabelType + " AND " + 
+				collStatusHistCond	= condLabelType + " AND " + 
 											CodeListTableRules.Filter(dsLookUp.CodeListTable, CodeListType.CollStatusHistCond, UsrCredCollID);
-				itemStatusTypeCode233	= condLabelType + " AND " + 
+				collStatusCorrCond	= condLabelType + " AND " + 
 											CodeListTableRules.Filter(dsLookUp.CodeListTable, CodeListType.CollStatusCorrCond, UsrCredCollID);
 
 				ItemTypeTableRow itemTypeRow = dsLookUp.ItemTypeTable.NewRow();
@@ -436,7 +436,7 @@ namespace WinApp.Forms {
 				if (!Convert.IsDBNull(itemTypeRow.ValItemKindType)) {
 					// Specimen conditions are shown only for item kinds other than Index, and only
 					// when the specimen module is enabled.
-					edIs = (Convert.ToInt32(itemTypeRow.ValItemKindType) != (Int32)ItemKindType.Observation) &&
+					showSpecimenConds = (Convert.ToInt32(itemTypeRow.ValItemKindType) != (Int32)ItemKindType.Observation) &&
 							SysConfig.Value.Modules.HasFlag(SysMod.Preserved);
 				}
 			}
@@ -453,16 +453,16 @@ namespace WinApp.Forms {
 			filPlaceID.Filter		= condLabelType;
 			lookCategoryS.Filter	= condLabelType;
 			MaterialSource.Filter = itemStatusTypeCond;
-			ReceivedSource.Filter = itemStatusTypeCode213;
-			ItemTypeIdSource.Filter = itemStatusTypeCode223;
-			LabelStatusTwoSource.Filter = itemStatusTypeCode233;
+			ReceivedSource.Filter = collStatusCond;
+			ItemTypeIdSource.Filter = collStatusHistCond;
+			LabelStatusTwoSource.Filter = collStatusCorrCond;
 			lookLabelTypeID.Filter = condLabelType + " AND " + dsLookUp.LabelTypeTable.ColActive.ColumnName + "<>0 AND " + dsLookUp.LabelTypeTable.ColLabelUsage.ColumnName + "=" + ((Int32)LabelUsageType.Label_1).ToString() + StringLookup.cm(861096410) + dsLookUp.LabelTypeTable.ColLabelUsage.ColumnName + StringLookup.cm(861096405);
 			lookLabelStatus.Filter = condLabelType + " AND " + dsLookUp.LabelTypeTable.ColActive.ColumnName + "<>0 AND " + dsLookUp.LabelTypeTable.ColLabelUsage.ColumnName + "=" + ((Int32)LabelUsageType.Label_2).ToString() + StringLookup.cm(861096410) + dsLookUp.LabelTypeTable.ColLabelUsage.ColumnName + StringLookup.cm(861096405);
 			lookLabelTypeID2.Filter = condLabelType + " AND " + dsLookUp.LabelTypeTable.ColActive.ColumnName + StringLookup.cm(861096444);
-			lookTaxRank.Status = edIs ? ConditionStatus.Visible : ConditionStatus.Hidden;
-			lookStatusType.Status = edIs ? ConditionStatus.Visible : ConditionStatus.Hidden;
-			lookPlaceID.Status = edIs ? ConditionStatus.Visible : ConditionStatus.Hidden;
-			lookCategoryP.Status = edIs ? ConditionStatus.Visible : ConditionStatus.Hidden;
+			lookTaxRank.Status = showSpecimenConds ? ConditionStatus.Visible : ConditionStatus.Hidden;
+			lookStatusType.Status = showSpecimenConds ? ConditionStatus.Visible : ConditionStatus.Hidden;
+			lookPlaceID.Status = showSpecimenConds ? ConditionStatus.Visible : ConditionStatus.Hidden;
+			lookCategoryP.Status = showSpecimenConds ? ConditionStatus.Visible : ConditionStatus.Hidden;
 		}
 
 		private void OpenFocusedCollection(object sender, EventArgs e) {

@@ -286,9 +286,9 @@ namespace WinApp.Forms
 		/// </summary>
 		private void EnableIfEditable(object sender, EventArgs e)
 		{
-			bool aclok = UserCredDataSetRules.IsUserInRole(StaticDataSet.UserCred, accessKey, AccessLevel.Writable);
-			bool fstat = this.ResultsGridView.DataRowCount > 0;
-			((Action)sender).Enabled = aclok && fstat && !isLocked;
+			bool hasAccess = UserCredDataSetRules.IsUserInRole(StaticDataSet.UserCred, accessKey, AccessLevel.Writable);
+			bool hasRows = this.ResultsGridView.DataRowCount > 0;
+			((Action)sender).Enabled = hasAccess && hasRows && !isLocked;
 		}
 		
 		private void ToggleGridMode(object sender, EventArgs e)
@@ -301,9 +301,9 @@ namespace WinApp.Forms
 		/// </summary>
 		private void EnableIfEditableInGrid(object sender, EventArgs e)
 		{
-			bool aclok = UserCredDataSetRules.IsUserInRole(StaticDataSet.UserCred, accessKey, AccessLevel.Writable);
-			bool fstat = this.ResultsGridView.DataRowCount > 0;
-			((Action)sender).Enabled = aclok && fstat && !IsCustomQuery && !isLocked;
+			bool hasAccess = UserCredDataSetRules.IsUserInRole(StaticDataSet.UserCred, accessKey, AccessLevel.Writable);
+			bool hasRows = this.ResultsGridView.DataRowCount > 0;
+			((Action)sender).Enabled = hasAccess && hasRows && !IsCustomQuery && !isLocked;
 		}
 		
 		private void ResetListMode(object sender, EventArgs e)
@@ -316,9 +316,9 @@ namespace WinApp.Forms
 		/// </summary>
 		private void EnableIfDeletable(object sender, EventArgs e)
 		{
-			bool aclok = UserCredDataSetRules.IsUserInRole(StaticDataSet.UserCred, accessKey, AccessLevel.Insertable);
-			bool fstat = this.ResultsGridView.DataRowCount > 0;
-			((Action)sender).Enabled = aclok && fstat && !isLocked;
+			bool hasAccess = UserCredDataSetRules.IsUserInRole(StaticDataSet.UserCred, accessKey, AccessLevel.Insertable);
+			bool hasRows = this.ResultsGridView.DataRowCount > 0;
+			((Action)sender).Enabled = hasAccess && hasRows && !isLocked;
 		}
 		
 		private void OnExportClicked(object sender, EventArgs e)
