@@ -47,65 +47,65 @@ namespace WinApp.Forms {
         } // UpdatePrintEnabled()
 
         private void UpdateTabCaptions(object sender, EventArgs e) {
-            int cnt1 = 0;
+            int count = 0;
             foreach (CollItemTableRow row in collectionData.CollItemTable) {
                 if (row.RowState == DataRowState.Deleted) continue;
                 if (!row.HasVersion(DataRowVersion.Original)) continue;
                 if (!row.ValItemID.Equals(row.ValItemIDMain)) continue;
-                cnt1++;
+                count++;
             } // fim de foreach
-            docsPage.Text = docsPage.Tag + (cnt1 > 0 ? " (" + cnt1 + ")" : string.Empty);
+            docsPage.Text = docsPage.Tag + (count > 0 ? " (" + count + ")" : string.Empty);
 
-            cnt1 = 0;
+            count = 0;
             foreach (CollObjectParentageTableRow rows in collectionData.CollObjectParentageTable) {
                 if (rows.RowState == DataRowState.Deleted) continue;
                 if (!rows.HasVersion(DataRowVersion.Original)) continue;
-                cnt1++;
+                count++;
             } // fim do foreach (var row in collectionData.CollObjectParentageTable)
-            cnt1 += collectionData.CollObjectParentage01View.Count;
-            parentageTab.Text = parentageTab.Tag + (cnt1 > 0 ? " (" + cnt1 + ")" : string.Empty);
+            count += collectionData.CollObjectParentage01View.Count;
+            parentageTab.Text = parentageTab.Tag + (count > 0 ? " (" + count + ")" : string.Empty);
 
-            cnt1 = 0;
+            count = 0;
             foreach (ImageTableRow row in collectionData.ImageTable) {
                 if (row.RowState == DataRowState.Deleted) continue;
                 if (!row.HasVersion(DataRowVersion.Original)) continue;
-                cnt1++;
+                count++;
             } // fim de foreach
-            imageTab.Text = imageTab.Tag + (cnt1 > 0 ? " (" + cnt1 + ")" : string.Empty);
+            imageTab.Text = imageTab.Tag + (count > 0 ? " (" + count + ")" : string.Empty);
 
-            cnt1 = 0;
+            count = 0;
             var cnt2 = 0;
             foreach (CollObjectPermitTableRow row in collectionData.CollObjectPermitTable) {
                 if (row.RowState == DataRowState.Deleted) continue;
                 if (!row.HasVersion(DataRowVersion.Original)) continue;
-                cnt1++;
+                count++;
                 cnt2++;
             } // fim de foreach
             foreach (CollObjectPublTableRow row in collectionData.CollObjectPublTable) {
                 if (row.RowState == DataRowState.Deleted) continue;
                 if (!row.HasVersion(DataRowVersion.Original)) continue;
-                cnt1++;
+                count++;
             } // fim de foreach
             foreach (CollObjectWebLinkTableRow rows in collectionData.CollObjectWebLinkTable) {
                 if (rows.RowState == DataRowState.Deleted) continue;
                 if (!rows.HasVersion(DataRowVersion.Original)) continue;
-                cnt1++;
+                count++;
             } // fim do foreach (var row in collectionData.CollObjectWebLinkTable)
             foreach (CollObjectDocTableRow rows in collectionData.CollObjectDocTable) {
                 if (rows.RowState == DataRowState.Deleted) continue;
                 if (!rows.HasVersion(DataRowVersion.Original)) continue;
-                cnt1++;
+                count++;
             } // fim do foreach
             foreach (CollObjectExtRelationTableRow rows in collectionData.CollObjectExtRelationTable) {
                 if (rows.RowState == DataRowState.Deleted) continue;
                 if (!rows.HasVersion(DataRowVersion.Original)) continue;
-                cnt1++;
+                count++;
             } // fim foreach
             var txt = cnt2 > 0 ? " " + Strings.with : string.Empty;
-            permitTab.Text = permitTab.Tag + (cnt1 > 0 ? " (" + cnt1 + " " + Strings.CollObjectPublTable + txt + " " + Strings.linkitem + ")" : string.Empty);
+            permitTab.Text = permitTab.Tag + (count > 0 ? " (" + count + " " + Strings.CollObjectPublTable + txt + " " + Strings.linkitem + ")" : string.Empty);
 
-            cnt1 = collectionData.CollEvent05View.Count;
-            eventTab.Text = eventTab.Tag + (cnt1 > 0 ? " (" + cnt1 + ")" : string.Empty);
+            count = collectionData.CollEvent05View.Count;
+            eventTab.Text = eventTab.Tag + (count > 0 ? " (" + count + ")" : string.Empty);
 
             #region CollObject
             ExpandRowIfErrors(eventCategory);

@@ -92,25 +92,25 @@ namespace WinApp.Forms
             }
             // Loads collection data for the user's collection into dsCode before the link is
             // built.
-            int userID = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
-            CollectionTableRules.GetCollData(this.dsCode.CollectionTable, userID);
+            int collID = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
+            CollectionTableRules.GetCollData(this.dsCode.CollectionTable, collID);
             // Commits a pending cell edit so the current row shows the latest group name.
             this.detailGrid.PostEditor();
             string url = Field.ToString(item.Tag);
-            string str2 = string.Empty;
+            string groupName = string.Empty;
             TaxGroupTableRow dataRow = this.CurrentRow() as TaxGroupTableRow;
             if ((dataRow != null) && Field.HasValue(dataRow.ValGroupName))
             {
-                str2 = Field.ToString(dataRow.ValGroupName);
+                groupName = Field.ToString(dataRow.ValGroupName);
             }
             // Nothing is opened when the current row has no group name.
-            if (str2.Length != 0)
+            if (groupName.Length != 0)
             {
                 // Clears any earlier message before the new attempt.
                 base.ShowMessage();
                 try
                 {
-                    url = Utility.OpenGroupWebLink(url, str2);
+                    url = Utility.OpenGroupWebLink(url, groupName);
                     // A null or empty result is reported as a warning, not an error; the last URL
                     // and prefix then stay as they were.
                     if (string.IsNullOrEmpty(url))
