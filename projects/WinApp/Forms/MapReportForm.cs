@@ -22,12 +22,6 @@ namespace WinApp.Forms
 
         private IContainer m_components = null;
 
-        /// <summary>Names under which StaticDataSet.LookupData holds the data sets.</summary>
-        private static class lookupsetids
-        {
-            public const string usercred = UserCredDataSet.BaseDataSetName;
-            public const string Code = CodeDataSet.BaseDataSetName;
-        }
         private GridColumn gridColumn1;
         private GridColumn gridColumn3;
         private GridColumn gridColumn2;
@@ -160,8 +154,8 @@ namespace WinApp.Forms
                 if (report.DataSet == null)
                     return false;
 
-                var cudsobj = (UserCredDataSet)StaticDataSet.LookupData.GetDataSet(lookupsetids.usercred);
-                var cdsobj = (CodeDataSet)StaticDataSet.LookupData.GetDataSet(lookupsetids.Code);
+                var cudsobj = (UserCredDataSet)StaticDataSet.LookupData.GetDataSet(UserCredDataSet.BaseDataSetName);
+                var cdsobj = (CodeDataSet)StaticDataSet.LookupData.GetDataSet(CodeDataSet.BaseDataSetName);
 
                 var collid = UserCredDataSetRules.CollID(cudsobj);
                 var mapdata = CollMapTableRules.GetCollMapData(cdsobj, collid);
