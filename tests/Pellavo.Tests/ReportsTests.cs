@@ -111,7 +111,7 @@ namespace Pellavo.Tests
         }
 
         // A report filter as the report filter screen builds and stores it (ReportFilterForm:
-        // FillFilm and its store button; the screen itself cannot open, see the README): its
+        // ShowOrAddFilter and its store button; the screen itself cannot open, see the README): its
         // conditions are the report screen's saved conditions, the rules give it the user's
         // collection, private sharing and an owner. Found by its code and applied as the runner
         // applies it, it narrows the report to the matching rows.

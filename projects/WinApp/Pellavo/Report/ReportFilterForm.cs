@@ -64,7 +64,7 @@ namespace Pellavo.Report
 			DataBinding.RebindBindingSource(components, formDataSet);
 
 			// 顯示指定的追蹤記錄
-			FillFilm(initFilterID, initReportInfo, initConditions);
+			ShowOrAddFilter(initFilterID, initReportInfo, initConditions);
 
 			// 填寫內容選項
 			WinApp.Forms.Utility.FillEnumComboBox<ReportFilterSharing>(repositoryItemImageComboBoxEx1, true);
@@ -141,7 +141,7 @@ namespace Pellavo.Report
 		/// <summary>
 		/// 顯示指定的追蹤記錄，不存在時增加資料列。
 		/// </summary>
-		private void FillFilm(object filterID, ReportInfo reportInfo, string conditions)
+		private void ShowOrAddFilter(object filterID, ReportInfo reportInfo, string conditions)
 		{
 			bool exist = false;
 
