@@ -66,12 +66,12 @@ namespace WinApp.Forms {
             base.Dispose(disposing);
         }
 
-        private void GetValue(object sender, EventArgs e) {
+        private void OnYesClick(object sender, EventArgs e) {
             // Setting DialogResult on a modal form closes it and returns Yes to the caller.
             DialogResult = DialogResult.Yes;
         }
 
-        private void GetValue2(object sender, EventArgs e) {
+        private void OnNoClick(object sender, EventArgs e) {
             // This closes the dialog and returns No to the caller.
             DialogResult = DialogResult.No;
         }
@@ -335,7 +335,7 @@ namespace WinApp.Forms {
             // 
             resources.ApplyResources(this.btnNo, "hf");
             this.btnNo.Name = "hf";
-            this.btnNo.Click += new global::System.EventHandler(this.GetValue2);
+            this.btnNo.Click += new global::System.EventHandler(this.OnNoClick);
             // 
             // pnlGroup
             // 
@@ -596,7 +596,7 @@ namespace WinApp.Forms {
             // 
             resources.ApplyResources(this.btnGet, "io");
             this.btnGet.Name = "io";
-            this.btnGet.Click += new global::System.EventHandler(this.GetValue);
+            this.btnGet.Click += new global::System.EventHandler(this.OnYesClick);
             // 
             // btnPrint
             // 
