@@ -576,8 +576,7 @@ namespace WinApp.Forms
 
         void UpdateRowsEnabled(object sender, EventArgs e)
         {
-            bool en = inspectionData.CollInspTable.Count > 0;
-            (sender as Caltevan.Windows.Forms.Action).Enabled  = en;
+            (sender as Caltevan.Windows.Forms.Action).Enabled = inspectionData.CollInspTable.Count > 0;
         }
         #endregion
 

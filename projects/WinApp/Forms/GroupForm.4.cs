@@ -284,8 +284,7 @@ namespace WinApp.Forms
         private void UpdatePreviousNavigationState(object sender, EventArgs e)
         {
             // Moving needs at least two root nodes; Nodes counts only the top level.
-            bool flag = this.GetActiveTree().Nodes.Count > 1;
-            ((Caltevan.Windows.Forms.Action) sender).Enabled = flag;
+            ((Caltevan.Windows.Forms.Action) sender).Enabled = this.GetActiveTree().Nodes.Count > 1;
         }
 
         private void MoveToNextNode(object sender, EventArgs e)
@@ -295,8 +294,7 @@ namespace WinApp.Forms
 
         private void UpdateNextNavigationState(object sender, EventArgs e)
         {
-            bool flag = this.GetActiveTree().Nodes.Count > 1;
-            ((Caltevan.Windows.Forms.Action) sender).Enabled = flag;
+            ((Caltevan.Windows.Forms.Action) sender).Enabled = this.GetActiveTree().Nodes.Count > 1;
         }
 
         private void OnClearRequested(object sender, EventArgs e)
