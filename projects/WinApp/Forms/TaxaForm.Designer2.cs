@@ -1,4 +1,4 @@
-// Designer half of TaxaForm (the form's original one is lost): creates the controls and
+// Designer half of TaxaForm: creates the controls and
 // components that TaxaForm.cs declares, lays them out and binds them to the taxon data. The
 // properties are set in code; rows and columns take their fields from the typed tables.
 using System;
