@@ -116,7 +116,7 @@ namespace WinApp.Forms
                 // Changing the item type invalidates every earlier result, field value and label
                 // selection. They are cleared before the new type's filters apply, so no stale
                 // rows mix with the new filters.
-                searchDataSet.Clear();    // Clear any search data
+                collectionSeekDataSet.Clear();    // Clear any search data
                 ClearEditFields();
                 CollectionLookup.EditValue = null;
                 // A query built for the old item type no longer matches, so the custom-query state
@@ -565,13 +565,13 @@ namespace WinApp.Forms
             // General
             // -------
             QbConditionHelperBase.AddCustomAttr(DbConfig.DbSettings, StaticDataSet.UserCred, this.AdvancedSearch.Conditions,
-                AttributeType.Accession, this.searchDataSet.CollObject01View.TableName + "." + this.searchDataSet.CollObject01View.ColObjectID.ColumnName, "StrCboSelect", this.dataViewsByName, dataSet);
+                AttributeType.Accession, this.collectionSeekDataSet.CollObject01View.TableName + "." + this.collectionSeekDataSet.CollObject01View.ColObjectID.ColumnName, "StrCboSelect", this.dataViewsByName, dataSet);
 
             QbConditionHelperBase.AddCustomAttr(DbConfig.DbSettings, StaticDataSet.UserCred, this.AdvancedSearch.Conditions,
-                AttributeType.Item, this.searchDataSet.CollObject01View.TableName + "." + this.searchDataSet.CollObject01View.ColItemID.ColumnName, "IntCboItemType", this.dataViewsByName, dataSet);
+                AttributeType.Item, this.collectionSeekDataSet.CollObject01View.TableName + "." + this.collectionSeekDataSet.CollObject01View.ColItemID.ColumnName, "IntCboItemType", this.dataViewsByName, dataSet);
 
             QbConditionHelperBase.AddCustomAttr(DbConfig.DbSettings, StaticDataSet.UserCred, this.AdvancedSearch.Conditions,
-                AttributeType.Taxon, this.searchDataSet.CollObject01View.TableName + "." + this.searchDataSet.CollObject01View.ColTaxonID.ColumnName, "IntCboTaxonDataID", this.dataViewsByName, dataSet);
+                AttributeType.Taxon, this.collectionSeekDataSet.CollObject01View.TableName + "." + this.collectionSeekDataSet.CollObject01View.ColTaxonID.ColumnName, "IntCboTaxonDataID", this.dataViewsByName, dataSet);
 
             // Event
             QbConditionHelperBase.AttachEventHandlers(this.AdvancedSearch.Conditions);

@@ -282,7 +282,7 @@ namespace WinApp.Forms
         private void OnSelectAllChanged(object sender, EventArgs e)
         {
             int newvalue = SelectAllCheck.Checked ? 1 : 0;
-            foreach (CollObject01ViewRow row in can.CollObject01View)
+            foreach (CollObject01ViewRow row in collectionSeekDataSet.CollObject01View)
             {
                 // Eaten and destroyed items are never selectable; select all forces them to 0.
                 if (row.ValStatusType.Equals((int)ItemStatusType.NotExisting))
@@ -320,10 +320,10 @@ namespace WinApp.Forms
         {
             try
             {
-                Utility.EndCurrentEdits(this, Components, SeekDataSet);
-                // The seek form binds to the first row of SeekDataSet, and that row must exist.
+                Utility.EndCurrentEdits(this, Components, collectionSeekDataSet);
+                // The seek form binds to the first row of collectionSeekDataSet, and that row must exist.
                 // Edits are ended first so values still in the editors reach the row.
-                CollObject01ViewRow row = SeekDataSet.CollObject01View[0];
+                CollObject01ViewRow row = collectionSeekDataSet.CollObject01View[0];
                 row.ClearErrors();
                 CalviTix.BackColor = SystemColors.Window;
 
@@ -388,7 +388,7 @@ namespace WinApp.Forms
                 base.ShowMessage(PanelMessageType.Wait, Strings.SEEKWAIT);
                 Cursor.Current = Cursors.WaitCursor;
                 int criteriacount = 0;
-                CollObject01View searchData = can.CollObject01View;
+                CollObject01View searchData = collectionSeekDataSet.CollObject01View;
                 searchData.Clear();
                 // The select-all box is set before loading, so a changed handler may run on an
                 // empty table and not on the new rows. Eaten and destroyed rows are unchecked
@@ -497,7 +497,7 @@ namespace WinApp.Forms
                 if (ResultsGridView.DataRowCount > 0)
                 {
                     //Clean from eaten and destroyed
-                    foreach (CollObject01ViewRow rowitem in can.CollObject01View)
+                    foreach (CollObject01ViewRow rowitem in collectionSeekDataSet.CollObject01View)
                     {
                         if (rowitem.ValStatusType.Equals((int)ItemStatusType.NotExisting))
                         {
@@ -588,7 +588,7 @@ namespace WinApp.Forms
                     Logger.LogError(err);
                 }
             }
-            CollObject01View vw = can.CollObject01View;
+            CollObject01View vw = collectionSeekDataSet.CollObject01View;
             // These are the columns that OptimizeTableSearch keeps for the result view. A grid
             // column that needs data must be listed here.
             return new DataColumn[]
@@ -636,7 +636,7 @@ namespace WinApp.Forms
         {
             int collId = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
             CollectionTableRow collData = CollectionTableRules.GetCollData(cap.CollectionTable, collId);
-            CollObject01View codata = can.CollObject01View;
+            CollObject01View codata = collectionSeekDataSet.CollObject01View;
             bool scientificnomencl = SysConfig.Value.NomenclType == NomenclType.Zoological;
             bool accnocons = CollectionTableRules.UseAccNoCons(collData);
             bool usesigma = DbConfig.UseSpecialConfig(StringLookup.cm(861097349));

@@ -74,7 +74,7 @@ namespace WinApp.Forms {
 				bool hasValues;
 				string modComment, newComment;
 				int progressCount;
-				itemRecCount = ds.CollObject01View.Count;
+				itemRecCount = collectionSeekDataSet.CollObject01View.Count;
 				// Below 500 rows the progress bar is not shown and the modified label stays
 				// visible instead.
 				if (itemRecCount >= ProgressRowCount) {
@@ -108,7 +108,7 @@ namespace WinApp.Forms {
 				// Grid updates are suspended while rows change; both the normal path and the catch
 				// block end the update so the grid is never left frozen.
 				ResultsGridView.BeginDataUpdate();
-				foreach (CollObject01ViewRow modViewRow in ds.CollObject01View) {
+				foreach (CollObject01ViewRow modViewRow in collectionSeekDataSet.CollObject01View) {
 					// Rows left unchecked in the grid are skipped, so only ticked items are
 					// written.
 					if (modViewRow.ValChecked.Equals(0)) {
@@ -314,7 +314,7 @@ namespace WinApp.Forms {
 		private void ResetForm() {
 			ClearEditRow();
 			ClearEditFields();
-			ds.Clear();
+			collectionSeekDataSet.Clear();
 			IsCustomQuery = false;
 			AccNoInput.EditValue = null;
 			CalviTix.BackColor = SystemColors.Window;
@@ -324,7 +324,7 @@ namespace WinApp.Forms {
 
 		private void ClearSearchData() {
 			ClearEditRow();
-			ds.Clear();
+			collectionSeekDataSet.Clear();
 			IsCustomQuery = false;
 			AccNoInput.EditValue = null;
 			CalviTix.BackColor = SystemColors.Window;
@@ -345,9 +345,9 @@ namespace WinApp.Forms {
 		/// clear.
 		/// </summary>
 		private void ClearEditRow() {
-			Utility.EndCurrentEdits(this, Components, SeekDataSet);
+			Utility.EndCurrentEdits(this, Components, collectionSeekDataSet);
 
-			CollObject01View valView = SeekDataSet.CollObject01View;
+			CollObject01View valView = collectionSeekDataSet.CollObject01View;
 			if (valView.Count == 0) {
 				valView.AddRow(valView.NewRow());
 			}
@@ -385,7 +385,7 @@ namespace WinApp.Forms {
 		}
 
 		private string GetSortColumns() {
-			CollObject01View valView = ds.CollObject01View;
+			CollObject01View valView = collectionSeekDataSet.CollObject01View;
 
 			return valView.ColAccYear.ColumnName + "," + valView.ColAccNo.ColumnName;
 		}

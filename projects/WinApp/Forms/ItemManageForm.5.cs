@@ -89,7 +89,7 @@ namespace WinApp.Forms
 			
 			//CollID
 			var condColl = ConditionList.Find(delegate(QbCondition condition) {
-				return condition.PropertyName == collSeekDataSet.CollObject01View.ColCollID.ColumnName;
+				return condition.PropertyName == collectionSeekDataSet.CollObject01View.ColCollID.ColumnName;
 			});
 			// The collection condition is pinned to the user's own collection and made read-only,
 			// so the report never spans other collections.
@@ -99,7 +99,7 @@ namespace WinApp.Forms
 			
 			//Items
 			var condItem = ConditionList.Find(delegate(QbCondition condition) {
-				return condition.PropertyName == collSeekDataSet.CollObject01View.ColItemID.ColumnName;
+				return condition.PropertyName == collectionSeekDataSet.CollObject01View.ColItemID.ColumnName;
 			});
 			condItem.Operator = OperatorType.In;
 			condItem.Value = null;
@@ -109,7 +109,7 @@ namespace WinApp.Forms
 			// give "12|40|7". Rows are walked in table order, not grid order.
 			var sb = new StringBuilder();
 			int i = 0;
-			foreach (CollObject01ViewRow row in collSeekDataSet.CollObject01View)
+			foreach (CollObject01ViewRow row in collectionSeekDataSet.CollObject01View)
 			{
 				if (!row.ValChecked.Equals(0))
 				{

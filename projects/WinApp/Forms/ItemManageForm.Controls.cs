@@ -39,11 +39,6 @@ namespace WinApp.Forms
         private ToolStripStatusLabel ceRecNo;
         private ToolStripStatusLabel modifiedLabel;
         private CodeDataSet dataSet;
-        private CollectionSeekDataSet searchDataSet;
-        private CollectionSeekDataSet can;
-        private CollectionSeekDataSet ds;
-        private CollectionSeekDataSet SeekDataSet;
-        private CollectionSeekDataSet collSeekDataSet;
         private PanelWindow BottomPanel;
         private GridLookupEditEx mainLookup;
         private GridLookupEditEx ResultLookup;
@@ -300,11 +295,6 @@ namespace WinApp.Forms
             this.ceRecNo = this.toolStripStatusLabel3;
             this.modifiedLabel = this.toolStripStatusLabel4;
             this.dataSet = this.codeDataSet;
-            this.searchDataSet = this.collectionSeekDataSet;
-            this.can = this.collectionSeekDataSet;
-            this.ds = this.collectionSeekDataSet;
-            this.SeekDataSet = this.collectionSeekDataSet;
-            this.collSeekDataSet = this.collectionSeekDataSet;
             this.BottomPanel = this.panelWindow;
             this.mainLookup = this.gridLookupEdit1;
             this.ResultLookup = this.gridLookupEdit2;
