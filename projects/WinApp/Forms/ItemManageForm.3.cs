@@ -28,89 +28,89 @@ namespace WinApp.Forms
         protected void ConfigCodeLists()
         {
             int collID = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
-            ItemTypeSource.Filter = CodeListTableRules.Filter(cap.CodeListTable,
+            ItemTypeSource.Filter = CodeListTableRules.Filter(dataSet.CodeListTable,
                 CodeListType.CollectionType, collID);
-            ItemTypeSource.Sort = cap.CodeListTable.ColSortSeq.ColumnName;
+            ItemTypeSource.Sort = dataSet.CodeListTable.ColSortSeq.ColumnName;
 
-            ObjectStatusSource.Filter = CodeListTableRules.Filter(cap.CodeListTable,
+            ObjectStatusSource.Filter = CodeListTableRules.Filter(dataSet.CodeListTable,
                 CodeListType.ItemType, collID);
-            ObjectStatusSource.Sort = cap.CodeListTable.ColSortSeq.ColumnName;
+            ObjectStatusSource.Sort = dataSet.CodeListTable.ColSortSeq.ColumnName;
 
-            MaterialSource.Filter = CodeListTableRules.Filter(cap.CodeListTable,
+            MaterialSource.Filter = CodeListTableRules.Filter(dataSet.CodeListTable,
                 CodeListType.DiarySendMethodType, collID);
-            MaterialSource.Sort = cap.CodeListTable.ColSortSeq.ColumnName;
+            MaterialSource.Sort = dataSet.CodeListTable.ColSortSeq.ColumnName;
 
-            ReceivedSource.Filter = CodeListTableRules.Filter(cap.CodeListTable,
+            ReceivedSource.Filter = CodeListTableRules.Filter(dataSet.CodeListTable,
                 CodeListType.TaskType, collID);
-            ReceivedSource.Sort = cap.CodeListTable.ColSortSeq.ColumnName;
+            ReceivedSource.Sort = dataSet.CodeListTable.ColSortSeq.ColumnName;
 
-            LabelTypeSource.Filter = CodeListTableRules.Filter(cap.CodeListTable,
+            LabelTypeSource.Filter = CodeListTableRules.Filter(dataSet.CodeListTable,
                 CodeListType.ColObjectLeaseReasonType, collID);
-            LabelTypeSource.Sort = cap.CodeListTable.ColSortSeq.ColumnName;
+            LabelTypeSource.Sort = dataSet.CodeListTable.ColSortSeq.ColumnName;
 
-            DetTypeSource.Filter = CodeListTableRules.Filter(cap.CodeListTable,
+            DetTypeSource.Filter = CodeListTableRules.Filter(dataSet.CodeListTable,
                 CodeListType.CollMethod, collID);
-            DetTypeSource.Sort = cap.CodeListTable.ColSortSeq.ColumnName;
+            DetTypeSource.Sort = dataSet.CodeListTable.ColSortSeq.ColumnName;
 
-            ConditionSource.Filter = CodeListTableRules.Filter(cap.CodeListTable,
+            ConditionSource.Filter = CodeListTableRules.Filter(dataSet.CodeListTable,
                 CodeListType.CollMethod, collID);
-            ConditionSource.Sort = cap.CodeListTable.ColSortSeq.ColumnName;
+            ConditionSource.Sort = dataSet.CodeListTable.ColSortSeq.ColumnName;
 
-            PlaceSource.Filter = CodeListTableRules.Filter(cap.CodeListTable,
+            PlaceSource.Filter = CodeListTableRules.Filter(dataSet.CodeListTable,
                 CodeListType.AccessionType, collID);
-            PlaceSource.Sort = cap.CodeListTable.ColSortSeq.ColumnName;
+            PlaceSource.Sort = dataSet.CodeListTable.ColSortSeq.ColumnName;
 
-            CollectorSource.Filter = CodeListTableRules.Filter(cap.CodeListTable,
+            CollectorSource.Filter = CodeListTableRules.Filter(dataSet.CodeListTable,
                 CodeListType.DetType, collID);
-            CollectorSource.Sort = cap.CodeListTable.ColSortSeq.ColumnName;
+            CollectorSource.Sort = dataSet.CodeListTable.ColSortSeq.ColumnName;
 
-            ItemTypeIdSource.Filter = CodeListTableRules.Filter(cap.CodeListTable,
+            ItemTypeIdSource.Filter = CodeListTableRules.Filter(dataSet.CodeListTable,
                 CodeListType.ItemTypeProduct, collID);
             // This list sorts by item type and then by name, not by sort sequence, so entries
             // group by type.
-            ItemTypeIdSource.Sort = cap.CodeListTable.ColItemTypeID.ColumnName + StringLookup.cm(861096229) +
-                       cap.CodeListTable.ColCodeName.ColumnName;
+            ItemTypeIdSource.Sort = dataSet.CodeListTable.ColItemTypeID.ColumnName + StringLookup.cm(861096229) +
+                       dataSet.CodeListTable.ColCodeName.ColumnName;
 
-            LabelStatusTwoSource.Filter = CodeListTableRules.Filter(cap.CodeListTable,
+            LabelStatusTwoSource.Filter = CodeListTableRules.Filter(dataSet.CodeListTable,
                 CodeListType.ItemTypeLab, collID);
-            LabelStatusTwoSource.Sort = cap.CodeListTable.ColItemTypeID.ColumnName + StringLookup.cm(861096229) +
-                       cap.CodeListTable.ColCodeName.ColumnName;
+            LabelStatusTwoSource.Sort = dataSet.CodeListTable.ColItemTypeID.ColumnName + StringLookup.cm(861096229) +
+                       dataSet.CodeListTable.ColCodeName.ColumnName;
 
-            AccTypeSource.Filter = CodeListTableRules.Filter(cap.CodeListTable,
+            AccTypeSource.Filter = CodeListTableRules.Filter(dataSet.CodeListTable,
                 CodeListType.MaterialType, collID);
-            AccTypeSource.Sort = cap.CodeListTable.ColSortSeq.ColumnName;
+            AccTypeSource.Sort = dataSet.CodeListTable.ColSortSeq.ColumnName;
 
-            StatusSource.Filter = CodeListTableRules.Filter(cap.CodeListTable,
+            StatusSource.Filter = CodeListTableRules.Filter(dataSet.CodeListTable,
                 CodeListType.ProductType, collID);
-            StatusSource.Sort = cap.CodeListTable.ColSortSeq.ColumnName;
+            StatusSource.Sort = dataSet.CodeListTable.ColSortSeq.ColumnName;
 
-            ObjectFlagSource.Filter = CodeListTableRules.Filter(cap.CodeListTable,
+            ObjectFlagSource.Filter = CodeListTableRules.Filter(dataSet.CodeListTable,
                 CodeListType.LabelLanguageType, collID);
-            ObjectFlagSource.Sort = cap.CodeListTable.ColSortSeq.ColumnName;
+            ObjectFlagSource.Sort = dataSet.CodeListTable.ColSortSeq.ColumnName;
 
-            CountSource.Filter = CodeListTableRules.Filter(cap.CodeListTable,
+            CountSource.Filter = CodeListTableRules.Filter(dataSet.CodeListTable,
                 CodeListType.Provenance, collID);
-            CountSource.Sort = cap.CodeListTable.ColSortSeq.ColumnName;
+            CountSource.Sort = dataSet.CodeListTable.ColSortSeq.ColumnName;
 
-            LabelStatusSource.Filter = CodeListTableRules.Filter(cap.CodeListTable,
+            LabelStatusSource.Filter = CodeListTableRules.Filter(dataSet.CodeListTable,
                 CodeListType.TransportType, collID);
-            LabelStatusSource.Sort = cap.CodeListTable.ColSortSeq.ColumnName;
+            LabelStatusSource.Sort = dataSet.CodeListTable.ColSortSeq.ColumnName;
 
-            CustodySource.Filter = CodeListTableRules.Filter(cap.CodeListTable,
+            CustodySource.Filter = CodeListTableRules.Filter(dataSet.CodeListTable,
                 CodeListType.CountryFormattingType, collID);
-            CustodySource.Sort = cap.CodeListTable.ColSortSeq.ColumnName;
+            CustodySource.Sort = dataSet.CodeListTable.ColSortSeq.ColumnName;
 
-            LabelCountSource.Filter = CodeListTableRules.Filter(cap.CodeListTable,
+            LabelCountSource.Filter = CodeListTableRules.Filter(dataSet.CodeListTable,
                 CodeListType.ItemTypeDetAverage, collID);
-            LabelCountSource.Sort = cap.CodeListTable.ColSortSeq.ColumnName;
+            LabelCountSource.Sort = dataSet.CodeListTable.ColSortSeq.ColumnName;
 
-            TaxonSource.Filter = CodeListTableRules.Filter(cap.CodeListTable,
+            TaxonSource.Filter = CodeListTableRules.Filter(dataSet.CodeListTable,
                 CodeListType.MouseOverGridReportType, collID);
-            TaxonSource.Sort = cap.CodeListTable.ColSortSeq.ColumnName;
+            TaxonSource.Sort = dataSet.CodeListTable.ColSortSeq.ColumnName;
 
-            PlaceCodeSource.Filter = CodeListTableRules.Filter(cap.CodeListTable,
+            PlaceCodeSource.Filter = CodeListTableRules.Filter(dataSet.CodeListTable,
                 CodeListType.ItemTypeBorrow, collID);
-            PlaceCodeSource.Sort = cap.CodeListTable.ColSortSeq.ColumnName;
+            PlaceCodeSource.Sort = dataSet.CodeListTable.ColSortSeq.ColumnName;
         }
 
         private void OnCustomColumnSort(object sender, CustomColumnSortEventArgs e)
@@ -258,7 +258,7 @@ namespace WinApp.Forms
         private void RefreshCollectionSettings()
         {
             Int32 collId = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
-            CollectionTableRow collData = CollectionTableRules.GetCollData(cap.CollectionTable, collId);
+            CollectionTableRow collData = CollectionTableRules.GetCollData(dataSet.CollectionTable, collId);
             // No collection row means the collection-specific settings cannot be derived, so the
             // controls keep their current state.
             if (collData == null) return; //Can happen
@@ -328,7 +328,7 @@ namespace WinApp.Forms
                 CalviTix.BackColor = SystemColors.Window;
 
                 int collId = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
-                CollectionTableRow collData = CollectionTableRules.GetCollData(cap.CollectionTable, collId);
+                CollectionTableRow collData = CollectionTableRules.GetCollData(dataSet.CollectionTable, collId);
 
                 //Fix accession and itemnumber
                 row.ValAccYear = row.ValAccNo = row.ValItemID = DBNull.Value;
@@ -556,7 +556,7 @@ namespace WinApp.Forms
                 {
                     int collId = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
                     String layoutKey = Utility.CreateLayoutKey(GetType().Name, ResultsGridView.Name, collId, null, null);
-                    byte[] layout = codeDataSetRules.GetGridLayout(cap, layoutKey);
+                    byte[] layout = codeDataSetRules.GetGridLayout(dataSet, layoutKey);
                     // With no stored layout for this form, grid and collection, the default layout
                     // is built and saved, so later loads use the stored copy.
                     if (layout != null)
@@ -578,7 +578,7 @@ namespace WinApp.Forms
                         using (MemoryStream st = new MemoryStream())
                         {
                             ResultsGridView.SaveLayoutToStream(st);
-                            codeDataSetRules.SaveGridLayout(cap, layoutKey, st.ToArray());
+                            codeDataSetRules.SaveGridLayout(dataSet, layoutKey, st.ToArray());
                         }
                     }
                     ResultsGridView.Tag = RefreshTag;
@@ -635,7 +635,7 @@ namespace WinApp.Forms
         void ApplyColumnVisibility()
         {
             int collId = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
-            CollectionTableRow collData = CollectionTableRules.GetCollData(cap.CollectionTable, collId);
+            CollectionTableRow collData = CollectionTableRules.GetCollData(dataSet.CollectionTable, collId);
             CollObject01View codata = collectionSeekDataSet.CollObject01View;
             bool scientificnomencl = SysConfig.Value.NomenclType == NomenclType.Zoological;
             bool accnocons = CollectionTableRules.UseAccNoCons(collData);

@@ -302,7 +302,7 @@ namespace WinApp.Forms {
 				// Any conversion or lookup failure yields null, which the caller treats as "keep
 				// the previous status type".
 				int keyId = Convert.ToInt32(statusKey);
-				ItemStatusTableRow itemStatusRow = dsLookUp.ItemStatusTable.FindByStatusID(keyId);
+				ItemStatusTableRow itemStatusRow = dataSet.ItemStatusTable.FindByStatusID(keyId);
 				if (itemStatusRow != null) {
 					statusType = itemStatusRow.ValStatusType;
 				}
@@ -410,27 +410,27 @@ namespace WinApp.Forms {
 				// Prepare for lookup
 				UsrCredCollID = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
 
-				colCollTableItemTypeID = dsLookUp.ItemTypeTable.ColItemTypeID.ColumnName;
-				string collLocationTableActive = dsLookUp.CollLocationTable.ColActive.ColumnName;
+				colCollTableItemTypeID = dataSet.ItemTypeTable.ColItemTypeID.ColumnName;
+				string collLocationTableActive = dataSet.CollLocationTable.ColActive.ColumnName;
 
 				condLabelType		= colCollTableItemTypeID + "=" + Field.ToString(itemTypeID);
 				condIn =	"(" + condLabelType + StringLookup.cm(861096410) + colCollTableItemTypeID + StringLookup.cm(861042102) + 
 							collLocationTableActive + StringLookup.cm(861044446) + 
-							dsLookUp.CollLocationTable.ColCategory.ColumnName + StringLookup.cm(861096220);
+							dataSet.CollLocationTable.ColCategory.ColumnName + StringLookup.cm(861096220);
 				condLabelTypeAll			= "(" + condLabelType + StringLookup.cm(861096410) + colCollTableItemTypeID + StringLookup.cm(861042102) + 
-											dsLookUp.CollLocationTable.ColCategory.ColumnName + StringLookup.cm(861096220);
+											dataSet.CollLocationTable.ColCategory.ColumnName + StringLookup.cm(861096220);
 
 				itemStatusTypeCond		= condLabelType + " AND " + 
-											CodeListTableRules.Filter(dsLookUp.CodeListTable, CodeListType.PlacementStatus, UsrCredCollID);
+											CodeListTableRules.Filter(dataSet.CodeListTable, CodeListType.PlacementStatus, UsrCredCollID);
 				collStatusCond	= condLabelType + " AND " + 
-											CodeListTableRules.Filter(dsLookUp.CodeListTable, CodeListType.CollStatus, UsrCredCollID);
+											CodeListTableRules.Filter(dataSet.CodeListTable, CodeListType.CollStatus, UsrCredCollID);
 				collStatusHistCond	= condLabelType + " AND " + 
-											CodeListTableRules.Filter(dsLookUp.CodeListTable, CodeListType.CollStatusHistCond, UsrCredCollID);
+											CodeListTableRules.Filter(dataSet.CodeListTable, CodeListType.CollStatusHistCond, UsrCredCollID);
 				collStatusCorrCond	= condLabelType + " AND " + 
-											CodeListTableRules.Filter(dsLookUp.CodeListTable, CodeListType.CollStatusCorrCond, UsrCredCollID);
+											CodeListTableRules.Filter(dataSet.CodeListTable, CodeListType.CollStatusCorrCond, UsrCredCollID);
 
-				ItemTypeTableRow itemTypeRow = dsLookUp.ItemTypeTable.NewRow();
-				DataTableRules.LookupData(DbConfig.DbSettings, dsLookUp.ItemTypeTable, itemTypeID, itemTypeRow);
+				ItemTypeTableRow itemTypeRow = dataSet.ItemTypeTable.NewRow();
+				DataTableRules.LookupData(DbConfig.DbSettings, dataSet.ItemTypeTable, itemTypeID, itemTypeRow);
 
 				// Setting for specimen evaluations.
 				if (!Convert.IsDBNull(itemTypeRow.ValItemKindType)) {
@@ -456,9 +456,9 @@ namespace WinApp.Forms {
 			ReceivedSource.Filter = collStatusCond;
 			ItemTypeIdSource.Filter = collStatusHistCond;
 			LabelStatusTwoSource.Filter = collStatusCorrCond;
-			lookLabelTypeID.Filter = condLabelType + " AND " + dsLookUp.LabelTypeTable.ColActive.ColumnName + "<>0 AND " + dsLookUp.LabelTypeTable.ColLabelUsage.ColumnName + "=" + ((Int32)LabelUsageType.Label_1).ToString() + StringLookup.cm(861096410) + dsLookUp.LabelTypeTable.ColLabelUsage.ColumnName + StringLookup.cm(861096405);
-			lookLabelStatus.Filter = condLabelType + " AND " + dsLookUp.LabelTypeTable.ColActive.ColumnName + "<>0 AND " + dsLookUp.LabelTypeTable.ColLabelUsage.ColumnName + "=" + ((Int32)LabelUsageType.Label_2).ToString() + StringLookup.cm(861096410) + dsLookUp.LabelTypeTable.ColLabelUsage.ColumnName + StringLookup.cm(861096405);
-			lookLabelTypeID2.Filter = condLabelType + " AND " + dsLookUp.LabelTypeTable.ColActive.ColumnName + StringLookup.cm(861096444);
+			lookLabelTypeID.Filter = condLabelType + " AND " + dataSet.LabelTypeTable.ColActive.ColumnName + "<>0 AND " + dataSet.LabelTypeTable.ColLabelUsage.ColumnName + "=" + ((Int32)LabelUsageType.Label_1).ToString() + StringLookup.cm(861096410) + dataSet.LabelTypeTable.ColLabelUsage.ColumnName + StringLookup.cm(861096405);
+			lookLabelStatus.Filter = condLabelType + " AND " + dataSet.LabelTypeTable.ColActive.ColumnName + "<>0 AND " + dataSet.LabelTypeTable.ColLabelUsage.ColumnName + "=" + ((Int32)LabelUsageType.Label_2).ToString() + StringLookup.cm(861096410) + dataSet.LabelTypeTable.ColLabelUsage.ColumnName + StringLookup.cm(861096405);
+			lookLabelTypeID2.Filter = condLabelType + " AND " + dataSet.LabelTypeTable.ColActive.ColumnName + StringLookup.cm(861096444);
 			lookTaxRank.Status = showSpecimenConds ? ConditionStatus.Visible : ConditionStatus.Hidden;
 			lookStatusType.Status = showSpecimenConds ? ConditionStatus.Visible : ConditionStatus.Hidden;
 			lookPlaceID.Status = showSpecimenConds ? ConditionStatus.Visible : ConditionStatus.Hidden;
@@ -524,8 +524,8 @@ namespace WinApp.Forms {
 
 		private void InitQueryCondition(QbCondition Cond) {
 			int UsrCredCollID = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
-			CollectionTableRow collRow = CollectionTableRules.GetCollData(dsLookUp.CollectionTable, UsrCredCollID);
-			TaxRankTableRules.FillTaxRankCount(DbConfig.DbSettings, dsLookUp.TaxRankCountTable, collRow, true);
+			CollectionTableRow collRow = CollectionTableRules.GetCollData(dataSet.CollectionTable, UsrCredCollID);
+			TaxRankTableRules.FillTaxRankCount(DbConfig.DbSettings, dataSet.TaxRankCountTable, collRow, true);
 			try {
 				Cond.Value		 = null;
 				Cond.ValueDefault = null;
@@ -540,9 +540,9 @@ namespace WinApp.Forms {
 			if (!Field.HasValue(e.Value)) {
 				return;
 			}
-			LabelTypeTableRow labRow = dsLookUp.LabelTypeTable.NewRow();
+			LabelTypeTableRow labRow = dataSet.LabelTypeTable.NewRow();
 			// When the label type is not found the default display text is kept.
-			if (DataTableRules.LookupData(DbConfig.DbSettings, dsLookUp.LabelTypeTable, e.Value, labRow)) {
+			if (DataTableRules.LookupData(DbConfig.DbSettings, dataSet.LabelTypeTable, e.Value, labRow)) {
 				e.DisplayText = Field.ToString(labRow.ValLabelCode) + " - " + Field.ToString(labRow.ValLabelName);
 			}
 		}

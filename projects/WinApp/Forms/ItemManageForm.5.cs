@@ -167,7 +167,7 @@ namespace WinApp.Forms
 			{
 				longLocationCode = longCode;
 				
-				string sortMember = longLocationCode ? lookDynEditSet.CollLocationTable.ColPlaceCodeTree.ColumnName : lookDynEditSet.CollLocationTable.ColPlaceCode.ColumnName;
+				string sortMember = longLocationCode ? dataSet.CollLocationTable.ColPlaceCodeTree.ColumnName : dataSet.CollLocationTable.ColPlaceCode.ColumnName;
 				placeLookupEdit.DisplayMember = sortMember;
 				this.ConfigureLookupColumns(mainLookup.Properties);
 				this.ConfigureLookupColumns(ResultLookup.Properties);
@@ -399,7 +399,7 @@ namespace WinApp.Forms
 			if (key.Equals(StringLookup.cm(861094610)))
 			{
 				int collid = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
-				if (codeDataSetRules.GetMappingType(lookDynEditSet, collectionDataSet.CollObjectTable.TableName, collid) == 2)
+				if (codeDataSetRules.GetMappingType(dataSet, collectionDataSet.CollObjectTable.TableName, collid) == 2)
 					return true;
 				return false;
 			}

@@ -45,9 +45,6 @@ namespace WinApp.Forms
         private Caltevan.XtraEditors.ImageComboBoxEditEx ItemTypeCombo;
         private CheckEdit SelectAllCheck;
         private RepositoryItemImageComboBoxEx editRepositoryCollType;
-        private Pellavo.Data.Common.CodeDataSet cap { get { return this.dataSet; } }
-        private Pellavo.Data.Common.CodeDataSet dsLookUp { get { return this.dataSet; } }
-        private Pellavo.Data.Common.CodeDataSet lookDynEditSet { get { return this.dataSet; } }
         private Caltevan.Windows.Forms.Panel TopPanel;
         private Caltevan.Windows.Forms.Panel SearchHostPanel;
         private System.Windows.Forms.Label numChildrenNone;
