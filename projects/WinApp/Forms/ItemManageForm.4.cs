@@ -64,7 +64,7 @@ namespace WinApp.Forms {
 
 			try {
 				isLocked = true;
-				qbPanel.DoUpdates();
+				actionList.DoUpdates();
 				ShowMessage(PanelMessageType.Processing, Strings.STOREWAIT);
 
 				Cursor.Current = Cursors.WaitCursor;

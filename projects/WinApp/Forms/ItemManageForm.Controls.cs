@@ -30,7 +30,6 @@ namespace WinApp.Forms
         private GridControl ResultsGrid;
         private GridControl gridCollectionSearch;
         private AdvSearch AdvancedSearch;
-        private ActionList qbPanel;
         private ToolStripComboBox CalviTix;
         private ToolStripLabel maxRowsLabel;
         private ToolStripProgressBar progressBar;
@@ -283,7 +282,6 @@ namespace WinApp.Forms
             this.ResultsGrid = this.gridControl;
             this.gridCollectionSearch = this.gridControl;
             this.AdvancedSearch = this.advSearch;
-            this.qbPanel = this.actionList;
             this.CalviTix = this.toolStripComboBox1;
             this.maxRowsLabel = this.toolStripLabel1;
             this.progressBar = this.toolStripProgressBar1;
