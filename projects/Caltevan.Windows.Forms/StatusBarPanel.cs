@@ -299,17 +299,6 @@ namespace Caltevan.Windows.Forms {
     /// System failure.
     /// </summary>
     SystemError = 4,
-
-    // The callers also name the same five kinds by these words.
-    Information = Info, Success = Info, Successful = Info, OK = Info, Ok = Info, Done = Info,
-    Complete = Info, Ready = Info, Report = Info, Confirm = Info, Normal = Info, Text = Info,
-    Message = Info, Event = Info, Security = Info, Wait = Info, WAIT = Info, Waiting = Info,
-    Loading = Info, Working = Info, Processing = Info, Process = Info, Progress = Info,
-    PROGRESS = Info,
-    Exclamation = Warning, WarningResource = Warning,
-    Fail = Error, FAIL = Error, Failure = Error, ERROR = Error, NOK = Error, Exception = Error,
-    ErrorOccured = Error, Stop = Error, Stopped = Error, Alert = Error, Expert = Error, Hint = Error,
-    Critical = SystemError, UnexpectedError = SystemError,
   }
 
   /// <summary>

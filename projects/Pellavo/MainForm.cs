@@ -225,7 +225,7 @@ public sealed class MainForm : ParentForm
 
 		ResetStartupInfo (true);
 
-		ShowMessage (WA.PanelMessageType.Information, Strings.USINGDBMSG + StringTable.ar(-940573676) + DbConfig.ServerName);
+		ShowMessage (WA.PanelMessageType.Info, Strings.USINGDBMSG + StringTable.ar(-940573676) + DbConfig.ServerName);
 
 		RestoreMessages();
 
@@ -239,7 +239,7 @@ public sealed class MainForm : ParentForm
 
 		startupInfoForm.Refresh();
 		Application.DoEvents ();
-		ShowMessage (WA.PanelMessageType.Waiting, Strings.STARTWAIT);
+		ShowMessage (WA.PanelMessageType.Info, Strings.STARTWAIT);
 		Cursor.Current = Cursors.WaitCursor;
 
 		try
@@ -844,7 +844,7 @@ public sealed class MainForm : ParentForm
 	{
 		try
 		{
-			ShowMessage (WA.PanelMessageType.Waiting, Strings.LOADWAIT);
+			ShowMessage (WA.PanelMessageType.Info, Strings.LOADWAIT);
 			PanelRestoreMessages ();
 
 			return base.CreateChildForm (assemblyName, className, formArgs);

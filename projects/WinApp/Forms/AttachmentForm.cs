@@ -248,7 +248,7 @@ namespace WinApp.Forms
         /// <param name="val">Значение</param>
         private void aSetAllForm(GridColumn entryCol, object val)
         {
-            base.ShowMessage(PanelMessageType.Wait, Strings.UPDATEWAIT);
+            base.ShowMessage(PanelMessageType.Info, Strings.UPDATEWAIT);
             // Changes cursor
             System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
 
@@ -307,7 +307,7 @@ namespace WinApp.Forms
         /// </summary>
         private void aConnectSchemeInLastSelectedRows(GridColumn entryCol)
         {
-            base.ShowMessage(PanelMessageType.Wait, Strings.UPDATEWAIT);
+            base.ShowMessage(PanelMessageType.Info, Strings.UPDATEWAIT);
             // Changes cursor
             System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
 
@@ -371,7 +371,7 @@ namespace WinApp.Forms
 
             try
             {
-                base.ShowMessage(PanelMessageType.Wait, Strings.STOREWAIT);
+                base.ShowMessage(PanelMessageType.Info, Strings.STOREWAIT);
                 // Changes cursor
                 System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
 
@@ -945,7 +945,7 @@ namespace WinApp.Forms
 
             try
             {
-                base.ShowMessage(PanelMessageType.Wait, Strings.FILEWAIT);
+                base.ShowMessage(PanelMessageType.Info, Strings.FILEWAIT);
                 System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
 
                 CollEventAttachmentTableRules.CreateAttachmentFile(DbConfig.DbSettings, orgEvR.ValEventID, this.sfdFile.FileName);

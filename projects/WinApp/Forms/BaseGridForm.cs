@@ -402,7 +402,7 @@ namespace WinApp.Forms
 			bool success = false;
 			try
 			{
-				ShowMessage(PanelMessageType.Working, Strings.STOREWAIT);
+				ShowMessage(PanelMessageType.Info, Strings.STOREWAIT);
 				System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
 				DataTable dtMaster = DataBinding.CurrentDataTable(gridControl.MainView.DataSource);
 				// Pending edits in all bound controls are ended so the last typed value is
@@ -410,7 +410,7 @@ namespace WinApp.Forms
 				Utility.EndCurrentEdits(this, components, dtMaster.DataSet);
 				if (detailRules.StoreData(dtMaster.DataSet, dtMaster))
 				{
-					ShowMessage(PanelMessageType.Done, Strings.STOREOK);
+					ShowMessage(PanelMessageType.Info, Strings.STOREOK);
 					success = true;
 				}
 				else if (dtMaster.HasErrors)
@@ -685,7 +685,7 @@ namespace WinApp.Forms
 				cv.DeleteRow(cv.FocusedRowHandle);
 				if (showConfirm)
 				{
-					ShowMessage(PanelMessageType.Done, Strings.DELDATA);
+					ShowMessage(PanelMessageType.Info, Strings.DELDATA);
 				}
 			}
 			catch (Exception ex)

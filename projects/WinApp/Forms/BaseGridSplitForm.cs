@@ -1079,7 +1079,7 @@ namespace WinApp.Forms
         {
             try
             {
-                ShowMessage( PanelMessageType.Information, Strings.SEEKWAIT );
+                ShowMessage( PanelMessageType.Info, Strings.SEEKWAIT );
                 Cursor.Current = Cursors.WaitCursor;
                 seekMaxItems.BackColor = System.Drawing.SystemColors.Window;
 
@@ -1141,11 +1141,11 @@ namespace WinApp.Forms
                     }
                     else
                     {
-                        ShowMessage( PanelMessageType.Information, Strings.SEEKMAXROWS );
+                        ShowMessage( PanelMessageType.Info, Strings.SEEKMAXROWS );
                         seekMaxItems.BackColor = Color.Yellow;
                     }
                 }
-                else ShowMessage( PanelMessageType.Information, Strings.SEEKNOTFOUND );
+                else ShowMessage( PanelMessageType.Info, Strings.SEEKNOTFOUND );
             }
             catch (System.Exception E)
             {
@@ -1237,7 +1237,7 @@ namespace WinApp.Forms
                 // Past either end no row exists; the user is told and the focus stays put.
                 if (rw == null)
                 {
-                    ShowMessage( PanelMessageType.Information, Strings.SCROLLNOTFOUND );
+                    ShowMessage( PanelMessageType.Info, Strings.SCROLLNOTFOUND );
                     return;
                 }
 
@@ -1250,7 +1250,7 @@ namespace WinApp.Forms
                 // elsewhere the detail is cleared.
                 if (gridView.IsFirstRow || gridView.IsLastRow)
                 {
-                    ShowMessage( PanelMessageType.Information, Strings.SCROLLNOTFOUND );
+                    ShowMessage( PanelMessageType.Info, Strings.SCROLLNOTFOUND );
                 }
                 else
                 {
@@ -1273,7 +1273,7 @@ namespace WinApp.Forms
                 if ( !CanDeactivate() )
                     return;
 
-                ShowMessage( PanelMessageType.Information, Strings.GETWAIT );
+                ShowMessage( PanelMessageType.Info, Strings.GETWAIT );
                 Cursor.Current = Cursors.WaitCursor;
 
                 DataTable dtrow = DataBinding.CurrentDataTable( vertGrid.DataSource );
@@ -1306,7 +1306,7 @@ namespace WinApp.Forms
                 // rather than as an error.
                 if (dtrow.Rows.Count == 0)
                 {
-                    ShowMessage( PanelMessageType.Information, Strings.SEEKNOTFOUND );
+                    ShowMessage( PanelMessageType.Info, Strings.SEEKNOTFOUND );
                 }
                 else
                 {
@@ -1334,7 +1334,7 @@ namespace WinApp.Forms
 
             try
             {
-                ShowMessage( PanelMessageType.Information, Strings.STOREWAIT );
+                ShowMessage( PanelMessageType.Info, Strings.STOREWAIT );
                 Cursor.Current = Cursors.WaitCursor;
 
                 DataTable dt = DataBinding.CurrentDataTable(vertGrid.DataSource);
@@ -1350,7 +1350,7 @@ namespace WinApp.Forms
                     // the store is used.
                     SyncGridList(CreateGridListKey(), true);
                     AddMruItem();
-                    ShowMessage( PanelMessageType.Success, Strings.STOREOK );
+                    ShowMessage( PanelMessageType.Info, Strings.STOREOK );
                     success = true;
                 }
                 else if (dt.HasErrors)
@@ -1393,7 +1393,7 @@ namespace WinApp.Forms
 
             try
             {
-                ShowMessage( PanelMessageType.Information, Strings.DELETEWAIT );
+                ShowMessage( PanelMessageType.Info, Strings.DELETEWAIT );
                 Cursor.Current = Cursors.WaitCursor;
 
                 // Key and recent item are taken before the delete, because the detail row no
@@ -1406,7 +1406,7 @@ namespace WinApp.Forms
                     // Removes the deleted row from the list only when the delete succeeded.
                     SyncGridList( gridListKey, false );
                     DeleteMruItem( delItem );
-                    ShowMessage( PanelMessageType.Success, Strings.DELETEOK );
+                    ShowMessage( PanelMessageType.Info, Strings.DELETEOK );
                     success = true;
                 }
                 else if ( dt.HasErrors )

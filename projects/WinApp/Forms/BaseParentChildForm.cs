@@ -540,7 +540,7 @@ namespace WinApp.Forms
     {
 			try
 			{
-				ShowMessage(PanelMessageType.Progress, Strings.SEEKWAIT);
+				ShowMessage(PanelMessageType.Info, Strings.SEEKWAIT);
 				Cursor.Current = Cursors.WaitCursor;
 				DataTable dt = DataBinding.CurrentDataTable(gvSeekList.DataSource);
 				dt.Clear();
@@ -584,7 +584,7 @@ namespace WinApp.Forms
 				else
 				{
 					listWindow.Visible = false;
-					ShowMessage(PanelMessageType.Progress, Strings.SEEKNOTFOUND);
+					ShowMessage(PanelMessageType.Info, Strings.SEEKNOTFOUND);
 				}
 			}
 			catch (Exception err)
@@ -719,7 +719,7 @@ namespace WinApp.Forms
         DataRow rwChild = gvSeekList.GetDataRow(rowhandle);
         if (rwChild == null)
         {
-          ShowMessage(PanelMessageType.Progress, Strings.SCROLLNOTFOUND);
+          ShowMessage(PanelMessageType.Info, Strings.SCROLLNOTFOUND);
           return;
         }
         gvSeekList.FocusedRowHandle = rowhandle;
@@ -730,7 +730,7 @@ namespace WinApp.Forms
       catch (IndexOutOfRangeException)
       {
         if (gvSeekList.IsFirstRow || gvSeekList.IsLastRow)
-          ShowMessage(PanelMessageType.Progress, Strings.SCROLLNOTFOUND);
+          ShowMessage(PanelMessageType.Info, Strings.SCROLLNOTFOUND);
         else
           ClearData();
       }
@@ -747,7 +747,7 @@ namespace WinApp.Forms
         // Confirm save if changes
         if (!CanDeactivate())
           return;
-        ShowMessage(PanelMessageType.Progress, Strings.GETWAIT);
+        ShowMessage(PanelMessageType.Info, Strings.GETWAIT);
         Cursor.Current = Cursors.WaitCursor;
         DataTable dtParent = DataBinding.CurrentDataTable(grdParent.DataSource);
 				DataRow rwKey = dtParent.NewRow();
@@ -772,7 +772,7 @@ namespace WinApp.Forms
 				}
         grdParent.Refresh();
         if (dtParent.Rows.Count == 0)
-          ShowMessage(PanelMessageType.Progress, Strings.SEEKNOTFOUND);
+          ShowMessage(PanelMessageType.Info, Strings.SEEKNOTFOUND);
         else
           ShowMessage();
         grdParent.Focus();
@@ -793,7 +793,7 @@ namespace WinApp.Forms
       bool result = false;
       try
       {
-        ShowMessage(PanelMessageType.Progress, Strings.STOREWAIT);
+        ShowMessage(PanelMessageType.Info, Strings.STOREWAIT);
         Cursor.Current = Cursors.WaitCursor;
         DataTable dtParent = DataBinding.CurrentDataTable(grdParent.DataSource);
         Utility.EndCurrentEdits(this, components, dtParent.DataSet);
@@ -835,7 +835,7 @@ namespace WinApp.Forms
         return result;
       try
       {
-        ShowMessage(PanelMessageType.Progress, Strings.DELETEWAIT);
+        ShowMessage(PanelMessageType.Info, Strings.DELETEWAIT);
         Cursor.Current = Cursors.WaitCursor;
 				// Get keys before delete
 				object[] keys = CreateGridListKey();

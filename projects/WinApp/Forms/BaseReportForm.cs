@@ -981,18 +981,18 @@ namespace WinApp.Forms
             {
                 Cursor.Current = Cursors.WaitCursor;
 
-                ShowMessage(PanelMessageType.Processing, Strings.RPTWAIT);
+                ShowMessage(PanelMessageType.Info, Strings.RPTWAIT);
 
                 SetParamsToReport();
 
                 if (RunPreviewReport(this))
-                    ShowMessage(PanelMessageType.Complete, Strings.RPTOK);
+                    ShowMessage(PanelMessageType.Info, Strings.RPTOK);
                 else
                     ShowMessage();
             }
             catch (Pellavo.Report.Core.RptNoDataException)
             {
-                ShowMessage(PanelMessageType.Processing, Strings.RPTNODATA);
+                ShowMessage(PanelMessageType.Info, Strings.RPTNODATA);
             }
             catch (Pellavo.Report.Core.RptTemplateFileNotFoundException ex)
             {
@@ -1138,18 +1138,18 @@ namespace WinApp.Forms
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
-                ShowMessage(PanelMessageType.Processing, Strings.RPTPRINT);
+                ShowMessage(PanelMessageType.Info, Strings.RPTPRINT);
 
                 SetParamsToReport();
 
                 if (RunPrintReport(this))
-                    ShowMessage(PanelMessageType.Complete, Strings.RPTOK);
+                    ShowMessage(PanelMessageType.Info, Strings.RPTOK);
                 else
                     ShowMessage();
             }
             catch (Pellavo.Report.Core.RptNoDataException)
             {
-                ShowMessage(PanelMessageType.Processing, Strings.RPTNODATA);
+                ShowMessage(PanelMessageType.Info, Strings.RPTNODATA);
             }
             catch (Pellavo.Report.Core.RptTemplateFileNotFoundException ex)
             {
@@ -1282,18 +1282,18 @@ namespace WinApp.Forms
 
             try
             {
-                ShowMessage(PanelMessageType.Processing, Strings.RPTWAIT);
+                ShowMessage(PanelMessageType.Info, Strings.RPTWAIT);
 
                 SetParamsToReport();
 
                 if (RunExportReport(this))
-                    ShowMessage(PanelMessageType.Complete, Strings.RPTOK);
+                    ShowMessage(PanelMessageType.Info, Strings.RPTOK);
                 else
                     ShowMessage();
             }
             catch (Pellavo.Report.Core.RptNoDataException)
             {
-                ShowMessage(PanelMessageType.Processing, Strings.RPTNODATA);
+                ShowMessage(PanelMessageType.Info, Strings.RPTNODATA);
             }
             catch (Pellavo.Report.Core.RptTemplateFileNotFoundException ex)
             {

@@ -386,7 +386,7 @@ namespace WinApp.Forms
             bool retv = false;
             try
             {
-                ShowMessage(PanelMessageType.Security, Strings.STOREWAIT);    //meddelande till användaren
+                ShowMessage(PanelMessageType.Info, Strings.STOREWAIT);    //meddelande till användaren
                 Cursor.Current = Cursors.WaitCursor;
 
                 // EndCurrentEdits commits values that are still in editors, so the save includes
@@ -402,7 +402,7 @@ namespace WinApp.Forms
                 // store error.
                 if (codeRules.StoreData(dsCode,dt))
                 {
-                    ShowMessage(PanelMessageType.Information, Strings.STOREOK);
+                    ShowMessage(PanelMessageType.Info, Strings.STOREOK);
                     retv = true;
                 }
                 else
@@ -596,7 +596,7 @@ namespace WinApp.Forms
                 }
                 if (deleted)
                 {
-                    ShowMessage(PanelMessageType.Information, Strings.DELDATA);
+                    ShowMessage(PanelMessageType.Info, Strings.DELDATA);
                 }
             }
             catch (Exception ex)
@@ -680,7 +680,7 @@ namespace WinApp.Forms
         private void treeParentHandler_AfterShift(object sender, DevExpress.XtraTreeList.NodeEventArgs e)
         {
             // Dragging a node changes its parent, so the user is told to store the changes.
-            ShowMessage(PanelMessageType.Security, Strings.STOREREQ);
+            ShowMessage(PanelMessageType.Info, Strings.STOREREQ);
         }
 
         /// <summary>

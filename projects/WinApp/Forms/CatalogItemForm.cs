@@ -341,7 +341,7 @@ namespace WinApp.Forms {
                 // The store comes from the catalog record, not from the user, so the search always
                 // covers the catalog's own store.
                 masterRow.ValStoreID = catalogRow.ValStoreID;
-                ShowMessage(PanelMessageType.Process, Strings.SEEKWAIT);
+                ShowMessage(PanelMessageType.Info, Strings.SEEKWAIT);
                 Cursor.Current = Cursors.WaitCursor;
 
                 // Search Data
@@ -372,12 +372,12 @@ namespace WinApp.Forms {
                     // replaced by the status message that a plain search would show.
                     if (!Field.HasValue(info) || info != LocalizedText.cm(-2069522652)) {
                         if (_finished != CatalogStatusType.InPrep)
-                            ShowMessage(PanelMessageType.Process, Strings.CATFINISHED);
+                            ShowMessage(PanelMessageType.Info, Strings.CATFINISHED);
                         else
                             ShowMessage();
                     }
                 } else 
-                    ShowMessage(PanelMessageType.Process, Strings.SEEKNOTFOUND);
+                    ShowMessage(PanelMessageType.Info, Strings.SEEKNOTFOUND);
             } catch (Exception ex) 
             {
                 Logger.LogError(ex);
@@ -405,7 +405,7 @@ namespace WinApp.Forms {
         private bool Save() {
             bool result = false;
             try {
-                ShowMessage(PanelMessageType.Process, Strings.STOREWAIT);
+                ShowMessage(PanelMessageType.Info, Strings.STOREWAIT);
                 Cursor.Current = Cursors.WaitCursor;
                 DataTable itemDataTable = DataBinding.CurrentDataTable(gridItems.DataSource);
                 gvItems.CloseEditor();
@@ -465,7 +465,7 @@ namespace WinApp.Forms {
             }
             try {
                 int catID = Convert.ToInt32(cboCatalog.EditValue);
-                ShowMessage(PanelMessageType.Process, Strings.STOREWAIT);
+                ShowMessage(PanelMessageType.Info, Strings.STOREWAIT);
                 Cursor.Current = Cursors.WaitCursor;
 
                 DataTable itemDataTable = DataBinding.CurrentDataTable(gridItems.DataSource);
@@ -610,7 +610,7 @@ namespace WinApp.Forms {
         }
 
         private void ComMethod(GridColumn gridColumn, object value) {
-            ShowMessage(PanelMessageType.Process, Strings.UPDATEWAIT);
+            ShowMessage(PanelMessageType.Info, Strings.UPDATEWAIT);
             Cursor.Current = Cursors.WaitCursor;
             try {
                 // This goes through every data row handle from 0 to DataRowCount - 1, and a failure

@@ -203,7 +203,7 @@ namespace WinApp.Forms
         if (deleteConfirm)
         {
           //show message
-          ShowMessage(PanelMessageType.Ready, Strings.DELDATA);
+          ShowMessage(PanelMessageType.Info, Strings.DELDATA);
         }
       }
       catch (Exception ex)
@@ -590,7 +590,7 @@ namespace WinApp.Forms
         if (deleteConfirm)
         {
           //show message
-          ShowMessage(PanelMessageType.Ready, Strings.DELDATA);
+          ShowMessage(PanelMessageType.Info, Strings.DELDATA);
         }
       }
       catch (Exception ex)

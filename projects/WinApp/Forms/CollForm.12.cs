@@ -452,7 +452,7 @@ namespace WinApp.Forms
 				if(dataPassed)
 				{
 					isStored = true;
-					ShowMessage(PanelMessageType.OK, Strings.STOREOK);
+					ShowMessage(PanelMessageType.Info, Strings.STOREOK);
 				}
 			}
 			catch(Exception ex)

@@ -253,7 +253,7 @@ namespace WinApp.Forms
 				// A handle outside the grid yields no row, so the focus is left unchanged.
 				if (row == null)
 				{
-					ShowMessage(PanelMessageType.Information, Strings.SCROLLNOTFOUND);
+					ShowMessage(PanelMessageType.Info, Strings.SCROLLNOTFOUND);
 					return;
 				}
 
@@ -273,7 +273,7 @@ namespace WinApp.Forms
 				// At either end of the grid only a message is shown. Elsewhere the list is read
 				// again.
 				if (collectionGrid.IsFirstRow || collectionGrid.IsLastRow)
-					ShowMessage(PanelMessageType.Information, Strings.SCROLLNOTFOUND);
+					ShowMessage(PanelMessageType.Info, Strings.SCROLLNOTFOUND);
 				else
 					ReloadData();
 			}
@@ -291,7 +291,7 @@ namespace WinApp.Forms
 					return;
 
 
-				ShowMessage(PanelMessageType.Information, Strings.GETWAIT);
+				ShowMessage(PanelMessageType.Info, Strings.GETWAIT);
 
 				ShowImageAtRow(-1);
 				ClearWebLinkState();
@@ -368,7 +368,7 @@ namespace WinApp.Forms
 
 				// A DBNull object ID in the first row means the lookup found no object.
 				if (collectionData.CollObjectTable[0].ValObjectID == Convert.DBNull)
-					ShowMessage(PanelMessageType.Information, Strings.SEEKNOTFOUND);
+					ShowMessage(PanelMessageType.Info, Strings.SEEKNOTFOUND);
 				else
 					ShowMessage();
 
@@ -392,7 +392,7 @@ namespace WinApp.Forms
 			try
 			{
 				// Display wait message
-				ShowMessage(PanelMessageType.Information, Strings.STOREWAIT);
+				ShowMessage(PanelMessageType.Info, Strings.STOREWAIT);
 
 				ShowImageAtRow(-1);
 				Cursor.Current = Cursors.WaitCursor;
@@ -409,7 +409,7 @@ namespace WinApp.Forms
 					SeekOrRemoveGridRow(CreateGridListKey(), true);
 					AddRecentItem();
 					FindDetHistoryRow(CurrentRow() as CollObjectTableRow);
-					ShowMessage(PanelMessageType.Success, Strings.STOREOK);
+					ShowMessage(PanelMessageType.Info, Strings.STOREOK);
 				}
 				else if (collectionData.HasErrors)
 				{
@@ -417,7 +417,7 @@ namespace WinApp.Forms
 				}
 				else if (!collectionData.HasChanges())
 				{
-					ShowMessage(PanelMessageType.Success, Strings.DATAUNCHANGED);
+					ShowMessage(PanelMessageType.Info, Strings.DATAUNCHANGED);
 				}
 
 
@@ -469,7 +469,7 @@ namespace WinApp.Forms
                 //
                 // Display wait message
                 //
-                ShowMessage(PanelMessageType.Information, Strings.DELETEWAIT);
+                ShowMessage(PanelMessageType.Info, Strings.DELETEWAIT);
                 // Reset mouse
                 Cursor.Current = Cursors.WaitCursor;
 
@@ -486,7 +486,7 @@ namespace WinApp.Forms
                     // again.
                     SeekOrRemoveGridRow(key, false);  // Data deleted, refresh grid.
                     RemoveRecentItem(mruItem);
-                    ShowMessage(PanelMessageType.Success, Strings.DELETEOK);
+                    ShowMessage(PanelMessageType.Info, Strings.DELETEOK);
 
                 }
                 else if (collectionData.HasErrors)
@@ -495,7 +495,7 @@ namespace WinApp.Forms
                 }
                 else if (!collectionData.HasChanges())
                 {
-                    ShowMessage(PanelMessageType.Success, Strings.DATAUNCHANGED);
+                    ShowMessage(PanelMessageType.Info, Strings.DATAUNCHANGED);
                 }
                 BindAllTabs();
             }

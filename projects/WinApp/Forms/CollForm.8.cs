@@ -180,7 +180,7 @@ namespace WinApp.Forms
                                 // Item attributes are not carried over. They would refer to item
                                 // IDs that no longer exist.
                                 collectionData.CollItemAttrTable.Clear();
-                                ShowMessage(PanelMessageType.Ok, Strings.REPEATOK);
+                                ShowMessage(PanelMessageType.Info, Strings.REPEATOK);
                                 collObjectGrid.Focus();
                                 
                             }

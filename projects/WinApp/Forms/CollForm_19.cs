@@ -470,7 +470,7 @@ namespace WinApp.Forms {
         ShowImageAtRow(-1);
         if(isStored) {
           ShowMessage(
-            PanelMessageType.Information,
+            PanelMessageType.Info,
             Strings.DELDATA
             );
         }
@@ -657,7 +657,7 @@ namespace WinApp.Forms {
         Cursor.Current=Cursors.WaitCursor;
         Pellavo.Data.Rules.ImageHandler.SaveImageToFile(imagePictureEdit.Image, imageSaveFileDialog.FileName);
         ShowMessage(
-          PanelMessageType.Information,
+          PanelMessageType.Info,
           Strings.FILESAVED
           );
       } catch(Exception ex) {

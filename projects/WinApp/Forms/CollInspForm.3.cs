@@ -105,7 +105,7 @@ namespace WinApp.Forms
             {
                 try
                 {
-                    ShowMessage(PanelMessageType.Information, Strings.REFRESHWAIT);
+                    ShowMessage(PanelMessageType.Info, Strings.REFRESHWAIT);
                     Cursor.Current = Cursors.WaitCursor;
 
                     // The reload is scoped to the collection of the logged-in user's credentials.
@@ -118,7 +118,7 @@ namespace WinApp.Forms
                         dsCode.CollectionTable
                     );
 
-                    ShowMessage(PanelMessageType.Success, Strings.REFRESHOK);
+                    ShowMessage(PanelMessageType.Info, Strings.REFRESHOK);
                 }
                 catch (Exception exc)
                 {
@@ -145,7 +145,7 @@ namespace WinApp.Forms
              * 2. add new row
              * 3. repeat checked child rows data to new row.
              */
-            ShowMessage(PanelMessageType.Information, Strings.REPEATWAIT);
+            ShowMessage(PanelMessageType.Info, Strings.REPEATWAIT);
             Cursor.Current = Cursors.WaitCursor;
 
             try
@@ -243,7 +243,7 @@ namespace WinApp.Forms
                     verticalGrid.EndDataUpdate();
                 }
 
-                ShowMessage(PanelMessageType.Information, Strings.REPEATOK);
+                ShowMessage(PanelMessageType.Info, Strings.REPEATOK);
                 grdParent.Focus();
 
             }
@@ -298,7 +298,7 @@ namespace WinApp.Forms
             // inspection rows have unsaved changes.
             if (DataSetRules.HasChanges(inspectionData.CollInspTable, true))
             {
-                this.ShowMessage(PanelMessageType.Information, Strings.MAPSAVEDATA);
+                this.ShowMessage(PanelMessageType.Info, Strings.MAPSAVEDATA);
                 return;
             }
 
@@ -324,7 +324,7 @@ namespace WinApp.Forms
                     parentrw.ValEventID);
                 if (ds.Tables[0].Rows.Count == 0)
                 {
-                    this.ShowMessage(PanelMessageType.Information, Strings.MAPNODATA);
+                    this.ShowMessage(PanelMessageType.Info, Strings.MAPNODATA);
                     return;
                 }
 
@@ -487,7 +487,7 @@ namespace WinApp.Forms
                     }
 
                     if (bue)
-                        this.ShowMessage(PanelMessageType.Information, Strings.IMAGEROTATED);
+                        this.ShowMessage(PanelMessageType.Info, Strings.IMAGEROTATED);
                 }
                 catch (Exception exc)
                 {

@@ -148,7 +148,7 @@ namespace WinApp.Forms
         bool CreateTask()
         {
             bool result = true;
-            ShowMessage(PanelMessageType.Progress, Strings.TASKWIZWAIT);
+            ShowMessage(PanelMessageType.Info, Strings.TASKWIZWAIT);
             Cursor.Current = Cursors.WaitCursor;
             try
             {
@@ -162,7 +162,7 @@ namespace WinApp.Forms
                 else
                 {
                     result = false;
-                    ShowMessage(PanelMessageType.Progress, Strings.TASKWIZNOROWS);
+                    ShowMessage(PanelMessageType.Info, Strings.TASKWIZNOROWS);
                 }
             }
             catch (Exception err)

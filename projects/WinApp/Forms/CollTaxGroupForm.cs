@@ -141,7 +141,7 @@ namespace WinApp.Forms {
 		
 		protected override bool StoreData() {
 			dt.AcceptChanges();
-			ShowMessage(PanelMessageType.Success, Strings.STOREOK);
+			ShowMessage(PanelMessageType.Info, Strings.STOREOK);
 			return true;
 		}
 		

@@ -306,7 +306,7 @@ namespace WinApp.Forms
                 bindingSource1.Filter = dataSet1.ExtContactTable.ColContactID.ColumnName + "<>" + ID.ToString();
             } catch( Exception a ) {
                 Logger.LogError( a );
-                this.ShowMessage(PanelMessageType.ErrorOccured, Strings.GETERROR, a.ToString());
+                this.ShowMessage(PanelMessageType.Error, Strings.GETERROR, a.ToString());
             } finally {
                 // Runs in finally so the buttons and header are refreshed even after an exception,
                 // which leaves actionMode at 0 with confirm disabled.

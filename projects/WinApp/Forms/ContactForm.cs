@@ -242,7 +242,7 @@ namespace WinApp.Forms {
 				// Save alternative id
 				object altid = dlg.NewItemId ;
 				try {
-					this.ShowMessage(PanelMessageType.Message, Strings.DELETEWAIT);
+					this.ShowMessage(PanelMessageType.Info, Strings.DELETEWAIT);
 					Cursor.Current = Cursors.WaitCursor;
 
 					// The current selected data key
@@ -254,7 +254,7 @@ namespace WinApp.Forms {
 						// Remove from reference list
 						this.RefreshLookupRow(parentkey, false) ;
 
-						this.ShowMessage(PanelMessageType.Information, Strings.DELETEOK);
+						this.ShowMessage(PanelMessageType.Info, Strings.DELETEOK);
 						return true;
 					} else if (dt.HasErrors) {
 						this.ShowMessage(PanelMessageType.Warning, Strings.DATAERROR) ;
@@ -449,7 +449,7 @@ namespace WinApp.Forms {
 			try {
 				rw.Delete();
 				if (exist) {
-					this.ShowMessage(PanelMessageType.Information, Strings.DELDATA);
+					this.ShowMessage(PanelMessageType.Info, Strings.DELDATA);
 				}
 			} catch (System.Exception err) {
 				this.ShowMessage(PanelMessageType.Warning, Strings.SETERROR, err.ToString());

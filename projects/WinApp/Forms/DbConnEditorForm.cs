@@ -344,7 +344,7 @@ namespace WinApp.Forms
         private void TestConnection()
         {
             // Shows message box
-            this.ShowMessage(PanelMessageType.Wait, Strings.DBCONNWAIT);
+            this.ShowMessage(PanelMessageType.Info, Strings.DBCONNWAIT);
 
             // Show hourglass pointer
             Cursor.Current = Cursors.WaitCursor;
@@ -364,7 +364,7 @@ namespace WinApp.Forms
                 DbConfig.TestConnDef(UnloadParams(_ConnDef, _ConnParams, this.tableDbConnParams));
                 _IsValidConnParams = true;
             
-                this.ShowMessage(PanelMessageType.Ok, Strings.DBCONNOK);
+                this.ShowMessage(PanelMessageType.Info, Strings.DBCONNOK);
 
             }
             catch (Exception exception)
@@ -699,7 +699,7 @@ namespace WinApp.Forms
 
                 _IsValidConfig = true;
 
-                this.ShowMessage(PanelMessageType.Ok, Strings.FILESAVED);
+                this.ShowMessage(PanelMessageType.Info, Strings.FILESAVED);
 
             }
             catch (Exception exception)
@@ -754,7 +754,7 @@ namespace WinApp.Forms
 
                 _IsValidConfig = true;
 
-                this.ShowMessage(PanelMessageType.Ok, Strings.FILECREATEDFormat(saveFileDialogConfig.FileName));
+                this.ShowMessage(PanelMessageType.Info, Strings.FILECREATEDFormat(saveFileDialogConfig.FileName));
 
             }
             catch (Exception exception)

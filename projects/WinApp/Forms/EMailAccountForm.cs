@@ -129,7 +129,7 @@ namespace WinApp.Forms
 				moMailParam.Message = "E-Mail Test";
 
 				Mail.SendMail( moMailParam );
-                this.ShowMessage(PanelMessageType.Information, Strings.MAILSENDOK);
+                this.ShowMessage(PanelMessageType.Info, Strings.MAILSENDOK);
 			}
 			catch ( System.Exception exc )
 			{

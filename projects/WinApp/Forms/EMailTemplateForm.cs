@@ -140,7 +140,7 @@ namespace WinApp.Forms
         dsTemplate.EMailTemplateTable[0].ValModDate = DBNull.Value;
 
         // Выдать сообщение
-        ShowMessage(PanelMessageType.Information, Strings.REPEATOK);
+        ShowMessage(PanelMessageType.Info, Strings.REPEATOK);
       }
       catch (Exception e)
       {

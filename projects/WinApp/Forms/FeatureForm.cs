@@ -608,7 +608,7 @@ namespace WinApp.Forms
 
                     if (exif)
                     {
-                        ShowMessage(PanelMessageType.Information, Strings.IMAGEROTATED);
+                        ShowMessage(PanelMessageType.Info, Strings.IMAGEROTATED);
                     }
 				}
 				catch (Exception ex)

@@ -20,7 +20,7 @@ namespace WinApp.Forms
         {
             if (DataSetRules.HasChanges(this.eventDataSet.CollEventEntryTable, true))
             {
-                ShowMessage(PanelMessageType.WarningResource, Strings.MAPSAVEDATA);
+                ShowMessage(PanelMessageType.Warning, Strings.MAPSAVEDATA);
                 return;
             }
 
@@ -51,7 +51,7 @@ namespace WinApp.Forms
 
                 if (markerData.Tables[0].Rows.Count == 0)
                 {
-                    ShowMessage(PanelMessageType.WarningResource, Strings.MAPNODATA);
+                    ShowMessage(PanelMessageType.Warning, Strings.MAPNODATA);
                     return;
                 }
                 if (mapForm == null || mapForm.IsDisposed)
@@ -190,7 +190,7 @@ namespace WinApp.Forms
 
                     if (hasRotate)
                     {
-                        this.ShowMessage(PanelMessageType.WarningResource, Strings.IMAGEROTATED);
+                        this.ShowMessage(PanelMessageType.Warning, Strings.IMAGEROTATED);
                     }
                 }
 

@@ -487,7 +487,7 @@ namespace WinApp.Forms {
                 // unsaved edits in it may be overwritten.
                 CollEventEntryTableRules.Refresh(DbConfig.DbSettings, tabOrg, collID, dsCode.CollectionTable);
 
-                ShowMessage(PanelMessageType.Information, Strings.REFRESHOK );
+                ShowMessage(PanelMessageType.Info, Strings.REFRESHOK );
             }
             catch (Exception ex ) {
                 this.ShowMessage(PanelMessageType.Error, Strings.REFRESHERROR, ex.ToString());

@@ -152,7 +152,7 @@ namespace WinApp.Forms
 					this.orgGridView.SaveLayoutToStream(ms);
 					this.codeDataSet.SaveGridLayout(StaticDataSet.Code, this.layoutKey, ms.ToArray());
 				}
-				ShowMessage(PanelMessageType.Information, Strings.STOREOK);
+				ShowMessage(PanelMessageType.Info, Strings.STOREOK);
 				this.htmlSaved = true;
 			}
 			catch (Exception e)

@@ -762,7 +762,7 @@ namespace WinApp.Forms {
                 btnGet.Enabled = (taxonSeekDataSet.TaxonName01View.Count == 0);
             } catch(Exception ex) {
                 Logger.LogError(ex);
-                this.ShowMessage(PanelMessageType.Critical, Strings.GETERROR, ex.ToString());
+                this.ShowMessage(PanelMessageType.SystemError, Strings.GETERROR, ex.ToString());
             }
         }
 

@@ -562,7 +562,7 @@ namespace WinApp.Forms
 
 				bsItems.RaiseListChangedEvents = false;
 				Application.DoEvents();
-				ShowMessage(PanelMessageType.Loading, Strings.SEEKWAIT); 
+				ShowMessage(PanelMessageType.Info, Strings.SEEKWAIT); 
 
 				Cursor.Current = Cursors.WaitCursor;
 
@@ -614,7 +614,7 @@ namespace WinApp.Forms
 				groupTree.BeginUpdate();
 				bsGroups.RaiseListChangedEvents = false;
 				Application.DoEvents();
-				ShowMessage(PanelMessageType.Loading, Strings.SEEKWAIT); 
+				ShowMessage(PanelMessageType.Info, Strings.SEEKWAIT); 
 				Cursor.Current = Cursors.WaitCursor;
 
 				// Null TreeList focused node

@@ -137,7 +137,7 @@ namespace WinApp.Forms
                     seekOk = Field.HasValue(seek.ValGroupStatus);
                 if (!seekOk) return;
 
-                this.ShowMessage(PanelMessageType.Wait,
+                this.ShowMessage(PanelMessageType.Info,
                     Strings.SEEKWAIT);
 
                 Cursor.Current = Cursors.WaitCursor;
@@ -173,7 +173,7 @@ namespace WinApp.Forms
                     treeview.BeginUpdate();
                     src.Filter = filter;
                     if (src.Count == 0) {
-                        this.ShowMessage(PanelMessageType.Wait,
+                        this.ShowMessage(PanelMessageType.Info,
                             Strings.SEEKNOTFOUND);
                     } else {
                         treeview.MoveFirst();
@@ -184,7 +184,7 @@ namespace WinApp.Forms
                 }
             } catch (Exception e) {
                 Logger.LogError(e);
-                ShowMessage(PanelMessageType.Exclamation,
+                ShowMessage(PanelMessageType.Warning,
                     Strings.SEEKERROR, e.ToString());
             } finally {
                 Cursor.Current = Cursors.Default;
@@ -253,7 +253,7 @@ namespace WinApp.Forms
                 this.ShowMessage();
             } catch (Exception ex) {
                 Logger.LogError(ex);
-                ShowMessage(PanelMessageType.Exclamation,
+                ShowMessage(PanelMessageType.Warning,
                     Strings.DATAERROR, ex.ToString());
             }
         }
@@ -307,12 +307,12 @@ namespace WinApp.Forms
                     repeat.ValGroupIDParent = Convert.DBNull;
                 }
                 repeat.ValGroupID = Convert.DBNull;
-                this.ShowMessage(PanelMessageType.Wait,
+                this.ShowMessage(PanelMessageType.Info,
                     Strings.REPEATOK);
                 detailGrid.FocusedRecord = 0;
                 detailGrid.Refresh();
             } catch (Exception ex) {
-                ShowMessage(PanelMessageType.Exclamation,
+                ShowMessage(PanelMessageType.Warning,
                     Strings.REPEATERROR, ex.ToString());
             }
         }
@@ -332,7 +332,7 @@ namespace WinApp.Forms
                 else
                     views.MovePrev();
                 if (cur.Equals(views.FocusedNode)) {
-                    this.ShowMessage(PanelMessageType.Wait,
+                    this.ShowMessage(PanelMessageType.Info,
                         Strings.SCROLLNOTFOUND);
                     return;
                 }
@@ -341,7 +341,7 @@ namespace WinApp.Forms
                 if (rv == null) return;
                 DataRow rw = rv.Row;
                 if (rw == null) {
-                    this.ShowMessage(PanelMessageType.Wait,
+                    this.ShowMessage(PanelMessageType.Info,
                         Strings.SCROLLNOTFOUND);
                     return;
                 }
@@ -359,7 +359,7 @@ namespace WinApp.Forms
 
                 if (!CanDeactivate()) return;
 
-                this.ShowMessage(PanelMessageType.Wait,
+                this.ShowMessage(PanelMessageType.Info,
                     Strings.GETWAIT);
                 Cursor.Current = Cursors.WaitCursor;
 
@@ -388,13 +388,13 @@ namespace WinApp.Forms
                 detailGrid.Refresh();
                 // Zero rows after the load means the record no longer exists.
                 if (tbl.Rows.Count == 0)
-                    this.ShowMessage(PanelMessageType.Wait,
+                    this.ShowMessage(PanelMessageType.Info,
                         Strings.SEEKNOTFOUND);
                 else
                     this.ShowMessage();
             } catch (Exception e) {
                 Logger.LogError(e);
-                ShowMessage(PanelMessageType.Exclamation,
+                ShowMessage(PanelMessageType.Warning,
                     Strings.GETERROR, e.ToString());
             } finally {
                 Cursor.Current = Cursors.Default;
@@ -435,7 +435,7 @@ namespace WinApp.Forms
             try {
                 groupTree.BeginUpdate();
 
-                this.ShowMessage(PanelMessageType.Wait,
+                this.ShowMessage(PanelMessageType.Info,
                     Strings.STOREWAIT);
                 Cursor.Current = Cursors.WaitCursor;
 
@@ -445,18 +445,18 @@ namespace WinApp.Forms
                     // tree's table so the tree shows stored values.
                     RefreshOrRemoveRow(GetCurrentKeyValues(), true);
                     AddToMru();
-                    this.ShowMessage(PanelMessageType.Success,
+                    this.ShowMessage(PanelMessageType.Info,
                         Strings.STOREOK);
                 } else if (tbl.HasErrors) {
-                    this.ShowMessage(PanelMessageType.Exclamation,
+                    this.ShowMessage(PanelMessageType.Warning,
                         Strings.DATAERROR);
                 } else {
-                    this.ShowMessage(PanelMessageType.Exclamation,
+                    this.ShowMessage(PanelMessageType.Warning,
                         Strings.STOREERROR);
                 }
             } catch (Exception e) {
                 Logger.LogError(e);
-                ShowMessage(PanelMessageType.Exclamation,
+                ShowMessage(PanelMessageType.Warning,
                     Strings.STOREERROR, e.ToString());
             } finally {
                 groupTree.EndUpdate();
@@ -491,7 +491,7 @@ namespace WinApp.Forms
             try {
                 groupTree.BeginUpdate();
 
-                this.ShowMessage(PanelMessageType.Wait,
+                this.ShowMessage(PanelMessageType.Info,
                     Strings.EXPIREWAIT);
                 Cursor.Current = Cursors.WaitCursor;
 
@@ -503,18 +503,18 @@ namespace WinApp.Forms
                         tbl.DataSet, tbl)) {
                     RefreshOrRemoveRow(priKeys, false);
                     RemoveFromMru(removeMru);
-                    this.ShowMessage(PanelMessageType.Success,
+                    this.ShowMessage(PanelMessageType.Info,
                         Strings.EXPIREOK);
                 } else if (tbl.DataSet.HasErrors) {
-                    this.ShowMessage(PanelMessageType.Exclamation,
+                    this.ShowMessage(PanelMessageType.Warning,
                         Strings.DATAERROR);
                 } else {
-                    this.ShowMessage(PanelMessageType.Exclamation,
+                    this.ShowMessage(PanelMessageType.Warning,
                         Strings.EXPIREERROR);
                 }
             } catch (Exception e) {
                 Logger.LogError(e);
-                ShowMessage(PanelMessageType.Exclamation,
+                ShowMessage(PanelMessageType.Warning,
                     Strings.EXPIREERROR, e.ToString());
             } finally {
                 groupTree.EndUpdate();

@@ -194,7 +194,7 @@ namespace WinApp.Forms
 
 		private void SeekJob() {
 			try {
-				ShowMessage(PanelMessageType.OK, Strings.SEEKWAIT);
+				ShowMessage(PanelMessageType.Info, Strings.SEEKWAIT);
 				System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
 
 				var acTable = exForSeekCollItem.ExJobTable;
@@ -256,7 +256,7 @@ namespace WinApp.Forms
 					ShowMessage();
 				} else {
 					panelExJobListFilter.Visible = false;
-					ShowMessage(PanelMessageType.OK, Strings.SEEKNOTFOUND);
+					ShowMessage(PanelMessageType.Info, Strings.SEEKNOTFOUND);
 				}
 			} catch (Exception er) {
 				Logger.LogError(er);
@@ -287,7 +287,7 @@ namespace WinApp.Forms
 				focusedRowHandle += i;
 				var row = viewExJobList.GetDataRow(focusedRowHandle);
 				if (row == null) {
-					ShowMessage(PanelMessageType.OK, Strings.SCROLLNOTFOUND);
+					ShowMessage(PanelMessageType.Info, Strings.SCROLLNOTFOUND);
 					return;
 				}
 				viewExJobList.FocusedRowHandle = focusedRowHandle;
@@ -296,7 +296,7 @@ namespace WinApp.Forms
 				LoadJob(row);
 			} catch (IndexOutOfRangeException) {
 				if (viewExJobList.IsFirstRow || viewExJobList.IsLastRow) {
-					ShowMessage(PanelMessageType.OK, Strings.SCROLLNOTFOUND);
+					ShowMessage(PanelMessageType.Info, Strings.SCROLLNOTFOUND);
 				} else {
 					ReloadJobData();
 				}
@@ -310,7 +310,7 @@ namespace WinApp.Forms
 				if (!CanDeactivate()) {
 					return;
 				}
-				ShowMessage(PanelMessageType.OK, Strings.GETWAIT);
+				ShowMessage(PanelMessageType.Info, Strings.GETWAIT);
 				System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
 
 				// Clears the item detail first. A failed or empty load then never leaves the
@@ -345,7 +345,7 @@ namespace WinApp.Forms
 				if (exJobDataSet.ExJobItem01View.Count > 0) {
 					ShowMessage();
 				} else {
-					ShowMessage(PanelMessageType.OK, Strings.SEEKNOTFOUND);
+					ShowMessage(PanelMessageType.Info, Strings.SEEKNOTFOUND);
 				}
 			} catch (Exception er) {
 				Logger.LogError(er);

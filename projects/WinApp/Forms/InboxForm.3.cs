@@ -416,11 +416,11 @@ namespace WinApp.Forms
                 case ExJobStatusType.Accepted_partly:
                     if (statusType == ExJobStatusType.Accepted)
                     {
-                        ShowMessage(PanelMessageType.Information, Strings.IMPORTACCEPTED);
+                        ShowMessage(PanelMessageType.Info, Strings.IMPORTACCEPTED);
                     }
                     else if (statusType == ExJobStatusType.Rejected)
                     {
-                        ShowMessage(PanelMessageType.Information, Strings.IMPORTREFUSED);
+                        ShowMessage(PanelMessageType.Info, Strings.IMPORTREFUSED);
                     }
                     else
                     {

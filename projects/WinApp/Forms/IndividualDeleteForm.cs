@@ -335,7 +335,7 @@ namespace WinApp.Forms
 			catch (Exception ex)
 			{
 				Logger.LogError(ex);
-                ShowMessage(PanelMessageType.NOK, Strings.GETERROR, ex.ToString());
+                ShowMessage(PanelMessageType.Error, Strings.GETERROR, ex.ToString());
 			}
 			finally
 			{

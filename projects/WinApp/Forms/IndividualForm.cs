@@ -425,7 +425,7 @@ namespace WinApp.Forms
 					this.SyncGridList(keys, false);
 					// If search value is changes, delete that row from the single table to force reload from database
 					DeleteFromCodeTable(keys, false);
-					base.ShowMessage(PanelMessageType.Ok, Strings.DELETEOK);
+					base.ShowMessage(PanelMessageType.Info, Strings.DELETEOK);
 				}
 				else if (tblDelete.HasErrors)
 				{
@@ -573,7 +573,7 @@ namespace WinApp.Forms
 			{
 				curRow.Delete();
 				if (ask)
-					ShowMessage(PanelMessageType.Ok, Strings.DELDATA);
+					ShowMessage(PanelMessageType.Info, Strings.DELDATA);
 			}
 			catch (Exception x)
 			{
@@ -610,7 +610,7 @@ namespace WinApp.Forms
 			{
 				curRow.Delete();
 				if (ask)
-					ShowMessage(PanelMessageType.Ok, Strings.DELDATA);
+					ShowMessage(PanelMessageType.Info, Strings.DELDATA);
 			}
 			catch (Exception x)
 			{

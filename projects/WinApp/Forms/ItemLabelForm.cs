@@ -518,12 +518,12 @@ namespace WinApp.Forms {
 			// changes it does not affect the rest of the application.
 			String currDir = System.Environment.CurrentDirectory;
 			try {
-				ShowMessage(PanelMessageType.Information, Strings.RPTWAIT);
+				ShowMessage(PanelMessageType.Info, Strings.RPTWAIT);
 
 				SetReport();
 				Boolean result = io.RunPreviewReport(this);
 				if (result) {
-					ShowMessage(PanelMessageType.Success, Strings.RPTOK);
+					ShowMessage(PanelMessageType.Info, Strings.RPTOK);
 				}
 				else {
 					ShowMessage();
@@ -531,11 +531,11 @@ namespace WinApp.Forms {
 				return;
 			}
 			catch (RptNoDataException) {
-				ShowMessage(PanelMessageType.Information, Strings.RPTNODATA);
+				ShowMessage(PanelMessageType.Info, Strings.RPTNODATA);
 				return;
 			}
 			catch (RptTemplateFileNotFoundException ex) {
-				ShowMessage(PanelMessageType.Stop, ex.Message);
+				ShowMessage(PanelMessageType.Error, ex.Message);
 				return;
 			}
 			catch (RptFileInUseException ex) {
@@ -564,7 +564,7 @@ namespace WinApp.Forms {
 
 				// The report class and code are placed in front of the exception text, so the
 				// details identify which label layout failed.
-				ShowMessage(PanelMessageType.Stop, Strings.RPTERROR, Utility.NameValueParam(info) + ex.ToString());
+				ShowMessage(PanelMessageType.Error, Strings.RPTERROR, Utility.NameValueParam(info) + ex.ToString());
 				return;
 			}
 			finally {
@@ -579,12 +579,12 @@ namespace WinApp.Forms {
 
 			String currDir = System.Environment.CurrentDirectory;
 			try {
-				ShowMessage(PanelMessageType.Information, Strings.RPTPRINT);
+				ShowMessage(PanelMessageType.Info, Strings.RPTPRINT);
 
 				SetReport();
 				Boolean result = io.RunPrintReport(this);
 				if (result) {
-					ShowMessage(PanelMessageType.Success, Strings.RPTOK);
+					ShowMessage(PanelMessageType.Info, Strings.RPTOK);
 				}
 				else {
 					ShowMessage();
@@ -592,11 +592,11 @@ namespace WinApp.Forms {
 				return;
 			}
 			catch (RptNoDataException) {
-				ShowMessage(PanelMessageType.Information, Strings.RPTNODATA);
+				ShowMessage(PanelMessageType.Info, Strings.RPTNODATA);
 				return;
 			}
 			catch (RptTemplateFileNotFoundException ex) {
-				ShowMessage(PanelMessageType.Stop, ex.Message);
+				ShowMessage(PanelMessageType.Error, ex.Message);
 				return;
 			}
 			catch (RptFileInUseException ex) {
@@ -619,7 +619,7 @@ namespace WinApp.Forms {
 				}
 				Logger.LogError(ex, info);
 
-				ShowMessage(PanelMessageType.Stop, Strings.RPTERROR, Utility.NameValueParam(info) + ex.ToString());
+				ShowMessage(PanelMessageType.Error, Strings.RPTERROR, Utility.NameValueParam(info) + ex.ToString());
 				return;
 			}
 			finally {
@@ -634,12 +634,12 @@ namespace WinApp.Forms {
 
 			String currDir = System.Environment.CurrentDirectory;
 			try {
-				ShowMessage(PanelMessageType.Information, Strings.RPTWAIT);
+				ShowMessage(PanelMessageType.Info, Strings.RPTWAIT);
 
 				SetReport();
 				Boolean result = io.RunExportReport(this);
 				if (result) {
-					ShowMessage(PanelMessageType.Success, Strings.RPTOK);
+					ShowMessage(PanelMessageType.Info, Strings.RPTOK);
 				}
 				else {
 					ShowMessage();
@@ -647,11 +647,11 @@ namespace WinApp.Forms {
 				return;
 			}
 			catch (RptNoDataException) {
-				ShowMessage(PanelMessageType.Information, Strings.RPTNODATA);
+				ShowMessage(PanelMessageType.Info, Strings.RPTNODATA);
 				return;
 			}
 			catch (RptTemplateFileNotFoundException ex) {
-				ShowMessage(PanelMessageType.Stop, ex.Message);
+				ShowMessage(PanelMessageType.Error, ex.Message);
 				return;
 			}
 			catch (RptFileInUseException ex) {
@@ -671,7 +671,7 @@ namespace WinApp.Forms {
 				// the cursor.
 				Logger.LogError(ex);
 
-				ShowMessage(PanelMessageType.Stop, Strings.RPTERROR, ex.ToString());
+				ShowMessage(PanelMessageType.Error, Strings.RPTERROR, ex.ToString());
 				return;
 			}
 			finally {
@@ -738,7 +738,7 @@ namespace WinApp.Forms {
 			}
 			catch (Exception ex) {
 				Logger.LogError(ex);
-				ShowMessage(PanelMessageType.Stop, Strings.RPTLOAD, ex.ToString());
+				ShowMessage(PanelMessageType.Error, Strings.RPTLOAD, ex.ToString());
 				return;
 			}
 			finally {

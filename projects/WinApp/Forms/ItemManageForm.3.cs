@@ -385,7 +385,7 @@ namespace WinApp.Forms
                     return;
                 }
 
-                base.ShowMessage(PanelMessageType.Wait, Strings.SEEKWAIT);
+                base.ShowMessage(PanelMessageType.Info, Strings.SEEKWAIT);
                 Cursor.Current = Cursors.WaitCursor;
                 int criteriacount = 0;
                 CollObject01View searchData = collectionSeekDataSet.CollObject01View;
@@ -435,7 +435,7 @@ namespace WinApp.Forms
                     if (criteriacount <= 2)
                     {
                         Cursor.Current = Cursors.Default;
-                        base.ShowMessage(PanelMessageType.Wait, Strings.SEEKMISSING);
+                        base.ShowMessage(PanelMessageType.Info, Strings.SEEKMISSING);
                         IsCustomQuery = false;
                         searchData.TableName = StringLookup.cm(861100464);
                         return;
@@ -486,7 +486,7 @@ namespace WinApp.Forms
                     if (criteriacount <= 2)
                     {
                         Cursor.Current = Cursors.Default;
-                        base.ShowMessage(PanelMessageType.Wait, Strings.SEEKMISSING);
+                        base.ShowMessage(PanelMessageType.Info, Strings.SEEKMISSING);
                         return;
                     }
                     DataSetRules.SeekDataDirect(DbConfig.DbSettings, searchData, filter, GetSortColumns());
@@ -521,13 +521,13 @@ namespace WinApp.Forms
                     else
                     {
                         //We have filled up to the max limit so display a message
-                        base.ShowMessage(PanelMessageType.Wait, Strings.SEEKMAXROWS);
+                        base.ShowMessage(PanelMessageType.Info, Strings.SEEKMAXROWS);
                         CalviTix.BackColor = Color.Yellow;
                     }
                 }
                 else
                 {
-                    base.ShowMessage(PanelMessageType.Wait, Strings.SEEKNOTFOUND);
+                    base.ShowMessage(PanelMessageType.Info, Strings.SEEKNOTFOUND);
                 }
             }
             catch (Exception err)

@@ -65,7 +65,7 @@ namespace WinApp.Forms {
 			try {
 				isLocked = true;
 				actionList.DoUpdates();
-				ShowMessage(PanelMessageType.Processing, Strings.STOREWAIT);
+				ShowMessage(PanelMessageType.Info, Strings.STOREWAIT);
 
 				Cursor.Current = Cursors.WaitCursor;
 
@@ -269,10 +269,10 @@ namespace WinApp.Forms {
 				ResultsGridView.BestFitColumns();
 
 				if (errViewRow == null) {
-					ShowMessage(PanelMessageType.OK, Strings.STOREOK);
+					ShowMessage(PanelMessageType.Info, Strings.STOREOK);
 				} else {
 					string errDesc = StringLookup.cm(861042108) + Field.ToString(errViewRow.ValAccNo) + "\" - " + errMsg;
-					ShowMessage(PanelMessageType.Stopped, errDesc);
+					ShowMessage(PanelMessageType.Error, errDesc);
 				}
 				
 			} catch (Exception exc) {
@@ -281,7 +281,7 @@ namespace WinApp.Forms {
 				ResultsGridView.EndDataUpdate();
 
 				Logger.LogError(exc);
-				ShowMessage(PanelMessageType.Stopped, Strings.STOREERROR, exc.ToString());
+				ShowMessage(PanelMessageType.Error, Strings.STOREERROR, exc.ToString());
 			} finally {
 				// The finally block runs even on an early exit from the try, so the lock, history
 				// flag, progress display and cursor are always restored.
@@ -558,17 +558,17 @@ namespace WinApp.Forms {
 			// every outcome.
 			string oldDir = Environment.CurrentDirectory;
 			try {
-				ShowMessage(PanelMessageType.Processing, Strings.RPTWAIT);
+				ShowMessage(PanelMessageType.Info, Strings.RPTWAIT);
 				PrepareReport();
 				if (labelForm.RunPreviewReport(this)) {
-					ShowMessage(PanelMessageType.OK, Strings.RPTOK);
+					ShowMessage(PanelMessageType.Info, Strings.RPTOK);
 				} else {
 					ShowMessage();
 				}
 			} catch (RptNoDataException) {
-				ShowMessage(PanelMessageType.Processing, Strings.RPTNODATA);
+				ShowMessage(PanelMessageType.Info, Strings.RPTNODATA);
 			} catch (RptTemplateFileNotFoundException exc) {
-				ShowMessage(PanelMessageType.Stopped, exc.Message);
+				ShowMessage(PanelMessageType.Error, exc.Message);
 			} catch (RptFileInUseException exc) {
 				ShowMessage();
 				using (MsgForm msgDlg = new MsgForm()) {
@@ -589,7 +589,7 @@ namespace WinApp.Forms {
 					pars.Add(StringLookup.cm(861044406), reportInfo.ReportCode);
 				}
 				Logger.LogError(exc, pars);
-				ShowMessage(PanelMessageType.Stopped, Strings.RPTERROR, Utility.NameValueParam(pars) + exc.ToString());
+				ShowMessage(PanelMessageType.Error, Strings.RPTERROR, Utility.NameValueParam(pars) + exc.ToString());
 			} finally {
 				Environment.CurrentDirectory = oldDir;
 				Cursor.Current = Cursors.Default;
@@ -603,17 +603,17 @@ namespace WinApp.Forms {
 
 			string oldDir = Environment.CurrentDirectory;
 			try {
-				ShowMessage(PanelMessageType.Processing, Strings.RPTPRINT);
+				ShowMessage(PanelMessageType.Info, Strings.RPTPRINT);
 				PrepareReport();
 				if (labelForm.RunPrintReport(this)) {
-					ShowMessage(PanelMessageType.OK, Strings.RPTOK);
+					ShowMessage(PanelMessageType.Info, Strings.RPTOK);
 				} else {
 					ShowMessage();
 				}
 			} catch (RptNoDataException) {
-				ShowMessage(PanelMessageType.Processing, Strings.RPTNODATA);
+				ShowMessage(PanelMessageType.Info, Strings.RPTNODATA);
 			} catch (RptTemplateFileNotFoundException exc) {
-				ShowMessage(PanelMessageType.Stopped, exc.Message);
+				ShowMessage(PanelMessageType.Error, exc.Message);
 			} catch (RptFileInUseException exc) {
 				ShowMessage();
 				using (MsgForm msgDlg = new MsgForm()) {
@@ -632,7 +632,7 @@ namespace WinApp.Forms {
 					pars.Add(StringLookup.cm(861044406), reportInfo.ReportCode);
 				}
 				Logger.LogError(exc, pars);
-				ShowMessage(PanelMessageType.Stopped, Strings.RPTERROR, Utility.NameValueParam(pars) + exc.ToString());
+				ShowMessage(PanelMessageType.Error, Strings.RPTERROR, Utility.NameValueParam(pars) + exc.ToString());
 			} finally {
 				Environment.CurrentDirectory = oldDir;
 				Cursor.Current = Cursors.Default;
@@ -646,17 +646,17 @@ namespace WinApp.Forms {
 
 			string oldDir = Environment.CurrentDirectory;
 			try {
-				ShowMessage(PanelMessageType.Processing, Strings.RPTWAIT);
+				ShowMessage(PanelMessageType.Info, Strings.RPTWAIT);
 				PrepareReport();
 				if (labelForm.RunExportReport(this)) {
-					ShowMessage(PanelMessageType.OK, Strings.RPTOK);
+					ShowMessage(PanelMessageType.Info, Strings.RPTOK);
 				} else {
 					ShowMessage();
 				}
 			} catch (RptNoDataException) {
-				ShowMessage(PanelMessageType.Processing, Strings.RPTNODATA);
+				ShowMessage(PanelMessageType.Info, Strings.RPTNODATA);
 			} catch (RptTemplateFileNotFoundException exc) {
-				ShowMessage(PanelMessageType.Stopped, exc.Message);
+				ShowMessage(PanelMessageType.Error, exc.Message);
 			} catch (RptFileInUseException exc) {
 				ShowMessage();
 				using (MsgForm msgDlg = new MsgForm()) {
@@ -670,7 +670,7 @@ namespace WinApp.Forms {
 
 			} catch (Exception exc) {
 				Logger.LogError(exc);
-				ShowMessage(PanelMessageType.Stopped, Strings.RPTERROR, exc.ToString());
+				ShowMessage(PanelMessageType.Error, Strings.RPTERROR, exc.ToString());
 			} finally {
 				// Unlike preview and print, export does not reset the cursor and logs no report
 				// class or code.

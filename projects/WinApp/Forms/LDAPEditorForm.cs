@@ -174,7 +174,7 @@ namespace WinApp.Forms {
 			// Re-enables testing and, through actionSave_Update, disables Save until the values
 			// change and pass a test again.
 			allowTest = true;
-			ShowMessage(PanelMessageType.Information, Strings.CONFIGSAVED);
+			ShowMessage(PanelMessageType.Info, Strings.CONFIGSAVED);
 		}
 		
 		void TestConfig() {
@@ -209,9 +209,9 @@ namespace WinApp.Forms {
 			// one, so unsaved edits are what gets tested.
 			if (Pellavo.Data.Rules.Ldap.LDAPTest(DbConfig.DbSettings, ldapConfig, e.UserId, e.Password, out user, out domain)) {
 				allowSave = true;
-				ShowMessage(PanelMessageType.Information, Strings.CONFIGOK);
+				ShowMessage(PanelMessageType.Info, Strings.CONFIGOK);
 			} else {
-				ShowMessage(PanelMessageType.Critical, Strings.CONFIGERROR);
+				ShowMessage(PanelMessageType.SystemError, Strings.CONFIGERROR);
 			}
 		}
 

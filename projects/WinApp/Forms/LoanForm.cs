@@ -148,7 +148,7 @@ namespace WinApp.Forms
             if (rwEventEntry == null)
                 rwEventEntry = dsEvent.CollEventEntryTable.NewRow();
             rwEventEntry.ValEntryKind = EventEntryKind.Item;
-            ShowMessage(PanelMessageType.Normal, Strings.SEEKWAIT);
+            ShowMessage(PanelMessageType.Info, Strings.SEEKWAIT);
             Cursor.Current = Cursors.WaitCursor;
             int intDupl = 0;
             try
@@ -174,7 +174,7 @@ namespace WinApp.Forms
                 gvChild.FocusedRowHandle = intRow;
                 if (intDupl > 0)
                 {
-                    ShowMessage(PanelMessageType.Normal, Strings.DUPLIGNORED);
+                    ShowMessage(PanelMessageType.Info, Strings.DUPLIGNORED);
                 }
                 else
                 {
@@ -240,7 +240,7 @@ namespace WinApp.Forms
                     string strInvalid = intStatus == 1 ? Strings.DUPLNOTALLOWED : DataTableRules.ValueInvalidText();
                     rwEventEntry.SetColumnError(rwEventEntry.Table.ColEntryName, strInvalid);
                     if (intStatus == 1)
-                        ShowMessage(PanelMessageType.Normal, strInvalid);
+                        ShowMessage(PanelMessageType.Info, strInvalid);
                 }
                 if (!rwEventEntry.HasErrors && btnSound.Down)
                     System.Media.SystemSounds.Asterisk.Play();
@@ -299,7 +299,7 @@ namespace WinApp.Forms
 
                 if (tblCollObject01 != null)
                 {
-                    ShowMessage(PanelMessageType.Normal, Strings.SEEKWAIT);
+                    ShowMessage(PanelMessageType.Info, Strings.SEEKWAIT);
                     Cursor.Current = Cursors.WaitCursor;
                     foreach (CollObject01ViewRow rwCollObject01 in tblCollObject01)
                     {
@@ -322,7 +322,7 @@ namespace WinApp.Forms
                     gvChild.FocusedRowHandle = intIndex;
                     if (intRows > 0)
                     {
-                        ShowMessage(PanelMessageType.Normal, Strings.DUPLIGNORED);
+                        ShowMessage(PanelMessageType.Info, Strings.DUPLIGNORED);
                     }
                     else
                     {
@@ -591,7 +591,7 @@ namespace WinApp.Forms
             CodeListTable tblCode = new CodeListTable();
             CodeListTable tblCondition = new CodeListTable();
             CodeListTable tblEventType = new CodeListTable();
-            ShowMessage(PanelMessageType.Normal, Strings.SLIPWAIT);
+            ShowMessage(PanelMessageType.Info, Strings.SLIPWAIT);
             Cursor.Current = Cursors.WaitCursor;
             try
             {

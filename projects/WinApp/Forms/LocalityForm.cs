@@ -828,7 +828,7 @@ namespace WinApp.Forms
                         vertTable, newLocalityID))
                     {
                         SyncGridList(sels, false);  // Delete from grid-list
-                        ShowMessage(PanelMessageType.Success, Strings.DELETEOK);
+                        ShowMessage(PanelMessageType.Info, Strings.DELETEOK);
                         deletedOK = true;
                     }
                     else

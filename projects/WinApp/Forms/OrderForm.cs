@@ -741,7 +741,7 @@ namespace WinApp.Forms
                 ClearData();
                 // The search list is emptied because its statuses are stale after completion.
                 storeOrderSeekDataSet.Clear();
-                ShowMessage(PanelMessageType.OK, Strings.ORDERCOMPLETEOKFormat(count));
+                ShowMessage(PanelMessageType.Info, Strings.ORDERCOMPLETEOKFormat(count));
             }
             catch (Exception ex)
             {

@@ -415,7 +415,7 @@ namespace WinApp.Forms
                 Exception webexception = null;
                 if (getacceptedonly)
                 {
-                    ShowMessage(PanelMessageType.Information, Strings.WEBSTORESEEK);
+                    ShowMessage(PanelMessageType.Info, Strings.WEBSTORESEEK);
                     try
                     {
                         neworders = basketRules.GetWebOrderBasket(newrow.ValCatID);
@@ -430,7 +430,7 @@ namespace WinApp.Forms
                     }
                 }
 
-                ShowMessage(PanelMessageType.Information, Strings.SEEKWAIT);
+                ShowMessage(PanelMessageType.Info, Strings.SEEKWAIT);
                 OrderBasketTable table = listDataSet.OrderBasketTable;
                 table.Clear();
                 grvList.CloseEditor();
@@ -455,18 +455,18 @@ namespace WinApp.Forms
                 // The order of these checks sets which message wins. A closed edition beats a web
                 // error, and a web error beats the found/not-found result.
                 if (catalogStatus != CatalogStatusType.Open)
-                    ShowMessage(PanelMessageType.Information, Strings.CATCLOSED);
+                    ShowMessage(PanelMessageType.Info, Strings.CATCLOSED);
                 else if (neworders == -1)
                     ShowMessage(PanelMessageType.Warning, Strings.WEBSTOREERROR, webexception.Message);
                 else if (grvList.DataRowCount > 0)
                 {
                     if (getacceptedonly)
-                        ShowMessage(PanelMessageType.Success, Strings.WEBSTOREOKFormat(neworders));
+                        ShowMessage(PanelMessageType.Info, Strings.WEBSTOREOKFormat(neworders));
                     else
                         ShowMessage();
                 }
                 else
-                    ShowMessage(PanelMessageType.Information, Strings.SEEKNOTFOUND);
+                    ShowMessage(PanelMessageType.Info, Strings.SEEKNOTFOUND);
             }
             catch (Exception e)
             {
@@ -487,7 +487,7 @@ namespace WinApp.Forms
                 // CanDeactivate always returns true here, so loading is never blocked.
                 if (!CanDeactivate())
                     return;
-                ShowMessage(PanelMessageType.Information, Strings.GETWAIT);
+                ShowMessage(PanelMessageType.Info, Strings.GETWAIT);
                 Cursor.Current = Cursors.WaitCursor;
 
                 // Clear all rows
@@ -512,7 +512,7 @@ namespace WinApp.Forms
                 if (orderDataSet.OrderBasketTable.Count == 0)
                 {
                     // Not found
-                    ShowMessage(PanelMessageType.Information, Strings.SEEKNOTFOUND);
+                    ShowMessage(PanelMessageType.Info, Strings.SEEKNOTFOUND);
                 }
                 else
                 {
@@ -582,7 +582,7 @@ namespace WinApp.Forms
             bool accepted = false;
             try
             {
-                ShowMessage(PanelMessageType.Information, Strings.STOREWAIT);
+                ShowMessage(PanelMessageType.Info, Strings.STOREWAIT);
                 Cursor.Current = Cursors.WaitCursor;
                 storeOrderDataSet.Clear();
                 OrderSlipTableRow sliprow = storeOrderDataSet.OrderSlipTable.NewRow();
@@ -633,7 +633,7 @@ namespace WinApp.Forms
                         // shows the new state without a full search.
                         SyncGridList(CreateGridListKey(), true);
                         ClearData();
-                        ShowMessage(PanelMessageType.Success, Strings.ACCEPTOK);
+                        ShowMessage(PanelMessageType.Info, Strings.ACCEPTOK);
                         accepted = true;
                     }
                     else
@@ -674,7 +674,7 @@ namespace WinApp.Forms
             }
             try
             {
-                ShowMessage(PanelMessageType.Information, Strings.STOREWAIT);
+                ShowMessage(PanelMessageType.Info, Strings.STOREWAIT);
                 Cursor.Current = Cursors.WaitCursor;
                 orderDataSet.OrderBasketTable[0].ValBasketStatus = OrderBasketStatusType.Rejected;
 
@@ -682,7 +682,7 @@ namespace WinApp.Forms
                 {
                     SyncGridList(CreateGridListKey(), true);
                     ClearData();
-                    ShowMessage(PanelMessageType.Success, Strings.STOREOK);
+                    ShowMessage(PanelMessageType.Info, Strings.STOREOK);
                 }
                 else
                 {
@@ -828,7 +828,7 @@ namespace WinApp.Forms
         {
             try
             {
-                ShowMessage(PanelMessageType.Information, Strings.STOREWAIT);
+                ShowMessage(PanelMessageType.Info, Strings.STOREWAIT);
                 Cursor.Current = Cursors.WaitCursor;
                 grvContact.CloseEditor();
                 if (contactRules.StoreData(contactDataSet))
@@ -840,7 +840,7 @@ namespace WinApp.Forms
                         DataTableRules.RefreshData(DbConfig.DbSettings, codeDataSet.ExtContactTable, contactDataSet.ExtContactTable[0].ValContactID);
                     }
                     catch { }
-                    ShowMessage(PanelMessageType.Success, Strings.STOREOK);
+                    ShowMessage(PanelMessageType.Info, Strings.STOREOK);
                     Application.DoEvents();
                     btnAccept.Focus();
                 }

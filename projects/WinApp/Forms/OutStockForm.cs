@@ -90,7 +90,7 @@ namespace WinApp.Forms
 				}
 				else
 				{
-					ShowMessage(PanelMessageType.Exclamation, Strings.CATNOINV);
+					ShowMessage(PanelMessageType.Warning, Strings.CATNOINV);
 				}
 			}
 
@@ -124,7 +124,7 @@ namespace WinApp.Forms
 				}
 				else
 				{
-					ShowMessage(PanelMessageType.Exclamation, Strings.CATNOINV);
+					ShowMessage(PanelMessageType.Warning, Strings.CATNOINV);
 				}
 			}
 
@@ -226,13 +226,13 @@ namespace WinApp.Forms
 		{
 			try
 			{
-				ShowMessage(PanelMessageType.Exclamation, Strings.STOREWAIT);
+				ShowMessage(PanelMessageType.Warning, Strings.STOREWAIT);
 				Cursor.Current = Cursors.WaitCursor;
 
 				// Update Catalog
 				if (catalogRules.UpdateEmptyCatalogItem(catId, stockId, sourceAltCatItemId, targetAltCatItemId))
 				{
-					ShowMessage(PanelMessageType.Report, Strings.STOREOK);
+					ShowMessage(PanelMessageType.Info, Strings.STOREOK);
 					// Clear catalog values
 					sourceAltCatItemId = ClearAltCatNoFIELD(sourceCatNoEdit, sourceTaxonEdit, sourceTypeEdit);
 					targetAltCatItemId = ClearAltCatNoFIELD(targetCatNoEdit, targetTaxonEdit, targetTypeEdit);
@@ -244,13 +244,13 @@ namespace WinApp.Forms
 				{
 					// A false result from the rules keeps the entered values, so the user can
 					// retry.
-					ShowMessage(PanelMessageType.Hint, Strings.DATAERROR);
+					ShowMessage(PanelMessageType.Error, Strings.DATAERROR);
 				}
 			}
 			catch (Exception e)
 			{
 				Logger.LogError(e);
-				ShowMessage(PanelMessageType.Hint, Strings.STOREERROR, e.ToString());
+				ShowMessage(PanelMessageType.Error, Strings.STOREERROR, e.ToString());
 			}
 			finally
 			{

@@ -293,7 +293,7 @@ namespace WinApp.Forms
 
             try
             {
-                this.ShowMessage(PanelMessageType.Information, Strings.DELETEWAIT);
+                this.ShowMessage(PanelMessageType.Info, Strings.DELETEWAIT);
                 Cursor.Current = Cursors.WaitCursor;
 
                 // The grid key is captured before deletion, because the row's key can no longer be
@@ -305,7 +305,7 @@ namespace WinApp.Forms
                 {
                     //remove row in gridlist
                     SyncGridList(keys, false);
-                    this.ShowMessage(PanelMessageType.Successful, Strings.DELETEOK);
+                    this.ShowMessage(PanelMessageType.Info, Strings.DELETEOK);
                     return true;
                 }
                 else
@@ -313,15 +313,15 @@ namespace WinApp.Forms
                     // Row errors set by the rules get the data-error message. Any other failure
                     // gets the general delete error.
                     if (dt.HasErrors)
-                        this.ShowMessage(PanelMessageType.Critical, Strings.DATAERROR);
+                        this.ShowMessage(PanelMessageType.SystemError, Strings.DATAERROR);
                     else
-                        this.ShowMessage(PanelMessageType.Critical, Strings.DELETEERROR);
+                        this.ShowMessage(PanelMessageType.SystemError, Strings.DELETEERROR);
                 }               
             }
             catch (Exception ex)
             {
                 Logger.LogError(ex);
-                this.ShowMessage(PanelMessageType.Critical, Strings.DELETEERROR, ex.ToString());
+                this.ShowMessage(PanelMessageType.SystemError, Strings.DELETEERROR, ex.ToString());
             }
             finally
             {
@@ -366,11 +366,11 @@ namespace WinApp.Forms
                 row.ValModInit = DBNull.Value;
                 row.ValModDate = DBNull.Value;
 
-                this.ShowMessage(PanelMessageType.Information, Strings.REPEATOK);
+                this.ShowMessage(PanelMessageType.Info, Strings.REPEATOK);
             }
             catch (Exception ex)
             {
-                this.ShowMessage(PanelMessageType.Critical, Strings.REPEATERROR, ex.ToString());
+                this.ShowMessage(PanelMessageType.SystemError, Strings.REPEATERROR, ex.ToString());
             }
             finally
             {
@@ -542,7 +542,7 @@ namespace WinApp.Forms
             }
             catch (Exception ex)
             {
-                this.ShowMessage(PanelMessageType.Critical, Strings.SYSTEMERROR, ex.ToString());
+                this.ShowMessage(PanelMessageType.SystemError, Strings.SYSTEMERROR, ex.ToString());
             }
         }
         #endregion
@@ -604,7 +604,7 @@ namespace WinApp.Forms
             }
             catch (Exception ex)
             {
-                this.ShowMessage(PanelMessageType.Critical, Strings.SYSTEMERROR, ex.ToString());
+                this.ShowMessage(PanelMessageType.SystemError, Strings.SYSTEMERROR, ex.ToString());
             }
         }
         #endregion
@@ -625,12 +625,12 @@ namespace WinApp.Forms
             }
             catch (NotSupportedException)
             {
-                this.ShowMessage(PanelMessageType.Critical,
+                this.ShowMessage(PanelMessageType.SystemError,
                     Strings.FILETYPEERROR);
             }
             catch (Exception ex)
             {
-                this.ShowMessage(PanelMessageType.Critical,
+                this.ShowMessage(PanelMessageType.SystemError,
                     Strings.SETERROR, ex.ToString());
             }
         }
@@ -653,7 +653,7 @@ namespace WinApp.Forms
                 // be loaded. The row is left unchanged and only a message is shown.
                 if (fs.Length > int.MaxValue)
                 {
-                    this.ShowMessage(PanelMessageType.Critical,
+                    this.ShowMessage(PanelMessageType.SystemError,
                         Strings.FILEMAXSIZEERRFormat(fi.Name));
                     return;
                 }
@@ -812,12 +812,12 @@ namespace WinApp.Forms
             }
             catch (NotSupportedException)
             {
-                this.ShowMessage(PanelMessageType.Critical,
+                this.ShowMessage(PanelMessageType.SystemError,
                     Strings.FILETYPEERROR);
             }
             catch (Exception ex)
             {
-                this.ShowMessage(PanelMessageType.Critical,
+                this.ShowMessage(PanelMessageType.SystemError,
                     Strings.SETERROR, ex.ToString());
             }
             finally
@@ -886,13 +886,13 @@ namespace WinApp.Forms
             }
             catch (NotSupportedException)
             {
-                this.ShowMessage(PanelMessageType.Critical,
+                this.ShowMessage(PanelMessageType.SystemError,
                     Strings.FILETYPEERROR);
             }
             catch (System.Exception ex)
             {
                 Logger.LogError(ex);
-                this.ShowMessage(PanelMessageType.Critical,
+                this.ShowMessage(PanelMessageType.SystemError,
                     Strings.GETERROR, ex.ToString());
             }
             finally
@@ -1025,11 +1025,11 @@ namespace WinApp.Forms
                 row.Delete();
                 //and show the delete message
                 if (hasused)
-                    this.ShowMessage(PanelMessageType.Successful, Strings.DELDATA);
+                    this.ShowMessage(PanelMessageType.Info, Strings.DELDATA);
             }
             catch (System.Exception ex)
             {
-                this.ShowMessage(PanelMessageType.Critical,
+                this.ShowMessage(PanelMessageType.SystemError,
                     Strings.SETERROR, ex.ToString());
             }
         }

@@ -188,7 +188,7 @@ namespace WinApp.Forms
 			}
 			catch (System.Exception exc)
 			{
-				ShowMessage(PanelMessageType.ERROR, Strings.SYSTEMERROR, exc.ToString());
+				ShowMessage(PanelMessageType.Error, Strings.SYSTEMERROR, exc.ToString());
  			}
 		}
 
@@ -209,7 +209,7 @@ namespace WinApp.Forms
 			}
 			catch (System.Exception exc)
 			{
-				ShowMessage(PanelMessageType.ERROR, Strings.SYSTEMERROR, exc.ToString());
+				ShowMessage(PanelMessageType.Error, Strings.SYSTEMERROR, exc.ToString());
 			}
 		}
 

@@ -373,7 +373,7 @@ namespace WinApp.Forms
       catch (Exception ex)
       {
         Logger.LogError(ex);
-        ShowMessage(PanelMessageType.Expert, Strings.GETERROR, ex.ToString());
+        ShowMessage(PanelMessageType.Error, Strings.GETERROR, ex.ToString());
       }
       finally
       {

@@ -160,7 +160,7 @@ namespace WinApp.Forms
 
             try
             {
-                ShowMessage(PanelMessageType.PROGRESS, Strings.DELETEWAIT);
+                ShowMessage(PanelMessageType.Info, Strings.DELETEWAIT);
                 Cursor.Current = Cursors.WaitCursor;
 
                 // The key is built before the delete runs, since the detail row it reads from may
@@ -172,22 +172,22 @@ namespace WinApp.Forms
                     // so the grid stops showing the deleted project.
                     SyncGridList(key, false);
                     this.ProjectGridPopulate(key, false);
-                    ShowMessage(PanelMessageType.OK, Strings.DELETEOK);
+                    ShowMessage(PanelMessageType.Info, Strings.DELETEOK);
                     success = true;
                 }
                 else if (dt.HasErrors)
                 {
-                    ShowMessage(PanelMessageType.FAIL, Strings.DATAERROR);
+                    ShowMessage(PanelMessageType.Error, Strings.DATAERROR);
                 }
                 else
                 {
-                    ShowMessage(PanelMessageType.FAIL, Strings.DELETEERROR);
+                    ShowMessage(PanelMessageType.Error, Strings.DELETEERROR);
                 }
             }
             catch (Exception ex)
             {
                 Caltevan.Common.Logger.LogError(ex);
-                this.ShowMessage(PanelMessageType.FAIL, Strings.DELETEERROR, ex.ToString());
+                this.ShowMessage(PanelMessageType.Error, Strings.DELETEERROR, ex.ToString());
             }
             finally
             {

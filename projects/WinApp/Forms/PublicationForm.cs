@@ -190,7 +190,7 @@ namespace WinApp.Forms
 				}
 				catch (Exception err)
 				{
-					this.ShowMessage(PanelMessageType.Fail, Strings.SYSTEMERROR, err.ToString());
+					this.ShowMessage(PanelMessageType.Error, Strings.SYSTEMERROR, err.ToString());
 				}
 				finally
 				{
@@ -444,18 +444,18 @@ namespace WinApp.Forms
 						// longer exists.
 						this.RemovePublicationDataRow(gridKey, false);
 
-						this.ShowMessage(PanelMessageType.Success, Strings.DELETEOK);
+						this.ShowMessage(PanelMessageType.Info, Strings.DELETEOK);
 						isdeleted = true;
 					}
 					else if (dt.HasErrors)
-						this.ShowMessage(PanelMessageType.Fail, Strings.DATAERROR);
+						this.ShowMessage(PanelMessageType.Error, Strings.DATAERROR);
 					else
-						this.ShowMessage(PanelMessageType.Fail, Strings.DELETEERROR);
+						this.ShowMessage(PanelMessageType.Error, Strings.DELETEERROR);
 				}
 				catch (Exception err)
 				{
 					Caltevan.Common.Logger.LogError(err);
-					this.ShowMessage(PanelMessageType.Fail, Strings.DELETEERROR, err.ToString());
+					this.ShowMessage(PanelMessageType.Error, Strings.DELETEERROR, err.ToString());
 				}
 				finally
 				{
@@ -778,7 +778,7 @@ namespace WinApp.Forms
 			}
 			catch (Exception err)
 			{
-				this.ShowMessage(PanelMessageType.Fail, Strings.SYSTEMERROR, err.ToString());
+				this.ShowMessage(PanelMessageType.Error, Strings.SYSTEMERROR, err.ToString());
 			}
 		}
 
@@ -842,7 +842,7 @@ namespace WinApp.Forms
 			}
 			catch (Exception err)
 			{
-				this.ShowMessage(PanelMessageType.Fail, Strings.SYSTEMERROR, err.ToString());
+				this.ShowMessage(PanelMessageType.Error, Strings.SYSTEMERROR, err.ToString());
 			}
 		}
 
@@ -882,7 +882,7 @@ namespace WinApp.Forms
 			}
 			catch (Exception err)
 			{
-				this.ShowMessage(PanelMessageType.Fail, Strings.SYSTEMERROR, err.ToString());
+				this.ShowMessage(PanelMessageType.Error, Strings.SYSTEMERROR, err.ToString());
 			}
 		}
 
@@ -902,11 +902,11 @@ namespace WinApp.Forms
 			}
 			catch (System.NotSupportedException)
 			{
-				this.ShowMessage(PanelMessageType.Fail, Strings.FILETYPEERROR);
+				this.ShowMessage(PanelMessageType.Error, Strings.FILETYPEERROR);
 			}
 			catch (Exception ex)
 			{
-				this.ShowMessage(PanelMessageType.Fail, Strings.SETERROR, ex.ToString());
+				this.ShowMessage(PanelMessageType.Error, Strings.SETERROR, ex.ToString());
 			}
 		}
 
@@ -1008,11 +1008,11 @@ namespace WinApp.Forms
 			}
 			catch (System.NotSupportedException)
 			{
-				this.ShowMessage(PanelMessageType.Fail, Strings.FILETYPEERROR);
+				this.ShowMessage(PanelMessageType.Error, Strings.FILETYPEERROR);
 			}
 			catch (Exception ex)
 			{
-				this.ShowMessage(PanelMessageType.Fail, Strings.SETERROR, ex.ToString());
+				this.ShowMessage(PanelMessageType.Error, Strings.SETERROR, ex.ToString());
 			}
 			finally
 			{
@@ -1048,7 +1048,7 @@ namespace WinApp.Forms
 				// the row is left unchanged.
 				if (fstream.Length > int.MaxValue)
 				{
-					this.ShowMessage(PanelMessageType.Fail, Strings.FILEMAXSIZEERRFormat(finfo.Name));
+					this.ShowMessage(PanelMessageType.Error, Strings.FILEMAXSIZEERRFormat(finfo.Name));
 					return;
 				}
 				int length = (int)fstream.Length;
@@ -1113,12 +1113,12 @@ namespace WinApp.Forms
 			}
 			catch (System.NotSupportedException)
 			{
-				this.ShowMessage(PanelMessageType.Fail, Strings.FILETYPEERROR);
+				this.ShowMessage(PanelMessageType.Error, Strings.FILETYPEERROR);
 			}
 			catch (Exception err)
 			{
 				Logger.LogError(err);
-				this.ShowMessage(PanelMessageType.Fail, Strings.GETERROR, err.ToString());
+				this.ShowMessage(PanelMessageType.Error, Strings.GETERROR, err.ToString());
 			}
 			finally
 			{
@@ -1237,11 +1237,11 @@ namespace WinApp.Forms
 			{
 				rw.Delete();
 				if (hasSaveData)
-					this.ShowMessage(PanelMessageType.Success, Strings.DELDATA);
+					this.ShowMessage(PanelMessageType.Info, Strings.DELDATA);
 			}
 			catch (Exception ex)
 			{
-				this.ShowMessage(PanelMessageType.Fail, Strings.SETERROR, ex.ToString());
+				this.ShowMessage(PanelMessageType.Error, Strings.SETERROR, ex.ToString());
 			}
 		}
 

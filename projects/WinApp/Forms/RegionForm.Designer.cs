@@ -347,7 +347,7 @@ namespace WinApp.Forms
                 Utility.EndCurrentEdits(this, components, table.DataSet);
                 if (regionRules.StoreData(regionDataSet, regionDataSet.Country1DivTable))
                 {
-                    base.ShowMessage(Caltevan.Windows.Forms.PanelMessageType.Success, Strings.STOREOK);
+                    base.ShowMessage(Caltevan.Windows.Forms.PanelMessageType.Info, Strings.STOREOK);
                 }
                 else if (regionDataSet.HasErrors)
                 {
@@ -523,7 +523,7 @@ namespace WinApp.Forms
                 cv.DeleteRow(cv.FocusedRowHandle);
                 if (confirm)
                 {
-                    base.ShowMessage(Caltevan.Windows.Forms.PanelMessageType.Success, Strings.DELDATA);
+                    base.ShowMessage(Caltevan.Windows.Forms.PanelMessageType.Info, Strings.DELDATA);
                 }
             }
             catch (Exception ex)

@@ -163,7 +163,7 @@ namespace WinApp.Forms
                     this.cbo_Value.EditValue = null;
 
                 var msg = Strings.ROWSUPDATEDFormat(num);
-                this.ShowMessage(PanelMessageType.Information, msg);
+                this.ShowMessage(PanelMessageType.Info, msg);
                 this.btn_Ok.Enabled = false;
                 this.btn_Cancel.Enabled = true;
             }

@@ -577,7 +577,7 @@ namespace WinApp.Forms
                     }
                 }
 
-                ShowMessage(PanelMessageType.OK, Strings.STOREOK);
+                ShowMessage(PanelMessageType.Info, Strings.STOREOK);
 
             }
             catch (Exception ex) {
@@ -1104,7 +1104,7 @@ namespace WinApp.Forms
                 if (errors > 0)
                     ShowMessage(PanelMessageType.Error, Strings.STOREERROR);
                 else
-                    ShowMessage(PanelMessageType.OK, Strings.STOREOK);
+                    ShowMessage(PanelMessageType.Info, Strings.STOREOK);
 
             }
             catch (Exception ex) {

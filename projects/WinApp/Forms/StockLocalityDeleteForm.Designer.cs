@@ -302,7 +302,7 @@ namespace WinApp.Forms {
 
             } catch (Exception ex) {
                 Caltevan.Common.Logger.LogError(ex);
-                this.ShowMessage(Caltevan.Windows.Forms.PanelMessageType.UnexpectedError, Strings.GETERROR, ex.ToString());
+                this.ShowMessage(Caltevan.Windows.Forms.PanelMessageType.SystemError, Strings.GETERROR, ex.ToString());
                 return;
             } finally {
                 this.SetDialog(this.canDelete, true);

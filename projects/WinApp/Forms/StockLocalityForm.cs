@@ -294,7 +294,7 @@ namespace WinApp.Forms
 				}
 				catch (Exception ex)
 				{
-					this.ShowMessage(PanelMessageType.Failure, Strings.SYSTEMERROR,
+					this.ShowMessage(PanelMessageType.Error, Strings.SYSTEMERROR,
 						ex.ToString());
 				}
 			};
@@ -565,22 +565,22 @@ namespace WinApp.Forms
 					// Sync (the value list is one to one with gui, update just the related item).
 					this.SyncGridList(key, false);
 
-					this.ShowMessage(PanelMessageType.Success, Strings.DELETEOK);
+					this.ShowMessage(PanelMessageType.Info, Strings.DELETEOK);
 					return true;
 				}
 				// Row errors on the table mean the rules rejected the data, which gets a different
 				// message from a plain failed delete.
 				if (table.HasErrors)
 				{
-					this.ShowMessage(PanelMessageType.Failure, Strings.DATAERROR);
+					this.ShowMessage(PanelMessageType.Error, Strings.DATAERROR);
 				}
-				else { this.ShowMessage(PanelMessageType.Failure, Strings.DELETEERROR); }
+				else { this.ShowMessage(PanelMessageType.Error, Strings.DELETEERROR); }
 				return false;
 			}
 			catch (Exception ex)
 			{
 				Logger.LogError(ex);
-				this.ShowMessage(PanelMessageType.Failure,
+				this.ShowMessage(PanelMessageType.Error,
 					Strings.DELETEERROR, ex.ToString());
 
 				return false;
@@ -636,7 +636,7 @@ namespace WinApp.Forms
 			}
 			catch (Exception ex)
 			{
-				this.ShowMessage(PanelMessageType.Failure,
+				this.ShowMessage(PanelMessageType.Error,
 					Strings.REPEATERROR, ex.ToString());
 			}
 			finally
@@ -1057,7 +1057,7 @@ namespace WinApp.Forms
 			}
 			catch (Exception ex)
 			{
-				this.ShowMessage(PanelMessageType.Failure, Strings.SYSTEMERROR,
+				this.ShowMessage(PanelMessageType.Error, Strings.SYSTEMERROR,
 					ex.ToString());
 			}
 			finally
@@ -1144,7 +1144,7 @@ namespace WinApp.Forms
 			}
 			catch (Exception ex)
 			{
-				this.ShowMessage(PanelMessageType.Failure, Strings.SYSTEMERROR,
+				this.ShowMessage(PanelMessageType.Error, Strings.SYSTEMERROR,
 					ex.ToString());
 			}
 			finally
@@ -1265,7 +1265,7 @@ namespace WinApp.Forms
 			}
 			catch (Exception ex)
 			{
-				this.ShowMessage(PanelMessageType.Failure, Strings.SYSTEMERROR,
+				this.ShowMessage(PanelMessageType.Error, Strings.SYSTEMERROR,
 					ex.ToString());
 			}
 		}

@@ -359,7 +359,7 @@ namespace WinApp.Forms
 				// update form
 				taskIsRunning = true;
 				taskIsPaused = false;
-				ShowMessage(PanelMessageType.Text, Strings.TASKWAIT);
+				ShowMessage(PanelMessageType.Info, Strings.TASKWAIT);
 				memoLog.Text = String.Empty;
 				// clone conditions
 				QbConditions conditions = new QbConditions();
@@ -421,11 +421,11 @@ namespace WinApp.Forms
 			}
 			else if (e.Cancelled)
 			{
-				ShowMessage(PanelMessageType.Text, Strings.TASKCANCEL);
+				ShowMessage(PanelMessageType.Info, Strings.TASKCANCEL);
 			}
 			else
 			{
-				ShowMessage(PanelMessageType.Success, Strings.TASKOK);
+				ShowMessage(PanelMessageType.Info, Strings.TASKOK);
 			}
 
 			// update controls

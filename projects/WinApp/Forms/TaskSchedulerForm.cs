@@ -478,7 +478,7 @@ namespace WinApp.Forms
 
             try
             {
-                ShowMessage(PanelMessageType.Event, Strings.STOREWAIT);
+                ShowMessage(PanelMessageType.Info, Strings.STOREWAIT);
                 Cursor.Current = Cursors.WaitCursor;
 
                 WindowTaskTableRow row = wsTaskTable2[0];
@@ -569,7 +569,7 @@ namespace WinApp.Forms
 
             try
             {
-                ShowMessage(PanelMessageType.Event, Strings.DELETEWAIT);
+                ShowMessage(PanelMessageType.Info, Strings.DELETEWAIT);
                 Cursor.Current = Cursors.WaitCursor;
 
                 // The task is removed from its own folder by name. The detail pane is then reset
@@ -834,7 +834,7 @@ namespace WinApp.Forms
 
                 EditControl();
 
-                ShowMessage(PanelMessageType.Event, Strings.REPEATOK);
+                ShowMessage(PanelMessageType.Info, Strings.REPEATOK);
             }
             catch (Exception ex)
             {
@@ -864,7 +864,7 @@ namespace WinApp.Forms
 
                 LoadTask(System.Convert.ToInt64(metaData.ValTaskID));
 
-                ShowMessage(PanelMessageType.Event, Strings.TASKREFRESH);
+                ShowMessage(PanelMessageType.Info, Strings.TASKREFRESH);
             }
             catch (Exception ex)
             {
@@ -1081,7 +1081,7 @@ namespace WinApp.Forms
             }
             catch (Exception ex)
             {
-                this.ShowMessage(PanelMessageType.Event, Strings.PROCESSERROR, ex.ToString());
+                this.ShowMessage(PanelMessageType.Info, Strings.PROCESSERROR, ex.ToString());
             }
 
         }

@@ -630,7 +630,7 @@ namespace WinApp.Forms
                 row.Delete();
                 if (ask)
                 {
-                    ShowMessage(PanelMessageType.Information, Strings.DELDATA);
+                    ShowMessage(PanelMessageType.Info, Strings.DELDATA);
                 }
             }
             catch (Exception ex)
@@ -711,7 +711,7 @@ namespace WinApp.Forms
                     {
                         SeekOrRemoveRow(new object[] { newTaxonId, DBNull.Value }, true);
                     }
-                    ShowMessage(PanelMessageType.Information, Strings.SYNTRANSFEROK);
+                    ShowMessage(PanelMessageType.Info, Strings.SYNTRANSFEROK);
                 }
                 else
                 {

@@ -557,7 +557,7 @@ namespace WinApp.Forms
             // When nothing was edited, no confirmation is shown and nothing is stored.
             if (!taxonRules.HasChanges(TaxonData))
             {
-                ShowMessage(PanelMessageType.Wait, Strings.DATAUNCHANGED);
+                ShowMessage(PanelMessageType.Info, Strings.DATAUNCHANGED);
                 return;
             }
 
@@ -580,7 +580,7 @@ namespace WinApp.Forms
 
 			try
 			{
-				ShowMessage(PanelMessageType.Wait, Strings.STOREWAIT);
+				ShowMessage(PanelMessageType.Info, Strings.STOREWAIT);
 				Cursor.Current = Cursors.WaitCursor;
 
 				// Pending cell edits are committed first so they are part of the values copied to
@@ -705,7 +705,7 @@ namespace WinApp.Forms
 				if (success)
 				{
 					IsSearching = true;
-					ShowMessage(PanelMessageType.Information, Strings.STOREOK);
+					ShowMessage(PanelMessageType.Info, Strings.STOREOK);
 				}
 			}
 			catch (Exception ex)

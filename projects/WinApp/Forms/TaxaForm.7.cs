@@ -91,11 +91,11 @@ namespace WinApp.Forms
             }
             catch (NotSupportedException)
             {
-                this.ShowMessage(PanelMessageType.Exception, Strings.FILETYPEERROR);
+                this.ShowMessage(PanelMessageType.Error, Strings.FILETYPEERROR);
             }
             catch (Exception ex)
             {
-                this.ShowMessage(PanelMessageType.Exception, Strings.SETERROR, ex.ToString());
+                this.ShowMessage(PanelMessageType.Error, Strings.SETERROR, ex.ToString());
             }
             finally
             {
@@ -125,12 +125,12 @@ namespace WinApp.Forms
             }
             catch (NotSupportedException)
             {
-                this.ShowMessage(PanelMessageType.Exception, Strings.FILETYPEERROR);
+                this.ShowMessage(PanelMessageType.Error, Strings.FILETYPEERROR);
             }
             catch (Exception ex)
             {
                 Caltevan.Common.Logger.LogError(ex);
-                this.ShowMessage(PanelMessageType.Exception, Strings.GETERROR, ex.ToString());
+                this.ShowMessage(PanelMessageType.Error, Strings.GETERROR, ex.ToString());
             }
             finally
             {

@@ -182,12 +182,12 @@ namespace WinApp.Forms
 			Utility.EndCurrentEdits(this, this.Components, this.TaxonData);
 			if (!this.taxonRules.HasChanges(this.TaxonData))
 			{
-				ShowMessage(PanelMessageType.Information, Strings.DATAUNCHANGED);
+				ShowMessage(PanelMessageType.Info, Strings.DATAUNCHANGED);
 				return;
 			}
 			try
 			{
-				ShowMessage(PanelMessageType.Wait, Strings.STOREWAIT);
+				ShowMessage(PanelMessageType.Info, Strings.STOREWAIT);
 				Cursor.Current = Cursors.WaitCursor;
 				if (this.taxonRules.StoreData(this.TaxonData))
 				{
@@ -199,7 +199,7 @@ namespace WinApp.Forms
 						this.recentItems.Add(new MruItem(UserCredDataSetRules.CollKey(StaticDataSet.UserCred),
 							Convert.ToInt32(taxonId), Field.ToString(nameRow.ValTaxonName)));
 					}
-					ShowMessage(PanelMessageType.Information, Strings.STOREOK);
+					ShowMessage(PanelMessageType.Info, Strings.STOREOK);
 				}
 				else
 				{
@@ -244,7 +244,7 @@ namespace WinApp.Forms
 			}
 			try
 			{
-				ShowMessage(PanelMessageType.Wait, Strings.DELETEWAIT);
+				ShowMessage(PanelMessageType.Info, Strings.DELETEWAIT);
 				Cursor.Current = Cursors.WaitCursor;
 				object taxonTo = newTaxonId > 0 ? (object)newTaxonId : DBNull.Value;
 				if (this.taxonRules.DeleteData(this.TaxonData, row, taxonTo, createSyn))
@@ -255,7 +255,7 @@ namespace WinApp.Forms
 						if (item.Id == taxonId) this.recentItems.Remove(item);
 					}
 					ResetDataViews();
-					ShowMessage(PanelMessageType.Information, Strings.DELETEOK);
+					ShowMessage(PanelMessageType.Info, Strings.DELETEOK);
 				}
 				else
 				{
@@ -281,7 +281,7 @@ namespace WinApp.Forms
 			Utility.EndCurrentEdits(this, this.Components, this.TaxonData);
 			if (!this.taxonRules.HasChanges(this.TaxonData))
 			{
-				ShowMessage(PanelMessageType.Information, Strings.DATAUNCHANGED);
+				ShowMessage(PanelMessageType.Info, Strings.DATAUNCHANGED);
 				return;
 			}
 			this.TaxonData.RejectChanges();
@@ -292,7 +292,7 @@ namespace WinApp.Forms
 			this.FilterGrid.Refresh();
 			this.SummaryGrid.Refresh();
 			this.UpdateTabImageIndexes();
-			ShowMessage(PanelMessageType.Information, Strings.UPDCANCEL);
+			ShowMessage(PanelMessageType.Info, Strings.UPDCANCEL);
 		}
 
 		/// <summary>
@@ -351,7 +351,7 @@ namespace WinApp.Forms
 			this.TaxaTree.ExpandAll();
 			this.AttributeGrid.Refresh();
 			this.DetailsGrid.Refresh();
-			ShowMessage(PanelMessageType.Information, Strings.FILTERCOPIED);
+			ShowMessage(PanelMessageType.Info, Strings.FILTERCOPIED);
 		}
 
 		#endregion

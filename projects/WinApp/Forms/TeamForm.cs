@@ -319,7 +319,7 @@ namespace WinApp.Forms
 
             try
             {
-                this.ShowMessage(PanelMessageType.WAIT, Strings.DELETEWAIT);
+                this.ShowMessage(PanelMessageType.Info, Strings.DELETEWAIT);
                 Cursor.Current = Cursors.WaitCursor;
 
                 // Keys are taken before the delete, while the current row still exists to build
@@ -331,7 +331,7 @@ namespace WinApp.Forms
                     SyncGridList(keys, false);
                     SyncGridCodeList(keys, false);
 
-                    this.ShowMessage(PanelMessageType.OK, Strings.DELETEOK);
+                    this.ShowMessage(PanelMessageType.Info, Strings.DELETEOK);
                     // Reloads the detail data so the form no longer shows the deleted team.
                     _rulesDs.PrepareData(dt.DataSet, true);
 
@@ -339,18 +339,18 @@ namespace WinApp.Forms
                 }
                 else if (dt.HasErrors)
                 {
-                    this.ShowMessage(PanelMessageType.FAIL, Strings.DATAERROR);
+                    this.ShowMessage(PanelMessageType.Error, Strings.DATAERROR);
                 }
                 else
                 {
-                    this.ShowMessage(PanelMessageType.FAIL, Strings.DELETEERROR);
+                    this.ShowMessage(PanelMessageType.Error, Strings.DELETEERROR);
                 }
                 return false;
             }
             catch (Exception ex)
             {
                 Logger.LogError(ex);
-                ShowMessage(PanelMessageType.FAIL, Strings.DELETEERROR, ex.ToString());
+                ShowMessage(PanelMessageType.Error, Strings.DELETEERROR, ex.ToString());
                 return false;
             }
             finally
@@ -495,11 +495,11 @@ namespace WinApp.Forms
             {
                 rw.Delete();
                 if (hasdialog)
-                    this.ShowMessage(PanelMessageType.OK, Strings.DELDATA);
+                    this.ShowMessage(PanelMessageType.Info, Strings.DELDATA);
             }
             catch (Exception ex)
             {
-                ShowMessage(PanelMessageType.FAIL, Strings.SETERROR, ex.ToString());
+                ShowMessage(PanelMessageType.Error, Strings.SETERROR, ex.ToString());
             }
         }
 
@@ -551,7 +551,7 @@ namespace WinApp.Forms
                     Individual01View rws = dlg.GetSelectedRows();
                     if (rws != null)
                     {
-                        this.ShowMessage(PanelMessageType.WAIT, Strings.SEEKWAIT);
+                        this.ShowMessage(PanelMessageType.Info, Strings.SEEKWAIT);
                         Cursor.Current = Cursors.WaitCursor;
 
                         // Opret pågældende rækker
@@ -581,14 +581,14 @@ namespace WinApp.Forms
 
                         // Ignorerede dubletter meldes
                         if (countDupli > 0)
-                            this.ShowMessage(PanelMessageType.WAIT, Strings.DUPLIGNORED);
+                            this.ShowMessage(PanelMessageType.Info, Strings.DUPLIGNORED);
                         else
                             this.ShowMessage();
                     }
                 }
                 catch (Exception ex)
                 {
-                    ShowMessage(PanelMessageType.FAIL, Strings.GETERROR, ex.ToString());
+                    ShowMessage(PanelMessageType.Error, Strings.GETERROR, ex.ToString());
                 }
                 finally
                 {

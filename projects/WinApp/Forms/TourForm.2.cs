@@ -563,7 +563,7 @@ namespace WinApp.Forms
 				// failure the error is shown and the table is left as the call leaves it.
 				CollEventEntryTableRules.Refresh(DbConfig.DbSettings, t, collID, dsCode.CollectionTable);
 
-				ShowMessage(PanelMessageType.Success, Strings.REFRESHOK);
+				ShowMessage(PanelMessageType.Info, Strings.REFRESHOK);
 				}
 			catch (Exception e)
 				{

@@ -121,7 +121,7 @@ namespace WinApp.Forms
                 // If reading a trigger fails, the grid is emptied rather than left with part of
                 // the list, and the error goes to the status bar.
                 this.triggerTable.Clear();
-                ShowMessage(PanelMessageType.Exclamation, Strings.SEEKERROR, ex.ToString());
+                ShowMessage(PanelMessageType.Warning, Strings.SEEKERROR, ex.ToString());
             }
         }
 
@@ -206,7 +206,7 @@ namespace WinApp.Forms
             }
             catch (Exception ex)
             {
-                ShowMessage(PanelMessageType.Exclamation, Strings.SETERROR, ex.ToString());
+                ShowMessage(PanelMessageType.Warning, Strings.SETERROR, ex.ToString());
             }
         }
 
@@ -253,7 +253,7 @@ namespace WinApp.Forms
             }
             catch (Exception ex)
             {
-                ShowMessage(PanelMessageType.Exclamation, Strings.SETERROR, ex.ToString());
+                ShowMessage(PanelMessageType.Warning, Strings.SETERROR, ex.ToString());
             }
         }
 
@@ -289,7 +289,7 @@ namespace WinApp.Forms
             }
             catch (Exception ex)
             {
-                ShowMessage(PanelMessageType.Exclamation, Strings.DELETEERROR, ex.ToString());
+                ShowMessage(PanelMessageType.Warning, Strings.DELETEERROR, ex.ToString());
             }
         }
 

@@ -193,7 +193,7 @@ namespace WinApp.Forms
             try
             {
                 bool flag = false;
-                base.ShowMessage(PanelMessageType.Processing, Strings.DELETEWAIT);
+                base.ShowMessage(PanelMessageType.Info, Strings.DELETEWAIT);
                 Cursor.Current = Cursors.WaitCursor;
                 // The list key is taken before the delete, while the current record still exists.
                 // SyncGridList then uses it to find and drop the row from the search list.
@@ -201,7 +201,7 @@ namespace WinApp.Forms
                 if (this.userAuthRules.DeleteData(currentDataTable.DataSet as UserAuthDataSet, currentDataTable))
                 {
                     this.SyncGridList(keys, false);
-                    base.ShowMessage(PanelMessageType.Ready, Strings.DELETEOK);
+                    base.ShowMessage(PanelMessageType.Info, Strings.DELETEOK);
                     // After a successful delete the data set is prepared again, leaving the detail
                     // editor on an empty record.
                     this.userAuthRules.PrepareData(currentDataTable.DataSet, true);
@@ -209,16 +209,16 @@ namespace WinApp.Forms
                 }
                 if (currentDataTable.HasErrors)
                 {
-                    base.ShowMessage(PanelMessageType.Alert, Strings.DATAERROR);
+                    base.ShowMessage(PanelMessageType.Error, Strings.DATAERROR);
                     return flag;
                 }
-                base.ShowMessage(PanelMessageType.Alert, Strings.DELETEERROR);
+                base.ShowMessage(PanelMessageType.Error, Strings.DELETEERROR);
                 return flag;
             }
             catch (Exception exception)
             {
                 Logger.LogError(exception);
-                base.ShowMessage(PanelMessageType.Alert, Strings.DELETEERROR, exception.ToString());
+                base.ShowMessage(PanelMessageType.Error, Strings.DELETEERROR, exception.ToString());
                 return false;
             }
             finally
@@ -269,11 +269,11 @@ namespace WinApp.Forms
                 }
                 // The first copied role is focused so the roles grid shows the copies at once.
                 this.gridViewRoles.FocusedRowHandle = 0;
-                base.ShowMessage(PanelMessageType.Processing, Strings.REPEATOK);
+                base.ShowMessage(PanelMessageType.Info, Strings.REPEATOK);
             }
             catch (Exception exception)
             {
-                base.ShowMessage(PanelMessageType.Alert, Strings.REPEATERROR, exception.ToString());
+                base.ShowMessage(PanelMessageType.Error, Strings.REPEATERROR, exception.ToString());
             }
             finally
             {
@@ -378,12 +378,12 @@ namespace WinApp.Forms
                     row.Delete();
                     if (flag)
                     {
-                        base.ShowMessage(PanelMessageType.Ready, Strings.DELDATA);
+                        base.ShowMessage(PanelMessageType.Info, Strings.DELDATA);
                     }
                 }
                 catch (Exception exception)
                 {
-                    base.ShowMessage(PanelMessageType.Alert, Strings.SETERROR, exception.ToString());
+                    base.ShowMessage(PanelMessageType.Error, Strings.SETERROR, exception.ToString());
                 }
             }
         }

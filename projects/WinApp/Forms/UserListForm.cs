@@ -122,7 +122,7 @@ namespace WinApp.Forms
             bool flag = false;
             try
             {
-                base.ShowMessage(PanelMessageType.Wait, Strings.STOREWAIT);
+                base.ShowMessage(PanelMessageType.Info, Strings.STOREWAIT);
                 Cursor.Current = Cursors.WaitCursor;
                 System.Data.DataTable table = rw.Table;
                 // Setting the status marks the row modified, so the store call sends only this
@@ -133,7 +133,7 @@ namespace WinApp.Forms
                     // On success the list is reloaded from the source, so the row just changed is
                     // replaced by current data rather than kept as edited.
                     this.m_rules.GetConcurrentUsers(this.userCredDataSet);
-                    base.ShowMessage(PanelMessageType.Confirm, Strings.REMOVEOK);
+                    base.ShowMessage(PanelMessageType.Info, Strings.REMOVEOK);
                     return true;
                 }
                 // A failed store with row errors on the table is reported as a data error; any

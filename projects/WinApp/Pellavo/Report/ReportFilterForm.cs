@@ -264,7 +264,7 @@ namespace Pellavo.Report
 					// The id is handed back only after a successful store, so an unsaved new or
 					// copied row never reaches the caller.
 					resultFilterID = reportFilterTableRow.ValFilterID;
-					base.ShowMessage(PanelMessageType.Normal, WinApp.Forms.Strings.STOREOK);
+					base.ShowMessage(PanelMessageType.Info, WinApp.Forms.Strings.STOREOK);
 				}
 				else if (reportFilterTable.HasErrors) {
 					base.ShowMessage(PanelMessageType.Error, WinApp.Forms.Strings.DATAERROR);
@@ -357,7 +357,7 @@ namespace Pellavo.Report
 				if (codeDataSetRules.StoreData(reportFilterTable.DataSet, reportFilterTable)) {
 					resultFilterID = null;		// 之前存在的某一記錄但在終查化 MDI 程式又被刪除時
 					
-					ShowMessage(PanelMessageType.Normal, WinApp.Forms.Strings.DELETEOK);
+					ShowMessage(PanelMessageType.Info, WinApp.Forms.Strings.DELETEOK);
 				}
 				else if (reportFilterTable.HasErrors) {
 					base.ShowMessage(PanelMessageType.Error, WinApp.Forms.Strings.DATAERROR);
