@@ -845,7 +845,7 @@ namespace QueryBuilder.Windows
         
         // Input types not listed below keep the default input data, no format and a max length of
         // 0.
-        InputData   sourceType    = InputData.Default;
+        InputData   sourceType    = InputData.All;
         int         maxLength     = 0;
         string      formatInput   = null;
 
@@ -1355,7 +1355,7 @@ namespace QueryBuilder.Windows
       // _repositoryNumeric
       // 
       this._repositoryNumeric.AutoHeight = false;
-      this._repositoryNumeric.InputData = InputData.Numeric;
+      this._repositoryNumeric.InputData = InputData.Number;
       this._repositoryNumeric.InputFormat = "n0";
       this._repositoryNumeric.Name = "_repositoryNumeric";
       // 
@@ -1478,14 +1478,14 @@ namespace QueryBuilder.Windows
       // _repositoryDecimal
       // 
       this._repositoryDecimal.AutoHeight = false;
-      this._repositoryDecimal.InputData = InputData.Decimal;
+      this._repositoryDecimal.InputData = InputData.Real;
       this._repositoryDecimal.InputFormat = "n2";
       this._repositoryDecimal.Name = "_repositoryDecimal";
       // 
       // _repositoryMonthYear
       // 
       this._repositoryMonthYear.AutoHeight = false;
-      this._repositoryMonthYear.InputData = InputData.MonthYear;
+      this._repositoryMonthYear.InputData = InputData.DatePartial;
       this._repositoryMonthYear.Name = "_repositoryMonthYear";
       // 
       // _repositoryLookupCheck
@@ -1532,7 +1532,7 @@ namespace QueryBuilder.Windows
       // _repositoryDays
       // 
       this._repositoryDays.AutoHeight = false;
-      this._repositoryDays.InputData = InputData.Day;
+      this._repositoryDays.InputData = InputData.Int;
       this._repositoryDays.MaxLength = 4;
       this._repositoryDays.Name = "_repositoryDays";
       // 
@@ -1579,7 +1579,7 @@ namespace QueryBuilder.Windows
       // 
       this._repositoryAlpha.AutoHeight = false;
       this._repositoryAlpha.CharacterCasing = CharacterCasing.Upper;
-      this._repositoryAlpha.InputData = InputData.Alpha;
+      this._repositoryAlpha.InputData = InputData.AlphaNumber;
       this._repositoryAlpha.Name = "_repositoryAlpha";
       // 
       // _StateImages

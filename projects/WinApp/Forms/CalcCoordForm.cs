@@ -441,7 +441,7 @@ namespace WinApp.Forms
             te.Name = "te";
             te.Properties.Appearance.BackColor = ((System.Drawing.Color)(resources.GetObject("te.Properties.Appearance.BackColor")));
             te.Properties.Appearance.Options.UseBackColor = true;
-            te.Properties.InputData = Caltevan.XtraEditors.InputData.Double;
+            te.Properties.InputData = Caltevan.XtraEditors.InputData.Real;
             te.Properties.ReadOnly = true;
             te.TabStop = false;
             // 
@@ -456,7 +456,7 @@ namespace WinApp.Forms
             th.Name = "th";
             th.Properties.Appearance.BackColor = ((System.Drawing.Color)(resources.GetObject("th.Properties.Appearance.BackColor")));
             th.Properties.Appearance.Options.UseBackColor = true;
-            th.Properties.InputData = Caltevan.XtraEditors.InputData.Double;
+            th.Properties.InputData = Caltevan.XtraEditors.InputData.Real;
             th.Properties.ReadOnly = true;
             th.TabStop = false;
             // 
@@ -464,7 +464,7 @@ namespace WinApp.Forms
             // 
             resources.ApplyResources(tk, "tk");
             tk.Name = "tk";
-            tk.Properties.InputData = Caltevan.XtraEditors.InputData.Double;
+            tk.Properties.InputData = Caltevan.XtraEditors.InputData.Real;
             // 
             // label13
             // 
@@ -480,7 +480,7 @@ namespace WinApp.Forms
             // 
             resources.ApplyResources(tf, "tf");
             tf.Name = "tf";
-            tf.Properties.InputData = Caltevan.XtraEditors.InputData.Double;
+            tf.Properties.InputData = Caltevan.XtraEditors.InputData.Real;
             tf.ShowToolTips = false;
             // 
             // label4

@@ -189,7 +189,7 @@ namespace WinApp.Forms
             // riBaseEdit
             // 
             resources.ApplyResources(this.riBaseEdit, "riBaseEdit");
-            this.riBaseEdit.InputData = Caltevan.XtraEditors.InputData.ANSI_String;
+            this.riBaseEdit.InputData = Caltevan.XtraEditors.InputData.All;
             this.riBaseEdit.Name = "riBaseEdit";
             // 
             // colStoreID
@@ -236,7 +236,7 @@ namespace WinApp.Forms
             // riBaseEditDecimal
             // 
             resources.ApplyResources(this.riBaseEditDecimal, "riBaseEditDecimal");
-            this.riBaseEditDecimal.InputData = Caltevan.XtraEditors.InputData.Decimal;
+            this.riBaseEditDecimal.InputData = Caltevan.XtraEditors.InputData.Real;
             this.riBaseEditDecimal.Name = "riBaseEditDecimal";
             // 
             // colNumber

@@ -457,7 +457,7 @@ namespace WinApp.Forms
 			// inputEdit3
 			// 
 			resources.ApplyResources(this.inputEdit3, StringLookup.Get(861033108));
-			this.inputEdit3.InputData = Caltevan.XtraEditors.InputData.DecimalData;
+			this.inputEdit3.InputData = Caltevan.XtraEditors.InputData.Real;
 			this.inputEdit3.Name = StringLookup.Get(861033108);
 			// 
 			// multiEditorRowProperties1
@@ -469,7 +469,7 @@ namespace WinApp.Forms
 			// inputEdit2
 			// 
 			resources.ApplyResources(this.inputEdit2, StringLookup.Get(861033200));
-			this.inputEdit2.InputData = Caltevan.XtraEditors.InputData.IntegerData;
+			this.inputEdit2.InputData = Caltevan.XtraEditors.InputData.Int;
 			this.inputEdit2.Name = StringLookup.Get(861033200);
 			// 
 			// multiEditorRowProperties2
@@ -502,7 +502,7 @@ namespace WinApp.Forms
 			// inputEdit1
 			// 
 			resources.ApplyResources(this.inputEdit1, StringLookup.Get(861101764));
-			this.inputEdit1.InputData = Caltevan.XtraEditors.InputData.TextData;
+			this.inputEdit1.InputData = Caltevan.XtraEditors.InputData.All;
 			this.inputEdit1.Name = StringLookup.Get(861101764);
 			// 
 			// multiEditorRowProperties12
@@ -767,7 +767,7 @@ namespace WinApp.Forms
 			// inputEdit5
 			// 
 			resources.ApplyResources(this.inputEdit5, StringLookup.Get(861077786));
-			this.inputEdit5.InputData = Caltevan.XtraEditors.InputData.CustomData;
+			this.inputEdit5.InputData = Caltevan.XtraEditors.InputData.UserDefined;
 			this.inputEdit5.InputFilter = StringLookup.Get(861080083);
 			this.inputEdit5.MaxLength = 6;
 			this.inputEdit5.Name = StringLookup.Get(861077786);
@@ -787,7 +787,7 @@ namespace WinApp.Forms
 			// inputEdit7
 			// 
 			resources.ApplyResources(this.inputEdit7, StringLookup.Get(861077642));
-			this.inputEdit7.InputData = Caltevan.XtraEditors.InputData.CustomData;
+			this.inputEdit7.InputData = Caltevan.XtraEditors.InputData.UserDefined;
 			this.inputEdit7.InputFilter = StringLookup.Get(861080083);
 			this.inputEdit7.InputFormat = StringLookup.Get(861077661);
 			this.inputEdit7.MaxLength = 7;
@@ -888,7 +888,7 @@ namespace WinApp.Forms
 			// inputEdit4
 			// 
 			resources.ApplyResources(this.inputEdit4, StringLookup.Get(861039654));
-			this.inputEdit4.InputData = Caltevan.XtraEditors.InputData.DoubleData;
+			this.inputEdit4.InputData = Caltevan.XtraEditors.InputData.Real;
 			this.inputEdit4.Name = StringLookup.Get(861039654);
 			// 
 			// multiEditorRowProperties9
@@ -1193,7 +1193,7 @@ namespace WinApp.Forms
 			this.inputEdit6.Appearance.BackColor = ((System.Drawing.Color)(resources.GetObject(StringLookup.Get(861036660))));
 			this.inputEdit6.Appearance.Options.UseBackColor = true;
 			resources.ApplyResources(this.inputEdit6, StringLookup.Get(861037474));
-			this.inputEdit6.InputData = Caltevan.XtraEditors.InputData.TextData;
+			this.inputEdit6.InputData = Caltevan.XtraEditors.InputData.All;
 			this.inputEdit6.Name = StringLookup.Get(861037474);
 			this.inputEdit6.ReadOnly = true;
 			// 

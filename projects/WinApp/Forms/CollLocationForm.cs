@@ -687,7 +687,7 @@ namespace WinApp.Forms
             // repLocAzimCoordX
             // 
             this.repLocAzimCoordX.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
-            this.repLocAzimCoordX.InputData = Caltevan.XtraEditors.InputData.Numeric;
+            this.repLocAzimCoordX.InputData = Caltevan.XtraEditors.InputData.Number;
             this.repLocAzimCoordX.Name = "repLocAzimCoordX";
             // 
             // repCollCoordY
@@ -696,7 +696,7 @@ namespace WinApp.Forms
             this.repCollCoordY.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject("repCollCoordY.Buttons"))), resources.GetString("repCollCoordY.Buttons1"), ((int)(resources.GetObject("repCollCoordY.Buttons2"))), ((bool)(resources.GetObject("repCollCoordY.Buttons3"))), ((bool)(resources.GetObject("repCollCoordY.Buttons4"))), ((bool)(resources.GetObject("repCollCoordY.Buttons5"))), ((DevExpress.XtraEditors.ImageLocation)(resources.GetObject("repCollCoordY.Buttons6"))), null, new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject1, resources.GetString("repCollCoordY.Buttons7"), null, null, ((bool)(resources.GetObject("repCollCoordY.Buttons8")))),
             new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject("repCollCoordY.Buttons9"))), resources.GetString("repCollCoordY.Buttons10"), ((int)(resources.GetObject("repCollCoordY.Buttons11"))), ((bool)(resources.GetObject("repCollCoordY.Buttons12"))), ((bool)(resources.GetObject("repCollCoordY.Buttons13"))), ((bool)(resources.GetObject("repCollCoordY.Buttons14"))), ((DevExpress.XtraEditors.ImageLocation)(resources.GetObject("repCollCoordY.Buttons15"))), global::ImageResources.GetMapImage(), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject2, resources.GetString("repCollCoordY.Buttons16"), null, null, ((bool)(resources.GetObject("repCollCoordY.Buttons17"))))});
-            this.repCollCoordY.InputData = Caltevan.XtraEditors.InputData.Numeric;
+            this.repCollCoordY.InputData = Caltevan.XtraEditors.InputData.Number;
             this.repCollCoordY.Name = "repCollCoordY";
             // 
             // repositoryItemPersistent

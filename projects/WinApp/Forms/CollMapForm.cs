@@ -556,10 +556,10 @@ namespace WinApp.Forms
             this.lj,
             this.ll});
             resources.ApplyResources(this.ld, "ld");
-            this.ld.InputData = Caltevan.XtraEditors.InputData.HexChars;
+            this.ld.InputData = Caltevan.XtraEditors.InputData.All;
             this.ld.Name = "ld";
             resources.ApplyResources(this.le, "le");
-            this.le.InputData = Caltevan.XtraEditors.InputData.NegativeIntegers;
+            this.le.InputData = Caltevan.XtraEditors.InputData.Int;
             this.le.Name = "le";
             resources.ApplyResources(this.lf, "lf");
             this.lf.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
@@ -594,7 +594,7 @@ namespace WinApp.Forms
             resources.ApplyResources(this.lj, "lj");
             this.lj.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject("lj.Buttons"))), resources.GetString("resEditorButton53"), ((int)(resources.GetObject("resEditorButton54"))), ((bool)(resources.GetObject("resEditorButton55"))), ((bool)(resources.GetObject("resEditorButton56"))), ((bool)(resources.GetObject("resEditorButton57"))), ((DevExpress.XtraEditors.ImageLocation)(resources.GetObject("resEditorButton58"))), ((System.Drawing.Image)(global::ImageResources.GetButtonImage())), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject2, resources.GetString("resEditorButton63"), null, null, ((bool)(resources.GetObject("resEditorButton65"))))});
-            this.lj.InputData = Caltevan.XtraEditors.InputData.HexChars;
+            this.lj.InputData = Caltevan.XtraEditors.InputData.All;
             this.lj.Name = "lj";
             resources.ApplyResources(this.ll, "ll");
             this.ll.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {

@@ -949,7 +949,7 @@ namespace WinApp.Forms
 			resources.ApplyResources(this.repositoryItemButtonEdit_EMail, StringResources.GetString(116664194));
 			this.repositoryItemButtonEdit_EMail.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject(StringResources.GetString(116664211)))), resources.GetString(StringResources.GetString(116664248)), ((int)(resources.GetObject(StringResources.GetString(116664256)))), ((bool)(resources.GetObject(StringResources.GetString(116664296)))), ((bool)(resources.GetObject(StringResources.GetString(116664304)))), ((bool)(resources.GetObject(StringResources.GetString(116663832)))), ((DevExpress.XtraEditors.ImageLocation)(resources.GetObject(StringResources.GetString(116663840)))), ((System.Drawing.Image)(ImageResources.be())), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject2, resources.GetString(StringResources.GetString(116663880)), null, null, ((bool)(resources.GetObject(StringResources.GetString(116663888)))))});
-			this.repositoryItemButtonEdit_EMail.InputData = Caltevan.XtraEditors.InputData.LetterDigits;
+			this.repositoryItemButtonEdit_EMail.InputData = Caltevan.XtraEditors.InputData.All;
 			this.repositoryItemButtonEdit_EMail.Name = StringResources.GetString(116664194);
 			// 
 			// card16

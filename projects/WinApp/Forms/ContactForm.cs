@@ -1136,7 +1136,7 @@ namespace WinApp.Forms {
 			// repInstText
 			// 
 			resources.ApplyResources(this.repInstText, "ake") ;
-			this.repInstText.InputData = Caltevan.XtraEditors.InputData.InstText ;
+			this.repInstText.InputData = Caltevan.XtraEditors.InputData.All ;
 			this.repInstText.Name = "ake" ;
 			// 
 			// propContactNameShort
@@ -1163,7 +1163,7 @@ namespace WinApp.Forms {
 			this.repInteger.Appearance.Options.UseTextOptions = true ;
 			this.repInteger.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Near ;
 			resources.ApplyResources(this.repInteger, "akk") ;
-			this.repInteger.InputData = Caltevan.XtraEditors.InputData.Integer ;
+			this.repInteger.InputData = Caltevan.XtraEditors.InputData.Int ;
 			this.repInteger.Name = "akk" ;
 			// 
 			// propStatus
@@ -1280,7 +1280,7 @@ namespace WinApp.Forms {
 			resources.ApplyResources(this.repEMail, "akf") ;
 			this.repEMail.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
 				new DevExpress.XtraEditors.Controls.EditorButton((DevExpress.XtraEditors.Controls.ButtonPredefines)resources.GetObject("akf.Buttons"), resources.GetString("akf.Buttons1"), ((int)(resources.GetObject("akf.Buttons2"))), ((bool)(resources.GetObject("akf.Buttons3"))), ((bool)(resources.GetObject("akf.Buttons4"))), ((bool)(resources.GetObject("akf.Buttons5"))), ((DevExpress.XtraEditors.ImageLocation)(resources.GetObject("akf.Buttons6"))), ((System.Drawing.Image)(ImageResources.be())), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject1, resources.GetString("akf.Buttons7"), null, null, ((bool)(resources.GetObject("akf.Buttons10"))))}) ;
-			this.repEMail.InputData = Caltevan.XtraEditors.InputData.URL ;
+			this.repEMail.InputData = Caltevan.XtraEditors.InputData.All ;
 			this.repEMail.Name = "akf" ;
 			// 
 			// repWeb

@@ -274,7 +274,7 @@ namespace WinApp.Forms
             // 
             // repitIMaxLen25
             // 
-            this.repitIMaxLen25.InputData = Caltevan.XtraEditors.InputData.Text_100;
+            this.repitIMaxLen25.InputData = Caltevan.XtraEditors.InputData.All;
             this.repitIMaxLen25.Name = "repitIMaxLen25";
             // 
             // colSMTPPort
@@ -310,7 +310,7 @@ namespace WinApp.Forms
             // 
             // repMaxLen255
             // 
-            this.repMaxLen255.InputData = Caltevan.XtraEditors.InputData.Text_255;
+            this.repMaxLen255.InputData = Caltevan.XtraEditors.InputData.All;
             this.repMaxLen255.Name = "repMaxLen255";
             // 
             // colSenderEMail

@@ -1232,7 +1232,7 @@ namespace WinApp.Forms
 			// repCoordLat
 			// 
 			this.repCoordLat.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
-			this.repCoordLat.InputData = Caltevan.XtraEditors.InputData.Decimal;
+			this.repCoordLat.InputData = Caltevan.XtraEditors.InputData.Real;
 			this.repCoordLat.Name = "aqj";
 			// 
 			// repCoordLong
@@ -1241,7 +1241,7 @@ namespace WinApp.Forms
 			this.repCoordLong.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject("aql.Buttons"))), resources.GetString("aql.Buttons1"), ((int)(resources.GetObject("aql.Buttons2"))), ((bool)(resources.GetObject("aql.Buttons3"))), ((bool)(resources.GetObject("aql.Buttons4"))), ((bool)(resources.GetObject("aql.Buttons5"))), ((DevExpress.XtraEditors.ImageLocation)(resources.GetObject("aql.Buttons6"))), null, new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject1, resources.GetString("aql.Buttons7"), null, null, ((bool)(resources.GetObject("aql.Buttons8")))),
             new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject("aql.Buttons9"))), resources.GetString("aql.Buttons10"), ((int)(resources.GetObject("aql.Buttons11"))), ((bool)(resources.GetObject("aql.Buttons12"))), ((bool)(resources.GetObject("aql.Buttons13"))), ((bool)(resources.GetObject("aql.Buttons14"))), ((DevExpress.XtraEditors.ImageLocation)(resources.GetObject("aql.Buttons15"))), global::ImageResources.GetMapImage(), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject2, resources.GetString("aql.Buttons16"), null, null, ((bool)(resources.GetObject("aql.Buttons17"))))});
-			this.repCoordLong.InputData = Caltevan.XtraEditors.InputData.Decimal;
+			this.repCoordLong.InputData = Caltevan.XtraEditors.InputData.Real;
 			this.repCoordLong.Name = "aql";
 			// 
 			// persistentRepository

@@ -353,7 +353,7 @@ namespace WinApp.Forms
             this.repositoryItemCheckEdit1});
 			// inputEdit
 			resources.ApplyResources(this.inputEdit, "inputEdit");
-			this.inputEdit.InputData = Caltevan.XtraEditors.InputData.AutoTrim;
+			this.inputEdit.InputData = Caltevan.XtraEditors.InputData.All;
 			this.inputEdit.InputFormat = "^[#&]+(,[#&:]+)*$";
 			this.inputEdit.Name = "inputEdit";
 			// repositoryItemCheckEdit1

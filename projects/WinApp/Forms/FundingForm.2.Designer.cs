@@ -366,7 +366,7 @@ public partial class FundingForm : BaseParentChildForm {
 		this.numberInputEditor.Appearance.BackColor = ( ( System.Drawing.Color ) ( resources.GetObject ( StringResources.GetString ( 116674041 ) ) ) ) ;
 		this.numberInputEditor.Appearance.Options.UseBackColor = true ;
 		resources.ApplyResources ( this.numberInputEditor , StringResources.GetString ( 116673560 ) ) ;
-		this.numberInputEditor.InputData = Caltevan.XtraEditors.InputData.String ;
+		this.numberInputEditor.InputData = Caltevan.XtraEditors.InputData.All ;
 		this.numberInputEditor.Name = StringResources.GetString ( 116673560 ) ;
 		//
 		//secondRowProperties
@@ -397,7 +397,7 @@ public partial class FundingForm : BaseParentChildForm {
 		//inputEditorB
 		//
 		resources.ApplyResources ( this.inputEditorB , StringResources.GetString ( 116678474 ) ) ;
-		this.inputEditorB.InputData = Caltevan.XtraEditors.InputData.AlphaNumericPunctation ;
+		this.inputEditorB.InputData = Caltevan.XtraEditors.InputData.All ;
 		this.inputEditorB.Name = StringResources.GetString ( 116678474 ) ;
 		//
 		//tenthRowProperties
@@ -433,7 +433,7 @@ public partial class FundingForm : BaseParentChildForm {
 		//inputEditorA
 		//
 		resources.ApplyResources ( this.inputEditorA , StringResources.GetString ( 116673774 ) ) ;
-		this.inputEditorA.InputData = Caltevan.XtraEditors.InputData.NotNull ;
+		this.inputEditorA.InputData = Caltevan.XtraEditors.InputData.All ;
 		this.inputEditorA.Name = StringResources.GetString ( 116673774 ) ;
 		//
 		//ninthRowProperties
@@ -480,7 +480,7 @@ public partial class FundingForm : BaseParentChildForm {
 		//textInputEditor
 		//
 		resources.ApplyResources ( this.textInputEditor , StringResources.GetString ( 116674475 ) ) ;
-		this.textInputEditor.InputData = Caltevan.XtraEditors.InputData.Boolean ;
+		this.textInputEditor.InputData = Caltevan.XtraEditors.InputData.All ;
 		this.textInputEditor.Name = StringResources.GetString ( 116674475 ) ;
 		//
 		//priorityCombo
@@ -673,7 +673,7 @@ public partial class FundingForm : BaseParentChildForm {
 		//dateInputEditor
 		//
 		resources.ApplyResources ( this.dateInputEditor , StringResources.GetString ( 116677267 ) ) ;
-		this.dateInputEditor.InputData = Caltevan.XtraEditors.InputData.String ;
+		this.dateInputEditor.InputData = Caltevan.XtraEditors.InputData.All ;
 		this.dateInputEditor.Name = StringResources.GetString ( 116677267 ) ;
 		//
 		//commentMemoEditor

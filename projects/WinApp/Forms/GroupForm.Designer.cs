@@ -418,7 +418,7 @@ namespace WinApp.Forms
 			// repoInput
 			// 
 			resources.ApplyResources(this.repoInput, global::StringLookup.ai(1132336667));
-			this.repoInput.InputData = ((Caltevan.XtraEditors.InputData)((Caltevan.XtraEditors.InputData.Remarks | Caltevan.XtraEditors.InputData.InputMask)));
+			this.repoInput.InputData = Caltevan.XtraEditors.InputData.UserDefined;
 			this.repoInput.Name = global::StringLookup.ai(1132336667);
 			// 
 			// toolStripPanel
@@ -1779,7 +1779,7 @@ namespace WinApp.Forms
 			// repoInputAmount
 			// 
 			resources.ApplyResources(this.repoInputAmount, global::StringLookup.ai(1132346957));
-			this.repoInputAmount.InputData = Caltevan.XtraEditors.InputData.Shortname;
+			this.repoInputAmount.InputData = Caltevan.XtraEditors.InputData.All;
 			this.repoInputAmount.Name = global::StringLookup.ai(1132346957);
 			// 
 			// repoComboStatus

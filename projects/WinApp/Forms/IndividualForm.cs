@@ -1110,7 +1110,7 @@ namespace WinApp.Forms
 			// inputEdit2
 			// 
 			this.inputEdit2.AutoHeight = false;
-			this.inputEdit2.InputData = Caltevan.XtraEditors.InputData.Integer;
+			this.inputEdit2.InputData = Caltevan.XtraEditors.InputData.Int;
 			this.inputEdit2.Name = "inputEdit2";
 			// 
 			// personUrl
@@ -1118,7 +1118,7 @@ namespace WinApp.Forms
 			this.personUrl.AutoHeight = false;
 			this.personUrl.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Glyph, "", -1, true, true, false, DevExpress.XtraEditors.ImageLocation.MiddleCenter, ((System.Drawing.Image)(ImageResources.Mail())), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject1, "", null, null, true)});
-			this.personUrl.InputData = Caltevan.XtraEditors.InputData.UrlAddress;
+			this.personUrl.InputData = Caltevan.XtraEditors.InputData.All;
 			this.personUrl.Name = "personUrl";
 			// 
 			// editExternalURL

@@ -317,7 +317,7 @@ namespace WinApp.Forms {
 			// 
 			resources.ApplyResources(this.txtLabelCount, "txtLabelCount");
 			this.txtLabelCount.Name = "txtLabelCount";
-			this.txtLabelCount.Properties.InputData = Caltevan.XtraEditors.InputData.Integer;
+			this.txtLabelCount.Properties.InputData = Caltevan.XtraEditors.InputData.Int;
 			// 
 			// cmbLabelType
 			// 

@@ -514,7 +514,7 @@ namespace WinApp.Forms {
             // riNumber
             // 
             resources.ApplyResources(this.riNumber, StringLookup.ci(-645951467));
-            this.riNumber.InputData = Caltevan.XtraEditors.InputData.Decimal;
+            this.riNumber.InputData = Caltevan.XtraEditors.InputData.Real;
             this.riNumber.Name = StringLookup.ci(-645951467);
             // 
             // propEventStatus
@@ -580,7 +580,7 @@ namespace WinApp.Forms {
             // riEventNo
             // 
             resources.ApplyResources(this.riEventNo, StringLookup.ci(-645950808));
-            this.riEventNo.InputData = Caltevan.XtraEditors.InputData.Integer;
+            this.riEventNo.InputData = Caltevan.XtraEditors.InputData.Int;
             this.riEventNo.Name = StringLookup.ci(-645950808);
             // 
             // propDate1

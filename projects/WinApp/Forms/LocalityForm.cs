@@ -1198,7 +1198,7 @@ namespace WinApp.Forms
             // riInputEdit1
             //
             resources.ApplyResources(riInputEdit1, StringResources.GetString(116708007));
-            riInputEdit1.InputData = InputData.Decimal;
+            riInputEdit1.InputData = InputData.Real;
             riInputEdit1.InputFilter = StringResources.GetString(116708017);
             riInputEdit1.InputFormat = StringResources.GetString(116708063);
             riInputEdit1.Name = StringResources.GetString(116708007);
@@ -1312,7 +1312,7 @@ namespace WinApp.Forms
             // riInputEdit2
             //
             resources.ApplyResources(riInputEdit2, StringResources.GetString(116674475));
-            riInputEdit2.InputData = InputData.Coordinate;
+            riInputEdit2.InputData = InputData.All;
             riInputEdit2.Name = StringResources.GetString(116674475);
             //
             // multiEditorRowProperties7
@@ -1354,7 +1354,7 @@ namespace WinApp.Forms
             // riInputEdit3
             //
             resources.ApplyResources(riInputEdit3, StringResources.GetString(116708452));
-            riInputEdit3.InputData = InputData.Decimal;
+            riInputEdit3.InputData = InputData.Real;
             riInputEdit3.Name = StringResources.GetString(116708452);
             //
             // multiEditorRowProperties12
@@ -1596,7 +1596,7 @@ namespace WinApp.Forms
             riInputEditId.Appearance.BackColor = (Color)resources.GetObject(StringResources.GetString(116657582));
             riInputEditId.Appearance.Options.UseBackColor = true;
             resources.ApplyResources(riInputEditId, StringResources.GetString(116657609));
-            riInputEditId.InputData = InputData.Integer;
+            riInputEditId.InputData = InputData.Int;
             riInputEditId.Name = StringResources.GetString(116657609);
             //
             // gridDS

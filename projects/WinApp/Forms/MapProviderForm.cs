@@ -477,7 +477,7 @@ namespace WinApp.Forms
       // decimalInputEdit
       // 
       resources.ApplyResources(this.decimalInputEdit, "dzu");
-      this.decimalInputEdit.InputData = Caltevan.XtraEditors.InputData.Decimal;
+      this.decimalInputEdit.InputData = Caltevan.XtraEditors.InputData.Real;
       this.decimalInputEdit.Name = "dzu";
       // 
       // colLayer

@@ -141,7 +141,7 @@ namespace WinApp.Forms
             // riCurrency
             // 
             resources.ApplyResources(this.riCurrency, "riCurrency");
-            this.riCurrency.InputData = Caltevan.XtraEditors.InputData.Integer;
+            this.riCurrency.InputData = Caltevan.XtraEditors.InputData.Int;
             this.riCurrency.Name = "riCurrency";
             // 
             // colOceanCode

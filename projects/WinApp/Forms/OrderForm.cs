@@ -1176,7 +1176,7 @@ namespace WinApp.Forms
             this.numberRepositoryItemInputEdit.Appearance.Options.UseTextOptions = true;
             this.numberRepositoryItemInputEdit.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Near;
             resources.ApplyResources(this.numberRepositoryItemInputEdit, LocalizedText.cm(-2069524801));
-            this.numberRepositoryItemInputEdit.InputData = Caltevan.XtraEditors.InputData.Positive;
+            this.numberRepositoryItemInputEdit.InputData = Caltevan.XtraEditors.InputData.Number;
             this.numberRepositoryItemInputEdit.Name = LocalizedText.cm(-2069524801);
             // 
             // typePropertiesCollection
@@ -1215,7 +1215,7 @@ namespace WinApp.Forms
             // textRepositoryItemInputEdit
             // 
             resources.ApplyResources(this.textRepositoryItemInputEdit, LocalizedText.cm(-2069522775));
-            this.textRepositoryItemInputEdit.InputData = Caltevan.XtraEditors.InputData.Text;
+            this.textRepositoryItemInputEdit.InputData = Caltevan.XtraEditors.InputData.All;
             this.textRepositoryItemInputEdit.Name = LocalizedText.cm(-2069522775);
             // 
             // statusPropertiesCollection
@@ -1468,19 +1468,19 @@ namespace WinApp.Forms
             // orderSlipRepositoryItemInputEdit
             // 
             resources.ApplyResources(this.orderSlipRepositoryItemInputEdit, LocalizedText.cm(-2069516131));
-            this.orderSlipRepositoryItemInputEdit.InputData = Caltevan.XtraEditors.InputData.Integer;
+            this.orderSlipRepositoryItemInputEdit.InputData = Caltevan.XtraEditors.InputData.Int;
             this.orderSlipRepositoryItemInputEdit.Name = LocalizedText.cm(-2069516131);
             // 
             // refCodeRepositoryItemInputEdit
             // 
             resources.ApplyResources(this.refCodeRepositoryItemInputEdit, LocalizedText.cm(-2069516148));
-            this.refCodeRepositoryItemInputEdit.InputData = Caltevan.XtraEditors.InputData.Positive;
+            this.refCodeRepositoryItemInputEdit.InputData = Caltevan.XtraEditors.InputData.Number;
             this.refCodeRepositoryItemInputEdit.Name = LocalizedText.cm(-2069516148);
             // 
             // refCodeRepositoryItemInputEdit1
             // 
             resources.ApplyResources(this.refCodeRepositoryItemInputEdit1, LocalizedText.cm(-2069516157));
-            this.refCodeRepositoryItemInputEdit1.InputData = Caltevan.XtraEditors.InputData.Positive;
+            this.refCodeRepositoryItemInputEdit1.InputData = Caltevan.XtraEditors.InputData.Number;
             this.refCodeRepositoryItemInputEdit1.Name = LocalizedText.cm(-2069516157);
             this.refCodeRepositoryItemInputEdit1.ReadOnly = true;
             // 

@@ -1958,7 +1958,7 @@ namespace WinApp.Forms
             // repInput
             //
             resources.ApplyResources(this.repInput, "repInput");
-            this.repInput.InputData = Caltevan.XtraEditors.InputData.Text;
+            this.repInput.InputData = Caltevan.XtraEditors.InputData.All;
             this.repInput.Name = "repInput";
             //
             // repCountry

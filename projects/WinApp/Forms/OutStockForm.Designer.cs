@@ -120,7 +120,7 @@ namespace WinApp.Forms
             // 
             resources.ApplyResources(this.targetCatNoEdit, "zn");
             this.targetCatNoEdit.Name = "zn";
-            this.targetCatNoEdit.Properties.InputData = Caltevan.XtraEditors.InputData.AltCatNo;
+            this.targetCatNoEdit.Properties.InputData = Caltevan.XtraEditors.InputData.All;
             // 
             // targetLabel
             // 
@@ -151,7 +151,7 @@ namespace WinApp.Forms
             // 
             resources.ApplyResources(this.sourceCatNoEdit, "zo");
             this.sourceCatNoEdit.Name = "zo";
-            this.sourceCatNoEdit.Properties.InputData = Caltevan.XtraEditors.InputData.AltCatNo;
+            this.sourceCatNoEdit.Properties.InputData = Caltevan.XtraEditors.InputData.All;
             // 
             // sourceLabel
             // 

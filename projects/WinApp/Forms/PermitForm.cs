@@ -1465,19 +1465,19 @@ namespace WinApp.Forms
             this.repCaseNumber.Appearance.Options.UseTextOptions = true;
             this.repCaseNumber.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Near;
             this.repCaseNumber.AutoHeight = false;
-            this.repCaseNumber.InputData = Caltevan.XtraEditors.InputData.Caps;
+            this.repCaseNumber.InputData = Caltevan.XtraEditors.InputData.All;
             this.repCaseNumber.Name = "repCaseNumber";
             // 
             // repAgent
             // 
             this.repAgent.AutoHeight = false;
-            this.repAgent.InputData = Caltevan.XtraEditors.InputData.Caps | Caltevan.XtraEditors.InputData.AnyCharL100;
+            this.repAgent.InputData = Caltevan.XtraEditors.InputData.All;
             this.repAgent.Name = "repAgent";
             // 
             // repDocDescEdit
             // 
             this.repDocDescEdit.AutoHeight = false;
-            this.repDocDescEdit.InputData = Caltevan.XtraEditors.InputData.Caps | Caltevan.XtraEditors.InputData.AnyChar | Caltevan.XtraEditors.InputData.I100;
+            this.repDocDescEdit.InputData = Caltevan.XtraEditors.InputData.All;
             this.repDocDescEdit.Name = "repDocDescEdit";
             // 
             // repCountryLookUp

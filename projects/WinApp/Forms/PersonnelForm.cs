@@ -482,7 +482,7 @@ namespace WinApp.Forms
 			// editNamePali
 			// 
 			resources.ApplyResources(this.editNamePali, "editNamePali");
-			this.editNamePali.InputData = Caltevan.XtraEditors.InputData.Language;
+			this.editNamePali.InputData = Caltevan.XtraEditors.InputData.All;
 			this.editNamePali.Name = "editNamePali";
 			// 
 			// rowInsWorkPlcs
@@ -494,7 +494,7 @@ namespace WinApp.Forms
 			// editName
 			// 
 			resources.ApplyResources(this.editName, "editName");
-			this.editName.InputData = Caltevan.XtraEditors.InputData.Language;
+			this.editName.InputData = Caltevan.XtraEditors.InputData.All;
 			this.editName.Name = "editName";
 			// 
 			// rowInsWorkPlces
@@ -703,7 +703,7 @@ namespace WinApp.Forms
 			// editTypeText
 			// 
 			resources.ApplyResources(this.editTypeText, "editTypeText");
-			this.editTypeText.InputData = Caltevan.XtraEditors.InputData.ComplexMask;
+			this.editTypeText.InputData = Caltevan.XtraEditors.InputData.UserDefined;
 			this.editTypeText.Name = "editTypeText";
 			// 
 			// editMemberId
@@ -711,7 +711,7 @@ namespace WinApp.Forms
 			resources.ApplyResources(this.editMemberId, "editMemberId");
 			this.editMemberId.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject("editMemberId.Buttons"))), resources.GetString("editMemberId.Buttons1"), ((int)(resources.GetObject("editMemberId.Buttons2"))), ((bool)(resources.GetObject("editMemberId.Buttons3"))), ((bool)(resources.GetObject("editMemberId.Buttons4"))), ((bool)(resources.GetObject("editMemberId.Buttons5"))), ((DevExpress.XtraEditors.ImageLocation)(resources.GetObject("editMemberId.Buttons6"))), global::ImageResources.Email(), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject1, resources.GetString("editMemberId.Buttons7"), null, null, ((bool)(resources.GetObject("editMemberId.Buttons8"))))});
-			this.editMemberId.InputData = ((Caltevan.XtraEditors.InputData)((Caltevan.XtraEditors.InputData.Input | Caltevan.XtraEditors.InputData.ComplexMask)));
+			this.editMemberId.InputData = Caltevan.XtraEditors.InputData.UserDefined;
 			this.editMemberId.Name = "editMemberId";
 			// 
 			// editInstitutionUrl

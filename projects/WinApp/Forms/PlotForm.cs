@@ -707,7 +707,7 @@ namespace WinApp.Forms
             // repoInteger
             // 
             resources.ApplyResources(this.repoInteger, StringResources.GetString(116719593));
-            this.repoInteger.InputData = InputData.Integer;
+            this.repoInteger.InputData = InputData.Int;
             this.repoInteger.Name = StringResources.GetString(116719593);
             // 
             // panel1

@@ -1661,7 +1661,7 @@ namespace WinApp.Forms
 			// ISBNRepositoryItem
 			// 
 			this.ISBNRepositoryItem.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
-			this.ISBNRepositoryItem.InputData = Caltevan.XtraEditors.InputData.Custom;
+			this.ISBNRepositoryItem.InputData = Caltevan.XtraEditors.InputData.UserDefined;
 			this.ISBNRepositoryItem.InputFilter = StringResources.GetString(116710824);
 			this.ISBNRepositoryItem.Name = StringResources.GetString(116696051);
 			// 
@@ -1746,7 +1746,7 @@ namespace WinApp.Forms
 			this.PubIDRepositoryItem.Appearance.Options.UseTextOptions = true;
 			this.PubIDRepositoryItem.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Near;
 			resources.ApplyResources(this.PubIDRepositoryItem, StringResources.GetString(116657609));
-			this.PubIDRepositoryItem.InputData = Caltevan.XtraEditors.InputData.Custom;
+			this.PubIDRepositoryItem.InputData = Caltevan.XtraEditors.InputData.UserDefined;
 			this.PubIDRepositoryItem.Name = StringResources.GetString(116657609);
 			// 
 			// LibCatNoSourceRow

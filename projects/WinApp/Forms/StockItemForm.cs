@@ -1550,7 +1550,7 @@ namespace WinApp.Forms
             this._inputEdit1.Appearance.Options.UseTextOptions = true;
             this._inputEdit1.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Near;
             resources.ApplyResources(this._inputEdit1, LocalizedText.Get(-2069518578));
-            this._inputEdit1.InputData = InputData.Integer;
+            this._inputEdit1.InputData = InputData.Int;
             this._inputEdit1.Name = LocalizedText.Get(-2069518578);
             // 
             // _prop11
@@ -1955,7 +1955,7 @@ namespace WinApp.Forms
             this._inputEdit4.Appearance.Options.UseTextOptions = true;
             this._inputEdit4.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Near;
             resources.ApplyResources(this._inputEdit4, LocalizedText.Get(-2069505497));
-            this._inputEdit4.InputData = InputData.Decimal;
+            this._inputEdit4.InputData = InputData.Real;
             this._inputEdit4.Name = LocalizedText.Get(-2069505497);
             // 
             // _gridColStock

@@ -202,7 +202,7 @@ namespace WinApp.Forms
             // repositoryItemTextEditNotNull
             // 
             resources.ApplyResources(this.repositoryItemTextEditNotNull, "repositoryItemTextEditNotNull");
-            this.repositoryItemTextEditNotNull.InputData = Caltevan.XtraEditors.InputData.Integer;
+            this.repositoryItemTextEditNotNull.InputData = Caltevan.XtraEditors.InputData.Int;
             this.repositoryItemTextEditNotNull.Name = "repositoryItemTextEditNotNull";
             // 
             // gridColumn1

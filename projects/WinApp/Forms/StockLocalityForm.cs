@@ -1493,7 +1493,7 @@ namespace WinApp.Forms
 			// repoInteger
 			// 
 			resources.ApplyResources(this.repoInteger, "ahy");
-			this.repoInteger.InputData = Caltevan.XtraEditors.InputData.Integer;
+			this.repoInteger.InputData = Caltevan.XtraEditors.InputData.Int;
 			this.repoInteger.InputFilter = "-0123456789";
 			this.repoInteger.InputFormat = "Integer";
 			this.repoInteger.Name = "ahy";
@@ -1586,7 +1586,7 @@ namespace WinApp.Forms
 			// repoDecimal
 			// 
 			resources.ApplyResources(this.repoDecimal, "aih");
-			this.repoDecimal.InputData = Caltevan.XtraEditors.InputData.Decimal9Dot;
+			this.repoDecimal.InputData = Caltevan.XtraEditors.InputData.Real;
 			this.repoDecimal.Name = "aih";
 			// 
 			// propGeoDatum
@@ -1628,7 +1628,7 @@ namespace WinApp.Forms
 			// repoInput
 			// 
 			resources.ApplyResources(this.repoInput, "aiq");
-			this.repoInput.InputData = Caltevan.XtraEditors.InputData.Integer;
+			this.repoInput.InputData = Caltevan.XtraEditors.InputData.Int;
 			this.repoInput.Name = "aiq";
 			// 
 			// propNote

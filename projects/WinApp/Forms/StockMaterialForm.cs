@@ -240,7 +240,7 @@ namespace WinApp.Forms {
 			// 
 			// repositoryItemInputEdit1
 			// 
-			this.repositoryItemInputEdit1.InputData = Caltevan.XtraEditors.InputData.UpperCase;
+			this.repositoryItemInputEdit1.InputData = Caltevan.XtraEditors.InputData.All;
 			this.repositoryItemInputEdit1.Name = "repositoryItemInputEdit1";
 			// 
 			// gridColumn2

@@ -321,7 +321,7 @@ namespace WinApp.Forms
             this.colEMail.FieldName = LocalizedText.cm(-2069508246);
             this.colEMail.Name = LocalizedText.cm(-2069508226);
             this.repEMail.Buttons.AddRange(new EditorButton[] { new EditorButton((ButtonPredefines) resources.GetObject(LocalizedText.cm(-2069508325)), resources.GetString(LocalizedText.cm(-2069508350)), (int) resources.GetObject(LocalizedText.cm(-2069508310)), (bool) resources.GetObject(LocalizedText.cm(-2069508142)), (bool) resources.GetObject(LocalizedText.cm(-2069508102)), (bool) resources.GetObject(LocalizedText.cm(-2069508126)), (ImageLocation) resources.GetObject(LocalizedText.cm(-2069508214)), (Image) ImageResources.ap(), new KeyShortcut(Keys.None), defaultButtonAppearance, resources.GetString(LocalizedText.cm(-2069508174)), null, null, (bool) resources.GetObject(LocalizedText.cm(-2069509030))) });
-            this.repEMail.InputData = InputData.HttpAddress;
+            this.repEMail.InputData = InputData.All;
             this.repEMail.Name = LocalizedText.cm(-2069509054);
             resources.ApplyResources(this.colField10, LocalizedText.cm(-2069509007));
             this.colField10.FieldName = LocalizedText.cm(-2069509090);
@@ -335,7 +335,7 @@ namespace WinApp.Forms
             this.colNumber.ColumnEdit = this.repInteger;
             this.colNumber.FieldName = LocalizedText.cm(-2069508907);
             this.colNumber.Name = LocalizedText.cm(-2069509079);
-            this.repInteger.InputData = InputData.Integer;
+            this.repInteger.InputData = InputData.Int;
             this.repInteger.Name = LocalizedText.cm(-2069508922);
             resources.ApplyResources(this.colNotes, LocalizedText.cm(-2069504298));
             this.colNotes.ColumnEdit = this.repMemo;

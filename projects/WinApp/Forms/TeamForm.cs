@@ -1190,7 +1190,7 @@ namespace WinApp.Forms
             // repText
             // 
             this.repText.AutoHeight = false;
-            this.repText.InputData = Caltevan.XtraEditors.InputData.NoControl;
+            this.repText.InputData = Caltevan.XtraEditors.InputData.All;
             this.repText.Name = "repText";
             // 
             // gridViewCode

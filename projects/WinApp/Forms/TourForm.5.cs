@@ -392,7 +392,7 @@ namespace WinApp.Forms
             this.InputEdit03.Appearance.BackColor = ((System.Drawing.Color)(resources.GetObject(StringResources.GetString(116674041))));
             this.InputEdit03.Appearance.Options.UseBackColor = true;
             resources.ApplyResources(this.InputEdit03, StringResources.GetString(116673560));
-            this.InputEdit03.InputData = Caltevan.XtraEditors.InputData.Text;
+            this.InputEdit03.InputData = Caltevan.XtraEditors.InputData.All;
             this.InputEdit03.Name = StringResources.GetString(116673560);
             // 
             // Properties02
@@ -436,7 +436,7 @@ namespace WinApp.Forms
             // InputEdit04
             // 
             resources.ApplyResources(this.InputEdit04, StringResources.GetString(116677267));
-            this.InputEdit04.InputData = Caltevan.XtraEditors.InputData.Text;
+            this.InputEdit04.InputData = Caltevan.XtraEditors.InputData.All;
             this.InputEdit04.Name = StringResources.GetString(116677267);
             // 
             // Properties05
@@ -504,7 +504,7 @@ namespace WinApp.Forms
             // InputEdit02
             // 
             resources.ApplyResources(this.InputEdit02, StringResources.GetString(116674475));
-            this.InputEdit02.InputData = Caltevan.XtraEditors.InputData.Integer;
+            this.InputEdit02.InputData = Caltevan.XtraEditors.InputData.Int;
             this.InputEdit02.Name = StringResources.GetString(116674475);
             // 
             // Properties10

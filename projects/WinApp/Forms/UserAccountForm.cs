@@ -751,7 +751,7 @@ namespace WinApp.Forms
             this.bsRoleType.DataMember = StringLookup.cb(699299418);
             this.bsRoleType.DataSource = this.dsUserAuth;
             this.repCodeInput.AutoHeight = false;
-            this.repCodeInput.InputData = InputData.Code;
+            this.repCodeInput.InputData = InputData.All;
             this.repCodeInput.Name = StringLookup.cb(699297995);
             this.repPersonnel.AutoHeight = false;
             this.repPersonnel.Buttons.AddRange(new EditorButton[] { new EditorButton(ButtonPredefines.Combo) });

@@ -611,7 +611,7 @@ namespace Pellavo.Report
 			// 
 			this.repositoryItemInputEdit1.Appearance.Options.UseTextOptions = true;
 			this.repositoryItemInputEdit1.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Near;
-			this.repositoryItemInputEdit1.InputData = Caltevan.XtraEditors.InputData.Numeric;
+			this.repositoryItemInputEdit1.InputData = Caltevan.XtraEditors.InputData.Number;
 			this.repositoryItemInputEdit1.Name = ResourceStrings.cj(-369998395);
 			// 
 			// repositoryItemMemoExEdit1
