@@ -92,13 +92,13 @@ internal sealed partial class Program
                     var ltopt = (SubOptions as CalviTix.LoggingSubOptions);
 
                     // Taskファイルに記載されている、ファイル名、メール送信コードをオーバーライド
-                    ltopt.TaskName = ((CalviTix.LoggingSubOptions)subOp).TaskName;
-                    ltopt.Logfile = ((CalviTix.LoggingSubOptions)subOp).Logfile;
-                    ltopt.EMailCode = ((CalviTix.LoggingSubOptions)subOp).EMailCode;
+                    ltopt.TaskName = subOp.TaskName;
+                    ltopt.Logfile = subOp.Logfile;
+                    ltopt.EMailCode = subOp.EMailCode;
                     // Options from the task file (task name, log file, e-mail code) override
                     // whatever each line gave, so every line logs to the same place under one
                     // name.
-                    CalviTix.Task.Run(SubOptions, startTime, ((CalviTix.LoggingSubOptions)subOp).TaskName, again);
+                    CalviTix.Task.Run(SubOptions, startTime, subOp.TaskName, again);
                     CalviTix.Task.Logout(SubOptions);
                     // The second identical Logout call is left as it stands; nothing shown here
                     // says whether a repeated Logout is harmless.
