@@ -82,7 +82,7 @@ internal sealed class ReportExporter2
 
     /// <param name="isZipped">Determine if result is Zipped (Yes) or Not (No)</param>
 
-    /// <param name="rptId">Collection identifier applied to the report filter</param>
+    /// <param name="collId">Collection identifier applied to the report filter</param>
 
     /// <param name="rptResults">Report results setting</param>
 
@@ -98,7 +98,7 @@ internal sealed class ReportExporter2
 
                                bool isZipped,
 
-                               int? rptId,
+                               int? collId,
 
                                string rptResults,
 
@@ -116,7 +116,7 @@ internal sealed class ReportExporter2
             rptWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(rptWorker_DoWork);
             rptWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(rptWorker_DoWorkCompleted);
 
-            ReportInfo rptInfo = GetReportSetup(rptId.Value, 
+            ReportInfo rptInfo = GetReportSetup(collId.Value, 
                                                 rptFilter, 
                                                 lookups);
 
@@ -359,7 +359,7 @@ internal sealed class ReportExporter2
         dbFilters.AssignSavedConditions(
             QbSavedCondition.DeserializeFromXML(Caltevan.Data.Rules.Field.ToString(rptInfo.CondFilter)), true);
 
-        SetCrystalReport(rptInfo.CollID, rptInfo.CondCode, dbFilters);
+        SetCollectionCondition(rptInfo.CollID, rptInfo.CondCode, dbFilters);
 
 
 
@@ -553,7 +553,7 @@ internal sealed class ReportExporter2
     /// condition. An existing FormID condition keeps its other settings and gets only the new
     /// value.
     /// </summary>
-    private void SetCrystalReport(int collectionId,
+    private void SetCollectionCondition(int collectionId,
 
                                   string condCode,
 
