@@ -29,7 +29,7 @@ internal sealed class QueryExporter
     /// Signalled only by Worker_RunWorkerCompleted. Export waits on it, so a missed Set would hang
     /// the task forever.
     /// </summary>
-    private AutoResetEvent m_ManualEvent = new AutoResetEvent(false);
+    private AutoResetEvent m_WorkDone = new AutoResetEvent(false);
     private BackgroundWorker m_Worker = new BackgroundWorker();
 
     /// <summary>
@@ -90,12 +90,12 @@ internal sealed class QueryExporter
 
             // The worker thread reads and writes qa, and Export reads the summary only after the
             // wait below has returned.
-            m_ManualEvent.Reset();
+            m_WorkDone.Reset();
             m_Worker.RunWorkerAsync(qa);
 
             // This blocks until the completed handler sets the event. The exit code and the error
             // log are settled by then.
-            m_ManualEvent.WaitOne();
+            m_WorkDone.WaitOne();
 
             Logger.LogInfo(String.Format(Messages.MsgQueryExternalDB_Completed, qa.GetSummaryText()));
 
@@ -244,7 +244,7 @@ internal sealed class QueryExporter
         }
 
         // This must run on every path, or Export waits forever.
-        m_ManualEvent.Set();
+        m_WorkDone.Set();
     }
 
     /// <summary>
