@@ -164,7 +164,7 @@ internal sealed class QueryExporter
 
         args.SetSummaryText(String.Empty);
 
-        DataSet rs = Pellavo.Report.Core.DbExport.RunSelectCommand(getOleDbSettings(connection: args.GetConnectionDef()), args.GetSqlText());
+        DataSet rs = Pellavo.Report.Core.DbExport.RunSelectCommand(getDbSettings(connection: args.GetConnectionDef()), args.GetSqlText());
 
         // A null or empty result is an error, so no empty file is ever written.
         if (rs == null || rs.Tables.Count == 0)
@@ -251,7 +251,7 @@ internal sealed class QueryExporter
     /// Only the provider type and the data source are taken from the connection definition. A
     /// non-numeric type value makes Convert.ToInt32 throw.
     /// </summary>
-    private DbSettings getOleDbSettings(string connection)
+    private DbSettings getDbSettings(string connection)
     {
         System.Collections.Generic.IDictionary<String, String> connDict = DbConfig.ParseConnDef(connection);
         string strDataSource = DbConfig.GetConfigValue(connDict, Const.DBSETTING_DS);
