@@ -291,7 +291,7 @@ internal sealed class ExJobImporter
 
             // The parser is disposed in the finally block, so a parse failure still releases it
             // before the error surfaces.
-            attachFileParser.ImageRank = new int?(Pellavo.Data.Rules.AppConfig.GlobalOptions.ImageRank);
+            attachFileParser.ImageRank = Pellavo.Data.Rules.AppConfig.GlobalOptions.ImageRank;
 
 
 
@@ -315,7 +315,7 @@ internal sealed class ExJobImporter
 
         {
 
-            ((IDisposable)attachFileParser).Dispose();
+            attachFileParser.Dispose();
 
         }
 
