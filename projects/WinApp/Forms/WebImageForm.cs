@@ -75,8 +75,8 @@ namespace WinApp.Forms
 			// Typing a web address disables the reference entry, and the matching handler below
 			// does the reverse, so only one source can be filled at a time.
 			textBoxWebUrl.EditValueChanged += (b, c) => { radioButtonRef_Container.Enabled = textBoxWebUrl.Text.Length == 0 && !string.IsNullOrEmpty(_webImageLibURL);};			
-            textBoxRef.ButtonPressed += this.textBoxWebUrl_ButtonPressed2;			
-			textBoxRef.EditValueChanged += this.textBoxWebUrl_EditValueChanged2;
+            textBoxRef.ButtonPressed += this.textBoxRef_ButtonPressed;			
+			textBoxRef.EditValueChanged += this.textBoxRef_EditValueChanged;
 		}
 
         protected override void OnLoad(EventArgs e)
@@ -104,7 +104,7 @@ namespace WinApp.Forms
 			get { return Field.ToString(textBoxRef.EditValue);}
 		}
 
-		private void textBoxWebUrl_EditValueChanged2(object sender, EventArgs e)
+		private void textBoxRef_EditValueChanged(object sender, EventArgs e)
 		{			
 			radioButton.Enabled = textBoxRef.Text.Length == 0;
 		}
@@ -137,7 +137,7 @@ namespace WinApp.Forms
 			}
 		}
 
-		private void textBoxWebUrl_ButtonPressed2(object sender, ButtonPressedEventArgs e)
+		private void textBoxRef_ButtonPressed(object sender, ButtonPressedEventArgs e)
 		{
 			this.ShowMessage();
 
