@@ -532,18 +532,18 @@ public sealed class MainForm : ParentForm
 			{
 				// Items are matched against each group in turn. An item whose group id has no
 				// group row is never shown.
-				if (itMenu.ca != grMenu.dx)
+				if (itMenu.GroupID != grMenu.GroupID)
 				{
 					continue;
 				}
 
 				// The navbar group and the menu entry are both named after the group id. That name
 				// is how later items find an existing group.
-				NavBarGroup navGroup = MainNavBar.Groups[itMenu.ca.ToString ()];
+				NavBarGroup navGroup = MainNavBar.Groups[itMenu.GroupID.ToString ()];
 
 				if (navGroup == null)
 				{
-					MenuGroupInfo navGroupMenu = groupMenu [itMenu.ca];
+					MenuGroupInfo navGroupMenu = groupMenu [itMenu.GroupID];
 
 					if (navGroupMenu == null)
 					{
@@ -553,19 +553,19 @@ public sealed class MainForm : ParentForm
 					navGroup = new NavBarGroup ();
 					MainNavBar.Groups.Add (navGroup);
 
-					navGroup.Name	        = navGroupMenu.dx.ToString ();
-					navGroup.Caption        = navGroupMenu.dy;
-					navGroup.Expanded       = navGroupMenu.dz;
-					navGroup.SmallImage     = navGroupMenu.ea;
+					navGroup.Name	        = navGroupMenu.GroupID.ToString ();
+					navGroup.Caption        = navGroupMenu.Text;
+					navGroup.Expanded       = navGroupMenu.Expanded;
+					navGroup.SmallImage     = navGroupMenu.Image;
 					navGroup.GroupStyle     = NavBarGroupStyle.LargeIconsText;
 				}
 
 
-				ToolStripMenuItem mnuMenu = MenuNav.DropDownItems[itMenu.ca.ToString()] as ToolStripMenuItem;
+				ToolStripMenuItem mnuMenu = MenuNav.DropDownItems[itMenu.GroupID.ToString()] as ToolStripMenuItem;
 
 				if (mnuMenu == null)
 				{
-					MenuGroupInfo navGroupMenu = groupMenu [itMenu.ca];
+					MenuGroupInfo navGroupMenu = groupMenu [itMenu.GroupID];
 
 					if (navGroupMenu == null)
 					{
@@ -574,25 +574,25 @@ public sealed class MainForm : ParentForm
 
 
 					mnuMenu = new ToolStripMenuItem ();
-					mnuMenu.Name			= navGroupMenu.dx.ToString ();
-					mnuMenu.Text			= navGroupMenu.dy;
-					mnuMenu.Image			= navGroupMenu.ea;
+					mnuMenu.Name			= navGroupMenu.GroupID.ToString ();
+					mnuMenu.Text			= navGroupMenu.Text;
+					mnuMenu.Image			= navGroupMenu.Image;
 
 					MenuNav.DropDownItems.Add (mnuMenu);
 				}
 
 				NavBarItem navLink = MainNavBar.Items.Add (new NavBarItem ());
-				navLink.SmallImage = itMenu.ch;
+				navLink.SmallImage = itMenu.Image;
 				navGroup.ItemLinks.Add (navLink);
 
 				ToolStripMenuItem mnuLink = new ToolStripMenuItem ();
 				mnuMenu.DropDownItems.Add (mnuLink);
 
 				WA.Action action         = new WA.Action();
-				action.Text              = itMenu.cc;
-				action.Tag               = new string [] {itMenu.cf, itMenu.cg};
+				action.Text              = itMenu.Text;
+				action.Tag               = new string [] {itMenu.Assembly, itMenu.ClassName};
 				action.EllipsesInMenu    = true;
-				action.Enabled           = itMenu.ce;
+				action.Enabled           = itMenu.Enabled;
 				action.Execute          += new EventHandler (MenuNavigation_Execute);
 
 				FormActionList.Actions.Add (action);
@@ -635,7 +635,7 @@ public sealed class MainForm : ParentForm
 
 			// After a rebuild, for example on a collection change, the active form is disabled if
 			// its class is no longer in the user's menu.
-			MenuItemInfo selItem = itemMenu.Find(item => item.cg == typeName);
+			MenuItemInfo selItem = itemMenu.Find(item => item.ClassName == typeName);
 			activeForm.Enabled = selItem != null;
 		}
 	}

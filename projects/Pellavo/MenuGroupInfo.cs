@@ -7,17 +7,17 @@ internal sealed class MenuGroupInfo
 {
 	public MenuGroupInfo(int groupID, string text, bool expanded, Image image)
 	{
-		dx = groupID;
-		dy = text;
-		dz = expanded;
-		ea = image;
+		GroupID = groupID;
+		Text = text;
+		Expanded = expanded;
+		Image = image;
 	}
 
-	public int dx { get; private set; }		// group id
+	public int GroupID { get; private set; }
 
-	public string dy { get; private set; }		// text
+	public string Text { get; private set; }
 
-	public bool dz { get; private set; }		// expanded
+	public bool Expanded { get; private set; }
 
-	public Image ea { get; private set; }		// image
+	public Image Image { get; private set; }
 }

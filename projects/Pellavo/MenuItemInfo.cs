@@ -8,29 +8,29 @@ internal sealed class MenuItemInfo
 {
 	public MenuItemInfo(int groupID, int itemID, string text, bool display, bool enabled, string assembly, string className, Image image)
 	{
-		ca = groupID;
-		cb = itemID;
-		cc = text;
-		cd = display;
-		ce = enabled;
-		cf = assembly;
-		cg = className;
-		ch = image;
+		GroupID = groupID;
+		ItemID = itemID;
+		Text = text;
+		Display = display;
+		Enabled = enabled;
+		Assembly = assembly;
+		ClassName = className;
+		Image = image;
 	}
 
-	public int ca { get; private set; }		// group id
+	public int GroupID { get; private set; }
 
-	public int cb { get; private set; }		// item id
+	public int ItemID { get; private set; }
 
-	public string cc { get; private set; }		// text
+	public string Text { get; private set; }
 
-	public bool cd { get; private set; }		// display
+	public bool Display { get; private set; }
 
-	public bool ce { get; private set; }		// enabled
+	public bool Enabled { get; private set; }
 
-	public string cf { get; private set; }		// assembly
+	public string Assembly { get; private set; }
 
-	public string cg { get; private set; }		// class
+	public string ClassName { get; private set; }
 
-	public Image ch { get; private set; }		// image
+	public Image Image { get; private set; }
 }
