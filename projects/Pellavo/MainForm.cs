@@ -356,7 +356,7 @@ public sealed class MainForm : ParentForm
 				frmChange.StartPosition = FormStartPosition.CenterParent;
 				// Passes true when the stored version is "0.0", which is the value the options
 				// hold before any version was recorded.
-				frmChange.dv(
+				frmChange.SetVersionText(
 					AppConfig.GlobalOptions.CurrProgVersion == "0.0");
 
 				frmChange.ShowDialog (this);

@@ -23,7 +23,7 @@ internal sealed class VersionNoticeForm : BaseForm
 	}
 
 	// firstStart: no program version had been recorded in the options.
-	public void dv(bool firstStart)
+	public void SetVersionText(bool firstStart)
 	{
 		this.noticeLabel.Text = string.Format(firstStart ? "Version {0} is installed." : "The program has been updated to version {0}.",
 			Application.ProductVersion);
