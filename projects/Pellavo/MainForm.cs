@@ -1219,15 +1219,15 @@ public sealed class MainForm : ParentForm
 			startupInfoForm.Dock     = DockStyle.Fill;
 		}
 
-		startupInfoForm.bu(DbConfig.ServerName);
-		startupInfoForm.bv(this.appInfo);
+		startupInfoForm.SetServer(DbConfig.ServerName);
+		startupInfoForm.SetLicence(this.appInfo);
 		// The user limit text is shown only when licence info exists.
-		startupInfoForm.bw(this.appInfo != null ? SysConfig.UserLimitText : string.Empty);
-		startupInfoForm.bx(DbConfig.SysInfoEx);
+		startupInfoForm.SetUserLimit(this.appInfo != null ? SysConfig.UserLimitText : string.Empty);
+		startupInfoForm.SetSysInfo(DbConfig.SysInfoEx);
 
 		if (! update)
 		{
-			startupInfoForm.bu(0);
+			startupInfoForm.SetDisplayMode(0);
 			startupInfoForm.Show();
 		}
 	}
@@ -1373,11 +1373,11 @@ public sealed class MainForm : ParentForm
 	{
 		using (StartupInfoForm form = new StartupInfoForm())
 		{
-			form.bu(DbConfig.ServerName);
-			form.bv(this.appInfo);
-			form.bw(SysConfig.UserLimitText);
-			form.bx(DbConfig.SysInfoEx);
-			form.bu(1);
+			form.SetServer(DbConfig.ServerName);
+			form.SetLicence(this.appInfo);
+			form.SetUserLimit(SysConfig.UserLimitText);
+			form.SetSysInfo(DbConfig.SysInfoEx);
+			form.SetDisplayMode(1);
 			form.StartPosition = FormStartPosition.CenterParent;
 			form.ShowDialog(this);
 		}

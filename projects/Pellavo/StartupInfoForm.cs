@@ -34,31 +34,31 @@ internal sealed class StartupInfoForm : BaseForm
 	}
 
 	// Database server
-	public void bu(string server)
+	public void SetServer(string server)
 	{
 		this.serverLabel.Text = server;
 	}
 
 	// Licence information
-	public void bv(string licence)
+	public void SetLicence(string licence)
 	{
 		this.licenceLabel.Text = licence;
 	}
 
 	// User limit
-	public void bw(string userLimit)
+	public void SetUserLimit(string userLimit)
 	{
 		this.userLimitLabel.Text = userLimit;
 	}
 
 	// System information of the database
-	public void bx(string sysInfo)
+	public void SetSysInfo(string sysInfo)
 	{
 		this.sysInfoText.Text = sysInfo;
 	}
 
 	// Display mode: 0 = inside the main window's client area, 1 = dialog with an OK button.
-	public void bu(int mode)
+	public void SetDisplayMode(int mode)
 	{
 		bool dialog = mode == 1;
 
