@@ -223,11 +223,6 @@ namespace Pellavo.Data.Rules
 			return ds.GetCodeListTableRowByID(collID, codeID, codeListType);
 		}
 
-		public static CodeListTableRow FindCodeRow(CodeDataSet ds, object collID, object codeValue, CodeListType codeListType)
-		{
-			return FindCodeByValue(ds, collID, codeValue, codeListType);
-		}
-
 		/// <summary>
 		/// The default code (IsDefault) of the list among the codes the collection may use (any
 		/// collection when collID is null) and of the item type (when a column is given), the one

@@ -196,7 +196,7 @@ namespace Pellavo.Data.Rules {
 					rowBase.ValAltitudeUnit = CodeDataSetRules.GetDefaultValue(dsCode, CodeListType.AltitudeUnit);
 				}
 				else {
-					CodeListTableRow codeRow = CodeDataSetRules.FindCodeRow(dsCode, collID, rowBase.ValAltitudeUnit, CodeListType.AltitudeUnit);
+					CodeListTableRow codeRow = CodeDataSetRules.FindCodeByValue(dsCode, collID, rowBase.ValAltitudeUnit, CodeListType.AltitudeUnit);
 					if (codeRow == null) rowBase.SetColumnError(rowBase.Table.ColAltitudeUnit, ValueInvalidText());
 				}
 			}
