@@ -133,16 +133,6 @@ namespace Pellavo.Data.Rules
 			return ds.GetCodeListTableRowByID(collID, codeID, codeListType);
 		}
 
-		public static CodeListTableRow FetchByValue(CodeDataSet ds, object collID, object codeValue, CodeListType codeListType)
-		{
-			return FindCode(ds, collID, codeValue, codeListType);
-		}
-
-		public static CodeListTableRow FetchByID(CodeDataSet ds, object collID, object codeID, CodeListType codeListType)
-		{
-			return FindID(ds, collID, codeID, codeListType);
-		}
-
 		#endregion
 	}
 }

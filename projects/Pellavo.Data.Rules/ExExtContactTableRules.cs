@@ -221,12 +221,12 @@ namespace Pellavo.Data.Rules
 
                 if (Field.HasValue(rw.ValDonorTypeCode))
                 {
-                    clRow = CodeListTableRules.FetchByValue(codeDataSet, collID, rw.ValDonorTypeCode,
+                    clRow = CodeListTableRules.FindCode(codeDataSet, collID, rw.ValDonorTypeCode,
                         CodeListType.DonorType);
                 }
                 else
                 {
-                    clRow = CodeListTableRules.FetchByID(codeDataSet, collID, rw.ValDonorTypeID,
+                    clRow = CodeListTableRules.FindID(codeDataSet, collID, rw.ValDonorTypeID,
                         CodeListType.DonorType);
                 }
 
@@ -282,7 +282,7 @@ namespace Pellavo.Data.Rules
             string list = string.Empty;
             foreach (string typeCode in ids)
             {
-                clRow = CodeListTableRules.FetchByValue(codeDataSet, collID, typeCode.Trim(), CodeListType.ExtContactType);
+                clRow = CodeListTableRules.FindCode(codeDataSet, collID, typeCode.Trim(), CodeListType.ExtContactType);
                 if (clRow != null)
                 {
                     if (list.Length > 0) list += "|";

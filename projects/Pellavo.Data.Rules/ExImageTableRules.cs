@@ -159,12 +159,12 @@ namespace Pellavo.Data.Rules
 
                 if (Field.HasValue(rw.ValLicenseCode))
                 {
-                    clRow = CodeListTableRules.FetchByValue(codeDataSet, collID, rw.ValLicenseCode,
+                    clRow = CodeListTableRules.FindCode(codeDataSet, collID, rw.ValLicenseCode,
                         CodeListType.LicenseType);
                 }
                 else
                 {
-                    clRow = CodeListTableRules.FetchByID(codeDataSet, collID, rw.ValLicenseID,
+                    clRow = CodeListTableRules.FindID(codeDataSet, collID, rw.ValLicenseID,
                         CodeListType.LicenseType);
                 }
 
