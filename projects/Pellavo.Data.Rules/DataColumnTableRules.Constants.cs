@@ -7,22 +7,22 @@ namespace Pellavo.Data.Rules
     // Prefix of the field name of an attribute column with no attribute type.
     private const string Workgroup = DataElemName.WKG_GENERAL;
     // Removed from a column name when its field name is made.
-    private const string Channel = ".";
+    private const string Dot = ".";
     // The stored yes and no values, and the other ways they may be typed.
-    private const string Channel_1 = "1";
-    private const string YesNo_1R = "yes";
-    private const string YesNo_1R_1 = "true";
-    private const string Channel_0 = "0";
-    private const string YesNo_0R = "no";
-    private const string YesNo_0R_1 = "false";
+    private const string YesValue = "1";
+    private const string YesText = "yes";
+    private const string TrueText = "true";
+    private const string NoValue = "0";
+    private const string NoText = "no";
+    private const string FalseText = "false";
     // Blank removed from a multiple code value before it is split on ValSep.
-    private const string Channel_2 = " ";
+    private const string Blank = " ";
     private const string ValSep = ",";
     // A colour is shown as its name followed by the HTML colour in brackets.
-    private const string YesNo_0R_k = "(";
-    private const string Channel_J = ")";
+    private const string HtmlColourOpen = "(";
+    private const string HtmlColourClose = ")";
     // No key read yet, so the first row always starts a new pivot row.
-    private const string Channel_T = null;
+    private const string NoKey = null;
     // Name of the unique key constraint of a pivot table.
     private const string Workgroup_UK = "Workgroup_UK";
   }

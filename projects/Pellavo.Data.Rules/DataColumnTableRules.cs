@@ -193,7 +193,7 @@ namespace Pellavo.Data.Rules
         name = DataElemName.WKG_RELATIONSHIP;
       }
 
-      rw.ValFieldName = name + DataElemName.DBNAME_DELIMITER + Field.ToString(rw.ValColumnName).Replace(Channel, string.Empty).Replace(' ', '_').Replace('-', '_'); 
+      rw.ValFieldName = name + DataElemName.DBNAME_DELIMITER + Field.ToString(rw.ValColumnName).Replace(Dot, string.Empty).Replace(' ', '_').Replace('-', '_'); 
          
       PostValidate(rw);
     }
@@ -234,13 +234,13 @@ namespace Pellavo.Data.Rules
       
           case DataColumnType.YesNo:
             val = ConvertValue.ToLowerInvariant();
-            if (val == Channel_1 || val == YesNo_1R || val == YesNo_1R_1)
+            if (val == YesValue || val == YesText || val == TrueText)
             {
-              ConvertValue = Channel_1;
+              ConvertValue = YesValue;
             }
-            else if (val == Channel_0 || val == YesNo_0R || val == YesNo_0R_1)
+            else if (val == NoValue || val == NoText || val == FalseText)
             {
-              ConvertValue = Channel_0;
+              ConvertValue = NoValue;
             }
             Convert.ToBoolean(Convert.ToInt32(ConvertValue)); // Check convertable.
             break;
@@ -250,7 +250,7 @@ namespace Pellavo.Data.Rules
             break;
 
           case DataColumnType.CodeMulti:
-            ConvertValue = ConvertValue.Replace(Channel_2, string.Empty);
+            ConvertValue = ConvertValue.Replace(Blank, string.Empty);
             foreach ( string codeValue in ConvertValue.Split(ValSep.ToCharArray(), StringSplitOptions.RemoveEmptyEntries))
             {
               int.Parse(codeValue); // Check convertable.
@@ -387,7 +387,7 @@ namespace Pellavo.Data.Rules
     {
       DataTable tbl = new DataTable();
       DataRow rw = null;
-      string sNew, prior = Channel_T;
+      string sNew, prior = NoKey;
 
       int id = dataValues.GetOrdinal(keyColumn);
       int nameIdx = dataValues.GetOrdinal(pivotNameColumn);
@@ -451,9 +451,9 @@ namespace Pellavo.Data.Rules
               string colorName = Misc.GetColorName(colorVal);  // Get colour name.
               if (colorName.Length > 0)
               {
-                colorName += Channel_2;
+                colorName += Blank;
               }
-              val = colorName + YesNo_0R_k + ColorTranslator.ToHtml(colorVal).ToLowerInvariant() + Channel_J;
+              val = colorName + HtmlColourOpen + ColorTranslator.ToHtml(colorVal).ToLowerInvariant() + HtmlColourClose;
               break;
           }
         }
