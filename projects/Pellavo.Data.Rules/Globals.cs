@@ -6,9 +6,9 @@ namespace Pellavo.Data.Rules
 	public static class Globals
 	{
 		/// <summary>Id and field name of the collection condition the tasks add to their query.</summary>
-		public const string GColObjectTableValLibIDRadioID = "CollID";
+		public const string CollIDFieldName = "CollID";
 
 		/// <summary>Sort order of the contacts read by RefreshExtContact.</summary>
-		public const string GExtContactTableTableName = "ContactName";
+		public const string ExtContactSortOrder = "ContactName";
 	}
 }

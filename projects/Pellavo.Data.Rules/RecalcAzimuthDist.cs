@@ -114,9 +114,9 @@ namespace Pellavo.Data.Rules {
             // The filter on the current user's collection is always appended, so the task never
             // touches objects of another collection.
             condition = new QbCondition();
-            condition.Id = Globals.GColObjectTableValLibIDRadioID;
+            condition.Id = Globals.CollIDFieldName;
             condition.IsSelected = true;
-            condition.FieldName = Globals.GColObjectTableValLibIDRadioID;
+            condition.FieldName = Globals.CollIDFieldName;
             condition.FieldType = QueryBuilder.Common.DataType.Integer;
             condition.Value = collID;
             conditions.Add(condition);

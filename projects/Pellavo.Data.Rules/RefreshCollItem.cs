@@ -103,9 +103,9 @@ namespace Pellavo.Data.Rules {
 
             // Restricts the run to the current user's collection whatever conditions were passed.
             condition = new QbCondition();
-            condition.Id = Globals.GColObjectTableValLibIDRadioID;
+            condition.Id = Globals.CollIDFieldName;
             condition.IsSelected = true;
-            condition.FieldName = Globals.GColObjectTableValLibIDRadioID;
+            condition.FieldName = Globals.CollIDFieldName;
             condition.FieldType = QueryBuilder.Common.DataType.Integer;
             condition.Value = collID;
             conditions.Add(condition);

@@ -101,9 +101,9 @@ namespace Pellavo.Data.Rules {
 
             // Always limits the run to the current user's collection.
             condition = new QbCondition();
-            condition.Id = Globals.GColObjectTableValLibIDRadioID;
+            condition.Id = Globals.CollIDFieldName;
             condition.IsSelected = true;
-            condition.FieldName = Globals.GColObjectTableValLibIDRadioID;
+            condition.FieldName = Globals.CollIDFieldName;
             condition.FieldType = QueryBuilder.Common.DataType.Integer;
             condition.Value = collID;
             conditions.Add(condition);

@@ -100,7 +100,7 @@ namespace Pellavo.Data.Rules {
 
             IDbCommand dbCommand = BuildSQLWhere(this.DbSettings, conditions, null);
             try {
-                dataRules.SeekData(refDataSet.ExtContactTable, dbCommand, Globals.GExtContactTableTableName);
+                dataRules.SeekData(refDataSet.ExtContactTable, dbCommand, Globals.ExtContactSortOrder);
                 numOfRows = refDataSet.ExtContactTable.Count;
                 currDataSet.ExtContactTable.Clear();
                 for (currRow = 0; currRow < numOfRows; currRow++) {
