@@ -53,7 +53,7 @@ namespace Pellavo.Data.Rules
     /// <summary>End of that condition: the object ids, given as {0}.</summary>
     public static class CollObject01ViewRules
     {
-        public const string ex007 = " IN ({0})";
+        public const string InList = " IN ({0})";
     }
 
     /// <summary>Output of the report tasks.</summary>

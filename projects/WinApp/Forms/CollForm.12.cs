@@ -542,7 +542,7 @@ namespace WinApp.Forms
 				// The selected ids are joined into a comma list in invariant culture, for example
 				// 12,345,6789, and placed into the format slot of the query. This reloads those
 				// records into the grid's current table.
-				string query = CollObject03TableRules.Head + data.ColObjectID.ColumnName + CollObject01ViewRules.ex007;
+				string query = CollObject03TableRules.Head + data.ColObjectID.ColumnName + CollObject01ViewRules.InList;
 				string args = String.Empty;
 				int i = 0;
 				foreach(object id in ids)
