@@ -75,7 +75,7 @@ namespace Pellavo.Data.Rules
 			}
 
 			if (Convert.IsDBNull(rw.ValCodeID))
-				rw.ValCodeID = seqIdGen.NextId(dbSettings, (DataTable)rw.Table);
+				rw.ValCodeID = seqIdGen.NextId(dbSettings, rw.Table);
 
 			if (Field.ToValue(rw.ValIsDefault) == null)
 				rw.ValIsDefault = false;

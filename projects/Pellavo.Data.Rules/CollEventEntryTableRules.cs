@@ -94,7 +94,7 @@ namespace Pellavo.Data.Rules
 
             // Validate Id 
             if (rw.ValEventEntryID == DBNull.Value || System.Convert.ToInt32(rw.ValEventEntryID) <= 0)
-                rw.ValEventEntryID = idGen1.NextId(dbSettings, (DataTable)rw.Table);
+                rw.ValEventEntryID = idGen1.NextId(dbSettings, rw.Table);
 
             ValidateEntryKind(rw);
 

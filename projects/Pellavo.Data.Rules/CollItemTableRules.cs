@@ -724,7 +724,7 @@ namespace Pellavo.Data.Rules
 
 			object collCode = collRw.ValCollCode;
 			object accYear = objectRw.ValAccYear;
-			object accNo = (bUseAccNoCons) ? (object)objectRw.ValAccNoCons : (object)objectRw.ValAccNo;
+			object accNo = (bUseAccNoCons) ? objectRw.ValAccNoCons : objectRw.ValAccNo;
 			object accTypeCode = null;
 			object provCode = null;
             object itemNo = bUseAlpha ? Misc.ToHexavigesimal(Convert.ToInt32(rw.ValItemNo)) : rw.ValItemNo;

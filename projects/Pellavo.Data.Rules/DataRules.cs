@@ -548,7 +548,7 @@ namespace Pellavo.Data.Rules
 			CBC.CodeDataSet ds = (CBC.CodeDataSet)lookupDataSet.GetDataSet("CodeDataSet");
 
 			// ID
-			if (Convert.IsDBNull((object)rw.ValAttrID) || Convert.ToInt32((object)rw.ValAttrID) < 0) {
+			if (Convert.IsDBNull(rw.ValAttrID) || Convert.ToInt32(rw.ValAttrID) < 0) {
 				rw.ValAttrID = this._IdGen.NextId(dbSettings, rw.Table);
 			}
 

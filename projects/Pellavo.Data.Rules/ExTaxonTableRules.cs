@@ -273,8 +273,8 @@ namespace Pellavo.Data.Rules
                 
                 if (rwRef != null)
                 {
-                    rw.ValLifeFormID = (object)rwRef.ValCodeID;
-                    rw.ValLifeFormCode = (object)rwRef.ValCodeValue;
+                    rw.ValLifeFormID = rwRef.ValCodeID;
+                    rw.ValLifeFormCode = rwRef.ValCodeValue;
                 }
                 else
                 {
@@ -300,8 +300,8 @@ namespace Pellavo.Data.Rules
                 
                 if (rwRef != null)
                 {
-                    rw.ValHardinessID = (object)rwRef.ValCodeID;
-                    rw.ValHardinessCode = (object)rwRef.ValCodeValue;
+                    rw.ValHardinessID = rwRef.ValCodeID;
+                    rw.ValHardinessCode = rwRef.ValCodeValue;
                 }
                 else
                 {
@@ -327,8 +327,8 @@ namespace Pellavo.Data.Rules
 
                 if (rwRef != null)
                 {
-                    rw.ValRedListGlobID = (object)rwRef.ValCodeID;
-                    rw.ValRedListGlobCode = (object)rwRef.ValCodeValue;
+                    rw.ValRedListGlobID = rwRef.ValCodeID;
+                    rw.ValRedListGlobCode = rwRef.ValCodeValue;
                 }
                 else
                 {
@@ -353,8 +353,8 @@ namespace Pellavo.Data.Rules
 
                 if (rwRef != null)
                 {
-                    rw.ValRedListRegID = (object)rwRef.ValCodeID;
-                    rw.ValRedListRegCode = (object)rwRef.ValCodeValue;
+                    rw.ValRedListRegID = rwRef.ValCodeID;
+                    rw.ValRedListRegCode = rwRef.ValCodeValue;
                 }
                 else
                 {
@@ -381,8 +381,8 @@ namespace Pellavo.Data.Rules
 
                 if (rwRef != null)
                 {
-                    rw.ValRedListNatID = (object)rwRef.ValCodeID;
-                    rw.ValRedListNatCode = (object)rwRef.ValCodeValue;
+                    rw.ValRedListNatID = rwRef.ValCodeID;
+                    rw.ValRedListNatCode = rwRef.ValCodeValue;
                 }
                 else
                 {
@@ -407,8 +407,8 @@ namespace Pellavo.Data.Rules
 
                 if (rwRef != null)
                 {
-                    rw.ValBlackListRegID = (object)rwRef.ValCodeID;
-                    rw.ValBlackListRegCode = (object)rwRef.ValCodeValue;
+                    rw.ValBlackListRegID = rwRef.ValCodeID;
+                    rw.ValBlackListRegCode = rwRef.ValCodeValue;
                 }
                 else
                 {
@@ -435,8 +435,8 @@ namespace Pellavo.Data.Rules
 
                 if (rwRef != null)
                 {
-                    rw.ValCitesCatID = (object)rwRef.ValCodeID;
-                    rw.ValCitesCatCode = (object)rwRef.ValCodeValue;
+                    rw.ValCitesCatID = rwRef.ValCodeID;
+                    rw.ValCitesCatCode = rwRef.ValCodeValue;
                 }
                 else
                 {

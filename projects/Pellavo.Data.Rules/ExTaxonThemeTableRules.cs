@@ -248,8 +248,8 @@ namespace Pellavo.Data.Rules
                 
                 if (rwRef != null)
                 {
-                    rw.ValThemeTypeID = (object)rwRef.ValCodeID;
-                    rw.ValThemeTypeCode = (object)rwRef.ValCodeValue;
+                    rw.ValThemeTypeID = rwRef.ValCodeID;
+                    rw.ValThemeTypeCode = rwRef.ValCodeValue;
                 }
                 else
                 {

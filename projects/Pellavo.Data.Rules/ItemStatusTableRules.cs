@@ -58,7 +58,7 @@ namespace Pellavo.Data.Rules
                 {
                     // An ID set by the caller is kept; only a DBNull ID gets the next value from
                     // the sequence.
-                    rw.ValStatusID = seqIdGen.NextId(dbSettings, (DataTable)rw.Table);
+                    rw.ValStatusID = seqIdGen.NextId(dbSettings, rw.Table);
                 }
             }
 

@@ -52,7 +52,7 @@ namespace Pellavo.Data.Rules
                 {
                     // Only rows whose ID is still DBNull take a new sequence value, so existing
                     // keys never change.
-                    rw.ValItemTypeID = seqIdGen.NextId(dbSettings, (DataTable) rw.Table);
+                    rw.ValItemTypeID = seqIdGen.NextId(dbSettings, rw.Table);
                 }
             }
             // Codes are stored upper-cased, so "abc" and "ABC" save as the same code "ABC"; a null

@@ -52,7 +52,7 @@ namespace Pellavo.Data.Rules
                 {
                     // Only a DBNull journal ID is filled, so IDs that are already set stay as they
                     // are.
-                    rw.ValJournalID = seqIdGen.NextId(dbSettings, (DataTable) rw.Table);
+                    rw.ValJournalID = seqIdGen.NextId(dbSettings, rw.Table);
                 }
             }
 

@@ -51,7 +51,7 @@ namespace Pellavo.Data.Rules
                 if (Convert.IsDBNull(rw.ValLabelTypeID))
                 {
                     // Only DBNull IDs receive a sequence value; IDs set by the caller are kept.
-                    rw.ValLabelTypeID = seqIdGen.NextId(dbSettings, (DataTable)rw.Table);
+                    rw.ValLabelTypeID = seqIdGen.NextId(dbSettings, rw.Table);
                 }
             }
 

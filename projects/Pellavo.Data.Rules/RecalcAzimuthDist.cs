@@ -103,8 +103,8 @@ namespace Pellavo.Data.Rules {
             dataRules = new CollectionDataSetRules(this.DbSettings, this.LookupDataSet);
             refDataSet = new CollectionDataSet();
             currDataSet = new CollectionDataSet();
-            Pellavo.Data.Common.UserCredDataSet userCred = (Pellavo.Data.Common.UserCredDataSet)(object)this.LookupDataSet.GetDataSet(typeof(UserCredDataSet).Name);
-            codeDataSet = (Pellavo.Data.Common.CodeDataSet)(object)this.LookupDataSet.GetDataSet(typeof(CodeDataSet).Name);
+            Pellavo.Data.Common.UserCredDataSet userCred = (Pellavo.Data.Common.UserCredDataSet)this.LookupDataSet.GetDataSet(typeof(UserCredDataSet).Name);
+            codeDataSet = (Pellavo.Data.Common.CodeDataSet)this.LookupDataSet.GetDataSet(typeof(CodeDataSet).Name);
             collID = UserCredDataSetRules.CollID(userCred);
             conditions = e.Argument as QbConditions;
             // A null or wrong-typed argument becomes an empty condition set, so only the

@@ -95,7 +95,7 @@ namespace Pellavo.Data.Rules {
             dataRules.LockModified = true;
             refDataSet = new CollectionDataSet();
             currDataSet = new CollectionDataSet();
-            Pellavo.Data.Common.UserCredDataSet userCred = (Pellavo.Data.Common.UserCredDataSet)(object)this.LookupDataSet.GetDataSet(typeof(UserCredDataSet).Name);
+            Pellavo.Data.Common.UserCredDataSet userCred = (Pellavo.Data.Common.UserCredDataSet)this.LookupDataSet.GetDataSet(typeof(UserCredDataSet).Name);
             collID = UserCredDataSetRules.CollID(userCred);
             conditions = e.Argument as QbConditions;
             // A missing argument leaves only the collection filter below.

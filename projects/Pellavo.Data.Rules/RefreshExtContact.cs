@@ -156,7 +156,7 @@ namespace Pellavo.Data.Rules {
             // reload.
             if (e.Cancelled) return;
             CodeDataSetRules codeRules = new CodeDataSetRules(this.DbSettings, this.LookupDataSet);
-            CodeDataSet codeSet = (CodeDataSet)(object)this.LookupDataSet.GetDataSet(typeof(CodeDataSet).Name);
+            CodeDataSet codeSet = (CodeDataSet)this.LookupDataSet.GetDataSet(typeof(CodeDataSet).Name);
             // Cleared before filling so the lookup reflects the stored contacts without
             // duplicates.
             codeSet.ExtContactTable.Clear();

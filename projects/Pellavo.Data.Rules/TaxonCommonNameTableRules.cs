@@ -189,7 +189,7 @@ namespace Pellavo.Data.Rules
                         // The finished row is only added when the next taxon starts, so the Usage
                         // column is built from the names collected for the previous taxon before
                         // they are cleared below.
-                        rwTable[usageColIx] = (object)name.TrimEnd();
+                        rwTable[usageColIx] = name.TrimEnd();
 
                         ret.Rows.Add(rwTable);
                     }
@@ -291,7 +291,7 @@ namespace Pellavo.Data.Rules
                     name += string.Format("{0}{1}{2}", nameandLang.Value, nameandLang.Key, suffix);
                     loopidx++;
                 }
-                rwTable[usageColIx] = (object)name.TrimEnd();
+                rwTable[usageColIx] = name.TrimEnd();
                 ret.Rows.Add(rwTable);
             }
 
