@@ -342,8 +342,7 @@ namespace Pellavo.Data.Rules
         public static bool IsInt(string value)
         {
             int n;
-            bool isNumeric = int.TryParse(value, out n);
-            return isNumeric;
+            return int.TryParse(value, out n);
         }
 
         public static string GetColorName(System.Drawing.Color color)

@@ -170,8 +170,7 @@ namespace	Pellavo.Data.Rules
 
 		private static string GetWKT(GeoDatumType datum)
 		{
-			string wkt = GeoDatumResources.ResourceManager.GetObject(Enum.GetName(typeof(GeoDatumType), datum)).ToString();
-					return wkt;
+			return GeoDatumResources.ResourceManager.GetObject(Enum.GetName(typeof(GeoDatumType), datum)).ToString();
 		}
 
 		private static string GetHemisphere(string letter)
