@@ -166,7 +166,7 @@ namespace Pellavo.Data.Rules
 			bool isDateColumn = false;
 			Pellavo.Data.Common.DataColumnTableRow rwColumn = dsCode.DataColumnTable.FindByColumnID(Convert.ToInt32(rw.ValColumnID));
 			// date column
-			if (rwColumn != null && rwColumn.ValColumnType.Equals(3))
+			if (rwColumn != null && rwColumn.ValColumnType.Equals((int)DataColumnType.Date))
 			{
 				string s = DatePartial.StorageFormat(DateToInternal(Field.ToString(rw.ValColumnValue)));
 				if (DatePartial.IsValid(s))
@@ -178,7 +178,7 @@ namespace Pellavo.Data.Rules
 				isDateColumn = true;
 			}
 			// column with a single code
-			else if (rwColumn != null && rwColumn.ValColumnType.Equals(99))
+			else if (rwColumn != null && rwColumn.ValColumnType.Equals((int)DataColumnType.Code))
 			{
 				Pellavo.Data.Common.CodeListTable tCodeList = dsCode.CodeListTable;
 				// With a text present the value is taken as a code id, otherwise as a code value.
@@ -201,7 +201,7 @@ namespace Pellavo.Data.Rules
 					rw.SetColumnError(rw.Table.ColColumnValue, Caltevan.Data.Rules.DataTableRules.ValueInvalidText());
 			}
 			// column with multiple codes
-			else if (rwColumn != null && rwColumn.ValColumnType.Equals(101))
+			else if (rwColumn != null && rwColumn.ValColumnType.Equals((int)DataColumnType.CodeMulti))
 			{
 				Pellavo.Data.Common.CodeListTable tCodeList = dsCode.CodeListTable;
 				bool isByName = Field.HasValue(rw.ValColumnText);

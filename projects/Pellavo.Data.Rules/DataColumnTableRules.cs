@@ -112,12 +112,12 @@ namespace Pellavo.Data.Rules
       { 
         if ( !Field.HasValue(rw.ValColumnType) )
         {
-          rw.ValColumnType = 99;
+          rw.ValColumnType = (int)DataColumnType.Code;
         }
         else
         {
-          if (!rw.ValColumnType.Equals(99) &&
-              !rw.ValColumnType.Equals(101) )
+          if (!rw.ValColumnType.Equals((int)DataColumnType.Code) &&
+              !rw.ValColumnType.Equals((int)DataColumnType.CodeMulti) )
           {
             rw.SetColumnError(rw.Table.ColColumnType, ValueInvalidText());
           }          
@@ -125,7 +125,7 @@ namespace Pellavo.Data.Rules
       }
       HasCodeListConflict(dbSettings, rw);
 
-      if (rw.ValColumnType.Equals(0))
+      if (rw.ValColumnType.Equals((int)DataColumnType.Text))
       {
         // Max length = 2048.
         // Null or negative = 30.
@@ -149,22 +149,22 @@ namespace Pellavo.Data.Rules
           rw.ValColumnFormat = defLen.ToString(SqlConst.IntType);
         }
       }
-      else if (rw.ValColumnType.Equals(1))
+      else if (rw.ValColumnType.Equals((int)DataColumnType.Integer))
       {
         if (!Field.HasValue(rw.ValColumnFormat))
         {
           rw.ValColumnFormat = SqlConst.IntType;
         }
       }
-      else if (rw.ValColumnType.Equals(2))
+      else if (rw.ValColumnType.Equals((int)DataColumnType.Decimal))
       {
         if (!Field.HasValue(rw.ValColumnFormat))
         {
           rw.ValColumnFormat = DataColumnFormat.DefaultDecimal;
         }
       }
-      else if (rw.ValColumnType.Equals(99) ||
-          rw.ValColumnType.Equals(101))
+      else if (rw.ValColumnType.Equals((int)DataColumnType.Code) ||
+          rw.ValColumnType.Equals((int)DataColumnType.CodeMulti))
       {
         if (!Field.HasValue(rw.ValCodeListTypeID))
         {

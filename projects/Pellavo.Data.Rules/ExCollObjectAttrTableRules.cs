@@ -169,7 +169,7 @@ namespace Pellavo.Data.Rules {
       rwColumn = tbColumn.FindByColumnID(Convert.ToInt32(rw.ValColumnID));
       if (rwColumn != null) {
         //날짜
-        if (rwColumn.ValColumnType.Equals(3)) {
+        if (rwColumn.ValColumnType.Equals((int)DataColumnType.Date)) {
           string value = DatePartial.StorageFormat(RepairTextDateSeperator(Field.ToString(rw.ValColumnValue)));
           if (DatePartial.IsValid(value)) {
             rw.ValColumnValue = value;
@@ -179,7 +179,7 @@ namespace Pellavo.Data.Rules {
           isDate = true;
         }
         //다중코드(단일)
-        else if (rwColumn.ValColumnType.Equals(99)) {
+        else if (rwColumn.ValColumnType.Equals((int)DataColumnType.Code)) {
           CodeListTable tbCode = dsCode.CodeListTable;
 
           // When text is already present the value is read as a code id, otherwise as a code value
@@ -199,7 +199,7 @@ namespace Pellavo.Data.Rules {
           }
         }
         //다중코드(복수)
-        else if (rwColumn.ValColumnType.Equals(101)) {
+        else if (rwColumn.ValColumnType.Equals((int)DataColumnType.CodeMulti)) {
           CodeListTable tbCode = dsCode.CodeListTable;
 
           string propCode = Field.HasValue(rw.ValColumnText) ? tbCode.ColCodeID.ColumnName : tbCode.ColCodeValue.ColumnName;
