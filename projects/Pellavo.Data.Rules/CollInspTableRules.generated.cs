@@ -140,7 +140,7 @@ namespace Pellavo.Data.Rules
 				rwEx.SetColumnError(rwEx.Table.ColExUpdKind, Caltevan.Data.Rules.DataTableRules.ValueInvalidText());
 			// An update kind of zero means nothing is to be done, so all field checks are skipped;
 			// a preceding column error stays on the row.
-			if (rwEx.ValExUpdKind.Equals(0))
+			if (rwEx.ValExUpdKind.Equals((int)ExUpdKindType.None))
 				return;
 
 			// Empty fields...

@@ -125,7 +125,7 @@ namespace Pellavo.Data.Rules
 			if (ExJobTableRules.IsUpdateKindValid(rwEx.ValExUpdKind, rwEx.ValAttrID) == false)
 				rwEx.SetColumnError(rwEx.Table.ColExUpdKind, Caltevan.Data.Rules.DataTableRules.ValueInvalidText());
 			// Update kind zero skips conversion of the field and its value.
-			if (rwEx.ValExUpdKind.Equals(0))
+			if (rwEx.ValExUpdKind.Equals((int)ExUpdKindType.None))
 				return;
 
 			// Empty fields...

@@ -128,7 +128,7 @@ namespace Pellavo.Data.Rules {
             }
 
             // Skip rest of validation if Empty
-            if (rw.ValExUpdKind.Equals(0)) {
+            if (rw.ValExUpdKind.Equals((int)ExUpdKindType.None)) {
                 return;
             }
 

@@ -149,7 +149,7 @@ namespace Pellavo.Data.Rules {
       // required
       //--------------------------
       // placeCode
-      if (rw.ValExUpdKind.Equals(1) &&
+      if (rw.ValExUpdKind.Equals((int)ExUpdKindType.Add) &&
           !Field.HasValue(rw.ValPlaceCode)) {
         rw.SetColumnError(rw.Table.ColPlaceCode, ValueMissingText());
       }

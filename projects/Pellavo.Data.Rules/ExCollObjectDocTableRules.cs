@@ -99,7 +99,7 @@ namespace Pellavo.Data.Rules {
       }
       // An update kind of zero stops validation here, so the field checks below only apply to rows
       // that will be applied.
-      if(rw.ValExUpdKind.Equals(0)) {
+      if(rw.ValExUpdKind.Equals((int)ExUpdKindType.None)) {
         return;
       }
       EmptyField.ClearEmptyMarkWithColumns(rw, rw.Table.ColDocFilename, new DataColumn[] { rw.Table.ColDocContent, rw.Table.ColDocType });

@@ -151,7 +151,7 @@ namespace Pellavo.Data.Rules
             }
 
          //check kind of update
-         if (row.ValExUpdKind.Equals(0))
+         if (row.ValExUpdKind.Equals((int)ExUpdKindType.None))
             {
             return;
             }

@@ -253,7 +253,7 @@ namespace Pellavo.Data.Rules
 
         // The job status is recomputed from the rows before this check, so the result reflects the
         // state after this accept pass and not the status read on entry.
-        return (!rwJob.ValExJobStatus.Equals(2));
+        return (!rwJob.ValExJobStatus.Equals((int)ExJobStatusType.Error));
       }
 
       catch
@@ -356,7 +356,7 @@ namespace Pellavo.Data.Rules
           rwJob.ValExJobStatus = ExJobStatusType.Error;
         }
 
-        return (!rwJob.ValExJobStatus.Equals(2));
+        return (!rwJob.ValExJobStatus.Equals((int)ExJobStatusType.Error));
       }
 
       catch
@@ -404,7 +404,7 @@ namespace Pellavo.Data.Rules
         RejectExJobDataSet(ds);
 
         rwJob.ValExJobStatus = GetJobStatus(ds);
-        return (!rwJob.ValExJobStatus.Equals(2));
+        return (!rwJob.ValExJobStatus.Equals((int)ExJobStatusType.Error));
       }
       catch
       {
@@ -482,7 +482,7 @@ namespace Pellavo.Data.Rules
         else if (rw is Common.ExTeamTableRow) { RejectTeams(ds, rw as Common.ExTeamTableRow); }
 
         rwJob.ValExJobStatus = GetJobStatus(ds);
-        return (!rwJob.ValExJobStatus.Equals(2));
+        return (!rwJob.ValExJobStatus.Equals((int)ExJobStatusType.Error));
       }
       catch
       {

@@ -116,7 +116,7 @@ namespace Pellavo.Data.Rules
                 r.SetColumnError(r.Table.ColExUpdKind, ValueInvalidText());
 
             //Skip if do not needed parent
-            if (r.ValExUpdKind.Equals(0))
+            if (r.ValExUpdKind.Equals((int)ExUpdKindType.None))
                 return;
             
             //* Empty some fields if not have parent value
