@@ -274,7 +274,7 @@ namespace Pellavo.Data.Rules
 
 				// The propagation and germination fields only apply to statuses of context 1. For
 				// any other status they are cleared.
-				if (!rwStatus.ValStatusContext.Equals(1))
+				if (!rwStatus.ValStatusContext.Equals((int)ItemStatusContext.Propagation))
 				{
 					rw.ValPropMaterial = DBNull.Value;
 					rw.ValPropQuantity = DBNull.Value;

@@ -181,7 +181,7 @@ namespace Pellavo.Data.Rules
 
 			TaxonName02ViewRow		rNameStatus	=ds.TaxonName02View.NewRow();
 			rNameStatus.ValTaxonID				=rw.ValTaxonID;
-			rNameStatus.ValNameStatus			=0;		// accepted name
+			rNameStatus.ValNameStatus			=(int)NameStatusType.Accepted;		// accepted name
 			SeekDataDirect (dbSettings, ds.TaxonName02View, rNameStatus, null);
 			DataView		dv			=new DataView(ds.TaxonName02View);
 			dv.Sort						=ds.TaxonName02View.ColTaxonID.ColumnName+","+ds.TaxonName02View.ColNameStatus.ColumnName;

@@ -153,7 +153,7 @@ namespace Pellavo.Data.Rules
 			// A missing entry status defaults to 1.
 			if (Field.ToValue(rw.ValEntryStatus) == null)
 			{
-				rw.ValEntryStatus = 1;
+				rw.ValEntryStatus = (int)EventEntryStatus.Open;
 			}
 
 			if (!DatePartial.IsValid(rw.ValEntryStatusDate))
