@@ -54,7 +54,7 @@ namespace Pellavo.Data.Rules
                             {
                                 // A missing kind is treated like 0, so the row is set up as WMS.
                                 if (!Caltevan.Data.Rules.Field.HasValue(mapProviderRow.ValProviderKind) || 
-                                    mapProviderRow.ValProviderKind.Equals(0))
+                                    mapProviderRow.ValProviderKind.Equals((int)MapProviderKind.WMS))
                                 {
                                     WMSProviderBase wmsProvider = provider as WMSProviderBase;
                                     if (wmsProvider != null)
@@ -78,7 +78,7 @@ namespace Pellavo.Data.Rules
                                         }
                                     }
                                 }
-                                else if (mapProviderRow.ValProviderKind.Equals(1))
+                                else if (mapProviderRow.ValProviderKind.Equals((int)MapProviderKind.WMTS))
                                 {
                                     WMTSProviderBase wmtsProvider = provider as WMTSProviderBase;
                                     if (wmtsProvider != null)
@@ -291,12 +291,12 @@ namespace Pellavo.Data.Rules
 
                         if (guid != Guid.Empty)
                         {
-                            if (!Caltevan.Data.Rules.Field.HasValue(mapProviderRow.ValProviderKind) || mapProviderRow.ValProviderKind.Equals(0))
+                            if (!Caltevan.Data.Rules.Field.HasValue(mapProviderRow.ValProviderKind) || mapProviderRow.ValProviderKind.Equals((int)MapProviderKind.WMS))
                             {
                                 WMSProvider wmsProvider = new WMSProvider(guid);
                                 _customProviderList.Add(wmsProvider);
                             }
-                            else if (mapProviderRow.ValProviderKind.Equals(1))
+                            else if (mapProviderRow.ValProviderKind.Equals((int)MapProviderKind.WMTS))
                             {
                                 WMTSProvider wmtsProvider = new WMTSProvider(guid);
                                 _customProviderList.Add(wmtsProvider);
@@ -349,12 +349,12 @@ namespace Pellavo.Data.Rules
                                 // still load.
                                 try
                                 {
-                                    if (!Caltevan.Data.Rules.Field.HasValue(mapProviderRow.ValProviderKind) || mapProviderRow.ValProviderKind.Equals(0))
+                                    if (!Caltevan.Data.Rules.Field.HasValue(mapProviderRow.ValProviderKind) || mapProviderRow.ValProviderKind.Equals((int)MapProviderKind.WMS))
                                     {
                                         WMSProvider wmsProvider = new WMSProvider(guid);
                                         tempProviders.Add(wmsProvider);
                                     }
-                                    else if (mapProviderRow.ValProviderKind.Equals(1))
+                                    else if (mapProviderRow.ValProviderKind.Equals((int)MapProviderKind.WMTS))
                                     {
                                         WMTSProvider wmtsProvider = new WMTSProvider(guid);
                                         tempProviders.Add(wmtsProvider);

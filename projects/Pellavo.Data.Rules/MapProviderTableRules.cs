@@ -136,7 +136,7 @@ namespace Pellavo.Data.Rules
             {
                 if (!Field.HasValue(row.ValProviderKind))
                 {
-                    row.ValProviderKind = 0;
+                    row.ValProviderKind = (int)MapProviderKind.WMS;
                 }
 
                 if (!Field.HasValue(row.ValServiceUrl))
