@@ -1267,16 +1267,16 @@ namespace WinApp.Forms
 			if (this.TagGridView.IsFocusedView == true)
 			{
 				// clear existing bindings
-				string tmpstr = StringResources.GetString(116658684);
-				string tmpstr2 = StringResources.GetString(116682714);
+				string bindProperty = StringResources.GetString(116658684);
+				string modProperty = StringResources.GetString(116682714);
 				try
 				{
 					// Old bindings are removed first. Adding a binding for a property that is
 					// already bound throws.
-					if (this.DataBindings[tmpstr] != null)
-						this.DataBindings.Remove(this.DataBindings[tmpstr]);
-					if (this.DataBindings[tmpstr2] != null)
-						this.DataBindings.Remove(this.DataBindings[tmpstr2]);
+					if (this.DataBindings[bindProperty] != null)
+						this.DataBindings.Remove(this.DataBindings[bindProperty]);
+					if (this.DataBindings[modProperty] != null)
+						this.DataBindings.Remove(this.DataBindings[modProperty]);
 				}
 				catch { ;}
 
@@ -1289,9 +1289,9 @@ namespace WinApp.Forms
 				try
 				{
 					string bindfield = StringResources.GetString(116682677);
-					this.DataBindings.Add(tmpstr, ds, bindfield);
+					this.DataBindings.Add(bindProperty, ds, bindfield);
 					bindfield = StringResources.GetString(116682714);
-					this.DataBindings.Add(tmpstr2, ds, bindfield);
+					this.DataBindings.Add(modProperty, ds, bindfield);
 					// Returns once bound. A binding failure leaves the cleared display in place.
 					return;
 				}

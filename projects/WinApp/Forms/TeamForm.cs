@@ -644,18 +644,18 @@ namespace WinApp.Forms
             // Når individlisten har fokus, vises dens modificerede felter
             if (gridViewTime.IsFocusedView)
             {
-                string name1 = "ToolTip";
-                string name2 = "ValModuser";
-                string col1 = "ValModDate";
-                string col2 = "ValModuser";
+                string bindProperty = "ToolTip";
+                string modProperty = "ValModuser";
+                string bindMember = "ValModDate";
+                string modMember = "ValModuser";
 
                 // Nulstil eventuel tidligere binding
                 try
                 {
                     // Bindings are removed before new ones are added, because adding a second
                     // binding to the same property throws.
-                    if (this.DataBindings[name1] != null) this.DataBindings.Remove(this.DataBindings[name1]);
-                    if (this.DataBindings[name2] != null) this.DataBindings.Remove(this.DataBindings[name2]);
+                    if (this.DataBindings[bindProperty] != null) this.DataBindings.Remove(this.DataBindings[bindProperty]);
+                    if (this.DataBindings[modProperty] != null) this.DataBindings.Remove(this.DataBindings[modProperty]);
                 }
                 catch { }
 
@@ -670,8 +670,8 @@ namespace WinApp.Forms
                 // Vis modificerede detail-felter
                 try
                 {
-                    this.DataBindings.Add(name1, source, col1);
-                    this.DataBindings.Add(name2, source, col2);
+                    this.DataBindings.Add(bindProperty, source, bindMember);
+                    this.DataBindings.Add(modProperty, source, modMember);
                 }
                 catch (Exception ex) { ex.ToString(); }
             }
