@@ -636,11 +636,11 @@ namespace WinApp.Forms
 						EventEntryKind kind = (EventEntryKind)Convert.ToInt32(row.ValEntryKind);
 						if (kind == EventEntryKind.Accession)
 							{
-							foreach (string s1 in lines)
+							foreach (string line in lines)
 								{
 								// A result of 1 means duplicate. The same row is then reused for
 								// the next line and is never added for the duplicate.
-								if (LookupAccessionEntry(row, s1) == 1) dup++;
+								if (LookupAccessionEntry(row, line) == 1) dup++;
 								else
 									{
 									// The focused row may already be in the table. Only a detached
@@ -656,9 +656,9 @@ namespace WinApp.Forms
 							}
 						else if (kind == EventEntryKind.Item)
 							{
-							foreach (string s1 in lines)
+							foreach (string line in lines)
 								{
-								if (LookupItemEntry(row, s1) == 1) dup++;
+								if (LookupItemEntry(row, line) == 1) dup++;
 								else
 									{
 									if (row.RowState == DataRowState.Detached) EventData.CollEventEntryTable.AddRow(row);
@@ -670,9 +670,9 @@ namespace WinApp.Forms
 							}
 						else if (kind == EventEntryKind.Taxon)
 							{
-							foreach (string s1 in lines)
+							foreach (string line in lines)
 								{
-								if (LookupTaxonEntry(row, s1) == 1) dup++;
+								if (LookupTaxonEntry(row, line) == 1) dup++;
 								else
 									{
 									if (row.RowState == DataRowState.Detached) EventData.CollEventEntryTable.AddRow(row);
@@ -684,9 +684,9 @@ namespace WinApp.Forms
 							}
 						else if (kind == EventEntryKind.Location)
 							{
-							foreach (string s1 in lines)
+							foreach (string line in lines)
 								{
-								if (LookupLocationEntry(row, s1) == 1) dup++;
+								if (LookupLocationEntry(row, line) == 1) dup++;
 								else
 									{
 									if (row.RowState == DataRowState.Detached) EventData.CollEventEntryTable.AddRow(row);
@@ -698,9 +698,9 @@ namespace WinApp.Forms
 							}
 						else if (kind == EventEntryKind.Feature)
 							{
-							foreach (string s1 in lines)
+							foreach (string line in lines)
 								{
-								if (LookupFeatureEntry(row, s1) == 1) dup++;
+								if (LookupFeatureEntry(row, line) == 1) dup++;
 								else
 									{
 									if (row.RowState == DataRowState.Detached) EventData.CollEventEntryTable.AddRow(row);

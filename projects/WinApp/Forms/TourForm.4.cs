@@ -128,9 +128,9 @@ namespace WinApp.Forms
                     this.OpenDocument(docData);
                 }
             }
-            catch (Exception exception2)
+            catch (Exception ex)
             {
-                this.ShowMessage(PanelMessageType.Error, Strings.SYSTEMERROR, exception2.ToString());
+                this.ShowMessage(PanelMessageType.Error, Strings.SYSTEMERROR, ex.ToString());
             }
         }
         private void BrowseDocumentFile(TourForm.DocData docData)
