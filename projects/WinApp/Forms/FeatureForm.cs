@@ -651,12 +651,12 @@ namespace WinApp.Forms
 				return null;
 			if (key.Equals("KeyFinishDrag"))
 			{
-				Int32 row;
-				DataTable dta;
+				Int32 collId;
+				DataTable table;
 
-				row = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
-				dta = DataBinding.CurrentDataTable((Object)treeList.DataSource);
-				if (codeRules.GetMappingType(dsCode, dta.TableName, row) == CodeDataSetRules.MappingTypeCollection)
+				collId = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
+				table = DataBinding.CurrentDataTable((Object)treeList.DataSource);
+				if (codeRules.GetMappingType(dsCode, table.TableName, collId) == CodeDataSetRules.MappingTypeCollection)
 				{
 					return true;
 				}
