@@ -946,15 +946,15 @@ namespace WinApp.Forms
         /// the popup views in vertDS are not cleared while painting. Any lookup error counts as
         /// false.
         /// </summary>
-        private bool IsValidRegion1(object c)
+        private bool IsValidRegion1(object countryCode)
         {
             try
             {
-                if (!Field.HasValue(c)) return false;
+                if (!Field.HasValue(countryCode)) return false;
                 var view = lookupDS.Country1Div01View;
                 view.Clear();
                 var region = view.NewRow();
-                region.ValCountryCode = c;
+                region.ValCountryCode = countryCode;
                 DataSetRules.SeekDataDirect(DbConfig.DbSettings, view, region, null);
                 return (view.Count > 0);
             }
@@ -966,16 +966,16 @@ namespace WinApp.Forms
         /// True when predefined level-2 regions exist for this country and level-1 ID. False when
         /// either is missing or the lookup fails.
         /// </summary>
-        private bool IsValidRegion2(object c, object r1)
+        private bool IsValidRegion2(object countryCode, object div1Id)
         {
             try
             {
-                if (!Field.HasValue(c) || !Field.HasValue(r1)) return false;
+                if (!Field.HasValue(countryCode) || !Field.HasValue(div1Id)) return false;
                 var view = lookupDS.Country2Div01View;
                 view.Clear();
                 var region = view.NewRow();
-                region.ValCountryCode = c;
-                region.ValDiv1ID = r1;
+                region.ValCountryCode = countryCode;
+                region.ValDiv1ID = div1Id;
                 DataSetRules.SeekDataDirect(DbConfig.DbSettings, view, region, null);
                 return (view.Count > 0);
             }
