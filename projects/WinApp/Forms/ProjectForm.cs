@@ -141,7 +141,7 @@ namespace WinApp.Forms
             // Clear current message
             ShowMessage();
 
-            object dtid;
+            object newId;
             bool clearrefs;
 
             // Show delete confirmation form
@@ -154,7 +154,7 @@ namespace WinApp.Forms
                 if (form.ShowDialog(this) != DialogResult.Yes) return false;
 
                 // Replacing item data
-                dtid = form.NewId;
+                newId = form.NewId;
                 clearrefs = form.ClearReferences;
             }
 
@@ -166,7 +166,7 @@ namespace WinApp.Forms
                 // The key is built before the delete runs, since the detail row it reads from may
                 // be gone afterwards.
                 object[] key = this.CreateGridListKey();
-                if (_rules.DeleteData(dt.DataSet as ProjectDataSet, dt, dtid, clearrefs))
+                if (_rules.DeleteData(dt.DataSet as ProjectDataSet, dt, newId, clearrefs))
                 {
                     // After a delete the key's row is dropped from the grid list with no lookup,
                     // so the grid stops showing the deleted project.
