@@ -646,7 +646,7 @@ namespace WinApp.Forms
                     // Sets the description column on each source row before the copy, so both
                     // tables carry the entry kind in the same column.
                     rowsrc.ValDescr = (EventEntryKind)(int)rowsrc.ValEventEntryKind;
-                    CollEventTableRow rowdest = (CollEventTableRow)eventTable1.NewRow();
+                    CollEventTableRow rowdest = eventTable1.NewRow();
                     // Copies values into a separate row of the second table, so each lookup gets
                     // its own table and view and can be filtered on its own.
                     rowdest.ItemArray = rowsrc.ItemArray;

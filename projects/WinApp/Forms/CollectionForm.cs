@@ -197,7 +197,7 @@ namespace WinApp.Forms
 			try
 			{
 				ButtonEdit editor = (ButtonEdit)sender;
-				if (((object)e.Button).Equals(editor.Properties.Buttons[0]))
+				if (e.Button.Equals(editor.Properties.Buttons[0]))
 				{
 					string url = Field.ToString(editor.EditValue);
 					if (url.Length > 0) Utility.OpenURL(url);
@@ -217,7 +217,7 @@ namespace WinApp.Forms
 			try
 			{
 				ButtonEdit editor = (ButtonEdit)sender;
-				if (((object)e.Button).Equals(editor.Properties.Buttons[0]))
+				if (e.Button.Equals(editor.Properties.Buttons[0]))
 				{
 					string email = Field.ToString(editor.EditValue);
 					if (email.Length > 0) Utility.OpenEMail(email, null, null);

@@ -166,7 +166,7 @@ namespace WinApp.Forms {
 
     private void ChangeConnAction_Execute(object? sender, EventArgs e) {
       // Nothing happens when no row is focused or the focused row is not a connection row.
-      DbConnListTableRow? row = (object)gridView.GetDataRow(gridView.FocusedRowHandle) as DbConnListTableRow;
+      DbConnListTableRow? row = gridView.GetDataRow(gridView.FocusedRowHandle) as DbConnListTableRow;
       if (row == null) {
         return;
       }

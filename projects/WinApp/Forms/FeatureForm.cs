@@ -655,7 +655,7 @@ namespace WinApp.Forms
 				DataTable table;
 
 				collId = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
-				table = DataBinding.CurrentDataTable((Object)treeList.DataSource);
+				table = DataBinding.CurrentDataTable(treeList.DataSource);
 				if (codeRules.GetMappingType(dsCode, table.TableName, collId) == CodeDataSetRules.MappingTypeCollection)
 				{
 					return true;
