@@ -424,8 +424,8 @@ namespace WinApp.Forms
                     Int32 collId = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
                     DataTable table = Caltevan.Windows.Forms.DataBinding.CurrentDataTable(this.treeList.DataSource);
                     // New coordinate entries are allowed only when the mapping type of the bound
-                    // table for this collection is 2.
-                    if (codeRules.GetMappingType(dsCode, table.TableName, collId) == 2)
+                    // table for this collection is MappingTypeCollection.
+                    if (codeRules.GetMappingType(dsCode, table.TableName, collId) == CodeDataSetRules.MappingTypeCollection)
                         return true;
                     return false;
                 default:

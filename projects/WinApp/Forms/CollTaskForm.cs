@@ -1380,7 +1380,7 @@ namespace WinApp.Forms
 
                 // Mapping type for the table currently bound to the parent grid, looked up per
                 // collection.
-                if (codeRules.GetMappingType(dsCode, parent.TableName, CollId) == 2)
+                if (codeRules.GetMappingType(dsCode, parent.TableName, CollId) == CodeDataSetRules.MappingTypeCollection)
                     return true;
 
                 return false;
