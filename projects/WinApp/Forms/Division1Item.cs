@@ -16,9 +16,6 @@ namespace WinApp.Forms
 		/// <summary>Division id (Div1ID); DBNull for typed text.</summary>
 		public object Id { get; private set; }
 
-		/// <summary>Same as Id.</summary>
-		public object Value { get { return this.Id; } }
-
 		public string Name { get; private set; }
 
 		/// <summary>Text shown in the combo box and written to the division name.</summary>

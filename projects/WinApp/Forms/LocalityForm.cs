@@ -198,8 +198,8 @@ namespace WinApp.Forms
                         // leaves the ID as DBNull.
                         e.NewValue = val.Display;
                         data.ValDiv1Name = val.Display;
-                        if (Field.HasValue(val.Value))
-                            data.ValDiv1ID = val.Value;
+                        if (Field.HasValue(val.Id))
+                            data.ValDiv1ID = val.Id;
                         else
                             data.ValDiv1ID = DBNull.Value;
                     }
