@@ -49,16 +49,16 @@ namespace WinApp.Forms
                         CollMapTableRules.SetCoord(r);
                         // Keeps one map window across presses and builds a new one only if none
                         // exists or the user closed it.
-                        if (this.km == null || this.km.IsDisposed)
+                        if (this.mapForm == null || this.mapForm.IsDisposed)
                         {
-                            this.km = new GMapViewForm();
-                            this.km.Size = this.Size - new Size(50, 50);
+                            this.mapForm = new GMapViewForm();
+                            this.mapForm.Size = this.Size - new Size(50, 50);
                         }
                         // Latitude and longitude count only as a pair. With either missing, the
                         // marker starts at 0,0 with the empty-position text and the last argument
                         // set to true. The map type falls back to -1 and the zoom to 1.
                         bool hasCoord = (A.Field.HasValue(r.ValCenterLatDD) && A.Field.HasValue(r.ValCenterLongDD));
-                        this.km.SetSingleMarker(
+                        this.mapForm.SetSingleMarker(
                             hasCoord ? Convert.ToDouble(r.ValCenterLatDD) : 0,
                             hasCoord ? Convert.ToDouble(r.ValCenterLongDD) : 0,
                             hasCoord ? global::WinApp.Forms.Strings.MARKERDRAG : global::WinApp.Forms.Strings.MARKERDRAGEMPTY,
@@ -68,7 +68,7 @@ namespace WinApp.Forms
                             hasCoord ? Convert.ToDouble(r.ValCenterLongDD) : 0,
                             A.Field.HasValue(r.ValDefaultZoom) ? Convert.ToInt32(r.ValDefaultZoom) : 1,
                             !hasCoord);
-                        double[] loc = this.km.ShowAsPopup(this, true);
+                        double[] loc = this.mapForm.ShowAsPopup(this, true);
 
                         // A null result means the popup was left without a position, so the row
                         // stays unchanged.
@@ -105,8 +105,8 @@ namespace WinApp.Forms
                                 r.ValCoordFormat = coord;
                                 // Takes the map type and zoom the user last chose in the popup as
                                 // the row's new defaults.
-                                r.ValMapType = this.km.CurrentMapType;
-                                r.ValDefaultZoom = this.km.CurrentMapZoom;
+                                r.ValMapType = this.mapForm.CurrentMapType;
+                                r.ValDefaultZoom = this.mapForm.CurrentMapZoom;
                                 this.kp.RefreshData();
                             }
                         }
@@ -252,16 +252,16 @@ namespace WinApp.Forms
                     CollMapTableRules.SetCoord(r);
                     // Keeps one map window across presses and builds a new one only if none exists
                     // or the user closed it.
-                    if (this.km == null || this.km.IsDisposed)
+                    if (this.mapForm == null || this.mapForm.IsDisposed)
                     {
-                        this.km = new GMapViewForm();
-                        this.km.Size = this.Size - new Size(50, 50);
+                        this.mapForm = new GMapViewForm();
+                        this.mapForm.Size = this.Size - new Size(50, 50);
                     }
                     // Latitude and longitude count only as a pair. With either missing, the marker
                     // starts at 0,0 with the empty-position text and the last argument set to
                     // true. The map type falls back to -1 and the zoom to 1.
                     bool hasCoord = (A.Field.HasValue(r.ValCenterLatDD) && A.Field.HasValue(r.ValCenterLongDD));
-                    this.km.SetSingleMarker(
+                    this.mapForm.SetSingleMarker(
                         hasCoord ? Convert.ToDouble(r.ValCenterLatDD) : 0,
                         hasCoord ? Convert.ToDouble(r.ValCenterLongDD) : 0,
                         hasCoord ? global::WinApp.Forms.Strings.MARKERDRAG : global::WinApp.Forms.Strings.MARKERDRAGEMPTY,
@@ -271,7 +271,7 @@ namespace WinApp.Forms
                         hasCoord ? Convert.ToDouble(r.ValCenterLongDD) : 0,
                         A.Field.HasValue(r.ValDefaultZoom) ? Convert.ToInt32(r.ValDefaultZoom) : 1,
                         !hasCoord);
-                    double[] loc = this.km.ShowAsPopup(this, true);
+                    double[] loc = this.mapForm.ShowAsPopup(this, true);
 
                     // A null result means the popup was left without a position, so the row stays
                     // unchanged.
@@ -308,8 +308,8 @@ namespace WinApp.Forms
                             r.ValCoordFormat = coord;
                             // Takes the map type and zoom the user last chose in the popup as the
                             // row's new defaults.
-                            r.ValMapType = this.km.CurrentMapType;
-                            r.ValDefaultZoom = this.km.CurrentMapZoom;
+                            r.ValMapType = this.mapForm.CurrentMapType;
+                            r.ValDefaultZoom = this.mapForm.CurrentMapZoom;
                             this.kp.RefreshData();
                         }
                     }
@@ -325,7 +325,7 @@ namespace WinApp.Forms
 
         #region Components
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        private GMapViewForm km;
+        private GMapViewForm mapForm;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         private System.ComponentModel.IContainer components;
@@ -432,9 +432,9 @@ namespace WinApp.Forms
         {
             if (disposing && this.components != null)
                 this.components.Dispose();
-            if (disposing && this.km != null)
+            if (disposing && this.mapForm != null)
             {
-                this.km.Dispose();
+                this.mapForm.Dispose();
             }
             base.Dispose(disposing);
         }
