@@ -751,8 +751,8 @@ namespace WinApp.Forms
 
 		private void actInNSearchNew_Update(object sender, EventArgs e)
 		{
-			bool luz = UserCredDataSetRules.IsUserInRole(StaticDataSet.UserCred, thisClass, AccessLevel.Insert);
-			((Caltevan.Windows.Forms.Action)sender).Enabled = luz;
+			bool auth = UserCredDataSetRules.IsUserInRole(StaticDataSet.UserCred, thisClass, AccessLevel.Insert);
+			((Caltevan.Windows.Forms.Action)sender).Enabled = auth;
 
 		}
 
@@ -764,8 +764,8 @@ namespace WinApp.Forms
 		private void actInNSearchDel_Update(object sender, EventArgs e)
 		{
 			// Delete is enabled only with the Repl right and at least one row in the link grid.
-			bool luz = UserCredDataSetRules.IsUserInRole(StaticDataSet.UserCred, thisClass, AccessLevel.Repl);
-			((Caltevan.Windows.Forms.Action)sender).Enabled = luz && this.grvInviN.DataRowCount > 0;
+			bool auth = UserCredDataSetRules.IsUserInRole(StaticDataSet.UserCred, thisClass, AccessLevel.Repl);
+			((Caltevan.Windows.Forms.Action)sender).Enabled = auth && this.grvInviN.DataRowCount > 0;
 		}
 
 
@@ -776,8 +776,8 @@ namespace WinApp.Forms
 
 		private void actInNRPE_Update(object sender, EventArgs e)
 		{
-			bool luz = UserCredDataSetRules.IsUserInRole(StaticDataSet.UserCred, thisClass, AccessLevel.Insert);
-			((Caltevan.Windows.Forms.Action)sender).Enabled = luz;
+			bool auth = UserCredDataSetRules.IsUserInRole(StaticDataSet.UserCred, thisClass, AccessLevel.Insert);
+			((Caltevan.Windows.Forms.Action)sender).Enabled = auth;
 		}
 
 		#endregion protected methods
@@ -1547,8 +1547,8 @@ namespace WinApp.Forms
 			});
 			this.actInNLink.Update += new System.EventHandler((object sender, System.EventArgs e) =>
 			{
-				bool luz = UserCredDataSetRules.IsUserInRole(StaticDataSet.UserCred, thisClass, AccessLevel.Repl);
-				((Caltevan.Windows.Forms.Action)sender).Enabled = luz && this.grvInviNSearchName.DataRowCount > 0;
+				bool auth = UserCredDataSetRules.IsUserInRole(StaticDataSet.UserCred, thisClass, AccessLevel.Repl);
+				((Caltevan.Windows.Forms.Action)sender).Enabled = auth && this.grvInviNSearchName.DataRowCount > 0;
 
 			});
 			// 
