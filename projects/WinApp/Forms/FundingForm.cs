@@ -283,26 +283,26 @@ namespace WinApp.Forms {
             Cursor.Current = Cursors.WaitCursor;
             try {
                 // Select Object
-                object[] rwo = eventDataSet.CollEventTable[0].ItemArray;
-                object[] tabo = null ;
+                object[] eventValues = eventDataSet.CollEventTable[0].ItemArray;
+                object[] entryValues = null ;
                 if (eventDataSet.CollEventEntryTable.Count > 0) {
                     // The array is sized to every entry row, but only rows with an entry id and a
                     // positive event id fill a slot. Skipped rows leave null slots, which the fill
                     // loop below skips.
-                    tabo = new object[eventDataSet.CollEventEntryTable.Count ];
+                    entryValues = new object[eventDataSet.CollEventEntryTable.Count ];
                     int ix = 0   ;
                     foreach(CollEventEntryTableRow rw in eventDataSet.CollEventEntryTable ) {
                             if(Caltevan.Data.Rules.Field.HasValue(rw.ValEventEntryID ) && 
                                 Caltevan.Data.Rules.Field.HasValue(rw.ValEventID) &&
                                 Convert.ToInt32(rw.ValEventID) > 0  ) {
-                                tabo[ix] = rw.ItemArray;
+                                entryValues[ix] = rw.ItemArray;
                                 ix++;
                             }
                     }
-                // If no row qualified, leave tabo null so the entry table is kept as it is instead
+                // If no row qualified, leave entryValues null so the entry table is kept as it is instead
                 // of being cleared.
                 if(ix == 0)
-                    tabo = null;
+                    entryValues = null;
                 }
                 //  Take all data but keep the id and no
                 // Delete all transactions
@@ -313,7 +313,7 @@ namespace WinApp.Forms {
 
                 // Clear was called above, so index 0 is the row PrepareData just created.
                 CollEventTableRow tblrw = eventDataSet.CollEventTable[0];
-                tblrw.ItemArray = rwo;
+                tblrw.ItemArray = eventValues;
                 tblrw.ValEventID = DBNull.Value;
                 tblrw.ValEventIDRel = DBNull.Value;
                 tblrw.ValEventNo = DBNull.Value;
@@ -329,20 +329,20 @@ namespace WinApp.Forms {
                 tblrw.ValModDate = DBNull.Value;
 
                 // Fill the data
-                if (tabo != null) {
+                if (entryValues != null) {
                     eventDataSet.CollEventEntryTable.Clear();
                     // Load mode holds back notifications and constraint checks while the rows are
                     // bulk added. It must be paired with EndLoadData below.
                     eventDataSet.CollEventEntryTable.BeginLoadData();
                     int ix = 0;
-                    foreach (object ao in tabo) {
-                        if (ao != null) {
+                    foreach (object values in entryValues) {
+                        if (values != null) {
                             // Copied entries get temporary negative ids -1, -2, -3 and so on, in
                             // array order. Three copied rows get -1, -2 and -3, so they never
                             // clash with each other or with stored positive ids.
                             ix--;
                             CollEventEntryTableRow rw = eventDataSet.CollEventEntryTable.NewRow();
-                            rw.ItemArray = ao as object[];
+                            rw.ItemArray = values as object[];
                             rw.ValEventEntryID = ix;
                             // The event id is cleared because the parent event has no id yet.
                             rw.ValEventID = DBNull.Value;
