@@ -309,13 +309,13 @@ namespace WinApp.Forms
 			try
 				{
 				// Kopiera parent-värden
-				object[] d = EventData.CollEventTable[0].ItemArray;
+				object[] eventValues = EventData.CollEventTable[0].ItemArray;
 
 				// Kolla ev sparade entries
-				object[] detachedrow = null;
+				object[] entryValues = null;
 				if (EventData.CollEventEntryTable.Count > 0)
 					{
-					detachedrow = new object[EventData.CollEventEntryTable.Count];
+					entryValues = new object[EventData.CollEventEntryTable.Count];
 					int counter = 0;
 					foreach (CollEventEntryTableRow r in EventData.CollEventEntryTable)
 						{
@@ -323,13 +323,13 @@ namespace WinApp.Forms
 						// zero) are carried over to the new tour. Unsaved entries are dropped.
 						if (Field.HasValue(r.ValEventEntryID) && Field.HasValue(r.ValEventID) && Convert.ToInt32(r.ValEventID) > 0)
 							{
-							detachedrow[counter] = r.ItemArray;
+							entryValues[counter] = r.ItemArray;
 							counter++;
 							}
 						}
 					// If no entry qualified, this stays null and the child table is left as
 					// PrepareData set it up.
-					if (counter == 0) detachedrow = null;
+					if (counter == 0) entryValues = null;
 					}
 
 				// Blanka befintliga data 
@@ -339,34 +339,34 @@ namespace WinApp.Forms
 				eventRules.PrepareData(EventData, false);
 
 				// Sätt in kopierade column-värden på parent
-				CollEventTableRow TargetRows = EventData.CollEventTable[0];
+				CollEventTableRow eventRow = EventData.CollEventTable[0];
 				// The whole item array is copied first and then the identity, name, status, date
 				// and audit fields are blanked, so the new tour keeps only its descriptive values.
-				TargetRows.ItemArray = d;
-				TargetRows.ValEventID = DBNull.Value;
-				TargetRows.ValEventIDRel = DBNull.Value;
-				TargetRows.ValEventNo = DBNull.Value;
-				TargetRows.ValEventName = DBNull.Value;
-				TargetRows.ValEventNameFull = DBNull.Value;
-				TargetRows.ValEventStatus = DBNull.Value;
-				TargetRows.ValEventStatusDate = DBNull.Value;
-				TargetRows.ValStartDate = DBNull.Value;
-				TargetRows.ValEndDate = DBNull.Value;
+				eventRow.ItemArray = eventValues;
+				eventRow.ValEventID = DBNull.Value;
+				eventRow.ValEventIDRel = DBNull.Value;
+				eventRow.ValEventNo = DBNull.Value;
+				eventRow.ValEventName = DBNull.Value;
+				eventRow.ValEventNameFull = DBNull.Value;
+				eventRow.ValEventStatus = DBNull.Value;
+				eventRow.ValEventStatusDate = DBNull.Value;
+				eventRow.ValStartDate = DBNull.Value;
+				eventRow.ValEndDate = DBNull.Value;
 
-				TargetRows.ValRegInit = DBNull.Value;
-				TargetRows.ValRegDate = DBNull.Value;
-				TargetRows.ValModInit = DBNull.Value;
-				TargetRows.ValModDate = DBNull.Value;
+				eventRow.ValRegInit = DBNull.Value;
+				eventRow.ValRegDate = DBNull.Value;
+				eventRow.ValModInit = DBNull.Value;
+				eventRow.ValModDate = DBNull.Value;
 
 				// Sätt ev in kopierade barn på parent
-				if (detachedrow != null)
+				if (entryValues != null)
 					{
 					// The child table is cleared before the kept entries are loaded back, so no
 					// row with an old event ID stays behind.
 					EventData.CollEventEntryTable.Clear();
 					EventData.CollEventEntryTable.BeginLoadData();
 					int counter = 0;
-					foreach (object o in detachedrow)
+					foreach (object o in entryValues)
 						{
 						if (o != null)
 							{
