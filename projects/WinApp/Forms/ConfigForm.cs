@@ -106,8 +106,8 @@ namespace WinApp.Forms {
       CreateConnRow(DbConfig.ConnDef, 0, auth);
       for (int i = 0; i < DbConfig.ConnActiveList.Count; i++) {
         // Each entry is a string array whose second element holds the connection definition.
-        string[] xx = (string[])DbConfig.ConnActiveList[i];
-        CreateConnRow(xx[1], i + 1, auth);
+        string[] connEntry = (string[])DbConfig.ConnActiveList[i];
+        CreateConnRow(connEntry[1], i + 1, auth);
       }
       // A different row colour marks that the grid is read-only for this user.
       if (!auth) {
@@ -128,15 +128,15 @@ namespace WinApp.Forms {
     /// </summary>
     private static void FillConnRow(DbConnListTableRow row, string connDef, int connActive, bool auth) {
       row.ValConnActive = connActive;
-      IDictionary<string, string> xx = DbConfig.ParseConnDef(connDef);
+      IDictionary<string, string> connConfig = DbConfig.ParseConnDef(connDef);
       string? val;
-      val = DbConfig.GetConfigValue(xx, Strings.DBCONNCFG_NAME);
+      val = DbConfig.GetConfigValue(connConfig, Strings.DBCONNCFG_NAME);
       row.ValConnName = val ?? string.Empty;
-      val = DbConfig.GetConfigValue(xx, Strings.DBCONNCFG_DBTYPE);
+      val = DbConfig.GetConfigValue(connConfig, Strings.DBCONNCFG_DBTYPE);
       row.ValConnDbType = val ?? string.Empty;
       // Without Maintenance rights the source is never read, so the Source column stays empty and
       // no server name is shown.
-      val = auth ? DbConfig.GetConfigValue(xx, Strings.DBCONNCFG_SOURCE) : null;
+      val = auth ? DbConfig.GetConfigValue(connConfig, Strings.DBCONNCFG_SOURCE) : null;
       if (val != null) {
         // For Oracle, or whenever the source contains the separator, only the part before the
         // first separator is shown. A separator at position 0 leaves the value whole, because the
