@@ -321,12 +321,12 @@ namespace WinApp.Forms
             deleteState = 0;
             try
             {
-                var pBijidrageRow = cds.PublicationTable.NewRow();
-                if (DataTableRules.LookupData(DbConfig.DbSettings, cds.PublicationTable, dataId, pBijidrageRow))
+                var publicationRow = cds.PublicationTable.NewRow();
+                if (DataTableRules.LookupData(DbConfig.DbSettings, cds.PublicationTable, dataId, publicationRow))
                 {
                     // The state is set only when the record exists; an unknown id leaves it at 0.
                     deleteState = rules.CanDeleteData(dataId) ? DELETESTATE_YES : DELETESTATE_NO;
-                    msgNameText.EditValue = PublicationItemName(pBijidrageRow);
+                    msgNameText.EditValue = PublicationItemName(publicationRow);
                 }
 
                 // Filters the lookup list to exclude the record being deleted, so it cannot be
