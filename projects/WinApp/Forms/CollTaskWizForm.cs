@@ -12,7 +12,6 @@ using Pellavo.Data.Common;
 using Caltevan.Common;
 using Caltevan.Windows.Forms;
 using Pellavo.Data.Rules;
-using pe = Pellavo.Data.Rules.TaskWizardParam;
 
 namespace WinApp.Forms
 {
@@ -192,9 +191,9 @@ namespace WinApp.Forms
             DataTable table = new DataTable();
             // Invariant culture keeps this in-memory table independent of the user's locale.
             table.Locale = System.Globalization.CultureInfo.InvariantCulture;
-            table.Columns.Add(pe.Method_, typeof(int));
-            table.Columns.Add(pe.MethodText_, typeof(string));
-            table.Columns.Add(pe.MethodImage_, typeof(int));            
+            table.Columns.Add(TaskWizardParam.Method_, typeof(int));
+            table.Columns.Add(TaskWizardParam.MethodText_, typeof(string));
+            table.Columns.Add(TaskWizardParam.MethodImage_, typeof(int));            
 
             //
             // Add rows
@@ -211,9 +210,9 @@ namespace WinApp.Forms
             //
             ilbCollTaskWizMethod.Items.Clear();
             ilbCollTaskWizMethod.DataSource = table;
-            ilbCollTaskWizMethod.ValueMember = pe.Method_;
-            ilbCollTaskWizMethod.DisplayMember = pe.MethodText_;
-            ilbCollTaskWizMethod.ImageIndexMember = pe.MethodImage_;
+            ilbCollTaskWizMethod.ValueMember = TaskWizardParam.Method_;
+            ilbCollTaskWizMethod.DisplayMember = TaskWizardParam.MethodText_;
+            ilbCollTaskWizMethod.ImageIndexMember = TaskWizardParam.MethodImage_;
             // Starts with no method chosen, so Method stays None until the user picks one.
             ilbCollTaskWizMethod.SelectedIndex = -1;
         }
