@@ -12,7 +12,7 @@ using DevExpress.XtraGrid.Views.Base;
 using Pellavo.Data.Common;
 using Pellavo.Data.Rules;
 
-using A = Caltevan.Data.Rules;
+using Caltevan.Data.Rules;
 
 namespace WinApp.Forms
 {
@@ -57,16 +57,16 @@ namespace WinApp.Forms
                         // Latitude and longitude count only as a pair. With either missing, the
                         // marker starts at 0,0 with the empty-position text and the last argument
                         // set to true. The map type falls back to -1 and the zoom to 1.
-                        bool hasCoord = (A.Field.HasValue(r.ValCenterLatDD) && A.Field.HasValue(r.ValCenterLongDD));
+                        bool hasCoord = (Field.HasValue(r.ValCenterLatDD) && Field.HasValue(r.ValCenterLongDD));
                         this.mapForm.SetSingleMarker(
                             hasCoord ? Convert.ToDouble(r.ValCenterLatDD) : 0,
                             hasCoord ? Convert.ToDouble(r.ValCenterLongDD) : 0,
                             hasCoord ? global::WinApp.Forms.Strings.MARKERDRAG : global::WinApp.Forms.Strings.MARKERDRAGEMPTY,
                             UserCredDataSetRules.CollName(StaticDataSet.UserCred),
-                            A.Field.HasValue(r.ValMapType) ? Convert.ToInt32(r.ValMapType) : -1, MarkerType.PinRed,
+                            Field.HasValue(r.ValMapType) ? Convert.ToInt32(r.ValMapType) : -1, MarkerType.PinRed,
                             hasCoord ? Convert.ToDouble(r.ValCenterLatDD) : 0,
                             hasCoord ? Convert.ToDouble(r.ValCenterLongDD) : 0,
-                            A.Field.HasValue(r.ValDefaultZoom) ? Convert.ToInt32(r.ValDefaultZoom) : 1,
+                            Field.HasValue(r.ValDefaultZoom) ? Convert.ToInt32(r.ValDefaultZoom) : 1,
                             !hasCoord);
                         double[] loc = this.mapForm.ShowAsPopup(this, true);
 
@@ -77,8 +77,8 @@ namespace WinApp.Forms
                             // A missing datum falls back to WGS84 and a missing format to decimal
                             // degrees. Both are written back below, so the stored text always
                             // matches the stored format.
-                            GeoDatumType geo = A.Field.HasValue(r.ValGeoDatum) ? (GeoDatumType)Convert.ToInt32(r.ValGeoDatum) : GeoDatumType.WGS84;
-                            CoordFormatType coord = A.Field.HasValue(r.ValCoordFormat) ? (CoordFormatType)Convert.ToInt32(r.ValCoordFormat) : CoordFormatType.DD;
+                            GeoDatumType geo = Field.HasValue(r.ValGeoDatum) ? (GeoDatumType)Convert.ToInt32(r.ValGeoDatum) : GeoDatumType.WGS84;
+                            CoordFormatType coord = Field.HasValue(r.ValCoordFormat) ? (CoordFormatType)Convert.ToInt32(r.ValCoordFormat) : CoordFormatType.DD;
                             string[] s = GeoCoord.Convert2Coord(loc, geo, coord);
                             // An empty first entry means the position could not be converted, and
                             // nothing is written.
@@ -217,7 +217,7 @@ namespace WinApp.Forms
         /// </summary>
         private void SetCoordFormat(object value)
         {
-            if (A.Field.HasValue(value))
+            if (Field.HasValue(value))
             {
                 try
                 {
@@ -260,16 +260,16 @@ namespace WinApp.Forms
                     // Latitude and longitude count only as a pair. With either missing, the marker
                     // starts at 0,0 with the empty-position text and the last argument set to
                     // true. The map type falls back to -1 and the zoom to 1.
-                    bool hasCoord = (A.Field.HasValue(r.ValCenterLatDD) && A.Field.HasValue(r.ValCenterLongDD));
+                    bool hasCoord = (Field.HasValue(r.ValCenterLatDD) && Field.HasValue(r.ValCenterLongDD));
                     this.mapForm.SetSingleMarker(
                         hasCoord ? Convert.ToDouble(r.ValCenterLatDD) : 0,
                         hasCoord ? Convert.ToDouble(r.ValCenterLongDD) : 0,
                         hasCoord ? global::WinApp.Forms.Strings.MARKERDRAG : global::WinApp.Forms.Strings.MARKERDRAGEMPTY,
                         UserCredDataSetRules.CollName(StaticDataSet.UserCred),
-                        A.Field.HasValue(r.ValMapType) ? Convert.ToInt32(r.ValMapType) : -1, MarkerType.PinRed,
+                        Field.HasValue(r.ValMapType) ? Convert.ToInt32(r.ValMapType) : -1, MarkerType.PinRed,
                         hasCoord ? Convert.ToDouble(r.ValCenterLatDD) : 0,
                         hasCoord ? Convert.ToDouble(r.ValCenterLongDD) : 0,
-                        A.Field.HasValue(r.ValDefaultZoom) ? Convert.ToInt32(r.ValDefaultZoom) : 1,
+                        Field.HasValue(r.ValDefaultZoom) ? Convert.ToInt32(r.ValDefaultZoom) : 1,
                         !hasCoord);
                     double[] loc = this.mapForm.ShowAsPopup(this, true);
 
@@ -280,8 +280,8 @@ namespace WinApp.Forms
                         // A missing datum falls back to WGS84 and a missing format to decimal
                         // degrees. Both are written back below, so the stored text always matches
                         // the stored format.
-                        GeoDatumType geo = A.Field.HasValue(r.ValGeoDatum) ? (GeoDatumType)Convert.ToInt32(r.ValGeoDatum) : GeoDatumType.WGS84;
-                        CoordFormatType coord = A.Field.HasValue(r.ValCoordFormat) ? (CoordFormatType)Convert.ToInt32(r.ValCoordFormat) : CoordFormatType.DD;
+                        GeoDatumType geo = Field.HasValue(r.ValGeoDatum) ? (GeoDatumType)Convert.ToInt32(r.ValGeoDatum) : GeoDatumType.WGS84;
+                        CoordFormatType coord = Field.HasValue(r.ValCoordFormat) ? (CoordFormatType)Convert.ToInt32(r.ValCoordFormat) : CoordFormatType.DD;
                         string[] s = GeoCoord.Convert2Coord(loc, geo, coord);
                         // An empty first entry means the position could not be converted, and
                         // nothing is written.
