@@ -193,9 +193,9 @@ namespace WinApp.Forms
 					CollLocationTable cl;
 					DataSet ds;
 					String sql;
-					Int32 row = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
+					Int32 collId = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
 					cl = dsCode.CollLocationTable;
-					sql = String.Concat(cl.ColCollID.ColumnName, "=", Convert.ToString(row), " AND ", cl.ColMapRef.ColumnName,
+					sql = String.Concat(cl.ColCollID.ColumnName, "=", Convert.ToString(collId), " AND ", cl.ColMapRef.ColumnName,
 						" IS NOT NULL");
 					ds = DataTableRules.QueryFieldValues(DbConfig.DbSettings, cl.TableName, cl.ColMapRef.ColumnName, sql);
 					if (ds != null && ds.Tables.Count > 0)
@@ -260,11 +260,11 @@ namespace WinApp.Forms
 
 		protected void ConfigColl()
 		{
-			Int32 rw;
+			Int32 collId;
 			CollMapTableRow cw;
 
-			rw = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
-			if (CollectionTableRules.GetCollType(CollectionTableRules.GetCollData(dsCode.CollectionTable, rw)) == CollType.Preserved)
+			collId = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
+			if (CollectionTableRules.GetCollType(CollectionTableRules.GetCollData(dsCode.CollectionTable, collId)) == CollType.Preserved)
 			{
 				colCoordLat.VisibleIndex = -1;
 				colCoordLong.VisibleIndex = -1;
@@ -276,7 +276,7 @@ namespace WinApp.Forms
 				colCoordLong.VisibleIndex = ind + 2;
 			}
 
-			cw = CollMapTableRules.GetCollMapData(dsCode, rw);
+			cw = CollMapTableRules.GetCollMapData(dsCode, collId);
 			if (cw == null)
 			{
 				repCoordLat.InputFormat = String.Empty;
@@ -333,12 +333,12 @@ namespace WinApp.Forms
 				#endregion
 
 				#region Button[analytic] Visible
-				Int32 row;
+				Int32 collId;
 				CollMapTableRow cw;
 				Boolean visible;
 
-				row = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
-				cw = CollMapTableRules.GetCollMapData(dsCode, row);
+				collId = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
+				cw = CollMapTableRules.GetCollMapData(dsCode, collId);
 				visible = (cw != null && !cw.ValUseAzimDist.Equals(0));
 				rie.Buttons[0].Visible = visible;
 

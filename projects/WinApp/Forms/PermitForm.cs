@@ -178,12 +178,12 @@ namespace WinApp.Forms
             this.rulesPermit.PrepareData(this.dsPermit, false);
             this.grdLinkedGroup.ForceInitialize();
 
-            int usrId = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
+            int collId = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
 
             // The classification lookup shows only Permits codes available to this user, sorted by
             // sort sequence and then by name.
             this.bsLookupCode.Filter = CodeListTableRules.Filter(dsCode.CodeListTable,
-                CodeListType.PermitType, usrId);
+                CodeListType.PermitType, collId);
             this.bsLookupCode.Sort = dsCode.CodeListTable.ColSortSeq.ColumnName +
                 "," + dsCode.CodeListTable.ColCodeName.ColumnName;
 
