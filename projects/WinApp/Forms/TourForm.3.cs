@@ -35,9 +35,9 @@ namespace WinApp.Forms
 		/// already in the trip, the entry's values are cleared and 1 is returned, so no duplicate
 		/// is kept.
 		/// </summary>
-		private int LookupAccessionEntry(CollEventEntryTableRow row, Object accLocal)
+		private int LookupAccessionEntry(CollEventEntryTableRow row, Object value)
 		{
-			int result = CollEventEntryTableRules.LookupAccession(DbConfig.DbSettings, row, accLocal, UserCredDataSetRules.CollID(StaticDataSet.UserCred), dsCode.CollectionTable);
+			int result = CollEventEntryTableRules.LookupAccession(DbConfig.DbSettings, row, value, UserCredDataSetRules.CollID(StaticDataSet.UserCred), dsCode.CollectionTable);
 
 			if (result == 0 && !IsValueUnique(row.Table, row.Table.ColObjectID, row.ValObjectID))
 			{
@@ -47,9 +47,9 @@ namespace WinApp.Forms
 			return result;
 		}
 
-		private int LookupItemEntry(CollEventEntryTableRow row, Object accLocal)
+		private int LookupItemEntry(CollEventEntryTableRow row, Object value)
 		{
-			int result = CollEventEntryTableRules.LookupItem(DbConfig.DbSettings, row, accLocal, UserCredDataSetRules.CollID(StaticDataSet.UserCred), dsCode.CollectionTable);
+			int result = CollEventEntryTableRules.LookupItem(DbConfig.DbSettings, row, value, UserCredDataSetRules.CollID(StaticDataSet.UserCred), dsCode.CollectionTable);
 
 			if (result == 0 && !IsValueUnique(row.Table, row.Table.ColItemID, row.ValItemID))
 			{
@@ -59,9 +59,9 @@ namespace WinApp.Forms
 			return result;
 		}
 
-		private int LookupTaxonEntry(CollEventEntryTableRow row, Object accLocal)
+		private int LookupTaxonEntry(CollEventEntryTableRow row, Object value)
 		{
-			int result = CollEventEntryTableRules.LookupTaxon(DbConfig.DbSettings, row, accLocal, UserCredDataSetRules.CollID(StaticDataSet.UserCred), dsCode.CollectionTable);
+			int result = CollEventEntryTableRules.LookupTaxon(DbConfig.DbSettings, row, value, UserCredDataSetRules.CollID(StaticDataSet.UserCred), dsCode.CollectionTable);
 
 			if (result == 0 && !IsValueUnique(row.Table, row.Table.ColTaxonID, row.ValTaxonID))
 			{
@@ -71,9 +71,9 @@ namespace WinApp.Forms
 			return result;
 		}
 
-		private int LookupLocationEntry (CollEventEntryTableRow row, Object accLocal)
+		private int LookupLocationEntry (CollEventEntryTableRow row, Object value)
 		{
-			int result = CollEventEntryTableRules.LookupLocation(DbConfig.DbSettings, row, accLocal, UserCredDataSetRules.CollID(StaticDataSet.UserCred));
+			int result = CollEventEntryTableRules.LookupLocation(DbConfig.DbSettings, row, value, UserCredDataSetRules.CollID(StaticDataSet.UserCred));
 
 			if (result == 0 && !IsValueUnique(row.Table, row.Table.ColPlaceID, row.ValPlaceID))
 			{
@@ -86,9 +86,9 @@ namespace WinApp.Forms
 		/// Features share the place ID column with localities, so a place already added as a
 		/// locality counts as a duplicate here too.
 		/// </summary>
-		private int LookupFeatureEntry(CollEventEntryTableRow row, Object accLocal)
+		private int LookupFeatureEntry(CollEventEntryTableRow row, Object value)
 		{
-			int result = CollEventEntryTableRules.LookupFeature(DbConfig.DbSettings, row, accLocal, UserCredDataSetRules.CollID(StaticDataSet.UserCred));
+			int result = CollEventEntryTableRules.LookupFeature(DbConfig.DbSettings, row, value, UserCredDataSetRules.CollID(StaticDataSet.UserCred));
 
 			if (result == 0 && !IsValueUnique(row.Table, row.Table.ColPlaceID, row.ValPlaceID))
 			{
