@@ -235,7 +235,7 @@ namespace WinApp.Forms {
 
 			this.ShowMessage();
 			using (ContactDeleteForm dlg = new ContactDeleteForm()) {
-				dlg.SetItemId((int)Convert.ToInt32(dt[0].ValContactID)) ;
+				dlg.SetItemId(Convert.ToInt32(dt[0].ValContactID)) ;
 				if (dlg.ShowDialog(this) != DialogResult.Yes) {
 					return false ;
 				}
