@@ -780,9 +780,9 @@ namespace WinApp.Forms
 					return;
 				}
 
-				Int32 num = (Int32)fs.Length;
-				content = new Byte[num];
-				fs.Read(content, 0, num);
+				Int32 length = (Int32)fs.Length;
+				content = new Byte[length];
+				fs.Read(content, 0, length);
 			}
 
 			rw.ValDocFileName = Path.GetFileName(fileName);
