@@ -103,9 +103,9 @@ namespace WinApp.Forms
 				if (!selected) return null;
 				System.Text.StringBuilder fields = new System.Text.StringBuilder();
 				int index = 0;
-				foreach (object obj in selectedDataView)
+				foreach (object rowView in selectedDataView)
 				{
-					FieldListTableRow row = ((System.Data.DataRowView)obj).Row as FieldListTableRow;
+					FieldListTableRow row = ((System.Data.DataRowView)rowView).Row as FieldListTableRow;
 					if (index > 0) fields.Append(',');
 					fields.Append(row.ValFieldName.ToString());
 					int fieldLength = 0;
@@ -148,9 +148,9 @@ namespace WinApp.Forms
 		void RepositionSelectedGridRows()
 		{
 			int index = 1;
-			foreach (object obj in selectedDataView)
+			foreach (object rowView in selectedDataView)
 			{
-				FieldListTableRow row = ((System.Data.DataRowView)obj).Row as FieldListTableRow;
+				FieldListTableRow row = ((System.Data.DataRowView)rowView).Row as FieldListTableRow;
 				row.ValSortseq = index;
 				index += 2;
 			}

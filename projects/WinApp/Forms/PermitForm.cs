@@ -1083,18 +1083,18 @@ namespace WinApp.Forms
                 //focused row. the parent class keeps track of all changed focused rows on the gridcontrol
                 this.ShowModified(string.Empty, string.Empty);
 
-                object obj = this.grdLinkedGroup.DataSource;
+                object dataSource = this.grdLinkedGroup.DataSource;
 
-                if (obj == null)
+                if (dataSource == null)
                     return;
 
                 try
                 {
 
                     //Binding fields
-                    this.DataBindings.Add(PropDate_Created, obj,
+                    this.DataBindings.Add(PropDate_Created, dataSource,
                         MemberDate_Created);
-                    this.DataBindings.Add(PropDate_LastChanged, obj,
+                    this.DataBindings.Add(PropDate_LastChanged, dataSource,
                         MemberDate_LastChanged);
                 }
                 catch (Exception ex)
