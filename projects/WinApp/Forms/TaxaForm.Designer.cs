@@ -1,633 +1,1303 @@
-using DevExpress.XtraEditors;
+// Designer half of TaxaForm: creates the controls and
+// components that TaxaForm.cs declares, lays them out and binds them to the taxon data. The
+// properties are set in code; rows and columns take their fields from the typed tables.
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraVerticalGrid;
+using DevExpress.XtraVerticalGrid.Rows;
 using DevExpress.XtraEditors.Repository;
+using QueryBuilder.Common;
+using Pellavo.Data.Common;
+using WA = Caltevan.Windows.Forms;
 
 namespace WinApp.Forms
 {
-  public partial class TaxaForm : Caltevan.Windows.Forms.ChildForm, ITaxaFormPopup
-  {
-    #region volatile instance vars
-    [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-    private Pellavo.Data.Rules.TaxonDataSetRules taxonRules = new Pellavo.Data.Rules.TaxonDataSetRules(
-      Pellavo.Data.Rules.DbConfig.DbSettings,
-      Pellavo.Data.Rules.StaticDataSet.LookupData
-    );
-
-    [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-    private Pellavo.Data.Rules.CodeDataSetRules codeRules = new Pellavo.Data.Rules.CodeDataSetRules(
-      Pellavo.Data.Rules.DbConfig.DbSettings,
-      Pellavo.Data.Rules.StaticDataSet.LookupData
-    );
-
-    [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-    private System.Collections.Generic.Dictionary<string, System.Data.DataView> dataViews =
-      new System.Collections.Generic.Dictionary<string, System.Data.DataView>();
-
-    [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-    private System.Collections.Generic.Dictionary<string, System.Windows.Forms.BindingSource> bindingSources =
-      new System.Collections.Generic.Dictionary<string, System.Windows.Forms.BindingSource>();
-
-    [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-    private MruList<MruItem> recentItems = new MruList<MruItem>(10);
-
-    [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-    private Pellavo.Data.Common.CollectionSeekDataSet collectionSeekData = new Pellavo.Data.Common.CollectionSeekDataSet();
-
-    [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-    private float splitRatioMain = 0.4f;
-
-    [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-    private float splitRatioSecondary = 0.3f;
-
-    [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-    private float splitRatioTertiary = 0.5f;
-
-    [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-    private float splitRatioQuaternary = 0.35f;
-
-    [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-    private string currentFilter = string.Empty;
-
-    [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-    private string currentSort = string.Empty;
-
-    [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-    private System.Collections.Generic.Dictionary<string, RepositoryItemCheckedComboBoxEdit> checkedComboEditItems =
-      new System.Collections.Generic.Dictionary<string, RepositoryItemCheckedComboBoxEdit>();
-
-    [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-    private System.Collections.Generic.List<object> trackedObjects = new System.Collections.Generic.List<object>();
-    #endregion
-
-    public TaxaForm()
-    {
-      // This call is required by the Windows Form Designer.
-      this.InitializeComponent();
-
-      Pellavo.External.GlobalNames gn = new Pellavo.External.GlobalNames();
-
-      // form id:
-      this.Caption = GetType().FullName;
-
-      #region DynamicDataView
-      int iGridRowHeight = Utility.CalcGridRowHeight();
-      Utility.SetGridRowHeightAll(this, iGridRowHeight);
-
-      this.RemarksMemoEdit.Properties.AutoHeight = false;
-      this.RemarksMemoEdit.Height = iGridRowHeight * 2;
-      this.AttributeGrid.Top = this.RemarksMemoEdit.Top + this.RemarksMemoEdit.Height + 1;
-
-      this.HistoryPanel.Height = Utility.GetVGridRowCount(this.FilterGrid.Rows) * (this.FilterGrid.Rows[0].Height + 2) + this.FilterHeader.Height;
-      this.SummaryGrid.Height = Utility.GetVGridRowCount(this.SummaryGrid.Rows) * (this.SummaryGrid.Rows[0].Height + 1) + 3;
-
-      this.ToolFilterCombo.Items.Add(Strings.NOMAXLIMIT);
-
-      // increase width of row handles on VGrids:
-      this.DetailsGrid.RowHeaderWidth = 50;
-      #endregion
-
-      Utility.ScaleEditorButton(this);
-      Utility.ScaleEditorButton(this, this.Components);
-
-      // base form event handlers
-      this.KeyDown += new System.Windows.Forms.KeyEventHandler(AltHomeKeyDown);
-
-      AttributeListGrid.DoubleClick += new System.EventHandler(OnFocusedRowChanged);
-      AttributeListGrid.ProcessGridKey += (s, e) =>
-      {
-        if (e.KeyCode == System.Windows.Forms.Keys.Space)
-        {
-          OnFocusedRowChanged(s, null);
-          e.Handled = true;
-        }
-        else if (e.KeyData == System.Windows.Forms.Keys.Left || e.KeyData == System.Windows.Forms.Keys.Subtract)
-        { // Subtract is Numpad-Minus
-          int iRowHandle = AttributeListView.GetParentRowHandle(AttributeListView.FocusedRowHandle);
-          if (iRowHandle != DevExpress.XtraGrid.GridControl.InvalidRowHandle)
-          {
-            AttributeListView.CollapseGroupRow(iRowHandle);
-            AttributeListView.ClearSelection();
-            AttributeListView.SelectRow(iRowHandle);
-            AttributeListView.FocusedRowHandle = iRowHandle;
-            e.Handled = true;
-          }
-        }
-      };
-
-      // FocusedRowChanged event handler:
-      AttributeListView.FocusedRowChanged += new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventHandler(UpdateRowCountLabel);
-      // RowStyle event handler for coloring modified rows:
-      AttributeListView.RowStyle += (sender, e) =>
-      {
-        if (e.RowHandle < 0) { return; }
-        if ((e.State & DevExpress.XtraGrid.Views.Base.GridRowCellState.Focused) == DevExpress.XtraGrid.Views.Base.GridRowCellState.Focused) { return; } // show focus
-
-        object olHasChanges = AttributeListView.GetRowCellValue(e.RowHandle, PhotoRankColumn);
-        if (olHasChanges != null && !olHasChanges.Equals(0))
-        {
-          System.Drawing.Color clrHasChanges = System.Drawing.Color.WhiteSmoke;
-          if (e.Appearance.BackColor != clrHasChanges) { e.Appearance.BackColor = clrHasChanges; }
-        }
-      };
-
-      // ====================================================================================
-      // editor max length
-      // ------------------------------------------------------------------------------------
-      this.DetailsGrid.ShownEditor += new System.EventHandler(Caltevan.XtraEditors.XtraVerticalGrid.SetGridEditorMaxlength);
-      this.AttributeGrid.ShownEditor += new System.EventHandler(Caltevan.XtraEditors.XtraVerticalGrid.SetGridEditorMaxlength);
-      this.ViewGridView.ShownEditor += new System.EventHandler(Caltevan.XtraEditors.XtraGrid.SetGridEditorMaxlength);
-      this.LowerGridView.ShownEditor += new System.EventHandler(Caltevan.XtraEditors.XtraGrid.SetGridEditorMaxlength);
-      this.EventGridView.ShownEditor += new System.EventHandler(Caltevan.XtraEditors.XtraGrid.SetGridEditorMaxlength);
-
-      // ====================================================================================
-      // card grid
-      // ------------------------------------------------------------------------------------
-      this.CardGrid.DragEnter += new System.Windows.Forms.DragEventHandler(AllowFileDragEnter);
-      this.CardGrid.DragDrop += new System.Windows.Forms.DragEventHandler(AddDroppedFiles);
-      this.CardGrid.KeyDown += new System.Windows.Forms.KeyEventHandler(HandlePasteShortcut);
-      this.CardGridView.KeyDown += new System.Windows.Forms.KeyEventHandler(Caltevan.XtraEditors.XtraGrid.HandleTabs);
-      this.CardGridView.ShownEditor += new System.EventHandler(RefreshPreviewOnEdit);
-      this.CardGridView.FocusedRowChanged += (sender, e) =>
-      {
-        ShowImagePreview(-1);
-        SummaryGrid.Refresh();
-      };
-
-      this.SummaryGrid.ShownEditor += new System.EventHandler(Caltevan.XtraEditors.XtraVerticalGrid.SetGridEditorMaxlength);
-      this.SummaryGrid.CustomRecordCellEdit += new DevExpress.XtraVerticalGrid.Events.GetCustomRowCellEditEventHandler(ChooseCellRepositoryItem);
-
-      // ====================================================================================
-      // tree
-      // ------------------------------------------------------------------------------------
-      this.TaxaTree.GetSelectImage += (sender, e) =>
-      {
-        e.NodeImageIndex = -1;
-
-        System.Data.DataRowView dr = (System.Data.DataRowView)this.TaxaTree.GetDataRecordByNode(e.Node);
-        if (dr == null) { return; }
-
-        Pellavo.Data.Common.TaxonNameTableRow row = (Pellavo.Data.Common.TaxonNameTableRow)dr.Row;
-        if (System.Convert.IsDBNull(row.ValNameStatus)) { return; }
-
-        int iImageIndex = (int)row.ValNameStatus;
-        e.NodeImageIndex = iImageIndex;
-      };
-      this.TaxaTree.AfterDragNode += (sender, e) =>
-      {
-        if (e.Node.Level > 0)
-        {
-          Pellavo.Data.Common.TaxonNameTableRow rowParent, rowChild;
-          DevExpress.XtraTreeList.Nodes.TreeListNode nodeParent = e.Node.RootNode;
-          rowParent = (Pellavo.Data.Common.TaxonNameTableRow)((System.Data.DataRowView)this.TaxaTree.GetDataRecordByNode(nodeParent)).Row;
-          rowChild = (Pellavo.Data.Common.TaxonNameTableRow)((System.Data.DataRowView)this.TaxaTree.GetDataRecordByNode(e.Node)).Row;
-
-          if (rowChild.ValNameStatus.Equals(2) || rowChild.ValNameStatus.Equals(3))
-          {
-            rowChild.ValNameStatus = Pellavo.Data.Rules.NameStatusType.Synonym_Homotypic;
-          }
-
-          if (e.Node.Level > 1)
-          {
-            // save new parent
-            rowChild.ValNameIDRef = rowParent.ValNameID;
-          }
-
-          // check children for incorrect parent assignments and fix if needed:
-          foreach (DevExpress.XtraTreeList.Nodes.TreeListNode item in e.Node.Nodes)
-          {
-            if (item.Level > 1)
-            {
-              rowChild = (Pellavo.Data.Common.TaxonNameTableRow)((System.Data.DataRowView)this.TaxaTree.GetDataRecordByNode(item)).Row;
-
-              // change parent as required:
-              rowChild.ValNameIDRef = rowParent.ValNameID;
-            }
-          }
-        }
-        else
-        {
-          Pellavo.Data.Common.TaxonNameTableRow row = (Pellavo.Data.Common.TaxonNameTableRow)((System.Data.DataRowView)this.TaxaTree.GetDataRecordByNode(e.Node)).Row;
-          if (row.ValNameStatus.Equals((int)Pellavo.Data.Rules.NameStatusType.Synonym_Homotypic))
-          {
-            row.ValNameStatus = Pellavo.Data.Rules.NameStatusType.Accepted;
-          }
-
-          // save new parent
-          row.ValNameIDRef = row.ValNameID;
-        }
-
-        TaxaTree.RefreshDataSource();
-        AttributeGrid.Refresh();
-      };
-      this.TaxaTree.FocusedNodeChanged += new DevExpress.XtraTreeList.FocusedNodeChangedEventHandler(OnFocusedNodeChanged);
-
-      // ====================================================================================
-      // lower target editors
-      // ------------------------------------------------------------------------------------
-      this.LowerTargetButtonItem.ButtonPressed += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(HandleDocButton);
-      this.LowerTargetButtonItem.EditValueChanging += new DevExpress.XtraEditors.Controls.ChangingEventHandler(UpdateButtonState);
-      this.LowerTargetButtonItem.KeyDown += new System.Windows.Forms.KeyEventHandler(HandleDocPasteKey);
-      this.LowerTargetGrid.DragEnter += new System.Windows.Forms.DragEventHandler(AllowDropCopy);
-      this.LowerTargetGrid.DragDrop += new System.Windows.Forms.DragEventHandler(HandleDrop);
-
-      // ====================================================================================
-      // VGrid editors
-      // ------------------------------------------------------------------------------------
-      this.GridLookupItem.ButtonPressed += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(OnGroupButtonPressed);
-      this.GridLookupItem.Leave += (sender, e) =>
-      {
-        this.AttributeGrid.CloseEditor();
-        Pellavo.Data.Common.TaxonNameTableRow row = GetCurrentNameRow();
-
-        UpdateGroupFilter(row);
-
-        this.AttributeGrid.Refresh();
-      };
-      this.GridLookupItem.EditValueChanging += new DevExpress.XtraEditors.Controls.ChangingEventHandler(OnLookupEditChanging);
-      this.GridLookupItem.Popup += new System.EventHandler(OnLookupEditUpdated);
-      this.LanguageComboItem.QueryPopUp += new System.ComponentModel.CancelEventHandler(OnDistributionDropDown);
-      this.LanguageComboItem.ButtonPressed += (sender, e) =>
-      {
-        if (e.Button.Index == 1)
-        { // DropDowns, sender = ComboBoxEdit
-          if (!Pellavo.Data.Rules.UserCredDataSetRules.IsUserInRole(
-                Pellavo.Data.Rules.StaticDataSet.UserCred,
-                Caption,
-                Pellavo.Data.Rules.AccessLevel.ReadWriteSave))
-          { // no edit access
-            return;
-          }
-
-          DevExpress.XtraEditors.ComboBoxEdit comboBox = sender as DevExpress.XtraEditors.ComboBoxEdit;
-          Pellavo.Data.Common.TaxonTable rcs = this.TaxonData.TaxonTable;
-          System.Data.DataColumn col = rcs.ColDistribution;
-          Utility.ReplaceValues(comboBox, rcs.TableName, col.ColumnName, OnDistributionDropDown, this);
-        }
-      };
-      this.SecondLanguageComboItem.QueryPopUp += new System.ComponentModel.CancelEventHandler(OnHabitatDropDown);
-      this.SecondLanguageComboItem.ButtonPressed += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(OnHabitatButtonPressed);
-      this.TypeComboItem.QueryPopUp += new System.ComponentModel.CancelEventHandler(OnKeyWordDropDown);
-      this.TypeComboItem.ButtonPressed += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(OnKeyWordButtonPressed);
-      this.EventLanguageComboItem.QueryPopUp += new System.ComponentModel.CancelEventHandler(OnUsageTypeDropDown);
-      this.EventLanguageComboItem.ButtonPressed += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(OnUsageTypeButtonPressed);
-      this.LowerTargetInputButton.ButtonClick += (sender, e) =>
-      {
-        try
-        {
-          DevExpress.XtraEditors.ButtonEdit obj = (DevExpress.XtraEditors.ButtonEdit)sender;
-          if (e.Button.Equals(obj.Properties.Buttons[0]))
-          {
-            LookupExternalNames(obj);
-          }
-          else if (e.Button.Equals(obj.Properties.Buttons[1]))
-          {
-            Pellavo.Data.Common.TaxonNameTableRow row = GetCurrentNameRow();
-            if (row == null || !Caltevan.Data.Rules.Field.HasValue(row.ValNameLink)) { return; }
-
-            string sURL = Caltevan.Data.Rules.Field.ToString(row.ValNameLink);
-            if (!sURL.StartsWith(StringLookup.ai(1132335974))) { return; }
-
-            Utility.OpenURL(Caltevan.Data.Rules.Field.ToString(row.ValNameLink));
-          }
-        }
-        catch (System.MissingFieldException ex)
-        {
-          base.ShowMessage(Caltevan.Windows.Forms.PanelMessageType.Warning, ex.Message);
-        }
-        catch (System.Exception ex)
-        {
-          ShowMessage(Caltevan.Windows.Forms.PanelMessageType.Error,
-            Strings.SYSTEMERROR, ex.ToString());
-        }
-      };
-
-      // ====================================================================================
-      // event reference editors
-      // -----------------------------------------------------------------------------------
-      this.EventRefStatusLookupItem.FillLookUpTable += new Caltevan.XtraEditors.FillLookUpTableEventHandler(FillTaxonName02Lookup);
-      this.EventRefStatusLookupItem.ButtonPressed += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(SelectTaxonPopup);
-      this.EventRefSourceLookupItem.FillLookUpTable += new Caltevan.XtraEditors.FillLookUpTableEventHandler(FillTaxonName02Lookup);
-      this.EventRefSourceLookupItem.ButtonPressed += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(SelectTaxonPopup);
-      this.IconComboItem.Leave += new System.EventHandler(RefreshAfterEditorClose);
-      this.EventRefTypeComboItem.QueryPopUp += new System.ComponentModel.CancelEventHandler(FillNomStatusCombo);
-      this.EventRefTypeComboItem.ButtonPressed += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(ReplaceNomStatusValues);
-      this.EventRefComboItem.QueryPopUp += new System.ComponentModel.CancelEventHandler(FillNameSourceCombo);
-      this.EventRefComboItem.ButtonPressed += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler((sender, e) =>
-      {
-        if (e.Button.Index == 1)
-        { // DropDowns, sender = PopUp
-          if (!Pellavo.Data.Rules.UserCredDataSetRules.IsUserInRole(
-                Pellavo.Data.Rules.StaticDataSet.UserCred,
-                Caption,
-                Pellavo.Data.Rules.AccessLevel.ReadWriteSave))
-          { // no edit access
-            return;
-          }
-
-          DevExpress.XtraEditors.ComboBoxEdit comboBox = sender as DevExpress.XtraEditors.ComboBoxEdit;
-          Pellavo.Data.Common.TaxonNameTable taxName = TaxonData.TaxonNameTable;
-          System.Data.DataColumn col = taxName.ColNameSource;
-          Utility.ReplaceValues(comboBox, taxName.TableName, col.ColumnName, FillNameSourceCombo, this);
-        }
-      });
-
-      // ====================================================================================
-      // splitters
-      // ------------------------------------------------------------------------------------
-      this.LeftSplitter.SplitterMoving += (sender, e) =>
-      {
-        float per = (Width - (float)e.SplitX) / Width;
-        splitRatioMain = per;
-      };
-      this.FooterSplitter.SplitterMoving += new System.Windows.Forms.SplitterEventHandler(OnSplitXMoved);
-      this.DetailSplitter.SplitterMoving += new System.Windows.Forms.SplitterEventHandler(OnSplitYMoved);
-
-      // respond to tab changes:
-      this.MainTabs.SelectedPageChanged += new DevExpress.XtraTab.TabPageChangedEventHandler(TabPageChanged);
-      this.SynonymGridView.GotFocus += new System.EventHandler(RefreshOnChange);
-      this.ImageGridView.GotFocus += new System.EventHandler(RefreshOnChange);
-      this.DetailsGrid.GotFocus += new System.EventHandler(RefreshOnChange);
-      this.AttributeGrid.GotFocus += new System.EventHandler(RefreshOnChange);
-      this.ResultsGridView.GotFocus += new System.EventHandler(RefreshOnChange);
-      this.ExtrasGridView.GotFocus += new System.EventHandler(RefreshOnChange);
-      this.ViewGridView.GotFocus += new System.EventHandler(RefreshOnChange);
-      this.EventRefGridView.GotFocus += new System.EventHandler(RefreshOnChange);
-      this.LowerGridView.GotFocus += new System.EventHandler(RefreshOnChange);
-      this.EventGridView.GotFocus += new System.EventHandler(RefreshOnChange);
-
-      this.LowerTargetGridView.ShownEditor += new System.EventHandler(Caltevan.XtraEditors.XtraGrid.SetGridEditorMaxlength);
-      this.LowerTargetGridView.GotFocus += new System.EventHandler(RefreshOnChange);
-
-      TaxonData.TaxonTable.ColumnChanged += new System.Data.DataColumnChangeEventHandler(HandleColumnChanged);
-      TaxonData.TaxonNameTable.ColumnChanged += new System.Data.DataColumnChangeEventHandler(HandleColumnChanged);
-
-      // ====================================================================================
-      // reference and link editors
-      // ------------------------------------------------------------------------------------
-      this.RefButtonItem.ButtonPressed += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(HandleRefCountButton);
-      this.RefBrowseItem.ButtonPressed += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(OnTaxonTypeButtonPressed);
-      this.LowerMemoItem.ButtonPressed += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler((sender, e) =>
-      {
-        if (e.Button.Index == 1)
-        {
-          if (!Caltevan.Data.Rules.Field.HasValue((sender as DevExpress.XtraEditors.BaseEdit).EditValue)) { return; }
-
-          Pellavo.Data.Common.TaxonTableRow row = CurrentRow() as Pellavo.Data.Common.TaxonTableRow;
-          if (row == null) { return; }
-
-          int iCollID = Pellavo.Data.Rules.UserCredDataSetRules.CollID(Pellavo.Data.Rules.StaticDataSet.UserCred);
-          string sURL = Pellavo.Data.Rules.TaxonTableRules.GetFullQRCodeURL(row, this.CodeData.CollExplTable, iCollID);
-          if (sURL == string.Empty) { return; }
-
-          Utility.OpenURL(sURL);
-        }
-      });
-      this.EventRefLowerComboItem.ButtonPressed += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(OnUrlDescrButtonPressed);
-      this.EventRefLowerComboItem.QueryPopUp += new System.ComponentModel.CancelEventHandler(OnUrlDescrDropDown);
-      this.LowerTargetMemoItem.ButtonPressed += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(OpenSelectedWebLink);
-      this.ViewGridView.CustomRowCellEdit += new DevExpress.XtraGrid.Views.Grid.CustomRowCellEditEventHandler(OnCustomRowCellEdit);
-      this.PhotoLookupItem.ButtonPressed += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(OnPublicationButtonPressed);
-      this.EventRefTypeLookupItem.ButtonPressed += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(OnOpenDocumentPressed);
-      this.EventRefSourceItem.ButtonPressed += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(OnPublicationButtonPressed);
-
-      // ====================================================================================
-      // filter editors
-      // ------------------------------------------------------------------------------------
-      this.NoteInputEdit.KeyDown += new System.Windows.Forms.KeyEventHandler(EnterKeyDown);
-      this.FilterEdit.KeyDown += new System.Windows.Forms.KeyEventHandler(EnterKeyDown);
-      this.FilterEdit.EditValueChanged += (sender, e) =>
-      {
-        DevExpress.XtraEditors.TextEdit txtEdit = sender as DevExpress.XtraEditors.TextEdit;
-        System.Data.DataRowView oDataRecord = this.TaxaBindingSource.Current as System.Data.DataRowView;
-        if (oDataRecord == null) { return; }
-
-        Pellavo.Data.Common.TaxonNameTableRow row = oDataRecord.Row as Pellavo.Data.Common.TaxonNameTableRow;
-        if (row == null || !Caltevan.Data.Rules.Field.HasValue(row.ValGroupID)) { return; }
-
-        string sHigherTaxon = taxonRules.GetHigherTaxonName(row.ValGroupID);
-
-        if (!Caltevan.Data.Rules.Field.ToString(txtEdit.Text).Equals(sHigherTaxon))
-        {
-          txtEdit.Text = sHigherTaxon;
-        }
-      };
-
-      this.EventRefImageEdit.SelectedValueChanged += (sender, e) =>
-      {
-        this.EventRefImageEdit.ToolTip = this.EventRefImageEdit.Text;
-      };
-
-      // ====================================================================================
-      // attribute value editors
-      // ------------------------------------------------------------------------------------
-      SynonymGridView.CustomRowCellEdit += (sender, e) =>
-      {
-        DevExpress.XtraGrid.Views.Grid.GridView gridView = sender as DevExpress.XtraGrid.Views.Grid.GridView;
-
-        if (this.FilterText == null)
-        {
-          this.FilterText = this.TaxonData.TaxonAttrTable.ColColumnValue.ColumnName;
-        }
-
-        // get editor from column:
-        if (e.Column.FieldName == this.FilterText)
-        {
-          Pellavo.Data.Common.TaxonAttrTableRow taxonRow = gridView.GetDataRow(e.RowHandle) as Pellavo.Data.Common.TaxonAttrTableRow;
-          if (taxonRow == null || System.Convert.IsDBNull(taxonRow.ValColumnID)) { return; }
-
-          Pellavo.Data.Common.DataColumnTable columnTable = this.CodeData.DataColumnTable;
-          Pellavo.Data.Common.DataColumnTableRow row = columnTable.NewRow();
-
-          Caltevan.Data.Rules.DataTableRules.LookupData(
-            Pellavo.Data.Rules.DbConfig.DbSettings, columnTable, taxonRow.ValColumnID, row);
-
-          Pellavo.Data.Rules.DataColumnType dtColumnType = (Pellavo.Data.Rules.DataColumnType)System.Convert.ToInt32(row.ValColumnType);
-
-          switch (dtColumnType)
-          {
-            case Pellavo.Data.Rules.DataColumnType.YesNo: e.RepositoryItem = FilterCheckItem; break;
-            case Pellavo.Data.Rules.DataColumnType.Decimal:
-              e.RepositoryItem = FilterInputItem;
-              FilterInputItem.InputFormat = Caltevan.Data.Rules.Field.ToString(row.ValColumnFormat);
-              break;
-            case Pellavo.Data.Rules.DataColumnType.Integer:
-              e.RepositoryItem = FilterNoteInputItem;
-              FilterNoteInputItem.InputFormat = Caltevan.Data.Rules.Field.ToString(row.ValColumnFormat);
-              break;
-            case Pellavo.Data.Rules.DataColumnType.Date:
-              e.RepositoryItem = FilterValueItem; break;
-            case Pellavo.Data.Rules.DataColumnType.Colour: e.RepositoryItem = FilterColorItem; break;
-            case Pellavo.Data.Rules.DataColumnType.Text:
-              if (System.Convert.ToInt32(row.ValColumnFormat) <= 50)
-              {
-                e.RepositoryItem = FilterTextItem;
-              }
-              else
-              {
-                e.RepositoryItem = FilterMemoItem;
-              }
-              break;
-            case Pellavo.Data.Rules.DataColumnType.Code: e.RepositoryItem = this.FilterGridLookupItem; break;
-            case Pellavo.Data.Rules.DataColumnType.CodeMulti:
-              e.RepositoryItem = GetOrCreateCodeListEditor(Caltevan.Data.Rules.Field.ToString(row.ValCodeListTypeID), this.checkedComboEditItems);
-              break;
-            case Pellavo.Data.Rules.DataColumnType.List: e.RepositoryItem = this.EventComboItem; break;
-            default: e.RepositoryItem = FilterTextItem; break;
-          }
-        }
-      };
-
-      SynonymGridView.ShownEditor += (sender, e) =>
-      {
-        if (sender is DevExpress.XtraGrid.Views.Base.BaseView)
-        {
-          DevExpress.XtraGrid.Views.Grid.GridView gridView = (DevExpress.XtraGrid.Views.Grid.GridView)sender;
-
-          // only handle DataColumn editors:
-          if (this.FilterText == null)
-          {
-            this.FilterText = this.TaxonData.TaxonAttrTable.ColColumnValue.ColumnName;
-          }
-
-          if (gridView.FocusedColumn.FieldName != this.FilterText) { return; }
-
-          if (gridView.ActiveEditor == null) { return; }
-
-          DevExpress.XtraEditors.Repository.RepositoryItemTextEdit tTextBox =
-            gridView.ActiveEditor.Properties as DevExpress.XtraEditors.Repository.RepositoryItemTextEdit;
-          Caltevan.XtraEditors.RepositoryItemGridLookupEditEx tGridLookupEdit =
-            gridView.ActiveEditor.Properties as Caltevan.XtraEditors.RepositoryItemGridLookupEditEx;
-          if (tTextBox == null && tGridLookupEdit == null) { return; }
-
-          Pellavo.Data.Common.TaxonAttrTableRow taxonRow = gridView.GetDataRow(gridView.FocusedRowHandle) as Pellavo.Data.Common.TaxonAttrTableRow;
-          if (taxonRow == null || System.Convert.IsDBNull(taxonRow.ValColumnID)) { return; }
-
-          Pellavo.Data.Common.DataColumnTable columnTable = this.CodeData.DataColumnTable;
-          Pellavo.Data.Common.DataColumnTableRow row = columnTable.NewRow();
-
-          Caltevan.Data.Rules.DataTableRules.LookupData(
-            Pellavo.Data.Rules.DbConfig.DbSettings, columnTable, taxonRow.ValColumnID, row);
-
-          Pellavo.Data.Rules.DataColumnType dtColumnType = (Pellavo.Data.Rules.DataColumnType)System.Convert.ToInt32(row.ValColumnType);
-          if (tTextBox != null && dtColumnType == Pellavo.Data.Rules.DataColumnType.Text)
-          {
-            tTextBox.MaxLength = System.Convert.ToInt32(row.ValColumnFormat);
-          }
-          else if (tGridLookupEdit != null && dtColumnType == Pellavo.Data.Rules.DataColumnType.Code)
-          {
-            int iCollID = Pellavo.Data.Rules.UserCredDataSetRules.CollID(Pellavo.Data.Rules.StaticDataSet.UserCred);
-            tGridLookupEdit.DataSource = Utility.CodeListAttrBindingSource(
-              Caltevan.Data.Rules.Field.ToString(row.ValCodeListTypeID), this.bindingSources, this.CodeData, iCollID);
-          }
-        }
-      };
-
-      this.EventComboItem.QueryPopUp += new System.ComponentModel.CancelEventHandler(FillAttrComboList);
-      this.EventComboItem.ButtonPressed += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(ReplaceAttrValues);
-
-      // ====================================================================================
-      // grid column editors
-      // ------------------------------------------------------------------------------------
-      this.HistoryEditorItem.FillLookUpTable += new Caltevan.XtraEditors.FillLookUpTableEventHandler(FillTaxonName01Lookup);
-      this.HistoryEditorItem.EditValueChanging += new DevExpress.XtraEditors.Controls.ChangingEventHandler(ValidateTaxonIdChange);
-      this.HistoryEditorItem.ButtonPressed += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(PickTaxonFromPopup);
-      this.HistoryTargetLookupItem.FillLookUpTable += new Caltevan.XtraEditors.FillLookUpTableEventHandler(FillTaxonName01Lookup);
-      this.HistoryTargetLookupItem.EditValueChanging += new DevExpress.XtraEditors.Controls.ChangingEventHandler(ValidateTaxonIdChange);
-      this.HistoryTargetLookupItem.ButtonPressed += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(PickTaxonFromPopup);
-      this.StatusComboItem.QueryPopUp += new System.ComponentModel.CancelEventHandler(FillBreederNameList);
-      this.StatusComboItem.ButtonPressed += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(ReplaceBreederNames);
-      this.RegisterComboItem.QueryPopUp += new System.ComponentModel.CancelEventHandler(FillRegisterNameList);
-      this.RegisterComboItem.ButtonPressed += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(ReplaceRegisterNames);
-      this.PhotoEditor.DoubleClick += new System.EventHandler(OnPreviewClick);
-      this.ViewComboItem.QueryPopUp += new System.ComponentModel.CancelEventHandler(FillProviderList);
-      this.ViewComboItem.ButtonPressed += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(ReplaceProviders);
-      this.EventLookupItem.ButtonPressed += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(OpenObjectForm);
-      this.EventLookupItem.CustomDisplayText += new DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler(DisplayAccessionNumber);
-      this.SortComboItem.QueryPopUp += new System.ComponentModel.CancelEventHandler(FillOriginList);
-      this.SortComboItem.ButtonPressed += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(ReplaceOrigins);
-      this.EventRefButtonItem.ButtonPressed += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(OpenImageLink);
-
-      // ====================================================================================
-      // web link menus
-      // ------------------------------------------------------------------------------------
-      this.MenuViewSort.DropDown = new System.Windows.Forms.ToolStripDropDownMenu();
-      this.MenuViewSort.DropDown.Opening += new System.ComponentModel.CancelEventHandler(PopulateWebLinkMenu);
-      this.ToolViewDropDown.DropDown = new System.Windows.Forms.ToolStripDropDownMenu();
-      this.ToolViewDropDown.DropDown.Opening += new System.ComponentModel.CancelEventHandler(PopulateWebLinkMenu);
-
-      this.HistoryGridView.CustomRowCellEdit += new DevExpress.XtraGrid.Views.Grid.CustomRowCellEditEventHandler(SetTaxonNameCellEditor);
-      this.LowerButtonItem.ButtonPressed += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(OpenFocusedTaxon);
-
-      // ====================================================================================
-      // query builder conditions
-      // ------------------------------------------------------------------------------------
-      this.EventCondition.IsSelectedChanged += new System.EventHandler<QueryBuilder.Common.QbConditionEventArgs>((sender, e) =>
-      {
-        if (e.Condition.IsSelected)
-        {
-          int iCollID = Pellavo.Data.Rules.UserCredDataSetRules.CollID(Pellavo.Data.Rules.StaticDataSet.UserCred);
-          Pellavo.Data.Common.CollEventTable collEvent = this.EventData.CollEventTable;
-          collEvent.Clear();
-          Caltevan.Data.Rules.DataSetRules.SeekDataDirect(Pellavo.Data.Rules.DbConfig.DbSettings, collEvent,
-            StringLookup.ai(1132354031) + collEvent.ColCollID.ColumnName + StringLookup.ai(1132335889) + iCollID.ToString()
-            + StringLookup.ai(1132338321) + collEvent.ColEventEntryKind.ColumnName + StringLookup.ai(1132338377) + 0.ToString());
-          e.Condition.Value = null;
-        }
-      });
-      this.OwnerCondition.ValueChanged += new System.EventHandler<QueryBuilder.Common.QbConditionEventArgs>(FillTaxRankGroupFromCondition);
-
-      // ====================================================================================
-      // grouping
-      // ------------------------------------------------------------------------------------
-      this.PhotoDeleteButton.Click += new System.EventHandler(ExpandAllGroupsHandler);
-      this.PhotoAddButton.Click += new System.EventHandler(CollapseAllGroupsHandler);
-      this.PhotoComboEdit.SelectedIndexChanged += (sender, e) =>
-      {
-        int iIndex = this.PhotoComboEdit.SelectedIndex;
-        if (iIndex < 0) { return; }
-
-        if (iIndex == 0)
-        {
-          ValueSourceColumn.GroupIndex = -1;
-          ValueColumn.GroupIndex = -1;
-        }
-        else if (iIndex == 1)
-        {
-          ValueSourceColumn.GroupIndex = -1;
-          ValueColumn.GroupIndex = 0;
-        }
-        else if (iIndex == 2)
-        {
-          ValueSourceColumn.GroupIndex = 0;
-          ValueColumn.GroupIndex = -1;
-        }
-        else if (iIndex == 3)
-        {
-          ValueSourceColumn.GroupIndex = 0;
-          ValueColumn.GroupIndex = 1;
-        }
-      };
-
-      // ====================================================================================
-      // recently used searches
-      // ------------------------------------------------------------------------------------
-      this.recentItems.ListChanged += new System.EventHandler<System.EventArgs>(PopulateRecentMenu);
-      MenuPhotoItem.DropDownItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.OnMruItemClicked);
-
-      Pellavo.Data.Rules.CodeDataSetRules.TableMappingsChanged += OnTableMappingsChanged;
-      this.Disposed += (sender, e) =>
-      {
-        Pellavo.Data.Rules.CodeDataSetRules.TableMappingsChanged -= OnTableMappingsChanged;
-      };
-    }
-
-    private void OnTableMappingsChanged(object sender, System.EventArgs e)
-    {
-      ResetDataViews();
-      TaxonSeekData.Clear();
-
-      this.recentItems.RaiseListChanged();
-
-      ConfigColl();
-    }
-  }
+	public partial class TaxaForm
+	{
+		private Caltevan.XtraEditors.RepositoryItemComboBoxEx RegisterComboItem;
+		private Caltevan.XtraEditors.RepositoryItemComboBoxEx ReplaceComboItem;
+		private DevExpress.XtraVerticalGrid.Rows.EditorRow ExtraInfoRow;
+
+		private void InitializeComponent()
+		{
+			this.Components = new System.ComponentModel.Container();
+			this.ToolStripDock = new System.Windows.Forms.ToolStripPanel();
+			this.MainMenu = new System.Windows.Forms.MenuStrip();
+			this.TopHeaderPanel = new Caltevan.Windows.Forms.HeaderPanel();
+			this.lblSubHeading = new System.Windows.Forms.Label();
+			this.lblHeading = new System.Windows.Forms.Label();
+			this.HintLabel = new System.Windows.Forms.Label();
+			this.StatusBar = new System.Windows.Forms.StatusStrip();
+			this.StatusLabelOne = new System.Windows.Forms.ToolStripStatusLabel();
+			this.StatusLabelTwo = new System.Windows.Forms.ToolStripStatusLabel();
+			this.StatusLabelThree = new System.Windows.Forms.ToolStripStatusLabel();
+			this.StatusLabelFour = new System.Windows.Forms.ToolStripStatusLabel();
+			this.MainToolStrip = new System.Windows.Forms.ToolStrip();
+			this.MainActions = new Caltevan.Windows.Forms.ActionList(this.Components);
+			this.ActionNew = new Caltevan.Windows.Forms.Action(this.Components);
+			this.ActionEdit = new Caltevan.Windows.Forms.Action(this.Components);
+			this.ActionDelete = new Caltevan.Windows.Forms.Action(this.Components);
+			this.ActionSave = new Caltevan.Windows.Forms.Action(this.Components);
+			this.ActionRefresh = new Caltevan.Windows.Forms.Action(this.Components);
+			this.ActionPrint = new Caltevan.Windows.Forms.Action(this.Components);
+			this.ActionExport = new Caltevan.Windows.Forms.Action(this.Components);
+			this.ActionImport = new Caltevan.Windows.Forms.Action(this.Components);
+			this.ActionSearch = new Caltevan.Windows.Forms.Action(this.Components);
+			this.ActionFilter = new Caltevan.Windows.Forms.Action(this.Components);
+			this.ActionCopy = new Caltevan.Windows.Forms.Action(this.Components);
+			this.ActionPaste = new Caltevan.Windows.Forms.Action(this.Components);
+			this.ActionMoveUp = new Caltevan.Windows.Forms.Action(this.Components);
+			this.ActionMoveDown = new Caltevan.Windows.Forms.Action(this.Components);
+			this.ActionExpandAll = new Caltevan.Windows.Forms.Action(this.Components);
+			this.ActionCollapseAll = new Caltevan.Windows.Forms.Action(this.Components);
+			this.ActionSelectAll = new Caltevan.Windows.Forms.Action(this.Components);
+			this.ActionClearSelection = new Caltevan.Windows.Forms.Action(this.Components);
+			this.ActionAddChild = new Caltevan.Windows.Forms.Action(this.Components);
+			this.ActionRemove = new Caltevan.Windows.Forms.Action(this.Components);
+			this.ActionRename = new Caltevan.Windows.Forms.Action(this.Components);
+			this.ContentPanel = new Caltevan.Windows.Forms.Panel();
+			this.CloseButton = new System.Windows.Forms.Button();
+			this.MainTabs = new DevExpress.XtraTab.XtraTabControl();
+			this.GeneralTab = new DevExpress.XtraTab.XtraTabPage();
+			this.DetailsTab = new DevExpress.XtraTab.XtraTabPage();
+			this.SynonymsTab = new DevExpress.XtraTab.XtraTabPage();
+			this.ImagesTab = new DevExpress.XtraTab.XtraTabPage();
+			this.MapTab = new DevExpress.XtraTab.XtraTabPage();
+			this.GeneralHeader = new Caltevan.Windows.Forms.HeaderPanel();
+			this.GeneralCaption = new System.Windows.Forms.Label();
+			this.SynonymGrid = new DevExpress.XtraGrid.GridControl();
+			this.SynonymGridView = new DevExpress.XtraGrid.Views.Grid.GridView();
+			this.SynonymAddButton = new DevExpress.XtraEditors.SimpleButton();
+			this.SynonymRemoveButton = new DevExpress.XtraEditors.SimpleButton();
+			this.ImageGrid = new DevExpress.XtraGrid.GridControl();
+			this.ImageGridView = new DevExpress.XtraGrid.Views.Grid.GridView();
+			this.ImagesHeader = new Caltevan.Windows.Forms.HeaderPanel();
+			this.ImagesCaption = new System.Windows.Forms.Label();
+			this.DetailsGrid = new DevExpress.XtraVerticalGrid.VGridControl();
+			this.DetailsHeader = new Caltevan.Windows.Forms.HeaderPanel();
+			this.DetailsCaption = new System.Windows.Forms.Label();
+			this.MapHeader = new Caltevan.Windows.Forms.HeaderPanel();
+			this.MapZoomInButton = new DevExpress.XtraEditors.SimpleButton();
+			this.MapZoomOutButton = new DevExpress.XtraEditors.SimpleButton();
+			this.MapCaption = new System.Windows.Forms.Label();
+			this.MapPanel = new Caltevan.Windows.Forms.Panel();
+			this.SearchHeader = new Caltevan.Windows.Forms.HeaderPanel();
+			this.SearchCaption = new System.Windows.Forms.Label();
+			this.ResultsHeader = new Caltevan.Windows.Forms.HeaderPanel();
+			this.ResultsExportButton = new DevExpress.XtraEditors.SimpleButton();
+			this.ResultsPrintButton = new DevExpress.XtraEditors.SimpleButton();
+			this.ResultsCaption = new System.Windows.Forms.Label();
+			this.ResultsGrid = new DevExpress.XtraGrid.GridControl();
+			this.ResultsGridView = new DevExpress.XtraGrid.Views.Grid.GridView();
+			this.TaxaTree = new DevExpress.XtraTreeList.TreeList();
+			this.TaxonData = new Pellavo.Data.Common.TaxonDataSet();
+			this.ResultNameColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.ResultRankColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.DetailNameRow = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
+			this.DetailRankRow = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
+			this.DetailAuthorRow = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
+			this.DetailNotesRow = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
+			this.ResultAuthorColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.ResultStatusColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.ResultDateColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.TreeNameColumn = new DevExpress.XtraTreeList.Columns.TreeListColumn();
+			this.TaxaBindingSource = new System.Windows.Forms.BindingSource(this.Components);
+			this.PublicationBindingSource = new System.Windows.Forms.BindingSource(this.Components);
+			this.ReferenceBindingSource = new System.Windows.Forms.BindingSource(this.Components);
+			this.BindingCaption = new System.Windows.Forms.Label();
+			this.CodeBindingSource = new System.Windows.Forms.BindingSource(this.Components);
+			this.CodeData = new Pellavo.Data.Common.CodeDataSet();
+			this.CodeCaption = new System.Windows.Forms.Label();
+			this.FilterEdit = new DevExpress.XtraEditors.TextEdit();
+			this.RepositoryStore = new DevExpress.XtraEditors.Repository.PersistentRepository(this.Components);
+			this.LookupEditorItem = new Caltevan.XtraEditors.RepositoryItemLookDynEdit();
+			this.LookupBindingSource = new System.Windows.Forms.BindingSource(this.Components);
+			this.GridLookupItem = new Caltevan.XtraEditors.RepositoryItemGridLookupEditEx();
+			this.SecondLookupItem = new Caltevan.XtraEditors.RepositoryItemLookDynEdit();
+			this.LookupGridView = new DevExpress.XtraGrid.Views.Grid.GridView();
+			this.LookupNameColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.LookupCodeColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.LookupRankColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.LookupNoteColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.ParentBindingSource = new System.Windows.Forms.BindingSource(this.Components);
+			this.ChildBindingSource = new System.Windows.Forms.BindingSource(this.Components);
+			this.ParentLookupItem = new Caltevan.XtraEditors.RepositoryItemLookDynEdit();
+			this.AttributeGrid = new DevExpress.XtraVerticalGrid.VGridControl();
+			this.AttributeNameRow = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
+			this.AttributeValueRow = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
+			this.AttributeTypeRow = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
+			this.AttributeSourceRow = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
+			this.AttributeDateRow = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
+			this.AttributeStatusRow = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
+			this.AttributeCodeRow = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
+			this.AttributeExtraRow = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
+			this.AttributeRemarksRow = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
+			this.FloatingPanel = new PanelWindow();
+			this.AttributeListGrid = new DevExpress.XtraGrid.GridControl();
+			this.AttributeListView = new DevExpress.XtraGrid.Views.Grid.GridView();
+			this.AdvancedSearch = new AdvSearch();
+			this.SearchPanel = new Caltevan.Windows.Forms.Panel();
+			this.PhotoEditor = new PictureEditEx();
+			this.PhotoHeader = new Caltevan.Windows.Forms.HeaderPanel();
+			this.PhotoBrowseButton = new DevExpress.XtraEditors.SimpleButton();
+			this.PhotoClearButton = new DevExpress.XtraEditors.SimpleButton();
+			this.PhotoCaption = new System.Windows.Forms.Label();
+			this.PhotoPanel = new Caltevan.Windows.Forms.Panel();
+			this.CardGrid = new DevExpress.XtraGrid.GridControl();
+			this.CardGridView = new DevExpress.XtraGrid.Views.Card.CardView();
+			this.CardNameColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.CardRankColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.CardAuthorColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.CardYearColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.CardNoteColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.CardPanel = new Caltevan.Windows.Forms.Panel();
+			this.SummaryGrid = new DevExpress.XtraVerticalGrid.VGridControl();
+			this.SummaryCountRow = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
+			this.SummaryTotalRow = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
+			this.SummaryLastRow = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
+			this.SummaryFirstRow = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
+			this.SummaryAverageRow = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
+			this.SummaryNoteRow = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
+			this.SummaryHeader = new Caltevan.Windows.Forms.HeaderPanel();
+			this.SummaryRefreshButton = new DevExpress.XtraEditors.SimpleButton();
+			this.SummaryCloseButton = new DevExpress.XtraEditors.SimpleButton();
+			this.SummaryCaption = new System.Windows.Forms.Label();
+			this.TaxonSeekData = new Pellavo.Data.Common.TaxonSeekDataSet();
+			this.ImportFileDialog = new System.Windows.Forms.OpenFileDialog();
+			this.BrowseButton = new System.Windows.Forms.Button();
+			this.ToolNewButton = new System.Windows.Forms.ToolStripButton();
+			this.ToolSeparatorOne = new System.Windows.Forms.ToolStripSeparator();
+			this.ToolOpenButton = new System.Windows.Forms.ToolStripButton();
+			this.ToolSeparatorTwo = new System.Windows.Forms.ToolStripSeparator();
+			this.ToolSaveButton = new System.Windows.Forms.ToolStripButton();
+			this.ToolPrintButton = new System.Windows.Forms.ToolStripButton();
+			this.ToolExportButton = new System.Windows.Forms.ToolStripButton();
+			this.ToolSeparatorThree = new System.Windows.Forms.ToolStripSeparator();
+			this.ToolUndoButton = new System.Windows.Forms.ToolStripButton();
+			this.ToolRedoButton = new System.Windows.Forms.ToolStripButton();
+			this.ToolHelpButton = new System.Windows.Forms.ToolStripButton();
+			this.ToolSeparatorFour = new System.Windows.Forms.ToolStripSeparator();
+			this.ToolCloseButton = new System.Windows.Forms.ToolStripButton();
+			this.menuData = new System.Windows.Forms.ToolStripMenuItem();
+			this.MenuDataImport = new System.Windows.Forms.ToolStripMenuItem();
+			this.MenuDataExport = new System.Windows.Forms.ToolStripMenuItem();
+			this.MenuDataSync = new System.Windows.Forms.ToolStripMenuItem();
+			this.DataSeparatorOne = new System.Windows.Forms.ToolStripSeparator();
+			this.MenuDataRebuild = new System.Windows.Forms.ToolStripMenuItem();
+			this.DataSeparatorTwo = new System.Windows.Forms.ToolStripSeparator();
+			this.MenuDataOptions = new System.Windows.Forms.ToolStripMenuItem();
+			this.MenuDataPurge = new System.Windows.Forms.ToolStripMenuItem();
+			this.MenuDataBackup = new System.Windows.Forms.ToolStripMenuItem();
+			this.DataSeparatorThree = new System.Windows.Forms.ToolStripSeparator();
+			this.MenuFileNew = new System.Windows.Forms.ToolStripMenuItem();
+			this.MenuFileOpen = new System.Windows.Forms.ToolStripMenuItem();
+			this.MenuFileSave = new System.Windows.Forms.ToolStripMenuItem();
+			this.FileSeparator = new System.Windows.Forms.ToolStripSeparator();
+			this.MenuFileClose = new System.Windows.Forms.ToolStripMenuItem();
+			this.menuFile = new System.Windows.Forms.ToolStripMenuItem();
+			this.MenuFileProperties = new System.Windows.Forms.ToolStripMenuItem();
+			this.menuHelp = new System.Windows.Forms.ToolStripMenuItem();
+			this.MenuHelpAbout = new System.Windows.Forms.ToolStripMenuItem();
+			this.MenuHelpContents = new System.Windows.Forms.ToolStripMenuItem();
+			this.ListCodeColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.ListNameColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.ListRankColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.ListAuthorColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.ListNoteColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.NoteInputEdit = new Caltevan.XtraEditors.InputEdit();
+			this.PhotoRepositoryItem = new DevExpress.XtraEditors.Repository.RepositoryItemPictureEdit();
+			this.MemoRepositoryItem = new DevExpress.XtraEditors.Repository.RepositoryItemMemoExEdit();
+			this.InputRepositoryItem = new Caltevan.XtraEditors.RepositoryItemInputEdit();
+			this.RemarksRepositoryItem = new DevExpress.XtraEditors.Repository.RepositoryItemMemoExEdit();
+			this.MultiValueRow = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRow();
+			this.ValueBindingSource = new System.Windows.Forms.BindingSource(this.Components);
+			this.ValueLookupItem = new Caltevan.XtraEditors.RepositoryItemLookDynEdit();
+			this.ValueColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.ValueSourceColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.MultiRemarksRow = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRow();
+			this.RemarksMemoEdit = new DevExpress.XtraEditors.MemoEdit();
+			this.RemarksPanel = new Caltevan.Windows.Forms.Panel();
+			this.NameInputItem = new Caltevan.XtraEditors.RepositoryItemInputEdit();
+			this.MultiNameRow = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRow();
+			this.MultiRankRow = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRow();
+			this.ActiveCheckItem = new DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit();
+			this.MultiActiveRow = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRow();
+			this.ActiveBindingSource = new System.Windows.Forms.BindingSource(this.Components);
+			this.RankBindingSource = new System.Windows.Forms.BindingSource(this.Components);
+			this.RankLookupItem = new Caltevan.XtraEditors.RepositoryItemLookDynEdit();
+			this.StatusLookupItem = new Caltevan.XtraEditors.RepositoryItemLookDynEdit();
+			this.LanguageComboItem = new Caltevan.XtraEditors.RepositoryItemLangComboBox();
+			this.SecondLanguageComboItem = new Caltevan.XtraEditors.RepositoryItemLangComboBox();
+			this.LanguageColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.MultiLanguageRow = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRow();
+			this.MultiStatusRow = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRow();
+			this.MultiDateRow = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRow();
+			this.MultiOwnerRow = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRow();
+			this.ActionTranslate = new Caltevan.Windows.Forms.Action(this.Components);
+			this.ActionSwitchView = new Caltevan.Windows.Forms.Action(this.Components);
+			this.TreeRankColumn = new DevExpress.XtraTreeList.Columns.TreeListColumn();
+			this.TranslateButton = new DevExpress.XtraEditors.SimpleButton();
+			this.IconComboItem = new Caltevan.XtraEditors.RepositoryItemImageComboBoxEx();
+			this.SwitchViewButton = new DevExpress.XtraEditors.SimpleButton();
+			this.ActionLocate = new Caltevan.Windows.Forms.Action(this.Components);
+			this.LocateLookupItem = new Caltevan.XtraEditors.RepositoryItemLookDynEdit();
+			this.LocateBindingSource = new System.Windows.Forms.BindingSource(this.Components);
+			this.HistoryBindingSource = new System.Windows.Forms.BindingSource(this.Components);
+			this.HistoryLookupItem = new Caltevan.XtraEditors.RepositoryItemLookDynEdit();
+			this.NameCondition = new QueryBuilder.Common.QbCondition();
+			this.RankCondition = new QueryBuilder.Common.QbCondition();
+			this.AuthorCondition = new QueryBuilder.Common.QbCondition();
+			this.YearCondition = new QueryBuilder.Common.QbCondition();
+			this.NoteCondition = new QueryBuilder.Common.QbCondition();
+			this.StatusCondition = new QueryBuilder.Common.QbCondition();
+			this.DateCondition = new QueryBuilder.Common.QbCondition();
+			this.OwnerCondition = new QueryBuilder.Common.QbCondition();
+			this.CodeCondition = new QueryBuilder.Common.QbCondition();
+			this.LeftPanel = new Caltevan.Windows.Forms.Panel();
+			this.RightPanel = new Caltevan.Windows.Forms.Panel();
+			this.LeftSplitter = new System.Windows.Forms.Splitter();
+			this.TopPanel = new Caltevan.Windows.Forms.Panel();
+			this.TopSplitter = new System.Windows.Forms.Splitter();
+			this.BottomPanel = new Caltevan.Windows.Forms.Panel();
+			this.CenterPanel = new Caltevan.Windows.Forms.Panel();
+			this.DetailPanel = new Caltevan.Windows.Forms.Panel();
+			this.DetailSplitter = new System.Windows.Forms.Splitter();
+			this.FooterPanel = new Caltevan.Windows.Forms.Panel();
+			this.FooterSplitter = new System.Windows.Forms.Splitter();
+			this.HeaderContainer = new Caltevan.Windows.Forms.Panel();
+			this.ActionMoveLeft = new Caltevan.Windows.Forms.Action(this.Components);
+			this.ActionMoveRight = new Caltevan.Windows.Forms.Action(this.Components);
+			this.ToolSeparatorFive = new System.Windows.Forms.ToolStripSeparator();
+			this.ToolMoveLeftButton = new System.Windows.Forms.ToolStripButton();
+			this.ToolSeparatorSix = new System.Windows.Forms.ToolStripSeparator();
+			this.ToolMoveRightButton = new System.Windows.Forms.ToolStripButton();
+			this.DetailBindingSource = new System.Windows.Forms.BindingSource(this.Components);
+			this.ExtrasTab = new DevExpress.XtraTab.XtraTabPage();
+			this.ExtrasPanel = new Caltevan.Windows.Forms.Panel();
+			this.ExtrasSidePanel = new Caltevan.Windows.Forms.Panel();
+			this.ExtrasGrid = new DevExpress.XtraGrid.GridControl();
+			this.ExtrasGridView = new DevExpress.XtraGrid.Views.Grid.GridView();
+			this.ExtrasHeader = new Caltevan.Windows.Forms.HeaderPanel();
+			this.ExtrasCaption = new System.Windows.Forms.Label();
+			this.RefCounts = new Pellavo.Data.Common.RefCountTable();
+			this.RefNameColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.RefCountColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.RefTypeColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.RefNoteColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.RefButtonItem = new DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit();
+			this.RefDateColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.RefOwnerColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.RefStatusColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.RefBrowseItem = new DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit();
+			this.ExtraNameCondition = new QueryBuilder.Common.QbCondition();
+			this.ExtraRankCondition = new QueryBuilder.Common.QbCondition();
+			this.ExtraAuthorCondition = new QueryBuilder.Common.QbCondition();
+			this.ExtraYearCondition = new QueryBuilder.Common.QbCondition();
+			this.ExtraNoteCondition = new QueryBuilder.Common.QbCondition();
+			this.ExtraStatusCondition = new QueryBuilder.Common.QbCondition();
+			this.ExtraMemoItem = new DevExpress.XtraEditors.Repository.RepositoryItemMemoExEdit();
+			this.ActionApplyFilter = new Caltevan.Windows.Forms.Action(this.Components);
+			this.ToolSeparatorSeven = new System.Windows.Forms.ToolStripSeparator();
+			this.ToolFilterLabel = new System.Windows.Forms.ToolStripLabel();
+			this.ToolFilterCombo = new System.Windows.Forms.ToolStripComboBox();
+			this.MenuFilterItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.FilterBindingSource = new System.Windows.Forms.BindingSource(this.Components);
+			this.FilterRepositoryStore = new DevExpress.XtraEditors.Repository.PersistentRepository(this.Components);
+			this.FilterLookupItem = new Caltevan.XtraEditors.RepositoryItemLookDynEdit();
+			this.FilterInputItem = new Caltevan.XtraEditors.RepositoryItemInputEdit();
+			this.FilterNoteInputItem = new Caltevan.XtraEditors.RepositoryItemInputEdit();
+			this.FilterCheckItem = new DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit();
+			this.FilterMemoItem = new DevExpress.XtraEditors.Repository.RepositoryItemMemoExEdit();
+			this.FilterColorItem = new DevExpress.XtraEditors.Repository.RepositoryItemColorEdit();
+			this.FilterTextItem = new Caltevan.XtraEditors.RepositoryItemInputEdit();
+			this.FilterGridLookupItem = new Caltevan.XtraEditors.RepositoryItemGridLookupEditEx();
+			this.FilterGridView = new DevExpress.XtraGrid.Views.Grid.GridView();
+			this.FilterNameColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.FilterCodeColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.FilterRankColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.FilterStatusColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.FilterValueItem = new Caltevan.XtraEditors.RepositoryItemInputEdit();
+			this.FilterValueBindingSource = new System.Windows.Forms.BindingSource(this.Components);
+			this.FilterCondition = new QueryBuilder.Common.QbCondition();
+			this.FilterSourceBindingSource = new System.Windows.Forms.BindingSource(this.Components);
+			this.FilterSourceLookupItem = new Caltevan.XtraEditors.RepositoryItemLookDynEdit();
+			this.FilterRow = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
+			this.FilterOperatorCondition = new QueryBuilder.Common.QbCondition();
+			this.FilterRangeCondition = new QueryBuilder.Common.QbCondition();
+			this.FilterPanel = new Caltevan.Windows.Forms.Panel();
+			this.FilterSidePanel = new Caltevan.Windows.Forms.Panel();
+			this.FilterGrid = new DevExpress.XtraVerticalGrid.VGridControl();
+			this.FilterHeader = new Caltevan.Windows.Forms.HeaderPanel();
+			this.FilterCaption = new System.Windows.Forms.Label();
+			this.FilterSplitter = new System.Windows.Forms.Splitter();
+			this.FilterContentPanel = new Caltevan.Windows.Forms.Panel();
+			this.FilterLowerSplitter = new System.Windows.Forms.Splitter();
+			this.FilterLowerPanel = new Caltevan.Windows.Forms.Panel();
+			this.HistoryGrid = new DevExpress.XtraGrid.GridControl();
+			this.HistoryGridView = new DevExpress.XtraGrid.Views.Grid.GridView();
+			this.HistoryHeader = new Caltevan.Windows.Forms.HeaderPanel();
+			this.HistoryCaption = new System.Windows.Forms.Label();
+			this.HistoryListBindingSource = new System.Windows.Forms.BindingSource(this.Components);
+			this.HistoryRow = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
+			this.HistoryDateRow = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
+			this.HistoryNameColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.HistoryCodeColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.HistoryRankColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.HistoryAuthorColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.HistoryYearColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.HistoryStatusColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.HistoryNoteColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.MultiHistoryNameRow = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRow();
+			this.MultiHistoryCodeRow = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRow();
+			this.MultiHistoryRankRow = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRow();
+			this.MultiHistoryAuthorRow = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRow();
+			this.MultiHistoryNoteRow = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRow();
+			this.HistoryPanel = new Caltevan.Windows.Forms.Panel();
+			this.HistoryEditorItem = new Caltevan.XtraEditors.RepositoryItemLookDynEdit();
+			this.HistorySourceBindingSource = new System.Windows.Forms.BindingSource(this.Components);
+			this.HistoryTargetBindingSource = new System.Windows.Forms.BindingSource(this.Components);
+			this.HistoryTargetLookupItem = new Caltevan.XtraEditors.RepositoryItemLookDynEdit();
+			this.StatusComboItem = new Caltevan.XtraEditors.RepositoryItemComboBoxEx();
+			this.KindComboItem = new Caltevan.XtraEditors.RepositoryItemComboBoxEx();
+			this.KindInputItem = new Caltevan.XtraEditors.RepositoryItemInputEdit();
+			this.ImageComboItem = new Caltevan.XtraEditors.RepositoryItemImageComboBoxEx();
+			this.ImageComboEdit = new Caltevan.XtraEditors.ImageComboBoxEditEx();
+			this.TypeCondition = new QueryBuilder.Common.QbCondition();
+			this.TypeComboItem = new Caltevan.XtraEditors.RepositoryItemComboBoxEx();
+			this.TypeRow = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
+			this.TypeColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.TypeHeader = new Caltevan.Windows.Forms.HeaderPanel();
+			this.ActionToggleType = new Caltevan.Windows.Forms.Action(this.Components);
+			this.TypeToggleButton = new DevExpress.XtraEditors.SimpleButton();
+			this.TypeResetButton = new DevExpress.XtraEditors.SimpleButton();
+			this.ActionResetType = new Caltevan.Windows.Forms.Action(this.Components);
+			this.ActionApplyType = new Caltevan.Windows.Forms.Action(this.Components);
+			this.ActionCancelType = new Caltevan.Windows.Forms.Action(this.Components);
+			this.ActionConfirmType = new Caltevan.Windows.Forms.Action(this.Components);
+			this.ConfirmButton = new DevExpress.XtraEditors.SimpleButton();
+			this.CancelButton = new DevExpress.XtraEditors.SimpleButton();
+			this.ApplyButton = new DevExpress.XtraEditors.SimpleButton();
+			this.GeneralCategory = new DevExpress.XtraVerticalGrid.Rows.CategoryRow();
+			this.ActionRefreshGeneral = new Caltevan.Windows.Forms.Action(this.Components);
+			this.ToolSeparatorEight = new System.Windows.Forms.ToolStripSeparator();
+			this.MenuViewItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.ViewRow = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
+			this.ViewComboItem = new Caltevan.XtraEditors.RepositoryItemComboBoxEx();
+			this.SortComboItem = new Caltevan.XtraEditors.RepositoryItemComboBoxEx();
+			this.ToolViewDropDown = new System.Windows.Forms.ToolStripDropDownButton();
+			this.ToolSeparatorNine = new System.Windows.Forms.ToolStripSeparator();
+			this.ToolSeparatorTen = new System.Windows.Forms.ToolStripSeparator();
+			this.MenuViewSort = new System.Windows.Forms.ToolStripMenuItem();
+			this.ActionSortView = new Caltevan.Windows.Forms.Action(this.Components);
+			this.ViewPanel = new Caltevan.Windows.Forms.Panel();
+			this.ViewSplitter = new System.Windows.Forms.Splitter();
+			this.ViewGrid = new DevExpress.XtraGrid.GridControl();
+			this.ViewBindingSource = new System.Windows.Forms.BindingSource(this.Components);
+			this.ViewGridView = new DevExpress.XtraGrid.Views.Grid.GridView();
+			this.ViewHeader = new Caltevan.Windows.Forms.HeaderPanel();
+			this.ViewApplyButton = new DevExpress.XtraEditors.SimpleButton();
+			this.ViewCancelButton = new DevExpress.XtraEditors.SimpleButton();
+			this.ViewCaption = new System.Windows.Forms.Label();
+			this.ViewNameColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.ViewCodeColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.ViewRankColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.ViewNoteColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.ViewLookupItem = new Caltevan.XtraEditors.RepositoryItemLookDynEdit();
+			this.ViewSourceBindingSource = new System.Windows.Forms.BindingSource(this.Components);
+			this.ActionRefreshView = new Caltevan.Windows.Forms.Action(this.Components);
+			this.ActionExportView = new Caltevan.Windows.Forms.Action(this.Components);
+			this.ViewCondition = new QueryBuilder.Common.QbCondition();
+			this.ViewLowerSplitter = new System.Windows.Forms.Splitter();
+			this.ViewLowerPanel = new Caltevan.Windows.Forms.Panel();
+			this.LowerGrid = new DevExpress.XtraGrid.GridControl();
+			this.LowerGridView = new DevExpress.XtraGrid.Views.Grid.GridView();
+			this.LowerHeader = new Caltevan.Windows.Forms.HeaderPanel();
+			this.LowerAddButton = new DevExpress.XtraEditors.SimpleButton();
+			this.LowerRemoveButton = new DevExpress.XtraEditors.SimpleButton();
+			this.LowerCaption = new System.Windows.Forms.Label();
+			this.LowerBindingSource = new System.Windows.Forms.BindingSource(this.Components);
+			this.LowerNameColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.LowerCodeColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.LowerRankColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.LowerAuthorColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.LowerNoteColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.ActionLowerAdd = new Caltevan.Windows.Forms.Action(this.Components);
+			this.ActionLowerRemove = new Caltevan.Windows.Forms.Action(this.Components);
+			this.ActionLowerSave = new Caltevan.Windows.Forms.Action(this.Components);
+			this.LowerSaveButton = new DevExpress.XtraEditors.SimpleButton();
+			this.ActionLowerCancel = new Caltevan.Windows.Forms.Action(this.Components);
+			this.LowerButtonItem = new Caltevan.XtraEditors.RepositoryItemButtonInputEdit();
+			this.LowerMemoItem = new DevExpress.XtraEditors.Repository.RepositoryItemMemoExEdit();
+			this.LowerImageComboItem = new Caltevan.XtraEditors.RepositoryItemImageComboBoxEx();
+			this.LowerMultiRow = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRow();
+			this.LowerExtraColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.ExportFileDialog = new System.Windows.Forms.SaveFileDialog();
+			this.ActionExportFile = new Caltevan.Windows.Forms.Action(this.Components);
+			this.PhotoPreview = new DevExpress.XtraEditors.PictureEdit();
+			this.PhotoCondition = new QueryBuilder.Common.QbCondition();
+			this.ActionPhotoBrowse = new Caltevan.Windows.Forms.Action(this.Components);
+			this.PhotoBindingSource = new System.Windows.Forms.BindingSource(this.Components);
+			this.PhotoFilterCondition = new QueryBuilder.Common.QbCondition();
+			this.PhotoSortCondition = new QueryBuilder.Common.QbCondition();
+			this.PhotoColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.PhotoLookupItem = new Caltevan.XtraEditors.RepositoryItemLookDynEdit();
+			this.PhotoTypeLookupItem = new Caltevan.XtraEditors.RepositoryItemLookDynEdit();
+			this.PhotoNameColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.PhotoCodeColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.PhotoRankColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.PhotoRangeCondition = new QueryBuilder.Common.QbCondition();
+			this.PhotoSourceLookupItem = new Caltevan.XtraEditors.RepositoryItemLookDynEdit();
+			this.PhotoComboEdit = new Caltevan.XtraEditors.ComboBoxEditEx();
+			this.PhotoAddButton = new DevExpress.XtraEditors.SimpleButton();
+			this.PhotoDeleteButton = new DevExpress.XtraEditors.SimpleButton();
+			this.ActionPhotoDelete = new Caltevan.Windows.Forms.Action(this.Components);
+			this.MenuPhotoItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.PhotoContextMenu = new System.Windows.Forms.ContextMenuStrip(this.Components);
+			this.PhotoMenuOpen = new System.Windows.Forms.ToolStripMenuItem();
+			this.PhotoMenuSave = new System.Windows.Forms.ToolStripMenuItem();
+			this.PhotoMenuCopy = new System.Windows.Forms.ToolStripMenuItem();
+			this.PhotoMenuPaste = new System.Windows.Forms.ToolStripMenuItem();
+			this.NameContextMenu = new System.Windows.Forms.ContextMenuStrip(this.Components);
+			this.NameMenuCopy = new System.Windows.Forms.ToolStripMenuItem();
+			this.NameMenuPaste = new System.Windows.Forms.ToolStripMenuItem();
+			this.CodeContextMenu = new System.Windows.Forms.ContextMenuStrip(this.Components);
+			this.CodeMenuCopy = new System.Windows.Forms.ToolStripMenuItem();
+			this.CodeMenuPaste = new System.Windows.Forms.ToolStripMenuItem();
+			this.RankContextMenu = new System.Windows.Forms.ContextMenuStrip(this.Components);
+			this.RankMenuCopy = new System.Windows.Forms.ToolStripMenuItem();
+			this.RankMenuPaste = new System.Windows.Forms.ToolStripMenuItem();
+			this.NoteContextMenu = new System.Windows.Forms.ContextMenuStrip(this.Components);
+			this.NoteMenuCopy = new System.Windows.Forms.ToolStripMenuItem();
+			this.GridContextMenu = new System.Windows.Forms.ContextMenuStrip(this.Components);
+			this.GridMenuCopy = new System.Windows.Forms.ToolStripMenuItem();
+			this.GridMenuPaste = new System.Windows.Forms.ToolStripMenuItem();
+			this.GridMenuDelete = new System.Windows.Forms.ToolStripMenuItem();
+			this.GridMenuRefresh = new System.Windows.Forms.ToolStripMenuItem();
+			this.GridMenuExport = new System.Windows.Forms.ToolStripMenuItem();
+			this.GridMenuProperties = new System.Windows.Forms.ToolStripMenuItem();
+			this.TreeContextMenu = new System.Windows.Forms.ContextMenuStrip(this.Components);
+			this.TreeMenuExpand = new System.Windows.Forms.ToolStripMenuItem();
+			this.TreeMenuCollapse = new System.Windows.Forms.ToolStripMenuItem();
+			this.ListContextMenu = new System.Windows.Forms.ContextMenuStrip(this.Components);
+			this.ListMenuOpen = new System.Windows.Forms.ToolStripMenuItem();
+			this.ListMenuClose = new System.Windows.Forms.ToolStripMenuItem();
+			this.ListMenuRefresh = new System.Windows.Forms.ToolStripMenuItem();
+			this.ListBindingSource = new System.Windows.Forms.BindingSource(this.Components);
+			this.ListLookupItem = new Caltevan.XtraEditors.RepositoryItemLookDynEdit();
+			this.ListMultiRow = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRow();
+			this.ListCondition = new QueryBuilder.Common.QbCondition();
+			this.ListSortCondition = new QueryBuilder.Common.QbCondition();
+			this.EventBindingSource = new System.Windows.Forms.BindingSource(this.Components);
+			this.EventRow = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
+			this.EventDateRow = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
+			this.EventData = new Pellavo.Data.Common.EventDataSet();
+			this.EventSourceBindingSource = new System.Windows.Forms.BindingSource(this.Components);
+			this.EventCondition = new QueryBuilder.Common.QbCondition();
+			this.EventLocationRow = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
+			this.EventLookupItem = new Caltevan.XtraEditors.RepositoryItemLookDynEdit();
+			this.EventComboItem = new Caltevan.XtraEditors.RepositoryItemComboBoxEx();
+			this.IconImages = new DevExpress.Utils.ImageCollection(this.Components);
+			this.EventColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.EventImageItem = new Caltevan.XtraEditors.RepositoryItemImageComboBoxEx();
+			this.EventCategoryRow = new DevExpress.XtraVerticalGrid.Rows.CategoryRow();
+			this.EventDetailCategoryRow = new DevExpress.XtraVerticalGrid.Rows.CategoryRow();
+			this.EventNoteCategoryRow = new DevExpress.XtraVerticalGrid.Rows.CategoryRow();
+			this.EventNoteRow = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
+			this.EventNoteBindingSource = new System.Windows.Forms.BindingSource(this.Components);
+			this.EventNoteLookupItem = new Caltevan.XtraEditors.RepositoryItemLookDynEdit();
+			this.EventMultiRow = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRow();
+			this.EventRangeCondition = new QueryBuilder.Common.QbCondition();
+			this.EventSortCondition = new QueryBuilder.Common.QbCondition();
+			this.ActionEventAdd = new Caltevan.Windows.Forms.Action(this.Components);
+			this.ToolSeparatorEleven = new System.Windows.Forms.ToolStripSeparator();
+			this.MenuEventItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.ActionEventRemove = new Caltevan.Windows.Forms.Action(this.Components);
+			this.EventRemoveButton = new DevExpress.XtraEditors.SimpleButton();
+			this.ToolImages = new DevExpress.Utils.ImageCollection(this.Components);
+			this.EventPanel = new Caltevan.Windows.Forms.Panel();
+			this.EventGrid = new DevExpress.XtraGrid.GridControl();
+			this.EventGridView = new DevExpress.XtraGrid.Views.Grid.GridView();
+			this.EventNameColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.EventCodeColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.EventRankColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.ActionEventSave = new Caltevan.Windows.Forms.Action(this.Components);
+			this.ActionEventCancel = new Caltevan.Windows.Forms.Action(this.Components);
+			this.EventSidePanel = new Caltevan.Windows.Forms.Panel();
+			this.EventCaption = new System.Windows.Forms.Label();
+			this.EventNoteCaption = new System.Windows.Forms.Label();
+			this.EventDetailCaption = new System.Windows.Forms.Label();
+			this.EventBrowseButton = new System.Windows.Forms.Button();
+			this.EventMenuOpen = new System.Windows.Forms.ToolStripMenuItem();
+			this.EventMenuSave = new System.Windows.Forms.ToolStripMenuItem();
+			this.ToolEventButton = new System.Windows.Forms.ToolStripButton();
+			this.ToolSeparatorTwelve = new System.Windows.Forms.ToolStripSeparator();
+			this.EventToolStrip = new System.Windows.Forms.ToolStrip();
+			this.ToolEventNewButton = new System.Windows.Forms.ToolStripButton();
+			this.ToolSeparatorThirteen = new System.Windows.Forms.ToolStripSeparator();
+			this.ToolEventSaveButton = new System.Windows.Forms.ToolStripButton();
+			this.MenuEventDelete = new System.Windows.Forms.ToolStripMenuItem();
+			this.ToolSeparatorFourteen = new System.Windows.Forms.ToolStripSeparator();
+			this.EventFilterCondition = new QueryBuilder.Common.QbCondition();
+			this.EventExtraCondition = new QueryBuilder.Common.QbCondition();
+			this.EventOrderCondition = new QueryBuilder.Common.QbCondition();
+			this.EventOrderColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.EventInputItem = new Caltevan.XtraEditors.RepositoryItemInputEdit();
+			this.EventLowerPanel = new Caltevan.Windows.Forms.Panel();
+			this.EventLowerSidePanel = new Caltevan.Windows.Forms.Panel();
+			this.EventBottomPanel = new Caltevan.Windows.Forms.Panel();
+			this.EventBottomSplitter = new System.Windows.Forms.Splitter();
+			this.EventLanguageComboItem = new Caltevan.XtraEditors.RepositoryItemLangComboBox();
+			this.EventLanguageRow = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRow();
+			this.EventLanguageCondition = new QueryBuilder.Common.QbCondition();
+			this.EventLanguageLookupItem = new Caltevan.XtraEditors.RepositoryItemLookDynEdit();
+			this.EventTypeLookupItem = new Caltevan.XtraEditors.RepositoryItemLookDynEdit();
+			this.EventDescriptionRow = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRow();
+			this.EventLocationMultiRow = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRow();
+			this.EventSpanCondition = new QueryBuilder.Common.QbCondition();
+			this.EventSpanColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.EventSpanInputItem = new Caltevan.XtraEditors.RepositoryItemInputEdit();
+			this.EventSpanNameColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.EventStartCondition = new QueryBuilder.Common.QbCondition();
+			this.EventEndCondition = new QueryBuilder.Common.QbCondition();
+			this.EventYearCondition = new QueryBuilder.Common.QbCondition();
+			this.EventStartRow = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRow();
+			this.EventEndRow = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRow();
+			this.EventNoteCondition = new QueryBuilder.Common.QbCondition();
+			this.ActionEventFilter = new Caltevan.Windows.Forms.Action(this.Components);
+			this.EventFilterButton = new DevExpress.XtraEditors.SimpleButton();
+			this.EventStatusCondition = new QueryBuilder.Common.QbCondition();
+			this.EventOwnerCondition = new QueryBuilder.Common.QbCondition();
+			this.EventRankCondition = new QueryBuilder.Common.QbCondition();
+			this.EventCodeCondition = new QueryBuilder.Common.QbCondition();
+			this.EventCodeBindingSource = new System.Windows.Forms.BindingSource(this.Components);
+			this.EventCodeImageItem = new Caltevan.XtraEditors.RepositoryItemImageComboBoxEx();
+			this.EventCodeImages = new DevExpress.Utils.ImageCollection(this.Components);
+			this.EventLinkCondition = new QueryBuilder.Common.QbCondition();
+			this.EventRefCondition = new QueryBuilder.Common.QbCondition();
+			this.EventRefRow = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRow();
+			this.EventRefInputItem = new Caltevan.XtraEditors.RepositoryItemInputEdit();
+			this.EventRefFilterCondition = new QueryBuilder.Common.QbCondition();
+			this.EventRefMultiRow = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRow();
+			this.EventRefBindingSource = new System.Windows.Forms.BindingSource(this.Components);
+			this.EventRefLookupItem = new Caltevan.XtraEditors.RepositoryItemLookDynEdit();
+			this.EventRefSortCondition = new QueryBuilder.Common.QbCondition();
+			this.EventRefSourceLookupItem = new Caltevan.XtraEditors.RepositoryItemLookDynEdit();
+			this.EventRefSourceBindingSource = new System.Windows.Forms.BindingSource(this.Components);
+			this.EventRefDetailRow = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
+			this.EventRefComboItem = new Caltevan.XtraEditors.RepositoryItemComboBoxEx();
+			this.EventRefExtraRow = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
+			this.EventRefExtraCondition = new QueryBuilder.Common.QbCondition();
+			this.EventRefCategoryRow = new DevExpress.XtraVerticalGrid.Rows.CategoryRow();
+			this.EventRefStatusRow = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
+			this.EventRefStatusLookupItem = new Caltevan.XtraEditors.RepositoryItemLookDynEdit();
+			this.EventRefStatusBindingSource = new System.Windows.Forms.BindingSource(this.Components);
+			this.EventRefImageItem = new Caltevan.XtraEditors.RepositoryItemImageComboBoxEx();
+			this.EventRefImages = new DevExpress.Utils.ImageCollection(this.Components);
+			this.EventRefMemoItem = new Caltevan.XtraEditors.RepositoryItemLangMemoExEdit();
+			this.EventRefNoteItem = new Caltevan.XtraEditors.RepositoryItemLangMemoExEdit();
+			this.EventRefColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.EventRefLanguageItem = new Caltevan.XtraEditors.RepositoryItemLangEdit();
+			this.EventRefTypeLookupItem = new Caltevan.XtraEditors.RepositoryItemLookDynEdit();
+			this.EventRefSourceItem = new Caltevan.XtraEditors.RepositoryItemLookDynEdit();
+			this.EventRefNoteRow = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRow();
+			this.EventRefNameColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.EventRefCodeColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.EventRefImageEdit = new DevExpress.XtraEditors.ImageComboBoxEdit();
+			this.EventRefPanel = new Caltevan.Windows.Forms.Panel();
+			this.EventRefSidePanel = new Caltevan.Windows.Forms.Panel();
+			this.EventRefSplitter = new System.Windows.Forms.Splitter();
+			this.EventRefGrid = new DevExpress.XtraGrid.GridControl();
+			this.EventRefGridView = new DevExpress.XtraGrid.Views.Grid.GridView();
+			this.EventRefRankColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.EventRefAuthorColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.EventRefYearColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.EventRefHeader = new Caltevan.Windows.Forms.HeaderPanel();
+			this.EventRefAddButton = new DevExpress.XtraEditors.SimpleButton();
+			this.EventRefRemoveButton = new DevExpress.XtraEditors.SimpleButton();
+			this.EventRefCaption = new System.Windows.Forms.Label();
+			this.ActionEventRefAdd = new Caltevan.Windows.Forms.Action(this.Components);
+			this.ActionEventRefRemove = new Caltevan.Windows.Forms.Action(this.Components);
+			this.EventRefListBindingSource = new System.Windows.Forms.BindingSource(this.Components);
+			this.EventRefListLookupItem = new Caltevan.XtraEditors.RepositoryItemLookDynEdit();
+			this.EventRefContextMenu = new System.Windows.Forms.ContextMenuStrip(this.Components);
+			this.EventRefMenuCopy = new System.Windows.Forms.ToolStripMenuItem();
+			this.EventRefMenuPaste = new System.Windows.Forms.ToolStripMenuItem();
+			this.EventRefNameCondition = new QueryBuilder.Common.QbCondition();
+			this.EventRefCodeCondition = new QueryBuilder.Common.QbCondition();
+			this.EventRefRankCondition = new QueryBuilder.Common.QbCondition();
+			this.EventRefYearCondition = new QueryBuilder.Common.QbCondition();
+			this.EventRefNoteCondition = new QueryBuilder.Common.QbCondition();
+			this.EventRefApplyButton = new DevExpress.XtraEditors.SimpleButton();
+			this.ActionEventRefApply = new Caltevan.Windows.Forms.Action(this.Components);
+			this.EventRefButtonItem = new Caltevan.XtraEditors.RepositoryItemButtonInputEdit();
+			this.EventRefLocationRow = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
+			this.EventRefDateRow = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
+			this.EventRefDateCondition = new QueryBuilder.Common.QbCondition();
+			this.EventRefTypeComboItem = new Caltevan.XtraEditors.RepositoryItemComboBoxEx();
+			this.EventRefTypeCondition = new QueryBuilder.Common.QbCondition();
+			this.EditorRowSettings01 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings02 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings03 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings04 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings05 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings06 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings07 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings08 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings09 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings10 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings11 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings12 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings13 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings14 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings15 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings16 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings17 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings18 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings19 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings20 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings21 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings22 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings23 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings24 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings25 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings26 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings27 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings28 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings29 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings30 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings31 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings32 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings33 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings34 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings35 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings36 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings37 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings38 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings39 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings40 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings41 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings42 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings43 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings44 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings45 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings46 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings47 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings48 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings49 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings50 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings51 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings52 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings53 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings54 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings55 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings56 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings57 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EditorRowSettings58 = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRowProperties();
+			this.EventRefLowerPanel = new Caltevan.Windows.Forms.Panel();
+			this.EventRefLowerSplitter = new System.Windows.Forms.Splitter();
+			this.EventRefLowerCondition = new QueryBuilder.Common.QbCondition();
+			this.EventRefLowerComboItem = new Caltevan.XtraEditors.RepositoryItemComboBoxEx();
+			this.EventRefLowerSortCondition = new QueryBuilder.Common.QbCondition();
+			this.EventRefCheckedComboItem = new DevExpress.XtraEditors.Repository.RepositoryItemCheckedComboBoxEdit();
+			this.EventRefLowerImages = new DevExpress.Utils.ImageCollection(this.Components);
+			this.ActionEventRefLowerOne = new Caltevan.Windows.Forms.Action(this.Components);
+			this.ActionEventRefLowerTwo = new Caltevan.Windows.Forms.Action(this.Components);
+			this.EventRefLowerNameCondition = new QueryBuilder.Common.QbCondition();
+			this.EventRefLowerCodeCondition = new QueryBuilder.Common.QbCondition();
+			this.EventRefLowerRankCondition = new QueryBuilder.Common.QbCondition();
+			this.EventRefLowerYearCondition = new QueryBuilder.Common.QbCondition();
+			this.EventRefLowerNameColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.EventRefLowerCodeColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.EventRefLowerRankColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.EventRefLowerYearColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.EventRefLowerNoteColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.EventRefLowerStatusColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.ActionEventRefLowerThree = new Caltevan.Windows.Forms.Action(this.Components);
+			this.ToolSeparatorFifteen = new System.Windows.Forms.ToolStripSeparator();
+			this.MenuEventRefLower = new System.Windows.Forms.ToolStripMenuItem();
+			this.LowerFilterCondition = new QueryBuilder.Common.QbCondition();
+			this.LowerSortCondition = new QueryBuilder.Common.QbCondition();
+			this.LowerRangeCondition = new QueryBuilder.Common.QbCondition();
+			this.LowerOperatorCondition = new QueryBuilder.Common.QbCondition();
+			this.LowerGroupCondition = new QueryBuilder.Common.QbCondition();
+			this.LowerExtraCondition = new QueryBuilder.Common.QbCondition();
+			this.LowerOrderCondition = new QueryBuilder.Common.QbCondition();
+			this.LowerStatusCondition = new QueryBuilder.Common.QbCondition();
+			this.LowerSourceBindingSource = new System.Windows.Forms.BindingSource(this.Components);
+			this.LowerLookupItem = new Caltevan.XtraEditors.RepositoryItemLookDynEdit();
+			this.LowerRow = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
+			this.LowerSourceLookupItem = new Caltevan.XtraEditors.RepositoryItemLookDynEdit();
+			this.LowerTargetBindingSource = new System.Windows.Forms.BindingSource(this.Components);
+			this.LowerTargetColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.LowerTargetCondition = new QueryBuilder.Common.QbCondition();
+			this.LowerTargetSortCondition = new QueryBuilder.Common.QbCondition();
+			this.LowerTargetRangeCondition = new QueryBuilder.Common.QbCondition();
+			this.LowerTargetGroupCondition = new QueryBuilder.Common.QbCondition();
+			this.LowerTargetStatusCondition = new QueryBuilder.Common.QbCondition();
+			this.LowerTargetButtonItem = new Caltevan.XtraEditors.RepositoryItemButtonInputEdit();
+			this.LowerTargetPanel = new Caltevan.Windows.Forms.Panel();
+			this.LowerTargetGrid = new DevExpress.XtraGrid.GridControl();
+			this.LowerTargetGridView = new DevExpress.XtraGrid.Views.Grid.GridView();
+			this.LowerTargetNameColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.LowerTargetCodeColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.LowerTargetRankColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.LowerTargetYearColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.LowerTargetNoteColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.LowerTargetStatusColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.LowerTargetOwnerColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.LowerTargetDateColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.LowerTargetHeader = new Caltevan.Windows.Forms.HeaderPanel();
+			this.LowerTargetAddButton = new DevExpress.XtraEditors.SimpleButton();
+			this.LowerTargetRemoveButton = new DevExpress.XtraEditors.SimpleButton();
+			this.LowerTargetCaption = new System.Windows.Forms.Label();
+			this.LowerTargetListBinding = new System.Windows.Forms.BindingSource(this.Components);
+			this.LowerImportDialog = new System.Windows.Forms.OpenFileDialog();
+			this.LowerTargetSplitter = new System.Windows.Forms.Splitter();
+			this.LowerTargetLangItem = new Caltevan.XtraEditors.RepositoryItemLangEdit();
+			this.ActionLowerTargetOne = new Caltevan.Windows.Forms.Action(this.Components);
+			this.ActionLowerTargetTwo = new Caltevan.Windows.Forms.Action(this.Components);
+			this.LowerTargetExtraColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+			this.LowerTargetMemoItem = new DevExpress.XtraEditors.Repository.RepositoryItemMemoExEdit();
+			this.LowerTargetEditorRow = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
+			this.ActionLowerTargetThree = new Caltevan.Windows.Forms.Action(this.Components);
+			this.ActionLowerTargetFour = new Caltevan.Windows.Forms.Action(this.Components);
+			this.LowerTargetSaveButton = new DevExpress.XtraEditors.SimpleButton();
+			this.LowerTargetCancelButton = new DevExpress.XtraEditors.SimpleButton();
+			this.LowerTargetFinalCondition = new QueryBuilder.Common.QbCondition();
+			this.LowerTargetInputButton = new Caltevan.XtraEditors.RepositoryItemButtonInputEdit();
+			this.LowerTargetLastCondition = new QueryBuilder.Common.QbCondition();
+			this.LowerTargetTailCondition = new QueryBuilder.Common.QbCondition();
+			this.LowerTargetEndCondition = new QueryBuilder.Common.QbCondition();
+			this.RegisterComboItem = new Caltevan.XtraEditors.RepositoryItemComboBoxEx();
+			this.ReplaceComboItem = new Caltevan.XtraEditors.RepositoryItemComboBoxEx();
+			this.ExtraInfoRow = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
+			this.SuspendLayout();
+
+			this.ToolStripDock.Name = "ToolStripDock";
+			this.MainMenu.Name = "MainMenu";
+			this.TopHeaderPanel.Name = "TopHeaderPanel";
+			this.lblSubHeading.Name = "lblSubHeading";
+			this.lblHeading.Name = "lblHeading";
+			this.HintLabel.Name = "HintLabel";
+			this.StatusBar.Name = "StatusBar";
+			this.StatusLabelOne.Name = "StatusLabelOne";
+			this.StatusLabelTwo.Name = "StatusLabelTwo";
+			this.StatusLabelThree.Name = "StatusLabelThree";
+			this.StatusLabelFour.Name = "StatusLabelFour";
+			this.MainToolStrip.Name = "MainToolStrip";
+			this.ContentPanel.Name = "ContentPanel";
+			this.CloseButton.Name = "CloseButton";
+			this.MainTabs.Name = "MainTabs";
+			this.GeneralTab.Name = "GeneralTab";
+			this.DetailsTab.Name = "DetailsTab";
+			this.SynonymsTab.Name = "SynonymsTab";
+			this.ImagesTab.Name = "ImagesTab";
+			this.MapTab.Name = "MapTab";
+			this.GeneralHeader.Name = "GeneralHeader";
+			this.GeneralCaption.Name = "GeneralCaption";
+			this.SynonymGrid.Name = "SynonymGrid";
+			this.SynonymGridView.Name = "SynonymGridView";
+			this.SynonymAddButton.Name = "SynonymAddButton";
+			this.SynonymRemoveButton.Name = "SynonymRemoveButton";
+			this.ImageGrid.Name = "ImageGrid";
+			this.ImageGridView.Name = "ImageGridView";
+			this.ImagesHeader.Name = "ImagesHeader";
+			this.ImagesCaption.Name = "ImagesCaption";
+			this.DetailsGrid.Name = "DetailsGrid";
+			this.DetailsHeader.Name = "DetailsHeader";
+			this.DetailsCaption.Name = "DetailsCaption";
+			this.MapHeader.Name = "MapHeader";
+			this.MapZoomInButton.Name = "MapZoomInButton";
+			this.MapZoomOutButton.Name = "MapZoomOutButton";
+			this.MapCaption.Name = "MapCaption";
+			this.MapPanel.Name = "MapPanel";
+			this.SearchHeader.Name = "SearchHeader";
+			this.SearchCaption.Name = "SearchCaption";
+			this.ResultsHeader.Name = "ResultsHeader";
+			this.ResultsExportButton.Name = "ResultsExportButton";
+			this.ResultsPrintButton.Name = "ResultsPrintButton";
+			this.ResultsCaption.Name = "ResultsCaption";
+			this.ResultsGrid.Name = "ResultsGrid";
+			this.ResultsGridView.Name = "ResultsGridView";
+			this.TaxaTree.Name = "TaxaTree";
+			this.ResultNameColumn.Name = "ResultNameColumn";
+			this.ResultRankColumn.Name = "ResultRankColumn";
+			this.DetailNameRow.Name = "DetailNameRow";
+			this.DetailRankRow.Name = "DetailRankRow";
+			this.DetailAuthorRow.Name = "DetailAuthorRow";
+			this.DetailNotesRow.Name = "DetailNotesRow";
+			this.ResultAuthorColumn.Name = "ResultAuthorColumn";
+			this.ResultStatusColumn.Name = "ResultStatusColumn";
+			this.ResultDateColumn.Name = "ResultDateColumn";
+			this.TreeNameColumn.Name = "TreeNameColumn";
+			this.BindingCaption.Name = "BindingCaption";
+			this.CodeCaption.Name = "CodeCaption";
+			this.FilterEdit.Name = "FilterEdit";
+			this.LookupEditorItem.Name = "LookupEditorItem";
+			this.GridLookupItem.Name = "GridLookupItem";
+			this.SecondLookupItem.Name = "SecondLookupItem";
+			this.LookupGridView.Name = "LookupGridView";
+			this.LookupNameColumn.Name = "LookupNameColumn";
+			this.LookupCodeColumn.Name = "LookupCodeColumn";
+			this.LookupRankColumn.Name = "LookupRankColumn";
+			this.LookupNoteColumn.Name = "LookupNoteColumn";
+			this.ParentLookupItem.Name = "ParentLookupItem";
+			this.AttributeGrid.Name = "AttributeGrid";
+			this.AttributeNameRow.Name = "AttributeNameRow";
+			this.AttributeValueRow.Name = "AttributeValueRow";
+			this.AttributeTypeRow.Name = "AttributeTypeRow";
+			this.AttributeSourceRow.Name = "AttributeSourceRow";
+			this.AttributeDateRow.Name = "AttributeDateRow";
+			this.AttributeStatusRow.Name = "AttributeStatusRow";
+			this.AttributeCodeRow.Name = "AttributeCodeRow";
+			this.AttributeExtraRow.Name = "AttributeExtraRow";
+			this.AttributeRemarksRow.Name = "AttributeRemarksRow";
+			this.FloatingPanel.Name = "FloatingPanel";
+			this.AttributeListGrid.Name = "AttributeListGrid";
+			this.AttributeListView.Name = "AttributeListView";
+			this.AdvancedSearch.Name = "AdvancedSearch";
+			this.SearchPanel.Name = "SearchPanel";
+			this.PhotoEditor.Name = "PhotoEditor";
+			this.PhotoHeader.Name = "PhotoHeader";
+			this.PhotoBrowseButton.Name = "PhotoBrowseButton";
+			this.PhotoClearButton.Name = "PhotoClearButton";
+			this.PhotoCaption.Name = "PhotoCaption";
+			this.PhotoPanel.Name = "PhotoPanel";
+			this.CardGrid.Name = "CardGrid";
+			this.CardGridView.Name = "CardGridView";
+			this.CardNameColumn.Name = "CardNameColumn";
+			this.CardRankColumn.Name = "CardRankColumn";
+			this.CardAuthorColumn.Name = "CardAuthorColumn";
+			this.CardYearColumn.Name = "CardYearColumn";
+			this.CardNoteColumn.Name = "CardNoteColumn";
+			this.CardPanel.Name = "CardPanel";
+			this.SummaryGrid.Name = "SummaryGrid";
+			this.SummaryCountRow.Name = "SummaryCountRow";
+			this.SummaryTotalRow.Name = "SummaryTotalRow";
+			this.SummaryLastRow.Name = "SummaryLastRow";
+			this.SummaryFirstRow.Name = "SummaryFirstRow";
+			this.SummaryAverageRow.Name = "SummaryAverageRow";
+			this.SummaryNoteRow.Name = "SummaryNoteRow";
+			this.SummaryHeader.Name = "SummaryHeader";
+			this.SummaryRefreshButton.Name = "SummaryRefreshButton";
+			this.SummaryCloseButton.Name = "SummaryCloseButton";
+			this.SummaryCaption.Name = "SummaryCaption";
+			this.BrowseButton.Name = "BrowseButton";
+			this.ToolNewButton.Name = "ToolNewButton";
+			this.ToolSeparatorOne.Name = "ToolSeparatorOne";
+			this.ToolOpenButton.Name = "ToolOpenButton";
+			this.ToolSeparatorTwo.Name = "ToolSeparatorTwo";
+			this.ToolSaveButton.Name = "ToolSaveButton";
+			this.ToolPrintButton.Name = "ToolPrintButton";
+			this.ToolExportButton.Name = "ToolExportButton";
+			this.ToolSeparatorThree.Name = "ToolSeparatorThree";
+			this.ToolUndoButton.Name = "ToolUndoButton";
+			this.ToolRedoButton.Name = "ToolRedoButton";
+			this.ToolHelpButton.Name = "ToolHelpButton";
+			this.ToolSeparatorFour.Name = "ToolSeparatorFour";
+			this.ToolCloseButton.Name = "ToolCloseButton";
+			this.menuData.Name = "menuData";
+			this.MenuDataImport.Name = "MenuDataImport";
+			this.MenuDataExport.Name = "MenuDataExport";
+			this.MenuDataSync.Name = "MenuDataSync";
+			this.DataSeparatorOne.Name = "DataSeparatorOne";
+			this.MenuDataRebuild.Name = "MenuDataRebuild";
+			this.DataSeparatorTwo.Name = "DataSeparatorTwo";
+			this.MenuDataOptions.Name = "MenuDataOptions";
+			this.MenuDataPurge.Name = "MenuDataPurge";
+			this.MenuDataBackup.Name = "MenuDataBackup";
+			this.DataSeparatorThree.Name = "DataSeparatorThree";
+			this.MenuFileNew.Name = "MenuFileNew";
+			this.MenuFileOpen.Name = "MenuFileOpen";
+			this.MenuFileSave.Name = "MenuFileSave";
+			this.FileSeparator.Name = "FileSeparator";
+			this.MenuFileClose.Name = "MenuFileClose";
+			this.menuFile.Name = "menuFile";
+			this.MenuFileProperties.Name = "MenuFileProperties";
+			this.menuHelp.Name = "menuHelp";
+			this.MenuHelpAbout.Name = "MenuHelpAbout";
+			this.MenuHelpContents.Name = "MenuHelpContents";
+			this.ListCodeColumn.Name = "ListCodeColumn";
+			this.ListNameColumn.Name = "ListNameColumn";
+			this.ListRankColumn.Name = "ListRankColumn";
+			this.ListAuthorColumn.Name = "ListAuthorColumn";
+			this.ListNoteColumn.Name = "ListNoteColumn";
+			this.NoteInputEdit.Name = "NoteInputEdit";
+			this.PhotoRepositoryItem.Name = "PhotoRepositoryItem";
+			this.MemoRepositoryItem.Name = "MemoRepositoryItem";
+			this.InputRepositoryItem.Name = "InputRepositoryItem";
+			this.RemarksRepositoryItem.Name = "RemarksRepositoryItem";
+			this.MultiValueRow.Name = "MultiValueRow";
+			this.ValueLookupItem.Name = "ValueLookupItem";
+			this.ValueColumn.Name = "ValueColumn";
+			this.ValueSourceColumn.Name = "ValueSourceColumn";
+			this.MultiRemarksRow.Name = "MultiRemarksRow";
+			this.RemarksMemoEdit.Name = "RemarksMemoEdit";
+			this.RemarksPanel.Name = "RemarksPanel";
+			this.NameInputItem.Name = "NameInputItem";
+			this.MultiNameRow.Name = "MultiNameRow";
+			this.MultiRankRow.Name = "MultiRankRow";
+			this.ActiveCheckItem.Name = "ActiveCheckItem";
+			this.MultiActiveRow.Name = "MultiActiveRow";
+			this.RankLookupItem.Name = "RankLookupItem";
+			this.StatusLookupItem.Name = "StatusLookupItem";
+			this.LanguageComboItem.Name = "LanguageComboItem";
+			this.SecondLanguageComboItem.Name = "SecondLanguageComboItem";
+			this.LanguageColumn.Name = "LanguageColumn";
+			this.MultiLanguageRow.Name = "MultiLanguageRow";
+			this.MultiStatusRow.Name = "MultiStatusRow";
+			this.MultiDateRow.Name = "MultiDateRow";
+			this.MultiOwnerRow.Name = "MultiOwnerRow";
+			this.TreeRankColumn.Name = "TreeRankColumn";
+			this.TranslateButton.Name = "TranslateButton";
+			this.IconComboItem.Name = "IconComboItem";
+			this.SwitchViewButton.Name = "SwitchViewButton";
+			this.LocateLookupItem.Name = "LocateLookupItem";
+			this.HistoryLookupItem.Name = "HistoryLookupItem";
+			this.LeftPanel.Name = "LeftPanel";
+			this.RightPanel.Name = "RightPanel";
+			this.LeftSplitter.Name = "LeftSplitter";
+			this.TopPanel.Name = "TopPanel";
+			this.TopSplitter.Name = "TopSplitter";
+			this.BottomPanel.Name = "BottomPanel";
+			this.CenterPanel.Name = "CenterPanel";
+			this.DetailPanel.Name = "DetailPanel";
+			this.DetailSplitter.Name = "DetailSplitter";
+			this.FooterPanel.Name = "FooterPanel";
+			this.FooterSplitter.Name = "FooterSplitter";
+			this.HeaderContainer.Name = "HeaderContainer";
+			this.ToolSeparatorFive.Name = "ToolSeparatorFive";
+			this.ToolMoveLeftButton.Name = "ToolMoveLeftButton";
+			this.ToolSeparatorSix.Name = "ToolSeparatorSix";
+			this.ToolMoveRightButton.Name = "ToolMoveRightButton";
+			this.ExtrasTab.Name = "ExtrasTab";
+			this.ExtrasPanel.Name = "ExtrasPanel";
+			this.ExtrasSidePanel.Name = "ExtrasSidePanel";
+			this.ExtrasGrid.Name = "ExtrasGrid";
+			this.ExtrasGridView.Name = "ExtrasGridView";
+			this.ExtrasHeader.Name = "ExtrasHeader";
+			this.ExtrasCaption.Name = "ExtrasCaption";
+			this.RefNameColumn.Name = "RefNameColumn";
+			this.RefCountColumn.Name = "RefCountColumn";
+			this.RefTypeColumn.Name = "RefTypeColumn";
+			this.RefNoteColumn.Name = "RefNoteColumn";
+			this.RefButtonItem.Name = "RefButtonItem";
+			this.RefDateColumn.Name = "RefDateColumn";
+			this.RefOwnerColumn.Name = "RefOwnerColumn";
+			this.RefStatusColumn.Name = "RefStatusColumn";
+			this.RefBrowseItem.Name = "RefBrowseItem";
+			this.ExtraMemoItem.Name = "ExtraMemoItem";
+			this.ToolSeparatorSeven.Name = "ToolSeparatorSeven";
+			this.ToolFilterLabel.Name = "ToolFilterLabel";
+			this.ToolFilterCombo.Name = "ToolFilterCombo";
+			this.MenuFilterItem.Name = "MenuFilterItem";
+			this.FilterLookupItem.Name = "FilterLookupItem";
+			this.FilterInputItem.Name = "FilterInputItem";
+			this.FilterNoteInputItem.Name = "FilterNoteInputItem";
+			this.FilterCheckItem.Name = "FilterCheckItem";
+			this.FilterMemoItem.Name = "FilterMemoItem";
+			this.FilterColorItem.Name = "FilterColorItem";
+			this.FilterTextItem.Name = "FilterTextItem";
+			this.FilterGridLookupItem.Name = "FilterGridLookupItem";
+			this.FilterGridView.Name = "FilterGridView";
+			this.FilterNameColumn.Name = "FilterNameColumn";
+			this.FilterCodeColumn.Name = "FilterCodeColumn";
+			this.FilterRankColumn.Name = "FilterRankColumn";
+			this.FilterStatusColumn.Name = "FilterStatusColumn";
+			this.FilterValueItem.Name = "FilterValueItem";
+			this.FilterSourceLookupItem.Name = "FilterSourceLookupItem";
+			this.FilterRow.Name = "FilterRow";
+			this.FilterPanel.Name = "FilterPanel";
+			this.FilterSidePanel.Name = "FilterSidePanel";
+			this.FilterGrid.Name = "FilterGrid";
+			this.FilterHeader.Name = "FilterHeader";
+			this.FilterCaption.Name = "FilterCaption";
+			this.FilterSplitter.Name = "FilterSplitter";
+			this.FilterContentPanel.Name = "FilterContentPanel";
+			this.FilterLowerSplitter.Name = "FilterLowerSplitter";
+			this.FilterLowerPanel.Name = "FilterLowerPanel";
+			this.HistoryGrid.Name = "HistoryGrid";
+			this.HistoryGridView.Name = "HistoryGridView";
+			this.HistoryHeader.Name = "HistoryHeader";
+			this.HistoryCaption.Name = "HistoryCaption";
+			this.HistoryRow.Name = "HistoryRow";
+			this.HistoryDateRow.Name = "HistoryDateRow";
+			this.HistoryNameColumn.Name = "HistoryNameColumn";
+			this.HistoryCodeColumn.Name = "HistoryCodeColumn";
+			this.HistoryRankColumn.Name = "HistoryRankColumn";
+			this.HistoryAuthorColumn.Name = "HistoryAuthorColumn";
+			this.HistoryYearColumn.Name = "HistoryYearColumn";
+			this.HistoryStatusColumn.Name = "HistoryStatusColumn";
+			this.HistoryNoteColumn.Name = "HistoryNoteColumn";
+			this.MultiHistoryNameRow.Name = "MultiHistoryNameRow";
+			this.MultiHistoryCodeRow.Name = "MultiHistoryCodeRow";
+			this.MultiHistoryRankRow.Name = "MultiHistoryRankRow";
+			this.MultiHistoryAuthorRow.Name = "MultiHistoryAuthorRow";
+			this.MultiHistoryNoteRow.Name = "MultiHistoryNoteRow";
+			this.HistoryPanel.Name = "HistoryPanel";
+			this.HistoryEditorItem.Name = "HistoryEditorItem";
+			this.HistoryTargetLookupItem.Name = "HistoryTargetLookupItem";
+			this.StatusComboItem.Name = "StatusComboItem";
+			this.KindComboItem.Name = "KindComboItem";
+			this.KindInputItem.Name = "KindInputItem";
+			this.ImageComboItem.Name = "ImageComboItem";
+			this.ImageComboEdit.Name = "ImageComboEdit";
+			this.TypeComboItem.Name = "TypeComboItem";
+			this.TypeRow.Name = "TypeRow";
+			this.TypeColumn.Name = "TypeColumn";
+			this.TypeHeader.Name = "TypeHeader";
+			this.TypeToggleButton.Name = "TypeToggleButton";
+			this.TypeResetButton.Name = "TypeResetButton";
+			this.ConfirmButton.Name = "ConfirmButton";
+			this.CancelButton.Name = "CancelButton";
+			this.ApplyButton.Name = "ApplyButton";
+			this.GeneralCategory.Name = "GeneralCategory";
+			this.ToolSeparatorEight.Name = "ToolSeparatorEight";
+			this.MenuViewItem.Name = "MenuViewItem";
+			this.ViewRow.Name = "ViewRow";
+			this.ViewComboItem.Name = "ViewComboItem";
+			this.SortComboItem.Name = "SortComboItem";
+			this.ToolViewDropDown.Name = "ToolViewDropDown";
+			this.ToolSeparatorNine.Name = "ToolSeparatorNine";
+			this.ToolSeparatorTen.Name = "ToolSeparatorTen";
+			this.MenuViewSort.Name = "MenuViewSort";
+			this.ViewPanel.Name = "ViewPanel";
+			this.ViewSplitter.Name = "ViewSplitter";
+			this.ViewGrid.Name = "ViewGrid";
+			this.ViewGridView.Name = "ViewGridView";
+			this.ViewHeader.Name = "ViewHeader";
+			this.ViewApplyButton.Name = "ViewApplyButton";
+			this.ViewCancelButton.Name = "ViewCancelButton";
+			this.ViewCaption.Name = "ViewCaption";
+			this.ViewNameColumn.Name = "ViewNameColumn";
+			this.ViewCodeColumn.Name = "ViewCodeColumn";
+			this.ViewRankColumn.Name = "ViewRankColumn";
+			this.ViewNoteColumn.Name = "ViewNoteColumn";
+			this.ViewLookupItem.Name = "ViewLookupItem";
+			this.ViewLowerSplitter.Name = "ViewLowerSplitter";
+			this.ViewLowerPanel.Name = "ViewLowerPanel";
+			this.LowerGrid.Name = "LowerGrid";
+			this.LowerGridView.Name = "LowerGridView";
+			this.LowerHeader.Name = "LowerHeader";
+			this.LowerAddButton.Name = "LowerAddButton";
+			this.LowerRemoveButton.Name = "LowerRemoveButton";
+			this.LowerCaption.Name = "LowerCaption";
+			this.LowerNameColumn.Name = "LowerNameColumn";
+			this.LowerCodeColumn.Name = "LowerCodeColumn";
+			this.LowerRankColumn.Name = "LowerRankColumn";
+			this.LowerAuthorColumn.Name = "LowerAuthorColumn";
+			this.LowerNoteColumn.Name = "LowerNoteColumn";
+			this.LowerSaveButton.Name = "LowerSaveButton";
+			this.LowerButtonItem.Name = "LowerButtonItem";
+			this.LowerMemoItem.Name = "LowerMemoItem";
+			this.LowerImageComboItem.Name = "LowerImageComboItem";
+			this.LowerMultiRow.Name = "LowerMultiRow";
+			this.LowerExtraColumn.Name = "LowerExtraColumn";
+			this.PhotoPreview.Name = "PhotoPreview";
+			this.PhotoColumn.Name = "PhotoColumn";
+			this.PhotoLookupItem.Name = "PhotoLookupItem";
+			this.PhotoTypeLookupItem.Name = "PhotoTypeLookupItem";
+			this.PhotoNameColumn.Name = "PhotoNameColumn";
+			this.PhotoCodeColumn.Name = "PhotoCodeColumn";
+			this.PhotoRankColumn.Name = "PhotoRankColumn";
+			this.PhotoSourceLookupItem.Name = "PhotoSourceLookupItem";
+			this.PhotoComboEdit.Name = "PhotoComboEdit";
+			this.PhotoAddButton.Name = "PhotoAddButton";
+			this.PhotoDeleteButton.Name = "PhotoDeleteButton";
+			this.MenuPhotoItem.Name = "MenuPhotoItem";
+			this.PhotoContextMenu.Name = "PhotoContextMenu";
+			this.PhotoMenuOpen.Name = "PhotoMenuOpen";
+			this.PhotoMenuSave.Name = "PhotoMenuSave";
+			this.PhotoMenuCopy.Name = "PhotoMenuCopy";
+			this.PhotoMenuPaste.Name = "PhotoMenuPaste";
+			this.NameContextMenu.Name = "NameContextMenu";
+			this.NameMenuCopy.Name = "NameMenuCopy";
+			this.NameMenuPaste.Name = "NameMenuPaste";
+			this.CodeContextMenu.Name = "CodeContextMenu";
+			this.CodeMenuCopy.Name = "CodeMenuCopy";
+			this.CodeMenuPaste.Name = "CodeMenuPaste";
+			this.RankContextMenu.Name = "RankContextMenu";
+			this.RankMenuCopy.Name = "RankMenuCopy";
+			this.RankMenuPaste.Name = "RankMenuPaste";
+			this.NoteContextMenu.Name = "NoteContextMenu";
+			this.NoteMenuCopy.Name = "NoteMenuCopy";
+			this.GridContextMenu.Name = "GridContextMenu";
+			this.GridMenuCopy.Name = "GridMenuCopy";
+			this.GridMenuPaste.Name = "GridMenuPaste";
+			this.GridMenuDelete.Name = "GridMenuDelete";
+			this.GridMenuRefresh.Name = "GridMenuRefresh";
+			this.GridMenuExport.Name = "GridMenuExport";
+			this.GridMenuProperties.Name = "GridMenuProperties";
+			this.TreeContextMenu.Name = "TreeContextMenu";
+			this.TreeMenuExpand.Name = "TreeMenuExpand";
+			this.TreeMenuCollapse.Name = "TreeMenuCollapse";
+			this.ListContextMenu.Name = "ListContextMenu";
+			this.ListMenuOpen.Name = "ListMenuOpen";
+			this.ListMenuClose.Name = "ListMenuClose";
+			this.ListMenuRefresh.Name = "ListMenuRefresh";
+			this.ListLookupItem.Name = "ListLookupItem";
+			this.ListMultiRow.Name = "ListMultiRow";
+			this.EventRow.Name = "EventRow";
+			this.EventDateRow.Name = "EventDateRow";
+			this.EventLocationRow.Name = "EventLocationRow";
+			this.EventLookupItem.Name = "EventLookupItem";
+			// Button 1 opens the collection object of the image (OpenObjectForm).
+			if (this.EventLookupItem.Buttons.Count < 2)
+				this.EventLookupItem.Buttons.Add(new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Ellipsis));
+			this.EventComboItem.Name = "EventComboItem";
+			this.EventColumn.Name = "EventColumn";
+			this.EventImageItem.Name = "EventImageItem";
+			this.EventCategoryRow.Name = "EventCategoryRow";
+			this.EventDetailCategoryRow.Name = "EventDetailCategoryRow";
+			this.EventNoteCategoryRow.Name = "EventNoteCategoryRow";
+			this.EventNoteRow.Name = "EventNoteRow";
+			this.EventNoteLookupItem.Name = "EventNoteLookupItem";
+			this.EventMultiRow.Name = "EventMultiRow";
+			this.ToolSeparatorEleven.Name = "ToolSeparatorEleven";
+			this.MenuEventItem.Name = "MenuEventItem";
+			this.EventRemoveButton.Name = "EventRemoveButton";
+			this.EventPanel.Name = "EventPanel";
+			this.EventGrid.Name = "EventGrid";
+			this.EventGridView.Name = "EventGridView";
+			this.EventNameColumn.Name = "EventNameColumn";
+			this.EventCodeColumn.Name = "EventCodeColumn";
+			this.EventRankColumn.Name = "EventRankColumn";
+			this.EventSidePanel.Name = "EventSidePanel";
+			this.EventCaption.Name = "EventCaption";
+			this.EventNoteCaption.Name = "EventNoteCaption";
+			this.EventDetailCaption.Name = "EventDetailCaption";
+			this.EventBrowseButton.Name = "EventBrowseButton";
+			this.EventMenuOpen.Name = "EventMenuOpen";
+			this.EventMenuSave.Name = "EventMenuSave";
+			this.ToolEventButton.Name = "ToolEventButton";
+			this.ToolSeparatorTwelve.Name = "ToolSeparatorTwelve";
+			this.EventToolStrip.Name = "EventToolStrip";
+			this.ToolEventNewButton.Name = "ToolEventNewButton";
+			this.ToolSeparatorThirteen.Name = "ToolSeparatorThirteen";
+			this.ToolEventSaveButton.Name = "ToolEventSaveButton";
+			this.MenuEventDelete.Name = "MenuEventDelete";
+			this.ToolSeparatorFourteen.Name = "ToolSeparatorFourteen";
+			this.EventOrderColumn.Name = "EventOrderColumn";
+			this.EventInputItem.Name = "EventInputItem";
+			this.EventLowerPanel.Name = "EventLowerPanel";
+			this.EventLowerSidePanel.Name = "EventLowerSidePanel";
+			this.EventBottomPanel.Name = "EventBottomPanel";
+			this.EventBottomSplitter.Name = "EventBottomSplitter";
+			this.EventLanguageComboItem.Name = "EventLanguageComboItem";
+			this.EventLanguageRow.Name = "EventLanguageRow";
+			this.EventLanguageLookupItem.Name = "EventLanguageLookupItem";
+			this.EventTypeLookupItem.Name = "EventTypeLookupItem";
+			this.EventDescriptionRow.Name = "EventDescriptionRow";
+			this.EventLocationMultiRow.Name = "EventLocationMultiRow";
+			this.EventSpanColumn.Name = "EventSpanColumn";
+			this.EventSpanInputItem.Name = "EventSpanInputItem";
+			this.EventSpanNameColumn.Name = "EventSpanNameColumn";
+			this.EventStartRow.Name = "EventStartRow";
+			this.EventEndRow.Name = "EventEndRow";
+			this.EventFilterButton.Name = "EventFilterButton";
+			this.EventCodeImageItem.Name = "EventCodeImageItem";
+			this.EventRefRow.Name = "EventRefRow";
+			this.EventRefInputItem.Name = "EventRefInputItem";
+			this.EventRefMultiRow.Name = "EventRefMultiRow";
+			this.EventRefLookupItem.Name = "EventRefLookupItem";
+			this.EventRefSourceLookupItem.Name = "EventRefSourceLookupItem";
+			this.EventRefDetailRow.Name = "EventRefDetailRow";
+			this.EventRefComboItem.Name = "EventRefComboItem";
+			this.EventRefExtraRow.Name = "EventRefExtraRow";
+			this.EventRefCategoryRow.Name = "EventRefCategoryRow";
+			this.EventRefStatusRow.Name = "EventRefStatusRow";
+			this.EventRefStatusLookupItem.Name = "EventRefStatusLookupItem";
+			this.EventRefImageItem.Name = "EventRefImageItem";
+			this.EventRefMemoItem.Name = "EventRefMemoItem";
+			this.EventRefNoteItem.Name = "EventRefNoteItem";
+			this.EventRefColumn.Name = "EventRefColumn";
+			this.EventRefLanguageItem.Name = "EventRefLanguageItem";
+			this.EventRefTypeLookupItem.Name = "EventRefTypeLookupItem";
+			this.EventRefSourceItem.Name = "EventRefSourceItem";
+			this.EventRefNoteRow.Name = "EventRefNoteRow";
+			this.EventRefNameColumn.Name = "EventRefNameColumn";
+			this.EventRefCodeColumn.Name = "EventRefCodeColumn";
+			this.EventRefImageEdit.Name = "EventRefImageEdit";
+			this.EventRefPanel.Name = "EventRefPanel";
+			this.EventRefSidePanel.Name = "EventRefSidePanel";
+			this.EventRefSplitter.Name = "EventRefSplitter";
+			this.EventRefGrid.Name = "EventRefGrid";
+			this.EventRefGridView.Name = "EventRefGridView";
+			this.EventRefRankColumn.Name = "EventRefRankColumn";
+			this.EventRefAuthorColumn.Name = "EventRefAuthorColumn";
+			this.EventRefYearColumn.Name = "EventRefYearColumn";
+			this.EventRefHeader.Name = "EventRefHeader";
+			this.EventRefAddButton.Name = "EventRefAddButton";
+			this.EventRefRemoveButton.Name = "EventRefRemoveButton";
+			this.EventRefCaption.Name = "EventRefCaption";
+			this.EventRefListLookupItem.Name = "EventRefListLookupItem";
+			this.EventRefContextMenu.Name = "EventRefContextMenu";
+			this.EventRefMenuCopy.Name = "EventRefMenuCopy";
+			this.EventRefMenuPaste.Name = "EventRefMenuPaste";
+			this.EventRefApplyButton.Name = "EventRefApplyButton";
+			this.EventRefButtonItem.Name = "EventRefButtonItem";
+			this.EventRefLocationRow.Name = "EventRefLocationRow";
+			this.EventRefDateRow.Name = "EventRefDateRow";
+			this.EventRefTypeComboItem.Name = "EventRefTypeComboItem";
+			this.EventRefLowerPanel.Name = "EventRefLowerPanel";
+			this.EventRefLowerSplitter.Name = "EventRefLowerSplitter";
+			this.EventRefLowerComboItem.Name = "EventRefLowerComboItem";
+			this.EventRefCheckedComboItem.Name = "EventRefCheckedComboItem";
+			this.EventRefLowerNameColumn.Name = "EventRefLowerNameColumn";
+			this.EventRefLowerCodeColumn.Name = "EventRefLowerCodeColumn";
+			this.EventRefLowerRankColumn.Name = "EventRefLowerRankColumn";
+			this.EventRefLowerYearColumn.Name = "EventRefLowerYearColumn";
+			this.EventRefLowerNoteColumn.Name = "EventRefLowerNoteColumn";
+			this.EventRefLowerStatusColumn.Name = "EventRefLowerStatusColumn";
+			this.ToolSeparatorFifteen.Name = "ToolSeparatorFifteen";
+			this.MenuEventRefLower.Name = "MenuEventRefLower";
+			this.LowerLookupItem.Name = "LowerLookupItem";
+			this.LowerRow.Name = "LowerRow";
+			this.LowerSourceLookupItem.Name = "LowerSourceLookupItem";
+			this.LowerTargetColumn.Name = "LowerTargetColumn";
+			this.LowerTargetButtonItem.Name = "LowerTargetButtonItem";
+			this.LowerTargetPanel.Name = "LowerTargetPanel";
+			this.LowerTargetGrid.Name = "LowerTargetGrid";
+			this.LowerTargetGridView.Name = "LowerTargetGridView";
+			this.LowerTargetNameColumn.Name = "LowerTargetNameColumn";
+			this.LowerTargetCodeColumn.Name = "LowerTargetCodeColumn";
+			this.LowerTargetRankColumn.Name = "LowerTargetRankColumn";
+			this.LowerTargetYearColumn.Name = "LowerTargetYearColumn";
+			this.LowerTargetNoteColumn.Name = "LowerTargetNoteColumn";
+			this.LowerTargetStatusColumn.Name = "LowerTargetStatusColumn";
+			this.LowerTargetOwnerColumn.Name = "LowerTargetOwnerColumn";
+			this.LowerTargetDateColumn.Name = "LowerTargetDateColumn";
+			this.LowerTargetHeader.Name = "LowerTargetHeader";
+			this.LowerTargetAddButton.Name = "LowerTargetAddButton";
+			this.LowerTargetRemoveButton.Name = "LowerTargetRemoveButton";
+			this.LowerTargetCaption.Name = "LowerTargetCaption";
+			this.LowerTargetSplitter.Name = "LowerTargetSplitter";
+			this.LowerTargetLangItem.Name = "LowerTargetLangItem";
+			this.LowerTargetExtraColumn.Name = "LowerTargetExtraColumn";
+			this.LowerTargetMemoItem.Name = "LowerTargetMemoItem";
+			this.LowerTargetEditorRow.Name = "LowerTargetEditorRow";
+			this.LowerTargetSaveButton.Name = "LowerTargetSaveButton";
+			this.LowerTargetCancelButton.Name = "LowerTargetCancelButton";
+			this.LowerTargetInputButton.Name = "LowerTargetInputButton";
+			this.RegisterComboItem.Name = "RegisterComboItem";
+			this.ReplaceComboItem.Name = "ReplaceComboItem";
+			this.ExtraInfoRow.Name = "ExtraInfoRow";
+
+			SetupData();
+			this.RepositoryStore.Items.AddRange(new RepositoryItem[] { this.LookupEditorItem, this.GridLookupItem, this.SecondLookupItem, this.ParentLookupItem, this.PhotoRepositoryItem, this.MemoRepositoryItem, this.InputRepositoryItem, this.RemarksRepositoryItem, this.ValueLookupItem, this.NameInputItem, this.ActiveCheckItem, this.RankLookupItem, this.StatusLookupItem, this.LanguageComboItem, this.SecondLanguageComboItem, this.IconComboItem, this.LocateLookupItem, this.HistoryLookupItem, this.RefButtonItem, this.RefBrowseItem, this.ExtraMemoItem, this.FilterLookupItem, this.FilterInputItem, this.FilterNoteInputItem, this.FilterCheckItem, this.FilterMemoItem, this.FilterColorItem, this.FilterTextItem, this.FilterGridLookupItem, this.FilterValueItem, this.FilterSourceLookupItem, this.HistoryEditorItem, this.HistoryTargetLookupItem, this.StatusComboItem, this.KindComboItem, this.KindInputItem, this.ImageComboItem, this.TypeComboItem, this.ViewComboItem, this.SortComboItem, this.ViewLookupItem, this.LowerButtonItem, this.LowerMemoItem, this.LowerImageComboItem, this.PhotoLookupItem, this.PhotoTypeLookupItem, this.PhotoSourceLookupItem, this.ListLookupItem, this.EventLookupItem, this.EventComboItem, this.EventImageItem, this.EventNoteLookupItem, this.EventInputItem, this.EventLanguageComboItem, this.EventLanguageLookupItem, this.EventTypeLookupItem, this.EventSpanInputItem, this.EventCodeImageItem, this.EventRefInputItem, this.EventRefLookupItem, this.EventRefSourceLookupItem, this.EventRefComboItem, this.EventRefStatusLookupItem, this.EventRefImageItem, this.EventRefMemoItem, this.EventRefNoteItem, this.EventRefLanguageItem, this.EventRefTypeLookupItem, this.EventRefSourceItem, this.EventRefListLookupItem, this.EventRefButtonItem, this.EventRefTypeComboItem, this.EventRefLowerComboItem, this.EventRefCheckedComboItem, this.LowerLookupItem, this.LowerSourceLookupItem, this.LowerTargetButtonItem, this.LowerTargetLangItem, this.LowerTargetMemoItem, this.LowerTargetInputButton, this.RegisterComboItem, this.ReplaceComboItem });
+			SetupGrids();
+			SetupRows();
+			SetupMenusAndTools();
+			SetupLayout();
+			SetupActions();
+			SetupConditions(new QbCondition[] { this.NameCondition, this.RankCondition, this.AuthorCondition, this.YearCondition, this.NoteCondition, this.StatusCondition, this.DateCondition, this.OwnerCondition, this.CodeCondition, this.ExtraNameCondition, this.ExtraRankCondition, this.ExtraAuthorCondition, this.ExtraYearCondition, this.ExtraNoteCondition, this.ExtraStatusCondition, this.FilterCondition, this.FilterOperatorCondition, this.FilterRangeCondition, this.TypeCondition, this.ViewCondition, this.PhotoCondition, this.PhotoFilterCondition, this.PhotoSortCondition, this.PhotoRangeCondition, this.ListCondition, this.ListSortCondition, this.EventCondition, this.EventRangeCondition, this.EventSortCondition, this.EventFilterCondition, this.EventExtraCondition, this.EventOrderCondition, this.EventLanguageCondition, this.EventSpanCondition, this.EventStartCondition, this.EventEndCondition, this.EventYearCondition, this.EventNoteCondition, this.EventStatusCondition, this.EventOwnerCondition, this.EventRankCondition, this.EventCodeCondition, this.EventLinkCondition, this.EventRefCondition, this.EventRefFilterCondition, this.EventRefSortCondition, this.EventRefExtraCondition, this.EventRefNameCondition, this.EventRefCodeCondition, this.EventRefRankCondition, this.EventRefYearCondition, this.EventRefNoteCondition, this.EventRefDateCondition, this.EventRefTypeCondition, this.EventRefLowerCondition, this.EventRefLowerSortCondition, this.EventRefLowerNameCondition, this.EventRefLowerCodeCondition, this.EventRefLowerRankCondition, this.EventRefLowerYearCondition, this.LowerFilterCondition, this.LowerSortCondition, this.LowerRangeCondition, this.LowerOperatorCondition, this.LowerGroupCondition, this.LowerExtraCondition, this.LowerOrderCondition, this.LowerStatusCondition, this.LowerTargetCondition, this.LowerTargetSortCondition, this.LowerTargetRangeCondition, this.LowerTargetGroupCondition, this.LowerTargetStatusCondition, this.LowerTargetFinalCondition, this.LowerTargetLastCondition, this.LowerTargetTailCondition, this.LowerTargetEndCondition });
+			this.ResumeLayout(false);
+			this.PerformLayout();
+		}
+	}
 }

@@ -1,5 +1,5 @@
 // Designer half of TaxaForm, second part: the data bindings, rows, columns, layout, toolbars,
-// actions and search conditions of the controls that TaxaForm.Designer2.cs creates.
+// actions and search conditions of the controls that TaxaForm.Designer.cs creates.
 using System;
 using System.Collections.Generic;
 using System.Data;
