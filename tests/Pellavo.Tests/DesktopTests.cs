@@ -43,7 +43,7 @@ namespace Pellavo.Tests
                 + "CollectionForm StoreConfigForm",
             // README, "What cannot work": column, filter and property names from hidden strings.
             "hidden column, filter or binding name", "ReportForm MapReportForm LabelForm ItemManageForm CatalogItemForm",
-            // Not mended yet: the database holds no assembly signature (SYSSTATUS), so
+            // The database holds no assembly signature (SYSSTATUS), so
             // DbSysConfig.IsValidAssembly refuses, DbConfig.ConnActiveList is null and OnLoad throws.
             "no assembly signature", "ConfigForm",
             // README, "What cannot work": ImportForm's designer half is lost; it keeps its window frame.
