@@ -612,7 +612,7 @@ internal sealed class ReportExporter2
 
                     findForm.Value = collectionId;
 
-                    // Marked read-only and value-updated so that the collection value is used as
+                    // Marked read-only (VisibleProtected) so that the collection value is used as
                     // given when the SQL is built.
                     findForm.Status = (ConditionStatus.VisibleProtected |
 

@@ -58,7 +58,7 @@ namespace WinApp.Forms
 						extraSelectText = "SELECT DISTINCT " + sourceTable + "." + "COLL_OBJECT_ID {0}";
 					}
 					// The collection condition is switched to Excluded only while the WHERE
-					// text is built and set back to SetValue right after. Moving BuildSQLWhere
+					// text is built and set back to VisibleEnabled right after. Moving BuildSQLWhere
 					// outside this pair builds the query with the wrong condition mode.
 					collectionCondition.Status = QueryBuilder.Common.ConditionStatus.Excluded;
 

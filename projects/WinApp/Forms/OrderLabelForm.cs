@@ -102,7 +102,7 @@ namespace WinApp.Forms
                 #region OrderID
                 if (condition.FieldName.Equals("OrderID"))
                 {
-                    // This condition is hidden and uses Equal, so the user never edits it. Its
+                    // This condition is hidden and protected, so the user never edits it. Its
                     // value comes only from the form's key.
                     condition.Status = ConditionStatus.Protected | ConditionStatus.Hidden;
 
