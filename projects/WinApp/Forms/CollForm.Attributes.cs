@@ -153,7 +153,7 @@ namespace WinApp.Forms
 		}
 		/// <summary>
 		/// Applies the map's coordinate format to both coordinate editors. With no map row the
-		/// format is cleared. wi always mirrors lj.
+		/// format is cleared. longitudeEdit always mirrors latitudeEdit.
 		/// </summary>
 		private void ApplyCoordInputFormat()
 		{
@@ -161,13 +161,13 @@ namespace WinApp.Forms
 			CollMapTableRow mapRow = CollMapTableRules.GetCollMapData(codeData, collId);
 			if (mapRow == null)
 			{
-				lj.InputFormat = string.Empty;
+				latitudeEdit.InputFormat = string.Empty;
 			}
 			else
 			{
-				lj.InputFormat = GeoCoord.InputFormat((CoordFormatType)Convert.ToInt32(mapRow.ValCoordFormat));
+				latitudeEdit.InputFormat = GeoCoord.InputFormat((CoordFormatType)Convert.ToInt32(mapRow.ValCoordFormat));
 			}
-			wi.InputFormat = lj.InputFormat;
+			longitudeEdit.InputFormat = latitudeEdit.InputFormat;
 		}
 		/// <summary>
 		/// Updates visibility, item number formats and the measure-unit caption to match the
@@ -185,16 +185,16 @@ namespace WinApp.Forms
 			// The accession-number-consistency setting switches between two alternative rows, so
 			// exactly one of them is shown.
 			multiEditRow.Visible = !useAccNoCons;
-			aet.Visible = useAccNoCons;
-			aqb.Status = useAccNoCons ? ConditionStatus.Visible : ConditionStatus.Hidden;
+			accNoConsRow.Visible = useAccNoCons;
+			accNoConsCondition.Status = useAccNoCons ? ConditionStatus.Visible : ConditionStatus.Hidden;
 			bool useAlphaItemNo = CollectionTableRules.UseAlphaItemNo(collRow);
-			Utility.SetItemNoFormat(aes, useAlphaItemNo);
-			Utility.SetItemNoFormat(xh, useAlphaItemNo);
-			Utility.SetItemNoFormat(jm, useAlphaItemNo);
-			QbConditionHelper.SetItemNoEditor(xg);
+			Utility.SetItemNoFormat(itemNoEdit, useAlphaItemNo);
+			Utility.SetItemNoFormat(itemNoEdit2, useAlphaItemNo);
+			Utility.SetItemNoFormat(itemNoEdit3, useAlphaItemNo);
+			QbConditionHelper.SetItemNoEditor(itemConsNoCondition);
 			// The item number editor is replaced before this, so its old value is cleared in case
 			// it no longer fits the new format.
-			xg.ClearValue();
+			itemConsNoCondition.ClearValue();
 			advancedSearch.QbPanel.RefreshList();
 			string caption = permitCategory.Properties.Caption;
 			// Any unit suffix added by an earlier call is cut off first. Without this, repeated
@@ -260,7 +260,7 @@ namespace WinApp.Forms
 		}
 		/// <summary>
 		/// Picks the cell editor for an object attribute value from its column type. Unknown types
-		/// fall back to the short text editor uv.
+		/// fall back to the short text editor attrShortTextEdit.
 		/// </summary>
 		private void AssignObjectAttrEditor(object sender, CustomRowCellEditEventArgs e)
 		{
@@ -280,31 +280,31 @@ namespace WinApp.Forms
 				switch (dataColumnType)
 				{
 					case DataColumnType.YesNo:
-						e.RepositoryItem = us;
+						e.RepositoryItem = attrYesNoEdit;
 						return;
 					case DataColumnType.Decimal:
-						e.RepositoryItem = uq;
+						e.RepositoryItem = attrDecimalEdit;
 						// The shared editor's format is set on every assignment, because the same
-						// uq instance serves all DECIMAL attributes with differing formats.
-						uq.InputFormat = Caltevan.Data.Rules.Field.ToString(columnRow.ValColumnFormat);
+						// attrDecimalEdit instance serves all DECIMAL attributes with differing formats.
+						attrDecimalEdit.InputFormat = Caltevan.Data.Rules.Field.ToString(columnRow.ValColumnFormat);
 						return;
 					case DataColumnType.Integer:
-						e.RepositoryItem = ur;
-						ur.InputFormat = Caltevan.Data.Rules.Field.ToString(columnRow.ValColumnFormat);
+						e.RepositoryItem = attrIntegerEdit;
+						attrIntegerEdit.InputFormat = Caltevan.Data.Rules.Field.ToString(columnRow.ValColumnFormat);
 						return;
 					case DataColumnType.Colour:
-						e.RepositoryItem = vd;
+						e.RepositoryItem = attrColourEdit;
 						return;
 					case DataColumnType.Date:
-						e.RepositoryItem = uu;
+						e.RepositoryItem = attrDateEdit;
 						return;
 					case DataColumnType.Text:
-						// Strings of up to 50 characters use the single-line editor uv. Longer
-						// ones use ut.
-						e.RepositoryItem = ((Convert.ToInt32(columnRow.ValColumnFormat) <= 50) ? uv : ut);
+						// Strings of up to 50 characters use the single-line editor attrShortTextEdit. Longer
+						// ones use attrLongTextEdit.
+						e.RepositoryItem = ((Convert.ToInt32(columnRow.ValColumnFormat) <= 50) ? attrShortTextEdit : attrLongTextEdit);
 						return;
 					case DataColumnType.Code:
-						e.RepositoryItem = azi;
+						e.RepositoryItem = objectAttrCodeEdit;
 						return;
 					case DataColumnType.CodeMulti:
 						// Multi-select code lists get one cached editor per code list type,
@@ -312,10 +312,10 @@ namespace WinApp.Forms
 						e.RepositoryItem = GetObjectAttrCodeListEditor(Caltevan.Data.Rules.Field.ToString(columnRow.ValCodeListTypeID), checkedComboBoxes);
 						return;
 					case DataColumnType.List:
-						e.RepositoryItem = ade;
+						e.RepositoryItem = objectAttrListEdit;
 						return;
 				}
-				e.RepositoryItem = uv;
+				e.RepositoryItem = attrShortTextEdit;
 			}
 		}
 		/// <summary>
@@ -373,7 +373,7 @@ namespace WinApp.Forms
 		}
 		/// <summary>
 		/// Returns the cached checked-combo editor for a code list type. On first use it creates
-		/// one that copies the settings of aos. Keys are never removed, so each type is built only
+		/// one that copies the settings of objectAttrCodeMultiEdit. Keys are never removed, so each type is built only
 		/// once per dictionary.
 		/// </summary>
 		private RepositoryItemCheckedComboBoxEdit GetObjectAttrCodeListEditor(string codeListTypeId, Dictionary<string, RepositoryItemCheckedComboBoxEdit> editors)
@@ -381,7 +381,7 @@ namespace WinApp.Forms
 			if (!editors.ContainsKey(codeListTypeId))
 			{
 				RepositoryItemCheckedComboBoxEdit editor = new RepositoryItemCheckedComboBoxEdit();
-				editor.Assign(aos, false);
+				editor.Assign(objectAttrCodeMultiEdit, false);
 				int collId = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
 				editor.DataSource = Utility.CodeListAttrBindingSource(codeListTypeId, bindingSources, codeData, collId);
 				editors.Add(codeListTypeId, editor);
@@ -434,7 +434,7 @@ namespace WinApp.Forms
 			}
 		}
 		/// <summary>
-		/// Item attribute counterpart of AssignObjectAttrEditor. It uses azg, aze and
+		/// Item attribute counterpart of AssignObjectAttrEditor. It uses itemAttrCodeEdit, itemAttrListEdit and
 		/// checkedComboBoxCache in place of the object editors.
 		/// </summary>
 		private void AssignItemAttrEditor(object sender, CustomRowCellEditEventArgs e)
@@ -455,36 +455,36 @@ namespace WinApp.Forms
 				switch (dataColumnType)
 				{
 					case DataColumnType.YesNo:
-						e.RepositoryItem = us;
+						e.RepositoryItem = attrYesNoEdit;
 						return;
 					case DataColumnType.Decimal:
-						e.RepositoryItem = uq;
-						uq.InputFormat = Caltevan.Data.Rules.Field.ToString(columnRow.ValColumnFormat);
+						e.RepositoryItem = attrDecimalEdit;
+						attrDecimalEdit.InputFormat = Caltevan.Data.Rules.Field.ToString(columnRow.ValColumnFormat);
 						return;
 					case DataColumnType.Integer:
-						e.RepositoryItem = ur;
-						ur.InputFormat = Caltevan.Data.Rules.Field.ToString(columnRow.ValColumnFormat);
+						e.RepositoryItem = attrIntegerEdit;
+						attrIntegerEdit.InputFormat = Caltevan.Data.Rules.Field.ToString(columnRow.ValColumnFormat);
 						return;
 					case DataColumnType.Colour:
-						e.RepositoryItem = vd;
+						e.RepositoryItem = attrColourEdit;
 						return;
 					case DataColumnType.Date:
-						e.RepositoryItem = uu;
+						e.RepositoryItem = attrDateEdit;
 						return;
 					case DataColumnType.Text:
-						e.RepositoryItem = ((Convert.ToInt32(columnRow.ValColumnFormat) <= 50) ? uv : ut);
+						e.RepositoryItem = ((Convert.ToInt32(columnRow.ValColumnFormat) <= 50) ? attrShortTextEdit : attrLongTextEdit);
 						return;
 					case DataColumnType.Code:
-						e.RepositoryItem = azg;
+						e.RepositoryItem = itemAttrCodeEdit;
 						return;
 					case DataColumnType.CodeMulti:
 						e.RepositoryItem = GetItemAttrCodeListEditor(Caltevan.Data.Rules.Field.ToString(columnRow.ValCodeListTypeID), checkedComboBoxCache);
 						return;
 					case DataColumnType.List:
-						e.RepositoryItem = aze;
+						e.RepositoryItem = itemAttrListEdit;
 						return;
 				}
-				e.RepositoryItem = uv;
+				e.RepositoryItem = attrShortTextEdit;
 			}
 		}
 		/// <summary>
@@ -535,14 +535,14 @@ namespace WinApp.Forms
 			return itemGrid.GetDataRow(itemGrid.FocusedRowHandle);
 		}
 		/// <summary>
-		/// Item attribute counterpart of GetObjectAttrCodeListEditor. Its template is azf.
+		/// Item attribute counterpart of GetObjectAttrCodeListEditor. Its template is itemAttrCodeMultiEdit.
 		/// </summary>
 		private RepositoryItemCheckedComboBoxEdit GetItemAttrCodeListEditor(string codeListTypeId, Dictionary<string, RepositoryItemCheckedComboBoxEdit> editors)
 		{
 			if (!editors.ContainsKey(codeListTypeId))
 			{
 				RepositoryItemCheckedComboBoxEdit editor = new RepositoryItemCheckedComboBoxEdit();
-				editor.Assign(azf, false);
+				editor.Assign(itemAttrCodeMultiEdit, false);
 				int collId = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
 				editor.DataSource = Utility.CodeListAttrBindingSource(codeListTypeId, bindingSources, codeData, collId);
 				editors.Add(codeListTypeId, editor);
@@ -624,7 +624,7 @@ namespace WinApp.Forms
 			}
 		}
 		/// <summary>
-		/// Greys non-focused data rows whose wz value is 1 or 4. Group rows, which have negative
+		/// Greys non-focused data rows whose statusTypeColumn value is 1 or 4. Group rows, which have negative
 		/// handles, are skipped.
 		/// </summary>
 		private void ShadeRowByCellValue(object sender, RowStyleEventArgs e)
@@ -637,7 +637,7 @@ namespace WinApp.Forms
 			{
 				return;
 			}
-			object cellValue = collectionGrid.GetRowCellValue(e.RowHandle, wz);
+			object cellValue = collectionGrid.GetRowCellValue(e.RowHandle, statusTypeColumn);
 			if (cellValue != null)
 			{
 				if (cellValue.Equals(1) || cellValue.Equals(4))

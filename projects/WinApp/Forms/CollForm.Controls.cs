@@ -125,7 +125,7 @@ namespace WinApp.Forms
         private DevExpress.XtraGrid.Columns.GridColumn layoutAccUnderGroupList;
         private DevExpress.XtraGrid.Columns.GridColumn layoutAccSortGroupList;
         private DevExpress.XtraGrid.Columns.GridColumn placeSortColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn wz;
+        private DevExpress.XtraGrid.Columns.GridColumn statusTypeColumn;
         private DevExpress.XtraTab.XtraTabControl tabControl;
         private DevExpress.XtraTab.XtraTabPage objectTab;
         private DevExpress.XtraTab.XtraTabPage docsPage;
@@ -157,7 +157,7 @@ namespace WinApp.Forms
         private DevExpress.XtraVerticalGrid.Rows.CategoryRow linkCategory;
         private DevExpress.XtraVerticalGrid.Rows.CategoryRow referenceCategory;
         private DevExpress.XtraVerticalGrid.Rows.MultiEditorRow multiEditRow;
-        private DevExpress.XtraVerticalGrid.Rows.EditorRow aet;
+        private DevExpress.XtraVerticalGrid.Rows.EditorRow accNoConsRow;
         private DevExpress.XtraVerticalGrid.Rows.EditorRow detailRow;
         private DevExpress.XtraVerticalGrid.Rows.EditorRow linkRow;
         private DevExpress.XtraVerticalGrid.Rows.EditorRow rowCollabList;
@@ -236,8 +236,8 @@ namespace WinApp.Forms
         private QueryBuilder.Common.QbCondition taxRankCondition;
         private QueryBuilder.Common.QbCondition itemNoCondition;
         private QueryBuilder.Common.QbCondition collIdCondition;
-        private QueryBuilder.Common.QbCondition xg;
-        private QueryBuilder.Common.QbCondition aqb;
+        private QueryBuilder.Common.QbCondition itemConsNoCondition;
+        private QueryBuilder.Common.QbCondition accNoConsCondition;
         private QueryBuilder.Common.QbCondition diversitasExCheckBox;
         private QueryBuilder.Common.QbCondition accTypeSpecCheckBox;
         private QueryBuilder.Common.QbCondition placeCodeBtn;
@@ -331,24 +331,24 @@ namespace WinApp.Forms
         private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit textEditor;
         private DevExpress.XtraEditors.Repository.RepositoryItemPopupContainerEdit valueListPopupEdit;
         private DetPublPopup valueListControl;
-        private Caltevan.XtraEditors.RepositoryItemInputEdit uq;
-        private Caltevan.XtraEditors.RepositoryItemInputEdit ur;
-        private Caltevan.XtraEditors.RepositoryItemInputEdit vd;
-        private Caltevan.XtraEditors.RepositoryItemInputEdit uu;
-        private Caltevan.XtraEditors.RepositoryItemInputEdit lj;
-        private Caltevan.XtraEditors.RepositoryItemInputEdit wi;
-        private Caltevan.XtraEditors.RepositoryItemInputEdit aes;
-        private Caltevan.XtraEditors.RepositoryItemInputEdit xh;
-        private Caltevan.XtraEditors.RepositoryItemInputEdit jm;
-        private DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit us;
-        private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit uv;
-        private DevExpress.XtraEditors.Repository.RepositoryItemMemoExEdit ut;
-        private DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit azi;
-        private DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit azg;
-        private DevExpress.XtraEditors.Repository.RepositoryItemComboBox ade;
-        private DevExpress.XtraEditors.Repository.RepositoryItemComboBox aze;
-        private DevExpress.XtraEditors.Repository.RepositoryItemCheckedComboBoxEdit aos;
-        private DevExpress.XtraEditors.Repository.RepositoryItemCheckedComboBoxEdit azf;
+        private Caltevan.XtraEditors.RepositoryItemInputEdit attrDecimalEdit;
+        private Caltevan.XtraEditors.RepositoryItemInputEdit attrIntegerEdit;
+        private Caltevan.XtraEditors.RepositoryItemInputEdit attrColourEdit;
+        private Caltevan.XtraEditors.RepositoryItemInputEdit attrDateEdit;
+        private Caltevan.XtraEditors.RepositoryItemInputEdit latitudeEdit;
+        private Caltevan.XtraEditors.RepositoryItemInputEdit longitudeEdit;
+        private Caltevan.XtraEditors.RepositoryItemInputEdit itemNoEdit;
+        private Caltevan.XtraEditors.RepositoryItemInputEdit itemNoEdit2;
+        private Caltevan.XtraEditors.RepositoryItemInputEdit itemNoEdit3;
+        private DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit attrYesNoEdit;
+        private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit attrShortTextEdit;
+        private DevExpress.XtraEditors.Repository.RepositoryItemMemoExEdit attrLongTextEdit;
+        private DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit objectAttrCodeEdit;
+        private DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit itemAttrCodeEdit;
+        private DevExpress.XtraEditors.Repository.RepositoryItemComboBox objectAttrListEdit;
+        private DevExpress.XtraEditors.Repository.RepositoryItemComboBox itemAttrListEdit;
+        private DevExpress.XtraEditors.Repository.RepositoryItemCheckedComboBoxEdit objectAttrCodeMultiEdit;
+        private DevExpress.XtraEditors.Repository.RepositoryItemCheckedComboBoxEdit itemAttrCodeMultiEdit;
         private Caltevan.XtraEditors.RepositoryItemImageComboBoxEx restrictRepositoryItem;
         private Caltevan.XtraEditors.RepositoryItemImageComboBoxEx restrictRepositoryItem2;
         private Caltevan.XtraEditors.RepositoryItemImageComboBoxEx repositoryItemStatus_Lim;
@@ -603,7 +603,7 @@ namespace WinApp.Forms
             this.layoutAccUnderGroupList = new DevExpress.XtraGrid.Columns.GridColumn();
             this.layoutAccSortGroupList = new DevExpress.XtraGrid.Columns.GridColumn();
             this.placeSortColumn = new DevExpress.XtraGrid.Columns.GridColumn();
-            this.wz = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.statusTypeColumn = new DevExpress.XtraGrid.Columns.GridColumn();
             this.tabControl = new DevExpress.XtraTab.XtraTabControl();
             this.objectTab = new DevExpress.XtraTab.XtraTabPage();
             this.docsPage = new DevExpress.XtraTab.XtraTabPage();
@@ -635,7 +635,7 @@ namespace WinApp.Forms
             this.linkCategory = new DevExpress.XtraVerticalGrid.Rows.CategoryRow();
             this.referenceCategory = new DevExpress.XtraVerticalGrid.Rows.CategoryRow();
             this.multiEditRow = new DevExpress.XtraVerticalGrid.Rows.MultiEditorRow();
-            this.aet = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
+            this.accNoConsRow = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
             this.detailRow = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
             this.linkRow = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
             this.rowCollabList = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
@@ -703,8 +703,8 @@ namespace WinApp.Forms
             this.taxRankCondition = new QueryBuilder.Common.QbCondition();
             this.itemNoCondition = new QueryBuilder.Common.QbCondition();
             this.collIdCondition = new QueryBuilder.Common.QbCondition();
-            this.xg = new QueryBuilder.Common.QbCondition();
-            this.aqb = new QueryBuilder.Common.QbCondition();
+            this.itemConsNoCondition = new QueryBuilder.Common.QbCondition();
+            this.accNoConsCondition = new QueryBuilder.Common.QbCondition();
             this.diversitasExCheckBox = new QueryBuilder.Common.QbCondition();
             this.accTypeSpecCheckBox = new QueryBuilder.Common.QbCondition();
             this.placeCodeBtn = new QueryBuilder.Common.QbCondition();
@@ -798,24 +798,24 @@ namespace WinApp.Forms
             this.textEditor = new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit();
             this.valueListPopupEdit = new DevExpress.XtraEditors.Repository.RepositoryItemPopupContainerEdit();
             this.valueListControl = new DetPublPopup();
-            this.uq = new Caltevan.XtraEditors.RepositoryItemInputEdit();
-            this.ur = new Caltevan.XtraEditors.RepositoryItemInputEdit();
-            this.vd = new Caltevan.XtraEditors.RepositoryItemInputEdit();
-            this.uu = new Caltevan.XtraEditors.RepositoryItemInputEdit();
-            this.lj = new Caltevan.XtraEditors.RepositoryItemInputEdit();
-            this.wi = new Caltevan.XtraEditors.RepositoryItemInputEdit();
-            this.aes = new Caltevan.XtraEditors.RepositoryItemInputEdit();
-            this.xh = new Caltevan.XtraEditors.RepositoryItemInputEdit();
-            this.jm = new Caltevan.XtraEditors.RepositoryItemInputEdit();
-            this.us = new DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit();
-            this.uv = new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit();
-            this.ut = new DevExpress.XtraEditors.Repository.RepositoryItemMemoExEdit();
-            this.azi = new DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit();
-            this.azg = new DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit();
-            this.ade = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
-            this.aze = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
-            this.aos = new DevExpress.XtraEditors.Repository.RepositoryItemCheckedComboBoxEdit();
-            this.azf = new DevExpress.XtraEditors.Repository.RepositoryItemCheckedComboBoxEdit();
+            this.attrDecimalEdit = new Caltevan.XtraEditors.RepositoryItemInputEdit();
+            this.attrIntegerEdit = new Caltevan.XtraEditors.RepositoryItemInputEdit();
+            this.attrColourEdit = new Caltevan.XtraEditors.RepositoryItemInputEdit();
+            this.attrDateEdit = new Caltevan.XtraEditors.RepositoryItemInputEdit();
+            this.latitudeEdit = new Caltevan.XtraEditors.RepositoryItemInputEdit();
+            this.longitudeEdit = new Caltevan.XtraEditors.RepositoryItemInputEdit();
+            this.itemNoEdit = new Caltevan.XtraEditors.RepositoryItemInputEdit();
+            this.itemNoEdit2 = new Caltevan.XtraEditors.RepositoryItemInputEdit();
+            this.itemNoEdit3 = new Caltevan.XtraEditors.RepositoryItemInputEdit();
+            this.attrYesNoEdit = new DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit();
+            this.attrShortTextEdit = new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit();
+            this.attrLongTextEdit = new DevExpress.XtraEditors.Repository.RepositoryItemMemoExEdit();
+            this.objectAttrCodeEdit = new DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit();
+            this.itemAttrCodeEdit = new DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit();
+            this.objectAttrListEdit = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
+            this.itemAttrListEdit = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
+            this.objectAttrCodeMultiEdit = new DevExpress.XtraEditors.Repository.RepositoryItemCheckedComboBoxEdit();
+            this.itemAttrCodeMultiEdit = new DevExpress.XtraEditors.Repository.RepositoryItemCheckedComboBoxEdit();
             this.restrictRepositoryItem = new Caltevan.XtraEditors.RepositoryItemImageComboBoxEx();
             this.restrictRepositoryItem2 = new Caltevan.XtraEditors.RepositoryItemImageComboBoxEx();
             this.repositoryItemStatus_Lim = new Caltevan.XtraEditors.RepositoryItemImageComboBoxEx();
@@ -1204,8 +1204,8 @@ namespace WinApp.Forms
             Pellavo.Data.Common.CollObject01View seekView = this.seekData.CollObject01View;
             FormLayout.InitCondition(this.collIdCondition, seekTable, seekView.ColCollID, QueryBuilder.Common.ConditionStatus.Hidden);
             FormLayout.InitCondition(this.itemNoCondition, seekTable, seekView.ColItemNo, QueryBuilder.Common.ConditionStatus.VisibleEnabled);
-            FormLayout.InitCondition(this.xg, seekTable, seekView.ColItemConsNo, QueryBuilder.Common.ConditionStatus.VisibleEnabled);
-            FormLayout.InitCondition(this.aqb, seekTable, seekView.ColAccNoCons, QueryBuilder.Common.ConditionStatus.VisibleEnabled);
+            FormLayout.InitCondition(this.itemConsNoCondition, seekTable, seekView.ColItemConsNo, QueryBuilder.Common.ConditionStatus.VisibleEnabled);
+            FormLayout.InitCondition(this.accNoConsCondition, seekTable, seekView.ColAccNoCons, QueryBuilder.Common.ConditionStatus.VisibleEnabled);
             FormLayout.InitCondition(this.collectionCondition, seekTable, seekView.ColIsCurrent, QueryBuilder.Common.ConditionStatus.VisibleEnabled);
             FormLayout.InitCondition(this.countryCondition, seekTable, seekView.ColCountryCode, QueryBuilder.Common.ConditionStatus.VisibleEnabled);
             FormLayout.InitCondition(this.eventCondition, seekTable, seekView.ColEventID, QueryBuilder.Common.ConditionStatus.VisibleEnabled);
@@ -1220,15 +1220,15 @@ namespace WinApp.Forms
             // 
             // repository items
             // 
-            this.uq.InputData = Caltevan.XtraEditors.InputData.Real;
-            this.ur.InputData = Caltevan.XtraEditors.InputData.Int;
-            this.vd.InputData = Caltevan.XtraEditors.InputData.Number;
-            this.uu.InputData = Caltevan.XtraEditors.InputData.DatePartial;
-            this.lj.InputData = Caltevan.XtraEditors.InputData.Latitude;
-            this.wi.InputData = Caltevan.XtraEditors.InputData.Longitude;
-            this.aes.InputData = Caltevan.XtraEditors.InputData.Int;
-            this.xh.InputData = Caltevan.XtraEditors.InputData.Int;
-            this.jm.InputData = Caltevan.XtraEditors.InputData.Int;
+            this.attrDecimalEdit.InputData = Caltevan.XtraEditors.InputData.Real;
+            this.attrIntegerEdit.InputData = Caltevan.XtraEditors.InputData.Int;
+            this.attrColourEdit.InputData = Caltevan.XtraEditors.InputData.Number;
+            this.attrDateEdit.InputData = Caltevan.XtraEditors.InputData.DatePartial;
+            this.latitudeEdit.InputData = Caltevan.XtraEditors.InputData.Latitude;
+            this.longitudeEdit.InputData = Caltevan.XtraEditors.InputData.Longitude;
+            this.itemNoEdit.InputData = Caltevan.XtraEditors.InputData.Int;
+            this.itemNoEdit2.InputData = Caltevan.XtraEditors.InputData.Int;
+            this.itemNoEdit3.InputData = Caltevan.XtraEditors.InputData.Int;
             this.valueListPopupEdit.PopupControl = this.valueListControl;
             this.imageRepositoryItem.Name = "imageRepositoryItem";
             foreach (DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit buttonItem in new DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit[] {
@@ -1261,9 +1261,9 @@ namespace WinApp.Forms
                 this.itemAttrComboEdit, this.coordinateButtonEdit, this.itemLabelEdit, this.itemLabelEdit2, this.ipenButtonEdit,
                 this.parentageButtonEdit, this.eventButtonEdit, this.publicationButtonEdit, this.documentButtonEdit, this.webLinkButtonEdit,
                 this.docPathEdit, this.buttonEditor, this.repositoryItemButtonEdit, this.repositoryItemHyperLinkDoc,
-                this.linkedAccNoRepositoryItem, this.imageRepositoryItem, this.textEditor, this.valueListPopupEdit, this.uq, this.ur,
-                this.vd, this.uu, this.lj, this.wi, this.aes, this.xh, this.jm, this.us, this.uv, this.ut, this.azi, this.azg, this.ade,
-                this.aze, this.aos, this.azf, this.restrictRepositoryItem, this.restrictRepositoryItem2, this.repositoryItemStatus_Lim,
+                this.linkedAccNoRepositoryItem, this.imageRepositoryItem, this.textEditor, this.valueListPopupEdit, this.attrDecimalEdit, this.attrIntegerEdit,
+                this.attrColourEdit, this.attrDateEdit, this.latitudeEdit, this.longitudeEdit, this.itemNoEdit, this.itemNoEdit2, this.itemNoEdit3, this.attrYesNoEdit, this.attrShortTextEdit, this.attrLongTextEdit, this.objectAttrCodeEdit, this.itemAttrCodeEdit, this.objectAttrListEdit,
+                this.itemAttrListEdit, this.objectAttrCodeMultiEdit, this.itemAttrCodeMultiEdit, this.restrictRepositoryItem, this.restrictRepositoryItem2, this.repositoryItemStatus_Lim,
                 this.repositoryItemStatus_Event, this.repositoryItemStatus_Down, this.lookUpLoanType, this.lookupColRole,
                 this.lookupCollabRole, this.repositoryParentRel, this.repositoryItemStatus_Item, this.repositoryItemStatus_Events,
                 this.repositoryItemCondition, this.repositoryItemEventKind, this.repositoryItemEventStatus,
@@ -1299,9 +1299,9 @@ namespace WinApp.Forms
             this.layoutAccUnderGroupList.FieldName = seekView.ColGroupNameInfra.ColumnName;
             this.layoutAccSortGroupList.FieldName = seekView.ColGroupTree.ColumnName;
             this.placeSortColumn.FieldName = seekView.ColPlaceCode.ColumnName;
-            this.wz.FieldName = seekView.ColStatusType.ColumnName;
+            this.statusTypeColumn.FieldName = seekView.ColStatusType.ColumnName;
             this.collectionGrid.Columns.AddRange(new GridColumn[] {
-                this.layoutAccCommonGroupList, this.layoutAccUnderGroupList, this.layoutAccSortGroupList, this.placeSortColumn, this.wz });
+                this.layoutAccCommonGroupList, this.layoutAccUnderGroupList, this.layoutAccSortGroupList, this.placeSortColumn, this.statusTypeColumn });
             FormLayout.AddColumns(this.collectionGrid, seekView);
             this.groupModeCombo.Dock = DockStyle.Left;
             this.groupModeCombo.Width = 200;
@@ -1322,7 +1322,7 @@ namespace WinApp.Forms
             this.advancedSearch.Visible = false;
             this.advancedSearch.Width = 420;
             this.advancedSearch.Conditions.AddRange(new QueryBuilder.Common.QbCondition[] {
-                this.collIdCondition, this.itemNoCondition, this.xg, this.aqb, this.collectionCondition, this.countryCondition,
+                this.collIdCondition, this.itemNoCondition, this.itemConsNoCondition, this.accNoConsCondition, this.collectionCondition, this.countryCondition,
                 this.eventCondition, this.taxRankCondition, this.repositoryItemLookUpEditTRankGroup, this.placeCodeBtn,
                 this.undertakingsBtn, this.diversitasExCheckBox, this.accTypeSpecCheckBox, this.rowOWNING_INSTITUTE_NAME });
 
@@ -1334,13 +1334,13 @@ namespace WinApp.Forms
             Pellavo.Data.Common.CollObjectTable objectTable = this.collectionData.CollObjectTable;
             this.multiEditRow.PropertiesCollection.AddRange(new MultiEditorRowProperties[] {
                 NewMultiProperties(objectTable.ColAccYear), NewMultiProperties(objectTable.ColAccNo) });
-            this.aet.Properties.FieldName = objectTable.ColAccNoCons.ColumnName;
-            this.aet.Visible = false;
+            this.accNoConsRow.Properties.FieldName = objectTable.ColAccNoCons.ColumnName;
+            this.accNoConsRow.Visible = false;
             this.rowSampleGuidID.Properties.FieldName = objectTable.ColAccUuid.ColumnName;
             this.detailRow.Properties.FieldName = objectTable.ColDetComment.ColumnName;
             this.linkRow.Properties.FieldName = objectTable.ColDetRefPubl.ColumnName;
             this.identifierCategory.ChildRows.AddRange(new BaseRow[] {
-                this.multiEditRow, this.aet, this.rowSampleGuidID, this.rowDiversitasID, this.rowITIS, this.rowMycoBank,
+                this.multiEditRow, this.accNoConsRow, this.rowSampleGuidID, this.rowDiversitasID, this.rowITIS, this.rowMycoBank,
                 this.rowCollabList, this.row_NITA_LOANLIM_COLL });
             this.titleCategory.ChildRows.AddRange(new BaseRow[] { this.detailRow, this.linkRow });
             this.collObjectGrid.Rows.AddRange(new BaseRow[] {
