@@ -2093,7 +2093,7 @@ public sealed class MainForm : ParentForm
 		// MenuHelpDefault
 		// 
 		this.FormActions.SetAction(this.MenuHelpDefault, this.actChildFormDefaultHelp);
-		this.MenuHelpDefault.Image = ImageResources.cz();
+		this.MenuHelpDefault.Image = ImageResources.DefaultHelp();
 		this.MenuHelpDefault.Name = StringTable.ar(-940573738);
 		resources.ApplyResources(this.MenuHelpDefault, StringTable.ar(-940573738));
 		// 
@@ -2379,7 +2379,7 @@ public sealed class MainForm : ParentForm
 		this.actChildFormDefaultHelp.EllipsesInMenu = true;
 		this.actChildFormDefaultHelp.Enabled = true;
 		this.actChildFormDefaultHelp.Hint = null;
-		this.actChildFormDefaultHelp.Image = ImageResources.cz();
+		this.actChildFormDefaultHelp.Image = ImageResources.DefaultHelp();
 		this.actChildFormDefaultHelp.Shortcut = System.Windows.Forms.Shortcut.F1;
 		resources.ApplyResources(this.actChildFormDefaultHelp, StringTable.ar(-940575119));
 		this.actChildFormDefaultHelp.Visible = true;
@@ -2490,7 +2490,7 @@ public sealed class MainForm : ParentForm
 		this.actPrevForm.Checked = false;
 		this.actPrevForm.Enabled = false;
 		resources.ApplyResources(this.actPrevForm, StringTable.ar(-940576449));
-		this.actPrevForm.Image = ImageResources.df();
+		this.actPrevForm.Image = ImageResources.PreviousForm();
 		this.actPrevForm.Shortcut = System.Windows.Forms.Shortcut.F7;
 		this.actPrevForm.Visible = true;
 		this.actPrevForm.Execute += new System.EventHandler(this.OnPreviousClick);
@@ -2501,7 +2501,7 @@ public sealed class MainForm : ParentForm
 		this.actNextForm.Checked = false;
 		this.actNextForm.Enabled = false;
 		resources.ApplyResources(this.actNextForm, StringTable.ar(-940576468));
-		this.actNextForm.Image = ImageResources.de();
+		this.actNextForm.Image = ImageResources.NextForm();
 		this.actNextForm.Shortcut = System.Windows.Forms.Shortcut.ShiftF7;
 		this.actNextForm.Visible = true;
 		this.actNextForm.Execute += new System.EventHandler(this.OnNextClick);
@@ -2512,7 +2512,7 @@ public sealed class MainForm : ParentForm
 		this.actShowMru.Checked = false;
 		this.actShowMru.Enabled = false;
 		resources.ApplyResources(this.actShowMru, StringTable.ar(-940576419));
-		this.actShowMru.Image = ImageResources.dd();
+		this.actShowMru.Image = ImageResources.RecentlyUsed();
 		this.actShowMru.Shortcut = System.Windows.Forms.Shortcut.CtrlF7;
 		this.actShowMru.Visible = true;
 		this.actShowMru.Execute += new System.EventHandler(this.OnDropDownClick);
@@ -2551,7 +2551,7 @@ public sealed class MainForm : ParentForm
 		this.FormActions.SetAction(this.toolStripButtonPrevForm, this.actPrevForm);
 		this.toolStripButtonPrevForm.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
 		resources.ApplyResources(this.toolStripButtonPrevForm, StringTable.ar(-940576632));
-		this.toolStripButtonPrevForm.Image = ImageResources.df();
+		this.toolStripButtonPrevForm.Image = ImageResources.PreviousForm();
 		this.toolStripButtonPrevForm.Name = StringTable.ar(-940576632);
 		// 
 		// toolStripButtonNextForm
@@ -2559,7 +2559,7 @@ public sealed class MainForm : ParentForm
 		this.FormActions.SetAction(this.toolStripButtonNextForm, this.actNextForm);
 		this.toolStripButtonNextForm.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
 		resources.ApplyResources(this.toolStripButtonNextForm, StringTable.ar(-940576578));
-		this.toolStripButtonNextForm.Image = ImageResources.de();
+		this.toolStripButtonNextForm.Image = ImageResources.NextForm();
 		this.toolStripButtonNextForm.Name = StringTable.ar(-940576578);
 		// 
 		// toolStripButtonMru
@@ -2568,7 +2568,7 @@ public sealed class MainForm : ParentForm
 		this.toolStripButtonMru.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
 		this.toolStripButtonMru.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
 		resources.ApplyResources(this.toolStripButtonMru, StringTable.ar(-940576596));
-		this.toolStripButtonMru.Image = ImageResources.dd();
+		this.toolStripButtonMru.Image = ImageResources.RecentlyUsed();
 		this.toolStripButtonMru.Name = StringTable.ar(-940576596);
 		// 
 		// defaultLookAndFeel
@@ -2632,7 +2632,7 @@ public sealed class MainForm : ParentForm
 		// CollLabel
 		// 
 		this.CollLabel.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-		this.CollLabel.Image = ImageResources.dh();
+		this.CollLabel.Image = ImageResources.CollectionLabel();
 		resources.ApplyResources(this.CollLabel, StringTable.ar(-940576702));
 		this.CollLabel.LinkBehavior = System.Windows.Forms.LinkBehavior.NeverUnderline;
 		this.CollLabel.Name = StringTable.ar(-940576702);
@@ -2721,7 +2721,7 @@ public sealed class MainForm : ParentForm
 		// 
 		resources.ApplyResources(this, StringTable.ar(-940573448));
 		this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-		this.BackgroundImage = ImageResources.cs();
+		this.BackgroundImage = ImageResources.MainBackground();
 		this.Controls.Add(this.SplitterLeft);
 		this.Controls.Add(this.PanelLeft);
 		this.Controls.Add(this.MainToolStripPanel);

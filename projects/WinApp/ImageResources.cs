@@ -1,6 +1,6 @@
-// The program's shared toolbar and button images. The accessors keep the short names the
-// program calls them by; the images themselves are blank placeholders of the size each one is
-// shown at (ImageResources.resx, Resources/Blank*.png).
+// The program's shared toolbar and button images, each found by its accessor's name. The
+// two-letter accessors are images whose uses show no single meaning; the images themselves are
+// blank placeholders of the size each one is shown at (ImageResources.resx, Resources/Blank*.png).
 [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
 public static class ImageResources
 {
@@ -94,55 +94,55 @@ public static class ImageResources
     public static global::System.Drawing.Bitmap Url() { return Get("Url"); }
     public static global::System.Drawing.Bitmap UserForm16() { return Get("UserForm16"); }
     public static global::System.Drawing.Bitmap ag() { return Get("ag"); }
-    public static global::System.Drawing.Bitmap am() { return Get("am"); }
+    public static global::System.Drawing.Bitmap SetValue() { return Get("SetValue"); }
     public static global::System.Drawing.Bitmap an() { return Get("an"); }
-    public static global::System.Drawing.Bitmap ao() { return Get("ao"); }
-    public static global::System.Drawing.Bitmap ap() { return Get("ap"); }
-    public static global::System.Drawing.Bitmap aq() { return Get("aq"); }
+    public static global::System.Drawing.Bitmap CollapseAll() { return Get("CollapseAll"); }
+    public static global::System.Drawing.Bitmap OpenEmail() { return Get("OpenEmail"); }
+    public static global::System.Drawing.Bitmap ExpandAll() { return Get("ExpandAll"); }
     public static global::System.Drawing.Bitmap ar() { return Get("ar"); }
-    public static global::System.Drawing.Bitmap at() { return Get("at"); }
-    public static global::System.Drawing.Bitmap av() { return Get("av"); }
+    public static global::System.Drawing.Bitmap HelpContents() { return Get("HelpContents"); }
+    public static global::System.Drawing.Bitmap AcceptData() { return Get("AcceptData"); }
     public static global::System.Drawing.Bitmap aw() { return Get("aw"); }
-    public static global::System.Drawing.Bitmap ax() { return Get("ax"); }
+    public static global::System.Drawing.Bitmap AddDetailRow() { return Get("AddDetailRow"); }
     public static global::System.Drawing.Bitmap ay() { return Get("ay"); }
-    public static global::System.Drawing.Bitmap az() { return Get("az"); }
+    public static global::System.Drawing.Bitmap CloseForm() { return Get("CloseForm"); }
     public static global::System.Drawing.Bitmap ba() { return Get("ba"); }
-    public static global::System.Drawing.Bitmap bb() { return Get("bb"); }
+    public static global::System.Drawing.Bitmap Delete() { return Get("Delete"); }
     public static global::System.Drawing.Bitmap bc() { return Get("bc"); }
     public static global::System.Drawing.Bitmap bd() { return Get("bd"); }
     public static global::System.Drawing.Bitmap be() { return Get("be"); }
     public static global::System.Drawing.Bitmap bg() { return Get("bg"); }
     public static global::System.Drawing.Bitmap bh() { return Get("bh"); }
     public static global::System.Drawing.Bitmap bj() { return Get("bj"); }
-    public static global::System.Drawing.Bitmap bk() { return Get("bk"); }
+    public static global::System.Drawing.Bitmap DeleteAttachment() { return Get("DeleteAttachment"); }
     public static global::System.Drawing.Bitmap bl() { return Get("bl"); }
     public static global::System.Drawing.Bitmap bm() { return Get("bm"); }
     public static global::System.Drawing.Bitmap bn() { return Get("bn"); }
     public static global::System.Drawing.Bitmap bp() { return Get("bp"); }
-    public static global::System.Drawing.Bitmap bq() { return Get("bq"); }
-    public static global::System.Drawing.Bitmap bs() { return Get("bs"); }
+    public static global::System.Drawing.Bitmap AttachDocument() { return Get("AttachDocument"); }
+    public static global::System.Drawing.Bitmap PrintData() { return Get("PrintData"); }
     public static global::System.Drawing.Bitmap bt() { return Get("bt"); }
     public static global::System.Drawing.Bitmap bu() { return Get("bu"); }
     public static global::System.Drawing.Bitmap bv() { return Get("bv"); }
-    public static global::System.Drawing.Bitmap bw() { return Get("bw"); }
+    public static global::System.Drawing.Bitmap RepeatData() { return Get("RepeatData"); }
     public static global::System.Drawing.Bitmap bx() { return Get("bx"); }
-    public static global::System.Drawing.Bitmap bz() { return Get("bz"); }
-    public static global::System.Drawing.Bitmap ca() { return Get("ca"); }
+    public static global::System.Drawing.Bitmap DeleteField() { return Get("DeleteField"); }
+    public static global::System.Drawing.Bitmap MoveRight() { return Get("MoveRight"); }
     public static global::System.Drawing.Bitmap cb() { return Get("cb"); }
     public static global::System.Drawing.Bitmap cc() { return Get("cc"); }
-    public static global::System.Drawing.Bitmap cd() { return Get("cd"); }
+    public static global::System.Drawing.Bitmap OpenUrl() { return Get("OpenUrl"); }
     public static global::System.Drawing.Bitmap cf() { return Get("cf"); }
     public static global::System.Drawing.Bitmap cg() { return Get("cg"); }
     public static global::System.Drawing.Bitmap ch() { return Get("ch"); }
     public static global::System.Drawing.Bitmap ci() { return Get("ci"); }
     public static global::System.Drawing.Bitmap cj() { return Get("cj"); }
-    public static global::System.Drawing.Bitmap cq() { return Get("cq"); }
-    public static global::System.Drawing.Bitmap cr() { return Get("cr"); }
-    public static global::System.Drawing.Bitmap cs() { return Get("cs"); }
-    public static global::System.Drawing.Bitmap cz() { return Get("cz"); }
-    public static global::System.Drawing.Bitmap dd() { return Get("dd"); }
-    public static global::System.Drawing.Bitmap de() { return Get("de"); }
-    public static global::System.Drawing.Bitmap df() { return Get("df"); }
-    public static global::System.Drawing.Bitmap dh() { return Get("dh"); }
+    public static global::System.Drawing.Bitmap MoreOptions() { return Get("MoreOptions"); }
+    public static global::System.Drawing.Bitmap OpenWebLink() { return Get("OpenWebLink"); }
+    public static global::System.Drawing.Bitmap MainBackground() { return Get("MainBackground"); }
+    public static global::System.Drawing.Bitmap DefaultHelp() { return Get("DefaultHelp"); }
+    public static global::System.Drawing.Bitmap RecentlyUsed() { return Get("RecentlyUsed"); }
+    public static global::System.Drawing.Bitmap NextForm() { return Get("NextForm"); }
+    public static global::System.Drawing.Bitmap PreviousForm() { return Get("PreviousForm"); }
+    public static global::System.Drawing.Bitmap CollectionLabel() { return Get("CollectionLabel"); }
     public static global::System.Drawing.Bitmap info_sm() { return Get("info_sm"); }
 }

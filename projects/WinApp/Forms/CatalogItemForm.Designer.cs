@@ -221,7 +221,7 @@ namespace WinApp.Forms {
             this.actionList.SetAction(this.tsbClose, this.actionClose);
             this.tsbClose.BackColor = System.Drawing.SystemColors.Menu;
             resources.ApplyResources(this.tsbClose, LocalizedText.cm(-2069523255));
-            this.tsbClose.Image = global::ImageResources.az();
+            this.tsbClose.Image = global::ImageResources.CloseForm();
             this.tsbClose.Name = LocalizedText.cm(-2069523255);
             // 
             // toolStripSeparator1
@@ -304,7 +304,7 @@ namespace WinApp.Forms {
             // 
             this.actionList.SetAction(this.menuitemClose, this.actionClose);
             resources.ApplyResources(this.menuitemClose, LocalizedText.cm(-2069523155));
-            this.menuitemClose.Image = global::ImageResources.az();
+            this.menuitemClose.Image = global::ImageResources.CloseForm();
             this.menuitemClose.MergeAction = System.Windows.Forms.MergeAction.MatchOnly;
             this.menuitemClose.Name = LocalizedText.cm(-2069523155);
             // 
@@ -372,7 +372,7 @@ namespace WinApp.Forms {
             // menuitemHelp
             // 
             this.actionList.SetAction(this.menuitemHelp, this.actionHelp);
-            this.menuitemHelp.Image = global::ImageResources.at();
+            this.menuitemHelp.Image = global::ImageResources.HelpContents();
             this.menuitemHelp.MergeAction = System.Windows.Forms.MergeAction.MatchOnly;
             this.menuitemHelp.Name = LocalizedText.cm(-2069521800);
             resources.ApplyResources(this.menuitemHelp, LocalizedText.cm(-2069521800));
@@ -475,7 +475,7 @@ namespace WinApp.Forms {
             this.actionClose.Checked = false;
             this.actionClose.Enabled = false;
             this.actionClose.Hint = null;
-            this.actionClose.Image = global::ImageResources.az();
+            this.actionClose.Image = global::ImageResources.CloseForm();
             this.actionClose.Shortcut = System.Windows.Forms.Shortcut.AltF4;
             resources.ApplyResources(this.actionClose, LocalizedText.cm(-2069521755));
             this.actionClose.Visible = false;
@@ -532,7 +532,7 @@ namespace WinApp.Forms {
             this.actionHelp.EllipsesInMenu = true;
             this.actionHelp.Enabled = true;
             this.actionHelp.Hint = null;
-            this.actionHelp.Image = global::ImageResources.at();
+            this.actionHelp.Image = global::ImageResources.HelpContents();
             this.actionHelp.Shortcut = System.Windows.Forms.Shortcut.F1;
             resources.ApplyResources(this.actionHelp, LocalizedText.cm(-2069521643));
             this.actionHelp.Visible = true;
@@ -576,7 +576,7 @@ namespace WinApp.Forms {
             this.actionSetAll.Checked = false;
             this.actionSetAll.Enabled = true;
             resources.ApplyResources(this.actionSetAll, LocalizedText.cm(-2069521457));
-            this.actionSetAll.Image = global::ImageResources.am();
+            this.actionSetAll.Image = global::ImageResources.SetValue();
             this.actionSetAll.Shortcut = System.Windows.Forms.Shortcut.None;
             this.actionSetAll.Visible = true;
             this.actionSetAll.Execute += new System.EventHandler(this.ActionsetAllExecute);
@@ -598,7 +598,7 @@ namespace WinApp.Forms {
             this.actionSetSelected.Checked = false;
             this.actionSetSelected.Enabled = true;
             resources.ApplyResources(this.actionSetSelected, LocalizedText.cm(-2069521435));
-            this.actionSetSelected.Image = global::ImageResources.am();
+            this.actionSetSelected.Image = global::ImageResources.SetValue();
             this.actionSetSelected.Shortcut = System.Windows.Forms.Shortcut.None;
             this.actionSetSelected.Visible = true;
             this.actionSetSelected.Execute += new System.EventHandler(this.ActionsetSelectedExecute);
@@ -620,7 +620,7 @@ namespace WinApp.Forms {
             this.actionExpandAll.Checked = false;
             this.actionExpandAll.Enabled = true;
             resources.ApplyResources(this.actionExpandAll, LocalizedText.cm(-2069521533));
-            this.actionExpandAll.Image = global::ImageResources.aq();
+            this.actionExpandAll.Image = global::ImageResources.ExpandAll();
             this.actionExpandAll.Shortcut = System.Windows.Forms.Shortcut.None;
             this.actionExpandAll.Visible = true;
             this.actionExpandAll.Execute += new System.EventHandler(this.ActionexpandAllExecute);
@@ -631,7 +631,7 @@ namespace WinApp.Forms {
             this.actionCollapseAll.Checked = false;
             this.actionCollapseAll.Enabled = true;
             resources.ApplyResources(this.actionCollapseAll, LocalizedText.cm(-2069521485));
-            this.actionCollapseAll.Image = global::ImageResources.ao();
+            this.actionCollapseAll.Image = global::ImageResources.CollapseAll();
             this.actionCollapseAll.Shortcut = System.Windows.Forms.Shortcut.None;
             this.actionCollapseAll.Visible = true;
             this.actionCollapseAll.Execute += new System.EventHandler(this.ActioncollapseAllExecute);
@@ -664,7 +664,7 @@ namespace WinApp.Forms {
             // btnCollapseAll
             // 
             this.actionList.SetAction(this.btnCollapseAll, this.actionCollapseAll);
-            this.btnCollapseAll.Image = global::ImageResources.ao();
+            this.btnCollapseAll.Image = global::ImageResources.CollapseAll();
             this.btnCollapseAll.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleLeft;
             resources.ApplyResources(this.btnCollapseAll, LocalizedText.cm(-2069522322));
             this.btnCollapseAll.Name = LocalizedText.cm(-2069522322);
@@ -673,7 +673,7 @@ namespace WinApp.Forms {
             // btnExpandAll
             // 
             this.actionList.SetAction(this.btnExpandAll, this.actionExpandAll);
-            this.btnExpandAll.Image = global::ImageResources.aq();
+            this.btnExpandAll.Image = global::ImageResources.ExpandAll();
             this.btnExpandAll.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleLeft;
             resources.ApplyResources(this.btnExpandAll, LocalizedText.cm(-2069522408));
             this.btnExpandAll.Name = LocalizedText.cm(-2069522408);
@@ -691,7 +691,7 @@ namespace WinApp.Forms {
             // menuitemSetAll
             // 
             this.actionList.SetAction(this.menuitemSetAll, this.actionSetAll);
-            this.menuitemSetAll.Image = global::ImageResources.am();
+            this.menuitemSetAll.Image = global::ImageResources.SetValue();
             this.menuitemSetAll.Name = LocalizedText.cm(-2069522370);
             resources.ApplyResources(this.menuitemSetAll, LocalizedText.cm(-2069522370));
             // 
@@ -705,7 +705,7 @@ namespace WinApp.Forms {
             // menuitemSetSelected
             // 
             this.actionList.SetAction(this.menuitemSetSelected, this.actionSetSelected);
-            this.menuitemSetSelected.Image = global::ImageResources.am();
+            this.menuitemSetSelected.Image = global::ImageResources.SetValue();
             this.menuitemSetSelected.Name = LocalizedText.cm(-2069522232);
             resources.ApplyResources(this.menuitemSetSelected, LocalizedText.cm(-2069522232));
             // 

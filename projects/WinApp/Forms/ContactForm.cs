@@ -1287,7 +1287,7 @@ namespace WinApp.Forms {
 			// 
 			resources.ApplyResources(this.repWeb, "akg") ;
 			this.repWeb.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
-				new DevExpress.XtraEditors.Controls.EditorButton((DevExpress.XtraEditors.Controls.ButtonPredefines)resources.GetObject("akg.Buttons"), resources.GetString("akg.Buttons1"), ((int)(resources.GetObject("akg.Buttons2"))), ((bool)(resources.GetObject("akg.Buttons3"))), ((bool)(resources.GetObject("akg.Buttons4"))), ((bool)(resources.GetObject("akg.Buttons5"))), ((DevExpress.XtraEditors.ImageLocation)(resources.GetObject("akg.Buttons6"))), ((System.Drawing.Image)(ImageResources.cd())), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject2, resources.GetString("akg.Buttons7"), null, null, ((bool)(resources.GetObject("akg.Buttons10"))))}) ;
+				new DevExpress.XtraEditors.Controls.EditorButton((DevExpress.XtraEditors.Controls.ButtonPredefines)resources.GetObject("akg.Buttons"), resources.GetString("akg.Buttons1"), ((int)(resources.GetObject("akg.Buttons2"))), ((bool)(resources.GetObject("akg.Buttons3"))), ((bool)(resources.GetObject("akg.Buttons4"))), ((bool)(resources.GetObject("akg.Buttons5"))), ((DevExpress.XtraEditors.ImageLocation)(resources.GetObject("akg.Buttons6"))), ((System.Drawing.Image)(ImageResources.OpenUrl())), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject2, resources.GetString("akg.Buttons7"), null, null, ((bool)(resources.GetObject("akg.Buttons10"))))}) ;
 			this.repWeb.Name = "akg" ;
 			// 
 			// repMemo
@@ -1345,7 +1345,7 @@ namespace WinApp.Forms {
 			// 
 			resources.ApplyResources(this.repDocument, "amo") ;
 			this.repDocument.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
-				new DevExpress.XtraEditors.Controls.EditorButton((DevExpress.XtraEditors.Controls.ButtonPredefines)resources.GetObject("amo.Buttons"), resources.GetString("amo.Buttons1"), ((int)(resources.GetObject("amo.Buttons2"))), ((bool)(resources.GetObject("amo.Buttons3"))), ((bool)(resources.GetObject("amo.Buttons4"))), ((bool)(resources.GetObject("amo.Buttons5"))), ((DevExpress.XtraEditors.ImageLocation)(resources.GetObject("amo.Buttons6"))), ((System.Drawing.Image)(ImageResources.bq())), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject3, resources.GetString("amo.Buttons7"), null, null, ((bool)(resources.GetObject("amo.Buttons10")))),
+				new DevExpress.XtraEditors.Controls.EditorButton((DevExpress.XtraEditors.Controls.ButtonPredefines)resources.GetObject("amo.Buttons"), resources.GetString("amo.Buttons1"), ((int)(resources.GetObject("amo.Buttons2"))), ((bool)(resources.GetObject("amo.Buttons3"))), ((bool)(resources.GetObject("amo.Buttons4"))), ((bool)(resources.GetObject("amo.Buttons5"))), ((DevExpress.XtraEditors.ImageLocation)(resources.GetObject("amo.Buttons6"))), ((System.Drawing.Image)(ImageResources.AttachDocument())), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject3, resources.GetString("amo.Buttons7"), null, null, ((bool)(resources.GetObject("amo.Buttons10")))),
 				new DevExpress.XtraEditors.Controls.EditorButton((DevExpress.XtraEditors.Controls.ButtonPredefines)resources.GetObject("amo.Buttons11"), resources.GetString("amo.Buttons12"), ((int)(resources.GetObject("amo.Buttons13"))), ((bool)(resources.GetObject("amo.Buttons14"))), ((bool)(resources.GetObject("amo.Buttons15"))), ((bool)(resources.GetObject("amo.Buttons16"))), ((DevExpress.XtraEditors.ImageLocation)(resources.GetObject("amo.Buttons17"))), ((System.Drawing.Image)(ImageResources.bn())), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject4, resources.GetString("amo.Buttons18"), null, null, ((bool)(resources.GetObject("amo.Buttons21")))),
 				new DevExpress.XtraEditors.Controls.EditorButton((DevExpress.XtraEditors.Controls.ButtonPredefines)resources.GetObject("amo.Buttons22"), resources.GetString("amo.Buttons23"), ((int)(resources.GetObject("amo.Buttons24"))), ((bool)(resources.GetObject("amo.Buttons25"))), ((bool)(resources.GetObject("amo.Buttons26"))), ((bool)(resources.GetObject("amo.Buttons27"))), ((DevExpress.XtraEditors.ImageLocation)(resources.GetObject("amo.Buttons28"))), ((System.Drawing.Image)(null)), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject5, resources.GetString("amo.Buttons29"), null, null, ((bool)(resources.GetObject("amo.Buttons32"))))}) ;
 			this.repDocument.ContextMenuStrip = this.cmsDocument ;
@@ -1560,7 +1560,7 @@ namespace WinApp.Forms {
 			// mnuDeleteRole
 			// 
 			this.actionList.SetAction(this.mnuDeleteRole, this.actDeleteRole) ;
-			this.mnuDeleteRole.Image = ((System.Drawing.Image)(ImageResources.bb())) ;
+			this.mnuDeleteRole.Image = ((System.Drawing.Image)(ImageResources.Delete())) ;
 			this.mnuDeleteRole.Name = "alj" ;
 			resources.ApplyResources(this.mnuDeleteRole, "alj") ;
 			// 
@@ -1643,7 +1643,7 @@ namespace WinApp.Forms {
 			// btnDeleteRole
 			// 
 			this.actionList.SetAction(this.btnDeleteRole, this.actDeleteRole) ;
-			this.btnDeleteRole.Image = ((System.Drawing.Image)(ImageResources.bb())) ;
+			this.btnDeleteRole.Image = ((System.Drawing.Image)(ImageResources.Delete())) ;
 			this.btnDeleteRole.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter ;
 			resources.ApplyResources(this.btnDeleteRole, "aku") ;
 			this.btnDeleteRole.Name = "aku" ;
@@ -1701,7 +1701,7 @@ namespace WinApp.Forms {
 			this.actDeleteRole.Checked = false ;
 			this.actDeleteRole.Enabled = true ;
 			resources.ApplyResources(this.actDeleteRole, "alc") ;
-			this.actDeleteRole.Image = ((System.Drawing.Image)(ImageResources.bb())) ;
+			this.actDeleteRole.Image = ((System.Drawing.Image)(ImageResources.Delete())) ;
 			this.actDeleteRole.Shortcut = System.Windows.Forms.Shortcut.None ;
 			this.actDeleteRole.Visible = true ;
 			this.actDeleteRole.Execute += new System.EventHandler(delegate (object sender, System.EventArgs e) { this.DeleteRoleRow(this.gridViewRoles) ; } );

@@ -489,7 +489,7 @@ namespace WinApp.Forms
 			// deleteButton
 			this.popupActionList.SetAction(this.deleteButton, this.deleteButtonAction);
 		   
-			this.deleteButton.Image = ImageResources.bz();
+			this.deleteButton.Image = ImageResources.DeleteField();
 			this.deleteButton.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleLeft;
 			resources.ApplyResources(this.deleteButton, "deleteButton");
 			this.deleteButton.Name = "deleteButton";
@@ -550,7 +550,7 @@ namespace WinApp.Forms
 			this.deleteButtonAction.Checked = false;
 			this.deleteButtonAction.Enabled = true;
 			resources.ApplyResources(this.deleteButtonAction, "deleteButtonAction");
-			this.deleteButtonAction.Image = ImageResources.bz();
+			this.deleteButtonAction.Image = ImageResources.DeleteField();
 			this.deleteButtonAction.Shortcut = System.Windows.Forms.Shortcut.None;
 			this.deleteButtonAction.Visible = true;
 			this.deleteButtonAction.Execute += new System.EventHandler(this.DeleteButton_Execute);

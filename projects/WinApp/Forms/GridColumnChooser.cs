@@ -685,7 +685,7 @@ namespace WinApp.Forms
             // 
             // moveRight_Btn
             // 
-            this.moveRight_Btn.Image = ((System.Drawing.Image)(ImageResources.ca()));
+            this.moveRight_Btn.Image = ((System.Drawing.Image)(ImageResources.MoveRight()));
             this.moveRight_Btn.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
             resources.ApplyResources(this.moveRight_Btn, "moveRight_Btn");
             this.moveRight_Btn.Name = "moveRight_Btn";

@@ -513,7 +513,7 @@ namespace WinApp.Forms
 			resources.ApplyResources(this.menuAddSeparator, global::StringLookup.ai(1132336615));
 			this.actionList.SetAction(this.btnToolDropdown, this.actMoreOptions);
 			this.btnToolDropdown.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.btnToolDropdown.Image = global::ImageResources.cq();
+			this.btnToolDropdown.Image = global::ImageResources.MoreOptions();
 			resources.ApplyResources(this.btnToolDropdown, global::StringLookup.ai(1132336589));
 			this.btnToolDropdown.Name = global::StringLookup.ai(1132336589);
 			this.toolSeparator2.Name = global::StringLookup.ai(1132336571);
@@ -683,7 +683,7 @@ namespace WinApp.Forms
 			// menuMoreItem
 			// 
 			this.actionList.SetAction(this.menuMoreItem, this.actMoreOptions);
-			this.menuMoreItem.Image = global::ImageResources.cq();
+			this.menuMoreItem.Image = global::ImageResources.MoreOptions();
 			this.menuMoreItem.Name = global::StringLookup.ai(1132333834);
 			resources.ApplyResources(this.menuMoreItem, global::StringLookup.ai(1132333834));
 			// 
@@ -932,7 +932,7 @@ namespace WinApp.Forms
 			this.actMoreOptions.Checked = false;
 			this.actMoreOptions.Enabled = true;
 			resources.ApplyResources(this.actMoreOptions, global::StringLookup.ai(1132333728));
-			this.actMoreOptions.Image = global::ImageResources.cq();
+			this.actMoreOptions.Image = global::ImageResources.MoreOptions();
 			this.actMoreOptions.Shortcut = System.Windows.Forms.Shortcut.CtrlW;
 			this.actMoreOptions.Visible = true;
 			this.actMoreOptions.Execute += new System.EventHandler((object sender, EventArgs e) => {
@@ -1773,7 +1773,7 @@ namespace WinApp.Forms
 			// 
 			resources.ApplyResources(this.repoButtonInput, global::StringLookup.ai(1132347207));
 			this.repoButtonInput.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
-            new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject(global::StringLookup.ai(1132347190)))), resources.GetString(global::StringLookup.ai(1132347165)), ((int)(resources.GetObject(global::StringLookup.ai(1132347139)))), ((bool)(resources.GetObject(global::StringLookup.ai(1132347369)))), ((bool)(resources.GetObject(global::StringLookup.ai(1132347343)))), ((bool)(resources.GetObject(global::StringLookup.ai(1132347317)))), ((DevExpress.XtraEditors.ImageLocation)(resources.GetObject(global::StringLookup.ai(1132347291)))), global::ImageResources.cr(), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), buttonAppearance1, resources.GetString(global::StringLookup.ai(1132347265)), null, null, ((bool)(resources.GetObject(global::StringLookup.ai(1132346983)))))});
+            new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject(global::StringLookup.ai(1132347190)))), resources.GetString(global::StringLookup.ai(1132347165)), ((int)(resources.GetObject(global::StringLookup.ai(1132347139)))), ((bool)(resources.GetObject(global::StringLookup.ai(1132347369)))), ((bool)(resources.GetObject(global::StringLookup.ai(1132347343)))), ((bool)(resources.GetObject(global::StringLookup.ai(1132347317)))), ((DevExpress.XtraEditors.ImageLocation)(resources.GetObject(global::StringLookup.ai(1132347291)))), global::ImageResources.OpenWebLink(), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), buttonAppearance1, resources.GetString(global::StringLookup.ai(1132347265)), null, null, ((bool)(resources.GetObject(global::StringLookup.ai(1132346983)))))});
 			this.repoButtonInput.Name = global::StringLookup.ai(1132347207);
 			// 
 			// repoInputAmount
@@ -1805,7 +1805,7 @@ namespace WinApp.Forms
 			resources.ApplyResources(this.repoButtonSecondary, global::StringLookup.ai(1132346870));
 			this.repoButtonSecondary.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject(global::StringLookup.ai(1132346852)))), resources.GetString(global::StringLookup.ai(1132346826)), ((int)(resources.GetObject(global::StringLookup.ai(1132346799)))), ((bool)(resources.GetObject(global::StringLookup.ai(1132346772)))), ((bool)(resources.GetObject(global::StringLookup.ai(1132346489)))), ((bool)(resources.GetObject(global::StringLookup.ai(1132346462)))), ((DevExpress.XtraEditors.ImageLocation)(resources.GetObject(global::StringLookup.ai(1132346435)))), global::ImageResources.bt(), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), buttonAppearance3, resources.GetString(global::StringLookup.ai(1132346408)), null, null, ((bool)(resources.GetObject(global::StringLookup.ai(1132346381))))),
-            new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject(global::StringLookup.ai(1132346610)))), resources.GetString(global::StringLookup.ai(1132346583)), ((int)(resources.GetObject(global::StringLookup.ai(1132346555)))), ((bool)(resources.GetObject(global::StringLookup.ai(1132346527)))), ((bool)(resources.GetObject(global::StringLookup.ai(1132346499)))), ((bool)(resources.GetObject(global::StringLookup.ai(1132344167)))), ((DevExpress.XtraEditors.ImageLocation)(resources.GetObject(global::StringLookup.ai(1132344139)))), global::ImageResources.cr(), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), buttonAppearance4, resources.GetString(global::StringLookup.ai(1132344111)), null, null, ((bool)(resources.GetObject(global::StringLookup.ai(1132344083)))))});
+            new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject(global::StringLookup.ai(1132346610)))), resources.GetString(global::StringLookup.ai(1132346583)), ((int)(resources.GetObject(global::StringLookup.ai(1132346555)))), ((bool)(resources.GetObject(global::StringLookup.ai(1132346527)))), ((bool)(resources.GetObject(global::StringLookup.ai(1132346499)))), ((bool)(resources.GetObject(global::StringLookup.ai(1132344167)))), ((DevExpress.XtraEditors.ImageLocation)(resources.GetObject(global::StringLookup.ai(1132344139)))), global::ImageResources.OpenWebLink(), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), buttonAppearance4, resources.GetString(global::StringLookup.ai(1132344111)), null, null, ((bool)(resources.GetObject(global::StringLookup.ai(1132344083)))))});
 			this.repoButtonSecondary.Name = global::StringLookup.ai(1132346870);
 			// 
 			// headerTree

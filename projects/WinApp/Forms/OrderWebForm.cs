@@ -1472,7 +1472,7 @@ namespace WinApp.Forms
             this.actionList.SetAction(this.tsbClose, this.actClose);
             this.tsbClose.BackColor = System.Drawing.SystemColors.Menu;
             resources.ApplyResources(this.tsbClose, "tsbClose");
-            this.tsbClose.Image = ImageResources.az();
+            this.tsbClose.Image = ImageResources.CloseForm();
             this.tsbClose.Name = "tsbClose";
             //
             // tsSeparator1
@@ -1570,7 +1570,7 @@ namespace WinApp.Forms
             //
             this.actionList.SetAction(this.menuFileClose, this.actClose);
             resources.ApplyResources(this.menuFileClose, "menuFileClose");
-            this.menuFileClose.Image = ImageResources.az();
+            this.menuFileClose.Image = ImageResources.CloseForm();
             this.menuFileClose.MergeAction = System.Windows.Forms.MergeAction.MatchOnly;
             this.menuFileClose.Name = "menuFileClose";
             //
@@ -1638,7 +1638,7 @@ namespace WinApp.Forms
             // menuHelpContents
             //
             this.actionList.SetAction(this.menuHelpContents, this.actHelp);
-            this.menuHelpContents.Image = ImageResources.at();
+            this.menuHelpContents.Image = ImageResources.HelpContents();
             this.menuHelpContents.MergeAction = System.Windows.Forms.MergeAction.MatchOnly;
             this.menuHelpContents.Name = "menuHelpContents";
             resources.ApplyResources(this.menuHelpContents, "menuHelpContents");
@@ -1743,7 +1743,7 @@ namespace WinApp.Forms
             this.actClose.Checked = false;
             this.actClose.Enabled = false;
             this.actClose.Hint = null;
-            this.actClose.Image = ImageResources.az();
+            this.actClose.Image = ImageResources.CloseForm();
             this.actClose.Shortcut = System.Windows.Forms.Shortcut.AltF4;
             resources.ApplyResources(this.actClose, "actClose");
             this.actClose.Visible = false;
@@ -1810,7 +1810,7 @@ namespace WinApp.Forms
             this.actHelp.EllipsesInMenu = true;
             this.actHelp.Enabled = true;
             this.actHelp.Hint = null;
-            this.actHelp.Image = ImageResources.at();
+            this.actHelp.Image = ImageResources.HelpContents();
             this.actHelp.Shortcut = System.Windows.Forms.Shortcut.F1;
             resources.ApplyResources(this.actHelp, "actHelp");
             this.actHelp.Visible = true;

@@ -1415,7 +1415,7 @@ namespace WinApp.Forms
             // 
             this.rtbFilename.AutoHeight = false;
             this.rtbFilename.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
-            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Glyph, "", -1, true, true, false, DevExpress.XtraEditors.ImageLocation.MiddleCenter, ImageResources.bq(), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject1, StringResources.GetString(116701384), null, null, true),
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Glyph, "", -1, true, true, false, DevExpress.XtraEditors.ImageLocation.MiddleCenter, ImageResources.AttachDocument(), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject1, StringResources.GetString(116701384), null, null, true),
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Glyph, "", -1, true, true, false, DevExpress.XtraEditors.ImageLocation.MiddleCenter, ImageResources.bn(), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject2, "Delete document", null, null, true),
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Ellipsis, "", -1, true, true, false, DevExpress.XtraEditors.ImageLocation.MiddleCenter, null, new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject3, "Document", null, null, true)});
             this.rtbFilename.ContextMenuStrip = this.cmsDetail;
@@ -1539,7 +1539,7 @@ namespace WinApp.Forms
             // 
             this.repSeek.AutoHeight = false;
             this.repSeek.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
-            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Glyph, "", -1, true, true, false, DevExpress.XtraEditors.ImageLocation.MiddleCenter, ImageResources.cd(), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject5, "", null, null, false)});
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Glyph, "", -1, true, true, false, DevExpress.XtraEditors.ImageLocation.MiddleCenter, ImageResources.OpenUrl(), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject5, "", null, null, false)});
             this.repSeek.Name = "repSeek";
             // 
             // dlgOpenFile
@@ -1807,7 +1807,7 @@ namespace WinApp.Forms
             // cmdDeleteColl
             // 
             this.actColl.SetAction(this.cmdDeleteColl, this.tbtnDelete);
-            this.cmdDeleteColl.Image = ImageResources.bb();
+            this.cmdDeleteColl.Image = ImageResources.Delete();
             this.cmdDeleteColl.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
             this.cmdDeleteColl.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.cmdDeleteColl.Location = new System.Drawing.Point(27, 2);
@@ -1868,7 +1868,7 @@ namespace WinApp.Forms
             this.tbtnDelete.Checked = false;
             this.tbtnDelete.Enabled = true;
             this.tbtnDelete.Hint = StringResources.GetString(116702985);
-            this.tbtnDelete.Image = ImageResources.bb();
+            this.tbtnDelete.Image = ImageResources.Delete();
             this.tbtnDelete.Shortcut = System.Windows.Forms.Shortcut.None;
             this.tbtnDelete.Text = "Remove classification record";
             this.tbtnDelete.Visible = true;

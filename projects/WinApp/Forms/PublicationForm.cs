@@ -1946,7 +1946,7 @@ namespace WinApp.Forms
 			// URLRepositoryItem
 			// 
 			this.URLRepositoryItem.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
-				new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject(StringResources.GetString(116663959)))), resources.GetString(StringResources.GetString(116663970)), ((int)(resources.GetObject(StringResources.GetString(116664008)))), ((bool)(resources.GetObject(StringResources.GetString(116664022)))), ((bool)(resources.GetObject(StringResources.GetString(116664060)))), ((bool)(resources.GetObject(StringResources.GetString(116660490)))), ((DevExpress.XtraEditors.ImageLocation)(resources.GetObject(StringResources.GetString(116660496)))), ImageResources.cd(), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject5, resources.GetString(StringResources.GetString(116660542)), null, null, ((bool)(resources.GetObject(StringResources.GetString(116660548)))))});
+				new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject(StringResources.GetString(116663959)))), resources.GetString(StringResources.GetString(116663970)), ((int)(resources.GetObject(StringResources.GetString(116664008)))), ((bool)(resources.GetObject(StringResources.GetString(116664022)))), ((bool)(resources.GetObject(StringResources.GetString(116664060)))), ((bool)(resources.GetObject(StringResources.GetString(116660490)))), ((DevExpress.XtraEditors.ImageLocation)(resources.GetObject(StringResources.GetString(116660496)))), ImageResources.OpenUrl(), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject5, resources.GetString(StringResources.GetString(116660542)), null, null, ((bool)(resources.GetObject(StringResources.GetString(116660548)))))});
 			this.URLRepositoryItem.Name = StringResources.GetString(116686553);
 			// 
 			// CommentsRow
@@ -2013,7 +2013,7 @@ namespace WinApp.Forms
 			// 
 			resources.ApplyResources(this.FileNameRepositoryItem, StringResources.GetString(116654285));
 			this.FileNameRepositoryItem.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
-				new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject(StringResources.GetString(116654303)))), resources.GetString(StringResources.GetString(116654305)), ((int)(resources.GetObject(StringResources.GetString(116654858)))), ((bool)(resources.GetObject(StringResources.GetString(116654895)))), ((bool)(resources.GetObject(StringResources.GetString(116654896)))), ((bool)(resources.GetObject(StringResources.GetString(116654933)))), ((DevExpress.XtraEditors.ImageLocation)(resources.GetObject(StringResources.GetString(116654974)))), ImageResources.bq(), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject6, resources.GetString(StringResources.GetString(116654979)), null, null, ((bool)(resources.GetObject(StringResources.GetString(116655012))))),
+				new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject(StringResources.GetString(116654303)))), resources.GetString(StringResources.GetString(116654305)), ((int)(resources.GetObject(StringResources.GetString(116654858)))), ((bool)(resources.GetObject(StringResources.GetString(116654895)))), ((bool)(resources.GetObject(StringResources.GetString(116654896)))), ((bool)(resources.GetObject(StringResources.GetString(116654933)))), ((DevExpress.XtraEditors.ImageLocation)(resources.GetObject(StringResources.GetString(116654974)))), ImageResources.AttachDocument(), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject6, resources.GetString(StringResources.GetString(116654979)), null, null, ((bool)(resources.GetObject(StringResources.GetString(116655012))))),
 				new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject(StringResources.GetString(116655049)))), resources.GetString(StringResources.GetString(116655058)), ((int)(resources.GetObject(StringResources.GetString(116655094)))), ((bool)(resources.GetObject(StringResources.GetString(116654618)))), ((bool)(resources.GetObject(StringResources.GetString(116654654)))), ((bool)(resources.GetObject(StringResources.GetString(116654658)))), ((DevExpress.XtraEditors.ImageLocation)(resources.GetObject(StringResources.GetString(116654694)))), ImageResources.bn(), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject7, resources.GetString(StringResources.GetString(116654730)), null, null, ((bool)(resources.GetObject(StringResources.GetString(116654766))))),
 				new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject(StringResources.GetString(116654770)))), resources.GetString(StringResources.GetString(116654806)), ((int)(resources.GetObject(StringResources.GetString(116654842)))), ((bool)(resources.GetObject(StringResources.GetString(116655390)))), ((bool)(resources.GetObject(StringResources.GetString(116655394)))), ((bool)(resources.GetObject(StringResources.GetString(116655430)))), ((DevExpress.XtraEditors.ImageLocation)(resources.GetObject(StringResources.GetString(116655466)))), null, new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject8, resources.GetString(StringResources.GetString(116655502)), null, null, ((bool)(resources.GetObject(StringResources.GetString(116655506)))))});
 			this.FileNameRepositoryItem.ContextMenuStrip = this.pmnPublDocument;
@@ -2275,7 +2275,7 @@ namespace WinApp.Forms
 			// btnTagDelete
 			// 
 			this.actTag.SetAction(this.btnTagDelete, this.actTagDelete);
-			this.btnTagDelete.Image = ImageResources.bb();
+			this.btnTagDelete.Image = ImageResources.Delete();
 			this.btnTagDelete.ImageLocation = DevExpress.XtraEditors.ImageLocation.TopLeft;
 			resources.ApplyResources(this.btnTagDelete, StringResources.GetString(116702379));
 			this.btnTagDelete.Name = StringResources.GetString(116702379);
@@ -2322,7 +2322,7 @@ namespace WinApp.Forms
 			this.actTagDelete.Checked = false;
 			this.actTagDelete.Enabled = true;
 			resources.ApplyResources(this.actTagDelete, StringResources.GetString(116692305));
-			this.actTagDelete.Image = ImageResources.bb();
+			this.actTagDelete.Image = ImageResources.Delete();
 			this.actTagDelete.Shortcut = System.Windows.Forms.Shortcut.None;
 			this.actTagDelete.Visible = true;
 			this.actTagDelete.Execute += new System.EventHandler(this.actTagDelete_Execute);

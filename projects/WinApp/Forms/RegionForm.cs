@@ -1334,14 +1334,14 @@ namespace WinApp.Forms
             // ctx_menuDel
             // 
             this.mainMenuActionList.SetAction(this.ctx_menuDel, this.actAddOurRow);
-            this.ctx_menuDel.Image = global::ImageResources.ax();
+            this.ctx_menuDel.Image = global::ImageResources.AddDetailRow();
             this.ctx_menuDel.Name = "ctx_menuDel";
             resources.ApplyResources(this.ctx_menuDel, "ctx_menuDel");
             // 
             // ctx_menuFind
             // 
             this.mainMenuActionList.SetAction(this.ctx_menuFind, this.actDelRow);
-            this.ctx_menuFind.Image = global::ImageResources.bb();
+            this.ctx_menuFind.Image = global::ImageResources.Delete();
             this.ctx_menuFind.Name = "ctx_menuFind";
             resources.ApplyResources(this.ctx_menuFind, "ctx_menuFind");
             // 
@@ -1572,7 +1572,7 @@ namespace WinApp.Forms
             this.mainMenuActionList.SetAction(this.tsBtnAccept, this.actAccept);
             this.tsBtnAccept.BackColor = System.Drawing.SystemColors.Menu;
             resources.ApplyResources(this.tsBtnAccept, StringResources.GetString(116689012));
-            this.tsBtnAccept.Image = global::ImageResources.av();
+            this.tsBtnAccept.Image = global::ImageResources.AcceptData();
             this.tsBtnAccept.Name = StringResources.GetString(116689012);
             // 
             // toolStripSeparator2
@@ -1631,7 +1631,7 @@ namespace WinApp.Forms
             this.mainMenuActionList.SetAction(this.toolStripButton5, this.actRepeatData);
             this.toolStripButton5.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             resources.ApplyResources(this.toolStripButton5, "toolStripButton5");
-            this.toolStripButton5.Image = global::ImageResources.bw();
+            this.toolStripButton5.Image = global::ImageResources.RepeatData();
             this.toolStripButton5.Name = "toolStripButton5";
             // 
             // toolStripSeparator8
@@ -1643,7 +1643,7 @@ namespace WinApp.Forms
             // 
             this.mainMenuActionList.SetAction(this.toolStripButton6, this.actPrint);
             this.toolStripButton6.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButton6.Image = global::ImageResources.bs();
+            this.toolStripButton6.Image = global::ImageResources.PrintData();
             resources.ApplyResources(this.toolStripButton6, "toolStripButton6");
             this.toolStripButton6.Name = "toolStripButton6";
             // 
@@ -1684,7 +1684,7 @@ namespace WinApp.Forms
             // 
             this.mainMenuActionList.SetAction(this.tsmnEndSave, this.actAccept);
             resources.ApplyResources(this.tsmnEndSave, "tsmnEndSave");
-            this.tsmnEndSave.Image = global::ImageResources.av();
+            this.tsmnEndSave.Image = global::ImageResources.AcceptData();
             this.tsmnEndSave.MergeAction = System.Windows.Forms.MergeAction.MatchOnly;
             this.tsmnEndSave.Name = "tsmnEndSave";
             // 
@@ -1755,7 +1755,7 @@ namespace WinApp.Forms
             // 
             this.mainMenuActionList.SetAction(this.tsmRepeatData, this.actRepeatData);
             resources.ApplyResources(this.tsmRepeatData, StringResources.GetString(116689463));
-            this.tsmRepeatData.Image = global::ImageResources.bw();
+            this.tsmRepeatData.Image = global::ImageResources.RepeatData();
             this.tsmRepeatData.Name = StringResources.GetString(116689463);
             // 
             // toolStripSeparator4
@@ -1766,7 +1766,7 @@ namespace WinApp.Forms
             // tsmPrintList
             // 
             this.mainMenuActionList.SetAction(this.tsmPrintList, this.actPrint);
-            this.tsmPrintList.Image = global::ImageResources.bs();
+            this.tsmPrintList.Image = global::ImageResources.PrintData();
             this.tsmPrintList.Name = StringResources.GetString(116689512);
             resources.ApplyResources(this.tsmPrintList, StringResources.GetString(116689512));
             // 
@@ -1897,7 +1897,7 @@ namespace WinApp.Forms
             this.actAddOurRow.Checked = false;
             this.actAddOurRow.Enabled = true;
             resources.ApplyResources(this.actAddOurRow, "actAddOurRow");
-            this.actAddOurRow.Image = global::ImageResources.ax();
+            this.actAddOurRow.Image = global::ImageResources.AddDetailRow();
             this.actAddOurRow.Shortcut = System.Windows.Forms.Shortcut.None;
             this.actAddOurRow.Visible = true;
             this.actAddOurRow.Execute += new System.EventHandler(this.actAddOurRow_Execute);
@@ -1908,7 +1908,7 @@ namespace WinApp.Forms
             this.actDelRow.Checked = false;
             this.actDelRow.Enabled = true;
             resources.ApplyResources(this.actDelRow, "actDelRow");
-            this.actDelRow.Image = global::ImageResources.bb();
+            this.actDelRow.Image = global::ImageResources.Delete();
             this.actDelRow.Shortcut = System.Windows.Forms.Shortcut.None;
             this.actDelRow.Visible = true;
             this.actDelRow.Execute += new System.EventHandler(this.actDelRow_Execute);
@@ -1919,7 +1919,7 @@ namespace WinApp.Forms
             this.actAccept.Checked = false;
             this.actAccept.Enabled = false;
             this.actAccept.Hint = null;
-            this.actAccept.Image = global::ImageResources.av();
+            this.actAccept.Image = global::ImageResources.AcceptData();
             this.actAccept.Shortcut = System.Windows.Forms.Shortcut.None;
             resources.ApplyResources(this.actAccept, "actAccept");
             this.actAccept.Visible = false;
@@ -1988,7 +1988,7 @@ namespace WinApp.Forms
             this.actRepeatData.Checked = false;
             this.actRepeatData.Enabled = false;
             this.actRepeatData.Hint = null;
-            this.actRepeatData.Image = global::ImageResources.bw();
+            this.actRepeatData.Image = global::ImageResources.RepeatData();
             this.actRepeatData.Shortcut = System.Windows.Forms.Shortcut.CtrlR;
             resources.ApplyResources(this.actRepeatData, "actRepeatData");
             this.actRepeatData.Visible = false;
@@ -2000,7 +2000,7 @@ namespace WinApp.Forms
             this.actPrint.Checked = false;
             this.actPrint.Enabled = true;
             resources.ApplyResources(this.actPrint, "actPrint");
-            this.actPrint.Image = global::ImageResources.bs();
+            this.actPrint.Image = global::ImageResources.PrintData();
             this.actPrint.Shortcut = System.Windows.Forms.Shortcut.CtrlP;
             this.actPrint.Visible = true;
             this.actPrint.Execute += new System.EventHandler(this.actPrint_Execute);
@@ -2076,7 +2076,7 @@ namespace WinApp.Forms
             // btnAddDetailRow
             // 
             this.mainMenuActionList.SetAction(this.btnAddDetailRow, this.actAddOurRow);
-            this.btnAddDetailRow.Image = global::ImageResources.ax();
+            this.btnAddDetailRow.Image = global::ImageResources.AddDetailRow();
             this.btnAddDetailRow.ImageLocation = DevExpress.XtraEditors.ImageLocation.TopLeft;
             resources.ApplyResources(this.btnAddDetailRow, StringResources.GetString(116690400));
             this.btnAddDetailRow.Name = StringResources.GetString(116690400);
@@ -2085,7 +2085,7 @@ namespace WinApp.Forms
             // btnDelRow
             // 
             this.mainMenuActionList.SetAction(this.btnDelRow, this.actDelRow);
-            this.btnDelRow.Image = global::ImageResources.bb();
+            this.btnDelRow.Image = global::ImageResources.Delete();
             this.btnDelRow.ImageLocation = DevExpress.XtraEditors.ImageLocation.TopLeft;
             resources.ApplyResources(this.btnDelRow, StringResources.GetString(116714789));
             this.btnDelRow.Name = StringResources.GetString(116714789);
