@@ -166,6 +166,26 @@ namespace Pellavo.Tests
             Assert.Equal("Name\tNote" + Environment.NewLine + string.Format(row, "\t"), ReportUtility.TableToTsvString(table));
         }
 
+        // A report query runs only as a plain SELECT (the query export's DbExport.RunSelectCommand): one
+        // that also creates, alters, truncates, executes or selects into a table is refused before
+        // it reaches the database, while a select of a column such as CreatedDate still runs.
+        [Fact]
+        public void RunSelectCommand_RefusesAScriptThatAlsoWritesOrAdministers()
+        {
+            foreach (string sql in new[]
+            {
+                "SELECT * INTO CollCopy FROM Collection",
+                "SELECT 1\r\nCREATE TABLE CollCopy (CollID INT)",
+                "SELECT 1 ALTER TABLE Collection ADD Note TEXT",
+                "SELECT 1 TRUNCATE TABLE Collection",
+                "SELECT 1 EXEC sp_who",
+            })
+                Assert.Throws<DataException>(() => DbExport.RunSelectCommand(DbConfig.DbSettings, sql));
+
+            DataSet rows = DbExport.RunSelectCommand(DbConfig.DbSettings, "SELECT c.CollName, i.CreatedDate FROM Collection c LEFT JOIN CollItem i ON i.ItemID = c.CollID");
+            Assert.Single(rows.Tables[0].Rows);
+        }
+
         // As ReportExporter2 sets a report up: the class by name in the report assembly, created
         // with the program's settings and lookup data, its query built with the conditions.
         private static DbReportBase CreateReport(string reportClass, QbConditions conditions)

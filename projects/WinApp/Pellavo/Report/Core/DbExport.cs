@@ -549,8 +549,15 @@ namespace Pellavo.Report.Core
         private static bool IsSafeSql(string sql)
         {
             // SQL Injection 에 의해 리포팅 쿼리조작 가능성 방지 - 응용팀 요청
-            string[] searchText = new string[] { "INSERT", "UPDATE", "DELETE", "DROP", "MERGE", "ONLOAD" };
+            string[] searchText = new string[] { "INSERT", "UPDATE", "DELETE", "DROP", "MERGE", "ONLOAD", "ALTER", "TRUNCATE", "EXEC", "INTO" };
             sql = sql.Replace("'", "''");
+
+            // CREATE counts only where no letter, digit or '_' follows it, so that a column such as
+            // CreatedDate still passes.
+            if (System.Text.RegularExpressions.Regex.IsMatch(sql, @"CREATE(?!\w)", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+            {
+                return false;
+            }
 
             for (int i = 0; i <= searchText.Length - 1; i++)
             {
