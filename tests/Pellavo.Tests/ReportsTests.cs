@@ -186,6 +186,29 @@ namespace Pellavo.Tests
             Assert.Single(rows.Tables[0].Rows);
         }
 
+        // The collection export of the catalogue (its tables made here as the query names them):
+        // the user's collection with its contact person. The query gives no taxon, object or date
+        // column, so nothing is pivoted or reformatted and no column is dropped.
+        [Fact]
+        public void CatalogueCollectionReport_WritesTheCollectionWithItsContact()
+        {
+            session.Sql("CREATE TABLE CollectionInfo (CollectionID INT, CollectionName TEXT, ContactPersonID INT);" +
+                "CREATE TABLE UserInfo (UserInfoID INT, FirstName TEXT, LastName TEXT);" +
+                "ALTER TABLE UserCred ADD COLUMN UserInfoID INT;" +
+                "INSERT INTO CollectionInfo VALUES (1, 'Garden', 3), (2, 'Other', 3);" +
+                "INSERT INTO UserInfo VALUES (3, 'Ann', 'Berg');");
+            string file = Path.Combine(session.Dir, "collection.csv");
+
+            using (DbReportBase report = CreateReport("ExpCat002", new QbConditions()))
+                Assert.True(report.CreateDataFile(file, false, false));
+
+            Assert.Equal(new[]
+            {
+                "\"CollectionID\",\"CollectionName\",\"ContactPersonID\",\"UserInfoID\",\"FirstName\",\"LastName\"",
+                "\"1\",\"Garden\",\"3\",\"3\",\"Ann\",\"Berg\"",
+            }, File.ReadAllLines(file));
+        }
+
         // As ReportExporter2 sets a report up: the class by name in the report assembly, created
         // with the program's settings and lookup data, its query built with the conditions.
         private static DbReportBase CreateReport(string reportClass, QbConditions conditions)

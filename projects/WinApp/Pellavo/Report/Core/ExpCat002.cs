@@ -74,7 +74,8 @@ namespace Pellavo.Report.Core
 				// Get the first table
 				DataTable dataTable = DataSet.Tables[0];
 
-				// Pivot information
+				// Pivot information. A column that the query does not give (it gives none of the
+				// taxon, object and date columns) leaves its step out.
 				string onIdString;
 				string anyText;
 
@@ -90,7 +91,7 @@ namespace Pellavo.Report.Core
                 onIdString = FieldList;
                 // Taxon attributes are pivoted only when no field list is set, or when the list
                 // asks for them. Otherwise the table stays null and adds no columns.
-                if ((onIdString.Length == 0 || onIdString.Contains(LiteralName.PivotHeadTaxonAttr)))
+                if (taxIdColumn != null && (onIdString.Length == 0 || onIdString.Contains(LiteralName.PivotHeadTaxonAttr)))
 				{
 					// When no keys are found, the helper returns null and no attribute lookup is
 					// made.
@@ -105,7 +106,7 @@ namespace Pellavo.Report.Core
                 onIdString = FieldList;
                 // Object attributes follow the same rule as taxon attributes, based on their own
                 // field list entry.
-                if ((onIdString.Length == 0 || onIdString.Contains(LiteralName.PivotHeadCollObjAttr)))
+                if (collObjIdColumn != null && (onIdString.Length == 0 || onIdString.Contains(LiteralName.PivotHeadCollObjAttr)))
                 {
                     onIdString = ReportUtility.KeysToString(dataTable, collObjIdColumn, LiteralXml.Tag);
                     pivotCollObjAttr = onIdString == null ? null :
@@ -122,20 +123,20 @@ namespace Pellavo.Report.Core
                     ReportUtility.CopyPivotValues(
                         pivotTaxonAttr,
                         dataRow,
-                        dataRow[taxIdColumn],
+                        taxIdColumn == null ? null : dataRow[taxIdColumn],
                         pivotTaxonList);
 
                     ReportUtility.CopyPivotValues(
                         pivotCollObjAttr,
                         dataRow,
-                        dataRow[collObjIdColumn],
+                        collObjIdColumn == null ? null : dataRow[collObjIdColumn],
                         pivotCollObjList);
 
                     // Use default values for language columns
                     ReportUtility.UseDefaultLanguageValues(dataRow, Pellavo.Language.LanguageNameSystemNameEnglish);
 
                     // Store the date as ISO date and as display date
-                    anyText = Field.ToString(dataRow[colDateForIso]);
+                    anyText = colDateForIso == null ? string.Empty : Field.ToString(dataRow[colDateForIso]);
                     if (anyText.Length > 0)
                     {
                         dataRow[colDateForIso] = Pellavo.Data.Rules.Misc.ToISODate(anyText);
@@ -146,7 +147,10 @@ namespace Pellavo.Report.Core
                 }
 
                 // The object id is only needed for the pivot
-                dataTable.Columns.Remove(collObjIdColumn);
+                if (collObjIdColumn != null)
+                {
+                    dataTable.Columns.Remove(collObjIdColumn);
+                }
   		    };
 		}
 
