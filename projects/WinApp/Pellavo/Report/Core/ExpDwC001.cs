@@ -1566,8 +1566,8 @@ namespace Pellavo.Report.Core
             emlWriter.Formatting = Formatting.Indented;
             emlWriter.WriteStartDocument();
 
-            emlWriter.WriteStartElement("eml");
-            emlWriter.WriteAttributeString("xmlns", EmlTableName, null, "eml://ecoinformatics.org/eml-2.0.1");
+            emlWriter.WriteStartElement("eml", "eml", "eml://ecoinformatics.org/eml-2.0.1");
+            emlWriter.WriteAttributeString("xmlns", "eml", null, "eml://ecoinformatics.org/eml-2.0.1");
             emlWriter.WriteAttributeString("xmlns", "xsi", null, XsiNamespace);
             emlWriter.WriteAttributeString("xsi", "schemaLocation", null, "eml://ecoinformatics.org/eml-2.0.1 http://rs.tdwg.org/dwc/terms/");
             emlWriter.WriteAttributeString("packageId", Caltevan.Data.Rules.Field.ToString(r[DarwinCore.CollectionID]));
