@@ -209,6 +209,31 @@ namespace Pellavo.Tests
             }, File.ReadAllLines(file));
         }
 
+        // The classification export (its tables made here as the query names them): each
+        // classification of a chosen taxon comes once, with its own taxon, not with every taxon.
+        [Fact]
+        public void ClassificationReport_PairsEachClassificationWithItsOwnTaxon()
+        {
+            session.Sql("CREATE TABLE PlantList (PlantListNo INT);" +
+                "CREATE TABLE TaxonArea (TaxonID INT, AreaID INT);" +
+                "CREATE TABLE TempTaxon (TaxonID INT, RankISortOrd INT);" +
+                "CREATE TABLE TaxonClassification (Taxon INT, SortOrd INT, ValTaxonClassID INT, HybridKey, OrigGenus, OrigEpi1, OrigRank1, OrigEpi2, OrigRank2, " +
+                "OrigEpi3, OrigAuth, OrigAuthor, Author3, Author2, Author, TaxName, TaxDate, TaxAuthor, TaxAuthor2, TaxAuthor3, Revisor, BaseCit, PathCit, ValProvinceID, ValCountryID);" +
+                "ALTER TABLE Taxon ADD COLUMN SumAreaID INT;" +
+                "INSERT INTO Taxon (TaxonID) VALUES (10), (11);" +
+                "INSERT INTO PlantList VALUES (1);" +
+                "INSERT INTO TaxonArea VALUES (10, 100), (11, 100);" +
+                "INSERT INTO TempTaxon VALUES (10, 1);" +
+                "INSERT INTO TaxonClassification (Taxon, SortOrd, TaxName) VALUES (10, 1, 'Abies alba');");
+            string file = Path.Combine(session.Dir, "classification.csv");
+
+            using (DbReportBase report = CreateReport("ExpTaxon003", new QbConditions()))
+                Assert.True(report.CreateDataFile(file, false, false));
+
+            List<Dictionary<string, string>> rows = ReadCsv(file);
+            Assert.Equal(new[] { "10 Abies alba 1" }, rows.Select(r => r["TaxonID"] + " " + r["TaxName"] + " " + r["ValTaxonClassID"]));
+        }
+
         // As ReportExporter2 sets a report up: the class by name in the report assembly, created
         // with the program's settings and lookup data, its query built with the conditions.
         private static DbReportBase CreateReport(string reportClass, QbConditions conditions)

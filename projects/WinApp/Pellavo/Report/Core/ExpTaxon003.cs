@@ -6,9 +6,9 @@ using Caltevan.Data.Rules;
 namespace Pellavo.Report.Core
 {
 	/// <summary>
-	/// Exports classification rows for taxa in TempTaxon. PlantList, Taxon and TaxonArea are
-	/// comma-joined without a condition, so DISTINCT is what collapses the duplicate rows that the
-	/// cross product creates.
+	/// Exports classification rows for taxa in TempTaxon, each with its own Taxon row. PlantList
+	/// and TaxonArea are comma-joined without a condition, so DISTINCT is what collapses the
+	/// duplicate rows that TaxonArea creates.
 	/// </summary>
 	public class ExpTaxon003 : DbReportBase
 	{
@@ -33,6 +33,7 @@ namespace Pellavo.Report.Core
 				+ ", " + Caltevan.Data.Access.SqlBuilder.GetSourceTable("TaxonArea", DbSettings.TableMapping)
 				+ ", TempTaxon INNER JOIN TaxonClassification "
 				+ "ON TempTaxon.TaxonID = TaxonClassification.Taxon "
+				+ "WHERE Taxon.TaxonID = TempTaxon.TaxonID "
 				+ "ORDER BY PlantList.PlantListNo, TaxonClassification.SortOrd";
 			base.SqlQuery = qry;
 			this.FieldHeader = true;
