@@ -234,6 +234,29 @@ namespace Pellavo.Tests
             Assert.Equal(new[] { "10 Abies alba 1" }, rows.Select(r => r["TaxonID"] + " " + r["TaxName"] + " " + r["ValTaxonClassID"]));
         }
 
+        // The tour export (its tables made here as the query names them, the teams' tours in
+        // TeamTour): each tour of the collection comes with the teams that took part in it only.
+        [Fact]
+        public void TourReport_PairsEachTourWithItsOwnTeams()
+        {
+            session.Sql("ALTER TABLE Team ADD COLUMN CollectionID INT;" +
+                "ALTER TABLE Team ADD COLUMN TeamName TEXT;" +
+                "CREATE TABLE Tour (TourID INT, CollectionID INT, TourName TEXT, StartDate TEXT, EndDate TEXT, DateFrom TEXT, DateTo TEXT, EventStatus INT, EventStatusName TEXT, " +
+                "EventEntryKind INT, EventEntryKindName TEXT, EventEntryStatus INT, EventEntryStatusName TEXT, Memo TEXT, Weather TEXT, YYRemark TEXT);" +
+                "CREATE TABLE TeamTour (TeamID INT, TourID INT);" +
+                "INSERT INTO Team (TeamID, TeamType, Abbrev, Name, RegInit, RegDate, ModInit, ModDate, CollectionID, TeamName) VALUES " +
+                "(7, 0, 'TA', 'Team A', 'ADM', '2024-05-01', 'ADM', '2024-05-01', 1, 'Team A'), (8, 0, 'TB', 'Team B', 'ADM', '2024-05-01', 'ADM', '2024-05-01', 1, 'Team B');" +
+                "INSERT INTO Tour (TourID, CollectionID, TourName, StartDate) VALUES (1, 1, 'North', '20240501'), (2, 1, 'South', '20240601');" +
+                "INSERT INTO TeamTour VALUES (7, 1), (8, 2);");
+            string file = Path.Combine(session.Dir, "tours.csv");
+
+            using (DbReportBase report = CreateReport("ExpTour001", new QbConditions()))
+                Assert.True(report.CreateDataFile(file, false, false));
+
+            List<Dictionary<string, string>> rows = ReadCsv(file);
+            Assert.Equal(new[] { "North Team A", "South Team B" }, rows.Select(r => r["TourName"] + " " + r["TeamName"]));
+        }
+
         // As ReportExporter2 sets a report up: the class by name in the report assembly, created
         // with the program's settings and lookup data, its query built with the conditions.
         private static DbReportBase CreateReport(string reportClass, QbConditions conditions)

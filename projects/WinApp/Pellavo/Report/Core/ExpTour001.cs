@@ -20,12 +20,12 @@ namespace Pellavo.Report.Core
         {
             string team = SqlBuilder.GetSourceTable("Team", dbSettings.TableMapping);
             string tour = SqlBuilder.GetSourceTable("Tour", dbSettings.TableMapping);
+            string teamTour = SqlBuilder.GetSourceTable("TeamTour", dbSettings.TableMapping);
 
             var userCred = (UserCredDataSet)this.LookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName);
 
-            // The join matches on CollectionID only, so every team of the collection pairs with
-            // every tour of that collection.
-            this.SqlQuery = "Select * From " + team + " t Inner Join " + tour + " r On t.CollectionID=r.CollectionID Where t.CollectionID=" + UserCredDataSetRules.CollID(userCred).ToString() + " Order By StartDate, TeamName, TourName";
+            // Each tour of the collection pairs with the teams that TeamTour links to it.
+            this.SqlQuery = "Select * From " + team + " t Inner Join " + tour + " r On t.CollectionID=r.CollectionID And r.TourID In (Select TourID From " + teamTour + " Where TeamID=t.TeamID) Where t.CollectionID=" + UserCredDataSetRules.CollID(userCred).ToString() + " Order By StartDate, TeamName, TourName";
 
             this.FieldHeader = true;
             this.ReportCollection = UserCredDataSetRules.CollName(userCred);
