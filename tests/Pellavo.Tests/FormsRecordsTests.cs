@@ -155,5 +155,28 @@ namespace Pellavo.Tests
                 Assert.Equal(5, found[0].ValObjectID);
             }
         }
+
+        // A normal search by the locality the user has picked (its row loaded into the screen's
+        // locality table as the locality picker loads it) leaves that row in place.
+        [Fact]
+        public void Collection_SoughtByLocality_KeepsTheLocalityRow()
+        {
+            using (ProgramSession session = new ProgramSession(
+                TwoTaxa +
+                "INSERT INTO Locality (LocID, CoordLatDD, CoordLongDD, LocalityFull) VALUES (3, 59.85, 17.63, 'Uppsala');" +
+                "INSERT INTO CollObject (ObjectID, CollID, TaxonID, LocID) VALUES (5, 1, 1, 3), (6, 1, 2, 3);" +
+                "INSERT INTO CollItem (ItemID, ObjectID) VALUES (5, 5), (6, 6);"))
+            {
+                CollForm form = session.Open<CollForm>();
+                CollectionDataSet data = ProgramSession.Part<CollectionDataSet>(form, "collectionData");
+                Caltevan.Data.Rules.DataTableRules.RefreshData(DbConfig.DbSettings, data.LocalityTable, 3);
+                data.CollObjectTable[0].ValLocID = 3;
+                ProgramSession.Click(form, "queryMenuButton");
+
+                CollObject01View found = ProgramSession.Part<CollectionSeekDataSet>(form, "seekData").CollObject01View;
+                Assert.True(found.Count == 2, session.Log);
+                Assert.Equal(new object[] { 3 }, data.LocalityTable.Cast<LocalityTableRow>().Select(l => l.ValLocID).ToArray());
+            }
+        }
     }
 }

@@ -208,10 +208,11 @@ namespace WinApp.Forms
 						if (localRow != null) {
 							viewRow.ValLocCoordLatDD = localRow.ValCoordLatDD;
 							viewRow.ValLocCoordLongDD = localRow.ValCoordLongDD;
-							// The locality row is removed from its table once its coordinates are
-							// copied into the search row. A later search in this same form may
-							// therefore find no locality row to read.
-							localRow.Table.RemoveRow(localRow);
+							// A row added only to carry the coordinates (as ShowAsPopup adds one) is
+							// removed once they are copied, so it is never stored. A locality row
+							// loaded for the user's entry stays.
+							if (localRow.RowState == System.Data.DataRowState.Added)
+								localRow.Table.RemoveRow(localRow);
 						}
 						if (publRow != null) {
 							viewRow.ValPublID = publRow.ValPublID;
