@@ -862,7 +862,7 @@ namespace WinApp.Forms
             DataColumn columnValue =
                 collObjectPermitTable.ColPermitStatusComment;
             int collID = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
-            string whereClause = collObjectPermitTable.ColObjectID.ColumnName + " = " +
+            string whereClause = collObjectPermitTable.ColObjectID.ColumnName + " IN " +
                  "(SELECT " + collObjectTable.ColObjectID.ColumnName +
                  " FROM " + collObjectTable.TableName +
                  " WHERE " + collObjectTable.ColCollID.ColumnName + "=" +
