@@ -549,12 +549,12 @@ namespace Pellavo.Report.Core
         private static bool IsSafeSql(string sql)
         {
             // SQL Injection 에 의해 리포팅 쿼리조작 가능성 방지 - 응용팀 요청
-            string[] searchText = new string[] { "INSERT", "UPDATE", "DELETE", "DROP", "MERGE", "ONLOAD", "ALTER", "TRUNCATE", "EXEC", "INTO" };
+            string[] searchText = new string[] { "INSERT", "UPDATE", "DELETE", "DROP", "MERGE", "ONLOAD" };
             sql = sql.Replace("'", "''");
 
-            // CREATE counts only where no letter, digit or '_' follows it, so that a column such as
-            // CreatedDate still passes.
-            if (System.Text.RegularExpressions.Regex.IsMatch(sql, @"CREATE(?!\w)", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+            // These count only as whole words, so that a column such as CreatedDate or
+            // AlternativeName still passes.
+            if (System.Text.RegularExpressions.Regex.IsMatch(sql, @"\b(CREATE|ALTER|TRUNCATE|EXEC|EXECUTE|INTO)\b", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
             {
                 return false;
             }
