@@ -36,6 +36,7 @@ namespace Pellavo.Report.Core
 				+ ", " + Caltevan.Data.Access.SqlBuilder.GetSourceTable("TaxonArea", DbSettings.TableMapping)
 				+ ", TempTaxon INNER JOIN TaxonClassification "
 				+ "ON TempTaxon.TaxonID = TaxonClassification.Taxon "
+				+ "WHERE Taxon.TaxonID = TempTaxon.TaxonID "
 				+ "ORDER BY PlantList.PlantListNo, TaxonClassification.SortOrd";
 			base.SqlQuery = qry;
 			this.FieldHeader = true;
