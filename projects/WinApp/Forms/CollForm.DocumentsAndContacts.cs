@@ -46,7 +46,7 @@ namespace WinApp.Forms
                 var cosTable2 = collectionData.CollObjectTable;
                 var column = cosTable.ColPermitStatusComment;
                 var collID = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
-                var sqlString = string.Concat(column.ColumnName, " b ON a.", cosTable.ColObjectID.ColumnName, " = b.", cosTable2.ColObjectID.ColumnName, " a INNER JOIN ", cosTable2.TableName, " WHERE b.", cosTable2.ColCollID.ColumnName, " = ", collID, " ORDER BY a.DisplayOrder");
+                var sqlString = string.Concat(column.ColumnName, " IS NOT NULL AND ", cosTable.ColObjectID.ColumnName, " IN (SELECT ", cosTable2.ColObjectID.ColumnName, " FROM ", cosTable2.TableName, " WHERE ", cosTable2.ColCollID.ColumnName, " = ", collID, ")");
                 Utility.ReplaceValues(be, cosTable.TableName, column.ColumnName, sqlString, OnPermitCommentListOpening, this);
             }
         }
