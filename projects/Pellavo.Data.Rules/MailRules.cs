@@ -69,7 +69,7 @@ namespace Pellavo.Data.Rules
         mailMess.DeliveryNotificationOptions=DeliveryNotificationOptions.OnFailure;
 
         // Changes the protocol setting for the whole process, not only this client.
-        System.Net.ServicePointManager.SecurityProtocol=System.Net.SecurityProtocolType.Tls | System.Net.SecurityProtocolType.Tls12;
+        System.Net.ServicePointManager.SecurityProtocol=System.Net.SecurityProtocolType.Tls12;
         using (System.Net.Mail.SmtpClient smtpClient=new System.Net.Mail.SmtpClient())
         {
           smtpClient.Host=param.ServerHost;

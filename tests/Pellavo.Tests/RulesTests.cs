@@ -1,6 +1,8 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
+using System.Net;
 using Caltevan.Common;
 using Caltevan.Data.Access;
 using Caltevan.Data.Rules;
@@ -395,6 +397,38 @@ namespace Pellavo.Tests
             Assert.Equal(1, pivot.Rows.Count);
             Assert.Equal(5, pivot.Rows[0]["ValTaxonID"]);
             Assert.Equal("Silver fir", pivot.Rows[0]["DefUsage"]);
+        }
+
+        // A message sent through an e-mail account's server reaches it, and the send leaves
+        // TLS 1.0 off for the connections of the process.
+        [Fact]
+        public void SendMail_ReachesTheServer_WithoutEnablingTls10()
+        {
+            SecurityProtocolType protocol = ServicePointManager.SecurityProtocol;
+            string folder = Path.Combine(Path.GetTempPath(), "pellavo-mail-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                using (Stubs.SmtpServer smtp = new Stubs.SmtpServer(folder, 0))
+                {
+                    MailParam param = new MailParam();
+                    param.ServerHost = "127.0.0.1";
+                    param.ServerPort = smtp.Port;
+                    param.SendFrom = "curator@example.org";
+                    param.SendTo = "ops@example.org";
+                    param.Subject = "Loan due";
+                    param.Message = "The loan is due.";
+
+                    Assert.True(Mail.SendMail(param));
+
+                    Assert.Contains("X-Envelope-To: ops@example.org", File.ReadAllText(Directory.GetFiles(smtp.Folder, "*.eml").Single()));
+                    Assert.Equal((SecurityProtocolType)0, ServicePointManager.SecurityProtocol & SecurityProtocolType.Tls);
+                }
+            }
+            finally
+            {
+                ServicePointManager.SecurityProtocol = protocol;
+                Directory.Delete(folder, true);
+            }
         }
     }
 }
