@@ -251,9 +251,7 @@ namespace Pellavo.Data.Rules
       try
       {
         // Get Database assembly name,            
-        sysAsm = GetAsmInfo(dbSettings);
-
-        sysAsmName = new AssemblyName(sysAsm);
+        sysAsmName = new AssemblyName(GetAsmInfo(dbSettings));
         
         // Check same assembly.
         // Check name, version, culture, key. Disregard: EntryPoint, CodeBase, etc
@@ -265,7 +263,7 @@ namespace Pellavo.Data.Rules
         stringBuilder.Append("=");
         stringBuilder.Append(sysAsmName.Version.ToString());
 
-        if (sysAsmName.CultureInfo != null)
+        if (sysAsmName.CultureInfo != null && sysAsmName.CultureInfo.Name.Length > 0)
         {
           stringBuilder.Append(ASM_CULTURE);
           stringBuilder.Append("=");
@@ -276,9 +274,9 @@ namespace Pellavo.Data.Rules
           stringBuilder.Append(ASM_CULTURE_NEUTRAL);
         }
         stringBuilder.Append(ASM_PUBLIC_KEY);
-        if (array == null)
+        if (array != null)
         {
-          if (array2 != null)
+          if (array.Length == 0)
           {
             stringBuilder.Append("=null");
           }
@@ -287,7 +285,7 @@ namespace Pellavo.Data.Rules
             stringBuilder.Append("=");
             for (int i = 0; i < array.Length; i++)
             {
-              stringBuilder.Append(array[i].ToString("x", System.Globalization.CultureInfo.InvariantCulture));
+              stringBuilder.Append(array[i].ToString("x2", System.Globalization.CultureInfo.InvariantCulture));
             }
           }
         }

@@ -430,5 +430,19 @@ namespace Pellavo.Tests
                 Directory.Delete(folder, true);
             }
         }
+
+        // The database is valid for the program when it holds the program's assembly signature
+        // (SysConfig SYSSTATUS), and not when it holds that of another assembly.
+        [Fact]
+        public void IsValidAssembly_AcceptsTheProgramsSignature_RefusesAnother()
+        {
+            using (Pellavo.Data.Access.DbConfigAccess access = new Pellavo.Data.Access.DbConfigAccess(settings))
+                access.AsmInfo = DbSysConfig.GetSysDefaultAsm();
+            Assert.True(DbSysConfig.IsValidAssembly(settings, false));
+
+            using (Pellavo.Data.Access.DbConfigAccess access = new Pellavo.Data.Access.DbConfigAccess(settings))
+                access.AsmInfo = typeof(object).Assembly.FullName;
+            Assert.False(DbSysConfig.IsValidAssembly(settings, false));
+        }
     }
 }
