@@ -257,6 +257,22 @@ namespace Pellavo.Tests
             }
         }
 
+        // The location screen shows the collection's locations (category 0, as it makes them) in
+        // its tree.
+        [Fact]
+        public void CollLocationForm_ShowsTheCollectionsLocations()
+        {
+            using (ProgramSession session = new ProgramSession(
+                "INSERT INTO CollLocation (PlaceID, CollID, PlaceCode, PlaceCodeTree, PlaceName, Category, Active) VALUES " +
+                "(1, 1, 'A', 'A', 'Palm house', 0, 1), (2, 1, 'B', 'B', 'Rose garden', 0, 1);"))
+            {
+                CollLocationForm form = session.Open<CollLocationForm>();
+                DevExpress.XtraTreeList.TreeList tree = ProgramSession.Part<DevExpress.XtraTreeList.TreeList>(form, "treeList");
+
+                Assert.True(tree.AllNodesCount == 2, session.Log);
+            }
+        }
+
         // The task editor as the action list opens it for an action (ActionListForm.AddActionItem
         // and EditActionItem); once shown, onShown works it, and an editor still open is closed.
         private static DialogResult ShowTaskEditor(ExecAction action, Action<TaskEditorForm> onShown)

@@ -122,14 +122,11 @@ namespace WinApp.Forms
             treeList.OptionsSelection.EnableAppearanceFocusedRow = true;
             treeList.OptionsSelection.EnableAppearanceFocusedCell = true;
 
-            // The filter string is built from the column object's ToString and from its
-            // ColumnName, plus 200, so which rows pass depends on what that ToString returns for
-            // this column.
+            // Only locations are shown, the category this screen gives the nodes it adds.
             this.bsCode.Filter =
-                this.dsCode.CollLocationTable.ColCategory.ToString() +
-                " = " +
                 this.dsCode.CollLocationTable.ColCategory.ColumnName +
-                " + 200";
+                " = " +
+                (Int32)LocationCategory.Location;
 
             this.bsItemType.Sort = this.dsCode.CollItemType01View.ColSortseq.ColumnName;
 
