@@ -32,14 +32,14 @@ namespace WinApp.Forms
 
 		/// <summary>
 		/// Returns the result of the lookup. When the lookup succeeds (0) but finds an object
-		/// already in the trip, the entry's values are cleared and 1 is returned, so no duplicate
-		/// is kept.
+		/// already in another entry of the trip, the entry's values are cleared and 1 is returned,
+		/// so no duplicate is kept.
 		/// </summary>
 		private int LookupAccessionEntry(CollEventEntryTableRow row, Object value)
 		{
 			int result = CollEventEntryTableRules.LookupAccession(DbConfig.DbSettings, row, value, UserCredDataSetRules.CollID(StaticDataSet.UserCred), dsCode.CollectionTable);
 
-			if (result == 0 && !IsValueUnique(row.Table, row.Table.ColObjectID, row.ValObjectID))
+			if (result == 0 && !IsValueUnique(row.Table, row.Table.ColObjectID, row.ValObjectID, row))
 			{
 				CollEventEntryTableRules.SetEntryValues(row, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value);
 				result = 1;
@@ -51,7 +51,7 @@ namespace WinApp.Forms
 		{
 			int result = CollEventEntryTableRules.LookupItem(DbConfig.DbSettings, row, value, UserCredDataSetRules.CollID(StaticDataSet.UserCred), dsCode.CollectionTable);
 
-			if (result == 0 && !IsValueUnique(row.Table, row.Table.ColItemID, row.ValItemID))
+			if (result == 0 && !IsValueUnique(row.Table, row.Table.ColItemID, row.ValItemID, row))
 			{
 				CollEventEntryTableRules.SetEntryValues(row, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value);
 				result = 1;
@@ -63,7 +63,7 @@ namespace WinApp.Forms
 		{
 			int result = CollEventEntryTableRules.LookupTaxon(DbConfig.DbSettings, row, value, UserCredDataSetRules.CollID(StaticDataSet.UserCred), dsCode.CollectionTable);
 
-			if (result == 0 && !IsValueUnique(row.Table, row.Table.ColTaxonID, row.ValTaxonID))
+			if (result == 0 && !IsValueUnique(row.Table, row.Table.ColTaxonID, row.ValTaxonID, row))
 			{
 				CollEventEntryTableRules.SetEntryValues(row, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value);
 				result = 1;
@@ -75,7 +75,7 @@ namespace WinApp.Forms
 		{
 			int result = CollEventEntryTableRules.LookupLocation(DbConfig.DbSettings, row, value, UserCredDataSetRules.CollID(StaticDataSet.UserCred));
 
-			if (result == 0 && !IsValueUnique(row.Table, row.Table.ColPlaceID, row.ValPlaceID))
+			if (result == 0 && !IsValueUnique(row.Table, row.Table.ColPlaceID, row.ValPlaceID, row))
 			{
 				CollEventEntryTableRules.SetEntryValues(row, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value);
 				result = 1;
@@ -90,7 +90,7 @@ namespace WinApp.Forms
 		{
 			int result = CollEventEntryTableRules.LookupFeature(DbConfig.DbSettings, row, value, UserCredDataSetRules.CollID(StaticDataSet.UserCred));
 
-			if (result == 0 && !IsValueUnique(row.Table, row.Table.ColPlaceID, row.ValPlaceID))
+			if (result == 0 && !IsValueUnique(row.Table, row.Table.ColPlaceID, row.ValPlaceID, row))
 			{
 				CollEventEntryTableRules.SetEntryValues(row, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value);
 				result = 1;
@@ -404,9 +404,9 @@ namespace WinApp.Forms
 		/// Empty or null values count as unique, so entries without an ID are never reported as
 		/// duplicates. The filter is built from the column name and the value's text and run with
 		/// DataTable.Select; any row already in the table, the focused one included, makes the
-		/// value a duplicate.
+		/// value a duplicate, except the entry row given as self, which holds the value itself.
 		/// </summary>
-		private static Boolean IsValueUnique(CollEventEntryTable currTable, DataColumn column, object data)
+		private static Boolean IsValueUnique(CollEventEntryTable currTable, DataColumn column, object data, DataRow self = null)
 		{
 			if (data == null || Convert.IsDBNull(data))
 			{
@@ -414,7 +414,8 @@ namespace WinApp.Forms
 			}
 			string fselection = column.ColumnName + StringResources.GetString(116685037) + data.ToString();
 
-			return currTable.Select(fselection, null).Length == 0;
+			DataRow[] found = currTable.Select(fselection, null);
+			return found.Length == 0 || (found.Length == 1 && found[0] == self);
 		}
 
 		public override object RetrieveData(string key)
