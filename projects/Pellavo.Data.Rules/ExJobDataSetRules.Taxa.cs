@@ -736,7 +736,7 @@ namespace Pellavo.Data.Rules
                     {
                         if (state.TaxonIds.Contains(TaxonParentageTableRow.ValTaxonID))
                         {
-                            TaxonParentageTableRow.ValTaxonID = state.CollObjectIds[TaxonParentageTableRow.ValTaxonID];
+                            TaxonParentageTableRow.ValTaxonID = state.TaxonIds[TaxonParentageTableRow.ValTaxonID];
                         }
                     }
                 }
