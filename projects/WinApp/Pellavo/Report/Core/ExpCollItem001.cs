@@ -121,7 +121,6 @@ namespace Pellavo.Report.Core
             var taxonTable = Caltevan.Data.Access.SqlBuilder.GetSourceTable(TaxonTableRules.TableName, dbSettings.TableMapping);
             var taxonNameTable = Caltevan.Data.Access.SqlBuilder.GetSourceTable(TaxonNameTable.BaseTableName, dbSettings.TableMapping);
             var taxAttrTable = Caltevan.Data.Access.SqlBuilder.GetSourceTable(TaxonAttrTable.BaseTableName, dbSettings.TableMapping);
-            var collObjAttrTable = Caltevan.Data.Access.SqlBuilder.GetSourceTable(CollObjAttrTableRules.TableName, dbSettings.TableMapping);
             var taxGroupTable = Caltevan.Data.Access.SqlBuilder.GetSourceTable(TaxGroupTable.BaseTableName, dbSettings.TableMapping);
             var collTable = Caltevan.Data.Access.SqlBuilder.GetSourceTable(Pellavo.Data.Common.CollectionTable.BaseTableName, dbSettings.TableMapping);
             var areaTable = Caltevan.Data.Access.SqlBuilder.GetSourceTable(Caltevan.Data.Rules.AreaNameTableRules.TableName, dbSettings.TableMapping);
