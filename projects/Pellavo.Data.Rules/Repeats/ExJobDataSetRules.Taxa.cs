@@ -131,7 +131,7 @@ namespace Pellavo.Data.Rules
 						// data set is cleared and filled again so that lookups see the groups just
 						// written.
 						CodeDataSetRules codeRules = new CodeDataSetRules(this.DbSettings, this.LookupDataSet);
-						CodeDataSet codeDataSet = (CodeDataSet)this.LookupDataSet.GetDataSet("CODE_DATASET_NAME");
+						CodeDataSet codeDataSet = (CodeDataSet)this.LookupDataSet.GetDataSet(CodeDataSetRules.CDataSetName);
 						codeDataSet.TaxGroup02View.Clear();
 						codeRules.FillData(codeDataSet, codeDataSet.TaxGroup02View, null);
 					}
