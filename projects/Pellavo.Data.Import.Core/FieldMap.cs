@@ -806,9 +806,9 @@ namespace Pellavo.Data.Import.Core
 				if (isOK)
 				{
 					// The full heading becomes the field name, so each attribute column keeps its
-					// own name in the result. The entry written to here is the one stored under
-					// the prefix key.
-					res.FieldName = key;
+					// own name in the result. It is written to a copy, so the entry stored under
+					// the prefix key keeps no heading for a later lookup.
+					res = new FieldInfo(res.TableName, key, res.FieldConv, res.CanDelete, res.ItemNo);
 				}
 			}
 			if (!isOK && key.StartsWith("AtrI_", StringComparison.OrdinalIgnoreCase))
@@ -816,7 +816,7 @@ namespace Pellavo.Data.Import.Core
 				isOK = f.TryGetValue("AtrI_", out res);
 				if (isOK)
 				{
-					res.FieldName = key;
+					res = new FieldInfo(res.TableName, key, res.FieldConv, res.CanDelete, res.ItemNo);
 				}
 			}
 			if (!isOK && key.StartsWith("AtrT_", StringComparison.OrdinalIgnoreCase))
@@ -824,7 +824,7 @@ namespace Pellavo.Data.Import.Core
 				isOK = f.TryGetValue("AtrT_", out res);
 				if (isOK)
 				{
-					res.FieldName = key;
+					res = new FieldInfo(res.TableName, key, res.FieldConv, res.CanDelete, res.ItemNo);
 				}
 			}
 			// The exact and prefix paths finish here. A mapping without a field name gets the
@@ -833,7 +833,9 @@ namespace Pellavo.Data.Import.Core
 			if (isOK)
 			{
 				// Entries created without a field name, such as "AccYear" or "PlotNo", take the
-				// heading text itself as their field name.
+				// heading text itself as their field name, on a copy, so the stored entry keeps
+				// none for the next heading that finds it.
+				res = new FieldInfo(res.TableName, res.FieldName, res.FieldConv, res.CanDelete, res.ItemNo);
 				if (res.FieldName == null)
 				{
 					res.FieldName = key;

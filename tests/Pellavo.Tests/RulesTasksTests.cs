@@ -45,6 +45,20 @@ namespace Pellavo.Tests
             Assert.Contains("Row 2 : PermitID", Field.ToString(ds.ExJobTable[0].ValStatusInfo));
         }
 
+        // Each attribute column is staged under its own heading, the one headed by the bare
+        // prefix too, after a column that the prefix matched.
+        [Fact]
+        public void Parse_AttributeColumns_EachStagedUnderItsOwnHeading()
+        {
+            ExJobDataSet ds = new ExJobDataSet();
+            using (FileParser parser = new FileParser())
+                ds = parser.Parse(session.DataFile("attrs.csv", "AccNo,AtrA_Colour,AtrA_\n7,red,big\n"), ds, true);
+
+            ExCollObjectAttrTable staged = ds.ExCollObjectAttrTable;
+            Assert.Equal(new object[] { "AtrA_Colour", "red", "AtrA_", "big" },
+                new object[] { staged[0].ValFieldName, staged[0].ValColumnValue, staged[1].ValFieldName, staged[1].ValColumnValue });
+        }
+
         // The inbox accepts a selected staged row: it is stored in the live table through that
         // table's own rules, and the staged row is marked accepted.
         [Fact]
