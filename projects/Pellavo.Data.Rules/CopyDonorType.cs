@@ -104,11 +104,15 @@ namespace Pellavo.Data.Rules
                 }
             }
 
-            // The prefix goes on only when some clause was added; with no usable conditions the
-            // statement runs with no filter.
+            // The prefix goes on only when some clause was added; with no usable conditions no
+            // row is picked, so no statement runs.
             if (s.Length > 0)
             {
                 s = fn.bhn(1642931118) + s;
+            }
+            else
+            {
+                return;
             }
 
             using (DataSetAccess dbAccess = new DataSetAccess(this.DbSettings))

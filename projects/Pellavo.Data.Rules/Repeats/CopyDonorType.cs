@@ -90,10 +90,11 @@ namespace Pellavo.Data.Rules
 					}
 				}
 			}
-			// With no usable condition the WHERE clause is empty, and the update applies to every
-			// CollObject row.
+			// With no usable condition no row is picked, so nothing is updated.
 			if (sql.Length > 0)
 				sql = "WHERE " + sql;
+			else
+				return;
 			
 			//Create the command
 			using (DataSetAccess dataSetAccess = new DataSetAccess(base.DbSettings))
