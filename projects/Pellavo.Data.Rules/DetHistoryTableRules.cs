@@ -9,6 +9,7 @@ namespace Pellavo.Data.Rules
 	public class DetHistoryTableRules : DataTableRules
 	{
 		private IdGen idGen = new IdGen();
+		private System.Runtime.CompilerServices.ConditionalWeakTable<DataRow, object> movedDates = new System.Runtime.CompilerServices.ConditionalWeakTable<DataRow, object>();
 		public DetHistoryTableRules()
 		{
 		}
@@ -31,8 +32,12 @@ namespace Pellavo.Data.Rules
 			{
 				Validate(dbSettings, dt[i],lookupDataSet);
                 // The row check above may delete or detach the row, so skip it before touching its
-                // dates.
-                if (dt[i].RowState == DataRowState.Deleted || dt[i].RowState == DataRowState.Detached)
+                // dates; unchanged rows are not saved, so their dates are left alone too.
+                if (dt[i].RowState == DataRowState.Deleted || dt[i].RowState == DataRowState.Detached || dt[i].RowState == DataRowState.Unchanged)
+                    continue;
+                // A date this rule set already moved is not moved again by a later pass.
+                object moved;
+                if (movedDates.TryGetValue(dt[i], out moved) && moved.Equals(dt[i].ValRegDate))
                     continue;
                 // Adds i seconds to each row's registration and modification dates, so rows saved
                 // in the same batch get distinct, ordered timestamps. For example, row 3 ends up 3
@@ -41,6 +46,8 @@ namespace Pellavo.Data.Rules
                 dt[i].ValRegDate = dtReg;
                 DateTime dtMod = Convert.ToDateTime(dt[i].ValModDate).AddSeconds(i);
                 dt[i].ValModDate = dtMod;
+                movedDates.Remove(dt[i]);
+                movedDates.Add(dt[i], dtReg);
 			}
 		}
       

@@ -431,6 +431,35 @@ namespace Pellavo.Tests
             }
         }
 
+        // A determination saved with others moves its dates by its place in the table, once: a
+        // second check before the store moves them no further, and an unchanged row stays as read.
+        [Fact]
+        public void DetHistoryValidate_Twice_MovesTheNewRowsDatesOnceAndLeavesUnchangedRows()
+        {
+            DateTime reg = new DateTime(2020, 1, 1, 10, 0, 0);
+            DetHistoryTable dets = new DetHistoryTable();
+            for (int id = 1; id <= 3; id++)
+            {
+                if (id == 3) dets.AcceptChanges();
+                DetHistoryTableRow det = dets.NewRow();
+                det.ValDetID = id;
+                det.ValObjectID = 1;
+                det.ValTaxonName = det.ValTaxonNameFull = "Abies alba";
+                det.ValDetLevelID = 1;
+                det.ValRegInit = det.ValModInit = "ADM";
+                det.ValRegDate = det.ValModDate = reg;
+                dets.AddRow(det);
+            }
+            DetHistoryTableRules rules = new DetHistoryTableRules();
+
+            rules.Validate(settings, dets, lookup);
+            rules.Validate(settings, dets, lookup);
+
+            Assert.Equal(DataRowState.Unchanged, dets[1].RowState);
+            Assert.Equal(reg, Convert.ToDateTime(dets[1].ValRegDate));
+            Assert.Equal(reg.AddSeconds(2), Convert.ToDateTime(dets[2].ValRegDate));
+        }
+
         // The database is valid for the program when it holds the program's assembly signature
         // (SysConfig SYSSTATUS), and not when it holds that of another assembly.
         [Fact]
