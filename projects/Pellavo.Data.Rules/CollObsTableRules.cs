@@ -277,9 +277,10 @@ namespace Pellavo.Data.Rules
                 // Update values to match current collection
                 object name = rw.ValObsName;
                 int iAns = ValidateEntryValue(dbSettings, rw, name, collID, tblColl);
-                // Any nonzero result keeps the typed name and flags it, since LookupItem clears
-                // the row's values when nothing is found.
-                if (iAns != 0)
+                // A failed lookup keeps the typed name and flags it, since LookupItem clears the
+                // row's values when nothing is found; a row of a kind that is not looked up (-1)
+                // stays as it is.
+                if (iAns > 0)
                 {
                     rw.ValObsName = name;
                     rw.SetColumnError(dt.ColObsName, DataTableRules.ValueInvalidText());
@@ -340,7 +341,7 @@ namespace Pellavo.Data.Rules
 
         public static int ValidateEntryValue(DbSettings dbSettings, CollObsTableRow rw, object value, object collID, CollectionTable tblColl)
         {
-            // Returns -1 for non-sample rows, so Refresh flags every such row.
+            // Returns -1 for non-sample rows, which Refresh leaves as they are.
             int iResult = -1;
             EventKind kind = (EventKind)(Field.HasValue(rw.ValEntryKind) ? Convert.ToInt32(rw.ValEntryKind) : -1);
             if (kind == EventKind.Observation)

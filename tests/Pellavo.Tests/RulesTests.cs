@@ -460,6 +460,23 @@ namespace Pellavo.Tests
             Assert.Equal(reg.AddSeconds(2), Convert.ToDateTime(dets[2].ValRegDate));
         }
 
+        // Refreshing the observations of an event passes over a row of a kind that is not looked
+        // up, as an import leaves it (entered as is), without marking its name.
+        [Fact]
+        public void CollObsRefresh_RowEnteredAsIs_IsNotMarked()
+        {
+            CollObsTable obs = new ObservationDataSet().CollObsTable;
+            CollObsTableRow row = obs.NewRow();
+            row.ValObsID = 1;
+            row.ValEntryKind = (int)EntryKindType.OfflineAsEntered;
+            row.ValObsName = "17*2";
+            obs.AddRow(row);
+
+            CollObsTableRules.Refresh(settings, obs, 1, code.CollectionTable);
+
+            Assert.Equal(string.Empty, row.GetColumnError(obs.ColObsName));
+        }
+
         // The database is valid for the program when it holds the program's assembly signature
         // (SysConfig SYSSTATUS), and not when it holds that of another assembly.
         [Fact]
