@@ -320,9 +320,9 @@ namespace Pellavo.Data.Rules
         public static bool ValidateEntryKind(CollObsTableRow rw)
         {
             bool fResult = true;
-            EventKind kind = (EventKind)(Field.HasValue(rw.ValEntryKind) ? Convert.ToInt32(rw.ValEntryKind) : -1);
-            // Rows that are not samples return false without touching column errors.
-            if (kind != EventKind.Observation)
+            EventEntryKind kind = (EventEntryKind)(Field.HasValue(rw.ValEntryKind) ? Convert.ToInt32(rw.ValEntryKind) : -1);
+            // Rows that are not item entries return false without touching column errors.
+            if (kind != EventEntryKind.Item)
             {
                 return false;
             }
@@ -341,10 +341,10 @@ namespace Pellavo.Data.Rules
 
         public static int ValidateEntryValue(DbSettings dbSettings, CollObsTableRow rw, object value, object collID, CollectionTable tblColl)
         {
-            // Returns -1 for non-sample rows, which Refresh leaves as they are.
+            // Returns -1 for rows that are not item entries, which Refresh leaves as they are.
             int iResult = -1;
-            EventKind kind = (EventKind)(Field.HasValue(rw.ValEntryKind) ? Convert.ToInt32(rw.ValEntryKind) : -1);
-            if (kind == EventKind.Observation)
+            EventEntryKind kind = (EventEntryKind)(Field.HasValue(rw.ValEntryKind) ? Convert.ToInt32(rw.ValEntryKind) : -1);
+            if (kind == EventEntryKind.Item)
             {
                 iResult = LookupItem(dbSettings, rw, value, collID, tblColl);
             }

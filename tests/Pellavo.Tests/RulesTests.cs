@@ -477,6 +477,27 @@ namespace Pellavo.Tests
             Assert.Equal(string.Empty, row.GetColumnError(obs.ColObsName));
         }
 
+        // Refreshing the observations of an event looks an item entry up again by its accession
+        // and item number ("17*2"): the row takes the item and its name is not marked.
+        [Fact]
+        public void CollObsRefresh_ItemEntry_TakesTheItem()
+        {
+            DbTests.Execute(settings, "UPDATE Collection SET ItemNoFormat = '(?<accno>\\d+)\\*{5}';" +
+                "INSERT INTO CollObject (ObjectID, CollID, AccNo) VALUES (3, 1, 17); INSERT INTO CollItem (ItemID, ObjectID, ItemNo) VALUES (4, 3, 2);");
+            new CodeDataSetRules(settings, lookup).ChangeCollection(code, 1);
+            CollObsTable obs = new ObservationDataSet().CollObsTable;
+            CollObsTableRow row = obs.NewRow();
+            row.ValObsID = 1;
+            row.ValEntryKind = (int)EventEntryKind.Item;
+            row.ValObsName = "17*2";
+            obs.AddRow(row);
+
+            CollObsTableRules.Refresh(settings, obs, 1, code.CollectionTable);
+
+            Assert.Equal(4, Convert.ToInt32(row.ValItemID));
+            Assert.Equal(string.Empty, row.GetColumnError(obs.ColObsName));
+        }
+
         // The database is valid for the program when it holds the program's assembly signature
         // (SysConfig SYSSTATUS), and not when it holds that of another assembly.
         [Fact]
