@@ -94,7 +94,7 @@ namespace Pellavo.Data.Rules
                 if (Misc.dateFormatMask.EndsWith(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.DateSeparator))
                     mask += System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.DateSeparator;
 
-                mask = mask.Replace(gl.btf("yy"), string.Empty);
+                mask = mask.Replace(gl.btf("yy"), "{0}").Replace(gl.btf("MM"), "{1}").Replace(gl.btf("dd"), "{2}");
 
                 if (Misc.monthOptional)
                     month = month.TrimStart(gl.btf("0").ToCharArray());
