@@ -257,6 +257,21 @@ namespace Pellavo.Tests
             Assert.Equal(new[] { "North Team A", "South Team B" }, rows.Select(r => r["TourName"] + " " + r["TeamName"]));
         }
 
+        // The Darwin Core export's taxon rank (ExpDwC001, from the cleaned name parts as its merge
+        // step passes them): an ordinary genus holding the letters "ne" or "nd" keeps its rank;
+        // an undetermined genus gets none.
+        [Fact]
+        public void DarwinCoreRank_OfAGenusHoldingNeOrNd_IsKept()
+        {
+            MethodInfo rank = typeof(ExpDwC001).GetMethod("GetTaxonRank", BindingFlags.Static | BindingFlags.NonPublic);
+            Func<string, string, string, object> of = (name, genus, epithet) =>
+                rank.Invoke(null, new object[] { name, "", "", "", "", "Ranunculaceae", genus, epithet });
+
+            Assert.Equal("species", of("Anemone nemorosa", "Anemone", "nemorosa"));
+            Assert.Equal("genus", of("Andromeda sp.", "Andromeda", "sp."));
+            Assert.Equal("", of("non determined sp.", "non determined", "sp."));
+        }
+
         // As ReportExporter2 sets a report up: the class by name in the report assembly, created
         // with the program's settings and lookup data, its query built with the conditions.
         private static DbReportBase CreateReport(string reportClass, QbConditions conditions)

@@ -1810,16 +1810,17 @@ namespace Pellavo.Report.Core
                 return DarwinCore.Kingdom;
             }
 
-            // Any genus containing one of these marks as a substring, in any case, yields no rank.
+            // Any genus containing one of these marks as a whole word, in any case, yields no rank.
+            // The genus comes cleaned, so the unknown value is compared in its cleaned form.
             List<string> undeterminedMarks = new List<string>();
             
             undeterminedMarks.Add("ne");
             undeterminedMarks.Add("nd");
-            undeterminedMarks.Add(UnknownValue);
+            undeterminedMarks.Add(CleanTaxonName(UnknownValue));
 
             foreach (string mark in undeterminedMarks)
             {
-                if (Pellavo.Data.Rules.StringExtensions.Contains(genus, mark, StringComparison.OrdinalIgnoreCase))
+                if (Pellavo.Data.Rules.StringExtensions.ContainsWord(genus, mark))
                 {
                     return string.Empty;
                 }
