@@ -110,6 +110,25 @@ namespace Pellavo.Tests
             }
         }
 
+        // A closed collection screen no longer follows the shared code set's restriction list: it
+        // leaves that table's RowChanged when closed, as it leaves the static TableReloaded.
+        [Fact]
+        public void ClosedCollection_NoLongerFollowsTheRestrictionList()
+        {
+            using (ProgramSession session = new ProgramSession())
+            {
+                FieldInfo rowChanged = typeof(System.Data.DataTable).GetField("_onRowChangedDelegate", BindingFlags.Instance | BindingFlags.NonPublic);
+                Func<int> followers = () => rowChanged.GetValue(StaticDataSet.Code.RestrictionTable) == null ? 0 : ((Delegate)rowChanged.GetValue(StaticDataSet.Code.RestrictionTable)).GetInvocationList().Length;
+                int before = followers();
+                CollForm form = session.Open<CollForm>();
+                form.Close();
+                Application.DoEvents();
+
+                Assert.True(form.IsDisposed);
+                Assert.Equal(before, followers());
+            }
+        }
+
         // Two taxa of group 11, Abies alba (1) and Abies nordmanniana (2).
         private const string TwoTaxa = "INSERT INTO Taxon (TaxonID) VALUES (1), (2);" +
             "INSERT INTO TaxonName (ValNameID, ValNameIDRef, ValTaxonID, ValTaxonName, ValNameStatus, ValGroupID, ValRegInit, ValRegDate, ValModInit, ValModDate) VALUES " +

@@ -107,6 +107,7 @@ namespace WinApp.Forms
 
       DataBinding.RebindBindingSource(this.components, codeData);
       codeData.RestrictionTable.RowChanged += OnRestrictionRowChanged;
+      Disposed += delegate { codeData.RestrictionTable.RowChanged -= OnRestrictionRowChanged; };
 
       // The handler is removed from the static TableReloaded event when the form is disposed; it
       // only refills the loan type combo when the reloaded table is the item type view, so other
