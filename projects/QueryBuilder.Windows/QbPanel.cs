@@ -184,7 +184,7 @@ namespace QueryBuilder.Windows
 
         this._TreeList.CustomNodeCellEdit += delegate(object sender, GetCustomNodeCellEditEventArgs e)
         {
-          this.CustomCellEdit(e);
+          this.CustomCellEdit(e, false);
         };
 
 
@@ -549,7 +549,7 @@ namespace QueryBuilder.Windows
 
     private void _TreeList_CustomNodeCellEditForEditing(object sender, GetCustomNodeCellEditEventArgs e)
     {
-      this.CustomCellEdit(e);
+      this.CustomCellEdit(e, true);
     }
 
 
@@ -669,7 +669,7 @@ namespace QueryBuilder.Windows
     /// <summary>
     /// Used both for display and for editing. Group rows keep the column's default editor.
     /// </summary>
-    private void CustomCellEdit(GetCustomNodeCellEditEventArgs e)
+    private void CustomCellEdit(GetCustomNodeCellEditEventArgs e, bool forEditing)
     {
       QbCondition item = this._TreeList.GetDataRecordByNode(e.Node) as QbCondition;
       if (item == null || item.IsGroup) {
@@ -691,8 +691,11 @@ namespace QueryBuilder.Windows
       }
 
 
-      // Redraws the cell so the chosen editor is reflected immediately.
-      _TreeList.RefreshCell(e.Node, e.Column);
+      // Redraws the cell so the chosen editor is reflected immediately; for editing only, as the
+      // display event comes while the cell is painted and a refresh there would paint it again.
+      if (forEditing) {
+        _TreeList.RefreshCell(e.Node, e.Column);
+      }
     }
 
 
