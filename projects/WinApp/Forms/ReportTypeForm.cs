@@ -200,7 +200,7 @@ namespace WinApp.Forms
                 string vFilter = string.Empty;
                 int groupIndex = 0;
 
-                // Select visible reports only for specific group.
+                // Select visible reports only for specific group; a group with none does not limit the list.
                 foreach (ReportListTableRow rlrow in
                     this.dsCode.ReportListTable.Select
                     (this.dsCode.ReportListTable.ColGroupID.ColumnName + ExpressionEqual + groupID) as
@@ -221,7 +221,7 @@ namespace WinApp.Forms
                     ExpressionEqual + ((int) ReportKindType.Report).ToString() +
                     ExpressionOR + this.dsCode.ReportTable.ColReportKind.ColumnName +
                     ExpressionEqual + ((int) ReportKindType.All).ToString() + ") " +
-                    " AND (" + vFilter + ")";
+                    (vFilter.Length > 0 ? " AND (" + vFilter + ")" : string.Empty);
             }
 
             this.bsReportList.Filter = filter;
