@@ -158,7 +158,7 @@ namespace Pellavo.Data.Access
                 if (altItemID > 0 && altNewItemID > 0)
                 {
                     xcmd.CommandText = "UPDATE " + catItemsTbl + " " +
-                        "SET CatNo = " + altNewItemID.ToString() + " WHERE CatNo = " + catID.ToString() +
+                        "SET MainItemID = " + altNewItemID.ToString() + " WHERE CatNo = " + catID.ToString() +
                         " AND MainItemID = " + altItemID.ToString();
                     numrec += xcmd.ExecuteNonQuery();
                 }

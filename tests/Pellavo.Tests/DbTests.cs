@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.IO;
 using Caltevan.Data.Access;
+using Pellavo.Data.Access;
 using Xunit;
 
 namespace Pellavo.Tests
@@ -171,6 +172,19 @@ namespace Pellavo.Tests
             Assert.Equal("Pinus", dt.Rows.Find(1)["ItemName"]);
             Assert.Equal(DataRowState.Modified, dt.Rows.Find(2).RowState);
             Assert.Equal(DataRowState.Added, dt.Rows.Find(3).RowState);
+        }
+
+        // The alternate item of a catalogue is replaced by the new one, in the same catalogue.
+        [Fact]
+        public void UpdateEmptyCatalogItem_ReplacesTheAlternateItem()
+        {
+            Execute(settings, "CREATE TABLE StoreStock (StockID INT PRIMARY KEY);" +
+                "CREATE TABLE CatalogItems (CatNo INT, MainItemID INT);" +
+                "INSERT INTO StoreStock VALUES (9); INSERT INTO CatalogItems VALUES (5, 10);");
+            using (StoreAccess access = new StoreAccess(settings))
+                Assert.True(access.UpdateEmptyCatalogItem(5, 9, 10, 20));
+
+            Assert.Equal(20L, Convert.ToInt64(Scalar(settings, "select MainItemID from CatalogItems where CatNo = 5")));
         }
 
         private static DataTable ItemTable()
