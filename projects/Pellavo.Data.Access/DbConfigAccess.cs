@@ -51,7 +51,7 @@ namespace Pellavo.Data.Access
             }
             set
             {
-                if (value.Length == 0)
+                if (value.Length != 0)
                 {
                     SetSysConfig(strDBVER, value);
                 }

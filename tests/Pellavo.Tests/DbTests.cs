@@ -174,6 +174,17 @@ namespace Pellavo.Tests
             Assert.Equal(DataRowState.Added, dt.Rows.Find(3).RowState);
         }
 
+        // The SYSCONFIG keys of db/schema-system.sql read back as they were set.
+        [Fact]
+        public void DbConfig_KeysReadBackAsSet()
+        {
+            using (DbConfigAccess access = new DbConfigAccess(settings))
+            {
+                access.DatabaseVersion = "2.7.0.0";
+                Assert.Equal("2.7.0.0", access.DatabaseVersion);
+            }
+        }
+
         // The alternate item of a catalogue is replaced by the new one, in the same catalogue.
         [Fact]
         public void UpdateEmptyCatalogItem_ReplacesTheAlternateItem()
