@@ -89,7 +89,13 @@ namespace Pellavo.Data.Access
             get
             {
                 bool val = true;
-                if (!Boolean.TryParse(GetSysConfig(strAUTOUPDATE), out val))
+                string autoUpdate = GetSysConfig(strAUTOUPDATE);
+                // The setter stores "Y" or "N".
+                if (autoUpdate == "Y" || autoUpdate == "N")
+                {
+                    return autoUpdate == "Y";
+                }
+                if (!Boolean.TryParse(autoUpdate, out val))
                 {
                     this.AutoUpdate = val;
                 }

@@ -182,6 +182,8 @@ namespace Pellavo.Tests
             {
                 access.DatabaseVersion = "2.7.0.0";
                 Assert.Equal("2.7.0.0", access.DatabaseVersion);
+                access.AutoUpdate = true;
+                Assert.True(access.AutoUpdate);
             }
         }
 
