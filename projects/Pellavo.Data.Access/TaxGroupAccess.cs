@@ -79,7 +79,7 @@ namespace Pellavo.Data.Access
                 string brwTaxGroup = SqlBuilder.GetSourceTable("TaxGroup", base.DbTableMappings);
                 string transTbl = SqlBuilder.GetSourceTable("CollTransaction", base.DbTableMappings);
 
-                string criteriaUsed = deprecate ? "AND GroupUse This Year = " + BooleanYN.QUOTED_TRU : String.Empty;
+                string criteriaUsed = deprecate ? "AND [GroupUse This Year] = " + BooleanYN.QUOTED_TRU : String.Empty;
                 string criteriaUsedTrns = deprecate ? "AND (TransGet <> 0 OR TransPay <> 0)" : String.Empty;
 
                 DataSetAccess.OpenConnection(conn);

@@ -200,6 +200,16 @@ namespace Pellavo.Tests
             Assert.Equal(20L, Convert.ToInt64(Scalar(settings, "select MainItemID from CatalogItems where CatNo = 5")));
         }
 
+        // For a deprecation, a group marked as used this year is in use.
+        [Fact]
+        public void IsTaxGroupInUse_GroupUsedThisYear()
+        {
+            Execute(settings, "CREATE TABLE TaxGroup (GroupID INT PRIMARY KEY, [GroupUse This Year] TEXT);" +
+                "INSERT INTO TaxGroup VALUES (4, 'Y');");
+            using (TaxGroupAccess access = new TaxGroupAccess(settings))
+                Assert.True(access.IsTaxGroupInUse(4, true));
+        }
+
         private static DataTable ItemTable()
         {
             DataTable dt = new DataTable("Item");
