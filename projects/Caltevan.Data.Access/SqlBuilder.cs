@@ -1031,7 +1031,7 @@ namespace Caltevan.Data.Access {
       }
 
       int specificCount = GetSelectMaxRows(rw.Table);
-      if (dpType != DataProviderType.SQLite && specificCount > 0)
+      if ((dpType == DataProviderType.SQL || dpType == DataProviderType.OLEDB) && specificCount > 0)
       {
         sb.Append(" TOP " + specificCount.ToString() + " ");
       }
@@ -1114,9 +1114,13 @@ namespace Caltevan.Data.Access {
       }
 
       
-      if (dpType == DataProviderType.SQLite && specificCount > 0)
+      if ((dpType == DataProviderType.SQLite || dpType == DataProviderType.ODBC) && specificCount > 0)
       {
         sb.Append(" LIMIT " + specificCount.ToString() + " ");
+      }
+      else if (dpType == DataProviderType.ORACLE && specificCount > 0)
+      {
+        sb.Append(" FETCH FIRST " + specificCount.ToString() + " ROWS ONLY ");
       }
 
       cmd.CommandText += sb.ToString();
@@ -1160,7 +1164,7 @@ namespace Caltevan.Data.Access {
       }
 
       int specificCount = GetSelectMaxRows(dt);
-      if (dpType != DataProviderType.SQLite && specificCount > 0)
+      if ((dpType == DataProviderType.SQL || dpType == DataProviderType.OLEDB) && specificCount > 0)
       {
         sb.Append(" TOP " + specificCount.ToString() + " ");
       }
@@ -1202,9 +1206,13 @@ namespace Caltevan.Data.Access {
         sb.Append(" " + where);
       }
 
-      if (dpType == DataProviderType.SQLite && specificCount > 0)
+      if ((dpType == DataProviderType.SQLite || dpType == DataProviderType.ODBC) && specificCount > 0)
       {
         sb.Append(" LIMIT " + specificCount.ToString() + " ");
+      }
+      else if (dpType == DataProviderType.ORACLE && specificCount > 0)
+      {
+        sb.Append(" FETCH FIRST " + specificCount.ToString() + " ROWS ONLY ");
       }
       cmd.CommandText += sb.ToString();
       return cmd;
@@ -1230,7 +1238,7 @@ namespace Caltevan.Data.Access {
       }
       
       int specificCount = GetSelectMaxRows(dt);
-      if (dpType != DataProviderType.SQLite && specificCount > 0)
+      if ((dpType == DataProviderType.SQL || dpType == DataProviderType.OLEDB) && specificCount > 0)
       {
         sb.Append(" TOP " + specificCount.ToString() + " ");
       }
@@ -1282,9 +1290,13 @@ namespace Caltevan.Data.Access {
         sb.Append(order);
       }
 
-      if (dpType == DataProviderType.SQLite && specificCount > 0)
+      if ((dpType == DataProviderType.SQLite || dpType == DataProviderType.ODBC) && specificCount > 0)
       {
         sb.Append(" LIMIT " + specificCount.ToString() + " ");
+      }
+      else if (dpType == DataProviderType.ORACLE && specificCount > 0)
+      {
+        sb.Append(" FETCH FIRST " + specificCount.ToString() + " ROWS ONLY ");
       }
 
       whereCommand.CommandText = sb.ToString();
