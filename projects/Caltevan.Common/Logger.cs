@@ -270,27 +270,24 @@ namespace Caltevan.Common
         /// </summary>
         public static void CreateLogDirectory()
         {
-            // Only text-writer listeners whose writer is a StreamWriter over a FileStream have a
-            // file path to read. Every other listener is skipped.
+            // Only text-writer listeners given a file name have a file path to read. Every other
+            // listener is skipped.
             foreach (TraceListener listener in Logger.TraceSource.Listeners)
             {
                 TextWriterTraceListener l = listener as TextWriterTraceListener;
                 if (l != null)
                 {
-                    StreamWriter sw = l.Writer as StreamWriter;
-                    if (sw != null)
+                    // The listener's own file name, read before its Writer is touched: the listener
+                    // opens its file on first use and gives the file up when that fails.
+                    string fileName = typeof(TextWriterTraceListener).GetField("fileName",
+                        BindingFlags.NonPublic | BindingFlags.Instance).GetValue(l) as string;
+                    if (!string.IsNullOrEmpty(fileName))
                     {
-                        FileStream f = sw.BaseStream as FileStream;
-                        if (f != null)
+                        string dir = Path.GetDirectoryName(Path.GetFullPath(fileName));
+                        if (!Directory.Exists(dir))
                         {
-                            // The path comes from the stream, so the listener's file has to be
-                            // open already when this runs.
-                            string dir = Path.GetDirectoryName(f.Name);
-                            if (!Directory.Exists(dir))
-                            {
-                                // CreateDirectory also creates any missing parent directories.
-                                Directory.CreateDirectory(dir);
-                            }
+                            // CreateDirectory also creates any missing parent directories.
+                            Directory.CreateDirectory(dir);
                         }
                     }
                 }

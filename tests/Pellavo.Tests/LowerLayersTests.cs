@@ -226,6 +226,29 @@ namespace Pellavo.Tests
             Assert.DoesNotContain("secret", log);
         }
 
+        // A log file in a folder that does not exist yet is written once the folder is made.
+        [Fact]
+        public void Logger_CreatesTheLogFilesFolder()
+        {
+            string file = Path.Combine(Path.Combine(dir, "logs"), "pellavo.log");
+            var source = Logger.TraceSource;
+            Logger.TraceSource = new TraceSource("LowerLayersTests", SourceLevels.All);
+            Logger.TraceSource.Listeners.Clear();
+            Logger.TraceSource.Listeners.Add(new TextWriterTraceListener(file));
+            try
+            {
+                Logger.CreateLogDirectory();
+                Logger.LogInfo("Import started.");
+            }
+            finally
+            {
+                Logger.TraceSource.Close();
+                Logger.TraceSource = source;
+            }
+
+            Assert.Contains("Import started.", File.ReadAllText(file));
+        }
+
         [Fact]
         public void QbConditions_BuildSaveAndRestore()
         {
