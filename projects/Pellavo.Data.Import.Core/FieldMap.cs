@@ -798,6 +798,10 @@ namespace Pellavo.Data.Import.Core
 			// contains "_", such as "ItemNo_3", is not handled as an attribute or a language
 			// variant.
 			bool isOK = f.TryGetValue(key, out res);
+			// The entry is handed on as a copy, so the stored one keeps no heading for the next
+			// heading that finds it.
+			if (isOK)
+				res = new FieldInfo(res.TableName, res.FieldName, res.FieldConv, res.CanDelete, res.ItemNo);
 			// Attribute headings are open-ended. Any "AtrA_..." name falls back to the single
 			// "AtrA_" entry.
 			if (!isOK && key.StartsWith("AtrA_", StringComparison.OrdinalIgnoreCase))
@@ -833,9 +837,7 @@ namespace Pellavo.Data.Import.Core
 			if (isOK)
 			{
 				// Entries created without a field name, such as "AccYear" or "PlotNo", take the
-				// heading text itself as their field name, on a copy, so the stored entry keeps
-				// none for the next heading that finds it.
-				res = new FieldInfo(res.TableName, res.FieldName, res.FieldConv, res.CanDelete, res.ItemNo);
+				// heading text itself as their field name.
 				if (res.FieldName == null)
 				{
 					res.FieldName = key;
