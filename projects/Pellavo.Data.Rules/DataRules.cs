@@ -420,7 +420,7 @@ namespace Pellavo.Data.Rules
 
 			// Only rank values at or above this bound are counted. Including the genus lowers the
 			// bound by one, from 6 to 5.
-			int maxRank = (inclGenus) ? 6 : 5;
+			int maxRank = (inclGenus) ? 5 : 6;
 
 			// Init
 			tbl.Clear();

@@ -511,5 +511,23 @@ namespace Pellavo.Tests
                 access.AsmInfo = typeof(object).Assembly.FullName;
             Assert.False(DbSysConfig.IsValidAssembly(settings, false));
         }
+
+        // The rank count lists the ranks at or above the bound; with the genus included, the
+        // genus rank (5 here) is listed beside the higher one, without it only the higher one.
+        [Fact]
+        public void FillTaxRankCount_InclGenus_AddsTheGenusRank()
+        {
+            DbTests.Execute(settings, "INSERT INTO TaxRank (RankID, RankName, RankLevel, Sortseq) VALUES (5, 'Genus', 6, 2), (6, 'Family', 4, 1);" +
+                "INSERT INTO TaxGroup (GroupID, GroupIDParent, RankID, GroupName) VALUES (1, 1, 6, 'Rosaceae'), (2, 1, 5, 'Rosa');" +
+                "INSERT INTO Taxon (TaxonID) VALUES (1), (2);" +
+                "INSERT INTO TaxonName (ValNameID, ValTaxonID, ValGroupID, ValRegInit, ValRegDate, ValModInit, ValModDate) VALUES " +
+                "(1, 1, '1', 'ADM', '2000-01-01', 'ADM', '2000-01-01'), (2, 2, '2', 'ADM', '2000-01-01', 'ADM', '2000-01-01');");
+            TaxRankCountTable ranks = new CodeDataSet().TaxRankCountTable;
+
+            TaxRankTableRules.FillTaxRankCount(settings, ranks, null, true);
+            Assert.Equal(new[] { 6, 5 }, ranks.Rows.Cast<TaxRankCountTableRow>().Select(r => Convert.ToInt32(r.ValRankID)));
+            TaxRankTableRules.FillTaxRankCount(settings, ranks, null, false);
+            Assert.Equal(new[] { 6 }, ranks.Rows.Cast<TaxRankCountTableRow>().Select(r => Convert.ToInt32(r.ValRankID)));
+        }
     }
 }
