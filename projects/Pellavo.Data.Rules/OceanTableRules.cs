@@ -115,27 +115,26 @@ namespace Pellavo.Data.Rules
 		public void PreValidate(DbSettings dbSettings, OceanTable dt)
 		{
 			// Walks rows from last to first and swaps each negative temporary id for a new id from
-			// the generator. Only rows with both an id and a parent id are renumbered, so a row
-			// with a null parent keeps its negative id here.
+			// the generator, also for a root row whose parent id is null.
 			for(int i = dt.Count - 1; i >=0; i--)		
 			{
 				OceanTableRow rwOceanTable = dt[i];
 				if(rwOceanTable.RowState != DataRowState.Deleted && rwOceanTable.RowState != DataRowState.Detached)
 				{
-					if(Field.ToValue(rwOceanTable.ValOceanID) != null &&
-						Field.ToValue(rwOceanTable.ValOceanIDParent) != null)
+					if(Field.ToValue(rwOceanTable.ValOceanID) != null)
 					{
 						if(Convert.ToInt32(rwOceanTable.ValOceanID) < 0)
 						{
 							int id_old = Convert.ToInt32(rwOceanTable.ValOceanID);
 
 							object oID_NEW = this._tableNextId.NextId(dbSettings, rwOceanTable.Table);
-							int id_new = (int) oID_NEW;
+							int id_new = Convert.ToInt32(oID_NEW);
 							rwOceanTable.ValOceanID = id_new;
 
 							// A root row points at itself. Its own parent id is moved to the new
 							// id as well, so it stays a root.
-							if(Convert.ToInt32(rwOceanTable.ValOceanIDParent) == id_old)
+							if(Field.ToValue(rwOceanTable.ValOceanIDParent) != null &&
+								Convert.ToInt32(rwOceanTable.ValOceanIDParent) == id_old)
 							{
 								rwOceanTable.ValOceanIDParent = id_new;
 							}

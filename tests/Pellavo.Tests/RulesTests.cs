@@ -529,5 +529,26 @@ namespace Pellavo.Tests
             TaxRankTableRules.FillTaxRankCount(settings, ranks, null, false);
             Assert.Equal(new[] { 6 }, ranks.Rows.Cast<TaxRankCountTableRow>().Select(r => Convert.ToInt32(r.ValRankID)));
         }
+
+        // A new root ocean with a temporary negative id and no parent gets a real id, and its new
+        // child is pointed at that id.
+        [Fact]
+        public void OceanValidate_NewRootWithoutParent_GetsANewIdThatItsChildFollows()
+        {
+            OceanTable oceans = code.OceanTable;
+            OceanTableRow root = oceans.NewRow();
+            root.ValOceanID = -1;
+            oceans.AddRow(root);
+            OceanTableRow child = oceans.NewRow();
+            child.ValOceanID = -2;
+            child.ValOceanIDParent = -1;
+            oceans.AddRow(child);
+
+            new OceanTableRules().Validate(settings, oceans, lookup);
+
+            Assert.True(Convert.ToInt32(root.ValOceanID) > 0);
+            Assert.True(Convert.ToInt32(child.ValOceanID) > 0);
+            Assert.Equal(root.ValOceanID, child.ValOceanIDParent);
+        }
     }
 }
