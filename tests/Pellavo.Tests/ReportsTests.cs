@@ -257,6 +257,24 @@ namespace Pellavo.Tests
             Assert.Equal(new[] { "North Team A", "South Team B" }, rows.Select(r => r["TourName"] + " " + r["TeamName"]));
         }
 
+        // The team export (the team table with the columns the query names, as for the tours): the
+        // teams of the user's collection only, by name.
+        [Fact]
+        public void TeamReport_WritesTheCollectionsTeamsOnly()
+        {
+            session.Sql("ALTER TABLE Team ADD COLUMN CollectionID INT;" +
+                "ALTER TABLE Team ADD COLUMN TeamName TEXT;" +
+                "INSERT INTO Team (TeamID, TeamType, Abbrev, Name, RegInit, RegDate, ModInit, ModDate, CollectionID, TeamName) VALUES " +
+                "(7, 0, 'TB', 'Team B', 'ADM', '2024-05-01', 'ADM', '2024-05-01', 1, 'Team B'), (8, 0, 'TA', 'Team A', 'ADM', '2024-05-01', 'ADM', '2024-05-01', 1, 'Team A'), " +
+                "(9, 0, 'TO', 'Other', 'ADM', '2024-05-01', 'ADM', '2024-05-01', 2, 'Other');");
+            string file = Path.Combine(session.Dir, "teams.csv");
+
+            using (DbReportBase report = CreateReport("ExpTeam001", new QbConditions()))
+                Assert.True(report.CreateDataFile(file, false, false));
+
+            Assert.Equal(new[] { "Team A", "Team B" }, ReadCsv(file).Select(r => r["TeamName"]));
+        }
+
         // The Darwin Core export's taxon rank (ExpDwC001, from the cleaned name parts as its merge
         // step passes them): an ordinary genus holding the letters "ne" or "nd" keeps its rank;
         // an undetermined genus gets none.

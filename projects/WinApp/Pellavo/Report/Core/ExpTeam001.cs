@@ -1,13 +1,15 @@
 using System;
 using Caltevan.Data.Rules;
 using Caltevan.Data.Access;
+using Pellavo.Data.Common;
 using Pellavo.Data.Rules;
 
 namespace Pellavo.Report.Core
 {
 
     /// <summary>
-    /// Exports every team, ordered by name, with language values reduced to the default language.
+    /// Exports the teams of the current collection, ordered by name, with language values reduced
+    /// to the default language.
     /// </summary>
     public class ExpTeam001 : DbReportBase
     {
@@ -15,9 +17,11 @@ namespace Pellavo.Report.Core
         public ExpTeam001(DbSettings dbSettings, ILookupDataSet lookupDataSet)
             : base(dbSettings, lookupDataSet)
         {
-            // This query reads the Team table directly rather than through the table mapping and
-            // has no collection filter, so it returns teams of all collections.
-            this.SqlQuery = "SELECT * FROM Team Order By TeamName";
+            string team = SqlBuilder.GetSourceTable("Team", dbSettings.TableMapping);
+            var userCred = (UserCredDataSet)this.LookupDataSet.GetDataSet(UserCredDataSet.BaseDataSetName);
+
+            // The Team table is read through the table mapping, limited to the user's collection.
+            this.SqlQuery = "SELECT * FROM " + team + " Where CollectionID=" + UserCredDataSetRules.CollID(userCred).ToString() + " Order By TeamName";
 
             this.FieldHeader = true;
             this.MergeStart += new EventHandler<EventArgs>(ExpTeam001_MergeStart);
