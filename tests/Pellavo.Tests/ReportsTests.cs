@@ -275,6 +275,22 @@ namespace Pellavo.Tests
             Assert.Equal(new[] { "Team A", "Team B" }, ReadCsv(file).Select(r => r["TeamName"]));
         }
 
+        // The order summary (the owner columns made here as the query names them): the orders of
+        // the user's collection only, by number.
+        [Fact]
+        public void OrderSummaryReport_WritesTheCollectionsOrdersOnly()
+        {
+            session.Sql("ALTER TABLE DATAORDER ADD COLUMN \"USER$OWNR\" TEXT;" +
+                "ALTER TABLE UserCred ADD COLUMN USERCREDID TEXT;" +
+                "INSERT INTO DATAORDER VALUES (2, 1, 'Lind', NULL, NULL, 'ADM'), (3, 2, 'Other', NULL, NULL, 'ADM'), (1, 1, 'Berg', NULL, NULL, NULL);");
+            string file = Path.Combine(session.Dir, "ordersum.csv");
+
+            using (DbReportBase report = CreateReport("ExpOrderSum001", new QbConditions()))
+                Assert.True(report.CreateDataFile(file, false, false));
+
+            Assert.Equal(new[] { "1 Berg", "2 Lind" }, ReadCsv(file).Select(r => r["DATAORDERNID"] + " " + r["CUSTOMER"]));
+        }
+
         // The Darwin Core export's taxon rank (ExpDwC001, from the cleaned name parts as its merge
         // step passes them): an ordinary genus holding the letters "ne" or "nd" keeps its rank;
         // an undetermined genus gets none.

@@ -25,10 +25,10 @@ namespace Pellavo.Report.Core {
         public ExpOrderSum001(DbSettings dbSettings, ILookupDataSet lookupDataSet)
             : base(dbSettings, lookupDataSet) {
             UserCredDataSet userCredDataSet = (UserCredDataSet)LookupDataSet.GetDataSet("UserCredDataSet");
-            // There is no collection filter. The {2} placeholder is filled from the field list
-            // when the query starts.
+            // Only the orders of the current collection. The {2} placeholder is filled from the
+            // field list when the query starts.
             this.SqlQuery =
-                "SELECT * FROM DATAORDER LEFT OUTER JOIN USERCRED ON USERCRED.USERCREDID = DATAORDER.USER$OWNR ORDER BY DATAORDER.DATAORDERNID{2};";
+                "SELECT * FROM DATAORDER LEFT OUTER JOIN USERCRED ON USERCRED.USERCREDID = DATAORDER.USER$OWNR WHERE DATAORDER.COLLECTIONNID = " + UserCredDataSetRules.CollID(userCredDataSet).ToString() + " ORDER BY DATAORDER.DATAORDERNID{2};";
             this.FieldHeader = true;
             this.ReportCollection = UserCredDataSetRules.CollName(userCredDataSet);
 
