@@ -31,11 +31,11 @@ namespace Pellavo.Report.Core
             SqlQuery += "SELECT SUM(f_weight) as f_Total FROM " + measSourceTable + " WHERE f_TOP = 1 AND f_Deadknot = 0 AND f_Collid = " + collID.ToString() + " AND " + taxGroup + " UNION ALL ";
 
             // The row count depends on the nomenclature setting: the zoological branch adds one more
-            // row here and one more at the end.
+            // row here (the removed weight of the rows with f_empty = 0) and one more at the end.
             if (SysConfig.Value.NomenclType == NomenclType.Zoological)
             {
                 SqlQuery += "SELECT SUM(f_weight) as f_Total FROM " + measSourceTable + " WHERE f_TOP = 1 AND f_livecode = 2 AND f_Collid = " + collID.ToString() + " AND " + taxGroup + " UNION ALL ";
-                SqlQuery += "SELECT SUM(f_weight) as f_Total FROM " + measSourceTable + " WHERE f_TOP = 1 AND f_livecode = 2 AND f_Collid = " + collID.ToString() + " AND " + taxGroup + " UNION ALL ";
+                SqlQuery += "SELECT SUM(f_weightremoved) as f_Total FROM " + measSourceTable + " WHERE f_TOP = 1 AND f_empty = 0 AND f_Collid = " + collID.ToString() + " AND " + taxGroup + " UNION ALL ";
             }
             else
             {
