@@ -1628,14 +1628,15 @@ namespace WinApp.Forms
                 qbPanel.Focus();
                 panelFilter.Enabled = true;
 
-                // load filter names for this report class
+                // load filter names for this report class: those shared in this collection and the
+                // user's own
 
                 ReportFilterTable table = dsCode.ReportFilterTable;
                 bsFilter.Filter = table.ColReportTypeID.ColumnName + "=" + reportInfo.ReportTypeID + " and " +
-                    table.ColReportKind.ColumnName + "=" + ((int)reportInfo.ReportKind).ToString() + " and " +
+                    table.ColReportKind.ColumnName + "=" + ((int)reportInfo.ReportKind).ToString() + " and (" +
                     table.ColCollID.ColumnName + "=" + UserCredDataSetRules.CollID(userCred).ToString() + " and " +
                     table.ColSharing.ColumnName + "=" + (int)ReportFilterSharing.Public + " or " +
-                    table.ColOwnerInit.ColumnName + "='" + UserCredDataSetRules.UserInit(userCred).Replace("'", "''") + "' " +
+                    table.ColOwnerInit.ColumnName + "='" + UserCredDataSetRules.UserInit(userCred).Replace("'", "''") + "') " +
                     "";
                 dteBatchFilter.EditValue = null;
 
