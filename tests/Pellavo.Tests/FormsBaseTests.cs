@@ -273,6 +273,26 @@ namespace Pellavo.Tests
             }
         }
 
+        // A report screen that another screen replaces (ParentForm.ActivateChildForm asks its
+        // CanDeactivate) keeps its report whole for when it is shown again: the query is still
+        // there to run. The report is released when the screen is disposed.
+        [Fact]
+        public void ReportForm_SwitchedAwayAndBack_KeepsItsReportUntilDisposed()
+        {
+            using (new ProgramSession())
+            using (Pellavo.Report.Core.DbReportBase report = new Pellavo.Report.Core.DbReportBase(DbConfig.DbSettings, StaticDataSet.LookupData))
+            {
+                report.SqlQueryMod = Caltevan.Data.Access.SqlBuilder.DbCommand(DbConfig.DbSettings.ConnType);
+                BaseReportForm form = new BaseReportForm();
+                form.SetReport(report);
+
+                Assert.True(form.CanDeactivate());
+                Assert.NotNull(report.SqlQueryMod);
+                form.Dispose();
+                Assert.Null(report.SqlQueryMod);
+            }
+        }
+
         // The task editor as the action list opens it for an action (ActionListForm.AddActionItem
         // and EditActionItem); once shown, onShown works it, and an editor still open is closed.
         private static DialogResult ShowTaskEditor(ExecAction action, Action<TaskEditorForm> onShown)

@@ -1776,7 +1776,7 @@ namespace WinApp.Forms
 
         public override bool CanDeactivate()
         {
-            UnloadReport();
+            // The report stays loaded for when the screen is shown again; Dispose releases it.
             return true;
         }
 
@@ -1935,7 +1935,10 @@ namespace WinApp.Forms
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing)
+			{
 				CodeDataSetRules.TableMappingsChanged -= this.OnTableMappingsChanged;
+				UnloadReport();
+			}
 			if (disposing && components != null)
 			{
 				components.Dispose();
