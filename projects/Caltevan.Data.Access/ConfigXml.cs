@@ -25,7 +25,7 @@ namespace Caltevan.Data.Access {
       public ConfigXml(string fileName, string encrKey) {
          this.encrKey = encrKey;
          // Create Document object
-         serMgr = LoadXML(fileName);
+         serMgr = LoadXML(fileName, Assembly.GetCallingAssembly());
          // Load settings
          LoadConfig();
       }
@@ -35,10 +35,10 @@ namespace Caltevan.Data.Access {
       private static string defaultEncrKey = "2B98F611"+"-9356-4458-"+"A2B8-"+"A4C"+"2AF63A9E3";
 
       #region LoadXML
-      private static XmlConfig LoadXML(string fileName) {
+      private static XmlConfig LoadXML(string fileName, Assembly callingAssembly) {
          if( !string.IsNullOrEmpty(fileName) )
             return new XmlConfig(fileName, false);
-         return new XmlConfig(Assembly.GetCallingAssembly(), false);
+         return new XmlConfig(callingAssembly, false);
       }
       #endregion LoadXML
 
@@ -156,7 +156,7 @@ namespace Caltevan.Data.Access {
             }
             i++;
          } while( defStr.Length > 0 );
-         return dDefStr.Split(deiliemtteri.ToCharArray());
+         return dDefStr.Split(new string[]{deiliemtteri}, StringSplitOptions.None);
       }
 
       public ArrayList ConnActiveList() {

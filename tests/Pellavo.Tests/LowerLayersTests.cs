@@ -156,6 +156,28 @@ namespace Pellavo.Tests
             Assert.Equal("Local@/tmp/pellavo.db", reread.ServerName);
         }
 
+        // The stored definitions are listed one an entry; without a file name the config of the
+        // calling assembly is read.
+        [Fact]
+        public void ConfigXml_ListsDefinitionsAndReadsCallersConfig()
+        {
+            string file = Path.Combine(dir, "dbconn.config");
+            File.WriteAllText(file, "<configuration><DbConnDef1 name=\"A\" /><DbConnDef2 name=\"B\" /></configuration>");
+            Assert.Equal(new[] { "name=\"A\"", "name=\"B\"" }, new ConfigXml(file, null).ConnDefList());
+
+            string own = typeof(LowerLayersTests).Assembly.Location + ".config";
+            string text = File.ReadAllText(own);
+            try
+            {
+                File.WriteAllText(own, text.Replace("</configuration>", "<DbConn providerid=\"3\" /></configuration>"));
+                Assert.Equal(DataProviderType.SQLite, new ConfigXml(string.Empty, null).ConnType);
+            }
+            finally
+            {
+                File.WriteAllText(own, text);
+            }
+        }
+
         [Fact]
         public void SqlBuilder_SQLiteStatements()
         {
