@@ -114,7 +114,7 @@ namespace Pellavo.Data.Access
             finally
             {
                 xcmd.Dispose();
-                xtran.Dispose();
+                if (xtran != null) xtran.Dispose();
                 DataSetAccess.CloseConnection(conn);
             }
 
@@ -180,7 +180,7 @@ namespace Pellavo.Data.Access
             finally
             {
                 xcmd.Dispose();
-                xtran.Dispose();
+                if (xtran != null) xtran.Dispose();
                 DataSetAccess.CloseConnection(conn);
             }
 
@@ -229,7 +229,7 @@ namespace Pellavo.Data.Access
             finally
             {
                 xcmd.Dispose();
-                xtran.Dispose();
+                if (xtran != null) xtran.Dispose();
                 DataSetAccess.CloseConnection(conn);
             }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.Common;
 using System.IO;
 using Caltevan.Data.Access;
 using Pellavo.Data.Access;
@@ -198,6 +199,19 @@ namespace Pellavo.Tests
                 Assert.True(access.UpdateEmptyCatalogItem(5, 9, 10, 20));
 
             Assert.Equal(20L, Convert.ToInt64(Scalar(settings, "select MainItemID from CatalogItems where CatNo = 5")));
+        }
+
+        // When the database can't be opened, the catalogue jobs report that error.
+        [Fact]
+        public void StoreAccess_OpenErrorIsReported()
+        {
+            DbSettings missing = new DbSettings(DataProviderType.SQLite, "Data Source=" + file + ".missing;FailIfMissing=True");
+            using (StoreAccess access = new StoreAccess(missing))
+            {
+                Assert.ThrowsAny<DbException>(() => access.FinishCatalog(1, 5));
+                Assert.ThrowsAny<DbException>(() => access.UpdateEmptyCatalogItem(5, 9, 10, 20));
+                Assert.ThrowsAny<DbException>(() => access.CompleteAll(5));
+            }
         }
 
         // For a deprecation, a group marked as used this year is in use.
