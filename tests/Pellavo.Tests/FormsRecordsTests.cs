@@ -155,6 +155,32 @@ namespace Pellavo.Tests
             }
         }
 
+        // The extras tab of the taxon screen counts the web links and publications of the loaded
+        // taxon alone, as its recount button (button 0 of the count cell) does.
+        [Fact]
+        public void Taxon_ReferenceCounts_CountOnlyThatTaxonsRows()
+        {
+            using (ProgramSession session = new ProgramSession(
+                "INSERT INTO TaxRank (RankID, RankName, RankLevel) VALUES (6, 'Genus', 6);" +
+                "INSERT INTO TaxGroup (GroupID, GroupName, GroupNameEx, GroupTree, RankID) VALUES (11, 'Abies', 'Abies', '0011', 6);" +
+                TwoTaxa +
+                "INSERT INTO TaxonWebLink (TaxonLinkID, TaxonID, Url) VALUES (1, 1, 'a'), (2, 2, 'b'), (3, 2, 'c');" +
+                "INSERT INTO TaxonPubl (TaxonPublID, TaxonID, PublID) VALUES (1, 1, 1), (2, 1, 2), (3, 2, 3);"))
+            {
+                TaxaForm form = session.Open<TaxaForm>();
+                ProgramSession.Part<Control>(form, "NoteInputEdit").Text = "Abies alba";
+                ProgramSession.Click(form, "ToolOpenButton");
+                ProgramSession.Part<DevExpress.XtraTab.XtraTabControl>(form, "MainTabs").SelectedTabPage = ProgramSession.Part<DevExpress.XtraTab.XtraTabPage>(form, "ExtrasTab");
+                RefCountTable counts = ProgramSession.Part<RefCountTable>(form, "RefCounts");
+                Assert.Equal(new object[] { 1, 2 }, counts.Cast<RefCountTableRow>().Select(r => r.ValCountRef).ToArray());
+
+                ProgramSession.Part<DevExpress.XtraGrid.Views.Grid.GridView>(form, "ExtrasGridView").FocusedRowHandle = 0;
+                typeof(TaxaForm).GetMethod("HandleRefCountButton", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] {
+                    null, new DevExpress.XtraEditors.Controls.ButtonPressedEventArgs(ProgramSession.Part<DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit>(form, "RefButtonItem").Buttons[0]) });
+                Assert.Equal(1, counts[0].ValCountRef);
+            }
+        }
+
         // The collection screen seeks by part of a taxon name (each word the start of one in the
         // name, through the DISPLAY_NAME view) and finds only the objects of the taxa so named.
         [Fact]

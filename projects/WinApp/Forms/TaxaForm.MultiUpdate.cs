@@ -104,9 +104,9 @@ namespace WinApp.Forms
 			row.ItemArray = new object[]
 				{
 					1,
-					Strings.REFERENCESREFCOUNT,
 					Strings.REFERENCESREFCOUNTTABLENAME,
 					Strings.REFERENCESREFCOUNTTABLEKEY,
+					Strings.REFERENCESREFCOUNT,
 					Convert.DBNull
 				};
 
@@ -117,9 +117,9 @@ namespace WinApp.Forms
 			row.ItemArray = new object[]
 				{
 					2,
-					Strings.ARTICLESREFCOUNT,
 					Strings.ARTICLESREFCOUNTTABLENAME,
 					Strings.ARTICLESREFCOUNTTABLEKEY,
+					Strings.ARTICLESREFCOUNT,
 					Convert.DBNull
 				};
 
@@ -194,7 +194,10 @@ namespace WinApp.Forms
 					trackingRow.ValCountRef = 
 						UtilityAccess.GetRowCount(DbConfig.DbSettings, 
 							Field.ToString(trackingRow.ValTabName),
-							Field.ToString(trackingRow.ValTabKey) + " = " + Field.ToString(taxonRow.ValTaxonID));
+							string.Format(
+								Field.ToString(trackingRow.ValTabKey),
+								UserCredDataSetRules.CollID(StaticDataSet.UserCred),
+								Field.ToString(taxonRow.ValTaxonID)));
 
 					ExtrasGridView.RefreshData();
 					return;
