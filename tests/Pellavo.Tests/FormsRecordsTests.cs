@@ -181,6 +181,37 @@ namespace Pellavo.Tests
             }
         }
 
+        // The multi-update lays the edits over each picked taxon and stores it. A taxon whose
+        // names are all synonyms has no current name to edit; it goes on to the store, whose
+        // data error (for the taxon "(no name)") points at the name status.
+        [Fact]
+        public void Taxon_MultiUpdate_TaxonWithoutCurrentName_ShowsTheStoresDataError()
+        {
+            using (ProgramSession session = new ProgramSession(
+                "INSERT INTO TaxGroup (GroupID, GroupName, GroupNameEx, GroupTree) VALUES (11, 'Abies', 'Abies', '0011');" +
+                TwoTaxa + "UPDATE TaxonName SET ValSpecies = 'alba', ValNameStatus = 3 WHERE ValTaxonID = 1;" +
+                // The name check of the store (TaxonAccess.IsTaxonNameInUse) reads a table that db/ does not hold.
+                "CREATE TABLE taxa (SciNameID INT, SciName TEXT, CurrStatus INT);"))
+            {
+                TaxaForm form = session.Open<TaxaForm>();
+                typeof(TaxaForm).GetField("trackedObjects", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, new System.Collections.Generic.List<object> { 1 });
+                TaxonDataSet data = ProgramSession.Part<TaxonDataSet>(form, "TaxonData");
+                data.TaxonTable[0].ValHabitat = "Mountains";
+
+                // The confirmation is answered Yes.
+                using (Timer answer = new Timer { Interval = 50 })
+                {
+                    answer.Tick += (s, e) => { foreach (Form open in Application.OpenForms.Cast<Form>().ToArray()) if (open is Caltevan.Windows.Forms.MsgForm) open.DialogResult = DialogResult.Yes; };
+                    answer.Start();
+                    typeof(TaxaForm).GetMethod("SaveChanges", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+                }
+
+                // The details shown behind the "!" of the status bar: heading, message, details.
+                string details = ((string[])ProgramSession.Part<ToolStripStatusLabel>(form, "StatusLabelTwo").Tag)[2];
+                Assert.True(details.Contains(data.TaxonNameTable.ColNameStatus.ColumnName), details);
+            }
+        }
+
         // The collection screen seeks by part of a taxon name (each word the start of one in the
         // name, through the DISPLAY_NAME view) and finds only the objects of the taxa so named.
         [Fact]

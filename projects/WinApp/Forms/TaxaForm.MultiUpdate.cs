@@ -748,8 +748,14 @@ namespace WinApp.Forms
             }
 
             TaxonNameTableRow srcNameRow = srcTable[0];
-            // May return null when the stored taxon has no row with status Accepted.
+            // May return null when the stored taxon has no row with status Accepted. Such a taxon
+            // has no current name to take the edits; its names go to the store unchanged, and the
+            // store's own check of the accepted name reports it.
             TaxonNameTableRow tarNameRow = FindCurrentNameRow(tarTable);
+            if (tarNameRow == null)
+            {
+                return;
+            }
             NomenclType type = SysConfig.Value.NomenclType;
 
             // When the group differs, the current name is demoted to Synonym and a fresh current name
