@@ -9,8 +9,8 @@ using QueryBuilder.Common;
 namespace Pellavo.Data.Rules
 {
 	/// <summary>
-	/// Re-saves localities in batches of 100 with normalised strings, toggling the coordinate
-	/// format field on each row.
+	/// Re-saves localities in batches of 100 with normalised strings, marking the coordinate
+	/// format field of each row as changed so that the coordinates are computed again.
 	/// </summary>
 	public class RefreshLocality : SystemTaskBase, ISystemTask, IDisposable
 	{
@@ -107,7 +107,9 @@ namespace Pellavo.Data.Rules
 					row.AcceptChanges();
 					row.SetModified();
 					// A null coordinate format becomes Unknown, and any other value is cleared to
-					// null.
+					// null; that value is then taken as the original one and the stored format is
+					// put back, so the rules see the format changed and compute the coordinates
+					// again in it.
 					if (
 						System.Convert.IsDBNull(row.ValCoordFormat
 						)
@@ -125,6 +127,9 @@ namespace Pellavo.Data.Rules
 							= 
 							System.Convert.DBNull;
 					}
+					row.AcceptChanges();
+					row.SetModified();
+					row.ValCoordFormat = sourceSet.LocalityTable[index].ValCoordFormat;
 					pending ++;
 					if (
 						pending >= batchSize || index == count

@@ -116,7 +116,8 @@ namespace Pellavo.Data.Rules
 					localityRow.AcceptChanges();
 					localityRow.SetModified();
 					// A null coordinate format becomes Unknown, and any other value is cleared to
-					// null, the same as in RefreshLocality.
+					// null; that value is then taken as the original one and the stored format is
+					// put back, the same as in RefreshLocality.
 					if (
 						System.Convert.IsDBNull(localityRow
 						.ValCoordFormat))
@@ -133,6 +134,9 @@ namespace Pellavo.Data.Rules
 							System
 							.Convert.DBNull;
 					}
+					localityRow.AcceptChanges();
+					localityRow.SetModified();
+					localityRow.ValCoordFormat = sourceSet.StockLocalityTable[localityIndex].ValCoordFormat;
 					pending ++;
 					if (
 						pending >= batchSize || localityIndex == count

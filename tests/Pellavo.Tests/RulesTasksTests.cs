@@ -219,6 +219,29 @@ namespace Pellavo.Tests
             Assert.Null(Run(new RefreshTaxGroup(settings, StaticDataSet.LookupData)));
         }
 
+        // The refresh tasks store every locality again and compute its coordinates again; the
+        // format the user chose (UTM here, which the degree parser misreads) is kept, and a
+        // stock locality without one does not get one.
+        [Fact]
+        public void RefreshLocalityAndStore_KeepTheStoredCoordinateFormat()
+        {
+            session.Sql("INSERT INTO Locality (LocID, CountryCode, CoordOrigX, CoordOrigY, CoordFormat, GeoDatum) VALUES (8, 'SE', '33V 647793', '6638608', 4, 1);" +
+                "INSERT INTO StockLocality (LocID, CountryCode, CoordOrigX, CoordOrigY, CoordFormat, GeoDatum) VALUES (9, 'SE', '33V 647793', '6638608', 4, 1), (10, 'SE', NULL, NULL, NULL, NULL);");
+            // The locality rules ask the lookup for the code data under their own name for it.
+            CodeDataSet code = (CodeDataSet)StaticDataSet.Code.Copy();
+            code.DataSetName = gl.btf(611160171);
+
+            Assert.Null(Run(new RefreshLocality(settings, new DataSetLookUp(new System.Data.DataSet[] { code, StaticDataSet.UserCred }))));
+            Assert.Null(Run(new RefreshStore(settings, StaticDataSet.LookupData)));
+            LocalityTable locality = new LocalityTable();
+            DataSetRules.SeekDataDirect(settings, locality, "WHERE LocID = 8");
+            StockLocalityTable stock = new StockLocalityTable();
+            DataSetRules.SeekDataDirect(settings, stock, "WHERE LocID IN (9, 10) ORDER BY LocID");
+            Assert.Equal(new object[] { 4, 59.8586, 4, DBNull.Value },
+                new object[] { Convert.ToInt32(locality[0].ValCoordFormat), Math.Round(Convert.ToDouble(locality[0].ValCoordLatDD), 4),
+                    Convert.ToInt32(stock[0].ValCoordFormat), stock[1].ValCoordFormat });
+        }
+
         // Runs a system task as SysTaskForm does (Init, RunTask with the chosen conditions, the
         // end taken from the worker) and gives the error it ended with.
         private static Exception Run(ISystemTask task)

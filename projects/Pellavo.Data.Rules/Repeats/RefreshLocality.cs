@@ -8,7 +8,8 @@ using System.Data;
 namespace Pellavo.Data.Rules
 {
 	/// <summary>
-	/// Background job that re-saves filtered localities and toggles their coordinate format.
+	/// Background job that re-saves filtered localities and marks their coordinate format as
+	/// changed, so that the coordinates are computed again.
 	/// </summary>
 	public class RefreshLocality : SystemTaskBase, ISystemTask, IDisposable
 	{
@@ -89,11 +90,16 @@ namespace Pellavo.Data.Rules
 					row.SetModified();
 					// This toggles the format: an empty format becomes
 					// CzechS_JTSK__CzechTM_05_to_89, and any existing format, including that one,
-					// is cleared.
+					// is cleared. The toggled value is then taken as the original one and the
+					// stored format is put back, so the rules see the format changed and compute
+					// the coordinates again in it.
 					if (System.Convert.IsDBNull(row.ValCoordFormat))
 						row.ValCoordFormat = CoordFormatType.CzechS_JTSK__CzechTM_05_to_89;
 					else
 						row.ValCoordFormat = System.Convert.DBNull;
+					row.AcceptChanges();
+					row.SetModified();
+					row.ValCoordFormat = data.LocalityTable[i].ValCoordFormat;
 					progressCounter++;
 					if (progressCounter >= progressFreq || i == allICount - 1)
 						{

@@ -8,8 +8,8 @@ using System.Data;
 namespace Pellavo.Data.Rules
 {
 	/// <summary>
-	/// Background job that re-saves every stock locality and stock item, toggling the coordinate
-	/// format of the localities.
+	/// Background job that re-saves every stock locality and stock item, marking the coordinate
+	/// format of the localities as changed.
 	/// </summary>
 	public class RefreshStore : SystemTaskBase, ISystemTask, IDisposable
 	{
@@ -93,11 +93,16 @@ namespace Pellavo.Data.Rules
 					row.AcceptChanges();
 					row.SetModified();
 					// Same toggle as for localities: an empty format is set to
-					// CzechS_JTSK__CzechTM_05_to_89, and any existing format is cleared.
+					// CzechS_JTSK__CzechTM_05_to_89, and any existing format is cleared; the
+					// toggled value is then taken as the original one and the stored format is put
+					// back.
 					if (System.Convert.IsDBNull(row.ValCoordFormat))
 						row.ValCoordFormat = CoordFormatType.CzechS_JTSK__CzechTM_05_to_89;
 					else
 						row.ValCoordFormat = System.Convert.DBNull;
+					row.AcceptChanges();
+					row.SetModified();
+					row.ValCoordFormat = data.StockLocalityTable[i].ValCoordFormat;
 					progressCounter++;
 					if (progressCounter >= progressFreq || i == allICount - 1)
 					{
