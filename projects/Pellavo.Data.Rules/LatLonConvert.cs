@@ -135,7 +135,7 @@ namespace Pellavo.Data.Rules
                 return 0f;
             }
 
-            double deg = double.Parse(m.Groups["DEG"].Value.Replace(',', '.').TrimEnd('-'), NumberFormatInfo.InvariantInfo);
+            double deg = double.Parse(Regex.Replace(m.Groups["DEG"].Value, @"\s", string.Empty).Replace(',', '.').TrimEnd('-'), NumberFormatInfo.InvariantInfo);
             coordformat = CoordFormatType.DD;
 
             double min = 0f;
@@ -153,7 +153,7 @@ namespace Pellavo.Data.Rules
                 coordformat = CoordFormatType.DMS;
             }
 
-            int sign = (deg >= 0) ? 1 : -1;
+            int sign = m.Groups["DEG"].Value.StartsWith("-") ? -1 : 1;
 
             double val = (Math.Abs(deg) + (min / 60f) + (sec / 3600f)) * sign;
 

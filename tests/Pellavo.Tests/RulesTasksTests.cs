@@ -296,6 +296,19 @@ namespace Pellavo.Tests
                 GeoCoord.Convert2Coord(new double[] { 59.8586, 17.6389 }, GeoDatumType.WGS84, CoordFormatType.DMS));
         }
 
+        // A minus sign counts when a space parts it from the degrees, and when the degrees are 0.
+        [Fact]
+        public void GeoCoord_MinusSignBeforeTheDegrees_GivesSouthAndWest()
+        {
+            CoordFormatType dms = CoordFormatType.Unknown;
+            double[] sydney = GeoCoord.Convert2DecDeg("- 33° 51' 24.48\"", "151° 12' 55.08\"", GeoDatumType.WGS84, ref dms);
+            CoordFormatType dm = CoordFormatType.Unknown;
+            double[] london = GeoCoord.Convert2DecDeg("51° 30.45'", "-0° 7.65'", GeoDatumType.WGS84, ref dm);
+
+            Assert.Equal(new[] { CoordFormatType.DMS, CoordFormatType.DM }, new[] { dms, dm });
+            Assert.Equal(new double[] { -33.8568, 151.2153, 51.5075, -0.1275 }, new double[] { sydney[0], sydney[1], london[0], london[1] });
+        }
+
         [Fact]
         public void IsbnIssn_CheckDigits()
         {
