@@ -766,8 +766,14 @@ namespace Pellavo.Data.Rules
                             // Filter by Error Id
                             if (!importItem || ExImportRow.ValExItemID.Equals(itemRow.ValExItemID))
                             {
-                                // Indexed by the taxon key held on the source row.
-                                ExImportRow.ValExItemStatus = ResolveItemStatus(Saved, state.TaxonParentageIds[ExImportRow.ValTaxonID], TaxonParentageTable, Field.ToString(ExImportRow.ValExSourceRow), errors);
+                                // Indexed by the taxon key the link was saved under, so the key of a
+                                // taxon created earlier in this job is translated as above.
+                                object TaxonID = ExImportRow.ValTaxonID;
+                                if (state.TaxonIds != null && state.TaxonIds.Contains(TaxonID))
+                                {
+                                    TaxonID = state.TaxonIds[TaxonID];
+                                }
+                                ExImportRow.ValExItemStatus = ResolveItemStatus(Saved, state.TaxonParentageIds[TaxonID], TaxonParentageTable, Field.ToString(ExImportRow.ValExSourceRow), errors);
                             }
                         }
                     }

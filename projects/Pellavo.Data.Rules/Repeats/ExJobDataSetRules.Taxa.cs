@@ -583,7 +583,9 @@ namespace Pellavo.Data.Rules
 							{
 								if (!singleOnly || resultRow.ValExItemID.Equals(singleRow.ValExItemID))
 								{
-									resultRow.ValExItemStatus = SetError(stored, translation.ParentageMap[resultRow.ValTaxonID], parentageTable, Field.ToString(resultRow.ValExSourceRow), messages);
+									taxonID = resultRow.ValTaxonID;
+									if (translation.TaxonMap != null && translation.TaxonMap.Contains(taxonID)) taxonID = translation.TaxonMap[taxonID];
+									resultRow.ValExItemStatus = SetError(stored, translation.ParentageMap[taxonID], parentageTable, Field.ToString(resultRow.ValExSourceRow), messages);
 								}
 							}
 						}
