@@ -103,7 +103,7 @@ namespace WinApp.Forms
 		/// <summary>Field <c>multiRowLatitude</c> for Latitude properties.</summary>
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private MultiEditorRow multiRowLatitude;
-		/// <summary>Field <c>bsGeoDatum</c> for GeoDatum code list data source.</summary>
+		/// <summary>Field <c>bsGeoDatum</c> for the Country_List code list data source of <c>repoCountryCode</c>.</summary>
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private BindingSource bsGeoDatum;
 		/// <summary>Field <c>repoCountryCode</c> for Country repository.</summary>
@@ -495,12 +495,12 @@ namespace WinApp.Forms
 			// Create dataset.
 			this.dataSetRules.PrepareData(this.detailDataSet, false);
 
-			// Lookup dataset for geodetic datum.
+			// Lookup dataset for the country code.
 			int loginCollId = UserCredDataSetRules.CollID(StaticDataSet.UserCred);
-			// The geodetic datum list shows only the GeoDatum code-list entries for the logged-in
+			// The country list shows only the Country_List code-list entries for the logged-in
 			// collection, ordered by their sort sequence.
 			this.bsGeoDatum.Filter = CodeListTableRules.Filter(this.dsCode.CodeListTable,
-				CodeListType.GeoDatum, loginCollId);
+				CodeListType.Country_List, loginCollId);
 			this.bsGeoDatum.Sort = this.dsCode.CodeListTable.ColSortSeq.ColumnName;
 
 			// Both enum combos are filled after the code data is bound, and before actions are
@@ -1518,12 +1518,12 @@ namespace WinApp.Forms
 			this.repoCountryCode.Columns.AddRange(new DevExpress.XtraEditors.Controls.LookUpColumnInfo[] {
             new DevExpress.XtraEditors.Controls.LookUpColumnInfo(resources.GetString("resource.Caption5"), resources.GetString("resource.Caption6"), ((int)(resources.GetObject("resource.Width5"))), ((DevExpress.Utils.FormatType)(resources.GetObject("resource.FormatType146"))), resources.GetString("resource.FormatString57"), ((bool)(resources.GetObject("resource.Visible5"))), ((DevExpress.Utils.HorzAlignment)(resources.GetObject("resource.Alignment13"))))});
 			this.repoCountryCode.DataSource = this.bsGeoDatum;
-			this.repoCountryCode.DisplayMember = "ValOfficial";
+			this.repoCountryCode.DisplayMember = "ValCodeValue";
 			this.repoCountryCode.Name = "aib";
 			this.repoCountryCode.PopupWidth = 100;
 			this.repoCountryCode.ShowDropDown = DevExpress.XtraEditors.Controls.ShowDropDown.DoubleClick;
 			this.repoCountryCode.ShowHeader = false;
-			this.repoCountryCode.ValueMember = "ValOfficial";
+			this.repoCountryCode.ValueMember = "ValCodeValue";
 			// 
 			// bsGeoDatum
 			// 
