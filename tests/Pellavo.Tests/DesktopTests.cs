@@ -162,6 +162,36 @@ namespace Pellavo.Tests
             }
         }
 
+        // The task scheduler screen's save and open (StoreData's MixLogParam, GetData's
+        // ParseToTriggerCondition; the screen cannot open, see above): two runner actions are
+        // saved as one entry action in the first one's place, another program is kept, and the
+        // task opens again with its actions as they were.
+        [Fact]
+        public void TaskScheduler_TwoRunnerActionsAndAnotherProgram_AreSavedAndOpenedAgainAsTheyWere()
+        {
+            using (new ProgramSession())
+            {
+                TaskSchedulerForm form = (TaskSchedulerForm)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(TaskSchedulerForm));
+                typeof(TaskSchedulerForm).GetField("taskExecExeName", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, "CalviTix.exe");
+                Microsoft.Win32.TaskScheduler.ExecAction[] entered = { new Microsoft.Win32.TaskScheduler.ExecAction("CalviTix.exe", "ExportData -a 1", null),
+                    new Microsoft.Win32.TaskScheduler.ExecAction("CalviTix.exe", "ImportData -b 2", null), new Microsoft.Win32.TaskScheduler.ExecAction("backup.exe", "/all", null) };
+                Microsoft.Win32.TaskScheduler.ActionCollection actions = new Microsoft.Win32.TaskScheduler.ActionCollection();
+                foreach (Microsoft.Win32.TaskScheduler.ExecAction a in entered) actions.Add(a);
+                Func<string[]> shown = () => actions.Cast<Microsoft.Win32.TaskScheduler.ExecAction>().Select(a => a.Path + " " + a.Arguments.Split(' ')[0]).ToArray();
+                try
+                {
+                    typeof(TaskSchedulerForm).GetMethod("MixLogParam", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { "Nightly", actions });
+                    Assert.Equal(new[] { "CalviTix.exe TaskFile", "backup.exe /all" }, shown());
+                    typeof(TaskSchedulerForm).GetMethod("ParseToTriggerCondition", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { actions });
+                    Assert.Equal(new[] { "CalviTix.exe ExportData", "CalviTix.exe ImportData", "backup.exe /all" }, shown());
+                }
+                finally
+                {
+                    File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), SysConfig.Value.CompanyCode, SysConfig.Value.SystemCode, "Nightly.csv"));
+                }
+            }
+        }
+
         private sealed class BehindTheChecks : Exception
         {
         }

@@ -631,12 +631,13 @@ namespace WinApp.Forms
         }
         /// <summary>
         /// Finds the first console action whose verb is the logging verb, reads the CSV named after
-        /// the file-name option, and replaces every action with one console action per CSV line. If
-        /// no such action exists, nothing changes.
+        /// the file-name option, and replaces that action, in its place, with one console action per
+        /// CSV line; other actions are kept. If no such action exists, nothing changes.
         /// </summary>
         private void ParseToTriggerCondition(Microsoft.Win32.TaskScheduler.ActionCollection col)
         {
             string file = null;
+            ExecAction entry = null;
             foreach (Microsoft.Win32.TaskScheduler.Action a in col)
             {
                 ExecAction exec = a as ExecAction;
@@ -646,6 +647,7 @@ namespace WinApp.Forms
                     if (exec.Arguments.FirstWord() == CalviTix.LoggingSubOptions.VerbName)
                     {
                         file = exec.Arguments;
+                        entry = exec;
                         break;
                     }
                 }
@@ -666,16 +668,17 @@ namespace WinApp.Forms
                 return;
 
             string[] lines = System.IO.File.ReadAllLines(triggerFileName);
-            // The collection is cleared only after the file has been read, so a read failure
+            // The entry action is removed only after the file has been read, so a read failure
             // leaves the actions as they were.
-            col.Clear();
+            int at = col.IndexOf(entry);
+            col.RemoveAt(at);
             foreach (string line in lines)
             {
                 ExecAction exec = new ExecAction();
                 exec.Path = taskExecExeName;
                 exec.Arguments = line;
                 exec.WorkingDirectory = System.IO.Path.GetDirectoryName( System.Windows.Forms.Application.ExecutablePath );
-                col.Add(exec);
+                col.Insert(at++, exec);
             }
         }
 
@@ -719,15 +722,18 @@ namespace WinApp.Forms
                     writer.Write(exec.Arguments + Environment.NewLine);
             }
 
-            // All actions are replaced, including exec actions that are not console actions.
-            col.Clear();
+            // Only the console actions are replaced; the entry action takes the place of the first
+            // one, so the other actions are kept in their order.
+            int at = col.IndexOf(log[0]);
+            foreach (ExecAction exec in log)
+                col.Remove(exec);
             ExecAction entryRoot = new ExecAction();
             entryRoot.Path = taskExecExeName;
             // The entry action runs the file as a TaskFile verb; ParseToTriggerCondition reads the
             // file name back after its option key.
             entryRoot.Arguments = new[] { CalviTix.LoggingSubOptions.VerbName, CalviTix.CSVOptions.FileName, fullPath }.JoinArguments();
             entryRoot.WorkingDirectory = System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath);
-            col.Add(entryRoot);
+            col.Insert(at, entryRoot);
         }
 
         /// <summary>
