@@ -505,6 +505,11 @@ namespace WinApp.Forms
 			DataTable detail_table = null;
 			if (insDetail && !cv.IsDetailView && cv.GridControl.LevelTree.Nodes.OwnerNode.Nodes.Count > 0)
 			{
+				// A child needs a focused data row as its master; a group row has none.
+				if (master_row == null)
+				{
+					return;
+				}
 				GridView bgv = cv as GridView;
 				if (bgv != null)
 				{
