@@ -193,7 +193,7 @@ namespace Pellavo.Data.Rules
                 return String.Empty;
             // The text is split on spaces; a trailing hemisphere letter is kept apart, and up to
             // three leading parts become degrees, minutes and seconds with their marks normalized.
-            if (coord.Length > 0)
+            if (coord.Trim().Length > 0)
             {
                 // remove unnecessary spaces
                 coord = coord.Replace(gl.btf("~n"), gl.btf("n")).

@@ -309,6 +309,13 @@ namespace Pellavo.Tests
             Assert.Equal(new double[] { -33.8568, 151.2153, 51.5075, -0.1275 }, new double[] { sydney[0], sydney[1], london[0], london[1] });
         }
 
+        // A coordinate of only spaces shows as an empty one does.
+        [Fact]
+        public void ToDisplayCoord_OnlySpaces_ShowsAsEmpty()
+        {
+            Assert.Equal(Misc.ToDisplayCoord("", "", CoordFormatType.DMS), Misc.ToDisplayCoord("   ", "   ", CoordFormatType.DMS));
+        }
+
         [Fact]
         public void IsbnIssn_CheckDigits()
         {
