@@ -425,10 +425,10 @@ namespace Pellavo.Data.Rules
 
             // Integer digits allowed are precision minus scale. For example, precision 5 and scale
             // 2 gives a limit of 999.
-            int maxDigits = (int)(Math.Pow(10, precision - scale) - 1);
+            decimal maxDigits = (decimal)Math.Pow(10, precision - scale) - 1;
 
             // decimal can't fit...
-            if ((int)dec > maxDigits)
+            if (decimal.Truncate(dec) > maxDigits)
                 return false;
 
             res = decimal.Round(dec, scale, MidpointRounding.AwayFromZero);

@@ -316,6 +316,18 @@ namespace Pellavo.Tests
             Assert.Equal(Misc.ToDisplayCoord("", "", CoordFormatType.DMS), Misc.ToDisplayCoord("   ", "   ", CoordFormatType.DMS));
         }
 
+        // A column allows precision minus scale integer digits, also when they are ten or more,
+        // and a value past the int range is refused, not thrown on.
+        [Fact]
+        public void FormatDecimal_WideColumnAndLargeValue()
+        {
+            decimal res;
+            Assert.True(Misc.FormatDecimal(12.345m, 18, 2, out res));
+            Assert.Equal(12.35m, res);
+            Assert.False(Misc.FormatDecimal(10000000000000000m, 18, 2, out res));
+            Assert.False(Misc.FormatDecimal(5000000000m, 10, 2, out res));
+        }
+
         [Fact]
         public void IsbnIssn_CheckDigits()
         {
