@@ -524,17 +524,17 @@ namespace Pellavo.Data.Rules
             var prefixSymbol = (providerType == DataProviderType.SQL) ? "N" : string.Empty;
             string headerEnd = string.Empty;
             int index = 0;
-            var cond = "{0}={1}";
+            var cond = "{0} LIKE {1}";
             var separator = " OR ";
-            var prefix = string.Format("{0} {1}", tableFieldName, concatSymbol);
+            var prefix = string.Format("',' {1} {0} {1} ','", tableFieldName, concatSymbol);
 
-            // Each comma-separated value becomes its own equality test, with quotes doubled and
-            // wildcards added around it, and the tests are joined with OR. Empty input returns an
-            // empty string.
+            // Each comma-separated value becomes its own LIKE test of the column's list framed in
+            // commas, with quotes doubled and commas and wildcards added around it, and the tests
+            // are joined with OR. Empty input returns an empty string.
             foreach (string param in valueData.Split(new char[] { ',' },StringSplitOptions.RemoveEmptyEntries))
             {
                 if (index > 0) headerEnd += separator;
-                var val = string.Format("{2}{1}'{0}'{2}", param.Trim().Replace("'", "''"), prefixSymbol, dbWildcard);
+                var val = string.Format("{1}'{2},{0},{2}'", param.Trim().Replace("'", "''"), prefixSymbol, dbWildcard);
                 headerEnd += string.Format(cond, prefix, val);
                 index++;
             }

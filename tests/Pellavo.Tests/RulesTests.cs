@@ -305,6 +305,16 @@ namespace Pellavo.Tests
             Assert.Equal(new[] { 1, 3 }, new[] { (int)view[0]["StoreID"], (int)view[1]["StoreID"] });
         }
 
+        // The project search condition finds the rows whose comma-separated project list holds
+        // one of the searched ids, and not a row whose id merely contains one.
+        [Fact]
+        public void CommandInStringValues_FindsTheSearchedIdsInAStoredList()
+        {
+            string where = Misc.CommandInStringValues(DataProviderType.SQLite, "ProjectID", "7, 3");
+            Assert.Equal(2L, DbTests.Scalar(settings,
+                "SELECT COUNT(*) FROM (SELECT '3,17' AS ProjectID UNION ALL SELECT '13' UNION ALL SELECT '7') WHERE" + where));
+        }
+
         // The web links of an object are joined into one value per object key, also when the key
         // is not the first column the reader gives.
         [Fact]
