@@ -78,8 +78,8 @@ namespace Pellavo.Data.Rules
             if (rw.RowState == DataRowState.Unchanged)
                 return;
 
-            // set standard provider id
-            if ((int)rw.ValProviderType == (int)MapProviderGroup.Standard)
+            // set custom provider id
+            if ((int)rw.ValProviderType == (int)MapProviderGroup.CustomMap)
                 if (Convert.IsDBNull(rw.ValDbID)
                   || Convert.ToInt32(rw.ValDbID) < 0)
                 {
@@ -94,7 +94,7 @@ namespace Pellavo.Data.Rules
                 rw.ValActive = false;
 
             // active providers must have name, service url, ...
-            if ((int)rw.ValProviderType == (int)MapProviderGroup.Standard && (bool)rw.ValActive)
+            if ((int)rw.ValProviderType == (int)MapProviderGroup.CustomMap && (bool)rw.ValActive)
             {
                 if (!Field.HasValue(rw.ValProviderKind))
                     rw.ValProviderKind = (int)MapProviderType.RasterGmapProvider;
@@ -294,12 +294,12 @@ namespace Pellavo.Data.Rules
                 // handled a second time.
                 if (!(rw.RowState == DataRowState.Deleted) && !(rw.RowState == DataRowState.Detached) && !(rw.RowState == DataRowState.Added))
                 {
-                    // set standard provider id
-                    if ((int)rw.ValProviderType == (int)MapProviderGroup.Standard)
+                    // set custom provider id
+                    if ((int)rw.ValProviderType == (int)MapProviderGroup.CustomMap)
                     {
                         if (!Field.HasValue(rw.ValServiceUrl))
                         {
-                            // A standard provider without a service url cannot be used, so the row
+                            // A custom provider without a service url cannot be used, so the row
                             // is deleted and counted as an error rather than repaired.
                             rw.Delete();
                             iErrCount++;
