@@ -399,8 +399,12 @@ namespace Caltevan.Common
                 XmlNode currentNode = this.xmlFile.SelectSingleNode("//configuration/" + nodename);
                 if (currentNode == null)
                 {
-                    // Create the node
-                    currentNode = this.xmlFile.CreateNode(XmlNodeType.Element, nodename, string.Empty);
+                    // Create the node, and each missing node of its path below the root
+                    XmlNode parentNode = this.xmlFile.DocumentElement;
+                    string[] names = nodename.Split('/');
+                    for (int i = 0; i < names.Length - 1; i++)
+                        parentNode = parentNode.SelectSingleNode(names[i]) ?? parentNode.AppendChild(this.xmlFile.CreateElement(names[i]));
+                    currentNode = this.xmlFile.CreateNode(XmlNodeType.Element, names[names.Length - 1], string.Empty);
 
                     XmlAttribute attr = this.xmlFile.CreateAttribute(attrname);
 
@@ -409,9 +413,9 @@ namespace Caltevan.Common
                     currentNode.Attributes.SetNamedItem(attr);
 
                     // The node is created first, then the attribute with its value, which is
-                    // added to the node attributes.  Last of all, the node is added to the
-                    // document element, otherwise it'll just be empty.
-                    this.xmlFile.DocumentElement.AppendChild(currentNode);
+                    // added to the node attributes.  Last of all, the node is added to its
+                    // parent on the path, otherwise it'll just be empty.
+                    parentNode.AppendChild(currentNode);
                 }
                 else
                 {

@@ -135,6 +135,10 @@ namespace Pellavo.Tests
 
             reread.DeleteSetting("Window", "width");
             Assert.Equal(0, new XmlConfig(file, false).GetSetting("Window", "width", 0));
+
+            // A node given as a path is created with the missing nodes of its path.
+            config.SaveSetting("appSettings/Window", "left", 10);
+            Assert.Equal(10, new XmlConfig(file, false).GetSetting("appSettings/Window", "left", 0));
         }
 
         [Fact]
