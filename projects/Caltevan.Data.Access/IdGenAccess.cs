@@ -352,7 +352,7 @@ namespace Caltevan.Data.Access
                 strFilter.Append(seedValue.ColumnValueOldFormatted("<="));
                 filterCount++;
             }
-            if (idField != null && !Convert.IsDBNull(idField.ColumnValue))
+            if (idField != null && idField.ColumnValue != null && !Convert.IsDBNull(idField.ColumnValue))
             {
                 strFilter.Append(filterCount == 0 ? " where " : " and ");
                 strFilter.Append(idField.ColumnName);
@@ -365,7 +365,7 @@ namespace Caltevan.Data.Access
                 Object value = command.ExecuteScalar();
                 if (Convert.IsDBNull(value))
                 {
-                    if (idField != null && !Convert.IsDBNull(idField.ColumnValue))
+                    if (idField != null && idField.ColumnValue != null && !Convert.IsDBNull(idField.ColumnValue))
                         result = Convert.ToInt64(idField.ColumnValue) - 1;
                     else
                         result = 0;
@@ -517,7 +517,7 @@ namespace Caltevan.Data.Access
 
         public string ColumnValueAsKey()
         {
-            if (Convert.IsDBNull(FColumnValue))
+            if (FColumnValue == null || Convert.IsDBNull(FColumnValue))
                 return "null";
             if (FColumnValue is string)
                 return FColumnValue.ToString().Trim();
@@ -545,7 +545,7 @@ namespace Caltevan.Data.Access
 
         private string FormatValue(object value, string rel)
         {
-            if (Convert.IsDBNull(value))
+            if (value == null || Convert.IsDBNull(value))
                 return " is null";
             if (value is string)
                 return rel + "'" + value.ToString().Trim().Replace("'", "''") + "'";

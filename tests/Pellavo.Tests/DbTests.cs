@@ -57,6 +57,9 @@ namespace Pellavo.Tests
                 Assert.Equal(8, next(5));
                 Assert.Equal(9, next(5));
                 Assert.Equal(1, next(6));
+                // A group key or seed whose value is a plain null counts as having no value.
+                Assert.Equal(1, access.ReserveSubID("StockItem", new IdGenField[] { new IdGenField("StoreID", null, null) },
+                    new IdGenField("StockNo", null, null), new IdGenField("StockNo", null, null), 1, "tImage", "enmKey", "valIdField", "valIntValue"));
             }
         }
 
