@@ -234,7 +234,7 @@ namespace WinApp.Forms
 
 						// The project value can hold several ids, which one equality test cannot
 						// express. It is cleared from the row so PrepWhereCmd leaves it out, and
-						// the IN condition built above is appended to the WHERE text by hand
+						// the project condition built above is appended to the WHERE text by hand
 						// instead.
 						viewRow.ValProjectID = System.Convert.DBNull; // Project is in whereText that is corrected below
 						System.Data.IDbCommand command = Caltevan.Data.Access.SqlBuilder.DbCommand(Pellavo.Data.Rules.DbConfig.DbSettings.ConnType);
